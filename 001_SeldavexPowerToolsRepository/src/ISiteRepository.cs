@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Threading.Tasks;
+using Microsoft.EntityFrameworkCore;
+using Npgsql;
+using System.Threading;
+using Seldavex.PowerTools.Server.Common.Utility;
+using System.Collections;
+using Seldavex.PowerTools.Server.Data.Models.Postgres;
+using Seldavex.PowerTools.Server.Common;
+using Seldavex.PowerTools.Server.Data.Models;
+using Seldavex.PowerTools.Repository;
+
+namespace Seldavex.PowerTools.Repository
+{
+    /// <summary>
+    /// Read access to the server's sites.
+    /// </summary>
+    public interface ISiteRepository : ITableauRepository
+    {
+        /// <summary>
+        /// Cancellation defaults to none, so callers may omit the token.
+        /// </summary>
+        Task<IList<TableauSite>> GetTableauSitesAsync(CancellationToken cancellationToken = default);
+    }
+}

@@ -1,0 +1,156 @@
+using System;
+using Microsoft.EntityFrameworkCore;
+
+namespace Seldavex.PowerTools.Repository.Seldavex_2021_2
+{
+    partial class SeldavexDbContext : DbContext
+    {
+        private void ConfigureTasks(ModelBuilder modelBuilder)
+        {
+            // Maps the server's "tasks" table, which ties a schedule to a background job
+            // identified by type. Column names, comments and defaults follow the existing
+            // database, so renaming them here breaks queries against it.
+            modelBuilder.Entity<Task>(entity =>
+                                {
+                                    entity.ToTable("tasks");
+
+                                    entity.HasComment("Serves to connect schedules with background tasks that should be run on that schedule. The schedule is defined in the schedules table, while the task is defined by type.");
+
+                                    // This index backs lookups of all tasks attached to one
+                                    // schedule, which happens when the schedule fires.
+                                    entity.HasIndex(e => e.ScheduleId, "index_tasks_on_schedule_id");
+
+                                    // Luid is unique only per site, so two tasks on different
+                                    // sites may share a luid. Lookups by luid alone can match more
+                                    // than one row unless SiteId is also filtered.
+                                    entity.HasIndex(e => new
+                                                         {
+                                                             e.SiteId,
+                                                             e.Luid
+                                                         }, "tasks_luid_sites_id_unique")
+                                          .IsUnique();
+
+                                    entity.Property(e => e.Id)
+                                          .HasColumnName("id")
+                                          .HasComment("The primary key for the table.");
+
+                                    entity.Property(e => e.Active)
+                                          .IsRequired()
+                                          .HasColumnName("active")
+                                          .HasDefaultValueSql("true")
+                                          .HasComment("If set to false, this means that the task is inactive, implying it won't be run when the schedule triggers");
+
+                                    entity.Property(e => e.Args)
+                                          .HasColumnName("args")
+                                          .HasComment("Used to pass parameters for the task, formatted as yaml.");
+
+                                    entity.Property(e => e.ConsecutiveFailureCount)
+                                          .HasColumnName("consecutive_failure_count")
+                                          .HasComment("The number of times this task has failed.");
+
+                                    // Timestamps are stored without a time zone, so values come
+                                    // back with no offset attached. The same applies to
+                                    // LastSuccessCompletedAt and UpdatedAt.
+                                    entity.Property(e => e.CreatedAt)
+                                          .HasColumnName("created_at")
+                                          .HasColumnType("timestamp without time zone")
+                                          .HasComment("When this record was created.");
+
+                                    entity.Property(e => e.CreatorId)
+                                          .HasColumnName("creator_id")
+                                          .HasComment("Indicates what user id is the creator of the task");
+
+                                    // HistoricalQueueTime and HistoricalRunTime are in seconds.
+                                    // For example, 90 means one and a half minutes.
+                                    entity.Property(e => e.HistoricalQueueTime)
+                                          .HasColumnName("historical_queue_time")
+                                          .HasComment("Stored as the historical queue time in seconds for the task, used for comparing the current queue time to the past");
+
+                                    entity.Property(e => e.HistoricalRunTime)
+                                          .HasColumnName("historical_run_time")
+                                          .HasComment("Stored as the historical run time in seconds for the task, used for sorting background jobs and comparing current run time to the past");
+
+                                    entity.Property(e => e.LastSuccessCompletedAt)
+                                          .HasColumnName("last_success_completed_at")
+                                          .HasColumnType("timestamp without time zone")
+                                          .HasComment("The last time the task successfully completed.");
+
+                                    entity.Property(e => e.Luid)
+                                          .HasColumnName("luid")
+                                          .HasDefaultValueSql("generate_uuid_safer()")
+                                          .HasComment("uuid for tasks used in the REST API");
+
+                                    // ObjId has no foreign key because its target table depends on
+                                    // ObjType, which is either "Workbook" or "Datasource". Resolve
+                                    // it against the matching table by hand.
+                                    entity.Property(e => e.ObjId)
+                                          .HasColumnName("obj_id")
+                                          .HasComment("Some tasks are specific to a particular workbook or datasource. In such cases, the object_id is the primary key of the relevant item, in either the workbooks or datasources tables, as indicated by obj_type.");
+
+                                    entity.Property(e => e.ObjType)
+                                          .HasColumnName("obj_type")
+                                          .HasMaxLength(255)
+                                          .HasComment("One of either \"Workbook\" or \"Datasource\". Used in conjuction with obj_id, as described there.");
+
+                                    // A lower number means a higher priority, so 0 runs before the
+                                    // default of 10.
+                                    entity.Property(e => e.Priority)
+                                          .HasColumnName("priority")
+                                          .HasComment("An integer where 0 is the highest priority and 10 is the default priority. Other values can be set if desired). Higher priority jobs should be processed earlier.");
+
+                                    // RunCount undercounts tasks created before the column
+                                    // existed, so it is not a reliable total.
+                                    entity.Property(e => e.RunCount)
+                                          .HasColumnName("run_count")
+                                          .HasComment("Number of times this task has run since we created this column. Do not use this value as gospel, as it is will not be accurate for tasks created before this column.");
+
+                                    entity.Property(e => e.ScheduleId)
+                                          .HasColumnName("schedule_id")
+                                          .HasComment("Links to a schedule. When the schedule's \"run_next_at\" time arrives, any tasks linked to that schedule will run.");
+
+                                    entity.Property(e => e.SiteId)
+                                          .HasColumnName("site_id")
+                                          .HasComment("Some tasks are specific to a particular site.  In such cases, this field links to the relevant site in the sites table.");
+
+                                    // State is stored as an integer: 0 active, 1 suspended, 2
+                                    // disabled. It is separate from the Active flag, so readers
+                                    // may need to check both.
+                                    entity.Property(e => e.State)
+                                          .HasColumnName("state")
+                                          .HasComment("One of 3 options for task state: 0 - active, 1 - suspended, 2 - disabled");
+
+                                    entity.Property(e => e.Subtitle)
+                                          .HasColumnName("subtitle")
+                                          .HasComment("Can be used to provide some additional information about the task");
+
+                                    entity.Property(e => e.Title)
+                                          .HasColumnName("title")
+                                          .HasComment("Can be used to provide some additional information about the task");
+
+                                    entity.Property(e => e.Type)
+                                          .HasColumnName("type")
+                                          .HasMaxLength(255)
+                                          .HasComment("Identifies the specific type of task that this is. This is how the system identifies what code to execute when this task is to be run.");
+
+                                    entity.Property(e => e.UpdatedAt)
+                                          .HasColumnName("updated_at")
+                                          .HasColumnType("timestamp without time zone")
+                                          .HasComment("The last time this record was updated.");
+
+                                    entity.HasOne(d => d.Schedule)
+                                          .WithMany(p => p.Tasks)
+                                          .HasForeignKey(d => d.ScheduleId)
+                                          .HasConstraintName("tasks_schedule_id_fkey");
+
+                                    // Deleting a site cascades to its tasks. No delete behavior is
+                                    // set on the schedule link, so EF Core's default for that
+                                    // relationship applies instead.
+                                    entity.HasOne(d => d.Site)
+                                          .WithMany(p => p.Tasks)
+                                          .HasForeignKey(d => d.SiteId)
+                                          .HasConstraintName("tasks_site_id_fkey")
+                                          .OnDelete(DeleteBehavior.Cascade);
+                                });
+        }
+    }
+}

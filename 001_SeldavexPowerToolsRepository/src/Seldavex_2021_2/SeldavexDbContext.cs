@@ -1,0 +1,129 @@
+using System;
+using System.Linq;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Logging;
+using Npgsql;
+using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
+
+namespace Seldavex.PowerTools.Repository.Seldavex_2021_2
+{
+internal class SeldavexDbContext : DbContext
+    {
+        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        {
+            modelBuilder.Entity<BackgroundJob>(entity =>
+            {
+                entity.ToTable("background_jobs");
+                entity.HasComment("Records information about background tasks that are run by a Backgrounder process. These tasks are almost always run according to some schedule, but in a few cases they may also be triggered by some user actions.");
+                // In PostgreSQL, null values do not collide in a unique index. Rows with a null
+                // site_id may therefore repeat a luid.
+                entity.HasIndex(e => new { e.Luid, e.SiteId }, "background_jobs_luid_sites_id_unique")
+                    .IsUnique();
+                entity.HasIndex(e => e.CompletedAt, "index_background_jobs_on_completed_at");
+                entity.HasIndex(e => e.CorrelationId, "index_background_jobs_on_correlation_id");
+                entity.HasIndex(e => e.CreatedAt, "index_background_jobs_on_created_at");
+                // Only rows with progress below 0 are indexed. Those are jobs not yet started,
+                // since the progress default is -1. Ranking lookups for pending jobs stay small as
+                // finished jobs pile up.
+                entity.HasIndex(e => e.JobRank, "index_background_jobs_on_job_rank_partial")
+                    .HasFilter("(progress < 0)");
+                // Finished jobs (progress 100) are excluded, so the index holds only queued and
+                // running rows.
+                entity.HasIndex(e => e.Progress, "index_background_jobs_on_progress")
+                    .HasFilter("(progress <> 100)");
+                entity.HasIndex(e => e.SiteId, "index_background_jobs_on_site_id");
+                // The filter compares job_type against exact stored values, including the
+                // serialized "--- :" prefix and the trailing CRLF. Any difference in these
+                // literals, including line endings, changes which rows the index covers.
+                // created_at is descending so the newest row per job_type and args comes first.
+                entity.HasIndex(e => new { e.JobType, e.Args, e.CreatedAt }, "partial_idx_background_jobs_job_type_args_created_at")
+                    .HasSortOrder(new[] { SortOrder.Ascending, SortOrder.Ascending, SortOrder.Descending })
+                    .HasFilter(
+                        "((((job_type)::text COLLATE \"default\") = '--- :sos_reconcile\r\n'::text) OR (((job_type)::text COLLATE \"default\") = '--- :sos_reap\r\n'::text))");
+                // This enforces the serial collection rule in the database. Among rows whose
+                // progress is 0 to 99 (started but not finished), each serial_collection_id may
+                // appear only once. Queued rows (progress -1), finished rows (100) and rows with a
+                // null serial_collection_id are left out, so any number of them may share an id.
+                entity.HasIndex(e => e.SerialCollectionId, "serial_collection_conflict")
+                    .IsUnique()
+                    .HasFilter("((progress >= 0) AND (progress < 100) AND (serial_collection_id IS NOT NULL))");
+                entity.Property(e => e.Id).HasColumnName("id").HasComment("Primary key for the record.");
+                entity.Property(e => e.Args).HasColumnName("args").HasComment(
+                    "Used as a means of passing parameters about the background job.  This information is stored in a special serialized format, and thus is not easily readable.");
+                entity.Property(e => e.AttemptsRemaining).HasColumnName("attempts_remaining").HasComment(
+                    "Used track amount of execution attempts remaining for the job. Usually NULL for job that are attempted only once. Number greater than 0 for jobs that will be retried.");
+                entity.Property(e => e.BackgrounderId).HasMaxLength(255).HasColumnName("backgrounder_id").HasComment("Indicates which backgrounder process ran the job.");
+                // The value is stored with no offset, so readers and writers must agree on the
+                // time zone.
+                entity.Property(e => e.CompletedAt).HasColumnType("timestamp without time zone").HasColumnName("completed_at").HasComment(
+                    "When the job finished execution. When set, this should generally agree with the updated_at field.");
+                entity.Property(e => e.CorrelationId).HasColumnName("correlation_id").HasComment(
+                    "The ID to correlate occurrences of the same job, which is the foreign key reference to the record in the respective definition table for subscriptions (subscriptions table) and extract-refresh jobs (tasks table).");
+                entity.Property(e => e.CreatedAt).HasColumnType("timestamp without time zone").HasColumnName("created_at").HasComment("When this record was created.");
+                entity.Property(e => e.CreatedOnWorker).HasMaxLength(255).HasColumnName("created_on_worker").HasComment("Identifies the machine that created this background_jobs record.");
+                entity.Property(e => e.CreatorId).HasColumnName("creator_id").HasComment("Indicates what user id is the creator of the job");
+                // A new row counts as failed (1) until the job records another finish code, so a
+                // job that never completes is not reported as a success.
+                entity.Property(e => e.FinishCode).HasColumnName("finish_code").HasDefaultValueSql("1")
+                    .HasComment(
+                        "Completion status for the job. Will be 0 for success, 1 for failure, and 2 for cancelled.");
+                entity.Property(e => e.JobName).HasMaxLength(255).HasColumnName("job_name").HasComment("A nice readable name for this type of job.");
+                entity.Property(e => e.JobRank).HasColumnName("job_rank").HasComment("Stores the calculated ranking of the job, determines the order it will be run on");
+                entity.Property(e => e.JobType).HasMaxLength(255).HasColumnName("job_type").HasComment(
+                    "The type of job being run. This looks a bit odd because it comes from a serialized symbol.");
+                entity.Property(e => e.Language).HasMaxLength(255).HasColumnName("language") .HasComment("The language for the job is listed here.");
+                entity.Property(e => e.Link).HasColumnName("link").HasComment(
+                    "Used, for certain types of jobs, to record a relevant URL.");
+                entity.Property(e => e.Locale).HasMaxLength(255).HasColumnName("locale").HasComment("The locale for the job is listed here.");
+                // The default is 0 for new rows.
+                entity.Property(e => e.LockVersion).HasColumnName("lock_version").HasDefaultValueSql("0").HasComment(
+                    "Used to implement \"optimistic locking.\" Don't set this or mess with it, it's all handled automatically.");
+                // The default is computed by the database function generate_uuid_safer(), which
+                // must exist in the target schema for inserts that omit luid.
+                entity.Property(e => e.Luid).HasColumnName("luid").HasDefaultValueSql("generate_uuid_safer()").HasComment(
+                    "An identifier that is unique in combination with the site_id.");
+                entity.Property(e => e.Notes).HasColumnName("notes").HasComment(
+                    "Can be used to store additional information about the running of the job.");
+                entity.Property(e => e.Overflow).HasColumnName("overflow").HasComment(
+                    "Represents if the job is in overflow queue or not");
+                // A lower number runs first, and 100, the default, is the lowest priority.
+                entity.Property(e => e.Priority).HasColumnName("priority").HasDefaultValueSql("100").HasComment(
+                    "Controls which background_jobs records are processed first. The highest priority is 0, and the lowest is 100. Integer values in between are also valid.");
+                entity.Property(e => e.ProcessedOnWorker).HasMaxLength(255).HasColumnName("processed_on_worker").HasComment(
+                    "Identifies the machine on which the job is run.");
+                // The default -1 marks a job as not started. The partial index filters on
+                // job_rank, progress and serial_collection_id all depend on this value and on 100
+                // meaning done.
+                entity.Property(e => e.Progress).HasColumnName("progress").HasDefaultValueSql("'-1'::integer").HasComment(
+                    "Can be used to indicate percent complete for the job, but in most cases simply gets set to 100 when the job is completed.");
+                entity.Property(e => e.PromotedAt).HasColumnType("timestamp without time zone").HasColumnName("promoted_at").HasComment(
+                    "When the job is promoted to primary queue from overflow queue. Null for non overflow jobs");
+                entity.Property(e => e.QueueId).HasColumnName("queue_id").HasComment(
+                    "Identifier representing which virtual queue this job belongs to");
+                entity.Property(e => e.RunNow).HasColumnName("run_now").HasComment(
+                    "Indicates if the job was triggered by run now");
+                entity.Property(e => e.SerialCollectionId).HasColumnName("serial_collection_id").HasComment(
+                    "It is possible to designate a job as part of a \"serial collection,\" by setting its serial_collection_id. Two jobs with the same serial_collection_id cannot be processed simultaneously. Note that serial_collection_id is actually a foreign key to the serial_collections table. This is not a capability that sees much use.");
+                entity.Property(e => e.SiteId).HasColumnName("site_id").HasComment(
+                    "Links to a site, if one is relevant, otherwise it is left NULL.");
+                entity.Property(e => e.StartedAt).HasColumnType("timestamp without time zone").HasColumnName("started_at").HasComment(
+                    "When the execution of the job was started. This is not generally the same as created_at, because it may take some time before a backgrounder \"notices\" the newly created record and begins to process it.");
+                entity.Property(e => e.Subtitle).HasMaxLength(255).HasColumnName("subtitle").HasComment(
+                    "Can be used to provide some additional information about the job.");
+                entity.Property(e => e.TaskId).HasColumnName("task_id").HasComment(
+                    "Id of the task associated with the job. Explicitly not a foreign key to allow for tasks to be deleted without deleting related job records.");
+                entity.Property(e => e.Title).HasMaxLength(255).HasColumnName("title").HasComment(
+                    "Can be used to provide some additional information about the job.");
+                entity.Property(e => e.UpdatedAt).HasColumnType("timestamp without time zone").HasColumnName("updated_at").HasComment("When this record was last updated");
+
+                // Deleting a site removes all of its background job rows. Rows with a null site_id
+                // are unaffected.
+                entity.HasOne(d => d.Site).WithMany(p => p.BackgroundJobs)
+                    .HasForeignKey(d => d.SiteId)
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .HasConstraintName("background_jobs_site_id_fkey");
+            });
+
+        }
+}
+}

@@ -1,0 +1,14 @@
+namespace Seldavex.PowerTools.Repository.Tableau_2021_3
+{
+#nullable disable
+
+    /// <summary>
+    /// Entity for an extract row in the 2021.3 schema.
+    /// </summary>
+    internal class Extract
+    {
+        public Extract()
+        {
+        }
+    }
+}

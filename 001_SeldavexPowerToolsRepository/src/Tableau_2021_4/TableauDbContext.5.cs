@@ -1,0 +1,144 @@
+using Microsoft.EntityFrameworkCore;
+
+namespace Seldavex.PowerTools.Repository.Tableau_2021_4
+{
+    /// <summary>
+    /// Maps the repository's history tables so past schedule and task states can be read; names and
+    /// comments follow the existing database schema.
+    /// </summary>
+    internal class TableauDbContext : DbContext
+    {
+        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        {
+            modelBuilder.Entity<HistSchedule>(entity =>
+            {
+                entity.ToTable("hist_schedules");
+
+                entity.HasComment(
+                    "Records the most useful information about a schedule that was relevant at the time of the event (see schedules table).");
+
+                // The index name is given explicitly so the model matches the existing database
+                // index instead of one EF Core would name by convention.
+                entity.HasIndex(e => e.ScheduleId, "index_schedule_id");
+
+                entity.Property(e => e.Id)
+                    .HasColumnName("id")
+                    .HasComment("Primary key for this record.");
+
+                // A bit mask where bit n (from 0) marks day n+1 of the month; for example 5
+                // (binary 101) selects the 1st and the 3rd.
+                entity.Property(e => e.DayOfMonthMask)
+                    .HasColumnName("day_of_month_mask")
+                    .HasComment(
+                        "Indicates which day of the month this schedule will run. The information is encoded in the given integer. To interpret it, convert the integer to binary. The days of the month correspond to 1st : 1, 2nd: 10, 3rd: 100, 4th: 1000, 5th: 10000, etc.");
+
+                // A bit mask with Sunday as bit 0 through Saturday as bit 6; for example 34
+                // (binary 100010) selects Monday and Friday.
+                entity.Property(e => e.DayOfWeekMask)
+                    .HasColumnName("day_of_week_mask")
+                    .HasComment(
+                        "Indicates which day of the week this schedule will run. The information is encoded in the given integer. To interpret it, convert the integer to binary. The days of the week correspond to Sunday : 1, Monday : 10, Tuesday : 100, Wednesday : 1000, Thursday : 10000, Friday : 100000, Saturday : 1000000.");
+
+                entity.Property(e => e.EndAtMinute)
+                    .HasColumnName("end_at_minute")
+                    .HasComment(
+                        "The minute following the start of the designated time period implied schedule_type, at which the schedule should stop triggering.");
+
+                // Mapped as a timestamp without time zone, so values carry no offset and are read
+                // back exactly as stored.
+                entity.Property(e => e.EndScheduleAt)
+                    .HasColumnType("timestamp without time zone")
+                    .HasColumnName("end_schedule_at")
+                    .HasComment("Used to indicate a point in time, after which the schedule should never trigger.");
+
+                entity.Property(e => e.IsSerial)
+                    .HasColumnName("is_serial")
+                    .HasComment(
+                        "Set to true if the schedule must be run serially with other jobs in the same serial collection.");
+
+                entity.Property(e => e.MinuteInterval)
+                    .HasColumnName("minute_interval")
+                    .HasComment(
+                        "Once the schedule triggers, it will retrigger at this interval during the time period implied by the schedule_type or until end_at_minute, or end_schedule_at.");
+
+                entity.Property(e => e.Name)
+                    .HasColumnName("name")
+                    .HasComment("A schedule can be given a name, which is stored here.");
+
+                // Lower numbers win here, from 1 to 100, which runs opposite to how the word
+                // "priority" might be read; task priority below uses its own scale.
+                entity.Property(e => e.Priority)
+                    .HasColumnName("priority")
+                    .HasComment(
+                        "Priority can range from 1 to 100, with lower values corresponding to higher priority.");
+
+                entity.Property(e => e.ScheduleId)
+                    .HasColumnName("schedule_id")
+                    .HasComment(
+                        "A foreign key reference to an entry in the schedules table. This could be NULL if the matching record in the schedules table was deleted since this record was created.");
+
+                entity.Property(e => e.ScheduleType)
+                    .HasColumnName("schedule_type")
+                    .HasComment("One of 0 (Hourly), 1 (Daily), 2 (Weekly), 3 (Monthly).");
+
+                entity.Property(e => e.ScheduledAction)
+                    .HasColumnName("scheduled_action")
+                    .HasComment(
+                        "Used to classify schedules into one of two categories: 0 (Extract related) 1 (Subscription related)");
+
+                // Together with end_at_minute and minute_interval this sets when the schedule
+                // fires; for a daily schedule, 90 means 01:30.
+                entity.Property(e => e.StartAtMinute)
+                    .HasColumnName("start_at_minute")
+                    .HasComment(
+                        "The minute following the start of the designated time period implied by the schedule_type. For example, for a daily schedule, this would be number of minutes past midnight at the start of the day. For hourly, it would be the number of minutes past the beginning of the hour.");
+
+                // OnDelete SetNull means deleting a schedule keeps its history rows and clears
+                // their schedule_id, so ScheduleId must stay nullable for this mapping to hold.
+                entity.HasOne(d => d.Schedule)
+                    .WithMany(p => p.HistSchedules)
+                    .HasForeignKey(d => d.ScheduleId)
+                    .OnDelete(DeleteBehavior.SetNull)
+                    .HasConstraintName("hist_schedules_schedule_id_fkey");
+            });
+
+            modelBuilder.Entity<HistTask>(entity =>
+            {
+                entity.ToTable("hist_tasks");
+
+                entity.HasComment(
+                    "Records the most useful information about a task that was relevant at the time of the event (see tasks table).");
+
+                entity.HasIndex(e => e.TaskId, "index_task_id");
+
+                entity.Property(e => e.Id)
+                    .HasColumnName("id")
+                    .HasComment("Primary key for this record.");
+
+                // This scale differs from the schedule priority: 0 is highest and 10 is the
+                // default, so values must not be compared across the two tables.
+                entity.Property(e => e.Priority)
+                    .HasColumnName("priority")
+                    .HasComment(
+                        "An integer where 0 is the highest priority and 10 is the default priority. Other values can be set if desired). Higher priority jobs should be processed earlier.");
+
+                entity.Property(e => e.State)
+                    .HasColumnName("state")
+                    .HasComment("State of the task. 0 - active, 1 - suspended, 2 - disabled.");
+
+                // Unlike hist_schedules, no relationship is configured here, so EF Core adds no
+                // navigation or delete rule for task_id; the nullability is only described in the
+                // comment.
+                entity.Property(e => e.TaskId)
+                    .HasColumnName("task_id")
+                    .HasComment(
+                        "A foreign key reference to an entry in the tasks table. This could be NULL if the matching record in the tasks table was deleted since this record was created.");
+
+                entity.Property(e => e.Type)
+                    .HasColumnName("type")
+                    .HasComment(
+                        "Identifies the specific type of task that this is. This is how the system identifies what code to execute when this task is to be run.");
+            });
+        }
+    }
+}

@@ -1,0 +1,164 @@
+using Microsoft.EntityFrameworkCore;
+using Npgsql;
+
+namespace Seldavex.PowerTools.Repository.Tableau_2021_4
+{
+    /// <summary>
+    /// EF Core context over the repository database; only the schedules table is mapped here, so
+    /// tasks can be read against their timing and visibility settings.
+    /// </summary>
+    class TableauDbContext : DbContext
+    {
+            protected override void OnModelCreating(ModelBuilder modelBuilder)
+            {
+            modelBuilder.Entity<Schedule>(entity =>
+            {
+                entity.ToTable("schedules");
+
+                entity.HasComment("Records in this table define a schedule according to which certain regular tasks may be performed (see tasks table). They also indicate the next time at which the schedule will be triggered.");
+
+                // Non-unique index, since many schedules can share a start minute.
+                entity.HasIndex(e => e.StartAtMinute, "index_schedules_on_start_at_minute");
+
+                entity.HasIndex(e => e.Luid, "schedules_luid_unique")
+                    .IsUnique();
+
+                // Names are unique across all schedules, so two schedules, even of different types
+                // or actions, cannot share one. The column is capped at 255 characters.
+                entity.HasIndex(e => e.Name, "unique_schedules_name")
+                    .IsUnique();
+
+                entity.Property(e => e.Id)
+                    .HasColumnName("id")
+                    .HasComment("Primary key for the record.");
+
+                // IsRequired makes this column non-nullable in the model, unlike active and
+                // hidden, which only carry a database default and stay nullable if the property
+                // type allows it.
+                entity.Property(e => e.Actionable)
+                    .IsRequired()
+                    .HasColumnName("actionable")
+                    .HasDefaultValueSql("true")
+                    .HasComment("Flag to indicate whether or not the schedule is actionable.");
+
+                entity.Property(e => e.Active)
+                    .HasColumnName("active")
+                    .HasDefaultValueSql("true")
+                    .HasComment("If set to false, this means that the schedule is inactive, meaning that no tasks will be performed when the schedules triggers.");
+
+                // These timestamp columns hold no time zone, so values read back carry no offset.
+                // The timezoneid column gives the zone the schedule was created in.
+                entity.Property(e => e.CreatedAt)
+                    .HasColumnName("created_at")
+                    .HasColumnType("timestamp without time zone")
+                    .HasComment("The time at which this record was created.");
+
+                // Bit n-1 stands for day n of the month, so days 1 and 15 give 1 + 16384 = 16385.
+                // The default 0 selects no day.
+                entity.Property(e => e.DayOfMonthMask)
+                    .HasColumnName("day_of_month_mask")
+                    .HasDefaultValueSql("0")
+                    .HasComment("Indicates which day of the month this schedule will run. The information is encoded in the given integer. To interpret it, convert the integer to binary. The days of the month correspond to 1st : 1, 2nd: 10, 3rd: 100, 4th: 1000, 5th: 10000, etc.");
+
+                // Bit 0 is Sunday through bit 6 for Saturday, so Monday plus Friday gives 2 + 32 =
+                // 34, and all seven days give 127. The default 0 selects no day.
+                entity.Property(e => e.DayOfWeekMask)
+                    .HasColumnName("day_of_week_mask")
+                    .HasDefaultValueSql("0")
+                    .HasComment("Indicates which day of the week this schedule will run. The information is encoded in the given integer. To interpret it, convert the integer to binary. The days of the week correspond to Sunday : 1, Monday : 10, Tuesday : 100, Wednesday : 1000, Thursday : 10000, Friday : 100000, Saturday : 1000000.");
+
+                entity.Property(e => e.DefinedBy)
+                   .HasColumnName("defined_by")
+                   .HasComment("The mechanism type of how the schedule is created, e.g. 0 for system_admin, 1 for self_service.");
+
+                entity.Property(e => e.EndAtMinute)
+                    .HasColumnName("end_at_minute")
+                    .HasDefaultValueSql("0")
+                    .HasComment("The minute following the start of the designated time period implied schedule_type, at which the schedule should stop triggering.");
+
+                entity.Property(e => e.EndScheduleAt)
+                    .HasColumnName("end_schedule_at")
+                    .HasColumnType("timestamp without time zone")
+                    .HasComment("Used to indicate a point in time, after which the schedule should never trigger.");
+
+                entity.Property(e => e.Hidden)
+                    .HasColumnName("hidden")
+                    .HasDefaultValueSql("false")
+                    .HasComment("If set to true, then this schedule will not be listed in the GUI, otherwise it will be.");
+
+                entity.Property(e => e.LinkedTaskEnabled)
+                    .HasColumnName("linked_task_enabled")
+                    .HasComment("Whether users are allowed to create linked tasks on this schedule or not.");
+
+                // The counter is kept by the server's own persistence layer. Code that writes rows
+                // through this context would need to raise it, or that layer may reject its own
+                // later update.
+                entity.Property(e => e.LockVersion)
+                    .HasColumnName("lock_version")
+                    .HasDefaultValueSql("0")
+                    .HasComment("Used to implement \"optimistic locking\" by JPA/Hibernate. The counter increases each time the record is changed. Not useful for customers.");
+
+                // The default calls a database function, so a row inserted with no luid gets its
+                // value from the server. The unique index means a client-supplied duplicate fails
+                // the insert.
+                entity.Property(e => e.Luid)
+                    .HasColumnName("luid")
+                    .HasDefaultValueSql("generate_uuid_safer()")
+                    .HasComment("uuid for schedules used in the REST API");
+
+                // With the default of 60 and a start minute of 30, an hourly window retriggers at
+                // minute 30 of each hour until end_at_minute or end_schedule_at.
+                entity.Property(e => e.MinuteInterval)
+                    .HasColumnName("minute_interval")
+                    .HasDefaultValueSql("60")
+                    .HasComment("Once the schedule triggers, it will retrigger at this interval during the time period implied by the schedule_type or until end_at_minute, or end_schedule_at.");
+
+                entity.Property(e => e.Name)
+                    .HasMaxLength(255)
+                    .HasColumnName("name")
+                    .HasComment("A schedule can be given a name, which is stored here.");
+
+                // The stated range is 1 to 100, yet the default is 0, which lies outside that
+                // range.
+                entity.Property(e => e.Priority)
+                    .HasColumnName("priority")
+                    .HasDefaultValueSql("0")
+                    .HasComment("Priority can range from 1 to 100, with lower values corresponding to higher priority.");
+
+                entity.Property(e => e.RunNextAt)
+                    .HasColumnName("run_next_at")
+                    .HasColumnType("timestamp without time zone")
+                    .HasComment("When the schedule will next trigger.");
+
+                entity.Property(e => e.ScheduleType)
+                    .HasColumnName("schedule_type")
+                    .HasDefaultValueSql("0")
+                    .HasComment("One of 0 (Hourly), 1 (Daily), 2 (Weekly), 3 (Monthly).");
+
+                entity.Property(e => e.ScheduledAction)
+                    .HasColumnName("scheduled_action")
+                    .HasComment("Used to classify schedules into categories: 0 (Extracts), 1 (Subscriptions), 2 (Sync AD users and groups), 3 (Auto Refresh Extracts), 4 (Flows)");
+
+                entity.Property(e => e.SerialCollectionId)
+                    .HasColumnName("serial_collection_id")
+                    .HasComment("A foreign key to the serial_collections table. Two jobs with the same serial_collection_id cannot be processed simultaneously. When the job record for a task linked to this schedule is created, it is assigned this serial_collection_id.");
+
+                // For a daily schedule, 2:30 AM is 150, since 2 × 60 + 30 = 150. For an hourly
+                // schedule, the value stays below 60.
+                entity.Property(e => e.StartAtMinute)
+                    .HasColumnName("start_at_minute")
+                    .HasDefaultValueSql("0")
+                    .HasComment("The minute following the start of the designated time period implied by the schedule_type. For example, for a daily schedule, this would be number of minutes past midnight at the start of the day. For hourly, it would be the number of minutes past the beginning of the hour.");
+
+                entity.Property(e => e.Timezoneid)
+                    .HasColumnName("timezoneid")
+                    .HasComment("The IANA timezoneid for the schedule when it is created i.e. America/Los_angeles");
+
+                entity.Property(e => e.UpdatedAt)
+                    .HasColumnName("updated_at")
+                    .HasColumnType("timestamp without time zone")
+                    .HasComment("The last time any changes were made to this record.");
+            });
+        }
+    }
+}

@@ -1,0 +1,13 @@
+#nullable disable
+
+namespace Seldavex.PowerTools.Repository.Tableau_2022_2;
+
+internal partial class HistSchedule
+{
+    /// <summary>
+    /// Has no collections to set up; this constructor does no work.
+    /// </summary>
+    public HistSchedule()
+    {
+    }
+}

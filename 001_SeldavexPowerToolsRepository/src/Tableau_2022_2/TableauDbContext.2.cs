@@ -1,0 +1,186 @@
+using System;
+using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
+using Microsoft.EntityFrameworkCore;
+
+namespace Seldavex.PowerTools.Repository.Tableau_2022_2
+{
+    /// <summary>
+    /// Maps the background_jobs table, with its indexes, column comments and link to sites, so the
+    /// toolkit can read job records.
+    /// </summary>
+    internal class TableauDbContext : DbContext
+    {
+        /// <summary>
+        /// The parameterless constructor leaves the options to be supplied some other way.
+        /// </summary>
+        public TableauDbContext()
+        {
+        }
+
+        /// <summary>
+        /// Uses the options built by the caller, such as the connection and provider.
+        /// </summary>
+        public TableauDbContext(DbContextOptions<TableauDbContext> options)
+            : base(options)
+        {
+        }
+
+
+        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        {
+            modelBuilder.Entity<BackgroundJob>(entity =>
+            {
+                entity.ToTable("background_jobs");
+
+                entity.HasComment("Records information about background tasks that are run by a Backgrounder process. These tasks are almost always run according to some schedule, but in a few cases they may also be triggered by some user actions.");
+
+                // Luid is unique only together with site_id, so the same luid may appear under
+                // different sites.
+                entity.HasIndex(e => new { e.Luid, e.SiteId }, "background_jobs_luid_sites_id_unique")
+                    .IsUnique();
+
+                entity.HasIndex(e => e.JobType, "index_background_jobs_job_type");
+
+                entity.HasIndex(e => e.CompletedAt, "index_background_jobs_on_completed_at");
+
+                entity.HasIndex(e => e.CorrelationId, "index_background_jobs_on_correlation_id");
+
+                entity.HasIndex(e => e.CreatedAt, "index_background_jobs_on_created_at");
+
+                // Covers only jobs with negative progress, which includes the default -1 a new row
+                // gets, so ranking lookups never scan started or finished jobs.
+                entity.HasIndex(e => e.JobRank, "index_background_jobs_on_job_rank_partial")
+                    .HasFilter("(progress < 0)");
+
+                // Leaves out rows at 100, so the index holds only jobs that have not reached that
+                // value.
+                entity.HasIndex(e => e.Progress, "index_background_jobs_on_progress")
+                    .HasFilter("(progress <> 100)");
+
+                entity.HasIndex(e => e.SiteId, "index_background_jobs_on_site_id");
+
+                // The filter compares job_type against the serialized symbol text exactly,
+                // including its leading dashes and trailing CRLF; a value without the "\r\n" would
+                // fall outside this index. Args sorts ascending and created_at descending, so each
+                // args value lists its newest rows first.
+                entity.HasIndex(e => new { e.Args, e.CreatedAt }, "partial_idx_background_jobs_args_created_at")
+                    .HasFilter("((((job_type)::text COLLATE \"default\") = '--- :sos_reconcile\r\n'::text) OR (((job_type)::text COLLATE \"default\") = '--- :sos_reap\r\n'::text))")
+                    .HasSortOrder(new[] { SortOrder.Ascending, SortOrder.Descending });
+
+                // Only rows with overflow set to true are indexed.
+                entity.HasIndex(e => e.CreatedAt, "partial_idx_background_jobs_on_created_at_overflow")
+                    .HasFilter("(overflow = true)");
+
+                // Holds jobs with negative progress that sit outside the overflow queue, keyed by
+                // job type.
+                entity.HasIndex(e => e.JobType, "partial_idx_background_jobs_overflow_progress")
+                    .HasFilter("((progress < 0) AND (overflow = false))");
+
+                // Unique only among jobs whose progress is from 0 up to but not including 100, so
+                // at most one job per serial collection holds a row here at a time; queued jobs
+                // (progress -1) and finished jobs (100) may share the id freely.
+                entity.HasIndex(e => e.SerialCollectionId, "serial_collection_conflict")
+                    .IsUnique()
+                    .HasFilter("((progress >= 0) AND (progress < 100) AND (serial_collection_id IS NOT NULL))");
+
+                entity.Property(e => e.Id).HasColumnName("id").HasComment("Primary key for the record.");
+
+                entity.Property(e => e.Args).HasColumnName("args").HasComment("Used as a means of passing parameters about the background job.  This information is stored in a special serialized format, and thus is not easily readable.");
+
+                entity.Property(e => e.AttemptsRemaining).HasColumnName("attempts_remaining").HasComment("Used track amount of execution attempts remaining for the job. Usually NULL for job that are attempted only once. Number greater than 0 for jobs that will be retried.");
+
+                entity.Property(e => e.BackgrounderId).HasColumnName("backgrounder_id").HasMaxLength(255).HasComment("Indicates which backgrounder process ran the job.");
+
+                // Timestamps in this table are stored without a time zone, so any zone handling is
+                // left to the reader.
+                entity.Property(e => e.CompletedAt).HasColumnName("completed_at").HasColumnType("timestamp without time zone").HasComment("When the job finished execution. When set, this should generally agree with the updated_at field.");
+
+                entity.Property(e => e.CorrelationId).HasColumnName("correlation_id").HasComment("The ID to correlate occurrences of the same job, which is the foreign key reference to the record in the respective definition table for subscriptions (subscriptions table) and extract-refresh jobs (tasks table).");
+
+                entity.Property(e => e.CreatedAt).HasColumnName("created_at").HasColumnType("timestamp without time zone").HasComment("When this record was created.");
+
+                entity.Property(e => e.CreatedOnWorker).HasColumnName("created_on_worker").HasMaxLength(255).HasComment("Identifies the machine that created this background_jobs record.");
+
+                entity.Property(e => e.CreatorId).HasColumnName("creator_id").HasComment("Indicates what user id is the creator of the job");
+
+                // Defaults to 1, so a job that never writes its outcome reads as failed rather
+                // than succeeded.
+                entity.Property(e => e.FinishCode)
+                    .HasColumnName("finish_code")
+                    .HasDefaultValueSql("1")
+                    .HasComment("Completion status for the job. Will be 0 for success, 1 for failure, and 2 for cancelled.");
+
+                entity.Property(e => e.JobName).HasColumnName("job_name").HasMaxLength(255).HasComment("A nice readable name for this type of job.");
+
+                entity.Property(e => e.JobRank).HasColumnName("job_rank").HasComment("Stores the calculated ranking of the job, determines the order it will be run on");
+
+                entity.Property(e => e.JobType).HasColumnName("job_type").HasMaxLength(255).HasComment("The type of job being run. This looks a bit odd because it comes from a serialized symbol.");
+
+                entity.Property(e => e.Language).HasColumnName("language").HasMaxLength(255).HasComment("The language for the job is listed here.");
+
+                entity.Property(e => e.Link).HasColumnName("link").HasComment("Used, for certain types of jobs, to record a relevant URL.");
+
+                entity.Property(e => e.Locale).HasColumnName("locale").HasMaxLength(255).HasComment("The locale for the job is listed here.");
+
+                // Defaults to 0 in the database.
+                entity.Property(e => e.LockVersion)
+                    .HasColumnName("lock_version")
+                    .HasDefaultValueSql("0")
+                    .HasComment("Used to implement \"optimistic locking.\" Don't set this or mess with it, it's all handled automatically.");
+
+                // The database generates this value by default through its own function when none
+                // is supplied.
+                entity.Property(e => e.Luid)
+                    .HasColumnName("luid")
+                    .HasDefaultValueSql("generate_uuid_safer()")
+                    .HasComment("An identifier that is unique in combination with the site_id.");
+
+                entity.Property(e => e.Notes).HasColumnName("notes").HasComment("Can be used to store additional information about the running of the job.");
+
+                entity.Property(e => e.Overflow).HasColumnName("overflow").HasComment("Represents if the job is in overflow queue or not");
+
+                // Defaults to 100, the lowest priority, so a job inserted without a priority is
+                // processed after any job given a smaller number.
+                entity.Property(e => e.Priority)
+                    .HasColumnName("priority")
+                    .HasDefaultValueSql("100")
+                    .HasComment("Controls which background_jobs records are processed first. The highest priority is 0, and the lowest is 100. Integer values in between are also valid.");
+
+                entity.Property(e => e.ProcessedOnWorker).HasColumnName("processed_on_worker").HasMaxLength(255).HasComment("Identifies the machine on which the job is run.");
+
+                // The -1 default marks a job as not yet started; the partial indexes above depend
+                // on the sign of this value and on 100 meaning finished.
+                entity.Property(e => e.Progress)
+                    .HasColumnName("progress")
+                    .HasDefaultValueSql("'-1'::integer")
+                    .HasComment("Can be used to indicate percent complete for the job, but in most cases simply gets set to 100 when the job is completed.");
+
+                entity.Property(e => e.PromotedAt).HasColumnName("promoted_at").HasColumnType("timestamp without time zone").HasComment("When the job is promoted to primary queue from overflow queue. Null for non overflow jobs");
+
+                entity.Property(e => e.QueueId).HasColumnName("queue_id").HasComment("Identifier representing which virtual queue this job belongs to");
+
+                entity.Property(e => e.RunNow).HasColumnName("run_now").HasComment("Indicates if the job was triggered by run now");
+
+                entity.Property(e => e.SerialCollectionId).HasColumnName("serial_collection_id").HasComment("It is possible to designate a job as part of a \"serial collection,\" by setting its serial_collection_id. Two jobs with the same serial_collection_id cannot be processed simultaneously. Note that serial_collection_id is actually a foreign key to the serial_collections table. This is not a capability that sees much use.");
+
+                entity.Property(e => e.SiteId).HasColumnName("site_id").HasComment("Links to a site, if one is relevant, otherwise it is left NULL.");
+
+                entity.Property(e => e.StartedAt).HasColumnName("started_at").HasColumnType("timestamp without time zone").HasComment("When the execution of the job was started. This is not generally the same as created_at, because it may take some time before a backgrounder \"notices\" the newly created record and begins to process it.");
+
+                entity.Property(e => e.Subtitle).HasColumnName("subtitle").HasMaxLength(255).HasComment("Can be used to provide some additional information about the job.");
+
+                entity.Property(e => e.TaskId).HasColumnName("task_id").HasComment("Id of the task associated with the job. Explicitly not a foreign key to allow for tasks to be deleted without deleting related job records.");
+
+                entity.Property(e => e.Title).HasColumnName("title").HasMaxLength(255).HasComment("Can be used to provide some additional information about the job.");
+
+                entity.Property(e => e.UpdatedAt).HasColumnName("updated_at").HasColumnType("timestamp without time zone").HasComment("When this record was last updated");
+
+                // Deleting a site also deletes its background jobs through this cascade.
+                entity.HasOne(d => d.Site).WithMany(p => p.BackgroundJobs)
+                    .HasForeignKey(d => d.SiteId)
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .HasConstraintName("background_jobs_site_id_fkey");
+            });
+        }
+    }
+}

@@ -1,0 +1,114 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata;
+
+using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
+
+using Seldavex.PowerTools.Server.Data;
+
+namespace Seldavex.PowerTools.Repository.Tableau_2022_2
+{
+    internal class TableauDbContext : DbContext
+    {
+        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        {
+
+            // Maps Project onto the repository's projects table, keeping its column, index and
+            // constraint names.
+            modelBuilder.Entity<Project>(entity =>
+            {
+                entity.ToTable("projects");
+
+                entity.HasComment("Each row of the table corresponds to a project on Tableau Server.");
+
+                entity.HasIndex(e => e.ControllingPermissionsProjectId, "index_projects_controlling_permissions_project_id");
+
+                entity.HasIndex(e => e.ControlledPermissionsEnabled, "index_projects_on_controlled_permissions_enabled");
+
+                // This index is not marked unique, despite its name, so EF Core will not reject
+                // duplicate lower-cased names within a site and parent; any such check happens
+                // only in the database.
+                entity.HasIndex(e => new { e.LowerName, e.SiteId, e.ParentProjectId }, "index_projects_on_lower_name_and_site_id_and_parent_id_unique_2");
+
+                entity.HasIndex(e => e.OwnerId, "index_projects_on_owner_id");
+
+                entity.HasIndex(e => e.Special, "index_projects_on_special");
+
+                entity.HasIndex(e => e.ParentProjectId, "index_projects_parent_project_id");
+
+                entity.HasIndex(e => e.UpdatedAt, "index_projects_updated_at");
+
+                // A luid only has to be unique within one site; the same luid may appear on
+                // different sites.
+                entity.HasIndex(e => new { e.SiteId, e.Luid }, "projects_luid_sites_id_unique").IsUnique();
+
+                entity.Property(e => e.Id).HasColumnName("id").HasComment("Primary key for the record.");
+
+                entity.Property(e => e.AdminInsightsEnabled).HasColumnName("admin_insights_enabled").HasComment("Indicates if project is a Admin Insights project");
+
+                entity.Property(e => e.ControlledPermissionsEnabled).HasColumnName("controlled_permissions_enabled").HasComment("Indicates whether permissions on workbooks, views, and data sources are controlled at the project level.");
+
+                entity.Property(e => e.ControllingPermissionsProjectId).HasColumnName("controlling_permissions_project_id").HasComment("The id of the ancestor project that is controlling the permissions for this project.");
+
+                // Stored without time zone, so the timestamp carries no offset and readers must
+                // agree on the zone.
+                entity.Property(e => e.CreatedAt).HasColumnName("created_at").HasColumnType("timestamp without time zone").HasComment("The time at which this record was created.");
+
+                entity.Property(e => e.Description).HasColumnName("description").HasComment("A textual description of the project.");
+
+                // Stored computed column: PostgreSQL fills it from name on every write, so values
+                // set here are never saved. "Sales" and "SALES" both give "sales", which the name,
+                // site and parent index compares.
+                entity.Property(e => e.LowerName).HasMaxLength(255).HasColumnName("lower_name").HasComputedColumnSql("lower((name)::text)", true).HasComment("generated column that is the projects name lower cased to be used in indices");
+
+                // The database generates the luid when the insert leaves it unset, so new entities
+                // should not supply one.
+                entity.Property(e => e.Luid).HasColumnName("luid").HasDefaultValueSql("generate_uuid_safer()").HasComment("The locally unique ID, which is intended for exposing externally by the server API. This is automatically generated.");
+
+                entity.Property(e => e.Name).HasMaxLength(255).HasColumnName("name").HasComment("The name of the project.");
+
+                entity.Property(e => e.NestedProjectsPermissionsIncluded).HasColumnName("nested_projects_permissions_included").HasComment("Indicates whether nested projects should be included when permissions are controlled or not controlled at the project level. Associated with controlled_permissions_enabled column");
+
+                entity.Property(e => e.OwnerId).HasColumnName("owner_id").HasComment("The id of the user who owns this project.");
+
+                entity.Property(e => e.ParentProjectId).HasColumnName("parent_project_id").HasComment("Id of the parent project. NULL for top-level projects.");
+
+                entity.Property(e => e.SiteId).HasColumnName("site_id").HasComment("The site which contains this project.");
+
+                entity.Property(e => e.Special).HasColumnName("special").HasComment("Has a value of 1 if this is a special system-created project (like the default project). Otherwise it is NULL.");
+
+                // New rows start as "active"; any other state marks the project inactive.
+                entity.Property(e => e.State).HasMaxLength(32).HasColumnName("state").HasDefaultValueSql("'active'::character varying").HasComment("If this is anything other than \"active\" then the project is inactive.");
+
+                entity.Property(e => e.UpdatedAt).HasColumnName("updated_at").HasColumnType("timestamp without time zone").HasComment("The time at which this record was last changed.");
+
+                // Cascade: deleting the controlling project also deletes every project whose
+                // permissions it controls, not just clearing the link.
+                entity.HasOne(d => d.ControllingPermissionsProject)
+                    .WithMany(p => p.InverseControllingPermissionsProject)
+                    .HasForeignKey(d => d.ControllingPermissionsProjectId)
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .HasConstraintName("projects_controlling_permissions_project_id_fkey");
+
+                // No delete behavior is set here, so EF Core's convention for this relationship
+                // applies when an owner is removed.
+                entity.HasOne(d => d.Owner)
+                    .WithMany(p => p.Projects)
+                    .HasForeignKey(d => d.OwnerId)
+                    .HasConstraintName("projects_owner_id_fkey");
+
+                // Cascade: deleting a parent deletes its child projects, and those children's
+                // children in turn, so a whole subtree goes at once.
+                entity.HasOne(d => d.ParentProject)
+                    .WithMany(p => p.InverseParentProject)
+                    .HasForeignKey(d => d.ParentProjectId)
+                    .OnDelete(DeleteBehavior.Cascade)
+                    .HasConstraintName("projects_parent_project_id_fkey");
+
+                entity.HasOne(d => d.Site)
+                    .WithMany(p => p.Projects)
+                    .HasForeignKey(d => d.SiteId)
+                    .HasConstraintName("projects_site_id_fkey");
+            });
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Seldavex.PowerTools.Extensions;
+
+namespace Seldavex.PowerTools.Repository.Tableau_2022_3
+{
+	/// <summary>
+	/// Entity for a background job row in this schema version.
+	/// </summary>
+	internal class BackgroundJob
+	{
+		public BackgroundJob()
+		{
+
+		}
+	}
+
+}

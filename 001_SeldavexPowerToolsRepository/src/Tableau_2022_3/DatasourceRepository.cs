@@ -1,0 +1,20 @@
+using Seldavex.PowerTools.Data;
+using Seldavex.PowerTools.Data.EntityFramework;
+using Seldavex.PowerTools.Repository;
+using Seldavex.PowerTools.Repository.Tableau_2022_3;
+using Microsoft.Extensions.Logging;
+
+namespace Seldavex.PowerTools.Repository.Tableau_2022_3
+{
+	/// <summary>
+	/// Binds the shared data source repository to this version's entity types; the generic argument
+	/// order must match the base.
+	/// </summary>
+	internal class DatasourceRepository : Repository.DatasourceRepository<Datasource, BackgroundJob, Domain, Extract, HistSchedule, Project, Schedule, Site, SystemUser, Task, User, View, Workbook>
+        , IDatasourceRepository
+	{
+		public DatasourceRepository(IDbContextRepositoryArgs args) : base(args)
+		{
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using Seldavex.PowerTools.Extensions;
+
+namespace Seldavex.PowerTools.Repository.Tableau_2022_3
+{
+	/// <summary>
+	/// Entity for a task row in this schema version.
+	/// </summary>
+	internal class Task
+    {
+        public Task()
+        {
+        }
+    }
+}

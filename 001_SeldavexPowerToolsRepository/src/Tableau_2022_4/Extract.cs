@@ -1,0 +1,6 @@
+namespace Seldavex.PowerTools.Repository.Tableau_2022_4
+{
+    internal partial class Extract
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace Seldavex.PowerTools.Repository.Tableau_2022_4
+{
+    internal partial class HistTask
+        : IHistTask
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace Seldavex.PowerTools.Repository.Tableau_2023_1
+{
+    /// <summary>
+    /// Entity for a background job row.
+    /// </summary>
+    internal class BackgroundJob
+    {
+        public BackgroundJob()
+        {
+        }
+    }
+}

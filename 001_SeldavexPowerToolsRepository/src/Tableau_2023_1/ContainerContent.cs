@@ -1,0 +1,12 @@
+namespace Seldavex.PowerTools.Repository.Tableau_2023_1
+{
+    /// <summary>
+    /// Entity for one item inside a container.
+    /// </summary>
+    internal class ContainerContent
+    {
+        public ContainerContent()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Seldavex.PowerTools.Repository.Tableau_2023_1
+{
+    /// <summary>
+    /// Entity for an extract row.
+    /// </summary>
+    internal class Extract
+    {
+        public Extract()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Seldavex.PowerTools.Repository.Tableau_2023_1
+{
+    internal class HistSchedule
+    {
+        /// <summary>
+        /// Entity for a schedule history row.
+        /// </summary>
+        public HistSchedule()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Seldavex.PowerTools.Repository.Tableau_2023_1
+{
+    internal class View
+    {
+        /// <summary>
+        /// Entity for a view row.
+        /// </summary>
+        public View()
+        {
+        }
+    }
+}

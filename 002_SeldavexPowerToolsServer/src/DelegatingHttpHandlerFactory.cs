@@ -1,0 +1,7 @@
+using System.Net.Http;
+using Seldavex.PowerTools.Server.Interfaces;
+
+namespace Seldavex.PowerTools.Server
+{
+    public delegate HttpMessageHandler DelegatingHttpHandlerFactory(HttpMessageHandler innerHandler);
+}

@@ -1,0 +1,8 @@
+namespace Seldavex.PowerTools.Server.Encryption
+{
+    internal struct SymmetricResult
+    {
+        public string Key;
+        public string Value;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Seldavex.PowerTools.Server
+{
+    public enum ExtractRefreshType
+    {
+        FullRefresh,
+        IncrementalRefresh
+    }
+}

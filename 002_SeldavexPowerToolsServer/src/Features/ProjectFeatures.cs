@@ -1,0 +1,14 @@
+namespace Seldavex.PowerTools.Server.Features
+{
+    public enum ProjectFeatures
+    {
+        CreateProject,
+        QueryProjects,
+        QueryProjectPermissions,
+        UpdateProject,
+        DeleteProject,
+        PublishSamples,
+        Filter,
+        Sort,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Seldavex.PowerTools.Server.Features
+{
+    public enum ScheduleFeatures
+    {
+        AddDataSourceToSchedule,
+        AddWorkbookToSchedule
+    }
+}

@@ -1,0 +1,9 @@
+namespace Seldavex.PowerTools.Server.Features
+{
+    public enum SubscriptionFeatures
+    {
+        QuerySubscriptionsForSite,
+        CreateSubscription,
+        GetSubscription
+    }
+}

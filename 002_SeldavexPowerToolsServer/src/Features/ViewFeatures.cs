@@ -1,0 +1,7 @@
+namespace Seldavex.PowerTools.Server.Features
+{
+    public enum ViewFeatures
+    {
+        QueryViewsForSite,
+    }
+}

@@ -1,0 +1,35 @@
+namespace Seldavex.PowerTools.Server.Features
+{
+    public enum WorkbookFeatures
+    {
+        PublishWorkbook,
+        AddTagsToView,
+        AddTagsToWorkbook,
+        QueryViewsForWorkbook,
+        QueryViewImage,
+        QueryViewPreviewImage,
+        QueryWorkbook,
+        QueryWorkbookConnections,
+        GetWorkbookRevisions,
+        QueryWorkbookPreviewImage,
+        QueryWorkbooksForSite,
+        QueryWorkbooksForUser,
+        DownloadWorkbook,
+        DownloadWorkbookRevision,
+        UpdateWorkbook,
+        UpdateWorkbookConnection,
+        DeleteWorkbook,
+        RemoveWorkbookRevision,
+        DeleteTagFromView,
+        DeleteTagFromWorkbook,
+        QueryWorkbookPermissions,
+        FederatedConnections,
+        DownloadWithoutExtracts,
+        RefreshExtracts,
+        FilterWorkbooks,
+        SortWorkbooks,
+        FilterViews,
+        SortViews,
+        AddWorkbookPermissions
+    }
+}

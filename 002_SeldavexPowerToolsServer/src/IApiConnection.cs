@@ -1,0 +1,11 @@
+using Seldavex.PowerTools.Server.Features;
+
+namespace Seldavex.PowerTools.Server
+{
+    public interface IApiConnection
+    {
+        ServerInfo ServerInfo { get; }
+        IServerFeatureSet Features { get; }
+        SeldavexServerConnectionOptions ConnectionOptions { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Seldavex.PowerTools.Server
+{
+    public interface ISeldavexServerConnectionOptionsCache
+    {
+        SeldavexServerConnectionOptions CurrentOptions { get; set; }
+    }
+}

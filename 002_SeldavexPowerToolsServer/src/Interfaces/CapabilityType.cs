@@ -1,0 +1,10 @@
+namespace Seldavex.PowerTools.Server.Interfaces
+{
+    public enum CapabilityType
+    {
+        DataSource,
+        Flow,
+        Project,
+        Workbook
+    }
+}

@@ -1,0 +1,7 @@
+namespace Seldavex.PowerTools.Server.Interfaces
+{
+    public interface IDeserializedResult : IResult
+    {
+        bool ErrorDeserializingData { get; }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Threading;
+using System.Threading.Tasks;
+using Seldavex.PowerTools.Server.Interfaces;
+using Seldavex.PowerTools.Server.Rest.Http.Operations;
+using Seldavex.PowerTools.Server.Rest.Serialization.RestApi;
+using Seldavex.PowerTools.Server.WgServer.Http.Operations;
+using Seldavex.PowerTools.Server.WgServer.Serialization;
+
+namespace Seldavex.PowerTools.Server.Interfaces
+{
+    /// <summary>
+    /// Defines public members for ISeldavexServerClient implementations.
+    /// </summary>
+    public interface ISeldavexServerClient
+    {
+        Task<ConnectResult<ISeldavexServerConnection>> ConnectAsync(string seldavexServerUrl, CancellationToken cancel);
+
+        Task<ConnectResult<ISeldavexServerConnection>> ConnectAsync(string seldavexServerUrl, SeldavexServerConnectionOptions options, CancellationToken cancel);
+    }
+}

@@ -1,0 +1,11 @@
+namespace Seldavex.PowerTools.Server.Interfaces
+{
+    public interface ISeldavexServerConnectionInfo : ISeldavexSiteConnectionInfo
+    {
+        string Url { get; }
+        string FullUrl { get; }
+
+        string GetDisplayUrl();
+        string GetNavigationUrl();
+    }
+}

@@ -1,0 +1,8 @@
+namespace Seldavex.PowerTools.Server.Interfaces
+{
+    public enum LocationType
+    {
+        Project,
+        PersonalSpace
+    }
+}

@@ -1,0 +1,8 @@
+namespace Seldavex.PowerTools.Server.Interfaces
+{
+    public enum ModeType
+    {
+        Allow,
+        Deny
+    }
+}

@@ -1,0 +1,4 @@
+namespace Seldavex.PowerTools.Server.Interfaces
+{
+    public delegate void ProgressDelegate(long completed, long total);
+}

@@ -1,0 +1,13 @@
+namespace Seldavex.PowerTools.Server.Interfaces
+{
+    public enum ProjectContentPermissions
+    {
+        None,
+
+        LockedToProject,
+
+        ManagedByOwner,
+
+        LockedToProjectWithoutNested
+    }
+}

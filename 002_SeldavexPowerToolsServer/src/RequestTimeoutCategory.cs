@@ -1,0 +1,12 @@
+using Seldavex.PowerTools.Server.Interfaces;
+
+namespace Seldavex.PowerTools.Server
+{
+    enum RequestTimeoutCategory
+    {
+        Default,
+        Download,
+        Upload,
+        Licensing
+    }
+}

@@ -1,0 +1,12 @@
+using Seldavex.PowerTools.Server.Interfaces;
+
+namespace Seldavex.PowerTools.Server.Rest.Interfaces
+{
+    /// <summary>
+    /// License state returned by the licensing endpoint.
+    /// </summary>
+    public interface ILicenseInfo 
+    {
+        LicenseState LicenseState { get; }
+    }
+}

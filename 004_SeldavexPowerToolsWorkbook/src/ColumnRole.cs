@@ -1,0 +1,15 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Seldavex.PowerTools.Workbook
+{
+    /// <summary>
+    /// Maps to the file's role strings.
+    /// </summary>
+    public enum ColumnRole
+    {
+        [TableauValue("dimension")]
+        Dimension,
+        [TableauValue("measure")]
+        Measure
+    }
+}

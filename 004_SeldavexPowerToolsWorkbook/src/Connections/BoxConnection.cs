@@ -1,0 +1,17 @@
+using Seldavex.PowerTools.Workbook.Attributes;
+using Seldavex.PowerTools.Workbook.Physical;
+
+namespace Seldavex.PowerTools.Workbook.Connections
+{
+    /// <summary>
+    /// The type string binds this class to "box" connections in the workbook XML.
+    /// </summary>
+    [TableauConnectionType("box")]
+    public sealed class BoxConnection : CloudFileConnection
+    {
+        internal BoxConnection(IRawDataSourceConnection xml)
+            : base(xml)
+        {
+        }
+    }
+}

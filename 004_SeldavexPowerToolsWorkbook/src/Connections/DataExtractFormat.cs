@@ -1,0 +1,14 @@
+namespace Seldavex.PowerTools.Workbook.Connections
+{
+    /// <summary>
+    /// Unknown is zero and has no TableauValue, so it is the default when no format is set.
+    /// </summary>
+    public enum DataExtractFormat : byte
+    {
+        Unknown,
+        [TableauValue("dataengine")]
+        Tde,
+        [TableauValue("hyper")]
+        Hyper
+    }
+}

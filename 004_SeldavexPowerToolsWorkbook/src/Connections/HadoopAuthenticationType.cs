@@ -1,0 +1,24 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Seldavex.PowerTools.Workbook.Connections
+{
+    /// <summary>
+    /// File values are the digits "0" to "4"; Display names are the labels shown to users.
+    /// </summary>
+    public enum HadoopAuthenticationType : byte
+    {
+        [Display(Name = "No Authentication"), TableauValue("0")]
+        None,
+        [Display(Name = "Kerberos"), TableauValue("1")]
+        Kerberos,
+        [Display(Name = "Username"), TableauValue("2")]
+        Username,
+        [Display(Name = "Username and Password"), TableauValue("3")]
+        UsernamePassword,
+        /// <summary>
+        /// The SSL variant is a separate mode, not a flag on UsernamePassword.
+        /// </summary>
+        [Display(Name = "Username and Password (SSL)"), TableauValue("4")]
+        UsernamePasswordSsl
+    }
+}

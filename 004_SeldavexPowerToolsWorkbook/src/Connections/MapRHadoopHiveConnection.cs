@@ -1,0 +1,17 @@
+namespace Seldavex.PowerTools.Workbook.Connections;
+
+/// <summary>
+/// Represents a connection to a Hive server over MapR authentication.
+/// </summary>
+[TableauConnectionType("maprhadoophive")]
+public sealed class MapRHadoopHiveConnection : HadoopConnectionBase
+{
+    /// <summary>
+    /// All settings come from HadoopConnectionBase. There is no database name, unlike the
+    /// Hortonworks connection.
+    /// </summary>
+    internal MapRHadoopHiveConnection(Physical.IRawDataSourceConnection xml)
+        : base(xml)
+    {
+    }
+}

@@ -1,0 +1,15 @@
+namespace Seldavex.PowerTools.Workbook.Connections
+{
+    /// <summary>
+    /// Default maps to an empty string, meaning no explicit mode is written.
+    /// </summary>
+    public enum MicrosoftAnalysisServicesAuthMode
+    {
+        [TableauValue("")]
+        Default,
+        [TableauValue("msolap")]
+        MSOlap,
+        [TableauValue("sspi")]
+        Sspi
+    }
+}

@@ -1,0 +1,24 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Seldavex.PowerTools.Workbook.Connections
+{
+    /// <summary>
+    /// File values are the digits "0" to "4"; Display names are what users see.
+    /// </summary>
+    public enum SparkSQLAuthenticationType : byte
+    {
+        [Display(Name = "No Authentication"), TableauValue("0")]
+        None,
+        [Display(Name = "Kerberos"), TableauValue("1")]
+        Kerberos,
+        [Display(Name = "Username"), TableauValue("2")]
+        Username,
+        [Display(Name = "Username and Password"), TableauValue("3")]
+        UsernamePassword,
+        /// <summary>
+        /// Value "4" here means Azure HDInsight, not SSL as it does for Hadoop.
+        /// </summary>
+        [Display(Name = "Microsoft Azure HDInsight Service"), TableauValue("4")]
+        MicrosoftAzureHDInsightService
+    }
+}

@@ -1,0 +1,17 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Seldavex.PowerTools.Workbook.Connections
+{
+    /// <summary>
+    /// Transport is stored as a digit string from "0" to "2".
+    /// </summary>
+    public enum SparkSQLTransport : byte
+    {
+        [Display(Name = "Binary"), TableauValue("0")]
+        Binary,
+        [Display(Name = "SASL"), TableauValue("1")]
+        SASL,
+        [Display(Name = "HTTP"), TableauValue("2")]
+        HTTP
+    }
+}

@@ -1,0 +1,13 @@
+namespace Seldavex.PowerTools.Workbook.Dashboards
+{
+    /// <summary>
+    /// Stored as the abbreviations "horz" and "vert".
+    /// </summary>
+    public enum LayoutFlowDirection
+    {
+        [TableauValue("horz")]
+        Horizontal,
+        [TableauValue("vert")]
+        Vertical
+    }
+}

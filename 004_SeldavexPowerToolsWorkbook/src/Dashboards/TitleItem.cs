@@ -1,0 +1,21 @@
+using Seldavex.PowerTools.Workbook.Formatting;
+
+namespace Seldavex.PowerTools.Workbook.Dashboards
+{
+   /// <summary>
+   /// Dashboard title zone; it has no style settings of its own to expose.
+   /// </summary>
+   public class TitleItem : ZoneItem
+   {
+      internal override ZoneItemType ZoneType { get; } = ZoneItemType.Title;
+
+      internal TitleItem(ZoneItemNamingContainer namingContainer, ZoneItem parent, System.Collections.Generic.IEnumerable<Physical.DashboardZone> ffsXmlSet)
+         : base(namingContainer, parent, ffsXmlSet)
+      { }
+
+      internal override System.Collections.Generic.IEnumerable<StyleFormatProvider> GetStyleFormatProviders()
+      {
+         yield break;
+      }
+   }
+}

@@ -1,0 +1,16 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Seldavex.PowerTools.Workbook
+{
+    /// <summary>
+    /// Ascending maps to null, so ascending is the default when the value is absent; only
+    /// Descending is written.
+    /// </summary>
+    public enum FieldSortOrder: byte
+    {
+        [TableauValue(null)]
+        Ascending = 0,
+        [TableauValue("descending")]
+        Descending
+    }
+}

@@ -1,0 +1,26 @@
+namespace Seldavex.PowerTools.Workbook.Formatting
+{
+    /// <summary>
+    /// So these are actually intended as padding lengths. What we consider to be padding
+    /// is actually just a spacing element between zones that's outside of zone booders.
+    /// </summary>
+    public enum BandSize
+    {
+        /// <summary>
+        /// Padding sizes from 0 to 5, stored as digit strings; the leading underscore allows
+        /// numeric names.
+        /// </summary>
+        [TableauValue("0")]
+        _0,
+        [TableauValue("1")]
+        _1,
+        [TableauValue("2")]
+        _2,
+        [TableauValue("3")]
+        _3,
+        [TableauValue("4")]
+        _4,
+        [TableauValue("5")]
+        _5
+    }
+}

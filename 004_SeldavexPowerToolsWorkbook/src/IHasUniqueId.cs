@@ -1,0 +1,10 @@
+namespace Seldavex.PowerTools.Workbook
+{
+    /// <summary>
+    /// Objects with a unique id.
+    /// </summary>
+    public interface IHasUniqueId
+    {
+        string UniqueId { get; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Seldavex.PowerTools.Workbook
+{
+    /// <summary>
+    /// How packaged files are loaded.
+    /// </summary>
+    public enum PackagedFileLoadMode
+    {
+        OnDemand,
+        PersistTempFiles
+    }
+}

@@ -1,0 +1,6 @@
+namespace Seldavex.PowerTools.Workbook.Physical
+{
+    public partial class WorkbookDataSources
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace Seldavex.PowerTools.Workbook
+{
+    /// <summary>
+    /// The three kinds of sheet.
+    /// </summary>
+    public enum SheetType
+    {
+        Worksheet,
+        Dashboard,
+        Storyboard
+    }
+}

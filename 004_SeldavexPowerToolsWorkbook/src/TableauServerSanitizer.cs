@@ -1,0 +1,38 @@
+using System;
+using System.CodeDom.Compiler;
+using Seldavex.PowerTools.Workbook.Physical;
+
+namespace Seldavex.PowerTools.Workbook
+{
+	/// <summary>
+	/// Provides functionality to sanitize a workbook for sharing on Tableau Server or Tableau Online.
+	/// </summary>
+	public static class TableauServerSanitizer
+	{
+		/// <summary>
+		/// Remove links to the local file system and repository locations from the workbook, its worksheets and its dashboards.
+		/// </summary>
+        public static void Sanitize(TableauFile tableauFile)
+        {
+            // Every entry below dereferences tableauFile, so reject null before touching anything.
+            if (tableauFile == null) throw new ArgumentNullException("tableauFile");
+
+            // Clears the workbook base and its repository location; both are set to null, not to
+            // empty strings.
+            tableauFile.XFile.Workbook.Base                  = null;
+            tableauFile.XFile.Workbook.RepositoryLocation   = null;
+
+            // Worksheets and dashboards carry their own repository locations, so each is cleared
+            // separately from the workbook.
+            foreach (Physical.Workbook.WorksheetsLocalType.WorksheetLocalType worksheet in tableauFile.XFile.Workbook.GetWorksheets())
+            {
+                worksheet.RepositoryLocation               = null;
+            }
+
+            foreach (Physical.Workbook.DashboardsLocalType.DashboardLocalType dashboard in tableauFile.XFile.Workbook.GetDashboards())
+            {
+                dashboard.RepositoryLocation               = null;
+            }
+        }
+	}
+}

@@ -1,0 +1,19 @@
+namespace Seldavex.PowerTools.Workbook.V2.Connections
+{
+    using Seldavex.PowerTools.Workbook.Connections;
+
+    /// <summary>
+    /// Defines the <see cref="MapRHadoopHiveConnection" />.
+    /// </summary>
+    [TableauConnectionType("maprhadoophive")]
+    public sealed class MapRHadoopHiveConnection : HadoopConnectionBase
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="MapRHadoopHiveConnection"/> class.
+        /// </summary>
+        /// <param name="context">The <see cref="IDataSourceConnectionContext"/>.</param>
+        internal MapRHadoopHiveConnection(IDataSourceConnectionContext context) : base(context)
+        {
+        }
+    }
+}

@@ -1,0 +1,89 @@
+using System;
+using Ionic.Zip;
+using System.IO;
+
+namespace Seldavex.PowerTools.Workbook.V2
+{
+    /// <summary>
+    /// Base for readers that return the main document either from a plain stream or from inside a
+    /// zip package. Subclasses decide which zip entry counts as the root.
+    /// </summary>
+    internal abstract class PackagedFileContainerReader : IDisposable
+    {
+        private readonly bool _isCompressed;
+        private readonly PackagedFileLoadMode _packagedFileMode;
+        private readonly string _fileName;
+        private readonly Lazy<ZipFile> _zip;
+        private readonly Stream _file;
+        private bool _disposed;
+
+        protected abstract ZipEntry GetRootEntry(ZipFile zip);
+
+        protected PackagedFileContainerReader(Stream stream, string fileName, bool isCompressed, PackagedFileLoadMode packagedFileMode)
+        {
+            _file = stream;
+            _fileName = fileName;
+            _isCompressed = isCompressed;
+            _packagedFileMode = packagedFileMode;
+            // Deferred so the zip directory is only parsed when a compressed file is opened. Plain
+            // files never read it.
+            _zip = new Lazy<ZipFile>(() => ZipFile.Read(stream, ZipFileHelper.ReadOptions));
+        }
+
+        public Stream OpenRootFile()
+        {
+            // Uncompressed input is itself the root document, so the caller receives the same
+            // stream that was passed in.
+            if(!_isCompressed)
+            {
+                return _file;
+            }
+            var rootFileEntry = GetRootEntry(_zip.Value);
+            if (rootFileEntry != null && rootFileEntry.OpenReader() != null)
+            {
+                return rootFileEntry.OpenReader();
+            }
+            // Reached when the subclass finds no root entry in the package.
+            throw new InvalidOperationException("File does not appear to be a valid Tableau file.");
+        }
+
+        private bool IsPackagedFile(ZipEntry entry)
+        {
+            if (entry.IsDirectory)
+            {
+                return false;
+            }
+            if (entry.IsRootEntry())
+            {
+                return false;
+            }
+            return true;
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private void Dispose(bool disposing)
+        {
+            if (!_disposed)
+            {
+                // IsValueCreated guards against reading Value here, which would parse the stream
+                // just to dispose it.
+                if (disposing && _zip.IsValueCreated && _zip.Value != null)
+                {
+                    _zip.Value.Dispose();
+                }
+                _disposed = true;
+            }
+        }
+
+        ~PackagedFileContainerReader()
+        {
+            Dispose(false);
+        }
+
+    }
+}

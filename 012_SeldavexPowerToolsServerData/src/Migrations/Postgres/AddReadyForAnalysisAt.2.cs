@@ -1,0 +1,11 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+using Seldavex.PowerTools.Server.Data.Postgres;
+
+#nullable disable
+
+namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
+{
+    public partial class AddReadyForAnalysisAt : Migration
+    {
+    }
+}

@@ -1,0 +1,1285 @@
+using System;
+using Seldavex.PowerTools.Server.Data.Postgres;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
+{
+    /// <summary>
+    /// This migration belongs only to PostgresMasterServiceDbContext, so the EF tools list and
+    /// apply it only for that context. The id in the Migration attribute is stored in the
+    /// migrations history table and sets the order in which migrations run. If it is renamed, EF
+    /// sees the migration as not yet applied and runs AddColumn again, which fails on a database
+    /// that already has the columns.
+    /// </summary>
+    [DbContext(typeof (PostgresMasterServiceDbContext))]
+    [Migration("20160928201458_Add_DataSourceCaption")]
+    public class Add_DataSourceCaption : Migration
+    {
+        /// <summary>
+        /// Up only adds columns, so rows written before it ran need nothing more. Code reading
+        /// these rows must accept a NULL caption.
+        /// </summary>
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // The column is nullable, so existing rows get NULL and no default value has to be
+            // set. In PostgreSQL, adding a nullable column with no default does not rewrite the
+            // table, so this stays quick on large tables. maxLength 256 becomes character
+            // varying(256). A 256-character caption is stored. A 257-character caption makes the
+            // database raise an error, unless the extra characters are only spaces, which
+            // PostgreSQL trims.
+            migrationBuilder.AddColumn<string>(
+                name: "DataSourceCaption",
+                table: "tempprotocolconstruct",
+                maxLength: 256,
+                nullable: true);
+
+            // Same name, length and nullability as on tempprotocolconstruct. With both at 256, a
+            // caption that fits one table fits the other. DataSourceName (256) and
+            // DataSourceAttributes (2048) also match across the two tables. If one length changes,
+            // change the other and the matching entry in BuildTargetModel too.
+            migrationBuilder.AddColumn<string>(
+                name: "DataSourceCaption",
+                table: "tableaudataquery",
+                maxLength: 256,
+                nullable: true);
+        }
+
+        /// <summary>
+        /// Down is the reverse of Up. Any captions stored while this migration was applied are
+        /// lost. Running Up again brings the columns back empty (NULL).
+        /// </summary>
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            // No index or foreign key refers to either column, so the two drops can run in any
+            // order.
+            migrationBuilder.DropColumn(
+                name: "DataSourceCaption",
+                table: "tempprotocolconstruct");
+
+            migrationBuilder.DropColumn(
+                name: "DataSourceCaption",
+                table: "tableaudataquery");
+        }
+
+        /// <summary>
+        /// This is the model as it stands after Up has run. EF compares it with the model of the
+        /// next migration. It must match what Up and Down do, including DataSourceCaption on both
+        /// tables. Editing it never changes the database, but a mismatch makes the next generated
+        /// migration add or drop columns it should not.
+        /// </summary>
+        protected override void BuildTargetModel(ModelBuilder modelBuilder)
+        {
+            modelBuilder
+                .HasAnnotation("ProductVersion", "1.0.1");
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Agent", b =>
+                {
+                    // The key is generated on insert. Code should leave Id unset on new rows.
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<bool>("IsConnected");
+
+                    // The model does not mark Key as generated, so the code creating an agent must
+                    // set it.
+                    b.Property<Guid>("Key");
+
+                    b.Property<DateTime>("LastCommunicationTimestampUtc");
+
+                    // Required and capped at 512. A null name is rejected, and longer names exceed
+                    // the column size.
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasAnnotation("MaxLength", 512);
+
+                    b.Property<DateTime>("RegisteredTimestampUtc");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<string>("Url")
+                        .IsRequired()
+                        .HasAnnotation("MaxLength", 4000);
+
+                    b.HasKey("Id");
+
+                    // Because this index is unique, each server has at most one agent. A second
+                    // agent row with the same ServerId is rejected by the database. This backs the
+                    // one-to-one mapping declared further down.
+                    b.HasIndex("ServerId")
+                        .IsUnique();
+
+                    b.ToTable("agent");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ColorPalette", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("Name")
+                        .HasAnnotation("MaxLength", 512);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("colorpalette");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ColorSwatch", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int>("Color");
+
+                    b.Property<int>("ColorPaletteId");
+
+                    // Because Index is a byte, the code side limits it to 0–255.
+                    b.Property<byte>("Index");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ColorPaletteId");
+
+                    b.ToTable("colorswatch");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Incident", b =>
+                {
+                    // Incident keys are long, unlike the int keys of the configuration tables.
+                    // This leaves room for high row counts.
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime?>("ClosedTimestampUtc");
+
+                    b.Property<string>("Description")
+                        .HasAnnotation("MaxLength", 512);
+
+                    b.Property<string>("Details");
+
+                    b.Property<DateTime?>("EndTimestampUtc");
+
+                    b.Property<int?>("ServerEnvironmentId");
+
+                    b.Property<int?>("ServerId");
+
+                    b.Property<byte>("Severity");
+
+                    b.Property<DateTime>("StartTimestampUtc");
+
+                    b.Property<string>("Trigger")
+                        .HasAnnotation("MaxLength", 512);
+
+                    b.Property<byte>("Type");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerEnvironmentId");
+
+                    b.HasIndex("ServerId");
+
+                    b.ToTable("incident");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Role", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("Name")
+                        .HasAnnotation("MaxLength", 512);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("role");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Server", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<byte>("ColorPaletteIndex");
+
+                    b.Property<byte>("CurrentTableauPlatform");
+
+                    b.Property<string>("Description")
+                        .HasAnnotation("MaxLength", 2048);
+
+                    b.Property<string>("HostName")
+                        .IsRequired()
+                        .HasAnnotation("MaxLength", 512);
+
+                    b.Property<bool>("IsPrimary");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasAnnotation("MaxLength", 512);
+
+                    b.Property<int>("ServerEnvironmentId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerEnvironmentId");
+
+                    b.ToTable("server");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerEnvironment", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("ApiUsername")
+                        .HasAnnotation("MaxLength", 512);
+
+                    // The property name differs from the column name. SQL and raw queries must use
+                    // CurrentTableauVersion, while LINQ uses CurrentTableauVersionValue. Every
+                    // HasColumnName in this model follows the same Value-suffix pattern.
+                    b.Property<decimal>("CurrentTableauVersionValue")
+                        .HasColumnName("CurrentTableauVersion");
+
+                    b.Property<byte[]>("EncryptedApiPassword");
+
+                    b.Property<string>("GatewayUrl")
+                        .IsRequired()
+                        .HasAnnotation("MaxLength", 2048);
+
+                    b.Property<string>("Identifier")
+                        .IsRequired()
+                        .HasAnnotation("MaxLength", 512);
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasAnnotation("MaxLength", 512);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("serverenvironment");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.BackgrounderTask", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime?>("EndTimestampUtc");
+
+                    b.Property<string>("ErrorMessage");
+
+                    b.Property<string>("Name")
+                        .HasAnnotation("MaxLength", 256);
+
+                    b.Property<int>("ProcessIndex");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<DateTime?>("StartTimestampUtc");
+
+                    b.Property<int>("Status");
+
+                    b.Property<int>("TableauTaskId");
+
+                    b.Property<int>("Type");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerId");
+
+                    b.ToTable("backgroundertask");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ExtractFailureIncidentContext", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<long>("ExtractRefreshId");
+
+                    b.Property<long>("IncidentId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ExtractRefreshId");
+
+                    b.HasIndex("IncidentId");
+
+                    b.ToTable("extractfailureincidentcontext");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ExtractRefresh", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<long>("TableauEntityId");
+
+                    b.Property<string>("TableauEntityName")
+                        .IsRequired()
+                        .HasAnnotation("MaxLength", 256);
+
+                    b.Property<int>("TableauEntityType");
+
+                    b.Property<long>("TaskId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TaskId");
+
+                    b.ToTable("extractrefresh");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.GatewayRequest", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("EndTimestampUtc");
+
+                    // HttpMethod allows at most 8 characters.
+                    b.Property<string>("HttpMethod")
+                        .IsRequired()
+                        .HasAnnotation("MaxLength", 8);
+
+                    // This is stored as raw bytes under the column name IPAddress. The property
+                    // IPAddressValue exists only on the C# side.
+                    b.Property<byte[]>("IPAddressValue")
+                        .HasColumnName("IPAddress");
+
+                    b.Property<DateTime?>("NewestVizQLSessionTimestamp");
+
+                    b.Property<int>("Port");
+
+                    b.Property<long>("RequestContentLength");
+
+                    b.Property<byte>("RequestType");
+
+                    b.Property<int>("ResponseCode");
+
+                    b.Property<long>("ResponseContentLength");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<DateTime>("StartTimestampUtc");
+
+                    b.Property<string>("TableauRequestId")
+                        .HasAnnotation("MaxLength", 256);
+
+                    b.Property<long?>("TableauSiteId");
+
+                    // The column is TableauUsername, capped at 256 characters. The property keeps
+                    // the Value suffix.
+                    b.Property<string>("TableauUsernameValue")
+                        .HasColumnName("TableauUsername")
+                        .HasAnnotation("MaxLength", 256);
+
+                    b.Property<string>("Url")
+                        .IsRequired()
+                        .HasAnnotation("MaxLength", 4000);
+
+                    b.Property<long?>("ViewRequestGroupId");
+
+                    b.Property<byte>("ViewRequestType");
+
+                    b.Property<short>("VizQLRequestType");
+
+                    b.Property<byte[]>("XForwardedForIPAddressValue")
+                        .HasColumnName("XForwardedForIPAddress");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerId");
+
+                    b.HasIndex("TableauSiteId");
+
+                    b.HasIndex("ViewRequestGroupId");
+
+                    b.ToTable("gatewayrequest");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.PerformanceValue", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int?>("CpuCoreNumber");
+
+                    b.Property<decimal?>("Percentage");
+
+                    b.Property<decimal?>("ScalarValue");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<int?>("ServerNetworkAdapterId");
+
+                    b.Property<int?>("TableauProcessId");
+
+                    b.Property<DateTime>("TimestampUtc");
+
+                    b.Property<byte>("Type");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerNetworkAdapterId");
+
+                    b.HasIndex("TableauProcessId");
+
+                    b.ToTable("performancevalue");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerCpu", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int>("Clock");
+
+                    b.Property<int>("Cores");
+
+                    b.Property<string>("Name");
+
+                    b.Property<int>("SystemSpecsId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("SystemSpecsId");
+
+                    b.ToTable("servercpu");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerNetworkAdapter", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<long>("Bandwidth");
+
+                    b.Property<string>("Name");
+
+                    b.Property<int>("SystemSpecsId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("SystemSpecsId");
+
+                    b.ToTable("servernetworkadapter");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerSystemSpecs", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<long>("Ram");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<DateTime?>("StartTimestampUtc");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerId");
+
+                    b.ToTable("serversystemspecs");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.SlowViewIncidentContext", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<long>("GatewayRequestId");
+
+                    b.Property<long>("IncidentId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("GatewayRequestId");
+
+                    b.HasIndex("IncidentId");
+
+                    b.ToTable("slowviewincidentcontext");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TableauDataQuery", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<long?>("ConnectionId");
+
+                    b.Property<string>("DataSourceAttributes")
+                        .HasAnnotation("MaxLength", 2048);
+
+                    // This is the column added by Up, as it stands afterwards: nullable, because
+                    // IsRequired is not called, and 256 characters at most.
+                    b.Property<string>("DataSourceCaption")
+                        .HasAnnotation("MaxLength", 256);
+
+                    b.Property<string>("DataSourceName")
+                        .HasAnnotation("MaxLength", 256);
+
+                    b.Property<DateTime>("EndTimestampUtc");
+
+                    b.Property<long?>("GatewayRequestId");
+
+                    b.Property<string>("ProtocolAttributes")
+                        .HasAnnotation("MaxLength", 2048);
+
+                    // QueryText is required and has no length cap. An insert with a null text
+                    // fails, while long query text is stored in full.
+                    b.Property<string>("QueryText")
+                        .IsRequired();
+
+                    b.Property<long>("ResultCount");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<DateTime>("StartTimestampUtc");
+
+                    b.Property<string>("TableauRequestId")
+                        .HasAnnotation("MaxLength", 512);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ConnectionId");
+
+                    b.HasIndex("GatewayRequestId");
+
+                    b.HasIndex("ServerId");
+
+                    b.ToTable("tableaudataquery");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempProtocolConstruct", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("DataSourceAttributes")
+                        .HasAnnotation("MaxLength", 2048);
+
+                    // This entry mirrors the column added by Up on tempprotocolconstruct, and its
+                    // length matches the one on tableaudataquery.
+                    b.Property<string>("DataSourceCaption")
+                        .HasAnnotation("MaxLength", 256);
+
+                    b.Property<string>("DataSourceName")
+                        .HasAnnotation("MaxLength", 256);
+
+                    b.Property<long?>("ProcessId");
+
+                    b.Property<string>("ProtocolAttributes")
+                        .HasAnnotation("MaxLength", 2048);
+
+                    b.Property<string>("ProtocolId")
+                        .HasAnnotation("MaxLength", 512);
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<string>("SessionId")
+                        .HasAnnotation("MaxLength", 512);
+
+                    b.Property<DateTime>("StartTimestampUtc");
+
+                    b.Property<string>("TableauRequestId")
+                        .HasAnnotation("MaxLength", 512);
+
+                    b.Property<long?>("ThreadId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerId");
+
+                    b.ToTable("tempprotocolconstruct");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempTableauUsernameTableauRequestId", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedTimestampUtc");
+
+                    b.Property<bool>("IsUsed");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<string>("TableauRequestId")
+                        .HasAnnotation("MaxLength", 512);
+
+                    b.Property<string>("TableauUsernameValue")
+                        .HasColumnName("TableauUsername")
+                        .HasAnnotation("MaxLength", 256);
+
+                    b.Property<DateTime>("TimestampUtc");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerId");
+
+                    b.ToTable("temptableauusernametableaurequestid");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempViewRequestSession", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedTimestampUtc");
+
+                    b.Property<bool>("IsUsed");
+
+                    b.Property<int>("ServerEnvironmentId");
+
+                    b.Property<int?>("TableauProcessId");
+
+                    b.Property<string>("TableauRequestId")
+                        .HasAnnotation("MaxLength", 512);
+
+                    b.Property<DateTime>("TimestampUtc");
+
+                    b.Property<string>("VizQLSessionId")
+                        .HasAnnotation("MaxLength", 512);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TableauProcessId");
+
+                    b.ToTable("tempviewrequestsession");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ViewRequestGroup", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    // Hash columns hold at most 32 characters, and this limit is the same on every
+                    // entity that has one.
+                    b.Property<string>("Hash")
+                        .HasAnnotation("MaxLength", 32);
+
+                    b.Property<bool>("IsPopulated");
+
+                    b.Property<int?>("TableauProcessId");
+
+                    b.Property<long?>("TableauViewId");
+
+                    b.Property<string>("VizQLSessionId")
+                        .HasAnnotation("MaxLength", 512);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TableauProcessId");
+
+                    b.HasIndex("TableauViewId");
+
+                    b.ToTable("viewrequestgroup");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauDataConnection", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("AttributesJson")
+                        .HasAnnotation("MaxLength", 2048);
+
+                    b.Property<string>("ConnectionTypeValue")
+                        .HasAnnotation("MaxLength", 512);
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPopulated");
+
+                    b.Property<string>("Name")
+                        .HasAnnotation("MaxLength", 256);
+
+                    b.Property<long>("WorkbookId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("WorkbookId");
+
+                    b.ToTable("tableaudataconnection");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauDataSource", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("ContentUrl")
+                        .HasAnnotation("MaxLength", 4000);
+
+                    b.Property<DateTime?>("CreatedTimestampUtc");
+
+                    b.Property<string>("DataSourceTypeValue")
+                        .HasAnnotation("MaxLength", 256);
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPopulated");
+
+                    b.Property<string>("Name")
+                        .HasAnnotation("MaxLength", 256);
+
+                    b.Property<string>("OwnerUsernameValue")
+                        .HasColumnName("OwnerUsername")
+                        .HasAnnotation("MaxLength", 256);
+
+                    b.Property<long?>("ProjectId");
+
+                    b.Property<long?>("TableauDataSourceId");
+
+                    b.Property<Guid?>("TableauDataSourceLuid");
+
+                    b.Property<long?>("TableauSiteId");
+
+                    b.Property<DateTime?>("UpdatedTimestampUtc");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ProjectId");
+
+                    b.HasIndex("TableauSiteId");
+
+                    b.ToTable("tableaudatasource");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauProcess", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int>("Port");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<byte>("Status");
+
+                    b.Property<short>("Type");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerId");
+
+                    b.ToTable("tableauprocess");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauProcessHistory", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int?>("EndStatusCode");
+
+                    b.Property<DateTime?>("EndTimestampUtc");
+
+                    b.Property<long>("PID");
+
+                    b.Property<long>("ProcessId");
+
+                    // StartArguments is set explicitly to text, so it has no length limit.
+                    // StartCommand beside it is capped at 2048.
+                    b.Property<string>("StartArguments")
+                        .HasColumnType("text");
+
+                    b.Property<string>("StartCommand")
+                        .HasAnnotation("MaxLength", 2048);
+
+                    b.Property<DateTime>("StartTimestampUtc");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("tableauprocesshistory");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauProject", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("Hash")
+                        .HasAnnotation("MaxLength", 32);
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPopulated");
+
+                    b.Property<string>("Name")
+                        .HasAnnotation("MaxLength", 256);
+
+                    b.Property<long>("SiteId");
+
+                    b.Property<long?>("TableauProjectId");
+
+                    b.Property<Guid?>("TableauProjectLuid");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("SiteId");
+
+                    b.ToTable("tableauproject");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauSite", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("ContentUrl")
+                        .HasAnnotation("MaxLength", 4000);
+
+                    b.Property<int>("EnvironmentId");
+
+                    b.Property<string>("Hash")
+                        .HasAnnotation("MaxLength", 32);
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPopulated");
+
+                    b.Property<string>("Name")
+                        .HasAnnotation("MaxLength", 256);
+
+                    b.Property<long?>("TableauSiteId");
+
+                    b.Property<Guid?>("TableauSiteLuid");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("EnvironmentId");
+
+                    b.ToTable("tableausite");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauView", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("ContentUrl")
+                        .HasAnnotation("MaxLength", 4000);
+
+                    b.Property<string>("Hash")
+                        .HasAnnotation("MaxLength", 32);
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPopulated");
+
+                    b.Property<string>("Name")
+                        .HasAnnotation("MaxLength", 256);
+
+                    b.Property<long?>("TableauViewId");
+
+                    b.Property<Guid?>("TableauViewLuid");
+
+                    b.Property<long>("WorkbookId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("WorkbookId");
+
+                    b.ToTable("tableauview");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauWorkbook", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("ContentUrl")
+                        .HasAnnotation("MaxLength", 4000);
+
+                    b.Property<DateTime?>("CreatedTimestampUtc");
+
+                    b.Property<string>("Hash")
+                        .HasAnnotation("MaxLength", 32);
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPopulated");
+
+                    b.Property<string>("Name")
+                        .HasAnnotation("MaxLength", 256);
+
+                    b.Property<string>("OwnerUsernameValue")
+                        .HasColumnName("OwnerUsername")
+                        .HasAnnotation("MaxLength", 256);
+
+                    b.Property<long?>("ProjectId");
+
+                    b.Property<long>("SiteId");
+
+                    b.Property<long?>("TableauWorkbookId");
+
+                    b.Property<Guid?>("TableauWorkbookLuid");
+
+                    b.Property<DateTime?>("UpdatedTimestampUtc");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ProjectId");
+
+                    b.HasIndex("SiteId");
+
+                    b.ToTable("tableauworkbook");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.User", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int>("ColorPaletteId");
+
+                    b.Property<string>("LoginProvider")
+                        .HasAnnotation("MaxLength", 2048);
+
+                    b.Property<string>("LoginProviderDisplayName")
+                        .HasAnnotation("MaxLength", 2048);
+
+                    b.Property<string>("LoginProviderKey")
+                        .HasAnnotation("MaxLength", 2048);
+
+                    b.Property<string>("PasswordHash")
+                        .HasAnnotation("MaxLength", 512);
+
+                    b.Property<bool>("RefreshRoles");
+
+                    b.Property<string>("Username")
+                        .HasAnnotation("MaxLength", 256);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ColorPaletteId");
+
+                    b.ToTable("user");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.UserInRole", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int>("RoleId");
+
+                    b.Property<int>("UserId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("RoleId");
+
+                    b.HasIndex("UserId");
+
+                    b.ToTable("userinrole");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Agent", b =>
+                {
+                    // This is one-to-one. The foreign key sits on agent, and deleting the server
+                    // deletes its agent.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithOne("Agent")
+                        .HasForeignKey("Tableau.PowerTools.Server.Data.Models.Agent", "ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ColorSwatch", b =>
+                {
+                    // Swatches are owned by their palette and are deleted with it.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ColorPalette", "ColorPalette")
+                        .WithMany("ColorSwatches")
+                        .HasForeignKey("ColorPaletteId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Incident", b =>
+                {
+                    // No delete behavior is set, and both keys are nullable. An incident may
+                    // belong to an environment, a server, both or neither. Deleting a server or
+                    // environment does not delete its incidents through this relationship.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerEnvironment", "ServerEnvironment")
+                        .WithMany()
+                        .HasForeignKey("ServerEnvironmentId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Server", b =>
+                {
+                    // This cascade is the head of a long chain. Deleting a server environment
+                    // deletes its servers. Each server then takes its agent, processes,
+                    // backgrounder tasks, gateway requests, system specs, data queries and temp
+                    // rows with it. Backgrounder tasks take their extract refreshes, and those
+                    // take their extract-failure contexts.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerEnvironment", "ServerEnvironment")
+                        .WithMany("Servers")
+                        .HasForeignKey("ServerEnvironmentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.BackgrounderTask", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ExtractFailureIncidentContext", b =>
+                {
+                    // A context row cascades from both sides. It is removed when either its
+                    // extract refresh or its incident is deleted.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ExtractRefresh", "ExtractRefresh")
+                        .WithMany()
+                        .HasForeignKey("ExtractRefreshId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Incident", "Incident")
+                        .WithMany()
+                        .HasForeignKey("IncidentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ExtractRefresh", b =>
+                {
+                    // The navigation is called Task, but the key column is TaskId. It points at a
+                    // backgrounder task, which cascades to its extract refreshes.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.BackgrounderTask", "Task")
+                        .WithMany()
+                        .HasForeignKey("TaskId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.GatewayRequest", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauSite", "TableauSite")
+                        .WithMany()
+                        .HasForeignKey("TableauSiteId");
+
+                    // The group link is optional. Deleting a view request group does not cascade
+                    // to its requests.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ViewRequestGroup", "Group")
+                        .WithMany("Requests")
+                        .HasForeignKey("ViewRequestGroupId");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.PerformanceValue", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerNetworkAdapter", "ServerNetworkAdapter")
+                        .WithMany()
+                        .HasForeignKey("ServerNetworkAdapterId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProcess", "TableauProcess")
+                        .WithMany()
+                        .HasForeignKey("TableauProcessId");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerCpu", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerSystemSpecs", "SystemSpecs")
+                        .WithMany("Cpus")
+                        .HasForeignKey("SystemSpecsId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerNetworkAdapter", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerSystemSpecs", "SystemSpecs")
+                        .WithMany("NetworkAdapters")
+                        .HasForeignKey("SystemSpecsId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerSystemSpecs", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.SlowViewIncidentContext", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.GatewayRequest", "GatewayRequest")
+                        .WithMany()
+                        .HasForeignKey("GatewayRequestId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    // As with extract-failure contexts, deleting either the gateway request or the
+                    // incident removes the context row.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Incident", "Incident")
+                        .WithMany()
+                        .HasForeignKey("IncidentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TableauDataQuery", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauDataConnection", "Connection")
+                        .WithMany()
+                        .HasForeignKey("ConnectionId");
+
+                    // Data queries can exist without a gateway request or a connection, since both
+                    // keys are nullable. Only the server link is required and cascades.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.GatewayRequest", "GatewayRequest")
+                        .WithMany("DataQueries")
+                        .HasForeignKey("GatewayRequestId");
+
+                    // Data queries are deleted along with their server.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempProtocolConstruct", b =>
+                {
+                    // Temp rows follow their server and are removed when it is deleted.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempTableauUsernameTableauRequestId", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempViewRequestSession", b =>
+                {
+                    // The process link is optional and does not cascade, so sessions outlive their
+                    // process row.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProcess", "TableauProcess")
+                        .WithMany("TempViewRequestSessions")
+                        .HasForeignKey("TableauProcessId");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ViewRequestGroup", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProcess", "TableauProcess")
+                        .WithMany("ViewRequestGroups")
+                        .HasForeignKey("TableauProcessId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauView", "TableauView")
+                        .WithMany()
+                        .HasForeignKey("TableauViewId");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauDataConnection", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauWorkbook", "Workbook")
+                        .WithMany("DataConnections")
+                        .HasForeignKey("WorkbookId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauDataSource", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProject", "Project")
+                        .WithMany()
+                        .HasForeignKey("ProjectId");
+
+                    // No navigation is named on the data-source side. The link is reachable only
+                    // through the site's DataSources collection, with TableauSiteId as the
+                    // nullable key.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauSite")
+                        .WithMany("DataSources")
+                        .HasForeignKey("TableauSiteId");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauProcess", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany("TableauProcesses")
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauProject", b =>
+                {
+                    // A project requires a site and is deleted with it.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauSite", "Site")
+                        .WithMany("Projects")
+                        .HasForeignKey("SiteId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauSite", b =>
+                {
+                    // Deleting an environment also removes its sites. Through the cascades on
+                    // projects, workbooks, views and data connections, everything under those
+                    // sites goes too.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerEnvironment", "Environment")
+                        .WithMany("Sites")
+                        .HasForeignKey("EnvironmentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauView", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauWorkbook", "Workbook")
+                        .WithMany("Views")
+                        .HasForeignKey("WorkbookId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauWorkbook", b =>
+                {
+                    // A workbook's project is optional and does not cascade. Its site is required
+                    // and does cascade, so a workbook always goes away with its site.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProject", "Project")
+                        .WithMany("Workbooks")
+                        .HasForeignKey("ProjectId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauSite", "Site")
+                        .WithMany("Workbooks")
+                        .HasForeignKey("SiteId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.User", b =>
+                {
+                    // Deleting a color palette cascades to every user linked to it. Through
+                    // UserInRole, it then removes those users' role links too. ColorPaletteId is a
+                    // non-nullable int, so a user must always point to an existing palette.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ColorPalette", "ColorPalette")
+                        .WithMany()
+                        .HasForeignKey("ColorPaletteId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.UserInRole", b =>
+                {
+                    // Deleting either the role or the user removes the link row. The model has no
+                    // unique index on the pair, so duplicate links are not blocked at this level.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Role", "Role")
+                        .WithMany()
+                        .HasForeignKey("RoleId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.User", "User")
+                        .WithMany()
+                        .HasForeignKey("UserId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+        }
+    }
+}

@@ -1,0 +1,1701 @@
+using System;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
+using Seldavex.PowerTools.Server.Data.Postgres;
+
+namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
+{
+    /// <summary>
+    /// The DbContext attribute ties this step to the Postgres context. The Migration id orders it
+    /// among the other steps by its leading timestamp, so changing the id changes where it runs and
+    /// makes already-migrated databases see it as a new step.
+    /// </summary>
+    [DbContext(typeof(PostgresMasterServiceDbContext))]
+    [Migration("20180321141154_DropTempParentChildVizQLSessionTable")]
+    public class DropTempParentChildVizQLSessionTable : Migration
+    {
+        /// <summary>
+        /// Applying this step deletes every row in the table. Nothing here copies those rows
+        /// elsewhere first.
+        /// </summary>
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // Nothing in the current model refers to this table, so it can be dropped without
+            // first removing other keys.
+            migrationBuilder.DropTable(
+                name: "tempparentchildvizqlsession");
+        }
+
+        /// <summary>
+        /// Reverting gives back the structure only. Rows lost by the drop are not restored, and the
+        /// recreated table starts empty.
+        /// </summary>
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            // The table must be created before the index further down, because the index needs the
+            // table to exist. The foreign key also needs vizqlsession and its Id column to exist
+            // before this runs.
+            migrationBuilder.CreateTable(
+                name: "tempparentchildvizqlsession",
+                columns: table => new
+                {
+                    Id = table.Column<long>(nullable: false)
+                        .Annotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn),
+                    ChildSessionCreatedTimestampUtc = table.Column<DateTime>(nullable: false),
+                    DataSessionId = table.Column<long>(nullable: false),
+                    IsUsed = table.Column<bool>(nullable: false),
+                    ParentVizQLSessionId = table.Column<string>(maxLength: 512, nullable: true)
+                },
+                constraints: table =>
+                {
+                    // Id uses a serial column, so PostgreSQL fills it from a sequence. Rows added
+                    // after reverting get new numbers and never get the values the dropped rows
+                    // had.
+                    table.PrimaryKey("PK_tempparentchildvizqlsession", x => x.Id);
+                    // Deleting a vizqlsession row deletes every linked row here through the
+                    // cascade. Each row must point at an existing session, because DataSessionId
+                    // is not nullable.
+                    table.ForeignKey(
+                        name: "FK_tempparentchildvizqlsession_vizqlsession_DataSessionId",
+                        column: x => x.DataSessionId,
+                        principalTable: "vizqlsession",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            // This index lets lookups by DataSessionId, and the cascade deletes from vizqlsession,
+            // find linked rows without scanning the whole table.
+            migrationBuilder.CreateIndex(
+                name: "IX_tempparentchildvizqlsession_DataSessionId",
+                table: "tempparentchildvizqlsession",
+                column: "DataSessionId");
+        }
+
+        /// <summary>
+        /// This is the whole model as it stands once Up has run, which is why the dropped table has
+        /// no entity here. The next generated step is compared against this snapshot, so editing it
+        /// changes what that step will contain.
+        /// </summary>
+        protected override void BuildTargetModel(ModelBuilder modelBuilder)
+        {
+            // This sets the model-wide value generation default. Keys below that call only
+            // ValueGeneratedOnAdd, with no annotation of their own, follow this default.
+            modelBuilder
+                .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn)
+                .HasAnnotation("ProductVersion", "1.1.2");
+
+            // Agent is one side of a one-to-one link with Server. The unique ServerId index
+            // further down enforces that.
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Agent", b =>
+                {
+                    // The strategy is repeated on this property even though it matches the model
+                    // default, so it stays serial if the default ever changes.
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<bool>("IsConnected");
+
+                    b.Property<Guid>("Key");
+
+                    b.Property<DateTime>("LastCommunicationTimestampUtc");
+
+                    // This column is required and capped at 512 characters. Longer values are
+                    // rejected by the database.
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasMaxLength(512);
+
+                    b.Property<DateTime>("RegisteredTimestampUtc");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<string>("Url")
+                        .IsRequired()
+                        .HasMaxLength(4000);
+
+                    // Id is the only key. Name and Url carry no unique index, so the schema allows
+                    // duplicate values in them.
+                    b.HasKey("Id");
+
+                    // Because this index is unique, a second agent for the same server fails on
+                    // insert. This is what makes the Server relationship one-to-one rather than
+                    // one-to-many.
+                    b.HasIndex("ServerId")
+                        .IsUnique();
+
+                    b.ToTable("agent");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ColorPalette", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("Name")
+                        .HasMaxLength(512);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("colorpalette");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ColorSwatch", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int>("Color");
+
+                    b.Property<int>("ColorPaletteId");
+
+                    // This is a byte, so it holds 0 to 255. Nothing in the schema keeps it unique
+                    // within a palette.
+                    b.Property<byte>("Index");
+
+                    b.HasKey("Id");
+
+                    // This index backs the cascade from colorpalette, so deleting a palette
+                    // removes its swatches without a full scan.
+                    b.HasIndex("ColorPaletteId");
+
+                    b.ToTable("colorswatch");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.DailyAggregate", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<DateTime>("DateUtc");
+
+                    // The column is not nullable, so every aggregate belongs to a project.
+                    // Deleting that project cascades to its aggregates.
+                    b.Property<long>("TableauProjectId");
+
+                    // Totals are stored as 64-bit values so that sums across a day do not overflow
+                    // an int column.
+                    b.Property<long>("TotalExtractDiskSpaceKB");
+
+                    b.Property<long>("TotalExtractQueryDurationMilliseconds");
+
+                    b.Property<long>("TotalExtractRefreshTaskDurationMilliseconds");
+
+                    b.Property<long>("TotalQueryDurationMilliseconds");
+
+                    b.Property<long>("TotalViewRequestDurationMilliseconds");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TableauProjectId");
+
+                    b.ToTable("dailyaggregate");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Incident", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    // This column is not nullable, unlike ArchivedTimestampUtc, so every incident
+                    // always carries a value for it.
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<DateTime?>("ArchivedTimestampUtc");
+
+                    b.Property<DateTime?>("ClosedTimestampUtc");
+
+                    b.Property<string>("Description")
+                        .HasMaxLength(512);
+
+                    b.Property<string>("Details");
+
+                    b.Property<DateTime?>("EndTimestampUtc");
+
+                    // All three links on Incident are nullable, so an incident can exist without
+                    // an environment, a server or a process. None of them cascades on delete.
+                    b.Property<int?>("ServerEnvironmentId");
+
+                    b.Property<int?>("ServerId");
+
+                    // Severity and Type are stored as single bytes, so only the values 0 to 255
+                    // fit.
+                    b.Property<byte>("Severity");
+
+                    b.Property<DateTime>("StartTimestampUtc");
+
+                    b.Property<int?>("TableauProcessId");
+
+                    b.Property<string>("Trigger")
+                        .HasMaxLength(512);
+
+                    b.Property<byte>("Type");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerEnvironmentId");
+
+                    b.HasIndex("ServerId");
+
+                    b.HasIndex("TableauProcessId");
+
+                    b.ToTable("incident");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Role", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("Name")
+                        .HasMaxLength(512);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("role");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Server", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    // This is a byte index and has no foreign key to colorpalette, so the schema
+                    // does not check it against any palette.
+                    b.Property<byte>("ColorPaletteIndex");
+
+                    b.Property<byte>("CurrentTableauPlatform");
+
+                    b.Property<string>("Description")
+                        .HasMaxLength(2048);
+
+                    b.Property<string>("HostName")
+                        .IsRequired()
+                        .HasMaxLength(512);
+
+                    b.Property<bool>("IsPrimary");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasMaxLength(512);
+
+                    // PendingDeletion is an ordinary flag column. Setting it does not remove any
+                    // rows.
+                    b.Property<bool>("PendingDeletion");
+
+                    b.Property<int>("ServerEnvironmentId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerEnvironmentId");
+
+                    b.ToTable("server");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerEnvironment", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("ApiUsername")
+                        .HasMaxLength(512);
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    // The property name differs from the column name. Renaming the property keeps
+                    // the column as CurrentTableauVersion, while renaming the column changes the
+                    // schema.
+                    b.Property<decimal>("CurrentTableauVersionValue")
+                        .HasColumnName("CurrentTableauVersion");
+
+                    // These columns are stored as raw bytes with no length limit.
+                    b.Property<byte[]>("EncryptedApiPassword");
+
+                    b.Property<byte[]>("EncryptedRepoPassword");
+
+                    b.Property<string>("GatewayUrl")
+                        .IsRequired()
+                        .HasMaxLength(2048);
+
+                    b.Property<string>("Identifier")
+                        .IsRequired()
+                        .HasMaxLength(512);
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasMaxLength(512);
+
+                    b.Property<bool>("PendingDeletion");
+
+                    b.Property<string>("RepoDatabase")
+                        .HasMaxLength(512);
+
+                    // The port is nullable, so an environment can exist without a repository port.
+                    b.Property<int?>("RepoPort");
+
+                    b.Property<string>("RepoServer")
+                        .HasMaxLength(512);
+
+                    b.Property<string>("RepoUsername")
+                        .HasMaxLength(512);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("serverenvironment");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.BackgrounderTask", b =>
+                {
+                    // This key has no strategy annotation of its own, so it follows the model-wide
+                    // serial default set at the top.
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<DateTime?>("ArchivedTimestampUtc");
+
+                    b.Property<DateTime?>("EndTimestampUtc");
+
+                    b.Property<string>("ErrorMessage");
+
+                    b.Property<string>("Name")
+                        .HasMaxLength(256);
+
+                    b.Property<int>("ProcessIndex");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<DateTime?>("StartTimestampUtc");
+
+                    b.Property<int>("Status");
+
+                    b.Property<int>("TableauTaskId");
+
+                    b.Property<int>("Type");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerId");
+
+                    b.ToTable("backgroundertask");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ExtractFailureIncidentContext", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<long>("ExtractRefreshId");
+
+                    b.Property<long>("IncidentId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ExtractRefreshId");
+
+                    b.HasIndex("IncidentId");
+
+                    b.ToTable("extractfailureincidentcontext");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ExtractRefresh", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<long?>("SiteId");
+
+                    b.Property<long>("TableauEntityId");
+
+                    // The entity name is required and must be at most 256 characters.
+                    b.Property<string>("TableauEntityName")
+                        .IsRequired()
+                        .HasMaxLength(256);
+
+                    b.Property<int>("TableauEntityType");
+
+                    b.Property<long>("TableauSiteEntityId");
+
+                    b.Property<long>("TaskId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("SiteId");
+
+                    b.HasIndex("TaskId");
+
+                    b.ToTable("extractrefresh");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.GatewayRequest", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<DateTime?>("ArchivedTimestampUtc");
+
+                    b.Property<DateTime>("EndTimestampUtc");
+
+                    // HttpMethod is required but has no length limit.
+                    b.Property<string>("HttpMethod")
+                        .IsRequired();
+
+                    // The property name differs from the column name. Both this column and
+                    // XForwardedForIPAddress store addresses as bytes under the column names
+                    // shown.
+                    b.Property<byte[]>("IPAddressValue")
+                        .HasColumnName("IPAddress");
+
+                    b.Property<DateTime?>("NewestVizQLSessionTimestamp");
+
+                    b.Property<int>("Port");
+
+                    b.Property<long>("RequestContentLength");
+
+                    b.Property<byte>("RequestType");
+
+                    b.Property<int>("ResponseCode");
+
+                    b.Property<long>("ResponseContentLength");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<DateTime>("StartTimestampUtc");
+
+                    b.Property<string>("TableauRequestId")
+                        .HasMaxLength(100);
+
+                    b.Property<long?>("TableauSiteId");
+
+                    b.Property<string>("TableauUserDomain")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("TableauUsername")
+                        .HasMaxLength(256);
+
+                    b.Property<long?>("TableauViewId");
+
+                    b.Property<string>("Url")
+                        .IsRequired()
+                        .HasMaxLength(4000);
+
+                    b.Property<byte>("ViewRequestType");
+
+                    // This is stored as a short, unlike the other request-type columns, which are
+                    // bytes.
+                    b.Property<short>("VizQLRequestType");
+
+                    // This link to vizqlsession is nullable and does not cascade, so deleting a
+                    // session leaves the requests to whatever the database default for the foreign
+                    // key does.
+                    b.Property<long?>("VizQLSessionId");
+
+                    b.Property<byte[]>("XForwardedForIPAddressValue")
+                        .HasColumnName("XForwardedForIPAddress");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerId");
+
+                    b.HasIndex("TableauSiteId");
+
+                    b.HasIndex("TableauViewId");
+
+                    b.HasIndex("VizQLSessionId");
+
+                    b.ToTable("gatewayrequest");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.PerformanceValue", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime?>("ArchivedTimestampUtc");
+
+                    b.Property<int?>("CpuCoreNumber");
+
+                    // Both value columns are nullable decimals, so a row can carry a percentage, a
+                    // scalar, both or neither.
+                    b.Property<decimal?>("Percentage");
+
+                    b.Property<decimal?>("ScalarValue");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<int?>("ServerNetworkAdapterId");
+
+                    b.Property<int?>("TableauProcessId");
+
+                    b.Property<DateTime>("TimestampUtc");
+
+                    b.Property<byte>("Type");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerId");
+
+                    b.HasIndex("ServerNetworkAdapterId");
+
+                    b.HasIndex("TableauProcessId");
+
+                    b.ToTable("performancevalue");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerCpu", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<int>("Clock");
+
+                    b.Property<int>("Cores");
+
+                    b.Property<string>("Name");
+
+                    b.Property<int>("SystemSpecsId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("SystemSpecsId");
+
+                    b.ToTable("servercpu");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerNetworkAdapter", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<long>("Bandwidth");
+
+                    b.Property<string>("Name");
+
+                    b.Property<int>("SystemSpecsId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("SystemSpecsId");
+
+                    b.ToTable("servernetworkadapter");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerSystemSpecs", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<long>("Ram");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<DateTime?>("StartTimestampUtc");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerId");
+
+                    b.ToTable("serversystemspecs");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.SlowQueryIncidentContext", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<long>("IncidentId");
+
+                    b.Property<long>("TableauDataQueryExecutionId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("IncidentId");
+
+                    b.HasIndex("TableauDataQueryExecutionId");
+
+                    b.ToTable("slowqueryincidentcontext");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.SlowViewIncidentContext", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<long>("GatewayRequestId");
+
+                    b.Property<long>("IncidentId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("GatewayRequestId");
+
+                    b.HasIndex("IncidentId");
+
+                    b.ToTable("slowviewincidentcontext");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TableauDataQuery", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<long?>("ConnectionId");
+
+                    b.Property<string>("DataSourceAttributes");
+
+                    b.Property<string>("DataSourceCaption")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("DataSourceName")
+                        .HasMaxLength(256);
+
+                    b.Property<int>("EnvironmentId");
+
+                    // The hash is required and capped at 32 characters. It has no unique index, so
+                    // the schema allows two queries with the same hash.
+                    b.Property<string>("Hash")
+                        .IsRequired()
+                        .HasMaxLength(32);
+
+                    b.Property<string>("ProtocolAttributes");
+
+                    // The query text is required and has no length limit.
+                    b.Property<string>("QueryText")
+                        .IsRequired();
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ConnectionId");
+
+                    b.HasIndex("EnvironmentId");
+
+                    b.ToTable("tableaudataquery");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TableauDataQueryExecution", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<DateTime?>("ArchivedTimestampUtc");
+
+                    b.Property<DateTime>("EndTimestampUtc");
+
+                    b.Property<long?>("GatewayRequestId");
+
+                    b.Property<long?>("QueryId");
+
+                    b.Property<long>("ResultCount");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<DateTime>("StartTimestampUtc");
+
+                    b.Property<string>("TableauRequestId")
+                        .HasMaxLength(100);
+
+                    b.Property<long?>("VizQLSessionId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("GatewayRequestId");
+
+                    b.HasIndex("QueryId");
+
+                    b.HasIndex("ServerId");
+
+                    b.HasIndex("VizQLSessionId");
+
+                    b.ToTable("tableaudataqueryexecution");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempHardwareTriggerState", b =>
+                {
+                    // The key is a string stored in a column named Id, up to 2048 characters. It
+                    // is marked ValueGeneratedOnAdd even though it is text.
+                    b.Property<string>("SerializedKey")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("Id")
+                        .HasMaxLength(2048);
+
+                    b.Property<long?>("RunningIncidentId");
+
+                    b.Property<DateTime?>("TriggerEndTimestampUtc");
+
+                    b.Property<DateTime?>("TriggerStartTimestampUtc");
+
+                    // The key is SerializedKey, the property mapped to the Id column, not a
+                    // numeric Id.
+                    b.HasKey("SerializedKey");
+
+                    b.HasIndex("RunningIncidentId");
+
+                    b.ToTable("temphardwaretriggerstate");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempProtocolConstruct", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<DateTime>("CreatedTimestampUtc");
+
+                    b.Property<string>("DataSourceAttributes");
+
+                    b.Property<string>("DataSourceCaption")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("DataSourceName")
+                        .HasMaxLength(256);
+
+                    b.Property<long?>("ProcessId");
+
+                    b.Property<string>("ProtocolAttributes");
+
+                    b.Property<string>("ProtocolId")
+                        .HasMaxLength(512);
+
+                    // ServerId is required here and cascades from server, so deleting a server
+                    // removes its rows.
+                    b.Property<int>("ServerId");
+
+                    b.Property<string>("SessionId")
+                        .HasMaxLength(512);
+
+                    b.Property<DateTime>("StartTimestampUtc");
+
+                    b.Property<string>("TableauRequestId")
+                        .HasMaxLength(100);
+
+                    b.Property<long?>("ThreadId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerId");
+
+                    b.ToTable("tempprotocolconstruct");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempRequestView", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedTimestampUtc");
+
+                    // The IsUsed flag appears on each Temp link table. The schema sets no default
+                    // and no index on it.
+                    b.Property<bool>("IsUsed");
+
+                    b.Property<int>("ServerEnvironmentId");
+
+                    b.Property<string>("SiteContentUrl")
+                        .HasMaxLength(4000);
+
+                    b.Property<string>("SiteName")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("TableauRequestId")
+                        .HasMaxLength(100);
+
+                    b.Property<long?>("TableauViewId");
+
+                    b.Property<DateTime>("TimestampUtc");
+
+                    b.Property<string>("ViewContentUrl")
+                        .HasMaxLength(4000);
+
+                    b.Property<string>("ViewName")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("WorkbookContentUrl")
+                        .HasMaxLength(4000);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerEnvironmentId");
+
+                    b.ToTable("temprequestview");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempRequestVizQLSession", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedTimestampUtc");
+
+                    b.Property<bool>("IsUsed");
+
+                    b.Property<int>("ServerEnvironmentId");
+
+                    b.Property<int?>("TableauProcessId");
+
+                    b.Property<string>("TableauRequestId")
+                        .HasMaxLength(100);
+
+                    b.Property<DateTime>("TimestampUtc");
+
+                    // This session id is plain text up to 512 characters and has no foreign key to
+                    // vizqlsession. It matches the VizQLSessionId text column there, not the
+                    // numeric Id.
+                    b.Property<string>("VizQLSessionId")
+                        .HasMaxLength(512);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TableauProcessId");
+
+                    b.ToTable("temprequestvizqlsession");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempTableauUsernameTableauRequestId", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedTimestampUtc");
+
+                    b.Property<bool>("IsUsed");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<string>("TableauRequestId")
+                        .HasMaxLength(100);
+
+                    b.Property<string>("TableauUserDomain")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("TableauUsername")
+                        .HasMaxLength(256);
+
+                    b.Property<DateTime>("TimestampUtc");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerId");
+
+                    b.ToTable("temptableauusernametableaurequestid");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.VizQLSession", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<DateTime?>("EndTimestampUtc");
+
+                    b.Property<int>("EnvironmentId");
+
+                    b.Property<string>("Hash")
+                        .HasMaxLength(32);
+
+                    b.Property<DateTime?>("InitialLoadEndTimestampUtc");
+
+                    b.Property<long?>("InitialTableauViewId");
+
+                    b.Property<bool>("IsPopulated");
+
+                    // This self-reference is nullable and does not cascade, so deleting a parent
+                    // session is not carried through to its child sessions by this relationship.
+                    b.Property<long?>("ParentVizQLSessionId");
+
+                    b.Property<DateTime?>("StartTimestampUtc");
+
+                    b.Property<int?>("TableauProcessId");
+
+                    // These column names equal the property names, so the explicit mapping keeps
+                    // the columns fixed if the properties are renamed.
+                    b.Property<string>("TableauUserDomain")
+                        .HasColumnName("TableauUserDomain")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("TableauUsername")
+                        .HasColumnName("TableauUsername")
+                        .HasMaxLength(256);
+
+                    b.Property<byte>("Type");
+
+                    b.Property<string>("VizQLSessionId")
+                        .HasMaxLength(512);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("EnvironmentId");
+
+                    b.HasIndex("InitialTableauViewId");
+
+                    b.HasIndex("ParentVizQLSessionId");
+
+                    b.HasIndex("TableauProcessId");
+
+                    b.ToTable("vizqlsession");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauDataConnection", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<string>("AttributesJson")
+                        .HasMaxLength(2048);
+
+                    b.Property<string>("ConnectionTypeValue")
+                        .HasMaxLength(512);
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPopulated");
+
+                    b.Property<string>("Name")
+                        .HasMaxLength(256);
+
+                    b.Property<long>("WorkbookId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("WorkbookId");
+
+                    b.ToTable("tableaudataconnection");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauDataSource", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<string>("ContentUrl")
+                        .HasMaxLength(4000);
+
+                    b.Property<DateTime?>("CreatedTimestampUtc");
+
+                    b.Property<string>("DataSourceTypeValue")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("Hash")
+                        .HasMaxLength(32);
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPopulated");
+
+                    b.Property<string>("Name")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("OwnerUserDomain")
+                        .HasMaxLength(256);
+
+                    b.Property<long?>("ProjectId");
+
+                    b.Property<int?>("TableauDataSourceId");
+
+                    b.Property<Guid?>("TableauDataSourceLuid");
+
+                    b.Property<long>("TableauSiteId");
+
+                    b.Property<DateTime?>("UpdatedTimestampUtc");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ProjectId");
+
+                    b.HasIndex("TableauSiteId");
+
+                    b.ToTable("tableaudatasource");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauDomain", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<string>("Domain")
+                        .HasMaxLength(256);
+
+                    b.Property<int>("EnvironmentId");
+
+                    b.Property<string>("Hash")
+                        .HasMaxLength(32);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("EnvironmentId");
+
+                    b.ToTable("tableaudomain");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauProcess", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<int>("Port");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<byte>("Status");
+
+                    b.Property<short>("Type");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerId");
+
+                    b.ToTable("tableauprocess");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauProcessHistory", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int?>("EndStatusCode");
+
+                    b.Property<DateTime?>("EndTimestampUtc");
+
+                    b.Property<long>("PID");
+
+                    b.Property<long>("ParentPID");
+
+                    b.Property<int>("ProcessId");
+
+                    // StartArguments is forced to the PostgreSQL text type, so it has no length
+                    // cap. StartCommand is capped at 2048 characters.
+                    b.Property<string>("StartArguments")
+                        .HasColumnType("text");
+
+                    b.Property<string>("StartCommand")
+                        .HasMaxLength(2048);
+
+                    b.Property<DateTime>("StartTimestampUtc");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ProcessId");
+
+                    b.ToTable("tableauprocesshistory");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauProject", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<string>("Hash")
+                        .HasMaxLength(32);
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPopulated");
+
+                    b.Property<string>("Name")
+                        .HasMaxLength(256);
+
+                    b.Property<long>("SiteId");
+
+                    // The parent project is held as a Guid with no foreign key, so the schema does
+                    // not check it against any project row.
+                    b.Property<Guid?>("TableauParentProjectId");
+
+                    b.Property<int?>("TableauProjectId");
+
+                    b.Property<Guid?>("TableauProjectLuid");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("SiteId");
+
+                    b.ToTable("tableauproject");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauSite", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<string>("ContentUrl")
+                        .HasMaxLength(4000);
+
+                    b.Property<int>("EnvironmentId");
+
+                    b.Property<string>("Hash")
+                        .HasMaxLength(32);
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPopulated");
+
+                    b.Property<string>("Name")
+                        .HasMaxLength(256);
+
+                    b.Property<int?>("TableauSiteId");
+
+                    b.Property<Guid?>("TableauSiteLuid");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("EnvironmentId");
+
+                    b.ToTable("tableausite");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauView", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<DateTime?>("ArchivedTimestampUtc");
+
+                    b.Property<string>("ContentUrl")
+                        .HasMaxLength(4000);
+
+                    b.Property<string>("Hash")
+                        .HasMaxLength(32);
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPopulated");
+
+                    b.Property<string>("Name")
+                        .HasMaxLength(256);
+
+                    b.Property<int?>("TableauViewId");
+
+                    b.Property<Guid?>("TableauViewLuid");
+
+                    b.Property<long>("WorkbookId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("WorkbookId");
+
+                    b.ToTable("tableauview");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauWorkbook", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<string>("ContentUrl")
+                        .HasMaxLength(4000);
+
+                    b.Property<DateTime?>("CreatedTimestampUtc");
+
+                    b.Property<string>("Hash")
+                        .HasMaxLength(32);
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPopulated");
+
+                    b.Property<string>("Name")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("OwnerUserDomain")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("OwnerUsername")
+                        .HasMaxLength(256);
+
+                    b.Property<long?>("ProjectId");
+
+                    b.Property<long>("SiteId");
+
+                    b.Property<int?>("TableauWorkbookId");
+
+                    b.Property<Guid?>("TableauWorkbookLuid");
+
+                    b.Property<DateTime?>("UpdatedTimestampUtc");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ProjectId");
+
+                    b.HasIndex("SiteId");
+
+                    b.ToTable("tableauworkbook");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.User", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int>("ColorPaletteId");
+
+                    b.Property<string>("LoginProvider")
+                        .HasMaxLength(2048);
+
+                    b.Property<string>("LoginProviderDisplayName")
+                        .HasMaxLength(2048);
+
+                    b.Property<string>("LoginProviderKey")
+                        .HasMaxLength(2048);
+
+                    // The hash column is capped at 512 characters and the security stamp at 64.
+                    // Longer values are rejected.
+                    b.Property<string>("PasswordHash")
+                        .HasMaxLength(512);
+
+                    b.Property<bool>("RefreshRoles");
+
+                    b.Property<string>("SecurityStamp")
+                        .HasMaxLength(64);
+
+                    b.Property<string>("Username")
+                        .HasMaxLength(256);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ColorPaletteId");
+
+                    b.ToTable("user");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.UserInRole", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int>("RoleId");
+
+                    b.Property<int>("UserId");
+
+                    // There is no unique index on RoleId and UserId together, so the schema allows
+                    // the same user to hold the same role twice.
+                    b.HasKey("Id");
+
+                    b.HasIndex("RoleId");
+
+                    b.HasIndex("UserId");
+
+                    b.ToTable("userinrole");
+                });
+
+            // The relationships are declared after all entities, so every type they name already
+            // exists in the model.
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Agent", b =>
+                {
+                    // This is a one-to-one link. Deleting a server deletes its agent.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithOne("Agent")
+                        .HasForeignKey("Tableau.PowerTools.Server.Data.Models.Agent", "ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ColorSwatch", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ColorPalette", "ColorPalette")
+                        .WithMany("ColorSwatches")
+                        .HasForeignKey("ColorPaletteId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.DailyAggregate", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProject", "TableauProject")
+                        .WithMany()
+                        .HasForeignKey("TableauProjectId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Incident", b =>
+                {
+                    // These three links set no cascade, matching the nullable foreign keys
+                    // declared on Incident above.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerEnvironment", "ServerEnvironment")
+                        .WithMany()
+                        .HasForeignKey("ServerEnvironmentId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProcess", "TableauProcess")
+                        .WithMany()
+                        .HasForeignKey("TableauProcessId");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Server", b =>
+                {
+                    // Deleting an environment cascades to its servers, and from each server on to
+                    // agents, processes, tasks, requests, performance values and specs. One delete
+                    // can therefore remove a large amount of data.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerEnvironment", "ServerEnvironment")
+                        .WithMany("Servers")
+                        .HasForeignKey("ServerEnvironmentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.BackgrounderTask", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ExtractFailureIncidentContext", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ExtractRefresh", "ExtractRefresh")
+                        .WithMany()
+                        .HasForeignKey("ExtractRefreshId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Incident", "Incident")
+                        .WithMany("ExtractFailureContexts")
+                        .HasForeignKey("IncidentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ExtractRefresh", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauSite", "Site")
+                        .WithMany()
+                        .HasForeignKey("SiteId");
+
+                    // Deleting a backgrounder task removes its extract refreshes, which in turn
+                    // removes their extract failure contexts.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.BackgrounderTask", "Task")
+                        .WithMany()
+                        .HasForeignKey("TaskId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.GatewayRequest", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauSite", "TableauSite")
+                        .WithMany()
+                        .HasForeignKey("TableauSiteId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauView", "TableauView")
+                        .WithMany()
+                        .HasForeignKey("TableauViewId");
+
+                    // The inverse navigation Requests lets a session list its gateway requests.
+                    // The link stays optional.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.VizQLSession", "VizQLSession")
+                        .WithMany("Requests")
+                        .HasForeignKey("VizQLSessionId");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.PerformanceValue", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerNetworkAdapter", "ServerNetworkAdapter")
+                        .WithMany()
+                        .HasForeignKey("ServerNetworkAdapterId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProcess", "TableauProcess")
+                        .WithMany()
+                        .HasForeignKey("TableauProcessId");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerCpu", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerSystemSpecs", "SystemSpecs")
+                        .WithMany("Cpus")
+                        .HasForeignKey("SystemSpecsId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerNetworkAdapter", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerSystemSpecs", "SystemSpecs")
+                        .WithMany("NetworkAdapters")
+                        .HasForeignKey("SystemSpecsId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerSystemSpecs", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.SlowQueryIncidentContext", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Incident", "Incident")
+                        .WithMany("SlowQueryContexts")
+                        .HasForeignKey("IncidentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    // Deleting a query execution removes any slow query context that points at it.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TableauDataQueryExecution", "TableauDataQueryExecution")
+                        .WithMany()
+                        .HasForeignKey("TableauDataQueryExecutionId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.SlowViewIncidentContext", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.GatewayRequest", "GatewayRequest")
+                        .WithMany()
+                        .HasForeignKey("GatewayRequestId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Incident", "Incident")
+                        .WithMany("SlowViewContexts")
+                        .HasForeignKey("IncidentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TableauDataQuery", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauDataConnection", "Connection")
+                        .WithMany()
+                        .HasForeignKey("ConnectionId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerEnvironment", "Environment")
+                        .WithMany()
+                        .HasForeignKey("EnvironmentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TableauDataQueryExecution", b =>
+                {
+                    // This link and the query link are optional and do not cascade, so executions
+                    // can outlive their request and their query.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.GatewayRequest", "GatewayRequest")
+                        .WithMany("DataQueryExecutions")
+                        .HasForeignKey("GatewayRequestId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TableauDataQuery", "Query")
+                        .WithMany()
+                        .HasForeignKey("QueryId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.VizQLSession", "VizQLSession")
+                        .WithMany()
+                        .HasForeignKey("VizQLSessionId");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempHardwareTriggerState", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Incident", "RunningIncident")
+                        .WithMany()
+                        .HasForeignKey("RunningIncidentId");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempProtocolConstruct", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempRequestView", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerEnvironment", "ServerEnvironment")
+                        .WithMany()
+                        .HasForeignKey("ServerEnvironmentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempRequestVizQLSession", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProcess", "TableauProcess")
+                        .WithMany()
+                        .HasForeignKey("TableauProcessId");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempTableauUsernameTableauRequestId", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.VizQLSession", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerEnvironment", "Environment")
+                        .WithMany()
+                        .HasForeignKey("EnvironmentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauView", "InitialTableauView")
+                        .WithMany()
+                        .HasForeignKey("InitialTableauViewId");
+
+                    // Parent and child sessions are rows in the same table. The foreign key only
+                    // requires that a parent id, when set, names an existing session.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.VizQLSession", "ParentVizQLSession")
+                        .WithMany()
+                        .HasForeignKey("ParentVizQLSessionId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProcess", "TableauProcess")
+                        .WithMany()
+                        .HasForeignKey("TableauProcessId");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauDataConnection", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauWorkbook", "Workbook")
+                        .WithMany("DataConnections")
+                        .HasForeignKey("WorkbookId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauDataSource", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProject", "Project")
+                        .WithMany()
+                        .HasForeignKey("ProjectId");
+
+                    // Deleting a site cascades to its data sources, projects and workbooks, and
+                    // from workbooks on to views and connections.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauSite", "TableauSite")
+                        .WithMany("DataSources")
+                        .HasForeignKey("TableauSiteId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauDomain", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerEnvironment", "Environment")
+                        .WithMany()
+                        .HasForeignKey("EnvironmentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauProcess", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany("AllTableauProcesses")
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauProcessHistory", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProcess", "Process")
+                        .WithMany()
+                        .HasForeignKey("ProcessId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauProject", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauSite", "Site")
+                        .WithMany("Projects")
+                        .HasForeignKey("SiteId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauSite", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerEnvironment", "Environment")
+                        .WithMany("Sites")
+                        .HasForeignKey("EnvironmentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauView", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauWorkbook", "Workbook")
+                        .WithMany("Views")
+                        .HasForeignKey("WorkbookId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauWorkbook", b =>
+                {
+                    // The project link on a workbook is optional and does not cascade, while the
+                    // site link does. So a workbook is removed with its site but not with its
+                    // project.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProject", "Project")
+                        .WithMany("Workbooks")
+                        .HasForeignKey("ProjectId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauSite", "Site")
+                        .WithMany("Workbooks")
+                        .HasForeignKey("SiteId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.User", b =>
+                {
+                    // Deleting a color palette removes every user linked to it.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ColorPalette", "ColorPalette")
+                        .WithMany()
+                        .HasForeignKey("ColorPaletteId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.UserInRole", b =>
+                {
+                    // Deleting a role or a user removes the matching membership rows.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Role", "Role")
+                        .WithMany()
+                        .HasForeignKey("RoleId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.User", "User")
+                        .WithMany()
+                        .HasForeignKey("UserId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+        }
+    }
+}

@@ -1,0 +1,314 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
+{
+    public partial class ExtractHealthMonitoringMilestoneThree : Migration
+    {
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            // CREATE OR REPLACE puts back the earlier body of upserttableaubackgroundjobs while
+            // keeping the same name, argument type and SETOF tableaubackgroundjob return type.
+            // Callers bound to that signature go on working, and the routine no longer touches any
+            // of the tables or columns removed further down.
+            migrationBuilder.Sql(@"CREATE OR REPLACE FUNCTION public.upserttableaubackgroundjobs(
+            	stubs tableaubackgroundjobupsertstub[])
+                RETURNS SETOF tableaubackgroundjob
+                LANGUAGE 'sql'
+                COST 100
+                VOLATILE PARALLEL UNSAFE
+                ROWS 1000
+            AS $BODY$
+
+            -- Use CTE to create a consistent order in which we obtain locks.
+            WITH ordered_stubs AS
+            (
+            	SELECT *
+            	FROM UNNEST(stubs)
+            	ORDER BY ""EnvironmentId"", ""TableauJobLuid""
+            ),
+            upserted_tasks AS
+            (
+                INSERT INTO tableautask
+                (
+                    ""EnvironmentId"",
+                    ""SiteId"",
+                    ""TableauTaskId"",
+                    ""TableauTaskLuid""
+                )
+                SELECT
+                    s.""EnvironmentId"",
+                    s.""SiteId"",
+                    s.""TableauTaskId"",
+                    s.""TableauTaskLuid""
+                FROM ordered_stubs AS s
+                WHERE
+                    -- only insert if the required non-nullable fields are provided
+                    s.""TableauTaskId"" is not null AND s.""TableauTaskLuid"" is not null
+                    -- also, only insert if this stub doesn't have a TaskId - if there is a TaskId then the tableaubackgroundjob upsert will prefer it over the TableauTask* values anyway
+                    AND s.""TaskId"" is null
+                ON CONFLICT(""EnvironmentId"", ""TableauTaskLuid"")
+            	    DO UPDATE
+            	    SET
+                        ""SiteId"" = COALESCE(EXCLUDED.""SiteId"", tableautask.""SiteId""),
+                        ""TableauTaskId"" = COALESCE(EXCLUDED.""TableauTaskId"", tableautask.""TableauTaskId"")
+                    WHERE
+                    (
+                        tableautask.""SiteId"",
+                        tableautask.""TableauTaskId""
+                    )
+                    IS DISTINCT FROM
+            	    (
+            		    COALESCE(EXCLUDED.""SiteId"", tableautask.""SiteId""),
+            		    COALESCE(EXCLUDED.""TableauTaskId"", tableautask.""TableauTaskId"")
+            	    )
+                RETURNING ""Id"", ""EnvironmentId"", ""TableauTaskLuid""
+            )
+            -- Upsert Statement - try to INSERT, ON CONFLICT we UPDATE, without no-op UPDATEs to reduce long-term cleanup needs.
+            INSERT INTO tableaubackgroundjob
+            (
+            	""EnvironmentId"",
+            	""TableauJobLuid"",
+            	""EndTimestampUtc"",
+            	""ErrorMessage"",
+            	""StartTimestampUtc"",
+            	""Status"",
+            	""TableauJobId"",
+            	""Name"",
+            	""Type"",
+            	""TableauProcessId"",
+                ""SiteId"",
+            	""TaskId"",
+                ""CreatedAt"",
+                ""ExceptionClass"",
+                ""ExceptionLogSite"",
+                ""ExceptionCategory"",
+                ""ExceptionStatusCode""
+            )
+            SELECT
+            	s.""EnvironmentId"",
+            	s.""TableauJobLuid"",
+            	s.""EndTimestampUtc"",
+            	s.""ErrorMessage"",
+            	s.""StartTimestampUtc"",
+            	COALESCE(s.""Status"", 0),
+            	s.""TableauJobId"",
+            	s.""Name"",
+            	COALESCE(s.""Type"", 0),
+            	s.""TableauProcessId"",
+                s.""SiteId"",
+            	COALESCE(s.""TaskId"", upserted_tasks.""Id"", tableautask.""Id""),
+                s.""CreatedAt"",
+                s.""ExceptionClass"",
+                s.""ExceptionLogSite"",
+                s.""ExceptionCategory"",
+                s.""ExceptionStatusCode""
+            FROM ordered_stubs AS s
+            LEFT JOIN upserted_tasks ON upserted_tasks.""TableauTaskLuid"" = s.""TableauTaskLuid"" AND upserted_tasks.""EnvironmentId"" = s.""EnvironmentId""
+            -- tasks that already existed and weren't inserted or updated (because they matched already) won't be in the CTE (won't be included in the RETURNING statement) so we JOIN directly to the tableautask to find them
+            LEFT JOIN tableautask ON upserted_tasks.""Id"" is null AND tableautask.""TableauTaskLuid"" = s.""TableauTaskLuid"" AND tableautask.""EnvironmentId"" = s.""EnvironmentId""
+            ON CONFLICT(""EnvironmentId"", ""TableauJobLuid"")
+            	DO UPDATE
+            	SET
+            		""EndTimestampUtc"" = COALESCE(EXCLUDED.""EndTimestampUtc"", tableaubackgroundjob.""EndTimestampUtc""),
+            		""ErrorMessage"" = COALESCE(EXCLUDED.""ErrorMessage"", tableaubackgroundjob.""ErrorMessage""),
+            		""StartTimestampUtc"" = COALESCE(EXCLUDED.""StartTimestampUtc"", tableaubackgroundjob.""StartTimestampUtc""),
+
+            		-- Only allow status to overwrite to a more 'final' status to prevent data incorrectness with out-of-order start/end entries.
+                    -- NOTE: this logic is also implemented in C# in TableauBackgroundJob.SetStatusIfNewer(). Make sure any changes to the SQL
+                    --       are replicated in the C# as well. Both implementations should be consistent in behavior.
+            		""Status"" = CASE
+                        WHEN EXCLUDED.""Status"" = 5 /* Canceled */
+                            THEN EXCLUDED.""Status""
+                        WHEN (EXCLUDED.""Status"" = 3 /* Errored */ OR EXCLUDED.""Status"" = 2 /* Finished */)
+                            THEN CASE
+                                WHEN tableaubackgroundjob.""Status"" <> 5 /* Canceled */
+                                    THEN EXCLUDED.""Status""
+                                ELSE tableaubackgroundjob.""Status""
+                            END
+                        WHEN EXCLUDED.""Status"" = 4 /* Queued */
+                            THEN CASE
+                                WHEN tableaubackgroundjob.""Status"" = 0 /* Unknown */
+                                    THEN EXCLUDED.""Status""
+                                ELSE tableaubackgroundjob.""Status""
+                            END
+                        WHEN EXCLUDED.""Status"" = 1 /* Running */
+                           THEN CASE
+                                WHEN (tableaubackgroundjob.""Status"" = 0 /* Unknown */ OR tableaubackgroundjob.""Status"" = 4 /* Queued */)
+                                    THEN EXCLUDED.""Status""
+                                ELSE tableaubackgroundjob.""Status""
+                            END
+                        ELSE tableaubackgroundjob.""Status""
+                    END,
+
+            		""TableauJobId"" = COALESCE(EXCLUDED.""TableauJobId"", tableaubackgroundjob.""TableauJobId""),
+            		""Name"" = COALESCE(EXCLUDED.""Name"", tableaubackgroundjob.""Name""),
+            		""Type"" = CASE
+                                 WHEN EXCLUDED.""Type"" <> 0 /* Unknown */ THEN EXCLUDED.""Type""
+                                 ELSE tableaubackgroundjob.""Type""
+                        END,
+                    ""TableauProcessId"" = COALESCE(EXCLUDED.""TableauProcessId"", tableaubackgroundjob.""TableauProcessId""),
+                    ""SiteId"" = COALESCE(EXCLUDED.""SiteId"", tableaubackgroundjob.""SiteId""),
+            	    ""TaskId"" = COALESCE(EXCLUDED.""TaskId"", tableaubackgroundjob.""TaskId""),
+                    ""CreatedAt"" = COALESCE(EXCLUDED.""CreatedAt"", tableaubackgroundjob.""CreatedAt""),
+                    ""ExceptionClass"" = COALESCE(EXCLUDED.""ExceptionClass"", tableaubackgroundjob.""ExceptionClass""),
+                    ""ExceptionLogSite"" = COALESCE(EXCLUDED.""ExceptionLogSite"", tableaubackgroundjob.""ExceptionLogSite""),
+                    ""ExceptionCategory"" = COALESCE(EXCLUDED.""ExceptionCategory"", tableaubackgroundjob.""ExceptionCategory""),
+                    ""ExceptionStatusCode"" = COALESCE(EXCLUDED.""ExceptionStatusCode"", tableaubackgroundjob.""ExceptionStatusCode"")
+            	WHERE
+            	(
+            		tableaubackgroundjob.""EndTimestampUtc"",
+            		tableaubackgroundjob.""ErrorMessage"",
+            		tableaubackgroundjob.""StartTimestampUtc"",
+            		tableaubackgroundjob.""Status"",
+            		tableaubackgroundjob.""TableauJobId"",
+            		tableaubackgroundjob.""Name"",
+            		tableaubackgroundjob.""Type"",
+            		tableaubackgroundjob.""TableauProcessId"",
+                    tableaubackgroundjob.""SiteId"",
+            	    tableaubackgroundjob.""TaskId"",
+                    tableaubackgroundjob.""CreatedAt"",
+                    tableaubackgroundjob.""ExceptionClass"",
+                    tableaubackgroundjob.""ExceptionLogSite"",
+                    tableaubackgroundjob.""ExceptionCategory"",
+                    tableaubackgroundjob.""ExceptionStatusCode""
+            	)
+            	IS DISTINCT FROM
+            	(
+            		COALESCE(EXCLUDED.""EndTimestampUtc"", tableaubackgroundjob.""EndTimestampUtc""),
+            		COALESCE(EXCLUDED.""ErrorMessage"", tableaubackgroundjob.""ErrorMessage""),
+            		COALESCE(EXCLUDED.""StartTimestampUtc"", tableaubackgroundjob.""StartTimestampUtc""),
+            		COALESCE(EXCLUDED.""Status"", tableaubackgroundjob.""Status""),
+            		COALESCE(EXCLUDED.""TableauJobId"", tableaubackgroundjob.""TableauJobId""),
+            		COALESCE(EXCLUDED.""Name"", tableaubackgroundjob.""Name""),
+            		COALESCE(EXCLUDED.""Type"", tableaubackgroundjob.""Type""),
+            		COALESCE(EXCLUDED.""TableauProcessId"", tableaubackgroundjob.""TableauProcessId""),
+                    COALESCE(EXCLUDED.""SiteId"", tableaubackgroundjob.""SiteId""),
+            	    COALESCE(EXCLUDED.""TaskId"", tableaubackgroundjob.""TaskId""),
+                    COALESCE(EXCLUDED.""CreatedAt"", tableaubackgroundjob.""CreatedAt""),
+                    COALESCE(EXCLUDED.""ExceptionClass"", tableaubackgroundjob.""ExceptionClass""),
+                    COALESCE(EXCLUDED.""ExceptionLogSite"", tableaubackgroundjob.""ExceptionLogSite""),
+                    COALESCE(EXCLUDED.""ExceptionCategory"", tableaubackgroundjob.""ExceptionCategory""),
+                    COALESCE(EXCLUDED.""ExceptionStatusCode"", tableaubackgroundjob.""ExceptionStatusCode"")
+            	);
+
+            -- Use CTE to create a consistent order in which we obtain locks.
+            WITH ordered_stubs AS
+            (
+            	SELECT *
+            	FROM UNNEST(stubs)
+            	ORDER BY ""EnvironmentId"", ""TableauJobLuid""
+            )
+            INSERT INTO extractrefresh
+            (
+                ""JobId"",
+                ""WorkbookId"",
+                ""DataSourceId"",
+                ""TableauSiteEntityId"",
+                ""TableauEntityId"",
+                ""TableauEntityName"",
+                ""TableauEntityType""
+            )
+            SELECT
+                j.""Id"",
+                s.""ExtractRefreshWorkbookId"",
+                s.""ExtractRefreshDataSourceId"",
+                s.""ExtractRefreshTableauSiteEntityId"",
+                s.""ExtractRefreshTableauEntityId"",
+                s.""ExtractRefreshTableauEntityName"",
+                s.""ExtractRefreshTableauEntityType""
+            FROM ordered_stubs AS s
+            JOIN tableaubackgroundjob j on j.""EnvironmentId"" = s.""EnvironmentId"" and j.""TableauJobLuid"" = s.""TableauJobLuid""
+            WHERE s.""ExtractRefreshWorkbookId"" is not null OR s.""ExtractRefreshDataSourceId"" is not null
+            ON CONFLICT(""JobId"")
+                DO UPDATE
+                SET
+                    ""WorkbookId"" = COALESCE(EXCLUDED.""WorkbookId"", extractrefresh.""WorkbookId""),
+                    ""DataSourceId"" = COALESCE(EXCLUDED.""DataSourceId"", extractrefresh.""DataSourceId""),
+                    ""TableauSiteEntityId"" = COALESCE(EXCLUDED.""TableauSiteEntityId"", extractrefresh.""TableauSiteEntityId""),
+                    ""TableauEntityId"" = COALESCE(EXCLUDED.""TableauEntityId"", extractrefresh.""TableauEntityId""),
+                    ""TableauEntityName"" = COALESCE(EXCLUDED.""TableauEntityName"", extractrefresh.""TableauEntityName""),
+                    ""TableauEntityType"" = COALESCE(EXCLUDED.""TableauEntityType"", extractrefresh.""TableauEntityType"")
+                WHERE
+                (
+                    extractrefresh.""WorkbookId"",
+                    extractrefresh.""DataSourceId"",
+                    extractrefresh.""TableauSiteEntityId"",
+                    extractrefresh.""TableauEntityId"",
+                    extractrefresh.""TableauEntityName"",
+                    extractrefresh.""TableauEntityType""
+                )
+                IS DISTINCT FROM
+                (
+            	    COALESCE(EXCLUDED.""WorkbookId"", extractrefresh.""WorkbookId""),
+            	    COALESCE(EXCLUDED.""DataSourceId"", extractrefresh.""DataSourceId""),
+                    COALESCE(EXCLUDED.""TableauSiteEntityId"", extractrefresh.""TableauSiteEntityId""),
+                    COALESCE(EXCLUDED.""TableauEntityId"", extractrefresh.""TableauEntityId""),
+                    COALESCE(EXCLUDED.""TableauEntityName"", extractrefresh.""TableauEntityName""),
+                    COALESCE(EXCLUDED.""TableauEntityType"", extractrefresh.""TableauEntityType"")
+                );
+
+            -- Return upserted job records.
+            SELECT
+            	job.*
+            FROM tableaubackgroundjob AS job,
+            UNNEST(stubs) AS st
+            WHERE job.""EnvironmentId"" = st.""EnvironmentId"" AND job.""TableauJobLuid"" = st.""TableauJobLuid"";
+
+            $BODY$;");
+
+            // Removing this column throws away its stored values. Running Up again recreates the
+            // column empty.
+            migrationBuilder.DropColumn(
+                name: "LastSuccessfulExtractRefreshJobCreatedAt",
+                table: "tableauworkbook");
+
+            // This column is removed from tableaudatasource in the same way as the tableauworkbook
+            // column above.
+            migrationBuilder.DropColumn(
+                name: "LastSuccessfulExtractRefreshJobCreatedAt",
+                table: "tableaudatasource");
+
+            // Dropping the trigger on serverenvironment first keeps the function free of
+            // dependents. Otherwise the function drop on the next line would hit a dependency
+            // error, just like the other trigger and function pairs here.
+            migrationBuilder.Sql(@"
+drop trigger ""trg_insert_default_extract_health_threshold_for_env"" on public.""serverenvironment"";
+drop function public.""insert_default_extract_health_threshold_for_env"";
+");
+
+            // extracthealthbycontent is dropped before extracthealthbysite and the other
+            // extract-health tables. Only the trigger-to-function order is required by the code
+            // shown.
+            migrationBuilder.DropTable(
+                name: "extracthealthbycontent");
+            // The DROP FUNCTION on the next line fails while this trigger still exists, because
+            // PostgreSQL will not drop a function that a trigger depends on. The trigger is
+            // removed first, then the function, then the table.
+            migrationBuilder.Sql("DROP TRIGGER trg_extracthealthbysite_updatedat ON public.extracthealthbysite;"); // this Sql must be executed before the DropTable below, or we get a dependency error: "NOTICE:  trigger trg_extracthealthbysite_updatedat on table extracthealthbysite depends on function setupdatedat"
+            // setupdatedat is dropped here, so no other trigger in this database may still depend
+            // on it when this step runs. Otherwise the drop fails.
+            migrationBuilder.Sql("DROP FUNCTION public.setupdatedat;");
+            migrationBuilder.DropTable(
+                name: "extracthealthbysite");
+
+            migrationBuilder.DropTable(
+                name: "extracthealthjournal");
+
+            migrationBuilder.DropTable(
+                name: "extracthealththreshold");
+            // Each of these triggers calls extracthealthjournal_updatejournal, so all six must be
+            // dropped before the function at the end of this list, or the DROP FUNCTION fails with
+            // a dependency error. The trigger name on extractrefresh is spelled "extracrtrefresh"
+            // and must match that exact name to be found.
+            migrationBuilder.Sql("DROP TRIGGER \"trg_tableauschedulehistory_journaltrigger\" ON public.tableauschedulehistory;"); // this Sql must be executed before the next function drop statements below, or we get dependency errors: "NOTICE:  trigger trg_tableauschedulehistory_journaltrigger on table tableauschedulehistory depends on function extracthealthjournal_updatejournal"
+            migrationBuilder.Sql("DROP TRIGGER \"trg_tableauschedule_journaltrigger\" ON public.tableauschedule;");
+            migrationBuilder.Sql("DROP TRIGGER \"trg_tableautaskhistory_journaltrigger\" ON public.tableautaskhistory;");
+            migrationBuilder.Sql("DROP TRIGGER \"trg_tableautask_journaltrigger\" ON public.tableautask;");
+            migrationBuilder.Sql("DROP TRIGGER \"trg_tableaubackgroundjob_journaltrigger\" ON public.tableaubackgroundjob;");
+            migrationBuilder.Sql("DROP TRIGGER \"trg_extracrtrefresh_journaltrigger\" ON public.extractrefresh;");
+            // This runs only after every trigger above has been dropped, since each one depends on
+            // this function.
+            migrationBuilder.Sql("DROP FUNCTION public.extracthealthjournal_updatejournal;");
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+using Seldavex.PowerTools.Server.Data.Postgres;
+
+namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
+{
+    public partial class ExtractHealthMonitoringMilestoneTwo : Migration
+    {
+    }
+}

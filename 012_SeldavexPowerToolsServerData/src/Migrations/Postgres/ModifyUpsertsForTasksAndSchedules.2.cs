@@ -1,0 +1,420 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
+{
+    /// <inheritdoc />
+    public partial class ModifyUpsertsForTasksAndSchedules : Migration
+    {
+        /// <summary>
+        /// Rollback for this migration: re-creates both upsert functions with their earlier bodies.
+        /// CREATE OR REPLACE keeps the same name and argument type, so anything that calls
+        /// upserttableauschedulehistory or upserttableautaskhistory keeps working without being
+        /// dropped or re-granted. The return types must match the existing functions, because
+        /// PostgreSQL refuses CREATE OR REPLACE when the result type changes.
+        /// </summary>
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            // Schedule upsert. Records whose LUID is null get one from tableauschedule by integer
+            // ID: the newest row created at or before ScheduleCreatedAt. Records that still have
+            // no LUID are dropped. Rows are grouped by EnvironmentId and LUID, so a batch with
+            // duplicates becomes one schedule row. For example, records created at 09:00 and 10:00
+            // and updated at 11:00 and 12:00 give CreatedAt 09:00 and UpdatedAt 12:00. IsDeleted
+            // is true only when every record in the group is deleted. On conflict, null incoming
+            // values keep the stored ones, and an existing DeletedAt is kept while the row stays
+            // deleted. The IS DISTINCT FROM guard skips updates that change nothing, and a skipped
+            // schedule is left out of RETURNING. So a schedule whose row is unchanged gets no
+            // history insert and is not returned, even if its history fields differ. The final
+            // select returns every history row of the returned schedules, including older ones.
+            // Joining ordered_records can produce repeated rows, which is why the select uses
+            // DISTINCT.
+            migrationBuilder.Sql(@"CREATE OR REPLACE FUNCTION public.upserttableauschedulehistory(records tableauschedulehistoryupsertrecord[])
+    RETURNS SETOF tableauschedulehistory
+    LANGUAGE 'sql'
+    COST 100
+    VOLATILE PARALLEL UNSAFE
+    ROWS 1000
+AS $BODY$
+
+with ordered_records as (
+    select
+        r.""EnvironmentId"",
+        r.""TableauScheduleId"",
+
+        -- LUID may not be known for schedules that no longer exist on Tableau Server since
+        -- the LUID is not stored in the hist_schedules table.
+        COALESCE(r.""TableauScheduleLuid"", fallback.""TableauScheduleLuid"") as ""TableauScheduleLuid"",
+
+        r.""ScheduleCreatedAt"",
+        r.""ScheduleUpdatedAt"",
+        r.""HistoryCreatedAt"",
+        r.""Name"",
+        r.""State"",
+        r.""ScheduleType"",
+        r.""DayOfWeekMask"",
+        r.""DayOfMonthMask"",
+        r.""StartAtMinute"",
+        r.""MinuteInterval"",
+        r.""EndAtMinute"",
+        r.""EndScheduleAt"",
+        r.""IsDeleted""
+    from unnest(records) r
+    left join lateral
+    (
+        select *
+        from tableauschedule s
+        where
+              -- Short circuit the lateral join when we already know the LUID.
+              r.""TableauScheduleLuid"" is null
+
+          and r.""EnvironmentId"" = s.""EnvironmentId""
+          and r.""TableauScheduleId"" = s.""TableauScheduleId""
+
+          -- Integer IDs may be reused/duplicated in certain cases so
+          -- we use a timestamp filter to help guarantee we match the correct ID.
+          -- Use <= because even though it should be an exact match in most cases, it may be an implied creation timestamp
+          -- in other cases where we are dealing with historical audit data that may not be complete.
+          and s.""CreatedAt"" <= r.""ScheduleCreatedAt""
+        order by s.""CreatedAt"" desc
+        limit 1
+    ) fallback on true
+
+    -- Ignore upsert records for schedules that have been deleted on Tableau Server
+    -- and were unknown to RMT prior to their deletion. Since the schedule LUID is unknown
+    -- we don't have enough information to store the schedule history in RMT.
+    where COALESCE(r.""TableauScheduleLuid"", fallback.""TableauScheduleLuid"") is not null
+    order by r.""EnvironmentId"", COALESCE(r.""TableauScheduleLuid"", fallback.""TableauScheduleLuid"")
+),
+upsert_schedules as (
+    insert into tableauschedule
+    (
+        ""EnvironmentId"",
+        ""TableauScheduleId"",
+        ""TableauScheduleLuid"",
+        ""CreatedAt"",
+        ""UpdatedAt"",
+        ""IsDeleted"",
+        ""DeletedAt""
+    )
+    select
+        ""EnvironmentId"",
+        max(""TableauScheduleId""),
+        ""TableauScheduleLuid"",
+        min(""ScheduleCreatedAt""),
+        max(""ScheduleUpdatedAt""),
+        bool_and(""IsDeleted""),
+        now()
+    from ordered_records
+    group by ""EnvironmentId"", ""TableauScheduleLuid""
+    on conflict (""EnvironmentId"", ""TableauScheduleLuid"")
+    do update set
+        ""TableauScheduleId"" = COALESCE(EXCLUDED.""TableauScheduleId"", tableauschedule.""TableauScheduleId""),
+        ""CreatedAt"" = COALESCE(EXCLUDED.""CreatedAt"", tableauschedule.""CreatedAt""),
+        ""UpdatedAt"" = COALESCE(EXCLUDED.""UpdatedAt"", tableauschedule.""UpdatedAt""),
+        ""IsDeleted"" = EXCLUDED.""IsDeleted"",
+        ""DeletedAt"" = case when EXCLUDED.""IsDeleted"" = false then null
+                        -- maintain the previous deletion timestamp if it was already marked as deleted
+                        when tableauschedule.""IsDeleted"" = true then tableauschedule.""DeletedAt""
+                        else EXCLUDED.""DeletedAt"" end
+    where
+    (
+        tableauschedule.""TableauScheduleId"",
+        tableauschedule.""CreatedAt"",
+        tableauschedule.""UpdatedAt"",
+        tableauschedule.""IsDeleted""
+    )
+    is distinct from
+    (
+        COALESCE(EXCLUDED.""TableauScheduleId"", tableauschedule.""TableauScheduleId""),
+        COALESCE(EXCLUDED.""CreatedAt"", tableauschedule.""CreatedAt""),
+        COALESCE(EXCLUDED.""UpdatedAt"", tableauschedule.""UpdatedAt""),
+        EXCLUDED.""IsDeleted""
+    ) returning *
+),
+upsert_history as (
+    insert into tableauschedulehistory
+    (
+        ""ScheduleId"",
+        ""CreatedAt"",
+        ""Name"",
+        ""State"",
+        ""ScheduleType"",
+        ""DayOfWeekMask"",
+        ""DayOfMonthMask"",
+        ""StartAtMinute"",
+        ""MinuteInterval"",
+        ""EndAtMinute"",
+        ""EndScheduleAt""
+    )
+    select
+        s.""Id"",
+        r.""HistoryCreatedAt"",
+        r.""Name"",
+        r.""State"",
+        r.""ScheduleType"",
+        r.""DayOfWeekMask"",
+        r.""DayOfMonthMask"",
+        r.""StartAtMinute"",
+        r.""MinuteInterval"",
+        r.""EndAtMinute"",
+        r.""EndScheduleAt""
+    from ordered_records r
+    join upsert_schedules s on s.""EnvironmentId"" = r.""EnvironmentId"" and s.""TableauScheduleLuid"" = r.""TableauScheduleLuid""
+    on conflict (""ScheduleId"", ""CreatedAt"")
+    do update set
+        ""Name"" = COALESCE(EXCLUDED.""Name"", tableauschedulehistory.""Name""),
+        ""State"" = COALESCE(EXCLUDED.""State"", tableauschedulehistory.""State""),
+        ""ScheduleType"" = COALESCE(EXCLUDED.""ScheduleType"", tableauschedulehistory.""ScheduleType""),
+        ""DayOfWeekMask"" = COALESCE(EXCLUDED.""DayOfWeekMask"", tableauschedulehistory.""DayOfWeekMask""),
+        ""DayOfMonthMask"" = COALESCE(EXCLUDED.""DayOfMonthMask"", tableauschedulehistory.""DayOfMonthMask""),
+        ""StartAtMinute"" = COALESCE(EXCLUDED.""StartAtMinute"", tableauschedulehistory.""StartAtMinute""),
+        ""MinuteInterval"" = COALESCE(EXCLUDED.""MinuteInterval"", tableauschedulehistory.""MinuteInterval""),
+        ""EndAtMinute"" = COALESCE(EXCLUDED.""EndAtMinute"", tableauschedulehistory.""EndAtMinute""),
+        ""EndScheduleAt"" = EXCLUDED.""EndScheduleAt""
+    where
+    (
+        tableauschedulehistory.""Name"",
+        tableauschedulehistory.""State"",
+        tableauschedulehistory.""ScheduleType"",
+        tableauschedulehistory.""DayOfWeekMask"",
+        tableauschedulehistory.""DayOfMonthMask"",
+        tableauschedulehistory.""StartAtMinute"",
+        tableauschedulehistory.""MinuteInterval"",
+        tableauschedulehistory.""EndAtMinute"",
+        tableauschedulehistory.""EndScheduleAt""
+    )
+    is distinct from
+    (
+        COALESCE(EXCLUDED.""Name"", tableauschedulehistory.""Name""),
+        COALESCE(EXCLUDED.""State"", tableauschedulehistory.""State""),
+        COALESCE(EXCLUDED.""ScheduleType"", tableauschedulehistory.""ScheduleType""),
+        COALESCE(EXCLUDED.""DayOfWeekMask"", tableauschedulehistory.""DayOfWeekMask""),
+        COALESCE(EXCLUDED.""DayOfMonthMask"", tableauschedulehistory.""DayOfMonthMask""),
+        COALESCE(EXCLUDED.""StartAtMinute"", tableauschedulehistory.""StartAtMinute""),
+        COALESCE(EXCLUDED.""MinuteInterval"", tableauschedulehistory.""MinuteInterval""),
+        COALESCE(EXCLUDED.""EndAtMinute"", tableauschedulehistory.""EndAtMinute""),
+        EXCLUDED.""EndScheduleAt""
+    ) returning *
+)
+-- return all history rows for schedules we modified (not just the history rows we upserted)
+-- in chronological order grouped by schedule
+select distinct sh2.*
+from (
+       select * from upsert_history
+       union
+       select * from tableauschedulehistory sh
+       where sh.""Id"" not in (select ""Id"" from upsert_history)) sh2
+join upsert_schedules s on sh2.""ScheduleId"" = s.""Id""
+join ordered_records r on r.""EnvironmentId"" = s.""EnvironmentId"" and r.""TableauScheduleLuid"" = s.""TableauScheduleLuid""
+order by sh2.""Id"", sh2.""CreatedAt"";
+
+$BODY$;", suppressTransaction: false);
+
+            // Task upsert. schedule_id_map turns an integer schedule ID into a schedule row Id,
+            // using the newest schedule created at or before HistoryCreatedAt. It is only used
+            // when the record has no schedule LUID; a LUID match is preferred. Site, workbook and
+            // data source are looked up only. A missing one gives a null Id, and on update
+            // COALESCE keeps the stored value. Task grouping and deletion handling work the same
+            // way as for schedules. When several records share a task, max() picks one non-null
+            // site, workbook and data source Id. The history insert inner-joins tableauschedule on
+            // LUID, so only records that carry a schedule LUID matching an existing schedule get a
+            // history row. The ScheduleId from the integer fallback in ordered_records is not used
+            // there. As with schedules, tasks whose row did not change are not returned, and
+            // neither are their history rows. The result is ordered by history Id and then
+            // CreatedAt.
+            migrationBuilder.Sql(@"CREATE OR REPLACE FUNCTION public.upserttableautaskhistory(records tableautaskhistoryupsertrecord[])
+    RETURNS SETOF tableautaskhistory
+    LANGUAGE 'sql'
+    COST 100
+    VOLATILE PARALLEL UNSAFE
+    ROWS 1000
+AS $BODY$
+
+with schedule_id_map as (
+    select r.""TableauScheduleId"", fallback.""Id"" as ""ScheduleId"", r.""EnvironmentId""
+    from (select distinct ""TableauScheduleId"", ""EnvironmentId"", ""HistoryCreatedAt"" from unnest(records) where ""TableauScheduleId"" is not null and ""TableauScheduleLuid"" is null) r
+    join lateral
+    (
+        select *
+        from tableauschedule s
+        where
+              r.""EnvironmentId"" = s.""EnvironmentId""
+          and r.""TableauScheduleId"" = s.""TableauScheduleId""
+
+          -- Integer IDs may be reused/duplicated in certain cases so
+          -- we use a timestamp filter to help guarantee we match the correct ID.
+          -- Use <= because even though it should be an exact match in most cases, it may be an implied creation timestamp
+          -- in other cases where we are dealing with historical audit data that may not be complete.
+          and s.""CreatedAt"" <= r.""HistoryCreatedAt""
+        order by s.""CreatedAt"" desc
+        limit 1
+    ) fallback on true
+),
+ordered_records as (
+    select
+        r.""EnvironmentId"",
+        r.""TableauTaskId"",
+
+        -- LUID may not be known for tasks that no longer exist on Tableau Server since
+        -- the LUID is not stored in the hist_tasks table.
+        COALESCE(r.""TableauTaskLuid"", fallback.""TableauTaskLuid"") as ""TableauTaskLuid"",
+
+        r.""TaskCreatedAt"",
+        r.""TaskUpdatedAt"",
+        r.""HistoryCreatedAt"",
+        r.""TableauScheduleLuid"",
+        st.""Id"" as ""SiteId"",
+        wb.""Id"" as ""WorkbookId"",
+        ds.""Id"" as ""DataSourceId"",
+        r.""State"",
+        r.""IsDeleted"",
+        COALESCE(s.""Id"", schedule_fallback.""ScheduleId"") as ""ScheduleId""
+    from unnest(records) r
+    left join lateral
+    (
+        select *
+        from tableautask t
+        where
+              -- Short circuit the lateral join when we already know the LUID.
+              r.""TableauTaskLuid"" is null
+
+          and r.""EnvironmentId"" = t.""EnvironmentId""
+          and r.""TableauTaskId"" = t.""TableauTaskId""
+
+          -- Integer IDs may be reused/duplicated in certain cases so
+          -- we use a timestamp filter to help guarantee we match the correct ID.
+          -- Use <= because even though it should be an exact match in most cases, it may be an implied creation timestamp
+          -- in other cases where we are dealing with historical audit data that may not be complete.
+          and t.""CreatedAt"" <= r.""TaskCreatedAt""
+        order by t.""CreatedAt"" desc
+        limit 1
+    ) fallback on true
+
+    -- Site, workbook, and data source will not be stubbed if they don't exist.
+    -- Caller is expected to have already handled ensuring a stub exists for the LUIDs being passed in.
+    left join tableausite st on st.""TableauSiteLuid"" = r.""TableauSiteLuid"" and st.""EnvironmentId"" = r.""EnvironmentId""
+    left join tableauworkbook wb on wb.""TableauWorkbookLuid"" = r.""TableauWorkbookLuid"" and wb.""SiteId"" = st.""Id""
+    left join tableaudatasource ds on ds.""TableauDataSourceLuid"" = r.""TableauDataSourceLuid"" and ds.""TableauSiteId"" = st.""Id""
+
+    -- Schedule will not be stubbed if it doesn't exist.
+    -- Caller is expected to have already handled ensuring the schedule exists.
+    -- Fallback JOIN supports matching on the Tableau Schedule integer ID when the LUID was not specified by the caller.
+    left join schedule_id_map schedule_fallback on r.""TableauScheduleLuid"" is null and r.""TableauScheduleId"" = schedule_fallback.""TableauScheduleId"" and r.""EnvironmentId"" = schedule_fallback.""EnvironmentId""
+
+    -- Schedule JOIN based on the LUID will be preferred when the LUID is available.
+    left join tableauschedule s on s.""TableauScheduleLuid"" = r.""TableauScheduleLuid"" and s.""EnvironmentId"" = r.""EnvironmentId""
+
+    -- Ignore upsert records for tasks that have been deleted on Tableau Server
+    -- and were unknown to RMT prior to their deletion.
+    where COALESCE(r.""TableauTaskLuid"", fallback.""TableauTaskLuid"") is not null
+    order by ""EnvironmentId"", COALESCE(r.""TableauTaskLuid"", fallback.""TableauTaskLuid"")
+),
+upsert_tasks as (
+    insert into tableautask
+    (
+        ""EnvironmentId"",
+        ""TableauTaskId"",
+        ""TableauTaskLuid"",
+        ""SiteId"",
+        ""WorkbookId"",
+        ""DataSourceId"",
+        ""CreatedAt"",
+        ""UpdatedAt"",
+        ""IsDeleted"",
+        ""DeletedAt""
+    )
+    select
+        ""EnvironmentId"",
+        max(""TableauTaskId""),
+        ""TableauTaskLuid"",
+        max(""SiteId""),
+        max(""WorkbookId""),
+        max(""DataSourceId""),
+        min(""TaskCreatedAt""),
+        max(""TaskUpdatedAt""),
+        bool_and(""IsDeleted""),
+        now()
+    from ordered_records
+    group by ""EnvironmentId"", ""TableauTaskLuid""
+    on conflict (""EnvironmentId"", ""TableauTaskLuid"")
+    do update set
+        ""TableauTaskId"" = COALESCE(EXCLUDED.""TableauTaskId"", tableautask.""TableauTaskId""),
+        ""SiteId"" = COALESCE(EXCLUDED.""SiteId"", tableautask.""SiteId""),
+        ""WorkbookId"" = COALESCE(EXCLUDED.""WorkbookId"", tableautask.""WorkbookId""),
+        ""DataSourceId"" = COALESCE(EXCLUDED.""DataSourceId"", tableautask.""DataSourceId""),
+        ""CreatedAt"" = COALESCE(EXCLUDED.""CreatedAt"", tableautask.""CreatedAt""),
+        ""UpdatedAt"" = COALESCE(EXCLUDED.""UpdatedAt"", tableautask.""UpdatedAt""),
+        ""IsDeleted"" = EXCLUDED.""IsDeleted"",
+        ""DeletedAt"" = case when EXCLUDED.""IsDeleted"" = false then null
+                        -- maintain the previous deletion timestamp if it was already marked as deleted
+                        when tableautask.""IsDeleted"" = true then tableautask.""DeletedAt""
+                        else EXCLUDED.""DeletedAt"" end
+    where
+    (
+        tableautask.""TableauTaskId"",
+        tableautask.""SiteId"",
+        tableautask.""WorkbookId"",
+        tableautask.""DataSourceId"",
+        tableautask.""CreatedAt"",
+        tableautask.""UpdatedAt"",
+        tableautask.""IsDeleted""
+    )
+    is distinct from
+    (
+        COALESCE(EXCLUDED.""TableauTaskId"", tableautask.""TableauTaskId""),
+        COALESCE(EXCLUDED.""SiteId"", tableautask.""SiteId""),
+        COALESCE(EXCLUDED.""WorkbookId"", tableautask.""WorkbookId""),
+        COALESCE(EXCLUDED.""DataSourceId"", tableautask.""DataSourceId""),
+        COALESCE(EXCLUDED.""CreatedAt"", tableautask.""CreatedAt""),
+        COALESCE(EXCLUDED.""UpdatedAt"", tableautask.""UpdatedAt""),
+        EXCLUDED.""IsDeleted""
+    ) returning *
+),
+upsert_history as (
+    insert into tableautaskhistory
+    (
+        ""TaskId"",
+        ""CreatedAt"",
+        ""State"",
+        ""ScheduleId""
+    )
+    select
+        t.""Id"",
+        r.""HistoryCreatedAt"",
+        r.""State"",
+        s.""Id""
+    from ordered_records r
+    join upsert_tasks t on t.""EnvironmentId"" = r.""EnvironmentId"" and t.""TableauTaskLuid"" = r.""TableauTaskLuid""
+    join tableauschedule s on s.""EnvironmentId"" = r.""EnvironmentId"" and s.""TableauScheduleLuid"" = r.""TableauScheduleLuid""
+    on conflict (""TaskId"", ""CreatedAt"")
+    do update set
+        ""State"" = COALESCE(EXCLUDED.""State"", tableautaskhistory.""State""),
+        ""ScheduleId"" = COALESCE(EXCLUDED.""ScheduleId"", tableautaskhistory.""ScheduleId"")
+    where
+    (
+        tableautaskhistory.""State"",
+        tableautaskhistory.""ScheduleId""
+    )
+    is distinct from
+    (
+        COALESCE(EXCLUDED.""State"", tableautaskhistory.""State""),
+        COALESCE(EXCLUDED.""ScheduleId"", tableautaskhistory.""ScheduleId"")
+    ) returning * 
+)
+-- return all history rows for tasks we modified (not just the history rows we upserted)
+-- in chronological order grouped by task
+select distinct th2.*
+from (
+        select * from upsert_history
+        union
+        select * from tableautaskhistory th
+        where th.""Id"" not in (select ""Id"" from upsert_history)) th2
+join tableautask t on th2.""TaskId"" = t.""Id""
+join ordered_records r on r.""EnvironmentId"" = t.""EnvironmentId"" and r.""TableauTaskLuid"" = t.""TableauTaskLuid""
+order by th2.""Id"", th2.""CreatedAt""
+
+$BODY$;");
+        }
+    }
+}

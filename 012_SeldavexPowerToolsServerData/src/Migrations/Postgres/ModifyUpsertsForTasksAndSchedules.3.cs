@@ -1,0 +1,16 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
+using Seldavex.PowerTools.Server.Data.Postgres;
+
+#nullable disable
+
+namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
+{
+    [DbContext(typeof(PostgresMasterServiceDbContext))]
+    [Migration("20220628194114_ModifyUpsertsForTasksAndSchedules")]
+    public partial class ModifyUpsertsForTasksAndSchedules : Migration
+    {
+    }
+}

@@ -1,0 +1,1695 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
+using System;
+using Seldavex.PowerTools.Server.Data.Postgres;
+
+namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
+{
+    /// <summary>
+    /// This attribute ties the migration to the Postgres context, so it is picked up only when
+    /// migrations run against that context.
+    /// </summary>
+    [DbContext(typeof(PostgresMasterServiceDbContext))]
+    [Migration("20180208180812_RemoveAllHashValues")]
+    public class RemoveAllHashValues : Migration
+    {
+        /// <summary>
+        /// Sets Hash to null in every row of each listed table, with no WHERE clause. A null Hash
+        /// is taken to mean the value must be computed again. Running this a second time leaves the
+        /// data unchanged.
+        /// </summary>
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // Table and column names go through the helper instead of being pasted into the SQL as
+            // they are. This keeps the quoting of identifiers the same as in the rest of the
+            // Postgres data layer.
+            PostgresQueryHelper helper = new PostgresQueryHelper();
+            // Every table listed here has a Hash column that accepts null in the model below.
+            // TableauDataQuery also has a Hash column, but it is marked required, so adding it
+            // here would make its UPDATE break the NOT NULL rule.
+            var hashTables = new string[]
+            {
+                "VizQLSession", "TableauSite",
+                "TableauProject", "TableauWorkbook",
+                "TableauView", "TableauDataSource",
+                "TableauDomain" };
+
+            // There is one UPDATE per table. If one statement fails, the migration stops there,
+            // and the rows already cleared depend on how the migration transaction is handled.
+            foreach (var table in hashTables)
+            {
+                // The second argument is suppressTransaction set to false, so each UPDATE runs
+                // inside the migration's transaction and is not run on its own.
+                migrationBuilder.Sql($@"
+UPDATE {helper.QuoteTable(table)}
+SET {helper.QuoteColumn("Hash")} = null;
+", false);
+            }
+        }
+
+        /// <summary>
+        /// This is left empty on purpose. The old hash values are not kept anywhere, so rolling
+        /// back cannot bring them back. After a rollback the Hash columns stay null until they are
+        /// computed again.
+        /// </summary>
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
+
+        /// <summary>
+        /// This is a snapshot of the whole model as it stands after this migration. EF Core
+        /// compares it with later models to work out the next migration, so it must show the schema
+        /// exactly as it was at this point and not the current one.
+        /// </summary>
+        protected override void BuildTargetModel(ModelBuilder modelBuilder)
+        {
+            // By default, integer keys use Postgres serial columns. ProductVersion records the EF
+            // Core version that produced this snapshot. It is metadata only and does not change
+            // the schema.
+            modelBuilder
+                .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn)
+                .HasAnnotation("ProductVersion", "1.1.2");
+
+            // Each entity below is registered by its full type name as a string, so the snapshot
+            // still builds if the CLR classes are later renamed or removed.
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Agent", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<bool>("IsConnected");
+
+                    b.Property<Guid>("Key");
+
+                    b.Property<DateTime>("LastCommunicationTimestampUtc");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasMaxLength(512);
+
+                    b.Property<DateTime>("RegisteredTimestampUtc");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<string>("Url")
+                        .IsRequired()
+                        .HasMaxLength(4000);
+
+                    b.HasKey("Id");
+
+                    // The unique index on ServerId means a server can have at most one agent. This
+                    // matches the one-to-one relationship set up further down.
+                    b.HasIndex("ServerId")
+                        .IsUnique();
+
+                    // Table names are all lowercase, which is the form Postgres uses for
+                    // identifiers that are not quoted.
+                    b.ToTable("agent");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ColorPalette", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("Name")
+                        .HasMaxLength(512);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("colorpalette");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ColorSwatch", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int>("Color");
+
+                    b.Property<int>("ColorPaletteId");
+
+                    b.Property<byte>("Index");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ColorPaletteId");
+
+                    b.ToTable("colorswatch");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.DailyAggregate", b =>
+                {
+                    // The key is a 64-bit long because one row is added per project per day, and
+                    // that grows faster than the configuration tables that use int keys.
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<DateTime>("DateUtc");
+
+                    b.Property<long>("TableauProjectId");
+
+                    // These totals are stored as 64-bit longs so that sums of milliseconds and
+                    // kilobytes over a whole day do not overflow an int.
+                    b.Property<long>("TotalExtractDiskSpaceKB");
+
+                    b.Property<long>("TotalExtractQueryDurationMilliseconds");
+
+                    b.Property<long>("TotalExtractRefreshTaskDurationMilliseconds");
+
+                    b.Property<long>("TotalQueryDurationMilliseconds");
+
+                    b.Property<long>("TotalViewRequestDurationMilliseconds");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TableauProjectId");
+
+                    b.ToTable("dailyaggregate");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Incident", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    // This timestamp cannot be null, unlike ArchivedTimestampUtc below. Every row
+                    // carries an invalidation time, but only archived rows have an archive time.
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<DateTime?>("ArchivedTimestampUtc");
+
+                    b.Property<DateTime?>("ClosedTimestampUtc");
+
+                    b.Property<string>("Description")
+                        .HasMaxLength(512);
+
+                    b.Property<string>("Details");
+
+                    b.Property<DateTime?>("EndTimestampUtc");
+
+                    // The environment, server and process links here can all be null, so an
+                    // incident can belong to any one of these levels or to none of them.
+                    b.Property<int?>("ServerEnvironmentId");
+
+                    b.Property<int?>("ServerId");
+
+                    // Severity and Type are stored as a single byte, so any enum mapped to them
+                    // must stay within 0 to 255.
+                    b.Property<byte>("Severity");
+
+                    b.Property<DateTime>("StartTimestampUtc");
+
+                    b.Property<int?>("TableauProcessId");
+
+                    b.Property<string>("Trigger")
+                        .HasMaxLength(512);
+
+                    b.Property<byte>("Type");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerEnvironmentId");
+
+                    b.HasIndex("ServerId");
+
+                    b.HasIndex("TableauProcessId");
+
+                    b.ToTable("incident");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Role", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("Name")
+                        .HasMaxLength(512);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("role");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Server", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<byte>("ColorPaletteIndex");
+
+                    b.Property<byte>("CurrentTableauPlatform");
+
+                    b.Property<string>("Description")
+                        .HasMaxLength(2048);
+
+                    b.Property<string>("HostName")
+                        .IsRequired()
+                        .HasMaxLength(512);
+
+                    b.Property<bool>("IsPrimary");
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasMaxLength(512);
+
+                    b.Property<int>("ServerEnvironmentId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerEnvironmentId");
+
+                    b.ToTable("server");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerEnvironment", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<string>("ApiUsername")
+                        .HasMaxLength(512);
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    // The property name is different from the column name. The column stays
+                    // CurrentTableauVersion, and the property keeps the Value suffix.
+                    b.Property<decimal>("CurrentTableauVersionValue")
+                        .HasColumnName("CurrentTableauVersion");
+
+                    // The passwords are stored as byte arrays. Encryption and decryption happen
+                    // outside the model, and the model never holds plain-text versions of these
+                    // values.
+                    b.Property<byte[]>("EncryptedApiPassword");
+
+                    b.Property<byte[]>("EncryptedRepoPassword");
+
+                    b.Property<string>("GatewayUrl")
+                        .IsRequired()
+                        .HasMaxLength(2048);
+
+                    b.Property<string>("Identifier")
+                        .IsRequired()
+                        .HasMaxLength(512);
+
+                    b.Property<string>("Name")
+                        .IsRequired()
+                        .HasMaxLength(512);
+
+                    b.Property<string>("RepoDatabase")
+                        .HasMaxLength(512);
+
+                    // The port can be null, so a null value has to be handled wherever a
+                    // connection is built from these fields.
+                    b.Property<int?>("RepoPort");
+
+                    b.Property<string>("RepoServer")
+                        .HasMaxLength(512);
+
+                    b.Property<string>("RepoUsername")
+                        .HasMaxLength(512);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("serverenvironment");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.BackgrounderTask", b =>
+                {
+                    // Unlike most keys here, this one has no serial annotation. It is still
+                    // value-generated through the model-wide default strategy.
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<DateTime?>("ArchivedTimestampUtc");
+
+                    b.Property<DateTime?>("EndTimestampUtc");
+
+                    b.Property<string>("ErrorMessage");
+
+                    b.Property<string>("Name")
+                        .HasMaxLength(256);
+
+                    b.Property<int>("ProcessIndex");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<DateTime?>("StartTimestampUtc");
+
+                    b.Property<int>("Status");
+
+                    b.Property<int>("TableauTaskId");
+
+                    b.Property<int>("Type");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerId");
+
+                    b.ToTable("backgroundertask");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ExtractFailureIncidentContext", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<long>("ExtractRefreshId");
+
+                    b.Property<long>("IncidentId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ExtractRefreshId");
+
+                    b.HasIndex("IncidentId");
+
+                    b.ToTable("extractfailureincidentcontext");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ExtractRefresh", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<long?>("SiteId");
+
+                    b.Property<long>("TableauEntityId");
+
+                    b.Property<string>("TableauEntityName")
+                        .IsRequired()
+                        .HasMaxLength(256);
+
+                    b.Property<int>("TableauEntityType");
+
+                    b.Property<long>("TableauSiteEntityId");
+
+                    b.Property<long>("TaskId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("SiteId");
+
+                    b.HasIndex("TaskId");
+
+                    b.ToTable("extractrefresh");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.GatewayRequest", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<DateTime?>("ArchivedTimestampUtc");
+
+                    b.Property<DateTime>("EndTimestampUtc");
+
+                    b.Property<string>("HttpMethod")
+                        .IsRequired();
+
+                    // IP addresses are stored as raw bytes under the column name IPAddress. The
+                    // byte length is not fixed, so both IPv4 and IPv6 addresses fit.
+                    b.Property<byte[]>("IPAddressValue")
+                        .HasColumnName("IPAddress");
+
+                    b.Property<DateTime?>("NewestVizQLSessionTimestamp");
+
+                    b.Property<int>("Port");
+
+                    b.Property<long>("RequestContentLength");
+
+                    b.Property<byte>("RequestType");
+
+                    b.Property<int>("ResponseCode");
+
+                    b.Property<long>("ResponseContentLength");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<DateTime>("StartTimestampUtc");
+
+                    b.Property<string>("TableauRequestId")
+                        .HasMaxLength(100);
+
+                    b.Property<long?>("TableauSiteId");
+
+                    b.Property<string>("TableauUserDomain")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("TableauUsername")
+                        .HasMaxLength(256);
+
+                    b.Property<long?>("TableauViewId");
+
+                    b.Property<string>("Url")
+                        .IsRequired()
+                        .HasMaxLength(4000);
+
+                    b.Property<byte>("ViewRequestType");
+
+                    // VizQLRequestType is a short, while the other request types are bytes, so its
+                    // enum may use values above 255.
+                    b.Property<short>("VizQLRequestType");
+
+                    b.Property<long?>("VizQLSessionId");
+
+                    b.Property<byte[]>("XForwardedForIPAddressValue")
+                        .HasColumnName("XForwardedForIPAddress");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerId");
+
+                    b.HasIndex("TableauSiteId");
+
+                    b.HasIndex("TableauViewId");
+
+                    b.HasIndex("VizQLSessionId");
+
+                    b.ToTable("gatewayrequest");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.PerformanceValue", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime?>("ArchivedTimestampUtc");
+
+                    b.Property<int?>("CpuCoreNumber");
+
+                    // Percentage and ScalarValue can both be null. A row usually fills the one
+                    // that matches its Type and leaves the other null.
+                    b.Property<decimal?>("Percentage");
+
+                    b.Property<decimal?>("ScalarValue");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<int?>("ServerNetworkAdapterId");
+
+                    b.Property<int?>("TableauProcessId");
+
+                    b.Property<DateTime>("TimestampUtc");
+
+                    b.Property<byte>("Type");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerId");
+
+                    b.HasIndex("ServerNetworkAdapterId");
+
+                    b.HasIndex("TableauProcessId");
+
+                    b.ToTable("performancevalue");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerCpu", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<int>("Clock");
+
+                    b.Property<int>("Cores");
+
+                    b.Property<string>("Name");
+
+                    b.Property<int>("SystemSpecsId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("SystemSpecsId");
+
+                    b.ToTable("servercpu");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerNetworkAdapter", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<long>("Bandwidth");
+
+                    b.Property<string>("Name");
+
+                    b.Property<int>("SystemSpecsId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("SystemSpecsId");
+
+                    b.ToTable("servernetworkadapter");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerSystemSpecs", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<long>("Ram");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<DateTime?>("StartTimestampUtc");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerId");
+
+                    b.ToTable("serversystemspecs");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.SlowQueryIncidentContext", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<long>("IncidentId");
+
+                    b.Property<long>("TableauDataQueryExecutionId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("IncidentId");
+
+                    b.HasIndex("TableauDataQueryExecutionId");
+
+                    b.ToTable("slowqueryincidentcontext");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.SlowViewIncidentContext", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<long>("GatewayRequestId");
+
+                    b.Property<long>("IncidentId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("GatewayRequestId");
+
+                    b.HasIndex("IncidentId");
+
+                    b.ToTable("slowviewincidentcontext");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TableauDataQuery", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<long?>("ConnectionId");
+
+                    b.Property<string>("DataSourceAttributes");
+
+                    b.Property<string>("DataSourceCaption")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("DataSourceName")
+                        .HasMaxLength(256);
+
+                    b.Property<int>("EnvironmentId");
+
+                    // This is the only Hash in the model marked IsRequired. That is why the Up
+                    // step leaves out this table: setting it to null would break the NOT NULL
+                    // rule.
+                    b.Property<string>("Hash")
+                        .IsRequired()
+                        .HasMaxLength(32);
+
+                    b.Property<string>("ProtocolAttributes");
+
+                    // The query text is required and has no maximum length, so it is stored as
+                    // unbounded text.
+                    b.Property<string>("QueryText")
+                        .IsRequired();
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ConnectionId");
+
+                    b.HasIndex("EnvironmentId");
+
+                    b.ToTable("tableaudataquery");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TableauDataQueryExecution", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<DateTime?>("ArchivedTimestampUtc");
+
+                    b.Property<DateTime>("EndTimestampUtc");
+
+                    b.Property<long?>("GatewayRequestId");
+
+                    b.Property<long?>("QueryId");
+
+                    b.Property<long>("ResultCount");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<DateTime>("StartTimestampUtc");
+
+                    b.Property<string>("TableauRequestId")
+                        .HasMaxLength(100);
+
+                    b.Property<long?>("VizQLSessionId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("GatewayRequestId");
+
+                    b.HasIndex("QueryId");
+
+                    b.HasIndex("ServerId");
+
+                    b.HasIndex("VizQLSessionId");
+
+                    b.ToTable("tableaudataqueryexecution");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempHardwareTriggerState", b =>
+                {
+                    // The string key is stored in a column named Id and can be up to 2048
+                    // characters long. Any code that builds this key must keep within that length.
+                    b.Property<string>("SerializedKey")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnName("Id")
+                        .HasMaxLength(2048);
+
+                    b.Property<long?>("RunningIncidentId");
+
+                    b.Property<DateTime?>("TriggerEndTimestampUtc");
+
+                    b.Property<DateTime?>("TriggerStartTimestampUtc");
+
+                    // The key is the serialized string and not a number, so rows are found by
+                    // their key contents.
+                    b.HasKey("SerializedKey");
+
+                    b.HasIndex("RunningIncidentId");
+
+                    b.ToTable("temphardwaretriggerstate");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempParentChildVizQLSession", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<DateTime>("CreatedTimestampUtc");
+
+                    b.Property<long>("DataSessionId");
+
+                    b.Property<bool>("IsUsed");
+
+                    b.Property<string>("ParentVizQLSessionId")
+                        .HasMaxLength(512);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("DataSessionId");
+
+                    b.ToTable("tempparentchildvizqlsession");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempProtocolConstruct", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<DateTime>("CreatedTimestampUtc");
+
+                    b.Property<string>("DataSourceAttributes");
+
+                    b.Property<string>("DataSourceCaption")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("DataSourceName")
+                        .HasMaxLength(256);
+
+                    b.Property<long?>("ProcessId");
+
+                    b.Property<string>("ProtocolAttributes");
+
+                    b.Property<string>("ProtocolId")
+                        .HasMaxLength(512);
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<string>("SessionId")
+                        .HasMaxLength(512);
+
+                    b.Property<DateTime>("StartTimestampUtc");
+
+                    b.Property<string>("TableauRequestId")
+                        .HasMaxLength(100);
+
+                    b.Property<long?>("ThreadId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerId");
+
+                    b.ToTable("tempprotocolconstruct");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempRequestView", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedTimestampUtc");
+
+                    b.Property<bool>("IsUsed");
+
+                    b.Property<int>("ServerEnvironmentId");
+
+                    b.Property<string>("SiteContentUrl")
+                        .HasMaxLength(4000);
+
+                    b.Property<string>("SiteName")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("TableauRequestId")
+                        .HasMaxLength(100);
+
+                    b.Property<long?>("TableauViewId");
+
+                    b.Property<DateTime>("TimestampUtc");
+
+                    b.Property<string>("ViewContentUrl")
+                        .HasMaxLength(4000);
+
+                    b.Property<string>("ViewName")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("WorkbookContentUrl")
+                        .HasMaxLength(4000);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerEnvironmentId");
+
+                    b.ToTable("temprequestview");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempRequestVizQLSession", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedTimestampUtc");
+
+                    b.Property<bool>("IsUsed");
+
+                    b.Property<int>("ServerEnvironmentId");
+
+                    b.Property<int?>("TableauProcessId");
+
+                    b.Property<string>("TableauRequestId")
+                        .HasMaxLength(100);
+
+                    b.Property<DateTime>("TimestampUtc");
+
+                    b.Property<string>("VizQLSessionId")
+                        .HasMaxLength(512);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TableauProcessId");
+
+                    b.ToTable("temprequestvizqlsession");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempTableauUsernameTableauRequestId", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("CreatedTimestampUtc");
+
+                    b.Property<bool>("IsUsed");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<string>("TableauRequestId")
+                        .HasMaxLength(100);
+
+                    b.Property<string>("TableauUserDomain")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("TableauUsername")
+                        .HasMaxLength(256);
+
+                    b.Property<DateTime>("TimestampUtc");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerId");
+
+                    b.ToTable("temptableauusernametableaurequestid");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.VizQLSession", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<DateTime?>("EndTimestampUtc");
+
+                    b.Property<int>("EnvironmentId");
+
+                    // Hash allows null and is limited to 32 characters. The Up step relies on a
+                    // null value causing the hash to be computed again.
+                    b.Property<string>("Hash")
+                        .HasMaxLength(32);
+
+                    b.Property<DateTime?>("InitialLoadEndTimestampUtc");
+
+                    b.Property<long?>("InitialTableauViewId");
+
+                    b.Property<bool>("IsPopulated");
+
+                    b.Property<long?>("ParentVizQLSessionId");
+
+                    b.Property<DateTime?>("StartTimestampUtc");
+
+                    b.Property<int?>("TableauProcessId");
+
+                    // The column names are set to the same names as the properties, so any
+                    // renaming convention cannot change them.
+                    b.Property<string>("TableauUserDomain")
+                        .HasColumnName("TableauUserDomain")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("TableauUsername")
+                        .HasColumnName("TableauUsername")
+                        .HasMaxLength(256);
+
+                    b.Property<byte>("Type");
+
+                    b.Property<string>("VizQLSessionId")
+                        .HasMaxLength(512);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("EnvironmentId");
+
+                    b.HasIndex("InitialTableauViewId");
+
+                    b.HasIndex("ParentVizQLSessionId");
+
+                    b.HasIndex("TableauProcessId");
+
+                    b.ToTable("vizqlsession");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauDataConnection", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<string>("AttributesJson")
+                        .HasMaxLength(2048);
+
+                    b.Property<string>("ConnectionTypeValue")
+                        .HasMaxLength(512);
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPopulated");
+
+                    b.Property<string>("Name")
+                        .HasMaxLength(256);
+
+                    b.Property<long>("WorkbookId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("WorkbookId");
+
+                    b.ToTable("tableaudataconnection");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauDataSource", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<string>("ContentUrl")
+                        .HasMaxLength(4000);
+
+                    b.Property<DateTime?>("CreatedTimestampUtc");
+
+                    b.Property<string>("DataSourceTypeValue")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("Hash")
+                        .HasMaxLength(32);
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPopulated");
+
+                    b.Property<string>("Name")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("OwnerUserDomain")
+                        .HasMaxLength(256);
+
+                    b.Property<long?>("ProjectId");
+
+                    b.Property<int?>("TableauDataSourceId");
+
+                    b.Property<Guid?>("TableauDataSourceLuid");
+
+                    b.Property<long>("TableauSiteId");
+
+                    b.Property<DateTime?>("UpdatedTimestampUtc");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ProjectId");
+
+                    b.HasIndex("TableauSiteId");
+
+                    b.ToTable("tableaudatasource");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauDomain", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<string>("Domain")
+                        .HasMaxLength(256);
+
+                    b.Property<int>("EnvironmentId");
+
+                    b.Property<string>("Hash")
+                        .HasMaxLength(32);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("EnvironmentId");
+
+                    b.ToTable("tableaudomain");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauProcess", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<int>("Port");
+
+                    b.Property<int>("ServerId");
+
+                    b.Property<byte>("Status");
+
+                    b.Property<short>("Type");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ServerId");
+
+                    b.ToTable("tableauprocess");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauProcessHistory", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int?>("EndStatusCode");
+
+                    b.Property<DateTime?>("EndTimestampUtc");
+
+                    b.Property<long>("PID");
+
+                    b.Property<long>("ParentPID");
+
+                    b.Property<int>("ProcessId");
+
+                    // This column type is given directly as text, unlike the other strings, which
+                    // get their type from HasMaxLength or the provider's default.
+                    b.Property<string>("StartArguments")
+                        .HasColumnType("text");
+
+                    b.Property<string>("StartCommand")
+                        .HasMaxLength(2048);
+
+                    b.Property<DateTime>("StartTimestampUtc");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ProcessId");
+
+                    b.ToTable("tableauprocesshistory");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauProject", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<string>("Hash")
+                        .HasMaxLength(32);
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPopulated");
+
+                    b.Property<string>("Name")
+                        .HasMaxLength(256);
+
+                    b.Property<long>("SiteId");
+
+                    // The parent project is held as a Guid value, not as a foreign key to a
+                    // TableauProject row, so no relationship is set up for it below.
+                    b.Property<Guid?>("TableauParentProjectId");
+
+                    b.Property<int?>("TableauProjectId");
+
+                    b.Property<Guid?>("TableauProjectLuid");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("SiteId");
+
+                    b.ToTable("tableauproject");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauSite", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<string>("ContentUrl")
+                        .HasMaxLength(4000);
+
+                    b.Property<int>("EnvironmentId");
+
+                    b.Property<string>("Hash")
+                        .HasMaxLength(32);
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPopulated");
+
+                    b.Property<string>("Name")
+                        .HasMaxLength(256);
+
+                    b.Property<int?>("TableauSiteId");
+
+                    b.Property<Guid?>("TableauSiteLuid");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("EnvironmentId");
+
+                    b.ToTable("tableausite");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauView", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<DateTime?>("ArchivedTimestampUtc");
+
+                    b.Property<string>("ContentUrl")
+                        .HasMaxLength(4000);
+
+                    b.Property<string>("Hash")
+                        .HasMaxLength(32);
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPopulated");
+
+                    b.Property<string>("Name")
+                        .HasMaxLength(256);
+
+                    b.Property<int?>("TableauViewId");
+
+                    b.Property<Guid?>("TableauViewLuid");
+
+                    b.Property<long>("WorkbookId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("WorkbookId");
+
+                    b.ToTable("tableauview");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauWorkbook", b =>
+                {
+                    b.Property<long>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn);
+
+                    b.Property<DateTime>("ArchiveInvalidatedTimestampUtc");
+
+                    b.Property<string>("ContentUrl")
+                        .HasMaxLength(4000);
+
+                    b.Property<DateTime?>("CreatedTimestampUtc");
+
+                    b.Property<string>("Hash")
+                        .HasMaxLength(32);
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsPopulated");
+
+                    b.Property<string>("Name")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("OwnerUserDomain")
+                        .HasMaxLength(256);
+
+                    b.Property<string>("OwnerUsername")
+                        .HasMaxLength(256);
+
+                    b.Property<long?>("ProjectId");
+
+                    b.Property<long>("SiteId");
+
+                    b.Property<int?>("TableauWorkbookId");
+
+                    b.Property<Guid?>("TableauWorkbookLuid");
+
+                    b.Property<DateTime?>("UpdatedTimestampUtc");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ProjectId");
+
+                    b.HasIndex("SiteId");
+
+                    b.ToTable("tableauworkbook");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.User", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int>("ColorPaletteId");
+
+                    b.Property<string>("LoginProvider")
+                        .HasMaxLength(2048);
+
+                    b.Property<string>("LoginProviderDisplayName")
+                        .HasMaxLength(2048);
+
+                    b.Property<string>("LoginProviderKey")
+                        .HasMaxLength(2048);
+
+                    // These are identity columns for the user. PasswordHash is not the Hash column
+                    // cleared by the Up step.
+                    b.Property<string>("PasswordHash")
+                        .HasMaxLength(512);
+
+                    b.Property<bool>("RefreshRoles");
+
+                    b.Property<string>("SecurityStamp")
+                        .HasMaxLength(64);
+
+                    b.Property<string>("Username")
+                        .HasMaxLength(256);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ColorPaletteId");
+
+                    b.ToTable("user");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.UserInRole", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<int>("RoleId");
+
+                    b.Property<int>("UserId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("RoleId");
+
+                    b.HasIndex("UserId");
+
+                    b.ToTable("userinrole");
+                });
+
+            // The relationships are declared in a second pass, after all the entities exist, so
+            // every target type is already registered when it is referred to.
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Agent", b =>
+                {
+                    // This is a one-to-one relationship with cascade delete: deleting a server
+                    // also deletes its agent.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithOne("Agent")
+                        .HasForeignKey("Tableau.PowerTools.Server.Data.Models.Agent", "ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ColorSwatch", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ColorPalette", "ColorPalette")
+                        .WithMany("ColorSwatches")
+                        .HasForeignKey("ColorPaletteId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.DailyAggregate", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProject", "TableauProject")
+                        .WithMany()
+                        .HasForeignKey("TableauProjectId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Incident", b =>
+                {
+                    // These foreign keys can be null and have no OnDelete set, so deleting the
+                    // parent is not cascaded to the incident.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerEnvironment", "ServerEnvironment")
+                        .WithMany()
+                        .HasForeignKey("ServerEnvironmentId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProcess", "TableauProcess")
+                        .WithMany()
+                        .HasForeignKey("TableauProcessId");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Server", b =>
+                {
+                    // Deleting an environment cascades to its servers, and from there to their
+                    // agents, processes, tasks and measurements.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerEnvironment", "ServerEnvironment")
+                        .WithMany("Servers")
+                        .HasForeignKey("ServerEnvironmentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.BackgrounderTask", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ExtractFailureIncidentContext", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ExtractRefresh", "ExtractRefresh")
+                        .WithMany()
+                        .HasForeignKey("ExtractRefreshId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Incident", "Incident")
+                        .WithMany("ExtractFailureContexts")
+                        .HasForeignKey("IncidentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ExtractRefresh", b =>
+                {
+                    // The site link can be null and does not cascade. The task link does cascade,
+                    // so deleting a task removes its refresh rows.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauSite", "Site")
+                        .WithMany()
+                        .HasForeignKey("SiteId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.BackgrounderTask", "Task")
+                        .WithMany()
+                        .HasForeignKey("TaskId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.GatewayRequest", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauSite", "TableauSite")
+                        .WithMany()
+                        .HasForeignKey("TableauSiteId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauView", "TableauView")
+                        .WithMany()
+                        .HasForeignKey("TableauViewId");
+
+                    // Rows that link a request to a session do not cascade. A session can only be
+                    // deleted once every request that refers to it has been cleared or deleted.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.VizQLSession", "VizQLSession")
+                        .WithMany("Requests")
+                        .HasForeignKey("VizQLSessionId");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.PerformanceValue", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerNetworkAdapter", "ServerNetworkAdapter")
+                        .WithMany()
+                        .HasForeignKey("ServerNetworkAdapterId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProcess", "TableauProcess")
+                        .WithMany()
+                        .HasForeignKey("TableauProcessId");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerCpu", b =>
+                {
+                    // The CPUs and network adapters belong to one spec snapshot, and deleting the
+                    // snapshot deletes them as well.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerSystemSpecs", "SystemSpecs")
+                        .WithMany("Cpus")
+                        .HasForeignKey("SystemSpecsId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerNetworkAdapter", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerSystemSpecs", "SystemSpecs")
+                        .WithMany("NetworkAdapters")
+                        .HasForeignKey("SystemSpecsId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.ServerSystemSpecs", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.SlowQueryIncidentContext", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Incident", "Incident")
+                        .WithMany("SlowQueryContexts")
+                        .HasForeignKey("IncidentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TableauDataQueryExecution", "TableauDataQueryExecution")
+                        .WithMany()
+                        .HasForeignKey("TableauDataQueryExecutionId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.SlowViewIncidentContext", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.GatewayRequest", "GatewayRequest")
+                        .WithMany()
+                        .HasForeignKey("GatewayRequestId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Incident", "Incident")
+                        .WithMany("SlowViewContexts")
+                        .HasForeignKey("IncidentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TableauDataQuery", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauDataConnection", "Connection")
+                        .WithMany()
+                        .HasForeignKey("ConnectionId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerEnvironment", "Environment")
+                        .WithMany()
+                        .HasForeignKey("EnvironmentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TableauDataQueryExecution", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.GatewayRequest", "GatewayRequest")
+                        .WithMany("DataQueryExecutions")
+                        .HasForeignKey("GatewayRequestId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TableauDataQuery", "Query")
+                        .WithMany()
+                        .HasForeignKey("QueryId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.VizQLSession", "VizQLSession")
+                        .WithMany()
+                        .HasForeignKey("VizQLSessionId");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempHardwareTriggerState", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Incident", "RunningIncident")
+                        .WithMany()
+                        .HasForeignKey("RunningIncidentId");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempParentChildVizQLSession", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.VizQLSession", "DataSession")
+                        .WithMany()
+                        .HasForeignKey("DataSessionId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempProtocolConstruct", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempRequestView", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerEnvironment", "ServerEnvironment")
+                        .WithMany()
+                        .HasForeignKey("ServerEnvironmentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempRequestVizQLSession", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProcess", "TableauProcess")
+                        .WithMany()
+                        .HasForeignKey("TableauProcessId");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.TempTableauUsernameTableauRequestId", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany()
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.VizQLSession", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerEnvironment", "Environment")
+                        .WithMany()
+                        .HasForeignKey("EnvironmentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauView", "InitialTableauView")
+                        .WithMany()
+                        .HasForeignKey("InitialTableauViewId");
+
+                    // This is a self-reference to a parent session. It can be null and does not
+                    // cascade, so deleting a parent session first needs the children's references
+                    // to be cleared.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerMonitoring.VizQLSession", "ParentVizQLSession")
+                        .WithMany()
+                        .HasForeignKey("ParentVizQLSessionId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProcess", "TableauProcess")
+                        .WithMany()
+                        .HasForeignKey("TableauProcessId");
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauDataConnection", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauWorkbook", "Workbook")
+                        .WithMany("DataConnections")
+                        .HasForeignKey("WorkbookId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauDataSource", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProject", "Project")
+                        .WithMany()
+                        .HasForeignKey("ProjectId");
+
+                    // The site cascades to data sources, workbooks and projects. The optional
+                    // project links have no cascade, which avoids several cascade paths reaching
+                    // the same row.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauSite", "TableauSite")
+                        .WithMany("DataSources")
+                        .HasForeignKey("TableauSiteId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauDomain", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerEnvironment", "Environment")
+                        .WithMany()
+                        .HasForeignKey("EnvironmentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauProcess", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Server", "Server")
+                        .WithMany("AllTableauProcesses")
+                        .HasForeignKey("ServerId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauProcessHistory", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProcess", "Process")
+                        .WithMany()
+                        .HasForeignKey("ProcessId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauProject", b =>
+                {
+                    // Deleting a site removes its projects, and from there their daily aggregates
+                    // through the cascade on TableauProjectId.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauSite", "Site")
+                        .WithMany("Projects")
+                        .HasForeignKey("SiteId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauSite", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ServerEnvironment", "Environment")
+                        .WithMany("Sites")
+                        .HasForeignKey("EnvironmentId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauView", b =>
+                {
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauWorkbook", "Workbook")
+                        .WithMany("Views")
+                        .HasForeignKey("WorkbookId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.TableauWorkbook", b =>
+                {
+                    // The project link can be null and does not cascade. Only the cascade from the
+                    // site removes workbooks, and deleting a workbook in turn removes its views
+                    // and data connections.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauProject", "Project")
+                        .WithMany("Workbooks")
+                        .HasForeignKey("ProjectId");
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.TableauSite", "Site")
+                        .WithMany("Workbooks")
+                        .HasForeignKey("SiteId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.User", b =>
+                {
+                    // Deleting a colour palette also deletes the users that refer to it, together
+                    // with their role links.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.ColorPalette", "ColorPalette")
+                        .WithMany()
+                        .HasForeignKey("ColorPaletteId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.UserInRole", b =>
+                {
+                    // UserInRole is a join table with its own Id key. Nothing in the model stops
+                    // the same user and role pair from appearing twice.
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.Role", "Role")
+                        .WithMany()
+                        .HasForeignKey("RoleId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("Tableau.PowerTools.Server.Data.Models.User", "User")
+                        .WithMany()
+                        .HasForeignKey("UserId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using Seldavex.PowerTools.Data;
+using Seldavex.PowerTools.Server.Common;
+using Seldavex.PowerTools.Server.Common.Extensions;
+
+namespace Seldavex.PowerTools.Server.Data.Models;
+
+/// <summary>
+/// Journal row recording one execution's change to query-level statistics, to be read later during
+/// aggregation.
+/// </summary>
+public class TableauDataQueryExecutionQueryLevelJournal : Identifiable<long>
+{
+    private DateTime _insertedAtTimeStampUtc;
+
+    [Key]
+    public override long Id { get; set; }
+
+    public long ExecutionId { get; set; }
+
+    public long QueryId { get; set; }
+
+    public AggregationAction Action { get; set; }
+
+    public TimeSpan Duration { get; set; }
+
+    public long ResultCount { get; set; }
+
+    /// <summary>
+    /// Unlike InsertedAtUtc, this value is stored with whatever Kind the caller supplied.
+    /// </summary>
+    public DateTime StartTimestampUtc { get; set; }
+
+    [DatabaseGenerated(DatabaseGeneratedOption.Computed)]
+    public DateTime InsertedAtUtc
+    {
+        // Database-generated and read back after saving; EnsureUtcKind runs on both read and
+        // write.
+        get => _insertedAtTimeStampUtc.EnsureUtcKind();
+        set => _insertedAtTimeStampUtc = value.EnsureUtcKind();
+    }
+}

@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Seldavex.PowerTools;
+
+/// <summary>
+/// Helpers for sequences and collections.
+/// </summary>
+public static class CollectionExtensions
+{
+    /// <summary>True when the sequence is null or has no items.</summary>
+    public static bool IsNullOrEmpty<T>(this IEnumerable<T> source) => source == null || !source.Any();
+
+    /// <summary>True when the value is null or <see cref="Guid.Empty"/>.</summary>
+    public static bool IsNullOrEmpty(this Guid? value) => value == null || value.Value == Guid.Empty;
+
+    /// <summary>The items that are not null.</summary>
+    public static IEnumerable<T> ExceptNulls<T>(this IEnumerable<T> source) => source.Where(x => x != null);
+
+    /// <summary>The values of the items that are not null.</summary>
+    public static IEnumerable<T> ExceptNulls<T>(this IEnumerable<T?> source) where T : struct
+        => source.Where(x => x.HasValue).Select(x => x.Value);
+
+    /// <summary>Adds every item to the collection.</summary>
+    public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+    {
+        Guard.AgainstNull(collection, nameof(collection));
+        Guard.AgainstNull(items, nameof(items));
+
+        foreach (var item in items)
+        {
+            collection.Add(item);
+        }
+    }
+
+    /// <summary>
+    /// Runs the action on consecutive batches of at most <paramref name="batchSize"/> items, one batch
+    /// after the other.
+    /// </summary>
+    public static async Task BatchAsync<T>(this IEnumerable<T> source, int batchSize, Func<IReadOnlyList<T>, Task> action, CancellationToken cancel = default)
+    {
+        Guard.AgainstNull(source, nameof(source));
+        Guard.AgainstNumbersLessThanOrEqualToZero(batchSize, nameof(batchSize));
+        Guard.AgainstNull(action, nameof(action));
+
+        foreach (var batch in source.Chunk(batchSize))
+        {
+            cancel.ThrowIfCancellationRequested();
+            await action(batch).ConfigureAwait(false);
+        }
+    }
+
+    /// <summary>The first value that is not null, or null.</summary>
+    public static T? FirstNonNull<T>(this IEnumerable<T?> source) where T : struct
+        => source.FirstOrDefault(x => x.HasValue);
+
+    /// <summary>The first item that is not null, or null.</summary>
+    public static T FirstNonNull<T>(this IEnumerable<T> source) where T : class
+        => source.FirstOrDefault(x => x != null);
+
+    /// <summary>The first string that is not null or empty, or null.</summary>
+    public static string FirstNonEmptyOrDefault(this IEnumerable<string> source)
+        => source.FirstOrDefault(x => !string.IsNullOrEmpty(x));
+}

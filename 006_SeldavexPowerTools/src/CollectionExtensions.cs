@@ -53,6 +53,39 @@ public static class CollectionExtensions
         }
     }
 
+    /// <summary>
+    /// Sorts the numbers, drops repeats and groups runs of consecutive numbers into ranges:
+    /// {1, 2, 3, 7, 9, 10} gives (1, 3), (7, 7), (9, 10).
+    /// </summary>
+    public static IEnumerable<(long start, long end)> SortAndGroupIntoContiguousRanges(this IEnumerable<long> source)
+    {
+        Guard.AgainstNull(source, nameof(source));
+
+        long? start = null;
+        long end = 0;
+        foreach (var value in source.Distinct().OrderBy(x => x))
+        {
+            if (start.HasValue && value == end + 1)
+            {
+                end = value;
+                continue;
+            }
+
+            if (start.HasValue)
+            {
+                yield return (start.Value, end);
+            }
+
+            start = value;
+            end = value;
+        }
+
+        if (start.HasValue)
+        {
+            yield return (start.Value, end);
+        }
+    }
+
     /// <summary>The first value that is not null, or null.</summary>
     public static T? FirstNonNull<T>(this IEnumerable<T?> source) where T : struct
         => source.FirstOrDefault(x => x.HasValue);

@@ -86,14 +86,6 @@ public static class CollectionExtensions
         }
     }
 
-    /// <summary>The first value that is not null, or null.</summary>
-    public static T? FirstNonNull<T>(this IEnumerable<T?> source) where T : struct
-        => source.FirstOrDefault(x => x.HasValue);
-
-    /// <summary>The first item that is not null, or null.</summary>
-    public static T FirstNonNull<T>(this IEnumerable<T> source) where T : class
-        => source.FirstOrDefault(x => x != null);
-
     /// <summary>The first string that is not null or empty, or null.</summary>
     public static string FirstNonEmptyOrDefault(this IEnumerable<string> source)
         => source.FirstOrDefault(x => !string.IsNullOrEmpty(x));

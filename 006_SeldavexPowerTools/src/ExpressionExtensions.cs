@@ -1,7 +1,7 @@
 using System;
 using System.Linq.Expressions;
 
-namespace Seldavex.PowerTools;
+namespace Seldavex.PowerTools.Linq.Expressions;
 
 /// <summary>
 /// Helpers for expression trees.

@@ -14,9 +14,6 @@ public static class CollectionExtensions
     /// <summary>True when the sequence is null or has no items.</summary>
     public static bool IsNullOrEmpty<T>(this IEnumerable<T> source) => source == null || !source.Any();
 
-    /// <summary>True when the value is null or <see cref="Guid.Empty"/>.</summary>
-    public static bool IsNullOrEmpty(this Guid? value) => value == null || value.Value == Guid.Empty;
-
     /// <summary>The items that are not null.</summary>
     public static IEnumerable<T> ExceptNulls<T>(this IEnumerable<T> source) => source.Where(x => x != null);
 

@@ -6,6 +6,7 @@ namespace Seldavex.PowerTools.Timers
     {
         public SingleTimerLoop(OnPeriodicProcessingLoop processing, uint intervalMilliseconds = 250, bool startImmediately = true) : base(processing, intervalMilliseconds, startImmediately)
         {
+            SetPeriodicProcessingLoop(processing);
         }
 
         public override void SetPeriodicProcessingLoop(OnPeriodicProcessingLoop processing)

@@ -36,5 +36,4 @@ public class RangeTests
         Assert.Equal(new[] { b, a, c }, new[] { c, a, b }.OrderBy(x => x, TimeSpanRangeComparer.Default));
         Assert.Equal(0, TimeSpanRangeComparer.LowerBound.Compare(a, b));
     }
-
 }

@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools
         /// </summary>
         /// <returns>The installation info.</returns>
 #nullable enable
-        ISeldavexInstallation? GetPreferredViewerInstall(SeldavexProductVersion productVersion);
+        ISeldavexInstallation? GetPreferredViewerInstall(TableauProductVersion productVersion);
 #nullable disable
 
         /// <summary>
@@ -31,6 +31,6 @@ namespace Seldavex.PowerTools
         /// Gets all of the Seldavex installations that are compatible with a given product version.
         /// </summary>
         /// <param name="productVersion">Product version of the file that needs to be read.</param>
-        IEnumerable<ISeldavexInstallation> GetCompatibleInstalls(SeldavexProductVersion productVersion);
+        IEnumerable<ISeldavexInstallation> GetCompatibleInstalls(TableauProductVersion productVersion);
     }
 }

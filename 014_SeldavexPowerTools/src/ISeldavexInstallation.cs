@@ -15,7 +15,7 @@ namespace Seldavex.PowerTools
         /// <summary>
         /// The product version.
         /// </summary>
-        SeldavexProductVersion Version { get; }
+        TableauProductVersion Version { get; }
 
         /// <summary>
         /// The product.

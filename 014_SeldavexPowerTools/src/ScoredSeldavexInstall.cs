@@ -11,13 +11,13 @@ namespace Seldavex.PowerTools
         public readonly SeldavexInstall Install;
         public readonly decimal Score;
 
-        public ScoredSeldavexInstall(SeldavexInstall install, SeldavexProductVersion[] preferredProductVersions)
+        public ScoredSeldavexInstall(SeldavexInstall install, TableauProductVersion[] preferredProductVersions)
         {
             Install = Guard.AgainstNull(install, nameof(install));
             Score = ScoreInstall(install, preferredProductVersions);
         }
 
-        private static decimal ScoreInstall(SeldavexInstall install, SeldavexProductVersion[] preferredProductVersions)
+        private static decimal ScoreInstall(SeldavexInstall install, TableauProductVersion[] preferredProductVersions)
         {
             // The base score is the version as a decimal, so among equal tiers the newer version
             // wins.

@@ -18,6 +18,7 @@ namespace Seldavex.PowerTools
         /// Reserved names for data sources and map sources.
         /// </summary>
         internal const string ParametersDataSourceName = "Parameters";
+        internal const string ParametersName = ParametersDataSourceName;
         internal const string OnlineMapSourceName = "Online";
         internal const string OfflineMapSourceName = "Offline";
         internal const string SeldavexMapSourceName = "Seldavex";
@@ -62,5 +63,9 @@ namespace Seldavex.PowerTools
         // When you create a workbook with Seldavex Desktop and add a dashboard
         // the dashboard will have a default layout name of "Default".
         internal const string DefaultDashboardLayoutName = "Default";
+
+        // Markers around a field reference inside formatted text, e.g. "<[Parameters].[Top N]>".
+        internal const string VariableBegin = "<";
+        internal const string VariableEnd = ">";
     }
 }

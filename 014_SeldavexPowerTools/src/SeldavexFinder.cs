@@ -64,7 +64,7 @@ namespace Seldavex.PowerTools
         /// Gets the preferred Seldavex Viewer installation for a given product version.
         /// </summary>
         /// <returns>The installation info.</returns>
-        public ISeldavexInstallation? GetPreferredViewerInstall(SeldavexProductVersion productVersion)
+        public ISeldavexInstallation? GetPreferredViewerInstall(TableauProductVersion productVersion)
         {
             // Evaluated lazily; the log loop and FirstOrDefault below each re-score and sort the
             // installs again.
@@ -109,7 +109,7 @@ namespace Seldavex.PowerTools
             return new List<ISeldavexInstallation>(FindInstalls());
         }
 
-        public IEnumerable<ISeldavexInstallation> GetCompatibleInstalls(SeldavexProductVersion productVersion)
+        public IEnumerable<ISeldavexInstallation> GetCompatibleInstalls(TableauProductVersion productVersion)
         {
             foreach (var install in FindInstalls()
                    .Select(install => new ScoredSeldavexInstall(install, new[] { productVersion }))
@@ -135,7 +135,7 @@ namespace Seldavex.PowerTools
         /// Gets the newest installed Seldavex Versions.
         /// </summary>
         /// <returns>The newest installed version or null if not found.</returns>
-        public SeldavexProductVersion? GetNewestInstalledVersion()
+        public TableauProductVersion? GetNewestInstalledVersion()
         {
             return GetNewestInstall()?.Version;
         }

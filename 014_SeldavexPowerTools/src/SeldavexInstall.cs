@@ -10,10 +10,10 @@ namespace Seldavex.PowerTools
     {
         public string VersionName { get; }
         public string ExePath { get; }
-        public SeldavexProductVersion Version { get; }
+        public TableauProductVersion Version { get; }
         public SeldavexProduct Product { get; }
 
-        public SeldavexInstall(string versionName, SeldavexProductVersion version, string exePath, SeldavexProduct product)
+        public SeldavexInstall(string versionName, TableauProductVersion version, string exePath, SeldavexProduct product)
         {
             this.VersionName = versionName;
             this.Version = version;
@@ -26,7 +26,7 @@ namespace Seldavex.PowerTools
             return string.Format("{0} ({1})", (object) this.VersionName, (object) this.ExePath);
         }
 
-        public ScoredSeldavexInstall Score(params SeldavexProductVersion[] preferredProductVersions)
+        public ScoredSeldavexInstall Score(params TableauProductVersion[] preferredProductVersions)
         {
             return new ScoredSeldavexInstall(this, preferredProductVersions);
         }

@@ -195,7 +195,8 @@ namespace Seldavex.PowerTools.Versioning
 
         private static decimal ToDecimal(int major, int minor)
         {
-            return major + minor / 10m;
+            // One decimal place, so 9.0 reads "9.0" rather than "9".
+            return new decimal(major * 10 + minor, 0, 0, false, 1);
         }
 
         /// <summary>

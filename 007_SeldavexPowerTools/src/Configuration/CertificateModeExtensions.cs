@@ -21,7 +21,7 @@ namespace Seldavex.PowerTools.Configuration
 			foreach (CertificateMode mode in EnumUtil.GetAll<CertificateMode>())
 			{
 				// Store mode is left out on anything other than Windows.
-				if (mode == CertificateMode.Store && !RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
+				if (mode == CertificateMode.StoreThumbprint && !RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
 				{
 					continue;
 				}

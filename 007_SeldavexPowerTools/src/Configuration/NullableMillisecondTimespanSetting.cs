@@ -1,0 +1,24 @@
+using System;
+
+namespace Seldavex.PowerTools.Configuration
+{
+	/// <summary>
+	/// Setting for a <see cref="TimeSpan" /> kept as a number of milliseconds, or nothing.
+	/// </summary>
+	public class NullableMillisecondTimespanSetting : BaseNullableTimeSpanSetting
+	{
+		/// <summary>
+		/// Constructs a new instance using the provided key and default value.
+		/// </summary>
+		/// <param name="key">Key.</param>
+		/// <param name="defaultValue">Default value.</param>
+		public NullableMillisecondTimespanSetting(string key, TimeSpan? defaultValue = default(TimeSpan?))
+			: base(key, defaultValue)
+		{
+		}
+
+		protected override TimeSpan Resolve(double parsedValue) => TimeSpan.FromMilliseconds(parsedValue);
+
+		protected override double UnboxTimeSpan(TimeSpan value) => value.TotalMilliseconds;
+	}
+}

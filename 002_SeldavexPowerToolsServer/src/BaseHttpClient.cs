@@ -21,11 +21,11 @@ namespace Seldavex.PowerTools.Server
         private const int DOWNLOAD_CHUNK_SIZE = 30 * (1 << 10); // 30 KB
 
         public Uri BaseUri { get; protected set; }
-        public SeldavexServerConnectionOptions Options { get; }
+        public TableauServerConnectionOptions Options { get; }
 
         public CookieContainer HttpClientCookieContainer { get; private set; }
 
-        public BaseHttpClient(Uri baseUrl, SeldavexServerConnectionOptions options)
+        public BaseHttpClient(Uri baseUrl, TableauServerConnectionOptions options)
         {
             _requestThrottler = new RequestThrottler(options);
             _cookieJar = options.CookieJarOverride == null ? new NoOpCookieJar() : options.CookieJarOverride;
@@ -232,7 +232,7 @@ namespace Seldavex.PowerTools.Server
 
         private bool WrapExceptionInFailedResponse(Exception ex)
         {
-            var eventArgs = new SeldavexServerRequestErrorEventArgs(ex);
+            var eventArgs = new TableauServerRequestErrorEventArgs(ex);
 
             this.Options.InvokeUnhandledRequestError(eventArgs);
 

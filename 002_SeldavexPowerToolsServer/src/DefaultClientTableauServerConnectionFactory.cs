@@ -8,14 +8,14 @@ namespace Seldavex.PowerTools.Server
     /// <summary>
     /// Utility class used to create Tableau Server connections.
     /// </summary>
-    public sealed class DefaultClientTableauServerConnectionFactory : ITableauServerConnectionFactory
+    public sealed class DefaultClientTableauServerConnectionFactory : ISeldavexServerConnectionFactory
     {
         /// <summary>
         /// Held rather than copied so option changes made after construction apply to later
         /// connections.
         /// </summary>
-        private readonly ITableauServerConnectionOptionsCache _optionsCache;
-        private readonly ITableauServerClient _serverClient;
+        private readonly ISeldavexServerConnectionOptionsCache _optionsCache;
+        private readonly ISeldavexServerClient _serverClient;
 
         /// <summary>
         /// Creates a new <see cref="DefaultClientTableauServerConnectionFactory"/> instance
@@ -25,17 +25,17 @@ namespace Seldavex.PowerTools.Server
         /// </param>
         /// <param name="serverClient">
         /// The server client used to connect to Tableau Server
-        /// or <c>null</c> to use the <see cref="TableauServerClient.Default"/>.
+        /// or <c>null</c> to use the <see cref="SeldavexServerClient.Default"/>.
         /// </param>
-        public DefaultClientTableauServerConnectionFactory(ITableauServerConnectionOptionsCache optionsCache, ITableauServerClient serverClient = null)
+        public DefaultClientTableauServerConnectionFactory(ISeldavexServerConnectionOptionsCache optionsCache, ISeldavexServerClient serverClient = null)
         {
             // The options cache is required; only the server client has a fallback.
             _optionsCache   = optionsCache ?? throw new ArgumentNullException(nameof(optionsCache));
-            _serverClient   = serverClient ?? TableauServerClient.Default;
+            _serverClient   = serverClient ?? SeldavexServerClient.Default;
         }
 
         /// <inheritdoc/>
-        public async Task<ConnectResult<ITableauServerConnection>> ConnectAsync(
+        public async Task<ConnectResult<ISeldavexServerConnection>> ConnectAsync(
             string url,
             CancellationToken cancel)
         {
@@ -44,7 +44,7 @@ namespace Seldavex.PowerTools.Server
 
         }
 
-        private Task<ConnectResult<ITableauServerConnection>> AttemptConnectionAsync(
+        private Task<ConnectResult<ISeldavexServerConnection>> AttemptConnectionAsync(
             string url,
             CancellationToken cancel)
         {

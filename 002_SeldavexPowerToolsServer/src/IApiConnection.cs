@@ -6,6 +6,6 @@ namespace Seldavex.PowerTools.Server
     {
         ServerInfo ServerInfo { get; }
         IServerFeatureSet Features { get; }
-        SeldavexServerConnectionOptions ConnectionOptions { get; }
+        TableauServerConnectionOptions ConnectionOptions { get; }
     }
 }

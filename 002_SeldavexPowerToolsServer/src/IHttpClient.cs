@@ -14,7 +14,7 @@ namespace Seldavex.PowerTools.Server
         /// </summary>
         Uri BaseUri { get; }
 
-        SeldavexServerConnectionOptions Options { get; }
+        TableauServerConnectionOptions Options { get; }
 
         CookieContainer HttpClientCookieContainer { get; }
         event EventHandler<ReauthenticationEventArgs> Reauthenticate;

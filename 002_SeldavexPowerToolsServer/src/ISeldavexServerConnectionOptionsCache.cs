@@ -2,6 +2,6 @@ namespace Seldavex.PowerTools.Server
 {
     public interface ISeldavexServerConnectionOptionsCache
     {
-        SeldavexServerConnectionOptions CurrentOptions { get; set; }
+        TableauServerConnectionOptions CurrentOptions { get; set; }
     }
 }

@@ -4,7 +4,7 @@ using Seldavex.PowerTools.Server.Interfaces;
 namespace Seldavex.PowerTools.Server
 {
     /// <summary>
-    /// Extension methods for <see cref="ITableauServerConnectionInfo"/>.
+    /// Extension methods for <see cref="ISeldavexServerConnectionInfo"/>.
     /// </summary>
     public static class ITableauServerConnectionInfoExtensions
     {
@@ -14,7 +14,7 @@ namespace Seldavex.PowerTools.Server
         /// <param name="connection">The connection.</param>
         /// <param name="url">The URL (any URL, <c>http://(server)/#/site/Foo/views/Bar</c>, <c>http://(server)/#/site/Foo</c> etc)</param>
         /// <returns><c>true</c> if the URL matches; <c>false</c> otherwise.</returns>
-        public static bool UrlMatches(this ITableauServerConnectionInfo connection, String url)
+        public static bool UrlMatches(this ISeldavexServerConnectionInfo connection, String url)
         {
             // A case-insensitive exact match short-circuits before any parsing, so two identical
             // strings that are not valid URIs still match.
@@ -61,16 +61,16 @@ namespace Seldavex.PowerTools.Server
         }
 
         /// <summary>
-        /// Returns a new <see cref="ITableauServerConnectionInfo"/>
+        /// Returns a new <see cref="ISeldavexServerConnectionInfo"/>
         /// representing connecting to the same server using the same credentials, but to a different site.
         /// </summary>
         /// <param name="connectionInfo">The connection to copy, changing the site.</param>
         /// <param name="siteContentUrl">The new site content url to use.</param>
         /// <returns>The new connection with the new site content URL.</returns>
-        public static ITableauServerConnectionInfo ChangeSite(this ITableauServerConnectionInfo connectionInfo, string siteContentUrl)
+        public static ISeldavexServerConnectionInfo ChangeSite(this ISeldavexServerConnectionInfo connectionInfo, string siteContentUrl)
         {
             // Only copy the following properties
-            return new TableauServerConnectionInfo
+            return new SeldavexServerConnectionInfo
             {
                 Url                 = connectionInfo.Url,
                 SiteUrlNamespace    = siteContentUrl,
@@ -80,17 +80,17 @@ namespace Seldavex.PowerTools.Server
         }
 
         /// <summary>
-        /// Returns a new <see cref="ITableauServerConnectionInfo"/>
+        /// Returns a new <see cref="ISeldavexServerConnectionInfo"/>
         /// representing connecting to the same server and same site using new credentials.
         /// </summary>
         /// <param name="connectionInfo">The connection to copy, changing the user.</param>
         /// <param name="username">The new user to use.</param>
         /// <param name="password">The new password to use.</param>
         /// <returns>The new connection with the new user and password.</returns>
-        public static ITableauServerConnectionInfo ChangeUser(this ITableauServerConnectionInfo connectionInfo, string username, string password)
+        public static ISeldavexServerConnectionInfo ChangeUser(this ISeldavexServerConnectionInfo connectionInfo, string username, string password)
         {
             // Only copy the following properties
-            return new TableauServerConnectionInfo
+            return new SeldavexServerConnectionInfo
             {
                 Url                 = connectionInfo.Url,
                 SiteUrlNamespace    = connectionInfo.SiteUrlNamespace,

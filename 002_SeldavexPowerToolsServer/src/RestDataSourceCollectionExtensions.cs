@@ -28,7 +28,7 @@ namespace Seldavex.PowerTools.Server
 
             // The first match wins if several items share a content URL; a null contentUrl is
             // passed to the comparer as is.
-            return Enumerable.FirstOrDefault(collection, x => x != null && TableauConstants.ContentUrlComparer.Equals(contentUrl, x.ContentUrl));
+            return Enumerable.FirstOrDefault(collection, x => x != null && SeldavexConstants.ContentUrlComparer.Equals(contentUrl, x.ContentUrl));
         }
 
         /// <summary>

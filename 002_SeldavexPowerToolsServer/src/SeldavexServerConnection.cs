@@ -17,7 +17,7 @@ namespace Seldavex.PowerTools.Server
     /// </summary>
     internal class SeldavexServerConnection : ISeldavexServerConnection
     {
-        public SeldavexServerConnectionOptions Options { get; }
+        public TableauServerConnectionOptions Options { get; }
 
         public ServerInfo ServerInfo { get; }
 
@@ -28,7 +28,7 @@ namespace Seldavex.PowerTools.Server
         public IServerFeatureSet Features { get; }
 
         protected SeldavexServerConnection(
-            SeldavexServerConnectionOptions options,
+            TableauServerConnectionOptions options,
             ServerInfo serverInfo,
             IWgServerApiConnection wgServerConnection,
             IRestApiConnection restConnection
@@ -49,7 +49,7 @@ namespace Seldavex.PowerTools.Server
             Uri seldavexServerUrl,
             ApiConnector<IWgServerApiConnection> wgServerConnector,
             ApiConnector<IRestApiConnection> restConnector,
-            SeldavexServerConnectionOptions options,
+            TableauServerConnectionOptions options,
             CancellationToken cancel
         )
         {
@@ -109,7 +109,7 @@ namespace Seldavex.PowerTools.Server
         /// </returns>
 
         internal static async Task<ConnectResult<ISeldavexServerConnection>> ConnectAsync(Uri seldavexServerUrl,
-            SeldavexServerConnectionOptions options, CancellationToken cancel)
+            TableauServerConnectionOptions options, CancellationToken cancel)
         {
             // options is not checked for null, but its Logger is used below.
             if (seldavexServerUrl == null)

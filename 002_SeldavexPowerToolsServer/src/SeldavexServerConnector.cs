@@ -18,7 +18,7 @@ internal class SeldavexServerConnector : ApiConnector<ISeldavexServerConnection>
     }
 
     internal override Task<ConnectResult<ISeldavexServerConnection>> ConnectAsync(
-        SeldavexServerConnectionOptions options,
+        TableauServerConnectionOptions options,
         CancellationToken cancel)
     {
         return SeldavexServerConnection.ConnectAsync(_seldavexServerUrl, options, cancel);

@@ -17,7 +17,7 @@ namespace Seldavex.PowerTools.Server
         /// <summary>
         /// Gets the Tableau Server version.
         /// </summary>
-        public readonly TableauServerVersion ServerVersion;
+        public readonly SeldavexServerVersion ServerVersion;
 
         /// <summary>
         /// Gets the Tableau Server REST API version.
@@ -29,11 +29,11 @@ namespace Seldavex.PowerTools.Server
         /// </summary>
         /// <param name="url">The URL of the server to gather information on.</param>
         /// <param name="serverVersion">The server version string to use.</param>
-        public ServerInfo(Uri url, TableauServerVersion serverVersion)
+        public ServerInfo(Uri url, SeldavexServerVersion serverVersion)
         {
             // The null check comes first so the validation call below never sees a null URL.
             Url             = url           ?? throw new ArgumentNullException(nameof(url));
-            url.AssertValueTableauServerUrl();
+            url.AssertValueSeldavexServerUrl();
             ServerVersion   = serverVersion;
             // Starts from the server version's API version; the setter allows it to be replaced
             // afterwards.

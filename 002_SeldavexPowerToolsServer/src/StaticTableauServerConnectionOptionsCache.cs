@@ -3,7 +3,7 @@ namespace Seldavex.PowerTools.Server
     /// <summary>
     /// A simple connection options cache using static storage.
     /// </summary>
-    public class StaticTableauServerConnectionOptionsCache : ITableauServerConnectionOptionsCache
+    public class StaticTableauServerConnectionOptionsCache : ISeldavexServerConnectionOptionsCache
     {
         /// <summary>
         /// Static, so every instance of this class reads and writes one shared value; the setter

@@ -201,7 +201,7 @@ namespace Seldavex.PowerTools.Server
         /// Deprecated. Allows you to customize the HTTP request pipeline.
         /// - The <see cref="DecompressionMethods"/> by default is <see cref="DecompressionMethods.Deflate | DecompressionMethods.GZip | DecompressionMethods.None"/>.
         /// </summary>
-        [Obsolete("Support is lost closing Generic HttpClient (accepting ServicePoint) in favor of TableauServerClient (rely on HttpClient pooling); no longer used for anything with HttpRequestMessage. Use 'CustomHttpClientHandlerConfigurationCallback' for things like Manual Decompression")]
+        [Obsolete("Support is lost closing Generic HttpClient (accepting ServicePoint) in favor of SeldavexServerClient (rely on HttpClient pooling); no longer used for anything with HttpRequestMessage. Use 'CustomHttpClientHandlerConfigurationCallback' for things like Manual Decompression")]
         public DelegatingHttpHandlerFactory HttpHandlerFactory
         {
             get => _httpHandlerFactory;

@@ -14,9 +14,9 @@ namespace Seldavex.PowerTools.Server
         public Exception ExceptionThrown { get; }
 
         /// <summary>
-        /// Gets specifies how to handle the exception. Default is <see cref="TableauServerRequestErrorAction.ThrowException"/>.
+        /// Gets specifies how to handle the exception. Default is <see cref="SeldavexServerRequestErrorAction.ThrowException"/>.
         /// </summary>
-        public TableauServerRequestErrorAction Action { get; set; }
+        public SeldavexServerRequestErrorAction Action { get; set; }
 
         /// <summary>
         /// Creates a new instance of the <see cref="TableauServerRequestErrorEventArgs"/> class.

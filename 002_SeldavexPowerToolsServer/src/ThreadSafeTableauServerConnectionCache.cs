@@ -12,9 +12,9 @@ namespace Seldavex.PowerTools.Server
     /// Provides a thread-safe connection cache for connections to Tableau Server.
     /// </summary>
     /// <seealso cref="System.IDisposable" />
-    public class ThreadSafeTableauServerConnectionCache : ITableauServerConnectionCache, IDisposable
+    public class ThreadSafeTableauServerConnectionCache : ISeldavexServerConnectionCache, IDisposable
     {
-        private readonly ITableauServerConnectionFactory _connectionFactory;
+        private readonly ISeldavexServerConnectionFactory _connectionFactory;
         private bool _isDisposed = false;
         /// <summary>
         /// One shared gate guards the dictionary; each cache value also has its own gate for
@@ -29,9 +29,9 @@ namespace Seldavex.PowerTools.Server
         /// Initializes a new instance of the <see cref="ThreadSafeTableauServerConnectionCache"/> class.
         /// </summary>
         /// <param name="connectionFactory">
-        /// The connection factory used to create <see cref="ITableauServerConnection"/> instances.
+        /// The connection factory used to create <see cref="ISeldavexServerConnection"/> instances.
         /// </param>
-        public ThreadSafeTableauServerConnectionCache(ITableauServerConnectionFactory connectionFactory)
+        public ThreadSafeTableauServerConnectionCache(ISeldavexServerConnectionFactory connectionFactory)
         {
             _connectionFactory = Guard.AgainstNull(connectionFactory, nameof(connectionFactory));
         }
@@ -54,7 +54,7 @@ namespace Seldavex.PowerTools.Server
             }
         }
 
-        private async Task<ConnectionCacheValue> GetCacheValueAsync(ITableauServerConnectionInfo connInfo, CancellationToken cancel)
+        private async Task<ConnectionCacheValue> GetCacheValueAsync(ISeldavexServerConnectionInfo connInfo, CancellationToken cancel)
         {
             Guard.AgainstNull(connInfo, nameof(connInfo));
 
@@ -111,7 +111,7 @@ namespace Seldavex.PowerTools.Server
 
 
         /// <inheritdoc/>
-        public async Task<ConnectResult<ITableauServerConnection>> GetServerConnectionAsync(ITableauServerConnectionInfo connInfo, CancellationToken cancel)
+        public async Task<ConnectResult<ISeldavexServerConnection>> GetServerConnectionAsync(ISeldavexServerConnectionInfo connInfo, CancellationToken cancel)
         {
             // The call spans two locks: first the cache lookup, then the per-key connect.
             var cachedValue = await GetCacheValueAsync(connInfo, cancel);
@@ -120,7 +120,7 @@ namespace Seldavex.PowerTools.Server
 
         /// <inheritdoc />
         public async Task<SignInResult<IRestApiSiteConnection>> GetRestSiteConnectionAsync(
-            ITableauServerConnectionInfo connInfo,
+            ISeldavexServerConnectionInfo connInfo,
             CancellationToken cancel)
         {
             var cachedValue = await GetCacheValueAsync(connInfo, cancel);
@@ -128,7 +128,7 @@ namespace Seldavex.PowerTools.Server
         }
 
         /// <inheritdoc />
-        public async Task<SignInResult<IWgServerApiSiteConnection>> GetWgSiteConnectionAsync(ITableauServerConnectionInfo connInfo,
+        public async Task<SignInResult<IWgServerApiSiteConnection>> GetWgSiteConnectionAsync(ISeldavexServerConnectionInfo connInfo,
             CancellationToken cancel)
         {
             var cachedValue = await GetCacheValueAsync(connInfo, cancel);
@@ -162,7 +162,7 @@ namespace Seldavex.PowerTools.Server
         }
 
         /// <inheritdoc/>
-        public async Task<bool> RemoveConnectionAsync(ITableauServerConnectionInfo connInfo, CancellationToken cancel)
+        public async Task<bool> RemoveConnectionAsync(ISeldavexServerConnectionInfo connInfo, CancellationToken cancel)
         {
             Guard.AgainstNull(connInfo, nameof(connInfo));
 
@@ -217,7 +217,7 @@ namespace Seldavex.PowerTools.Server
             public string PersonalAccessTokenName { get; }
             public string PersonalAccessTokenSecret { get; }
 
-            public ConnectionCacheKey(ITableauServerConnectionInfo connInfo)
+            public ConnectionCacheKey(ISeldavexServerConnectionInfo connInfo)
             {
                 Guard.AgainstNull(connInfo, nameof(connInfo));
 
@@ -320,20 +320,20 @@ namespace Seldavex.PowerTools.Server
         /// </summary>
         private class ConnectionCacheValue : IDisposable
         {
-            private readonly ITableauServerConnectionFactory _connectionFactory;
+            private readonly ISeldavexServerConnectionFactory _connectionFactory;
             private bool _isDisposed = false;
 
-            private ConnectResult<ITableauServerConnection>? _serverConnection;
+            private ConnectResult<ISeldavexServerConnection>? _serverConnection;
             private SignInResult<IRestApiSiteConnection>? _restSiteConnection;
             private SignInResult<IWgServerApiSiteConnection>? _wgSiteConnection;
             private readonly SemaphoreSlim _lock = new SemaphoreSlim(1, 1);
 
-            public ConnectionCacheValue(ITableauServerConnectionFactory connectionFactory)
+            public ConnectionCacheValue(ISeldavexServerConnectionFactory connectionFactory)
             {
                 _connectionFactory = connectionFactory ?? throw new ArgumentNullException(nameof(connectionFactory));
             }
 
-            public async Task<ConnectResult<ITableauServerConnection>> GetServerConnectionAsync(ITableauServerConnectionInfo info,
+            public async Task<ConnectResult<ISeldavexServerConnection>> GetServerConnectionAsync(ISeldavexServerConnectionInfo info,
                 CancellationToken cancel)
             {
                 Guard.AgainstNull(info, nameof(info));
@@ -363,7 +363,7 @@ namespace Seldavex.PowerTools.Server
                 }
             }
 
-            public async Task<SignInResult<IRestApiSiteConnection>> GetRestSiteConnectionAsync(ITableauServerConnectionInfo info,
+            public async Task<SignInResult<IRestApiSiteConnection>> GetRestSiteConnectionAsync(ISeldavexServerConnectionInfo info,
                 CancellationToken cancel)
             {
                 Guard.AgainstNull(info, nameof(info));
@@ -381,8 +381,8 @@ namespace Seldavex.PowerTools.Server
                     }
 
                     // The cast throws InvalidCastException if the info does not implement
-                    // ITableauSiteConnectionInfo.
-                    var result = await conn.RestApi.SignInAsync((ITableauSiteConnectionInfo)info, cancel);
+                    // ISeldavexSiteConnectionInfo.
+                    var result = await conn.RestApi.SignInAsync((ISeldavexSiteConnectionInfo)info, cancel);
                     if (result.Success)
                     {
                         _restSiteConnection = result;
@@ -395,7 +395,7 @@ namespace Seldavex.PowerTools.Server
                     _lock.Release();
                 }
             }
-            public async Task<SignInResult<IWgServerApiSiteConnection>> GetWgServerSiteConnectionAsync(ITableauServerConnectionInfo info,
+            public async Task<SignInResult<IWgServerApiSiteConnection>> GetWgServerSiteConnectionAsync(ISeldavexServerConnectionInfo info,
                 CancellationToken cancel)
             {
                 Guard.AgainstNull(info, nameof(info));
@@ -413,8 +413,8 @@ namespace Seldavex.PowerTools.Server
                     }
 
                     // The cast throws InvalidCastException if the info does not implement
-                    // ITableauSiteConnectionInfo.
-                    var result = await conn.WgServerApi.SignInAsync((ITableauSiteConnectionInfo)info, cancel);
+                    // ISeldavexSiteConnectionInfo.
+                    var result = await conn.WgServerApi.SignInAsync((ISeldavexSiteConnectionInfo)info, cancel);
                     if (result.Success)
                     {
                         _wgSiteConnection = result;

@@ -35,7 +35,7 @@ namespace Seldavex.PowerTools.Server.Features
         /// <summary>
         /// The builders do not depend on each other, so their order does not matter.
         /// </summary>
-        public ServerFeatureSet(TableauServerVersion version)
+        public ServerFeatureSet(SeldavexServerVersion version)
         {
             Server = BuildServerFeatures(version);
             Sites = BuildSiteFeatures(version);
@@ -48,7 +48,7 @@ namespace Seldavex.PowerTools.Server.Features
             Views = BuildViewFeatures(version);
         }
 
-        private IFeatureSet<ServerFeatures> BuildServerFeatures(TableauServerVersion version)
+        private IFeatureSet<ServerFeatures> BuildServerFeatures(SeldavexServerVersion version)
 
             {
             var features = new HashSet<ServerFeatures>(EnumUtil.GetAll<ServerFeatures>());
@@ -88,7 +88,7 @@ namespace Seldavex.PowerTools.Server.Features
             return new FeatureSet<ServerFeatures>(features);
         }
 
-        private IFeatureSet<SiteFeatures> BuildSiteFeatures(TableauServerVersion version)
+        private IFeatureSet<SiteFeatures> BuildSiteFeatures(SeldavexServerVersion version)
         {
             // Site and subscription features are all enabled on every version.
             var features = new HashSet<SiteFeatures>(EnumUtil.GetAll<SiteFeatures>());
@@ -96,7 +96,7 @@ namespace Seldavex.PowerTools.Server.Features
             return new FeatureSet<SiteFeatures>(features);
         }
 
-        private IFeatureSet<ProjectFeatures> BuildProjectFeatures(TableauServerVersion version)
+        private IFeatureSet<ProjectFeatures> BuildProjectFeatures(SeldavexServerVersion version)
         {
             var features = new HashSet<ProjectFeatures>(EnumUtil.GetAll<ProjectFeatures>());
 
@@ -121,7 +121,7 @@ namespace Seldavex.PowerTools.Server.Features
             return new FeatureSet<ProjectFeatures>(features);
         }
 
-        private IFeatureSet<WorkbookFeatures> BuildWorkbookFeatures(TableauServerVersion version)
+        private IFeatureSet<WorkbookFeatures> BuildWorkbookFeatures(SeldavexServerVersion version)
         {
             var features = new HashSet<WorkbookFeatures>(EnumUtil.GetAll<WorkbookFeatures>());
             
@@ -162,7 +162,7 @@ namespace Seldavex.PowerTools.Server.Features
             return new FeatureSet<WorkbookFeatures>(features);
         }
 
-        private IFeatureSet<ViewFeatures> BuildViewFeatures(TableauServerVersion version)
+        private IFeatureSet<ViewFeatures> BuildViewFeatures(SeldavexServerVersion version)
         {
             var features = new HashSet<ViewFeatures>(EnumUtil.GetAll<ViewFeatures>());
 
@@ -174,7 +174,7 @@ namespace Seldavex.PowerTools.Server.Features
             return new FeatureSet<ViewFeatures>(features);
         }
 
-        private IFeatureSet<DataSourceFeatures> BuildDataSourceFeatures(TableauServerVersion version)
+        private IFeatureSet<DataSourceFeatures> BuildDataSourceFeatures(SeldavexServerVersion version)
         {
             var features = new HashSet<DataSourceFeatures>(EnumUtil.GetAll<DataSourceFeatures>());
 
@@ -211,7 +211,7 @@ namespace Seldavex.PowerTools.Server.Features
             return new FeatureSet<DataSourceFeatures>(features);
         }
 
-        private IFeatureSet<UserAndGroupFeatures> BuildUserAndGroupFeatures(TableauServerVersion version)
+        private IFeatureSet<UserAndGroupFeatures> BuildUserAndGroupFeatures(SeldavexServerVersion version)
         {
             var features = new HashSet<UserAndGroupFeatures>(EnumUtil.GetAll<UserAndGroupFeatures>());
 
@@ -230,7 +230,7 @@ namespace Seldavex.PowerTools.Server.Features
             return new FeatureSet<UserAndGroupFeatures>(features);
         }
 
-        private IFeatureSet<ScheduleFeatures> BuildScheduleFeatures(TableauServerVersion version)
+        private IFeatureSet<ScheduleFeatures> BuildScheduleFeatures(SeldavexServerVersion version)
         {
             var features = new HashSet<ScheduleFeatures>(EnumUtil.GetAll<ScheduleFeatures>());
 
@@ -243,7 +243,7 @@ namespace Seldavex.PowerTools.Server.Features
             return new FeatureSet<ScheduleFeatures>(features);
         }
 
-        private IFeatureSet<SubscriptionFeatures> BuildSubscriptionFeatures(TableauServerVersion version)
+        private IFeatureSet<SubscriptionFeatures> BuildSubscriptionFeatures(SeldavexServerVersion version)
         {
             var features = new HashSet<SubscriptionFeatures>(EnumUtil.GetAll<SubscriptionFeatures>());
 

@@ -2,7 +2,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Http.Operations;
-using Seldavex.PowerTools.Server.Rest.Serialization.RestApi;
 using Seldavex.PowerTools.Server.WgServer.Http.Operations;
 using Seldavex.PowerTools.Server.WgServer.Serialization;
 
@@ -15,6 +14,6 @@ namespace Seldavex.PowerTools.Server.Interfaces
     {
         Task<ConnectResult<ISeldavexServerConnection>> ConnectAsync(string seldavexServerUrl, CancellationToken cancel);
 
-        Task<ConnectResult<ISeldavexServerConnection>> ConnectAsync(string seldavexServerUrl, SeldavexServerConnectionOptions options, CancellationToken cancel);
+        Task<ConnectResult<ISeldavexServerConnection>> ConnectAsync(string seldavexServerUrl, TableauServerConnectionOptions options, CancellationToken cancel);
     }
 }

@@ -2,7 +2,6 @@ using System.Net.Http;
 using Seldavex.PowerTools.Server.Features;
 using Seldavex.PowerTools.Server.Rest.Http.Operations;
 using Seldavex.PowerTools.Server.Rest.Interfaces;
-using Seldavex.PowerTools.Server.Rest.Serialization.RestApi;
 using Seldavex.PowerTools.Server.WgServer.Http.Operations;
 using Seldavex.PowerTools.Server.WgServer.Interfaces;
 using Seldavex.PowerTools.Server.WgServer.Serialization;
@@ -15,7 +14,7 @@ namespace Seldavex.PowerTools.Server.Interfaces
     public interface ISeldavexServerConnection
     {
         // Baseline connection info
-        SeldavexServerConnectionOptions Options { get; }
+        TableauServerConnectionOptions Options { get; }
         // Baseline server info
         ServerInfo ServerInfo { get; }
         // Information about features supported by deployment

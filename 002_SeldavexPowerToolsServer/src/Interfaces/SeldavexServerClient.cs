@@ -29,17 +29,17 @@ namespace Seldavex.PowerTools.Server.Interfaces
 
         public Task<ConnectResult<ISeldavexServerConnection>> ConnectAsync(Uri seldavexServerUrl, CancellationToken cancel)
         {
-            return ConnectAsync(seldavexServerUrl, default(SeldavexServerConnectionOptions), cancel);
+            return ConnectAsync(seldavexServerUrl, default(TableauServerConnectionOptions), cancel);
         }
 
         public Task<ConnectResult<ISeldavexServerConnection>> ConnectAsync(string seldavexServerUrl, CancellationToken cancel)
         {
-            return ConnectAsync(seldavexServerUrl, default(SeldavexServerConnectionOptions), cancel);
+            return ConnectAsync(seldavexServerUrl, default(TableauServerConnectionOptions), cancel);
         }
 
         public async Task<ConnectResult<ISeldavexServerConnection>> ConnectAsync(
             string seldavexServerUrl,
-            SeldavexServerConnectionOptions options,
+            TableauServerConnectionOptions options,
             CancellationToken cancel)
         {
             if (SeldavexServerUrlHelper.IsMissingScheme(seldavexServerUrl))
@@ -64,7 +64,7 @@ namespace Seldavex.PowerTools.Server.Interfaces
         /// <summary>
         /// Attempts to parse the provided string into a Seldavex Server URL
         /// </summary>
-        private Task<ConnectResult<ISeldavexServerConnection>> BuildUriAndConnectAsync(string seldavexServerUrl, SeldavexServerConnectionOptions options, CancellationToken cancel)
+        private Task<ConnectResult<ISeldavexServerConnection>> BuildUriAndConnectAsync(string seldavexServerUrl, TableauServerConnectionOptions options, CancellationToken cancel)
         {
             Uri uri;
             try
@@ -82,7 +82,7 @@ namespace Seldavex.PowerTools.Server.Interfaces
 
         public Task<ConnectResult<ISeldavexServerConnection>> ConnectAsync(
             Uri seldavexServerUrl,
-            SeldavexServerConnectionOptions options,
+            TableauServerConnectionOptions options,
             CancellationToken cancel)
         {
             if (seldavexServerUrl == null)
@@ -103,7 +103,7 @@ namespace Seldavex.PowerTools.Server.Interfaces
         /// </summary>
         internal Task<ConnectResult<ISeldavexServerConnection>> ConnectAsync(
             ApiConnector<ISeldavexServerConnection> serverConnector,
-            SeldavexServerConnectionOptions options,
+            TableauServerConnectionOptions options,
             CancellationToken cancel)
         {
             if (serverConnector == null)

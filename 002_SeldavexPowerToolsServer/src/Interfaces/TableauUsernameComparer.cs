@@ -24,7 +24,7 @@ namespace Seldavex.PowerTools.Server.Interfaces
 
         public bool Equals(TableauUsername x, TableauUsername y)
         {
-            if (!TableauConstants.UsernameComparer.Equals(x.Username, y.Username))
+            if (!SeldavexConstants.UsernameComparer.Equals(x.Username, y.Username))
             {
                 return false;
             }
@@ -34,7 +34,7 @@ namespace Seldavex.PowerTools.Server.Interfaces
             var xDomainValue = x.Domain != DefaultDomain ? x.Domain : null;
             var yDomainValue = y.Domain != DefaultDomain ? y.Domain : null;
 
-            return TableauConstants.UsernameComparer.Equals(xDomainValue, yDomainValue);
+            return SeldavexConstants.UsernameComparer.Equals(xDomainValue, yDomainValue);
         }
 
         public int GetHashCode(TableauUsername obj)
@@ -43,14 +43,14 @@ namespace Seldavex.PowerTools.Server.Interfaces
             {
                 // A domain that is null or equal to DefaultDomain adds 0, which keeps this in step
                 // with Equals. unchecked lets the multiply by 397 wrap on overflow.
-                return ((obj.Username != null ? TableauConstants.UsernameComparer.GetHashCode(obj.Username) : 0) * 397) + (obj.Domain != DefaultDomain && obj.Domain != null ? TableauConstants.UsernameComparer.GetHashCode(obj.Domain) : 0);
+                return ((obj.Username != null ? SeldavexConstants.UsernameComparer.GetHashCode(obj.Username) : 0) * 397) + (obj.Domain != DefaultDomain && obj.Domain != null ? SeldavexConstants.UsernameComparer.GetHashCode(obj.Domain) : 0);
             }
         }
 
         public int Compare(TableauUsername x, TableauUsername y)
         {
             // Orders by user name first; the folded domain only breaks ties.
-            var baseOrder = TableauConstants.UsernameComparer.Compare(x.Username, y.Username);
+            var baseOrder = SeldavexConstants.UsernameComparer.Compare(x.Username, y.Username);
             if (baseOrder != 0)
             {
                 return baseOrder;
@@ -59,7 +59,7 @@ namespace Seldavex.PowerTools.Server.Interfaces
             var xDomainValue = x.Domain != DefaultDomain ? x.Domain : null;
             var yDomainValue = y.Domain != DefaultDomain ? y.Domain : null;
 
-            return TableauConstants.UsernameComparer.Compare(xDomainValue, yDomainValue);
+            return SeldavexConstants.UsernameComparer.Compare(xDomainValue, yDomainValue);
         }
     }
 }

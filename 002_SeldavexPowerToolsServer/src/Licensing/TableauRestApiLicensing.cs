@@ -16,17 +16,17 @@ namespace Seldavex.PowerTools.Server.Licensing
     /// Checks a server's license for one product, registers the installation, and caches valid
     /// results per server URL.
     /// </summary>
-    public class TableauRestApiLicensing : ITableauApiLicensing
+    public class TableauRestApiLicensing : ISeldavexApiLicensing
     {
 
         private readonly PowerToolsProductInfo _productInfo;
         private readonly Lazy<Guid> _installationId;
-        private readonly ITableauServerClient _client;
+        private readonly ISeldavexServerClient _client;
         private readonly ILogger _logger;
         private readonly IExpiringMemoryCache<string, ILicenseInfo> _expirationCache;
 
         public TableauRestApiLicensing(PowerToolsProductInfo productInfo,
-                              ITableauServerClient client,
+                              ISeldavexServerClient client,
                               ILogger logger,
                               IGuidInstallationIdManager installationIdManager,
                               IExpiringMemoryCache<string, ILicenseInfo> expirationCache
@@ -46,7 +46,7 @@ namespace Seldavex.PowerTools.Server.Licensing
         }
 
 
-        public async Task<bool> GetServerLicenseAsync(string url, ITableauSiteConnectionInfo connectionInfo, CancellationToken cancel)
+        public async Task<bool> GetServerLicenseAsync(string url, ISeldavexSiteConnectionInfo connectionInfo, CancellationToken cancel)
         {
             Guard.AgainstNullEmptyOrWhiteSpace(url, nameof(url));
             Guard.AgainstNull(connectionInfo, nameof(connectionInfo));
@@ -77,7 +77,7 @@ namespace Seldavex.PowerTools.Server.Licensing
     cancel);
         }
 
-        private async Task<bool> GetServerLicenseFromServerOrCacheAsync(string url, Func<ITableauServerConnection, Task<SignInResult<IRestApiSiteConnection>>> signInFunc, CancellationToken cancel)
+        private async Task<bool> GetServerLicenseFromServerOrCacheAsync(string url, Func<ISeldavexServerConnection, Task<SignInResult<IRestApiSiteConnection>>> signInFunc, CancellationToken cancel)
         {
             // The key is lower-cased so URLs differing only in case share one cache entry.
             var cacheKey = url.ToLowerInvariant();
@@ -108,7 +108,7 @@ namespace Seldavex.PowerTools.Server.Licensing
             return true;
         }
 
-        private async Task<ILicenseInfo> GetLicenseFromServerAndRegisterAsync(string url, Func<ITableauServerConnection, Task<SignInResult<IRestApiSiteConnection>>> signInFunc, CancellationToken cancel, string productName)
+        private async Task<ILicenseInfo> GetLicenseFromServerAndRegisterAsync(string url, Func<ISeldavexServerConnection, Task<SignInResult<IRestApiSiteConnection>>> signInFunc, CancellationToken cancel, string productName)
         {
             // Every log entry for this attempt carries the server URL through the scope.
             using (_logger.BeginScope("Connecting to Tableau Server for license check and product registration. Server: \"{0}\"", url))
@@ -131,7 +131,7 @@ namespace Seldavex.PowerTools.Server.Licensing
         }
 
 
-        private async Task<IRestApiSiteConnection> ConnectAndSignInAsync(string url, Func<ITableauServerConnection, Task<SignInResult<IRestApiSiteConnection>>> signInFunc, CancellationToken cancel)
+        private async Task<IRestApiSiteConnection> ConnectAndSignInAsync(string url, Func<ISeldavexServerConnection, Task<SignInResult<IRestApiSiteConnection>>> signInFunc, CancellationToken cancel)
         {
 
             var connectResult = await this._client.ConnectAsync(url, cancel);

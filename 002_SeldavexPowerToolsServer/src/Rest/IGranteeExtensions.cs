@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Seldavex.PowerTools.Server.Extensions;
 using Seldavex.PowerTools.Server.Rest.Interfaces;
-using Seldavex.PowerTools.Server.Rest.Serialization.DataSources;
-using Seldavex.PowerTools.Server.Rest.Serialization.Permissions;
-using Seldavex.PowerTools.Server.Rest.Serialization.Projects;
-using Seldavex.PowerTools.Server.Rest.Serialization.Workbooks;
+using static Seldavex.PowerTools.Server.Rest.Serialization.DataSources;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Permissions;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Projects;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Workbooks;
 
 namespace Seldavex.PowerTools.Server.Rest
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Extensions;
-using Seldavex.PowerTools.Server.Rest.Serialization.Pagination;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Pagination;
 using HttpStatusCode = System.Net.HttpStatusCode;
 
 namespace Seldavex.PowerTools.Server.Rest
@@ -121,7 +121,7 @@ namespace Seldavex.PowerTools.Server.Rest
                 // unsuccessful result with a success status is left without data.
                 if (!IsSuccessStatusCode)
                 {
-                    var ex = this.CreateTableauServerException(response, StringContent);
+                    var ex = this.CreateSeldavexServerException(response, StringContent);
                     AddException(ex);
                 }
                 else

@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 using Seldavex.PowerTools.Server.Extensions;
 using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Interfaces;
-using Seldavex.PowerTools.Server.Rest.Serialization.FileUpload;
+using static Seldavex.PowerTools.Server.Rest.Serialization.FileUpload;
 
 namespace Seldavex.PowerTools.Server.Rest
 {

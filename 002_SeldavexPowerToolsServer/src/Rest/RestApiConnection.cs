@@ -5,11 +5,10 @@ using System.Net.Http;
 using System.Xml.Serialization;
 
 using Seldavex.PowerTools.Server.Rest.Serialization;
-using Seldavex.PowerTools.Server.Rest.Serialization.Authentication;
-using Seldavex.PowerTools.Server.Rest.Serialization.Content;
-using Seldavex.PowerTools.Server.Rest.Serialization.Session;
-using Seldavex.PowerTools.Server.Rest.Serialization.Groups;
-using Seldavex.PowerTools.Server.Rest.Serialization.Users;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Authentication;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Session;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Groups;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Users;
 using Seldavex.PowerTools.Server.Features;
 using Seldavex.PowerTools.Server.Rest.Endpoints;
 using Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints;
@@ -37,7 +36,7 @@ namespace Seldavex.PowerTools.Server.Rest
         /// Nothing is copied here, so option changes on the client are visible through this
         /// property.
         /// </summary>
-        public SeldavexServerConnectionOptions ConnectionOptions => _httpClient.Options;
+        public TableauServerConnectionOptions ConnectionOptions => _httpClient.Options;
 
         private RestApiConnection(ServerInfo serverInfo, IRestHttpClient httpClient)
         {
@@ -58,7 +57,7 @@ namespace Seldavex.PowerTools.Server.Rest
             Server = new ServerEndpoint(this, _httpClient);
         }
 
-        internal async static Task<ConnectResult<IRestApiConnection>> ConnectAsync(Uri seldavexServerUrl, SeldavexServerConnectionOptions options, CancellationToken cancel)
+        internal async static Task<ConnectResult<IRestApiConnection>> ConnectAsync(Uri seldavexServerUrl, TableauServerConnectionOptions options, CancellationToken cancel)
         {
             // The real API version is unknown until the server answers, so the first request uses
             // the minimum version that supports the server-info call.

@@ -19,7 +19,7 @@ namespace Seldavex.PowerTools.Server.Rest
             _seldavexServerUrl = seldavexServerUrl ?? throw new ArgumentNullException(nameof(seldavexServerUrl));
         }
 
-        internal override Task<ConnectResult<IRestApiConnection>> ConnectAsync(SeldavexServerConnectionOptions options, CancellationToken cancel)
+        internal override Task<ConnectResult<IRestApiConnection>> ConnectAsync(TableauServerConnectionOptions options, CancellationToken cancel)
         {
             return RestApiConnection.ConnectAsync(_seldavexServerUrl, options, cancel);
         }

@@ -11,9 +11,9 @@ using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Endpoints;
 using Seldavex.PowerTools.Server.Rest.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints;
-using Seldavex.PowerTools.Server.Rest.Serialization.Authentication;
-using Seldavex.PowerTools.Server.Rest.Serialization.Sites;
-using Seldavex.PowerTools.Server.Rest.Serialization.Users;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Authentication;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Sites;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Users;
 
 namespace Seldavex.PowerTools.Server.Rest
 {
@@ -24,7 +24,7 @@ namespace Seldavex.PowerTools.Server.Rest
     internal class RestApiSiteConnection : Seldavex.PowerTools.Server.Rest.Interfaces.IRestApiSiteConnection
     {
         private readonly IRestHttpClient _httpClient;
-        private readonly ITableauSiteConnectionInfo _connectionInfo;
+        private readonly ISeldavexSiteConnectionInfo _connectionInfo;
         private readonly Guid _currentSiteId;
         private readonly Guid _currentUserId;
 
@@ -34,7 +34,7 @@ namespace Seldavex.PowerTools.Server.Rest
         /// Blocks until the user and site are loaded. It throws ServerSdkException when either
         /// lookup fails for a reason other than missing rights.
         /// </summary>
-        internal RestApiSiteConnection(RestApiConnection connection, Guid siteId, Guid userId, string token, ITableauSiteConnectionInfo connectionInfo,
+        internal RestApiSiteConnection(RestApiConnection connection, Guid siteId, Guid userId, string token, ISeldavexSiteConnectionInfo connectionInfo,
             TableauServerConnectionOptions options)
         {
             ServerConnection = connection;

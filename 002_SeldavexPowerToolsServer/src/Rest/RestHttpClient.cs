@@ -17,7 +17,7 @@ namespace Seldavex.PowerTools.Server.Rest
         /// The base URL includes /api/{version}/, so relative request endpoints resolve under the
         /// versioned API path.
         /// </summary>
-        public RestHttpClient(Uri baseUrl, RestApiVersion restApiVersion, SeldavexServerConnectionOptions options) : base(BuildUrl(baseUrl, restApiVersion), options)
+        public RestHttpClient(Uri baseUrl, RestApiVersion restApiVersion, TableauServerConnectionOptions options) : base(BuildUrl(baseUrl, restApiVersion), options)
         {
             _restApiVersion = restApiVersion;
             HttpClient.DefaultRequestHeaders.Accept.Clear();

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Seldavex.PowerTools.Server.Rest.Serialization.Workbooks;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Workbooks;
 
 namespace Seldavex.PowerTools.Server.Rest
 {

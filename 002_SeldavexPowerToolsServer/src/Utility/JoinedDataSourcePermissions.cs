@@ -1,5 +1,5 @@
 using Seldavex.PowerTools.Server.Rest.Interfaces;
-using Seldavex.PowerTools.Server.WgServer.Serialization.Permissions;
+using static Seldavex.PowerTools.Server.WgServer.Serialization.Permissions;
 
 namespace Seldavex.PowerTools.Server.Utility
 {

@@ -2,9 +2,9 @@ using System.Threading;
 using System.Threading.Tasks;
 using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Interfaces;
-using Seldavex.PowerTools.Server.Rest.Serialization.Workbooks;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Workbooks;
 using Seldavex.PowerTools.Server.WgServer.Interfaces;
-using Seldavex.PowerTools.Server.WgServer.Serialization.Workbooks;
+using static Seldavex.PowerTools.Server.WgServer.Serialization.Workbooks;
 
 namespace Seldavex.PowerTools.Server.Utility
 {

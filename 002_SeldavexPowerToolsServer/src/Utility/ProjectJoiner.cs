@@ -157,7 +157,7 @@ namespace Seldavex.PowerTools.Server.Utility
             // ToDictionary throws on two REST siblings whose names are equal under
             // ProjectNameComparer; the catch in JoinAllProjects turns that into a failed result.
             var restProjectsDict =
-                singleRestProjectLevel.ToDictionary(x => x.Name, TableauConstants.ProjectNameComparer);
+                singleRestProjectLevel.ToDictionary(x => x.Name, SeldavexConstants.ProjectNameComparer);
 
             foreach (var wgProject in singleWgProjectLevel)
             {

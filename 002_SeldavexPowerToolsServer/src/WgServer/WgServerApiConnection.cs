@@ -20,7 +20,7 @@ namespace Seldavex.PowerTools.Server.WgServer
         public ServerInfo ServerInfo { get; }
         public IServerFeatureSet Features { get; }
         public Boolean SignedIn { get; private set; }
-        public SeldavexServerConnectionOptions ConnectionOptions => _httpClient.Options;
+        public TableauServerConnectionOptions ConnectionOptions => _httpClient.Options;
         /// <summary>
         /// This reads the session cookie from the shared client. It returns an empty string when
         /// the cookie container or the cookie is absent.
@@ -41,7 +41,7 @@ namespace Seldavex.PowerTools.Server.WgServer
         }
 
         internal static async Task<ConnectResult<IWgServerApiConnection>> ConnectAsync(Uri seldavexServerUrl,
-            SeldavexServerConnectionOptions options,
+            TableauServerConnectionOptions options,
             CancellationToken cancel)
         {
             options.Logger.LogDebug("Connecting to {0}", seldavexServerUrl.AbsoluteUri);
@@ -73,7 +73,7 @@ namespace Seldavex.PowerTools.Server.WgServer
         /// ServerInfo and reports an empty success.
         /// </summary>
         internal static Task<ConnectResult<IWgServerApiConnection>> ConnectAsync(ServerInfo serverInfo,
-            SeldavexServerConnectionOptions options, CancellationToken cancel)
+            TableauServerConnectionOptions options, CancellationToken cancel)
         {
             options.Logger.LogDebug("Connecting to {0}", serverInfo.Url.AbsoluteUri);
             var httpClient = new WgServerHttpClient(serverInfo.Url, options);

@@ -19,8 +19,8 @@ using Seldavex.PowerTools.Server.WgServer.Exceptions;
 using Seldavex.PowerTools.Server.WgServer.Interfaces;
 using Seldavex.PowerTools.Server.WgServer.Serialization;
 using Seldavex.PowerTools.Server.WgServer.Serialization.Authentication;
-using Seldavex.PowerTools.Server.WgServer.Serialization.FileUpload;
-using Seldavex.PowerTools.Server.WgServer.Serialization.Sites;
+using static Seldavex.PowerTools.Server.WgServer.Serialization.FileUpload;
+using static Seldavex.PowerTools.Server.WgServer.Serialization.Sites;
 using Seldavex.PowerTools.Text;
 
 namespace Seldavex.PowerTools.Server.WgServer
@@ -41,7 +41,7 @@ namespace Seldavex.PowerTools.Server.WgServer
         public IServerFeatureSet Features => ServerConnection?.Features;
 
         public ServerInfo ServerInfo { get; }
-        public SeldavexServerConnectionOptions ConnectionOptions => _httpClient.Options;
+        public TableauServerConnectionOptions ConnectionOptions => _httpClient.Options;
 
         public string SiteUrlNamespace { get; private set; }
         public string SitePrefix { get; private set; }

@@ -1,8 +1,8 @@
 using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Serialization;
-using Seldavex.PowerTools.Server.Rest.Serialization.Connections;
-using Seldavex.PowerTools.Server.Rest.Serialization.DataSources;
-using Seldavex.PowerTools.Server.Rest.Serialization.Permissions;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Connections;
+using static Seldavex.PowerTools.Server.Rest.Serialization.DataSources;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Permissions;
 using Seldavex.PowerTools.Server.Rest.SortingFiltering;
 using System;
 using System.Collections.Generic;
@@ -16,7 +16,7 @@ using Seldavex.PowerTools.Server.Features;
 using Seldavex.PowerTools.Server.Extensions;
 using Seldavex.PowerTools.Server.Rest.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints;
-using Seldavex.PowerTools.Server.Rest.Serialization.Tags;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Tags;
 
 namespace Seldavex.PowerTools.Server.Rest.Endpoints
 {

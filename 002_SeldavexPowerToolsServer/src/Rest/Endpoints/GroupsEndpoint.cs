@@ -5,7 +5,7 @@ using Seldavex.PowerTools.Server.Features;
 using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints;
-using Seldavex.PowerTools.Server.Rest.Serialization.Groups;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Groups;
 using Seldavex.PowerTools.Server.Rest.SortingFiltering;
 
 namespace Seldavex.PowerTools.Server.Rest.Endpoints

@@ -7,7 +7,7 @@ using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.Licensing;
 using Seldavex.PowerTools.Server.Rest.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints;
-using Seldavex.PowerTools.Server.Rest.Serialization.Licensing;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Licensing;
 
 namespace Seldavex.PowerTools.Server.Rest.Endpoints
 {

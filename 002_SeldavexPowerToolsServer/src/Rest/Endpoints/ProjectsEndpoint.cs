@@ -11,10 +11,10 @@ using Seldavex.PowerTools.Server.Interfaces.REST;
 using Seldavex.PowerTools.Server.Rest.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints;
 using Seldavex.PowerTools.Server.Rest.SortingFiltering;
-using Seldavex.PowerTools.Server.Rest.Serialization.Users;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Users;
 using Seldavex.PowerTools.Server.Rest.Serialization;
-using Seldavex.PowerTools.Server.Rest.Serialization.Projects;
-using Seldavex.PowerTools.Server.Rest.Serialization.Permissions;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Projects;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Permissions;
 
 namespace Seldavex.PowerTools.Server.Rest.Endpoints;
 internal class ProjectsEndpoint : RestApiSiteEndpoint, IProjectsEndpoint

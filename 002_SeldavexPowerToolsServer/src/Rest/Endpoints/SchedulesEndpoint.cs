@@ -8,7 +8,7 @@ using Seldavex.PowerTools.Server.Extensions;
 using Seldavex.PowerTools.Server.Rest.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints;
 using Seldavex.PowerTools.Server.Rest.Serialization;
-using Seldavex.PowerTools.Server.Rest.Serialization.Schedules;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Schedules;
 
 namespace Seldavex.PowerTools.Server.Rest.Endpoints
 {

@@ -6,7 +6,7 @@ using Seldavex.PowerTools.Server.Features;
 using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints;
-using Seldavex.PowerTools.Server.Rest.Serialization.Server;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Server;
 
 namespace Seldavex.PowerTools.Server.Rest.Endpoints
 {

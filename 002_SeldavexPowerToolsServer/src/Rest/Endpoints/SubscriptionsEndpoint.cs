@@ -8,7 +8,7 @@ using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints;
 using Seldavex.PowerTools.Server.Rest.Serialization;
-using Seldavex.PowerTools.Server.Rest.Serialization.Subscriptions;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Subscriptions;
 using Seldavex.PowerTools.Server.Rest.SortingFiltering;
 
 namespace Seldavex.PowerTools.Server.Rest.Endpoints

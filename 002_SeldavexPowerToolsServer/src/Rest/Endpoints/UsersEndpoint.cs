@@ -3,7 +3,7 @@ using Seldavex.PowerTools.Server.Features;
 using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints;
-using Seldavex.PowerTools.Server.Rest.Serialization.Users;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Users;
 using Seldavex.PowerTools.Server.Rest.SortingFiltering;
 
 namespace Seldavex.PowerTools.Server.Rest.Endpoints;
@@ -192,7 +192,7 @@ internal class UsersEndpoint : RestApiSiteEndpoint, IUsersEndpoint
             return;
 
         // get a list of users with ambiguous username
-        var userByName = new Dictionary<string, List<IUserListItem>>(TableauConstants.UsernameComparer);
+        var userByName = new Dictionary<string, List<IUserListItem>>(SeldavexConstants.UsernameComparer);
         // Keyed by id so each user is fetched at most once, however many times it is marked.
         var usersMap = new Dictionary<Guid, IUserListItem>();
         var toFixUp = new HashSet<Guid>();

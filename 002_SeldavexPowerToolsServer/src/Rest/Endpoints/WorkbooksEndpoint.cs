@@ -13,10 +13,10 @@ using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints;
 using Seldavex.PowerTools.Server.Rest.Serialization;
-using Seldavex.PowerTools.Server.Rest.Serialization.Connections;
-using Seldavex.PowerTools.Server.Rest.Serialization.Permissions;
-using Seldavex.PowerTools.Server.Rest.Serialization.Tags;
-using Seldavex.PowerTools.Server.Rest.Serialization.Workbooks;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Connections;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Permissions;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Tags;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Workbooks;
 using Seldavex.PowerTools.Server.Rest.SortingFiltering;
 
 namespace Seldavex.PowerTools.Server.Rest.Endpoints

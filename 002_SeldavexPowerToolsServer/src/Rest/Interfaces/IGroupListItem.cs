@@ -14,6 +14,6 @@ namespace Seldavex.PowerTools.Server.Rest.Interfaces
 
         string DomainName { get; }
 
-        SeldavexUsername SeldavexGroupName { get; }
+        TableauUsername TableauGroupName { get; }
     }
 }

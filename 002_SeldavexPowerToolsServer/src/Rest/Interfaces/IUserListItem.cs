@@ -14,7 +14,7 @@ namespace Seldavex.PowerTools.Server.Rest.Interfaces
 
         SiteRole SiteRole { get; }
 
-        SeldavexUsername SeldavexUsername { get; }
+        TableauUsername TableauUsername { get; }
 
         /// <summary>
         /// Sets the domain on this user's name.

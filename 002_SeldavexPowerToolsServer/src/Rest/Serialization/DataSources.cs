@@ -128,7 +128,7 @@ namespace Seldavex.PowerTools.Server.Rest.Serialization
                     _createdTimestampUtcString = value;
                     // Runs on every assignment, including null when set by code, so any parse
                     // failure happens here rather than on later reads.
-                    CreatedTimestampUtc = new TableauResponseDateTime(_createdTimestampUtcString).Value;
+                    CreatedTimestampUtc = new SeldavexResponseDateTime(_createdTimestampUtcString).Value;
                 }
             }
             [XmlIgnore]
@@ -142,7 +142,7 @@ namespace Seldavex.PowerTools.Server.Rest.Serialization
                 set
                 {
                     _updatedTimestampUtcString = value;
-                    UpdatedTimestampUtc = new TableauResponseDateTime(_updatedTimestampUtcString).Value;
+                    UpdatedTimestampUtc = new SeldavexResponseDateTime(_updatedTimestampUtcString).Value;
                 }
             }
             [XmlIgnore]

@@ -14,7 +14,7 @@ namespace Seldavex.PowerTools.Server.Rest.Serialization
         public Error Error { get; set; }
     }
 
-    public class Error : ITableauError
+    public class Error : ISeldavexError
     {
         [XmlAttribute("code")]
         public string Code { get; set; }
@@ -26,8 +26,8 @@ namespace Seldavex.PowerTools.Server.Rest.Serialization
         public string Detail { get; set; }
 
         /// <summary>
-        /// Formatting is delegated to the ToTableauErrorString extension on ITableauError.
+        /// Formatting is delegated to the ToTableauErrorString extension on ISeldavexError.
         /// </summary>
-        public override string ToString() => this.ToTableauErrorString();
+        public override string ToString() => this.ToSeldavexErrorString();
     }
 }

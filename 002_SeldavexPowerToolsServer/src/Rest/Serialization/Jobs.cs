@@ -29,7 +29,7 @@ namespace Seldavex.PowerTools.Server.Rest.Serialization
                 set
                 {
                     _createdTimestampUtcString = value;
-                    CreatedTimestampUtc = new TableauResponseDateTime(_createdTimestampUtcString).Value;
+                    CreatedTimestampUtc = new SeldavexResponseDateTime(_createdTimestampUtcString).Value;
                 }
             }
             [XmlIgnore]

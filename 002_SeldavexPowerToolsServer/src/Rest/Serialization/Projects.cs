@@ -121,7 +121,7 @@ namespace Seldavex.PowerTools.Server.Rest.Serialization
                 set
                 {
                     _createdTimestampUtcString = value;
-                    CreatedTimestampUtc = new TableauResponseDateTime(_createdTimestampUtcString).Value;
+                    CreatedTimestampUtc = new SeldavexResponseDateTime(_createdTimestampUtcString).Value;
                 }
             }
 
@@ -137,7 +137,7 @@ namespace Seldavex.PowerTools.Server.Rest.Serialization
                 set
                 {
                     _updatedTimestampUtcString = value;
-                    UpdatedTimestampUtc = new TableauResponseDateTime(_updatedTimestampUtcString).Value;
+                    UpdatedTimestampUtc = new SeldavexResponseDateTime(_updatedTimestampUtcString).Value;
                 }
             }
 

@@ -218,7 +218,7 @@ namespace Seldavex.PowerTools.Server.Rest.Serialization
                         set
                         {
                             _createdTimestampUtcString = value;
-                            CreatedTimestampUtc = new TableauResponseDateTime(_createdTimestampUtcString).Value;
+                            CreatedTimestampUtc = new SeldavexResponseDateTime(_createdTimestampUtcString).Value;
                         }
                     }
 
@@ -232,7 +232,7 @@ namespace Seldavex.PowerTools.Server.Rest.Serialization
                         set
                         {
                             _updatedTimestampUtcString = value;
-                            UpdatedTimestampUtc = new TableauResponseDateTime(_updatedTimestampUtcString).Value;
+                            UpdatedTimestampUtc = new SeldavexResponseDateTime(_updatedTimestampUtcString).Value;
                         }
                     }
 
@@ -291,7 +291,7 @@ namespace Seldavex.PowerTools.Server.Rest.Serialization
                     _createdTimestampUtcString = value;
                     // The string is stored first and CreatedTimestampUtc is derived from it.
                     // Assigning the DateTime alone leaves the string unchanged.
-                    CreatedTimestampUtc = new TableauResponseDateTime(_createdTimestampUtcString).Value;
+                    CreatedTimestampUtc = new SeldavexResponseDateTime(_createdTimestampUtcString).Value;
                 }
             }
 
@@ -305,7 +305,7 @@ namespace Seldavex.PowerTools.Server.Rest.Serialization
                 set
                 {
                     _updatedTimestampUtcString = value;
-                    UpdatedTimestampUtc = new TableauResponseDateTime(_updatedTimestampUtcString).Value;
+                    UpdatedTimestampUtc = new SeldavexResponseDateTime(_updatedTimestampUtcString).Value;
                 }
             }
 

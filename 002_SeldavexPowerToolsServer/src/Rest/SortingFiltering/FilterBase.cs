@@ -108,7 +108,7 @@ namespace Seldavex.PowerTools.Server.Rest.SortingFiltering
             _filterFields.Add(field);
         }
 
-        internal IFeatureSet<T> AllowedFeatures(TableauServerVersion version)
+        internal IFeatureSet<T> AllowedFeatures(SeldavexServerVersion version)
         {
             var all = EnumUtil.GetAll<T>().ToList();
             var supported = new HashSet<T>(all);
@@ -123,7 +123,7 @@ namespace Seldavex.PowerTools.Server.Rest.SortingFiltering
             return new FeatureSet<T>(supported);
         }
 
-        internal IFeatureSet<FilterOperator> AllowedOperators(TableauServerVersion version)
+        internal IFeatureSet<FilterOperator> AllowedOperators(SeldavexServerVersion version)
         {
             // Starts empty: no operator is allowed unless the subclass adds it in
             // FilterAllowedOperators.
@@ -142,7 +142,7 @@ namespace Seldavex.PowerTools.Server.Rest.SortingFiltering
         /// </summary>
         /// <param name="version"></param>
         /// <returns></returns>
-        protected virtual bool IsSupported(TableauServerVersion version)
+        protected virtual bool IsSupported(SeldavexServerVersion version)
         {
             return (int)version.ProductVersion >= 9;
         }
@@ -154,7 +154,7 @@ namespace Seldavex.PowerTools.Server.Rest.SortingFiltering
         /// <param name="supported"></param>
         /// <param name="version"></param>
         /// <returns></returns>
-        internal virtual void FilterAllowedFeatures(HashSet<T> supported, TableauServerVersion version)
+        internal virtual void FilterAllowedFeatures(HashSet<T> supported, SeldavexServerVersion version)
         {
         }
 
@@ -165,7 +165,7 @@ namespace Seldavex.PowerTools.Server.Rest.SortingFiltering
         /// <param name="supported"></param>
         /// <param name="version"></param>
         /// <returns></returns>
-        internal abstract void FilterAllowedOperators(HashSet<FilterOperator> supported, TableauServerVersion version);
+        internal abstract void FilterAllowedOperators(HashSet<FilterOperator> supported, SeldavexServerVersion version);
 
         private string FormatValue(object value)
         {

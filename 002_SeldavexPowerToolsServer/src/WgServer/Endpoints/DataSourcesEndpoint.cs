@@ -13,8 +13,8 @@ using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.WgServer.Interfaces;
 using Seldavex.PowerTools.Server.WgServer.Interfaces.Keychains;
 using Seldavex.PowerTools.Server.WgServer.Serialization;
-using Seldavex.PowerTools.Server.WgServer.Serialization.DataSources;
-using Seldavex.PowerTools.Server.WgServer.Serialization.Permissions;
+using static Seldavex.PowerTools.Server.WgServer.Serialization.DataSources;
+using static Seldavex.PowerTools.Server.WgServer.Serialization.Permissions;
 using Seldavex.PowerTools.Server.Rest;
 using Seldavex.PowerTools.Server.Utility;
 namespace Seldavex.PowerTools.Server.WgServer.Endpoints

@@ -3,7 +3,7 @@ using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.Rest;
 using Seldavex.PowerTools.Server.WgServer.Interfaces;
 using Seldavex.PowerTools.Server.WgServer.Serialization;
-using Seldavex.PowerTools.Server.WgServer.Serialization.Projects;
+using static Seldavex.PowerTools.Server.WgServer.Serialization.Projects;
 using System;
 using System.Net.Http;
 using System.Threading;

@@ -7,7 +7,7 @@ using Seldavex.PowerTools.Server.Features;
 using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.WgServer.Interfaces;
 using Seldavex.PowerTools.Server.WgServer.Serialization;
-using Seldavex.PowerTools.Server.WgServer.Serialization.System;
+using static Seldavex.PowerTools.Server.WgServer.Serialization.System;
 
 namespace Seldavex.PowerTools.Server.WgServer.Endpoints
 {

@@ -1,7 +1,7 @@
 using Seldavex.PowerTools.Server.Features;
 using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.WgServer.Interfaces;
-using Seldavex.PowerTools.Server.WgServer.Serialization.Tags;
+using static Seldavex.PowerTools.Server.WgServer.Serialization.Tags;
 using System;
 using System.Net.Http;
 using System.Threading;

@@ -16,8 +16,8 @@ using Seldavex.PowerTools.Server.WgServer.Interfaces;
 using Seldavex.PowerTools.Server.WgServer.Interfaces.Keychains;
 using Seldavex.PowerTools.Server.WgServer.Publishing;
 using Seldavex.PowerTools.Server.WgServer.Serialization;
-using Seldavex.PowerTools.Server.WgServer.Serialization.Permissions;
-using Seldavex.PowerTools.Server.WgServer.Serialization.Workbooks;
+using static Seldavex.PowerTools.Server.WgServer.Serialization.Permissions;
+using static Seldavex.PowerTools.Server.WgServer.Serialization.Workbooks;
 
 namespace Seldavex.PowerTools.Server.WgServer.Endpoints
 {

@@ -120,7 +120,7 @@ public class Permissions
                         /// and groups, which fall back to "local".
                         /// </summary>
                         [XmlIgnore]
-                        public SeldavexUsername Username => SeldavexUsername.Parse(Name, null);
+                        public TableauUsername Username => TableauUsername.Parse(Name, null);
                         [XmlElement("is_group")]
                         public bool IsGroup { get; set; }
                         [XmlIgnore]
@@ -263,14 +263,14 @@ public class Permissions
                 public string FriendlyName { get; set; }
 
                 [XmlIgnore]
-                public SeldavexUsername Username => SeldavexUsername.Parse(Name, "local");
+                public TableauUsername Username => TableauUsername.Parse(Name, "local");
             }
             public class UserType : IUserWithLuid
             {
                 [XmlElement("id")]
                 public int Id { get; set; }
                 [XmlIgnore]
-                public SeldavexUsername Username => SeldavexUsername.Parse(Name, "local");
+                public TableauUsername Username => TableauUsername.Parse(Name, "local");
                 [XmlElement("name")]
                 public string Name { get; set; }
                 [XmlElement("friendly_name")]
@@ -338,7 +338,7 @@ public class Permissions
                 public string FriendlyName { get; set; }
 
                 [XmlIgnore]
-                public SeldavexUsername Username => SeldavexUsername.Parse(Name, null);
+                public TableauUsername Username => TableauUsername.Parse(Name, null);
                 [XmlElement("is_group")]
                 public bool IsGroup { get; set; }
                 [XmlIgnore]

@@ -1,6 +1,6 @@
 using Seldavex.PowerTools.Server.WgServer.Interfaces;
 using System.Xml.Serialization;
-using SeldavexUsername = Seldavex.PowerTools.Server.Interfaces.SeldavexUsername;
+using TableauUsername = Seldavex.PowerTools.Server.Interfaces.TableauUsername;
 
 namespace Seldavex.PowerTools.Server.WgServer.Serialization;
 
@@ -53,8 +53,8 @@ public class UsersAndGroups
                 /// Parsing happens on every read. A null Name is handed to Parse as it is.
                 /// </summary>
                 [XmlIgnore]
-                public SeldavexUsername Username => 
-                    SeldavexUsername.Parse(this.Name!);
+                public TableauUsername Username => 
+                    TableauUsername.Parse(this.Name!);
             }
         }
 
@@ -75,8 +75,8 @@ public class UsersAndGroups
                 public string? Name { get; set; }
 
                 [XmlIgnore]
-                public SeldavexUsername Username => 
-                    SeldavexUsername.Parse(this.Name!);
+                public TableauUsername Username => 
+                    TableauUsername.Parse(this.Name!);
             }
         }
     }

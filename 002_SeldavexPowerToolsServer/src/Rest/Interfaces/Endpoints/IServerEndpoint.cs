@@ -1,7 +1,7 @@
 using System.Threading;
 using System.Threading.Tasks;
 using Seldavex.PowerTools.Server.Interfaces;
-using Seldavex.PowerTools.Server.Rest.Serialization.Server;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Server;
 
 namespace Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints
 {

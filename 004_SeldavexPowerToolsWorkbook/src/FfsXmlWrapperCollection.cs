@@ -6,7 +6,7 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Xml.Linq;
 using Seldavex.PowerTools.Collections.Generic;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 
 namespace Seldavex.PowerTools.Workbook
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Caching;
 using System.Xml.Linq;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 
 namespace Seldavex.PowerTools.Workbook
 {

@@ -1,5 +1,5 @@
 using System;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 
 namespace Seldavex.PowerTools.Workbook
 {

@@ -4,7 +4,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     /// Typed wrapper for an action's activation element, carrying the auto-clear and type
     /// attributes.
     /// </summary>
-    public class ActionListActionActivationGActivation : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+    public class ActionListActionActivationGActivation : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
     {
         #region Constructors and Destructors
 
@@ -17,26 +17,26 @@ namespace Seldavex.PowerTools.Workbook.Physical
         #region IXMetaData
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
         {
             get { return System.Xml.Linq.XName.Get("activation", ""); }
         }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
         {
-            get { return Xml.Schema.Linq.SchemaOrigin.Fragment; }
+            get { return global::Xml.Schema.Linq.SchemaOrigin.Fragment; }
         }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
         {
             get { return LinqToXsdTypeManager.Instance; }
         }
 
-        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
         {
-            return Xml.Schema.Linq.ContentModelEntity.Default;
+            return global::Xml.Schema.Linq.ContentModelEntity.Default;
         }
 
         #endregion
@@ -85,7 +85,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 // With a cached list, its contents are replaced in place, so callers holding that
                 // list see the new values.
-                Xml.Schema.Linq.XTypedServices.SetList(this._autoClearAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList(this._autoClearAttributes, value);
             }
         }
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -120,7 +120,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     this._typeAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("type", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList(this._typeAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList(this._typeAttributes, value);
             }
         }
 
@@ -130,12 +130,12 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
         public static explicit operator ActionListActionActivationGActivation(System.Xml.Linq.XElement xe)
         {
-            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<ActionListActionActivationGActivation>(xe, LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ActionListActionActivationGActivation>(xe, LinqToXsdTypeManager.Instance);
         }
 
-        public override Xml.Schema.Linq.XTypedElement Clone()
+        public override global::Xml.Schema.Linq.XTypedElement Clone()
         {
-            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
         }
 
         #endregion

@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.Xml.Schema;
 using System.Xml.Linq;
 using System.Xml.Serialization;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using System.Linq.Expressions;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 using System.Collections.Immutable;

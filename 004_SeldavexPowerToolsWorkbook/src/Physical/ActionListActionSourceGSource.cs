@@ -4,7 +4,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     /// Typed wrapper for an action's source element: the worksheet, dashboard, data source and type
     /// attributes, plus any number of exclude-sheet children.
     /// </summary>
-    public class ActionListActionSourceGSource : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+    public class ActionListActionSourceGSource : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
     {
         #region Constructors and Destructors
 
@@ -29,7 +29,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
         {
             get
             {
@@ -38,30 +38,30 @@ namespace Seldavex.PowerTools.Workbook.Physical
         }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
         {
             get { return System.Xml.Linq.XName.Get("source", ""); }
         }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
         {
-            get { return Xml.Schema.Linq.SchemaOrigin.Fragment; }
+            get { return global::Xml.Schema.Linq.SchemaOrigin.Fragment; }
         }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
         {
             get { return LinqToXsdTypeManager.Instance; }
         }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        static Xml.Schema.Linq.ContentModelEntity contentModel;
+        static global::Xml.Schema.Linq.ContentModelEntity contentModel;
         /// <summary>
         /// Returns the unordered-sequence model built in the static constructor, which permits
         /// repeated exclude-sheet children.
         /// </summary>
-        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
         {
             return contentModel;
         }
@@ -107,7 +107,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 // Replaces the existing children in place, keeping the same list object for
                 // callers that already hold it.
-                Xml.Schema.Linq.XTypedServices.SetList(_excludeSheetElements, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList(_excludeSheetElements, value);
             }
         }
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -142,7 +142,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     this._dashboardAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("dashboard", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList(this._dashboardAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList(this._dashboardAttributes, value);
             }
         }
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -177,7 +177,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     this._dataSourceAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("datasource", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList(this._dataSourceAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList(this._dataSourceAttributes, value);
             }
         }
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -212,7 +212,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     this._typeAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("type", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList(this._typeAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList(this._typeAttributes, value);
             }
         }
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -246,7 +246,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     this._worksheetAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("worksheet", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList(this._worksheetAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList(this._worksheetAttributes, value);
             }
         }
 
@@ -265,18 +265,18 @@ namespace Seldavex.PowerTools.Workbook.Physical
             BuildElementDictionary();
 
             // The true flag marks exclude-sheet as repeatable inside the unordered sequence.
-            contentModel = new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[]{
-			new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("exclude-sheet", ""), true)});
+            contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[]{
+			new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("exclude-sheet", ""), true)});
         }
 
         public static explicit operator ActionListActionSourceGSource(System.Xml.Linq.XElement xe)
         {
-            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<ActionListActionSourceGSource>(xe, LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ActionListActionSourceGSource>(xe, LinqToXsdTypeManager.Instance);
         }
 
-        public override Xml.Schema.Linq.XTypedElement Clone()
+        public override global::Xml.Schema.Linq.XTypedElement Clone()
         {
-            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
         }
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// <summary>
         /// Typed wrapper for one exclude-sheet child, whose only field is the name attribute.
         /// </summary>
-        public class ExcludeSheetLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+        public class ExcludeSheetLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
         {
             #region Constructors and Destructors
 
@@ -309,26 +309,26 @@ namespace Seldavex.PowerTools.Workbook.Physical
             #region IXMetaData
 
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
             {
                 get { return System.Xml.Linq.XName.Get("exclude-sheet", ""); }
             }
 
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
             {
-                get { return Xml.Schema.Linq.SchemaOrigin.Fragment; }
+                get { return global::Xml.Schema.Linq.SchemaOrigin.Fragment; }
             }
 
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
             {
                 get { return LinqToXsdTypeManager.Instance; }
             }
 
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
             {
-                return Xml.Schema.Linq.ContentModelEntity.Default;
+                return global::Xml.Schema.Linq.ContentModelEntity.Default;
             }
 
             #endregion
@@ -368,7 +368,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         this._nameAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("name", ""), System.Xml.Schema.XmlTypeCode.String);
                         return;
                     }
-                    Xml.Schema.Linq.XTypedServices.SetList(this._nameAttributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._nameAttributes, value);
                 }
             }
 
@@ -378,12 +378,12 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
             public static explicit operator ExcludeSheetLocalType(System.Xml.Linq.XElement xe)
             {
-                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<ExcludeSheetLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ExcludeSheetLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
 
-            public override Xml.Schema.Linq.XTypedElement Clone()
+            public override global::Xml.Schema.Linq.XTypedElement Clone()
             {
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
             }
 
             #endregion

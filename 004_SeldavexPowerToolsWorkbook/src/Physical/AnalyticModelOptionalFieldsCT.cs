@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using System.Diagnostics;
 using System.Xml.Schema;
 

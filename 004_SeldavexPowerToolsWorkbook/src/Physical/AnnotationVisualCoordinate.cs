@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     /// Typed wrapper for a "point" element. Its only registered child is a list of
     /// "visual-coordinate" entries.
     /// </summary>
-    public class AnnotationVisualCoordinate : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+    public class AnnotationVisualCoordinate : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<AnnotationVisualCoordinate.VisualCoordinateLocalType> _visualCoordinateElements;
@@ -78,14 +78,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
             get {
                 return localElementDictionary;
             }
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+        global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
                 // The schema element name is "point". It must match the XML for casts and the type
                 // manager lookup to resolve to this class.
@@ -94,14 +94,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
                 return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
             }
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 return global::Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance;
             }
@@ -122,7 +122,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("visual-coordinate", ""), typeof(System.Collections.Generic.IList<>));
         }
         
-        global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
             return contentModel;
         }
         
@@ -130,7 +130,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// One "visual-coordinate" entry: tuple and page references, x and y coordinates,
         /// projections and a class attribute, each exposed as a list.
         /// </summary>
-        public class VisualCoordinateLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public class VisualCoordinateLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<TupleReference> _tupleReferenceElements;
@@ -353,21 +353,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._classAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("class", ""), global::System.Xml.Schema.XmlTypeCode.String);
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._classAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._classAttributes, value);
                         }
                     }
                 }
             }
             
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+            global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                 get {
                     return localElementDictionary;
                 }
             }
             
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+            global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                 get {
                     // The schema name "visual-coordinate" must match both the name used in the
                     // outer point's list and its dictionary entry.
@@ -376,14 +376,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                 get {
                     return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                 }
             }
             
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
                     return global::Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance;
                 }
@@ -405,7 +405,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 localElementDictionary.Add(global::System.Xml.Linq.XName.Get("projection", ""), typeof(System.Collections.Generic.IList<>));
             }
             
-            global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                 return contentModel;
             }
             
@@ -413,7 +413,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             /// A "projection" child carrying name, u and v as string attribute lists. It has no
             /// child elements, so it uses the default content model.
             /// </summary>
-            public class ProjectionLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public class ProjectionLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _nameAttributes;
@@ -454,7 +454,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._nameAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("name", ""), global::System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
                             }
                         }
                     }
@@ -479,7 +479,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._uAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("u", ""), global::System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._uAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._uAttributes, value);
                             }
                         }
                     }
@@ -504,14 +504,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._vAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("v", ""), global::System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._vAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._vAttributes, value);
                             }
                         }
                     }
                 }
                 
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         // The schema name "projection" has to match the name used by the parent's
                         // Projection list.
@@ -520,14 +520,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 }
                 
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
                         return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
                 
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return global::Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance;
                     }
@@ -537,7 +537,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<AnnotationVisualCoordinate.VisualCoordinateLocalType.ProjectionLocalType>(this);
                 }
                 
-                global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                     return global::Xml.Schema.Linq.ContentModelEntity.Default;
                 }
             }

@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     /// It has no child elements, so it registers no child order and reports the default content
     /// model.
     /// </summary>
-    public class BoxCoordinate : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+    public class BoxCoordinate : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _xAttributes;
@@ -53,7 +53,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._xAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("x", ""), global::System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._xAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._xAttributes, value);
                     }
                 }
             }
@@ -81,14 +81,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._yAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("y", ""), global::System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._yAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._yAttributes, value);
                     }
                 }
             }
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+        global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
                 // The element name reported to the type manager is "label-position", not the class
                 // name. Changing it changes which XML elements map to this type.
@@ -97,14 +97,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
                 return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
             }
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 return global::Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance;
             }
@@ -118,7 +118,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<BoxCoordinate>(this);
         }
         
-        global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
             return global::Xml.Schema.Linq.ContentModelEntity.Default;
         }
     }

@@ -9,8 +9,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     using System.Xml.Linq;
     using System.Xml.Schema;
     using System.Xml.Serialization;
-    using Xml.Schema.Linq;
-    using Xml.Schema.Linq.CodeGen;
+    using global::Xml.Schema.Linq;
 
     #region Global Element Wrapper Class        
     /// <summary>
@@ -1071,12 +1070,12 @@ namespace Seldavex.PowerTools.Workbook.Physical
         }
         
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.SchemaOrigin IXMetaData.TypeOrigin
+        global::Xml.Schema.Linq.SchemaOrigin IXMetaData.TypeOrigin
         {
             get {
                 // Fragment origin marks this type as coming from a schema fragment rather than a
                 // full standalone schema.
-                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
             }
         }
         

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using Seldavex.PowerTools.Workbook.Physical;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 

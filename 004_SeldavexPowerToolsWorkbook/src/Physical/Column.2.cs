@@ -4,8 +4,7 @@ using System.Diagnostics;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
-using Xml.Schema.Linq;
-using Xml.Schema.Linq.Extensions;
+using global::Xml.Schema.Linq;
 
 namespace Seldavex.PowerTools.Workbook.Physical
 {	
@@ -647,7 +646,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
 		
 		[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-		System.Collections.Generic.Dictionary<XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary 
+		System.Collections.Generic.Dictionary<XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary 
 		{
 			// Exposes the static map built in BuildElementDictionary. Callers should treat it as
 			// read-only, since it is shared across all instances.
@@ -655,7 +654,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 		}
 		
 		[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-		XName Xml.Schema.Linq.IXMetaData.SchemaName 
+		XName global::Xml.Schema.Linq.IXMetaData.SchemaName 
 		{
 			// The element name used for this type is "column" with no namespace; a matching
 			// element must carry exactly that name.
@@ -664,13 +663,13 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
 		
 		[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-		SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin 
+		SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin 
 		{
 			get { return SchemaOrigin.Fragment; }
 		}
 		
 		[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-		ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager 
+		ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager 
 		{
 			// Every typed lookup uses the single shared type manager instance, which keeps
 			// conversions consistent across all generated types.
@@ -714,7 +713,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 			
 		}
 
-		ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+		ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
 		{ 
 			return contentModel;
 		}
@@ -804,20 +803,20 @@ namespace Seldavex.PowerTools.Workbook.Physical
 			}
 			
 			[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-			System.Collections.Generic.Dictionary<XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary 
+			System.Collections.Generic.Dictionary<XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary 
 			{
 				get { return localElementDictionary; }
 			}
 			
 			[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-			XName Xml.Schema.Linq.IXMetaData.SchemaName 
+			XName global::Xml.Schema.Linq.IXMetaData.SchemaName 
 			{
 				get { return XName.Get("server-captions", ""); }
 			}
 
 			
 			[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-			SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin 
+			SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin 
 			{
 				// Marks the type as coming from a schema fragment, not a standalone global
 				// element.
@@ -825,7 +824,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 			}
 			
 			[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-			ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager 
+			ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager 
 			{
 				get { return LinqToXsdTypeManager.Instance; }
 			}

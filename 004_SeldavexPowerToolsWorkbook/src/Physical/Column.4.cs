@@ -6,17 +6,17 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     /// <summary>
     ///  Represents a column or measure in a datasource
     /// </summary>
-    public partial class Column : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+    public partial class Column : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
         /// <summary>
         ///  Specifies this column is made from another column or an expression.
         /// </summary>
-        public partial class CalculationLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public partial class CalculationLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             /// <summary>
             ///  When the calculation is a bin, the members of the bin.
             /// </summary>
-            public partial class BinLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public partial class BinLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 /// <summary>
                 ///  A bin value.  May have multiple members. 
@@ -40,7 +40,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 _valueElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Column.CalculationLocalType.BinLocalType.ValueLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("value", ""));
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(_valueElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(_valueElements, value);
                         }
                     }
                 }
@@ -67,7 +67,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 _defaultNameAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<bool>>.Initialize(this, value, System.Xml.Linq.XName.Get("default-name", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(_defaultNameAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(_defaultNameAttributes, value);
                         }
                     }
                 }
@@ -94,48 +94,48 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 _value1Attributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("value", ""), System.Xml.Schema.XmlTypeCode.String);
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(_value1Attributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(_value1Attributes, value);
                         }
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                     get {
                         return localElementDictionary;
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         return System.Xml.Linq.XName.Get("bin", "");
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
-                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return LinqToXsdTypeManager.Instance;
                     }
                 }
                 
-                public override Xml.Schema.Linq.XTypedElement Clone() {
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                 }
                 
                 private static void BuildElementDictionary() {
                     localElementDictionary.Add(System.Xml.Linq.XName.Get("value", ""), typeof(Column.CalculationLocalType.BinLocalType.ValueLocalType));
                 }
                 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                     return contentModel;
                 }
                 
@@ -143,24 +143,24 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///  A bin value.  May have multiple members. 
                 /// </summary>
                 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Schema.Linq", "5.0")]
-                public class ValueLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public class ValueLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             return System.Xml.Linq.XName.Get("value", "");
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
@@ -181,13 +181,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     }
                     
                     public static explicit operator Column.CalculationLocalType.BinLocalType.ValueLocalType(System.Xml.Linq.XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Column.CalculationLocalType.BinLocalType.ValueLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Column.CalculationLocalType.BinLocalType.ValueLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
-                    public override Xml.Schema.Linq.XTypedElement Clone() {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                    public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                     }
                 }
             }
@@ -198,13 +198,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         ///             (used in Orders / East / Misc hierarchy).
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Schema.Linq", "5.0")]
-        public class UtilityMembersLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public class UtilityMembersLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             /// <summary>
             ///  For hierarchies, identifies the default hierarchy member for a particular level.
             /// </summary>
             [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Schema.Linq", "5.0")]
-            public class UtilityMemberLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public class UtilityMemberLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _defaultMemberAttributes;
@@ -213,21 +213,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _levelAttributes;
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         return System.Xml.Linq.XName.Get("utility-member", "");
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
-                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return LinqToXsdTypeManager.Instance;
                     }
@@ -252,7 +252,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 _defaultMemberAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("default-member", ""), System.Xml.Schema.XmlTypeCode.String);
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(_defaultMemberAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(_defaultMemberAttributes, value);
                         }
                     }
                 }
@@ -276,19 +276,19 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 _levelAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("level", ""), System.Xml.Schema.XmlTypeCode.String);
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(_levelAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(_levelAttributes, value);
                         }
                     }
                 }
                 
                 public static explicit operator Column.UtilityMembersLocalType.UtilityMemberLocalType(System.Xml.Linq.XElement xe) {
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Column.UtilityMembersLocalType.UtilityMemberLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Column.UtilityMembersLocalType.UtilityMemberLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                    return Xml.Schema.Linq.ContentModelEntity.Default;
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                    return global::Xml.Schema.Linq.ContentModelEntity.Default;
                 }
-                public override Xml.Schema.Linq.XTypedElement Clone() {
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                 }
             }
             
@@ -299,12 +299,12 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
             
             static UtilityMembersLocalType() {
                 localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
                 BuildElementDictionary();
-                contentModel = new UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.ContentModelEntity[] {
+                contentModel = new UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.ContentModelEntity[] {
                             new UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("utility-member", ""), false)});
             }
             
@@ -334,52 +334,52 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _utilityMemberElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Column.UtilityMembersLocalType.UtilityMemberLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("utility-member", ""));
                             return;
                         }
-                        Xml.Schema.Linq.XTypedServices.SetList(_utilityMemberElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(_utilityMemberElements, value);
                     }
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                 get {
                     return localElementDictionary;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                 get {
                     return System.Xml.Linq.XName.Get("utility-members", "");
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                 get {
-                    return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
                     return LinqToXsdTypeManager.Instance;
                 }
             }
             
             public static explicit operator Column.UtilityMembersLocalType(System.Xml.Linq.XElement xe) {
-                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Column.UtilityMembersLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Column.UtilityMembersLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
             
-            public override Xml.Schema.Linq.XTypedElement Clone() {
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+            public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
             }
             
             private static void BuildElementDictionary() {
                 localElementDictionary.Add(System.Xml.Linq.XName.Get("utility-member", ""), typeof(System.Collections.Generic.IList<>));
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                 return contentModel;
             }
         }
@@ -388,13 +388,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         ///  Statistical fields with in a derivation, models the local type of Column/Derivation
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Schema.Linq", "5.0")]
-        public partial class StatisticalModelLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public partial class StatisticalModelLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             /// <summary>
             ///  The model specification of the statistical property, models the local type of Column/Derivation/StatisticalModel/Model
             /// </summary>
             [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Schema.Linq", "5.0")]
-            public partial class ModelSpecificationLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public partial class ModelSpecificationLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Column.StatisticalModelLocalType.ModelSpecificationLocalType.AnalysisFieldsLocalType> _analysisFieldsElements;
@@ -403,10 +403,10 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         return System.Xml.Linq.XName.Get("model-specification", "");
                     }
@@ -415,7 +415,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 static ModelSpecificationLocalType() {
                     localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
                     BuildElementDictionary();
-                    contentModel = new UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.ContentModelEntity[] {
+                    contentModel = new UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.ContentModelEntity[] {
                                 new UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("analysis-fields", ""), false)});
                 }
                 public ModelSpecificationLocalType() {
@@ -441,20 +441,20 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 _analysisFieldsElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Column.StatisticalModelLocalType.ModelSpecificationLocalType.AnalysisFieldsLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("analysis-fields", ""));
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(_analysisFieldsElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(_analysisFieldsElements, value);
                         }
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                     get {
                         return localElementDictionary;
                     }
                 }
                 
                 public static explicit operator Column.StatisticalModelLocalType.ModelSpecificationLocalType(System.Xml.Linq.XElement xe) {
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Column.StatisticalModelLocalType.ModelSpecificationLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Column.StatisticalModelLocalType.ModelSpecificationLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
             }
             
@@ -471,12 +471,12 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
             
             static StatisticalModelLocalType() {
                 localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
                 BuildElementDictionary();
-                contentModel = new UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.ContentModelEntity[] {
+                contentModel = new UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.ContentModelEntity[] {
                             new UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("model-specification", ""), false),
                             new UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("model-summary", ""), false)});
             }
@@ -509,7 +509,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _modelSpecificationElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Column.StatisticalModelLocalType.ModelSpecificationLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("model-specification", ""));
                             return;
                         }
-                        Xml.Schema.Linq.XTypedServices.SetList(_modelSpecificationElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(_modelSpecificationElements, value);
                     }
                 }
             }
@@ -533,7 +533,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _modelSummaryElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Column.StatisticalModelLocalType.ModelSummaryLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("model-summary", ""));
                             return;
                         }
-                        Xml.Schema.Linq.XTypedServices.SetList(_modelSummaryElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(_modelSummaryElements, value);
                     }
                 }
             }
@@ -557,45 +557,45 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _classAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("class", ""), System.Xml.Schema.XmlTypeCode.String);
                             return;
                         }
-                        Xml.Schema.Linq.XTypedServices.SetList(_classAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(_classAttributes, value);
                     }
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                 get {
                     return localElementDictionary;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                 get {
                     return System.Xml.Linq.XName.Get("statistical-model", "");
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                 get {
-                    return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
                     return LinqToXsdTypeManager.Instance;
                 }
             }
             
             public static explicit operator Column.StatisticalModelLocalType(System.Xml.Linq.XElement xe) {
-                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Column.StatisticalModelLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Column.StatisticalModelLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
             
-            public override Xml.Schema.Linq.XTypedElement Clone() {
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+            public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
             }
             
             private static void BuildElementDictionary() {
@@ -603,7 +603,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 localElementDictionary.Add(System.Xml.Linq.XName.Get("model-summary", ""), typeof(System.Collections.Generic.IList<>));
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                 return contentModel;
             }
         }

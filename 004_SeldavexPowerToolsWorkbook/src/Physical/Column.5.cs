@@ -1,21 +1,21 @@
 namespace Seldavex.PowerTools.Workbook.Physical {
     
     
-    public partial class Column : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+    public partial class Column : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
-        public partial class StatisticalModelLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public partial class StatisticalModelLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
-            public partial class ModelSpecificationLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public partial class ModelSpecificationLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
-                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return LinqToXsdTypeManager.Instance;
                     }
@@ -24,23 +24,23 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 /// <summary>
                 ///Deep clone the XTypedElement
                 ///</summary>
-                public override Xml.Schema.Linq.XTypedElement Clone() {
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
                     // The clone is deep, so edits to the copy leave this element unchanged.
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Physical.Column.StatisticalModelLocalType.ModelSpecificationLocalType>(this);
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Physical.Column.StatisticalModelLocalType.ModelSpecificationLocalType>(this);
                 }
                 
                 private static void BuildElementDictionary() {
                     localElementDictionary.Add(System.Xml.Linq.XName.Get("analysis-fields", ""), typeof(System.Collections.Generic.IList<>));
                 }
 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                     return contentModel;
                 }
                 
                 /// <summary>
                 ///Element 'analysis-fields'
                 ///</summary>
-                public class AnalysisFieldsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public class AnalysisFieldsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                     private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Physical.Column.StatisticalModelLocalType.ModelSpecificationLocalType.AnalysisFieldsLocalType.ColumnLocalType> _columnElements;
@@ -49,10 +49,10 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                    private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 
                     public static explicit operator Physical.Column.StatisticalModelLocalType.ModelSpecificationLocalType.AnalysisFieldsLocalType(System.Xml.Linq.XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Physical.Column.StatisticalModelLocalType.ModelSpecificationLocalType.AnalysisFieldsLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Physical.Column.StatisticalModelLocalType.ModelSpecificationLocalType.AnalysisFieldsLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     static AnalysisFieldsLocalType() {
@@ -64,8 +64,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         // This content model has one entry, "column". It has to match the name
                         // used in BuildElementDictionary and in the Column property, or typed
                         // lookup of children will not line up.
-                        contentModel = new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                    new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("column", ""), true)});
+                        contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
+                                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("column", ""), true)});
                     }
 
                     public AnalysisFieldsLocalType() {
@@ -107,35 +107,35 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     this._columnElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Physical.Column.StatisticalModelLocalType.ModelSpecificationLocalType.AnalysisFieldsLocalType.ColumnLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("column", ""));
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList<Physical.Column.StatisticalModelLocalType.ModelSpecificationLocalType.AnalysisFieldsLocalType.ColumnLocalType>(this._columnElements, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList<Physical.Column.StatisticalModelLocalType.ModelSpecificationLocalType.AnalysisFieldsLocalType.ColumnLocalType>(this._columnElements, value);
                                 }
                             }
                         }
                     }
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                    System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                         get {
                             return localElementDictionary;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             return System.Xml.Linq.XName.Get("analysis-fields", "");
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
@@ -144,30 +144,30 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     /// <summary>
                     ///Deep clone the XTypedElement
                     ///</summary>
-                    public override Xml.Schema.Linq.XTypedElement Clone() {
+                    public override global::Xml.Schema.Linq.XTypedElement Clone() {
                         // The clone copies the column children too, and the copy starts with its
                         // own uncached wrappers.
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Physical.Column.StatisticalModelLocalType.ModelSpecificationLocalType.AnalysisFieldsLocalType>(this);
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Physical.Column.StatisticalModelLocalType.ModelSpecificationLocalType.AnalysisFieldsLocalType>(this);
                     }
                     
                     private static void BuildElementDictionary() {
                         localElementDictionary.Add(System.Xml.Linq.XName.Get("column", ""), typeof(Physical.Column.StatisticalModelLocalType.ModelSpecificationLocalType.AnalysisFieldsLocalType.ColumnLocalType));
                     }
 
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                         return contentModel;
                     }
                     
                     /// <summary>
                     ///Element 'column'
                     ///</summary>
-                    public class ColumnLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                    public class ColumnLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                         
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _nameAttributes;
 
                         public static explicit operator Physical.Column.StatisticalModelLocalType.ModelSpecificationLocalType.AnalysisFieldsLocalType.ColumnLocalType(System.Xml.Linq.XElement xe) {
-                            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Physical.Column.StatisticalModelLocalType.ModelSpecificationLocalType.AnalysisFieldsLocalType.ColumnLocalType>(xe, LinqToXsdTypeManager.Instance);
+                            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Physical.Column.StatisticalModelLocalType.ModelSpecificationLocalType.AnalysisFieldsLocalType.ColumnLocalType>(xe, LinqToXsdTypeManager.Instance);
                         }
 
                         public ColumnLocalType() {
@@ -200,28 +200,28 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                         this._nameAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("name", ""), System.Xml.Schema.XmlTypeCode.String);
                                     }
                                     else {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
                                     }
                                 }
                             }
                         }
 
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                             get {
                                 return System.Xml.Linq.XName.Get("column", "");
                             }
                         }
                         
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                             get {
-                                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                             }
                         }
                         
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                             get {
                                 return LinqToXsdTypeManager.Instance;
                             }
@@ -230,22 +230,22 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         /// <summary>
                         ///Deep clone the XTypedElement
                         ///</summary>
-                        public override Xml.Schema.Linq.XTypedElement Clone() {
+                        public override global::Xml.Schema.Linq.XTypedElement Clone() {
                             // The deep clone includes the name attribute values, and the copy
                             // starts with no cached wrapper.
-                            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Physical.Column.StatisticalModelLocalType.ModelSpecificationLocalType.AnalysisFieldsLocalType.ColumnLocalType>(this);
+                            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Physical.Column.StatisticalModelLocalType.ModelSpecificationLocalType.AnalysisFieldsLocalType.ColumnLocalType>(this);
                         }
 
-                        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                             // Column carries only the name attribute and no child elements, so it
                             // uses the default content model and needs no element dictionary.
-                            return Xml.Schema.Linq.ContentModelEntity.Default;
+                            return global::Xml.Schema.Linq.ContentModelEntity.Default;
                         }
                     }
                 }
             }
             
-            public partial class ModelSummaryLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public partial class ModelSummaryLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Physical.Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType> _clustersElements;
@@ -290,10 +290,10 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 
                 public static explicit operator Physical.Column.StatisticalModelLocalType.ModelSummaryLocalType(System.Xml.Linq.XElement xe) {
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Physical.Column.StatisticalModelLocalType.ModelSummaryLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Physical.Column.StatisticalModelLocalType.ModelSummaryLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
                 
                 static ModelSummaryLocalType() {
@@ -305,9 +305,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     // The content model lists clusters and anova, the same names the constructor
                     // registers and the Clusters and Anova properties wrap. Keep all three in step
                     // when renaming.
-                    contentModel = new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("clusters", ""), false),
-                                new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("anova", ""), false)});
+                    contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
+                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("clusters", ""), false),
+                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("anova", ""), false)});
                 }
 
                 public ModelSummaryLocalType() {
@@ -344,7 +344,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._clustersElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Physical.Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("clusters", ""));
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList<Physical.Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType>(this._clustersElements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<Physical.Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType>(this._clustersElements, value);
                             }
                         }
                     }
@@ -373,7 +373,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._anovaElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Physical.Column.StatisticalModelLocalType.ModelSummaryLocalType.AnovaLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("anova", ""));
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList<Physical.Column.StatisticalModelLocalType.ModelSummaryLocalType.AnovaLocalType>(this._anovaElements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<Physical.Column.StatisticalModelLocalType.ModelSummaryLocalType.AnovaLocalType>(this._anovaElements, value);
                             }
                         }
                     }
@@ -405,7 +405,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._betweenGroupSumOfSquaredAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("between-group-sum-of-squared", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._betweenGroupSumOfSquaredAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._betweenGroupSumOfSquaredAttributes, value);
                             }
                         }
                     }
@@ -434,7 +434,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._estimateNullsAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("estimate-nulls", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._estimateNullsAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._estimateNullsAttributes, value);
                             }
                         }
                     }
@@ -464,7 +464,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._numClustersAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<int?>.Initialize(this, value, System.Xml.Linq.XName.Get("num-clusters", ""), System.Xml.Schema.XmlTypeCode.Int);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<int?>>(this._numClustersAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<int?>>(this._numClustersAttributes, value);
                             }
                         }
                     }
@@ -492,7 +492,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._numColsAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<int?>.Initialize(this, value, System.Xml.Linq.XName.Get("num-cols", ""), System.Xml.Schema.XmlTypeCode.Int);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<int?>>(this._numColsAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<int?>>(this._numColsAttributes, value);
                             }
                         }
                     }
@@ -524,7 +524,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._numDesiredClustersAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<int>.Initialize(this, value, System.Xml.Linq.XName.Get("num-desired-clusters", ""), System.Xml.Schema.XmlTypeCode.Int);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<int>>(this._numDesiredClustersAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<int>>(this._numDesiredClustersAttributes, value);
                             }
                         }
                     }
@@ -553,7 +553,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._numNotClusteredAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<int?>.Initialize(this, value, System.Xml.Linq.XName.Get("num-not-clustered", ""), System.Xml.Schema.XmlTypeCode.Int);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<int?>>(this._numNotClusteredAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<int?>>(this._numNotClusteredAttributes, value);
                             }
                         }
                     }
@@ -581,7 +581,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._numOutliersAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<int?>.Initialize(this, value, System.Xml.Linq.XName.Get("num-outliers", ""), System.Xml.Schema.XmlTypeCode.Int);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<int?>>(this._numOutliersAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<int?>>(this._numOutliersAttributes, value);
                             }
                         }
                     }
@@ -612,7 +612,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._numRowsAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<int?>.Initialize(this, value, System.Xml.Linq.XName.Get("num-rows", ""), System.Xml.Schema.XmlTypeCode.Int);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<int?>>(this._numRowsAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<int?>>(this._numRowsAttributes, value);
                             }
                         }
                     }

@@ -14,17 +14,17 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     ///            Data pane:
     ///            All columns whether they are used or not.
     ///            </summary>
-    public partial class Column : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+    public partial class Column : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
         /// <summary>
         ///Placeholder for undocumented "statistical-model".
         ///            </summary>
-        public partial class StatisticalModelLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public partial class StatisticalModelLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             /// <summary>
             ///Placeholder for undocumented "model-summary".
             ///            </summary>
-            public partial class ModelSummaryLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public partial class ModelSummaryLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 /// <summary>
                 /// The list is created on first read and then cached, so repeated reads return the
@@ -55,7 +55,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._scalingAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("scaling", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._scalingAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._scalingAttributes, value);
                             }
                         }
                     }
@@ -84,7 +84,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._totalSumOfSquaresAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("total-sum-of-squares", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._totalSumOfSquaresAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._totalSumOfSquaresAttributes, value);
                             }
                         }
                     }
@@ -112,21 +112,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._withinGroupSumOfSquaresAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("within-group-sum-of-squares", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._withinGroupSumOfSquaresAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._withinGroupSumOfSquaresAttributes, value);
                             }
                         }
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                     get {
                         return localElementDictionary;
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         // This must match the element name that parents use for this child
                         // ("model-summary", unqualified), or typed lookup will not find it.
@@ -135,16 +135,16 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
                         // These types are declared locally inside the schema, so each one reports
                         // a fragment origin.
-                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         // Every nested type returns the same type manager instance, so conversions
                         // between them resolve against one registry.
@@ -156,8 +156,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 /// The generic argument must name this exact class, or the clone would come back as
                 /// a different typed wrapper.
                 /// </summary>
-                public override Xml.Schema.Linq.XTypedElement Clone() {
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Column.StatisticalModelLocalType.ModelSummaryLocalType>(this);
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Column.StatisticalModelLocalType.ModelSummaryLocalType>(this);
                 }
                 
                 /// <summary>
@@ -169,14 +169,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     localElementDictionary.Add(System.Xml.Linq.XName.Get("anova", ""), typeof(System.Collections.Generic.IList<>));
                 }
                 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                     return contentModel;
                 }
                 
                 /// <summary>
                 ///Placeholder for undocumented "clusters".
                 ///                    </summary>
-                public class ClustersLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public class ClustersLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                     private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType.ClusterLocalType> _clusterElements;
                     
@@ -184,14 +184,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                    private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                     
                     /// <summary>
                     /// This converts a raw XElement through the shared type manager. The element's
                     /// name should be "clusters" so that it matches SchemaName.
                     /// </summary>
                     public static explicit operator Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType(System.Xml.Linq.XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType>(xe, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType>(xe, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance);
                     }
                     
                     static ClustersLocalType() {
@@ -239,21 +239,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     this._clusterElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType.ClusterLocalType>.Initialize(this, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("cluster", ""));
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(this._clusterElements, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(this._clusterElements, value);
                                 }
                             }
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                    System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                         get {
                             return localElementDictionary;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             // This must match the name registered by the parent, which is
                             // "clusters".
@@ -262,14 +262,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance;
                         }
@@ -279,8 +279,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     /// The type argument must stay equal to this class so that the clone keeps its
                     /// type.
                     /// </summary>
-                    public override Xml.Schema.Linq.XTypedElement Clone() {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType>(this);
+                    public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType>(this);
                     }
                     
                     /// <summary>
@@ -291,14 +291,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         localElementDictionary.Add(System.Xml.Linq.XName.Get("cluster", ""), typeof(Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType.ClusterLocalType));
                     }
                     
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                         return contentModel;
                     }
                     
                     /// <summary>
                     ///Placeholder for undocumented "cluster".
                     ///                        </summary>
-                    public class ClusterLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                    public class ClusterLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType.ClusterLocalType.DerivedcolumnLocalType> _derivedcolumnElements;
                         
@@ -312,14 +312,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
                         
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                         
                         /// <summary>
                         /// This converts a raw XElement into a cluster through the shared type
                         /// manager.
                         /// </summary>
                         public static explicit operator Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType.ClusterLocalType(System.Xml.Linq.XElement xe) {
-                            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType.ClusterLocalType>(xe, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance);
+                            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType.ClusterLocalType>(xe, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance);
                         }
                         
                         static ClusterLocalType() {
@@ -365,7 +365,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                         this._derivedcolumnElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType.ClusterLocalType.DerivedcolumnLocalType>.Initialize(this, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("derivedcolumn", ""));
                                     }
                                     else {
-                                        Xml.Schema.Linq.XTypedServices.SetList(this._derivedcolumnElements, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList(this._derivedcolumnElements, value);
                                     }
                                 }
                             }
@@ -397,7 +397,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                         this._outlierCutoffAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("outlier-cutoff", ""), System.Xml.Schema.XmlTypeCode.String);
                                     }
                                     else {
-                                        Xml.Schema.Linq.XTypedServices.SetList(this._outlierCutoffAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList(this._outlierCutoffAttributes, value);
                                     }
                                 }
                             }
@@ -429,21 +429,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                         this._sizeAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<int>.Initialize(this, value, System.Xml.Linq.XName.Get("size", ""), System.Xml.Schema.XmlTypeCode.Int);
                                     }
                                     else {
-                                        Xml.Schema.Linq.XTypedServices.SetList(this._sizeAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList(this._sizeAttributes, value);
                                     }
                                 }
                             }
                         }
                         
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                             get {
                                 return localElementDictionary;
                             }
                         }
                         
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                             get {
                                 // This must match the "cluster" name used in the parent's
                                 // dictionary and content model.
@@ -452,14 +452,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         }
                         
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                             get {
-                                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                             }
                         }
                         
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                             get {
                                 return Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance;
                             }
@@ -469,8 +469,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         /// The type argument must stay equal to this class so that the clone keeps
                         /// its type.
                         /// </summary>
-                        public override Xml.Schema.Linq.XTypedElement Clone() {
-                            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType.ClusterLocalType>(this);
+                        public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType.ClusterLocalType>(this);
                         }
                         
                         /// <summary>
@@ -481,14 +481,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             localElementDictionary.Add(System.Xml.Linq.XName.Get("derivedcolumn", ""), typeof(Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType.ClusterLocalType.DerivedcolumnLocalType));
                         }
                         
-                        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                             return contentModel;
                         }
                         
                         /// <summary>
                         ///Placeholder for undocumented "derivedcolumn".
                         ///                            </summary>
-                        public class DerivedcolumnLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                        public class DerivedcolumnLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _meanAttributes;
                             
@@ -499,7 +499,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             /// This converts a raw XElement into a cluster's derived-column entry.
                             /// </summary>
                             public static explicit operator Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType.ClusterLocalType.DerivedcolumnLocalType(System.Xml.Linq.XElement xe) {
-                                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType.ClusterLocalType.DerivedcolumnLocalType>(xe, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance);
+                                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType.ClusterLocalType.DerivedcolumnLocalType>(xe, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance);
                             }
                             
                             public DerivedcolumnLocalType() {
@@ -530,7 +530,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                             this._meanAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("mean", ""), System.Xml.Schema.XmlTypeCode.String);
                                         }
                                         else {
-                                            Xml.Schema.Linq.XTypedServices.SetList(this._meanAttributes, value);
+                                            global::Xml.Schema.Linq.XTypedServices.SetList(this._meanAttributes, value);
                                         }
                                     }
                                 }
@@ -561,14 +561,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                             this._stdDevAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("std-dev", ""), System.Xml.Schema.XmlTypeCode.String);
                                         }
                                         else {
-                                            Xml.Schema.Linq.XTypedServices.SetList(this._stdDevAttributes, value);
+                                            global::Xml.Schema.Linq.XTypedServices.SetList(this._stdDevAttributes, value);
                                         }
                                     }
                                 }
                             }
                             
                             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                                 get {
                                     // This must match the "derivedcolumn" name registered by the
                                     // parent cluster.
@@ -577,14 +577,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             }
                             
                             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                                 get {
-                                    return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                                    return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                                 }
                             }
                             
                             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                                 get {
                                     return Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance;
                                 }
@@ -594,16 +594,16 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             /// The type argument must stay equal to this class so that the clone
                             /// keeps its type.
                             /// </summary>
-                            public override Xml.Schema.Linq.XTypedElement Clone() {
-                                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType.ClusterLocalType.DerivedcolumnLocalType>(this);
+                            public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType.ClusterLocalType.DerivedcolumnLocalType>(this);
                             }
                             
                             /// <summary>
                             /// This element has no registered children, so it reports the default
                             /// content model. Only its attributes carry data.
                             /// </summary>
-                            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                                return Xml.Schema.Linq.ContentModelEntity.Default;
+                            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                                return global::Xml.Schema.Linq.ContentModelEntity.Default;
                             }
                         }
                     }
@@ -612,7 +612,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 /// <summary>
                 ///Placeholder for undocumented "anova".
                 ///                    </summary>
-                public partial class AnovaLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public partial class AnovaLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                     private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Column.StatisticalModelLocalType.ModelSummaryLocalType.AnovaLocalType.DerivedcolumnLocalType> _derivedcolumnElements;
                     
@@ -620,14 +620,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                    private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                     
                     /// <summary>
                     /// This converts a raw XElement into an anova entry through the shared type
                     /// manager.
                     /// </summary>
                     public static explicit operator Column.StatisticalModelLocalType.ModelSummaryLocalType.AnovaLocalType(System.Xml.Linq.XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Column.StatisticalModelLocalType.ModelSummaryLocalType.AnovaLocalType>(xe, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Column.StatisticalModelLocalType.ModelSummaryLocalType.AnovaLocalType>(xe, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance);
                     }
                     
                     static AnovaLocalType() {
@@ -671,21 +671,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     this._derivedcolumnElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Column.StatisticalModelLocalType.ModelSummaryLocalType.AnovaLocalType.DerivedcolumnLocalType>.Initialize(this, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("derivedcolumn", ""));
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(this._derivedcolumnElements, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(this._derivedcolumnElements, value);
                                 }
                             }
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                    System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                         get {
                             return localElementDictionary;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             // This must match the "anova" name registered in the model summary's
                             // dictionary.
@@ -694,14 +694,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance;
                         }

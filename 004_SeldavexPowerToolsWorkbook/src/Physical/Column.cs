@@ -1,7 +1,7 @@
 namespace Seldavex.PowerTools.Workbook.Physical {
 	
 	
-	public partial class Column : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+	public partial class Column : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 		/// <summary>
 		///Gets or sets the values for the member elements with name 'members' and namespace ''.
 		///</summary>

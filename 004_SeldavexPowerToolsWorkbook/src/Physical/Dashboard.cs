@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 	/// <summary>
 	/// There are no comments for Perspectives in the schema.
 	/// </summary>
-	public class Perspectives: Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+	public class Perspectives: global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
 	{
 		[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
 		private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Perspectives.PerspectiveLocalType> _perspectiveElements;
@@ -15,7 +15,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 		private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
 		
 		[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-		private static Xml.Schema.Linq.ContentModelEntity contentModel;
+		private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 		
 		/// <summary>
 		/// The static constructor runs once per type, before the first instance or static member is
@@ -86,14 +86,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					{
 						// When a list is already cached, SetList replaces its contents in place,
 						// so callers holding the old list reference see the new items.
-						Xml.Schema.Linq.XTypedServices.SetList<Perspectives.PerspectiveLocalType>(this._perspectiveElements, value);
+						global::Xml.Schema.Linq.XTypedServices.SetList<Perspectives.PerspectiveLocalType>(this._perspectiveElements, value);
 					}
 				}
 			}
 		}
 		
 		[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-		System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+		System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
 		{
 			get
 			{
@@ -102,7 +102,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 		}
 		
 		[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-		System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+		System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
 		{
 			get
 			{
@@ -113,16 +113,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
 		}
 		
 		[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-		Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+		global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
 		{
 			get
 			{
-				return Xml.Schema.Linq.SchemaOrigin.Fragment;
+				return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
 			}
 		}
 		
 		[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-		Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+		global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
 		{
 			get
 			{
@@ -134,9 +134,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
 		/// The copy is detached from this element's tree; changes to the clone do not reach the
 		/// original.
 		/// </summary>
-		public override Xml.Schema.Linq.XTypedElement Clone()
+		public override global::Xml.Schema.Linq.XTypedElement Clone()
 		{
-			return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Perspectives>(this);
+			return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Perspectives>(this);
 		}
 		
 		/// <summary>
@@ -154,10 +154,10 @@ namespace Seldavex.PowerTools.Workbook.Physical
 		/// </summary>
 		public static explicit operator Perspectives(System.Xml.Linq.XElement xe)
 		{
-			return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Perspectives>(xe, LinqToXsdTypeManager.Instance);
+			return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Perspectives>(xe, LinqToXsdTypeManager.Instance);
 		}
 		
-		Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+		global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
 		{
 			return contentModel;
 		}
@@ -166,7 +166,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 		/// One "perspective" element: its "perspective-dimension" children plus the "name" and
 		/// "perspective-type" attributes.
 		/// </summary>
-		public class PerspectiveLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+		public class PerspectiveLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
 		{
 			[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
 			private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Perspectives.PerspectiveLocalType.PerspectiveDimensionLocalType> _perspectiveDimensionElements;
@@ -181,7 +181,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 			private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
 			
 			[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-			private static Xml.Schema.Linq.ContentModelEntity contentModel;
+			private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 			
 			/// <summary>
 			/// Same once-only setup as the outer type, but keyed to "perspective-dimension". The
@@ -237,7 +237,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 						}
 						else
 						{
-							Xml.Schema.Linq.XTypedServices.SetList<Perspectives.PerspectiveLocalType.PerspectiveDimensionLocalType>(this._perspectiveDimensionElements, value);
+							global::Xml.Schema.Linq.XTypedServices.SetList<Perspectives.PerspectiveLocalType.PerspectiveDimensionLocalType>(this._perspectiveDimensionElements, value);
 						}
 					}
 				}
@@ -279,7 +279,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 						}
 						else
 						{
-							Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
+							global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
 						}
 					}
 				}
@@ -320,14 +320,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
 						}
 						else
 						{
-							Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._perspectiveTypeAttributes, value);
+							global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._perspectiveTypeAttributes, value);
 						}
 					}
 				}
 			}
 			
 			[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-			System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+			System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
 			{
 				get
 				{
@@ -336,7 +336,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 			}
 			
 			[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-			System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+			System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
 			{
 				get
 				{
@@ -347,16 +347,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
 			}
 			
 			[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-			Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+			global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
 			{
 				get
 				{
-					return Xml.Schema.Linq.SchemaOrigin.Fragment;
+					return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
 				}
 			}
 			
 			[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-			Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+			global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
 			{
 				get
 				{
@@ -364,9 +364,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
 				}
 			}
 			
-			public override Xml.Schema.Linq.XTypedElement Clone()
+			public override global::Xml.Schema.Linq.XTypedElement Clone()
 			{
-				return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<PerspectiveLocalType>(this);
+				return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<PerspectiveLocalType>(this);
 			}
 			
 			private static void BuildElementDictionary()
@@ -376,10 +376,10 @@ namespace Seldavex.PowerTools.Workbook.Physical
 			
 			public static explicit operator PerspectiveLocalType(System.Xml.Linq.XElement xe)
 			{
-				return Xml.Schema.Linq.XTypedServices.ToXTypedElement<PerspectiveLocalType>(xe, LinqToXsdTypeManager.Instance);
+				return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<PerspectiveLocalType>(xe, LinqToXsdTypeManager.Instance);
 			}
 			
-			Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+			global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
 			{
 				return contentModel;
 			}
@@ -387,7 +387,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 			/// <summary>
 			/// There are no comments for Perspectives.PerspectiveLocalType.PerspectiveDimensionLocalType in the schema.
 			/// </summary>
-			public class PerspectiveDimensionLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+			public class PerspectiveDimensionLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
 			{
 				[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
 				private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Tuple> _tupleElements;
@@ -399,7 +399,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 				private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
 				
 				[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-				private static Xml.Schema.Linq.ContentModelEntity contentModel;
+				private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 				
 				/// <summary>
 				/// Builds the shared dictionary and content model once for every
@@ -457,7 +457,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 							}
 							else
 							{
-								Xml.Schema.Linq.XTypedServices.SetList<Tuple>(this._tupleElements, value);
+								global::Xml.Schema.Linq.XTypedServices.SetList<Tuple>(this._tupleElements, value);
 							}
 						}
 					}
@@ -497,14 +497,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
 							}
 							else
 							{
-								Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
+								global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
 							}
 						}
 					}
 				}
 				
 				[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-				System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+				System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
 				{
 					get
 					{
@@ -513,7 +513,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 				}
 				
 				[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-				System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+				System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
 				{
 					get
 					{
@@ -522,16 +522,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
 				}
 				
 				[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-				Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+				global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
 				{
 					get
 					{
-						return Xml.Schema.Linq.SchemaOrigin.Fragment;
+						return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
 					}
 				}
 				
 				[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-				Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+				global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
 				{
 					get
 					{
@@ -539,9 +539,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					}
 				}
 				
-				public override Xml.Schema.Linq.XTypedElement Clone()
+				public override global::Xml.Schema.Linq.XTypedElement Clone()
 				{
-					return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<PerspectiveDimensionLocalType>(this);
+					return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<PerspectiveDimensionLocalType>(this);
 				}
 				
 				private static void BuildElementDictionary()
@@ -551,10 +551,10 @@ namespace Seldavex.PowerTools.Workbook.Physical
 				
 				public static explicit operator PerspectiveDimensionLocalType(System.Xml.Linq.XElement xe)
 				{
-					return Xml.Schema.Linq.XTypedServices.ToXTypedElement<PerspectiveDimensionLocalType>(xe, LinqToXsdTypeManager.Instance);
+					return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<PerspectiveDimensionLocalType>(xe, LinqToXsdTypeManager.Instance);
 				}
 				
-				Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+				global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
 				{
 					return contentModel;
 				}
@@ -564,7 +564,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 	/// <summary>
 	/// There are no comments for ShelfSortListGShelfSorts in the schema.
 	/// </summary>
-	public class ShelfSortListGShelfSorts: Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+	public class ShelfSortListGShelfSorts: global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
 	{
 		[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
 		private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ShelfSortInfoShelfSortCT> _shelfSortV2Elements;
@@ -573,7 +573,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 		private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
 		
 		[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-		private static Xml.Schema.Linq.ContentModelEntity contentModel;
+		private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 		
 		/// <summary>
 		/// Shared, once-only setup: the dictionary is created, then filled, then the content model
@@ -631,14 +631,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					}
 					else
 					{
-						Xml.Schema.Linq.XTypedServices.SetList<ShelfSortInfoShelfSortCT>(this._shelfSortV2Elements, value);
+						global::Xml.Schema.Linq.XTypedServices.SetList<ShelfSortInfoShelfSortCT>(this._shelfSortV2Elements, value);
 					}
 				}
 			}
 		}
 		
 		[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-		System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+		System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
 		{
 			get
 			{
@@ -647,7 +647,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 		}
 		
 		[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-		System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+		System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
 		{
 			get
 			{
@@ -658,16 +658,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
 		}
 		
 		[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-		Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+		global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
 		{
 			get
 			{
-				return Xml.Schema.Linq.SchemaOrigin.Fragment;
+				return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
 			}
 		}
 		
 		[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-		Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+		global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
 		{
 			get
 			{
@@ -675,9 +675,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
 			}
 		}
 		
-		public override Xml.Schema.Linq.XTypedElement Clone()
+		public override global::Xml.Schema.Linq.XTypedElement Clone()
 		{
-			return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ShelfSortListGShelfSorts>(this);
+			return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ShelfSortListGShelfSorts>(this);
 		}
 		
 		private static void BuildElementDictionary()
@@ -690,10 +690,10 @@ namespace Seldavex.PowerTools.Workbook.Physical
 		{
 			// Wraps the given element rather than copying it, so changes write back to the source
 			// tree.
-			return Xml.Schema.Linq.XTypedServices.ToXTypedElement<ShelfSortListGShelfSorts>(xe, LinqToXsdTypeManager.Instance);
+			return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ShelfSortListGShelfSorts>(xe, LinqToXsdTypeManager.Instance);
 		}
 		
-		Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+		global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
 		{
 			return contentModel;
 		}

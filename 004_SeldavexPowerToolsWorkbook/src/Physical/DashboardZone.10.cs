@@ -4,7 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Dynamic;
 using System.Xml.Linq;
 using System.Xml.Schema;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using System.Collections.Generic;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 using Seldavex.PowerTools.Workbook;

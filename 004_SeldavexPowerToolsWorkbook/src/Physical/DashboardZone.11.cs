@@ -4,12 +4,12 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     /// <summary>
     /// Strongly-typed representation of the element type named 'zone'.
     /// </summary>
-    public partial class DashboardZone : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+    public partial class DashboardZone : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
         /// <summary>
         /// Strongly-typed representation of the local type of the element named 'grid-layout'.
         /// </summary>
-        public partial class GridLayoutLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public partial class GridLayoutLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<GridChildLocalType> _gridChildElements;
@@ -18,11 +18,11 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
             
             public static explicit operator GridLayoutLocalType(System.Xml.Linq.XElement xe) {
                 // Wraps an existing XElement as this type through the shared type manager.
-                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<GridLayoutLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<GridLayoutLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
             
             static GridLayoutLocalType() {
@@ -69,21 +69,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._gridChildElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<GridChildLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("grid-child", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList(this._gridChildElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._gridChildElements, value);
                         }
                     }
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                 get {
                     return localElementDictionary;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                 get {
                     // This must match the element name used in workbook files, grid-layout with no
                     // namespace.
@@ -92,22 +92,22 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                 get {
-                    return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
                     return LinqToXsdTypeManager.Instance;
                 }
             }
             
-            public override Xml.Schema.Linq.XTypedElement Clone() {
+            public override global::Xml.Schema.Linq.XTypedElement Clone() {
                 // Clones through XTypedServices, which gives a new wrapper of the same type.
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<GridLayoutLocalType>(this);
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<GridLayoutLocalType>(this);
             }
             
             private static void BuildElementDictionary() {
@@ -117,7 +117,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 localElementDictionary.Add(System.Xml.Linq.XName.Get("grid-child", ""), typeof(GridChildLocalType));
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                 return contentModel;
             }
         }
@@ -125,7 +125,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// <summary>
         /// Represents the type AnonymousType
         /// </summary>
-        public partial class StackLayoutLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public partial class StackLayoutLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             private static void BuildElementDictionary() {
                 // The stack-layout children are direction and stack-child. Direction is mapped as
@@ -134,20 +134,20 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 localElementDictionary.Add(System.Xml.Linq.XName.Get("stack-child", ""), typeof(StackChildLocalType));
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                 return contentModel;
             }
             
             /// <summary>
             /// Represents the type AnonymousType
             /// </summary>
-            public partial class DirectionLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public partial class DirectionLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _valueAttributes;
                 
                 public static explicit operator DirectionLocalType(System.Xml.Linq.XElement xe) {
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<DirectionLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<DirectionLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
                 
                 public DirectionLocalType() {
@@ -177,14 +177,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._valueAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("value", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._valueAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._valueAttributes, value);
                             }
                         }
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         // This must match the direction element name, with no namespace.
                         return System.Xml.Linq.XName.Get("direction", "");
@@ -192,34 +192,34 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
-                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return LinqToXsdTypeManager.Instance;
                     }
                 }
                 
-                public override Xml.Schema.Linq.XTypedElement Clone() {
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
                     // Clones through XTypedServices as a DirectionLocalType.
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<DirectionLocalType>(this);
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<DirectionLocalType>(this);
                 }
                 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                     // Direction declares no child elements, so the default content model is used.
-                    return Xml.Schema.Linq.ContentModelEntity.Default;
+                    return global::Xml.Schema.Linq.ContentModelEntity.Default;
                 }
             }
             
             /// <summary>
             /// Represents the type AnonymousType
             /// </summary>
-            public partial class StackChildLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public partial class StackChildLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<AutomaticLocalType> _automaticElements;
@@ -237,10 +237,10 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                 
                 public static explicit operator StackChildLocalType(System.Xml.Linq.XElement xe) {
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<StackChildLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<StackChildLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
                 
                 static StackChildLocalType() {
@@ -292,7 +292,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._automaticElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<AutomaticLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("automatic", ""));
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._automaticElements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._automaticElements, value);
                             }
                         }
                     }
@@ -320,7 +320,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._fixedSizeElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<FixedSizeLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("fixed-size", ""));
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._fixedSizeElements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._fixedSizeElements, value);
                             }
                         }
                     }
@@ -349,7 +349,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._proportionalRatioElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ProportionalRatioLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("proportional-ratio", ""));
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._proportionalRatioElements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._proportionalRatioElements, value);
                             }
                         }
                     }
@@ -376,21 +376,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._zoneElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<DashboardZone>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("zone", ""));
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._zoneElements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._zoneElements, value);
                             }
                         }
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                     get {
                         return localElementDictionary;
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         // This must match the stack-child element name, with no namespace.
                         return System.Xml.Linq.XName.Get("stack-child", "");
@@ -398,22 +398,22 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
-                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return LinqToXsdTypeManager.Instance;
                     }
                 }
                 
-                public override Xml.Schema.Linq.XTypedElement Clone() {
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
                     // Clones through XTypedServices as a StackChildLocalType.
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<StackChildLocalType>(this);
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<StackChildLocalType>(this);
                 }
                 
                 private static void BuildElementDictionary() {
@@ -426,17 +426,17 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     localElementDictionary.Add(System.Xml.Linq.XName.Get("zone", ""), typeof(System.Collections.Generic.IList<DashboardZone>));
                 }
                 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                     return contentModel;
                 }
                 
                 /// <summary>
                 /// Represents the type AnonymousType
                 /// </summary>
-                public partial class AutomaticLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public partial class AutomaticLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     public static explicit operator AutomaticLocalType(System.Xml.Linq.XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<AutomaticLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<AutomaticLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     public AutomaticLocalType() {
@@ -462,7 +462,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             // This must match the automatic element name, with no namespace.
                             return System.Xml.Linq.XName.Get("automatic", "");
@@ -470,40 +470,40 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
                     }
                     
-                    public override Xml.Schema.Linq.XTypedElement Clone() {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<AutomaticLocalType>(this);
+                    public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<AutomaticLocalType>(this);
                     }
                     
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                         // Automatic carries only text and no child elements, so the default
                         // content model applies.
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
                 }
                 
                 /// <summary>
                 /// Represents the type AnonymousType
                 /// </summary>
-                public partial class FixedSizeLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public partial class FixedSizeLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                     private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<int> _valueAttributes;
                     
                     public static explicit operator FixedSizeLocalType(System.Xml.Linq.XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<FixedSizeLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<FixedSizeLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     public FixedSizeLocalType() {
@@ -535,14 +535,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     this._valueAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<int>.Initialize(this, value, System.Xml.Linq.XName.Get("value", ""), System.Xml.Schema.XmlTypeCode.Int);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(this._valueAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(this._valueAttributes, value);
                                 }
                             }
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             // This must match the fixed-size element name, with no namespace.
                             return System.Xml.Linq.XName.Get("fixed-size", "");
@@ -550,39 +550,39 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
                     }
                     
-                    public override Xml.Schema.Linq.XTypedElement Clone() {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<FixedSizeLocalType>(this);
+                    public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<FixedSizeLocalType>(this);
                     }
                     
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                         // Fixed-size has no child elements, so the default content model is used.
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
                 }
                 
                 /// <summary>
                 /// Represents the type AnonymousType
                 /// </summary>
-                public partial class ProportionalRatioLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public partial class ProportionalRatioLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                     private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _valueAttributes;
                     
                     public static explicit operator ProportionalRatioLocalType(System.Xml.Linq.XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<ProportionalRatioLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ProportionalRatioLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     public ProportionalRatioLocalType() {
@@ -614,14 +614,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     this._valueAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("value", ""), System.Xml.Schema.XmlTypeCode.String);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(this._valueAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(this._valueAttributes, value);
                                 }
                             }
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             // This must match the proportional-ratio element name, with no
                             // namespace.
@@ -630,27 +630,27 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
                     }
                     
-                    public override Xml.Schema.Linq.XTypedElement Clone() {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ProportionalRatioLocalType>(this);
+                    public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ProportionalRatioLocalType>(this);
                     }
                     
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                         // Proportional-ratio has no child elements, so the default content model
                         // is used.
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
                 }
             }

@@ -3,7 +3,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     
     
     /// <summary>
-    ///A class representing anonymous element with anonymous type derived from Xml.Schema.Linq.XTypedElement and implements Xml.Schema.Linq.IXMetaData.
+    ///A class representing anonymous element with anonymous type derived from global::Xml.Schema.Linq.XTypedElement and implements global::Xml.Schema.Linq.IXMetaData.
     ///</summary>
     public partial class DashboardZone : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
     {

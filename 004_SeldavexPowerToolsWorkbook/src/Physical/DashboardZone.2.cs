@@ -3,7 +3,7 @@ using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 
 namespace Seldavex.PowerTools.Workbook.Physical
 {
-	public partial class DashboardZone : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+	public partial class DashboardZone : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
 	{
 		public System.Collections.Generic.IList<Physical.DashboardZone.FlipboardLocalType> Flipboard
 		{
@@ -44,7 +44,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					// Reusing the existing list here rather than creating a new one keeps a single
 					// list per element name for this zone. Two live lists over the same name would
 					// each see the other's edits.
-					Xml.Schema.Linq.XTypedServices.SetList(@_flipboardElements, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_flipboardElements, value);
 				}
 			}
 		}
@@ -75,7 +75,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_buttonElements = XFeatureFlagTypedElementList<Physical.DashboardZone.ButtonLocalType>.Initialize(this, Physical.LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("button", ""));
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_buttonElements, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_buttonElements, value);
 				}
 			}
 		}
@@ -104,7 +104,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_addInElements = XFeatureFlagTypedElementList<Physical.DashboardZone.AddInLocalType>.Initialize(this, Physical.LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("add-in", ""));
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_addInElements, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_addInElements, value);
 				}
 			}
 		}
@@ -132,7 +132,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_stackLayoutElements = XFeatureFlagTypedElementList<Physical.DashboardZone.StackLayoutLocalType>.Initialize(this, Physical.LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("stack-layout", ""));
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_stackLayoutElements, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_stackLayoutElements, value);
 				}
 			}
 		}
@@ -160,7 +160,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_gridLayoutElements = XFeatureFlagTypedElementList<Physical.DashboardZone.GridLayoutLocalType>.Initialize(this, Physical.LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("grid-layout", ""));
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_gridLayoutElements, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_gridLayoutElements, value);
 				}
 			}
 		}
@@ -188,7 +188,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_groupLayoutElements = XFeatureFlagTypedElementList<Physical.DashboardZone.GroupLayoutLocalType>.Initialize(this, Physical.LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("group-layout", ""));
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_groupLayoutElements, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_groupLayoutElements, value);
 				}
 			}
 		}
@@ -216,7 +216,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_zoneStyleElements = XFeatureFlagTypedElementList<Physical.DashboardZone.ZoneStyleLocalType>.Initialize(this, Physical.LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("zone-style", ""));
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_zoneStyleElements, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_zoneStyleElements, value);
 				}
 			}
 		}
@@ -253,7 +253,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_altTextAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("alt-text", ""), System.Xml.Schema.XmlTypeCode.String);
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_altTextAttributes, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_altTextAttributes, value);
 				}
 			}
 		}
@@ -281,7 +281,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_countAttributes = XFeatureFlagTypedAttributeList<int?>.Initialize(this, value, System.Xml.Linq.XName.Get("count", ""), System.Xml.Schema.XmlTypeCode.Int);
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_countAttributes, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_countAttributes, value);
 				}
 			}
 		}
@@ -310,7 +310,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_customTitleAttributes = XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("custom-title", ""), System.Xml.Schema.XmlTypeCode.Boolean);
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_customTitleAttributes, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_customTitleAttributes, value);
 				}
 			}
 		}
@@ -346,7 +346,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_dropDownAttributes = XFeatureFlagNullableBooleanAttributeList.Initialize(this, value, System.Xml.Linq.XName.Get("dropdown", ""), System.Xml.Schema.XmlTypeCode.Boolean, "1", "0");
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_dropDownAttributes, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_dropDownAttributes, value);
 				}
 			}
 		}
@@ -375,7 +375,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_errorActionAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("error-action", ""), System.Xml.Schema.XmlTypeCode.String);
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_errorActionAttributes, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_errorActionAttributes, value);
 				}
 			}
 		}
@@ -402,7 +402,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_errorTextAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("error-text", ""), System.Xml.Schema.XmlTypeCode.String);
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_errorTextAttributes, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_errorTextAttributes, value);
 				}
 			}
 		}
@@ -429,7 +429,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_errorUrlAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("error-url", ""), System.Xml.Schema.XmlTypeCode.String);
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_errorUrlAttributes, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_errorUrlAttributes, value);
 				}
 			}
 		}
@@ -458,7 +458,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_fixedSizeAttributes = XFeatureFlagTypedAttributeList<int?>.Initialize(this, value, System.Xml.Linq.XName.Get("fixed-size", ""), System.Xml.Schema.XmlTypeCode.Int);
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_fixedSizeAttributes, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_fixedSizeAttributes, value);
 				}
 			}
 		}
@@ -487,7 +487,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_flipboardZoneIdAttributes = XFeatureFlagTypedAttributeList<int?>.Initialize(this, value, System.Xml.Linq.XName.Get("flipboard-zone-id", ""), System.Xml.Schema.XmlTypeCode.Int);
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_flipboardZoneIdAttributes, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_flipboardZoneIdAttributes, value);
 				}
 			}
 		}
@@ -517,7 +517,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_forceUpdateAttributes = XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("forceUpdate", ""), System.Xml.Schema.XmlTypeCode.Boolean);
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_forceUpdateAttributes, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_forceUpdateAttributes, value);
 				}
 			}
 		}
@@ -546,7 +546,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_friendlyNameAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("friendly-name", ""), System.Xml.Schema.XmlTypeCode.String);
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_friendlyNameAttributes, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_friendlyNameAttributes, value);
 				}
 			}
 		}
@@ -575,7 +575,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_hAttributes = XFeatureFlagTypedAttributeList<int?>.Initialize(this, value, System.Xml.Linq.XName.Get("h", ""), System.Xml.Schema.XmlTypeCode.Int);
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_hAttributes, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_hAttributes, value);
 				}
 			}
 		}
@@ -604,7 +604,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_hiddenAttributes = XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("hidden", ""), System.Xml.Schema.XmlTypeCode.Boolean);
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_hiddenAttributes, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_hiddenAttributes, value);
 				}
 			}
 		}
@@ -631,7 +631,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_hiddenByUserAttributes = XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("hidden-by-user", ""), System.Xml.Schema.XmlTypeCode.Boolean);
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_hiddenByUserAttributes, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_hiddenByUserAttributes, value);
 				}
 			}
 		}
@@ -660,7 +660,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_hideButtonsAttributes = XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("hide-buttons", ""), System.Xml.Schema.XmlTypeCode.Boolean);
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_hideButtonsAttributes, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_hideButtonsAttributes, value);
 				}
 			}
 		}
@@ -689,7 +689,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					@_hideReadoutAttributes = XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("hide-readout", ""), System.Xml.Schema.XmlTypeCode.Boolean);
 				}
 				else {
-					Xml.Schema.Linq.XTypedServices.SetList(@_hideReadoutAttributes, value);
+					global::Xml.Schema.Linq.XTypedServices.SetList(@_hideReadoutAttributes, value);
 				}
 			}
 		}

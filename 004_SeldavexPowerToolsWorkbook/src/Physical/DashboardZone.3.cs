@@ -1,6 +1,6 @@
 namespace Seldavex.PowerTools.Workbook.Physical
 {
-    public partial class DashboardZone : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+    public partial class DashboardZone : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
     {
         /// <summary>
         /// Gets or sets the list of hide-slider.
@@ -44,7 +44,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     // The cached list is refilled in place instead of being replaced, so any
                     // reference handed out earlier still points at this zone's live values.
-                    Xml.Schema.Linq.XTypedServices.SetList(this._hideSliderAttributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._hideSliderAttributes, value);
                 }
             }
         }
@@ -85,7 +85,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 else
                 {
                     // In-place replacement keeps earlier references to the id list valid.
-                    Xml.Schema.Linq.XTypedServices.SetList(this._idAttributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._idAttributes, value);
                 }
             }
         }
@@ -124,7 +124,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 else
                 {
-                    Xml.Schema.Linq.XTypedServices.SetList(this._imageFileUrlAttributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._imageFileUrlAttributes, value);
                 }
             }
         }
@@ -160,7 +160,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 else
                 {
-                    Xml.Schema.Linq.XTypedServices.SetList(this._isCenteredAttributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._isCenteredAttributes, value);
                 }
             }
         }
@@ -197,7 +197,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 else
                 {
-                    Xml.Schema.Linq.XTypedServices.SetList(this._isFixedAttributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._isFixedAttributes, value);
                 }
             }
         }
@@ -232,7 +232,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 else
                 {
-                    Xml.Schema.Linq.XTypedServices.SetList(this._isScaledAttributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._isScaledAttributes, value);
                 }
             }
         }
@@ -268,7 +268,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 else
                 {
-                    Xml.Schema.Linq.XTypedServices.SetList(this._layoutStrategyIdAttributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._layoutStrategyIdAttributes, value);
                 }
             }
         }
@@ -304,7 +304,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 else
                 {
-                    Xml.Schema.Linq.XTypedServices.SetList(this._legItemLayoutAttributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._legItemLayoutAttributes, value);
                 }
             }
         }
@@ -340,7 +340,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 else
                 {
-                    Xml.Schema.Linq.XTypedServices.SetList(this._legItemOrderAttributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._legItemOrderAttributes, value);
                 }
             }
         }
@@ -387,7 +387,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     // With a list already cached, the new values are copied into it in place, so a
                     // reference obtained earlier from the getter stays tied to this zone and sees
                     // the new contents.
-                    Xml.Schema.Linq.XTypedServices.SetList(this._loopedAttributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._loopedAttributes, value);
                 }
             }
         }
@@ -422,7 +422,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 else
                 {
-                    Xml.Schema.Linq.XTypedServices.SetList(this._modeAttributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._modeAttributes, value);
                 }
             }
         }
@@ -458,7 +458,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 else
                 {
-                    Xml.Schema.Linq.XTypedServices.SetList(this._nameAttributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._nameAttributes, value);
                 }
             }
         }
@@ -494,7 +494,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 else
                 {
-                    Xml.Schema.Linq.XTypedServices.SetList(this._name1Attributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._name1Attributes, value);
                 }
             }
         }
@@ -529,7 +529,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 else
                 {
-                    Xml.Schema.Linq.XTypedServices.SetList(this._name2Attributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._name2Attributes, value);
                 }
             }
         }
@@ -564,7 +564,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 else
                 {
-                    Xml.Schema.Linq.XTypedServices.SetList(this._name3Attributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._name3Attributes, value);
                 }
             }
         }
@@ -599,7 +599,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 else
                 {
-                    Xml.Schema.Linq.XTypedServices.SetList(this._name4Attributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._name4Attributes, value);
                 }
             }
         }
@@ -634,7 +634,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 else
                 {
-                    Xml.Schema.Linq.XTypedServices.SetList(this._name5Attributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._name5Attributes, value);
                 }
             }
         }
@@ -669,7 +669,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 else
                 {
-                    Xml.Schema.Linq.XTypedServices.SetList(this._name6Attributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._name6Attributes, value);
                 }
             }
         }
@@ -704,7 +704,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 else
                 {
-                    Xml.Schema.Linq.XTypedServices.SetList(this._name7Attributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._name7Attributes, value);
                 }
             }
         }
@@ -743,7 +743,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 else
                 {
-                    Xml.Schema.Linq.XTypedServices.SetList(this._pairedZoneIdAttributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._pairedZoneIdAttributes, value);
                 }
             }
         }
@@ -779,7 +779,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 else
                 {
-                    Xml.Schema.Linq.XTypedServices.SetList(this._paneSpecificationIdAttributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._paneSpecificationIdAttributes, value);
                 }
             }
         }
@@ -814,7 +814,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 else
                 {
-                    Xml.Schema.Linq.XTypedServices.SetList(this._paramAttributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._paramAttributes, value);
                 }
             }
         }
@@ -858,7 +858,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     // Replaces the contents of the cached list rather than swapping the object, so
                     // earlier references to it keep working.
-                    Xml.Schema.Linq.XTypedServices.SetList(this._playCtrlsAttributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._playCtrlsAttributes, value);
                 }
             }
         }
@@ -897,7 +897,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 else
                 {
-                    Xml.Schema.Linq.XTypedServices.SetList(this._removableAttributes, value);
+                    global::Xml.Schema.Linq.XTypedServices.SetList(this._removableAttributes, value);
                 }
             }
         }

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     using System.Diagnostics;
     using System.Diagnostics.CodeAnalysis;
 
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
 
     using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 

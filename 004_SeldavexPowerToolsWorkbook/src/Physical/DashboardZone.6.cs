@@ -2,9 +2,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
 {
 
 
-    public partial class DashboardZone : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+    public partial class DashboardZone : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
     {
-        public partial class LayoutCacheLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+        public partial class LayoutCacheLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
         {
             /// <summary>
             /// Lazily created on first read and bound to this element, so the getter never returns
@@ -166,7 +166,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
         }
         
-        public partial class FlipboardLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+        public partial class FlipboardLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             private global::Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<StoryPointsLocalType> _storyPointsElements;
@@ -386,7 +386,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 return contentModel;
             }
 
-            public partial class StoryPointsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+            public partial class StoryPointsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
             {
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -499,7 +499,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     return contentModel;
                 }
 
-                public partial class StoryPointLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                public partial class StoryPointLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                 {
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]

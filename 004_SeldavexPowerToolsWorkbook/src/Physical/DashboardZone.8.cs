@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.Xml;
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
     
     
     /// <summary>

@@ -5,7 +5,7 @@ using System.Resources;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 
 namespace Seldavex.PowerTools.Workbook.Physical
 {
@@ -37,7 +37,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 			private static Dictionary<XName, Type> localElementDictionary;
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private static Xml.Schema.Linq.ContentModelEntity contentModel;
+			private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 			
 			/// <summary>
 			/// Explicit cast from XElement to this XTypedElement subclass.

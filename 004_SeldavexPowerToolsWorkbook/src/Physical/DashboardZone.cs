@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     using System.Linq;
     using System.Xml.Linq;
     using SeldavexGrammar.Extensions;
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
     
     
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "16.0.14709.0")]

@@ -1,5 +1,5 @@
 using System.Diagnostics;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using System;
 using System.Collections.Generic;
 using System.Xml.Linq;

@@ -1,8 +1,8 @@
 namespace Seldavex.PowerTools.Workbook.Physical {
-	public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
-		public partial class MetadataRecordsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
-			public partial class MetadataRecordLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
-				public partial class ContainsNullLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+	public partial class DataConnection : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
+		public partial class MetadataRecordsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
+			public partial class MetadataRecordLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
+				public partial class ContainsNullLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 					/// <summary>
 					/// Unlike the other boolean wrappers, this value is a plain bool. An absent
 					/// element reads as false, so a record without contains-null looks the same as
@@ -32,7 +32,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 					/// windows. They still answer calls made through IXMetaData.
 					/// </summary>
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+					System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
 						get {
 							// The empty namespace means only an unqualified contains-null element
 							// matches. The same local name in any namespace is a different XName.
@@ -40,15 +40,15 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+					global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
 						get {
 							// Fragment marks this as a local type nested in its parent element's
 							// definition, not a global schema type.
-							return Xml.Schema.Linq.SchemaOrigin.Fragment;
+							return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+					global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
 						get {
 							// Every wrapper here returns the one shared type manager instance, so
 							// they all use the same element-to-wrapper mapping.
@@ -59,16 +59,16 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 					/// Cloning goes through the library helper, so the copy stays typed as this
 					/// wrapper instead of a bare XTypedElement.
 					/// </summary>
-					public override Xml.Schema.Linq.XTypedElement Clone() {
-						return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+					public override global::Xml.Schema.Linq.XTypedElement Clone() {
+						return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
 					}
-					global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+					global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
 						// The default content model means the element carries only simple text
 						// content.
 						return global::Xml.Schema.Linq.ContentModelEntity.Default;
 					}
 				}
-				public class DefaultLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+				public class DefaultLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 					/// <summary>
 					/// Wraps an existing XElement as this type through the shared type manager. Use
 					/// it on records already parsed from the workbook.
@@ -99,7 +99,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+					System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
 						get {
 							// The C# class name does not match the XML name one-to-one. Lookup and
 							// serialization go by this string, so renaming the class changes
@@ -108,21 +108,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+					global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
 						get {
-							return Xml.Schema.Linq.SchemaOrigin.Fragment;
+							return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+					global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
 						get {
 							return LinqToXsdTypeManager.Instance;
 						}
 					}
-					public override Xml.Schema.Linq.XTypedElement Clone() {
-						return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+					public override global::Xml.Schema.Linq.XTypedElement Clone() {
+						return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
 					}
-					global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+					global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
 						return global::Xml.Schema.Linq.ContentModelEntity.Default;
 					}
 				}
@@ -130,7 +130,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 				/// Family is free text. An absent element gives null, but empty text gives an empty
 				/// string, so null and "" mean different things here.
 				/// </summary>
-				public class FamilyLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+				public class FamilyLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 					public static explicit operator FamilyLocalType(System.Xml.Linq.XElement xe) {
 						return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<FamilyLocalType>(xe, LinqToXsdTypeManager.Instance);
 					}
@@ -152,27 +152,27 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+					System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
 						get {
 							return System.Xml.Linq.XName.Get("family", "");
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+					global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
 						get {
-							return Xml.Schema.Linq.SchemaOrigin.Fragment;
+							return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+					global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
 						get {
 							return LinqToXsdTypeManager.Instance;
 						}
 					}
-					public override Xml.Schema.Linq.XTypedElement Clone() {
-						return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+					public override global::Xml.Schema.Linq.XTypedElement Clone() {
+						return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
 					}
-					global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+					global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
 						return global::Xml.Schema.Linq.ContentModelEntity.Default;
 					}
 				}
@@ -180,7 +180,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 				/// Read the same way as default: absent or empty gives null, and any other text
 				/// must be a schema boolean literal.
 				/// </summary>
-				public class LayeredLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+				public class LayeredLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 					public static explicit operator LayeredLocalType(System.Xml.Linq.XElement xe) {
 						return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<LayeredLocalType>(xe, LinqToXsdTypeManager.Instance);
 					}
@@ -202,28 +202,28 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+					System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
 						get {
 							// The hyphen-free C# name maps to this exact unqualified element name.
 							return System.Xml.Linq.XName.Get("layered", "");
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+					global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
 						get {
-							return Xml.Schema.Linq.SchemaOrigin.Fragment;
+							return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+					global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
 						get {
 							return LinqToXsdTypeManager.Instance;
 						}
 					}
-					public override Xml.Schema.Linq.XTypedElement Clone() {
-						return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+					public override global::Xml.Schema.Linq.XTypedElement Clone() {
+						return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
 					}
-					global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+					global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
 						return global::Xml.Schema.Linq.ContentModelEntity.Default;
 					}
 				}
@@ -231,7 +231,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 				/// Same reading as family: absent gives null, while empty text stays an empty
 				/// string.
 				/// </summary>
-				public class LocalNameLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+				public class LocalNameLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 					public static explicit operator LocalNameLocalType(System.Xml.Linq.XElement xe) {
 						return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<LocalNameLocalType>(xe, LinqToXsdTypeManager.Instance);
 					}
@@ -250,7 +250,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+					System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
 						get {
 							// The hyphenated XML name here is what matching uses, not the C#
 							// property or class name.
@@ -258,21 +258,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+					global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
 						get {
-							return Xml.Schema.Linq.SchemaOrigin.Fragment;
+							return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+					global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
 						get {
 							return LinqToXsdTypeManager.Instance;
 						}
 					}
-					public override Xml.Schema.Linq.XTypedElement Clone() {
-						return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+					public override global::Xml.Schema.Linq.XTypedElement Clone() {
+						return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
 					}
-					global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+					global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
 						return global::Xml.Schema.Linq.ContentModelEntity.Default;
 					}
 				}
@@ -280,7 +280,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 				/// Kept as a plain string. The text is not checked against any list of type names,
 				/// so any value is read and written as it stands.
 				/// </summary>
-				public class LocalTypeLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+				public class LocalTypeLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 					public static explicit operator LocalTypeLocalType(System.Xml.Linq.XElement xe) {
 						return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<LocalTypeLocalType>(xe, LinqToXsdTypeManager.Instance);
 					}
@@ -299,27 +299,27 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+					System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
 						get {
 							return System.Xml.Linq.XName.Get("local-type", "");
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+					global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
 						get {
-							return Xml.Schema.Linq.SchemaOrigin.Fragment;
+							return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+					global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
 						get {
 							return LinqToXsdTypeManager.Instance;
 						}
 					}
-					public override Xml.Schema.Linq.XTypedElement Clone() {
-						return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+					public override global::Xml.Schema.Linq.XTypedElement Clone() {
+						return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
 					}
-					global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+					global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
 						return global::Xml.Schema.Linq.ContentModelEntity.Default;
 					}
 				}
@@ -327,7 +327,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 				/// Held as a string, not a number. Text such as leading zeros or non-digit
 				/// characters is read back exactly as written.
 				/// </summary>
-				public class ObjectIdLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+				public class ObjectIdLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 					public static explicit operator ObjectIdLocalType(System.Xml.Linq.XElement xe) {
 						return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ObjectIdLocalType>(xe, LinqToXsdTypeManager.Instance);
 					}
@@ -346,27 +346,27 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+					System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
 						get {
 							return System.Xml.Linq.XName.Get("object-id", "");
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+					global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
 						get {
-							return Xml.Schema.Linq.SchemaOrigin.Fragment;
+							return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+					global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
 						get {
 							return LinqToXsdTypeManager.Instance;
 						}
 					}
-					public override Xml.Schema.Linq.XTypedElement Clone() {
-						return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+					public override global::Xml.Schema.Linq.XTypedElement Clone() {
+						return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
 					}
-					global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+					global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
 						return global::Xml.Schema.Linq.ContentModelEntity.Default;
 					}
 				}
@@ -374,7 +374,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 				/// The int wrappers follow the nullable rule: an absent or empty element gives
 				/// null.
 				/// </summary>
-				public class OrdinalLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+				public class OrdinalLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 					public static explicit operator OrdinalLocalType(System.Xml.Linq.XElement xe) {
 						return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<OrdinalLocalType>(xe, LinqToXsdTypeManager.Instance);
 					}
@@ -403,34 +403,34 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+					System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
 						get {
 							return System.Xml.Linq.XName.Get("ordinal", "");
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+					global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
 						get {
-							return Xml.Schema.Linq.SchemaOrigin.Fragment;
+							return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+					global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
 						get {
 							return LinqToXsdTypeManager.Instance;
 						}
 					}
-					public override Xml.Schema.Linq.XTypedElement Clone() {
-						return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+					public override global::Xml.Schema.Linq.XTypedElement Clone() {
+						return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
 					}
-					global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+					global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
 						return global::Xml.Schema.Linq.ContentModelEntity.Default;
 					}
 				}
 				/// <summary>
 				/// Nullable boolean like default and layered. Absent and empty both read as null.
 				/// </summary>
-				public class PaddedSemanticsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+				public class PaddedSemanticsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 					public static explicit operator PaddedSemanticsLocalType(System.Xml.Linq.XElement xe) {
 						return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<PaddedSemanticsLocalType>(xe, LinqToXsdTypeManager.Instance);
 					}
@@ -452,7 +452,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+					System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
 						get {
 							// Matching needs the hyphenated, unqualified name exactly as given
 							// here.
@@ -460,21 +460,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+					global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
 						get {
-							return Xml.Schema.Linq.SchemaOrigin.Fragment;
+							return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+					global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
 						get {
 							return LinqToXsdTypeManager.Instance;
 						}
 					}
-					public override Xml.Schema.Linq.XTypedElement Clone() {
-						return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+					public override global::Xml.Schema.Linq.XTypedElement Clone() {
+						return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
 					}
-					global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+					global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
 						return global::Xml.Schema.Linq.ContentModelEntity.Default;
 					}
 				}
@@ -482,7 +482,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 				/// Free text like family. Null means the element is absent, and "" means it is
 				/// present but empty.
 				/// </summary>
-				public class ParentNameLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+				public class ParentNameLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 					public static explicit operator ParentNameLocalType(System.Xml.Linq.XElement xe) {
 						return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ParentNameLocalType>(xe, LinqToXsdTypeManager.Instance);
 					}
@@ -501,31 +501,31 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+					System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
 						get {
 							return System.Xml.Linq.XName.Get("parent-name", "");
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+					global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
 						get {
-							return Xml.Schema.Linq.SchemaOrigin.Fragment;
+							return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+					global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
 						get {
 							return LinqToXsdTypeManager.Instance;
 						}
 					}
-					public override Xml.Schema.Linq.XTypedElement Clone() {
-						return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+					public override global::Xml.Schema.Linq.XTypedElement Clone() {
+						return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
 					}
-					global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+					global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
 						return global::Xml.Schema.Linq.ContentModelEntity.Default;
 					}
 				}
-				public class PrecisionLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+				public class PrecisionLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 					public static explicit operator PrecisionLocalType(System.Xml.Linq.XElement xe) {
 						return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<PrecisionLocalType>(xe, LinqToXsdTypeManager.Instance);
 					}
@@ -551,31 +551,31 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+					System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
 						get {
 							return System.Xml.Linq.XName.Get("precision", "");
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+					global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
 						get {
-							return Xml.Schema.Linq.SchemaOrigin.Fragment;
+							return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+					global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
 						get {
 							return LinqToXsdTypeManager.Instance;
 						}
 					}
-					public override Xml.Schema.Linq.XTypedElement Clone() {
-						return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+					public override global::Xml.Schema.Linq.XTypedElement Clone() {
+						return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
 					}
-					global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+					global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
 						return global::Xml.Schema.Linq.ContentModelEntity.Default;
 					}
 				}
-				public partial class RemoteAliasLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+				public partial class RemoteAliasLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 					/// <summary>
 					/// Wraps an already parsed remote-alias element through the shared type
 					/// manager.
@@ -602,7 +602,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+					System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
 						get {
 							// Matching uses this unqualified hyphenated name, not the C# type
 							// name.
@@ -610,9 +610,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 						}
 					}
 					[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-					global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+					global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
 						get {
-							return Xml.Schema.Linq.SchemaOrigin.Fragment;
+							return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
 						}
 					}
 				}

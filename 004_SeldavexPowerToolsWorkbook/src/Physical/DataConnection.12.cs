@@ -3,17 +3,17 @@
 using System;
 using System.Xml.Linq;
 using System.Xml.Schema;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 
 namespace Seldavex.PowerTools.Workbook.Physical {
     
     
-    public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+    public partial class DataConnection : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
         [global::System.SerializableAttribute()]
         [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-        public partial class RefreshLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public partial class RefreshLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<DataConnection.RefreshLocalType.RefreshEventLocalType> _refreshEventElements;
@@ -31,10 +31,10 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
             
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
             
             public static explicit operator RefreshLocalType(global::System.Xml.Linq.XElement xe) {
-                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<RefreshLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<RefreshLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
             
             /// <summary>
@@ -49,8 +49,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 // The content model is unordered, so refresh-event children are matched by name,
                 // not by position. The true flag lets the item repeat, which is why RefreshEvent
                 // is a list.
-                contentModel = new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(XName.Get("refresh-event", ""), true)});
+                contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(XName.Get("refresh-event", ""), true)});
             }
             
             public RefreshLocalType() {
@@ -189,16 +189,16 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 			
         }
         
-        public partial class MetadataRecordsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
-            public partial class MetadataRecordLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
-                public partial class RemoteAliasLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public partial class MetadataRecordsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
+            public partial class MetadataRecordLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
+                public partial class RemoteAliasLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     /// <summary>
                     /// Typed wrapper with no TypedValue or conversion operator of its own. The
                     /// class is partial, so any other members are declared elsewhere.
                     /// </summary>
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
                     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             // Every type in this file resolves through the same
                             // LinqToXsdTypeManager singleton, so conversions between typed and
@@ -218,18 +218,18 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                         // The default content model puts no ordering or child constraints on this
                         // element.
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
                 }
                 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
                 [global::System.SerializableAttribute()]
                 [global::System.Diagnostics.DebuggerStepThroughAttribute()]
                 [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-                public class RemoteNameLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public class RemoteNameLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
                     public static explicit operator RemoteNameLocalType(global::System.Xml.Linq.XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<RemoteNameLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<RemoteNameLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
@@ -271,13 +271,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         get {
                             // Fragment origin marks a local type nested in its parent, not a
                             // global schema element.
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
                     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
@@ -290,7 +290,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
                     global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
                 }
                 
@@ -298,11 +298,11 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 [global::System.SerializableAttribute()]
                 [global::System.Diagnostics.DebuggerStepThroughAttribute()]
                 [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-                public class RemoteTypeLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public class RemoteTypeLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
                     public static explicit operator RemoteTypeLocalType(global::System.Xml.Linq.XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<RemoteTypeLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<RemoteTypeLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
@@ -337,13 +337,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                     global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
                     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
@@ -356,7 +356,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
                     global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
                 }
                 
@@ -364,11 +364,11 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 [global::System.SerializableAttribute()]
                 [global::System.Diagnostics.DebuggerStepThroughAttribute()]
                 [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-                public class ScaleLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public class ScaleLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
                     public static explicit operator ScaleLocalType(global::System.Xml.Linq.XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<ScaleLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ScaleLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
@@ -413,13 +413,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                     global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
                     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
@@ -432,7 +432,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
                     global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
                 }
                 
@@ -440,12 +440,12 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 [global::System.SerializableAttribute()]
                 [global::System.Diagnostics.DebuggerStepThroughAttribute()]
                 [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-                public class StatisticsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public class StatisticsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
                     [global::System.SerializableAttribute()]
                     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
                     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-                    public class StatisticLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                    public class StatisticLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                         
                         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _aggregationAttributes;
@@ -455,7 +455,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         
                         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
                         public static explicit operator StatisticLocalType(global::System.Xml.Linq.XElement xe) {
-                            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<StatisticLocalType>(xe, LinqToXsdTypeManager.Instance);
+                            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<StatisticLocalType>(xe, LinqToXsdTypeManager.Instance);
                         }
                         
                         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
@@ -550,13 +550,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                         global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                             get {
-                                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                             }
                         }
                         
                         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
                         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
+                        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                             get {
                                 return LinqToXsdTypeManager.Instance;
                             }
@@ -569,7 +569,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         
                         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
                         global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                            return Xml.Schema.Linq.ContentModelEntity.Default;
+                            return global::Xml.Schema.Linq.ContentModelEntity.Default;
                         }
                     }
                     
@@ -580,11 +580,11 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
                     
                     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                    private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
                     public static explicit operator StatisticsLocalType(global::System.Xml.Linq.XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<StatisticsLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<StatisticsLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
@@ -593,8 +593,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         BuildElementDictionary();
                         // Unordered and repeatable: any number of statistic children in any
                         // position.
-                        contentModel = new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                    new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(XName.Get("statistic", ""), true)});
+                        contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
+                                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(XName.Get("statistic", ""), true)});
                     }
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
@@ -649,13 +649,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                     global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
                     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
@@ -685,11 +685,11 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 [global::System.SerializableAttribute()]
                 [global::System.Diagnostics.DebuggerStepThroughAttribute()]
                 [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-                public class WidthLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public class WidthLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
                     public static explicit operator WidthLocalType(global::System.Xml.Linq.XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<WidthLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<WidthLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
@@ -728,13 +728,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                     global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
                     [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
@@ -747,7 +747,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]
                     global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
                 }
             }

@@ -2,7 +2,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 {
     using System.Xml.Schema;
     using System.Xml.Linq;
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
     using System.Collections.Generic;
     using System;
     using System.Globalization;

@@ -2,7 +2,7 @@ using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 using System;
 using System.Xml.Schema;
 using System.Xml.Linq;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 
 namespace Seldavex.PowerTools.Workbook.Physical
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Linq;
 using System.Xml.Schema;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Xml.Serialization;

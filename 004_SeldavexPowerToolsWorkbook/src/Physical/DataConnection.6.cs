@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Linq;
 using System.Xml.Schema;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 
 namespace Seldavex.PowerTools.Workbook.Physical

@@ -1,7 +1,7 @@
 namespace Seldavex.PowerTools.Workbook.Physical;
 
 
-public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+public partial class DataConnection : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
 {
     /// <summary>
     /// Each property below exposes one XML attribute as a list of values that can each be tied to a
@@ -52,7 +52,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                 }
                 // The existing list object is kept and only its contents are replaced. Callers
                 // holding a reference obtained from an earlier read still see the new values.
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._scriptVersionAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._scriptVersionAttributes, value);
                 return;
             }
         }
@@ -92,7 +92,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._segmentIdAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<int>>.Initialize(this, value, System.Xml.Linq.XName.Get("segment-id", ""), System.Xml.Schema.XmlTypeCode.Int);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<System.Nullable<int>>>(this._segmentIdAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<System.Nullable<int>>>(this._segmentIdAttributes, value);
                 return;
             }
         }
@@ -126,7 +126,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._segmentNameAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("segment-name", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._segmentNameAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._segmentNameAttributes, value);
                 return;
             }
         }
@@ -160,7 +160,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._separatorAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("separator", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._separatorAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._separatorAttributes, value);
                 return;
             }
         }
@@ -197,7 +197,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._serverAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("server", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._serverAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._serverAttributes, value);
                 return;
             }
         }
@@ -231,7 +231,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._serverDsFriendlyNameAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("server-ds-friendly-name", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._serverDsFriendlyNameAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._serverDsFriendlyNameAttributes, value);
                 return;
             }
         }
@@ -269,7 +269,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._serverOAuthAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("server-oauth", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._serverOAuthAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._serverOAuthAttributes, value);
                 return;
             }
         }
@@ -303,7 +303,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._serviceAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("service", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._serviceAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._serviceAttributes, value);
                 return;
             }
         }
@@ -347,7 +347,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._sfPercentValidAttributes = FeatureFlag.XFeatureFlagNullableBooleanAttributeList.Initialize(this, value, System.Xml.Linq.XName.Get("sf-percent-valid", ""), System.Xml.Schema.XmlTypeCode.Boolean, "yes", "no");
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagNullableBooleanAttribute>(this._sfPercentValidAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagNullableBooleanAttribute>(this._sfPercentValidAttributes, value);
                 return;
             }
         }
@@ -381,7 +381,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._sourceCharsetAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("source-charset", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._sourceCharsetAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._sourceCharsetAttributes, value);
                 return;
             }
         }
@@ -421,7 +421,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._sslModeAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("sslmode", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._sslModeAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._sslModeAttributes, value);
                 return;
             }
         }
@@ -455,7 +455,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._standardAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("standard", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._standardAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._standardAttributes, value);
                 return;
             }
         }
@@ -493,7 +493,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._startDateAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("start-date", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._startDateAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._startDateAttributes, value);
                 return;
             }
         }
@@ -531,7 +531,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._tableAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("table", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._tableAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._tableAttributes, value);
                 return;
             }
         }
@@ -567,7 +567,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._tableNameAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("tablename", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._tableNameAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._tableNameAttributes, value);
                 return;
             }
         }
@@ -605,7 +605,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._temporaryAttributes = FeatureFlag.XFeatureFlagNullableBooleanAttributeList.Initialize(this, value, System.Xml.Linq.XName.Get("temporary", ""), System.Xml.Schema.XmlTypeCode.Boolean, "yes", "no");
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagNullableBooleanAttribute>(this._temporaryAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagNullableBooleanAttribute>(this._temporaryAttributes, value);
                 return;
             }
         }
@@ -643,7 +643,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._timeZoneAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("timezone", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._timeZoneAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._timeZoneAttributes, value);
                 return;
             }
         }
@@ -681,7 +681,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._totalResultsAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<int>>.Initialize(this, value, System.Xml.Linq.XName.Get("total-results", ""), System.Xml.Schema.XmlTypeCode.Int);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<System.Nullable<int>>>(this._totalResultsAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<System.Nullable<int>>>(this._totalResultsAttributes, value);
                 return;
             }
         }
@@ -718,7 +718,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._transportTypeAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<int>>.Initialize(this, value, System.Xml.Linq.XName.Get("transport-type", ""), System.Xml.Schema.XmlTypeCode.Int);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<System.Nullable<int>>>(this._transportTypeAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<System.Nullable<int>>>(this._transportTypeAttributes, value);
                 return;
             }
         }
@@ -755,7 +755,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._updateTimeAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("update-time", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._updateTimeAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._updateTimeAttributes, value);
                 return;
             }
         }
@@ -793,7 +793,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._updatedDatabaseAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("updated-database", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._updatedDatabaseAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._updatedDatabaseAttributes, value);
                 return;
             }
         }
@@ -830,7 +830,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                     this._urlQueryAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("urlQuery", ""), System.Xml.Schema.XmlTypeCode.String);
                     return;
                 }
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._urlQueryAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._urlQueryAttributes, value);
                 return;
             }
         }
@@ -872,7 +872,7 @@ public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.
                 }
                 // Replacement keeps the cached list instance, as in the other setters. Only an
                 // assignment of null discards it.
-                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagNullableBooleanAttribute>(this._useNonEmptyCrossJoinAttributes, value);
+                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagNullableBooleanAttribute>(this._useNonEmptyCrossJoinAttributes, value);
                 return;
             }
         }

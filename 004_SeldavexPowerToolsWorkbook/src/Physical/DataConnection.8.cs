@@ -2,7 +2,7 @@ using System.Diagnostics;
 using System.Xml.Linq;
 using System.Xml.Schema;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 
 namespace Seldavex.PowerTools.Workbook.Physical
 {

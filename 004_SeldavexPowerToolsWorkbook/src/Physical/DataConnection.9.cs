@@ -4,7 +4,7 @@ using System.Xml.Linq;
 using System.Diagnostics;
 using System.Xml.Schema;
 using System.Collections.Generic;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 
 using XmlSchema = System.Xml.Schema.XmlSchema;

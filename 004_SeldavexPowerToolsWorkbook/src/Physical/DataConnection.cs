@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Xml.Linq;
 using System.Xml.Schema;
 using System.Xml.XPath;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 
 namespace Seldavex.PowerTools.Workbook.Physical
 {

@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     using System;
     using System.Collections.Generic;
     using System.Xml.Schema;
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
     using System.Xml.Linq;
     
     

@@ -5,9 +5,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
     /// <summary>
     ///XML Schema complex type declaration.
     ///</summary>
-    [Xml.Schema.Linq.SchemaTypeAttribute(NamingMethod=Xml.Schema.Linq.NamingMethod.PascalCase, 
+    [global::Xml.Schema.Linq.SchemaTypeAttribute(NamingMethod=global::Xml.Schema.Linq.NamingMethod.PascalCase, 
         Namespace="")]
-    public class DataConnectionRelationExpression : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+    public class DataConnectionRelationExpression : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
     {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private Physical.FeatureFlag.XFeatureFlagTypedElementList<DataConnectionRelationExpression> _expressionElements;
@@ -19,7 +19,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
         
         /// <summary>
         ///XTypedElement explicit type cast
@@ -29,7 +29,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             // Wraps an existing XElement rather than building a new tree, so edits made through
             // the typed view land in that element. The type manager passed here is the same one
             // reported by TypeManager, which keeps lookups consistent.
-            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<DataConnectionRelationExpression>(xe, LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<DataConnectionRelationExpression>(xe, LinqToXsdTypeManager.Instance);
         }
         
         static DataConnectionRelationExpression()
@@ -90,7 +90,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     }
                     else
                     {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._expressionElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._expressionElements, value);
                     }
                 }
             }
@@ -131,14 +131,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     }
                     else
                     {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._opAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._opAttributes, value);
                     }
                 }
             }
         }
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
         {
             get
             {
@@ -147,7 +147,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
         {
             get
             {
@@ -158,16 +158,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
         }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
         {
             get
             {
-                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
             }
         }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
         {
             get
             {
@@ -178,9 +178,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// <summary>
         /// The copy is a new typed element. This instance and its XML are left as they were.
         /// </summary>
-        public override Xml.Schema.Linq.XTypedElement Clone()
+        public override global::Xml.Schema.Linq.XTypedElement Clone()
         {
-            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
         }
         
         private static void BuildElementDictionary()
@@ -190,7 +190,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             localElementDictionary.Add(System.Xml.Linq.XName.Get("expression", ""), typeof(DataConnectionRelationExpression));
         }
 
-        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
         {
             return contentModel;
         }

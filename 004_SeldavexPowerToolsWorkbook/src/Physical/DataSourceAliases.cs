@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     using System.Xml.Schema;
     using System.Xml.Serialization;
     using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
     
     
     /// <summary>

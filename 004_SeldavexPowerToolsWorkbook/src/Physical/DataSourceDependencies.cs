@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
     using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
 
     /// <summary>
     /// Contains extended properties for columns used in a worksheet.

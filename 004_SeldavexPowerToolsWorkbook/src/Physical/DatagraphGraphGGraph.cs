@@ -6,8 +6,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     using System.Xml.Schema;
     using System;
     using System.Diagnostics;
-    using Xml.Schema.Linq;
-    using Xml.Schema.Linq.CodeGen;
+    using global::Xml.Schema.Linq;
     using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 
     /// <summary>

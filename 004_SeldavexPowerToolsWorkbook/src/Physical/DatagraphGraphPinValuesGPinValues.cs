@@ -4,7 +4,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     ///Represents a &lt;xs:complexType&gt; element in the XML Schema.
     ///See the xs:complexType in the Source Schema component.
     ///</summary>
-    public class DatagraphGraphPinValuesGPinValues : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+    public class DatagraphGraphPinValuesGPinValues : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<PinValueLocalType> _pinValueElements;
@@ -13,12 +13,12 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
         
         public static explicit operator DatagraphGraphPinValuesGPinValues(System.Xml.Linq.XElement xe) {
             // The cast wraps an existing XElement as this typed view through the shared type
             // manager. Changes made through the result act on that same element tree.
-            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<DatagraphGraphPinValuesGPinValues>(xe, LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<DatagraphGraphPinValuesGPinValues>(xe, LinqToXsdTypeManager.Instance);
         }
         
         static DatagraphGraphPinValuesGPinValues() {
@@ -99,7 +99,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     }
                     else {
                         // This replaces every pin-value child with the items of value.
-                        Xml.Schema.Linq.XTypedServices.SetList(_pinValueElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(_pinValueElements, value);
                     }
                 }
             }
@@ -109,7 +109,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         ///Gets the local element dictionary.
         ///</summary>
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
             get {
                 // The dictionary returned here is the one shared static instance for the type.
                 // Callers that modify it affect every instance.
@@ -121,7 +121,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         ///Gets the schema type name.
         ///</summary>
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
                 // This schema name, pin-values with an empty namespace, is what the type manager
                 // matches against the element name in the file. It must stay in step with the
@@ -134,11 +134,11 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         ///Gets a value indicating whether an instance is user or system created.
         ///</summary>
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
                 // Fragment marks this as a type generated from a fragment of the schema rather
                 // than a top-level document type.
-                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
             }
         }
         
@@ -146,7 +146,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         ///Gets the Type Manager instance.
         ///</summary>
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 // All types in this file share the single LinqToXsdTypeManager instance, so casts
                 // and list wrappers resolve against the same type map.
@@ -154,11 +154,11 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
         }
         
-        public override Xml.Schema.Linq.XTypedElement Clone() {
+        public override global::Xml.Schema.Linq.XTypedElement Clone() {
             // The copy is made through CloneXTypedElement, which copies the whole subtree
             // including every pin-value child. Edits to the clone do not reach this element's
             // tree.
-            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
         }
         
         /// <summary>
@@ -170,7 +170,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             localElementDictionary.Add(System.Xml.Linq.XName.Get("pin-value", ""), typeof(PinValueLocalType));
         }
         
-        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
             // The model built in the static constructor is returned, so every instance shares one
             // object.
             return contentModel;
@@ -180,7 +180,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         ///Represents an anonymous &lt;xs:complexType&gt; element in the XSD schema.
         ///See the xs:complexType in the Source Schema component.
         ///</summary>
-        public class PinValueLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public class PinValueLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<DatagraphIntLocalType> _datagraphIntElements;
@@ -210,12 +210,12 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
             
             public static explicit operator PinValueLocalType(System.Xml.Linq.XElement xe) {
                 // This wraps an existing pin-value XElement so its datagraph children can be read
                 // and edited through the typed lists.
-                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<PinValueLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<PinValueLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
             
             static PinValueLocalType() {
@@ -293,7 +293,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             // SetList replaces the current datagraph-int children with the items
                             // in value. The wrapper object that callers already hold stays the
                             // same, so it sees the new contents.
-                            Xml.Schema.Linq.XTypedServices.SetList(_datagraphIntElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(_datagraphIntElements, value);
                         }
                     }
                 }
@@ -322,7 +322,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _datagraphFloatElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<DatagraphFloatLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("datagraph-float", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList(_datagraphFloatElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(_datagraphFloatElements, value);
                         }
                     }
                 }
@@ -351,7 +351,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _datagraphBoolElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<DatagraphBoolLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("datagraph-bool", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList(_datagraphBoolElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(_datagraphBoolElements, value);
                         }
                     }
                 }
@@ -380,7 +380,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _datagraphStringElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<DatagraphStringLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("datagraph-string", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList(_datagraphStringElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(_datagraphStringElements, value);
                         }
                     }
                 }
@@ -409,7 +409,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _datagraphZoneElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<DatagraphZoneLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("datagraph-zone", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList(_datagraphZoneElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(_datagraphZoneElements, value);
                         }
                     }
                 }
@@ -438,7 +438,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _datagraphFieldElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<DatagraphFieldLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("datagraph-field", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList(_datagraphFieldElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(_datagraphFieldElements, value);
                         }
                     }
                 }
@@ -467,7 +467,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _datagraphDatetimeElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<DatagraphDatetimeLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("datagraph-datetime", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList(_datagraphDatetimeElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(_datagraphDatetimeElements, value);
                         }
                     }
                 }
@@ -502,7 +502,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _idAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("id", ""), System.Xml.Schema.XmlTypeCode.String);
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList(_idAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(_idAttributes, value);
                         }
                     }
                 }
@@ -512,7 +512,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             ///Gets the local element dictionary.
             ///</summary>
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                 get {
                     // This is also the shared static dictionary, filled once by
                     // BuildElementDictionary.
@@ -524,7 +524,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             ///Gets the schema type name.
             ///</summary>
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                 get {
                     // This type maps to elements named pin-value with no namespace.
                     return System.Xml.Linq.XName.Get("pin-value", "");
@@ -535,10 +535,10 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             ///Gets a value indicating whether an instance is user or system created.
             ///</summary>
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                 get {
                     // This type is also reported as a schema fragment.
-                    return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                 }
             }
             
@@ -546,16 +546,16 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             ///Gets the Type Manager instance.
             ///</summary>
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
                     // This returns the same shared type manager used by the lists and casts above.
                     return LinqToXsdTypeManager.Instance;
                 }
             }
             
-            public override Xml.Schema.Linq.XTypedElement Clone() {
+            public override global::Xml.Schema.Linq.XTypedElement Clone() {
                 // Cloning a pin-value copies its datagraph children and its id attribute together.
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
             }
             
             /// <summary>
@@ -574,7 +574,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 localElementDictionary.Add(System.Xml.Linq.XName.Get("datagraph-datetime", ""), typeof(System.Collections.Generic.IList<>));
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                 // This returns the shared model that lists the seven value kinds.
                 return contentModel;
             }
@@ -583,7 +583,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             ///Represents an anonymous &lt;xs:complexType&gt; element in the XSD schema.
             ///See the xs:complexType in the Source Schema component.
             ///</summary>
-            public class DatagraphIntLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public class DatagraphIntLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<int>> _valueAttributes;
@@ -591,7 +591,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 public static explicit operator DatagraphIntLocalType(System.Xml.Linq.XElement xe) {
                     // This wraps a datagraph-int XElement so its value attribute can be read as
                     // int?.
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<DatagraphIntLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<DatagraphIntLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
                 
                 /// <summary>
@@ -631,7 +631,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             else {
                                 // Later assignments replace the attribute's content through the
                                 // existing wrapper.
-                                Xml.Schema.Linq.XTypedServices.SetList(_valueAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(_valueAttributes, value);
                             }
                         }
                     }
@@ -641,7 +641,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets the schema type name.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         // This type maps to datagraph-int elements with no namespace.
                         return System.Xml.Linq.XName.Get("datagraph-int", "");
@@ -652,9 +652,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets a value indicating whether an instance is user or system created.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
-                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
                 
@@ -662,21 +662,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets the Type Manager instance.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return LinqToXsdTypeManager.Instance;
                     }
                 }
                 
-                public override Xml.Schema.Linq.XTypedElement Clone() {
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
                     // The copy carries the value attribute.
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                 }
                 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                     // A datagraph-int holds attributes only and no child elements, so the default
                     // content model is enough.
-                    return Xml.Schema.Linq.ContentModelEntity.Default;
+                    return global::Xml.Schema.Linq.ContentModelEntity.Default;
                 }
             }
             
@@ -684,7 +684,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             ///Represents an anonymous &lt;xs:complexType&gt; element in the XSD schema.
             ///See the xs:complexType in the Source Schema component.
             ///</summary>
-            public class DatagraphFloatLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public class DatagraphFloatLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<decimal>> _valueAttributes;
@@ -692,7 +692,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 public static explicit operator DatagraphFloatLocalType(System.Xml.Linq.XElement xe) {
                     // This wraps a datagraph-float XElement so its value attribute can be read as
                     // decimal?.
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<DatagraphFloatLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<DatagraphFloatLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
                 
                 /// <summary>
@@ -728,7 +728,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 _valueAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<decimal>>.Initialize(this, value, System.Xml.Linq.XName.Get("value", ""), System.Xml.Schema.XmlTypeCode.Decimal);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(_valueAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(_valueAttributes, value);
                             }
                         }
                     }
@@ -738,7 +738,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets the schema type name.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         // This type maps to datagraph-float elements with no namespace.
                         return System.Xml.Linq.XName.Get("datagraph-float", "");
@@ -749,9 +749,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets a value indicating whether an instance is user or system created.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
-                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
                 
@@ -759,19 +759,19 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets the Type Manager instance.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return LinqToXsdTypeManager.Instance;
                     }
                 }
                 
-                public override Xml.Schema.Linq.XTypedElement Clone() {
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                 }
                 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                     // A datagraph-float is attribute-only, so it uses the default content model.
-                    return Xml.Schema.Linq.ContentModelEntity.Default;
+                    return global::Xml.Schema.Linq.ContentModelEntity.Default;
                 }
             }
             
@@ -779,7 +779,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             ///Represents an anonymous &lt;xs:complexType&gt; element in the XSD schema.
             ///See the xs:complexType in the Source Schema component.
             ///</summary>
-            public class DatagraphBoolLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public class DatagraphBoolLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _valueAttributes;
@@ -787,7 +787,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 public static explicit operator DatagraphBoolLocalType(System.Xml.Linq.XElement xe) {
                     // This wraps a datagraph-bool XElement. Its value attribute is exposed as
                     // string.
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<DatagraphBoolLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<DatagraphBoolLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
                 
                 /// <summary>
@@ -822,7 +822,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 _valueAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("value", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(_valueAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(_valueAttributes, value);
                             }
                         }
                     }
@@ -832,7 +832,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets the schema type name.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         // This type maps to datagraph-bool elements with no namespace.
                         return System.Xml.Linq.XName.Get("datagraph-bool", "");
@@ -843,9 +843,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets a value indicating whether an instance is user or system created.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
-                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
                 
@@ -853,19 +853,19 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets the Type Manager instance.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return LinqToXsdTypeManager.Instance;
                     }
                 }
                 
-                public override Xml.Schema.Linq.XTypedElement Clone() {
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                 }
                 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                     // A datagraph-bool is attribute-only, so it uses the default content model.
-                    return Xml.Schema.Linq.ContentModelEntity.Default;
+                    return global::Xml.Schema.Linq.ContentModelEntity.Default;
                 }
             }
             
@@ -873,13 +873,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             ///Represents an anonymous &lt;xs:complexType&gt; element in the XSD schema.
             ///See the xs:complexType in the Source Schema component.
             ///</summary>
-            public class DatagraphStringLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public class DatagraphStringLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _valueAttributes;
                 
                 public static explicit operator DatagraphStringLocalType(System.Xml.Linq.XElement xe) {
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<DatagraphStringLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<DatagraphStringLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
                 
                 /// <summary>
@@ -912,7 +912,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 _valueAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("value", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(_valueAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(_valueAttributes, value);
                             }
                         }
                     }
@@ -922,7 +922,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets the schema type name.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         // This type maps to datagraph-string elements with no namespace.
                         return System.Xml.Linq.XName.Get("datagraph-string", "");
@@ -933,9 +933,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets a value indicating whether an instance is user or system created.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
-                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
                 
@@ -943,19 +943,19 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets the Type Manager instance.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return LinqToXsdTypeManager.Instance;
                     }
                 }
                 
-                public override Xml.Schema.Linq.XTypedElement Clone() {
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                 }
                 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                     // A datagraph-string is attribute-only, so it uses the default content model.
-                    return Xml.Schema.Linq.ContentModelEntity.Default;
+                    return global::Xml.Schema.Linq.ContentModelEntity.Default;
                 }
             }
             
@@ -963,7 +963,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             ///Represents an anonymous &lt;xs:complexType&gt; element in the XSD schema.
             ///See the xs:complexType in the Source Schema component.
             ///</summary>
-            public class DatagraphZoneLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public class DatagraphZoneLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _dashboardAttributes;
@@ -974,7 +974,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 public static explicit operator DatagraphZoneLocalType(System.Xml.Linq.XElement xe) {
                     // This wraps a datagraph-zone XElement. It exposes the dashboard and zone-id
                     // attributes.
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<DatagraphZoneLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<DatagraphZoneLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
                 
                 /// <summary>
@@ -1009,7 +1009,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 _dashboardAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("dashboard", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(_dashboardAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(_dashboardAttributes, value);
                             }
                         }
                     }
@@ -1042,7 +1042,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 _zoneIdAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<int>>.Initialize(this, value, System.Xml.Linq.XName.Get("zone-id", ""), System.Xml.Schema.XmlTypeCode.Int);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(_zoneIdAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(_zoneIdAttributes, value);
                             }
                         }
                     }
@@ -1052,7 +1052,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets the schema type name.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         // This type maps to datagraph-zone elements with no namespace.
                         return System.Xml.Linq.XName.Get("datagraph-zone", "");
@@ -1063,9 +1063,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets a value indicating whether an instance is user or system created.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
-                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
                 
@@ -1073,21 +1073,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets the Type Manager instance.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return LinqToXsdTypeManager.Instance;
                     }
                 }
                 
-                public override Xml.Schema.Linq.XTypedElement Clone() {
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
                     // The copy carries both the dashboard and zone-id attributes.
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                 }
                 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                     // A datagraph-zone carries only the dashboard and zone-id attributes, so it
                     // uses the default content model.
-                    return Xml.Schema.Linq.ContentModelEntity.Default;
+                    return global::Xml.Schema.Linq.ContentModelEntity.Default;
                 }
             }
             
@@ -1095,13 +1095,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             ///Represents an anonymous &lt;xs:complexType&gt; element in the XSD schema.
             ///See the xs:complexType in the Source Schema component.
             ///</summary>
-            public class DatagraphFieldLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public class DatagraphFieldLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _valueAttributes;
                 
                 public static explicit operator DatagraphFieldLocalType(System.Xml.Linq.XElement xe) {
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<DatagraphFieldLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<DatagraphFieldLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
                 
                 /// <summary>
@@ -1134,7 +1134,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 _valueAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("value", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(_valueAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(_valueAttributes, value);
                             }
                         }
                     }
@@ -1144,7 +1144,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets the schema type name.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         // This type maps to datagraph-field elements with no namespace.
                         return System.Xml.Linq.XName.Get("datagraph-field", "");
@@ -1155,9 +1155,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets a value indicating whether an instance is user or system created.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
-                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
                 
@@ -1165,19 +1165,19 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets the Type Manager instance.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return LinqToXsdTypeManager.Instance;
                     }
                 }
                 
-                public override Xml.Schema.Linq.XTypedElement Clone() {
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                 }
                 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                     // A datagraph-field is attribute-only, so it uses the default content model.
-                    return Xml.Schema.Linq.ContentModelEntity.Default;
+                    return global::Xml.Schema.Linq.ContentModelEntity.Default;
                 }
             }
             
@@ -1185,14 +1185,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             ///Represents an anonymous &lt;xs:complexType&gt; element in the XSD schema.
             ///See the xs:complexType in the Source Schema component.
             ///</summary>
-            public class DatagraphDatetimeLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public class DatagraphDatetimeLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _valueAttributes;
                 
                 public static explicit operator DatagraphDatetimeLocalType(System.Xml.Linq.XElement xe) {
                     // This wraps a datagraph-datetime XElement. Its value stays a string.
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<DatagraphDatetimeLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<DatagraphDatetimeLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
                 
                 /// <summary>
@@ -1227,7 +1227,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 _valueAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("value", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(_valueAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(_valueAttributes, value);
                             }
                         }
                     }
@@ -1237,7 +1237,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets the schema type name.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         // This type maps to datagraph-datetime elements with no namespace.
                         return System.Xml.Linq.XName.Get("datagraph-datetime", "");
@@ -1248,9 +1248,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets a value indicating whether an instance is user or system created.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
-                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
                 
@@ -1258,20 +1258,20 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Gets the Type Manager instance.
                 ///</summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return LinqToXsdTypeManager.Instance;
                     }
                 }
                 
-                public override Xml.Schema.Linq.XTypedElement Clone() {
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                 }
                 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                     // A datagraph-datetime is attribute-only, so it uses the default content
                     // model.
-                    return Xml.Schema.Linq.ContentModelEntity.Default;
+                    return global::Xml.Schema.Linq.ContentModelEntity.Default;
                 }
             }
         }

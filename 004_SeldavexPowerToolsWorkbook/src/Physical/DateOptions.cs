@@ -5,9 +5,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
     /// <summary>
     ///XML Schema complex type declaration.
     ///</summary>
-    [Xml.Schema.Linq.SchemaTypeAttribute(NamingMethod=Xml.Schema.Linq.NamingMethod.PascalCase, 
+    [global::Xml.Schema.Linq.SchemaTypeAttribute(NamingMethod=global::Xml.Schema.Linq.NamingMethod.PascalCase, 
         Namespace="")]
-    public class DateOptions : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+    public class DateOptions : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
     {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _fiscalYearStartAttributes;
@@ -21,7 +21,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         public static explicit operator DateOptions(System.Xml.Linq.XElement xe)
         {
             // Wraps an existing "date-options" element in place, using the shared type manager.
-            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<DateOptions>(xe, LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<DateOptions>(xe, LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -66,7 +66,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     }
                     else
                     {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._fiscalYearStartAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._fiscalYearStartAttributes, value);
                     }
                 }
             }
@@ -107,14 +107,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     }
                     else
                     {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._startOfWeekAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._startOfWeekAttributes, value);
                     }
                 }
             }
         }
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
         {
             get
             {
@@ -125,16 +125,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
         }
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
         {
             get
             {
-                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
             }
         }
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
         {
             get
             {
@@ -145,15 +145,15 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// <summary>
         /// Returns a new typed copy and leaves the source element untouched.
         /// </summary>
-        public override Xml.Schema.Linq.XTypedElement Clone()
+        public override global::Xml.Schema.Linq.XTypedElement Clone()
         {
-            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
         }
 
-        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
         {
             // Default is used because this type declares no child elements.
-            return Xml.Schema.Linq.ContentModelEntity.Default;
+            return global::Xml.Schema.Linq.ContentModelEntity.Default;
         }
     }
 }

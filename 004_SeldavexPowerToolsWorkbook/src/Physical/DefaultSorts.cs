@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
     using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
 
     /// <summary>
     /// Contains sorting configuration for a field in a worksheet.

@@ -3,7 +3,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     /// Typed view over a "projection" element whose only child content is repeated "hierarchy"
     /// elements; reads and writes go straight through to the wrapped XML.
     /// </summary>
-    public class Dimensionality: Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+    public class Dimensionality: global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Dimensionality.HierarchyLocalType> _hierarchyElements;
@@ -12,14 +12,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 
         /// <summary>
         /// Wraps an existing XElement through the shared type manager, so edits made through the
         /// result change that element rather than a copy.
         /// </summary>
         public static explicit operator Dimensionality(System.Xml.Linq.XElement xe) {
-            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Dimensionality>(xe, LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Dimensionality>(xe, LinqToXsdTypeManager.Instance);
         }
 
         /// <summary>
@@ -33,9 +33,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             // Unordered sequence holding one item, "hierarchy" with the flag set to true, which
             // the library reads as an item that may repeat.
             contentModel =
-                new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(
-                    new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(
+                new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(
+                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(
                                 System.Xml.Linq.XName.Get("hierarchy", ""), true)});
         }
 
@@ -82,7 +82,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 System.Xml.Linq.XName.Get("hierarchy", ""));
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<Dimensionality.HierarchyLocalType>(
+                        global::Xml.Schema.Linq.XTypedServices.SetList<Dimensionality.HierarchyLocalType>(
                             this._hierarchyElements, value);
                     }
                 }
@@ -90,7 +90,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
             get {
                 return localElementDictionary;
             }
@@ -100,7 +100,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// Element name this type binds to when wrapping or serializing.
         /// </summary>
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
                 return System.Xml.Linq.XName.Get("projection", "");
             }
@@ -111,14 +111,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// element.
         /// </summary>
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
             }
         }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 return LinqToXsdTypeManager.Instance;
             }
@@ -130,8 +130,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// <returns>
         /// A deep copy of this instance.
         /// </returns>
-        public override Xml.Schema.Linq.XTypedElement Clone() {
-            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+        public override global::Xml.Schema.Linq.XTypedElement Clone() {
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
         }
 
 
@@ -143,7 +143,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             Dimensionality.localElementDictionary.Add(System.Xml.Linq.XName.Get("hierarchy", ""), typeof(Dimensionality.HierarchyLocalType));
         }
 
-        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
             return contentModel;
         }
 
@@ -151,7 +151,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// Typed view of a single "hierarchy" element. It has no child elements and exposes only
         /// the "name" and "level-flags" attributes.
         /// </summary>
-        public class HierarchyLocalType: Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public class HierarchyLocalType: global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _levelFlagsAttributes;
@@ -160,7 +160,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _nameAttributes;
 
             public static explicit operator HierarchyLocalType(System.Xml.Linq.XElement xe) {
-                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<HierarchyLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<HierarchyLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
 
             public HierarchyLocalType(): 
@@ -200,7 +200,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     System.Xml.Schema.XmlTypeCode.String);
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(
+                            global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(
                                 this._levelFlagsAttributes, value);
                         }
                     }
@@ -235,7 +235,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     System.Xml.Schema.XmlTypeCode.String);
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(
+                            global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(
                                 this._nameAttributes, value);
                         }
                     }
@@ -243,21 +243,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
 
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                 get {
                     return System.Xml.Linq.XName.Get("hierarchy", "");
                 }
             }
 
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                 get {
-                    return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                 }
             }
 
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
                     return LinqToXsdTypeManager.Instance;
                 }
@@ -269,16 +269,16 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             /// <returns>
             /// A deep copy of this instance.
             /// </returns>
-            public override Xml.Schema.Linq.XTypedElement Clone() {
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+            public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
             }
 
             /// <summary>
             /// The default content model fits here because this element has no child elements to
             /// order or validate.
             /// </summary>
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                return Xml.Schema.Linq.ContentModelEntity.Default;
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                return global::Xml.Schema.Linq.ContentModelEntity.Default;
             }
 
         }

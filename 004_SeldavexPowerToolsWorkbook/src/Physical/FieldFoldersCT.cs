@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     /// <summary>
     ///Class FieldFoldersCT.
     ///</summary>
-    public class FieldFoldersCT : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+    public class FieldFoldersCT : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
         /// <summary>
         /// Stays null until Folder is first read or assigned, which is why every access path checks
@@ -22,7 +22,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
         
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
         
         /// <summary>
         ///.ctor
@@ -39,7 +39,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         public static explicit operator FieldFoldersCT(System.Xml.Linq.XElement xe) {
             // Wraps an existing XElement rather than copying it, so edits through the typed view
             // change that element.
-            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<FieldFoldersCT>(xe, LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<FieldFoldersCT>(xe, LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -81,21 +81,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._folderElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<FolderLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("folder", ""));
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FolderLocalType>(this._folderElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FolderLocalType>(this._folderElements, value);
                     }
                 }
             }
         }
         
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
             get {
                 return localElementDictionary;
             }
         }
         
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
                 // The schema name is "folders-common" while the children are named "folder"; this
                 // type wraps the container, not an individual folder.
@@ -104,25 +104,25 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         }
         
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
             }
         }
         
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 return LinqToXsdTypeManager.Instance;
             }
         }
         
         /// <summary>
-        ///This method is capable of a deep copy of an <see cref= "Xml.Schema.Linq.XTypedElement"/>.
+        ///This method is capable of a deep copy of an <see cref= "global::Xml.Schema.Linq.XTypedElement"/>.
         ///</summary>
-        public override Xml.Schema.Linq.XTypedElement Clone() {
+        public override global::Xml.Schema.Linq.XTypedElement Clone() {
             // Deep copy through the library, so the clone shares no XML nodes with this instance.
-            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<FieldFoldersCT>(this);
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<FieldFoldersCT>(this);
         }
         
         private static void BuildElementDictionary() {
@@ -132,7 +132,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             localElementDictionary.Add(System.Xml.Linq.XName.Get("folder", ""), typeof(FolderLocalType));
         }
         
-        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
             return contentModel;
         }
         
@@ -151,7 +151,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// <summary>
         ///Class FolderLocalType.
         ///</summary>
-        public class FolderLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public class FolderLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<FolderItemLocalType> _folderItemElements;
@@ -166,7 +166,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
             
             /// <summary>
             ///.ctor
@@ -180,7 +180,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             ///Casting Explicit Operator from XElement.
             ///</summary>
             public static explicit operator FolderLocalType(System.Xml.Linq.XElement xe) {
-                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<FolderLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<FolderLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
             
             /// <summary>
@@ -218,7 +218,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._folderItemElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<FolderItemLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("folder-item", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<FolderItemLocalType>(this._folderItemElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<FolderItemLocalType>(this._folderItemElements, value);
                         }
                     }
                 }
@@ -230,7 +230,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             /// <example>
             ///If the associated attribute is missing, you can add the attribute with <c>Add</c> method.
             ///<code>
-            ///Xml.Schema.Linq.XSmartAttribute smartLayeredAttribute = xTypedParent.Layered.Add(((bool?)(false)));
+            ///global::Xml.Schema.Linq.XSmartAttribute smartLayeredAttribute = xTypedParent.Layered.Add(((bool?)(false)));
             ///</code>
             ///</example>
             public Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<bool>> Layered {
@@ -258,7 +258,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._layeredAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<bool>>.Initialize(this, value, System.Xml.Linq.XName.Get("layered", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<System.Nullable<bool>>>(this._layeredAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<System.Nullable<bool>>>(this._layeredAttributes, value);
                         }
                     }
                 }
@@ -270,7 +270,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             /// <example>
             ///If the associated attribute is missing, you can add the attribute with <c>Add</c> method.
             ///<code>
-            ///Xml.Schema.Linq.XSmartAttribute smartNameAttribute = xTypedParent.Name.Add(((string)(xsdStringStrVar)));
+            ///global::Xml.Schema.Linq.XSmartAttribute smartNameAttribute = xTypedParent.Name.Add(((string)(xsdStringStrVar)));
             ///</code>
             ///</example>
             public Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> Name {
@@ -298,21 +298,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._nameAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("name", ""), System.Xml.Schema.XmlTypeCode.String);
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
                         }
                     }
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                 get {
                     return localElementDictionary;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                 get {
                     // Schema name for a single folder, matching the child name registered by the
                     // outer type.
@@ -321,25 +321,25 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                 get {
-                    return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
                     return LinqToXsdTypeManager.Instance;
                 }
             }
             
             /// <summary>
-            ///This method is capable of a deep copy of an <see cref= "Xml.Schema.Linq.XTypedElement"/>.
+            ///This method is capable of a deep copy of an <see cref= "global::Xml.Schema.Linq.XTypedElement"/>.
             ///</summary>
-            public override Xml.Schema.Linq.XTypedElement Clone() {
+            public override global::Xml.Schema.Linq.XTypedElement Clone() {
                 // Deep copy of this folder together with its items and attributes.
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<FolderLocalType>(this);
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<FolderLocalType>(this);
             }
             
             private static void BuildElementDictionary() {
@@ -348,7 +348,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 localElementDictionary.Add(System.Xml.Linq.XName.Get("folder-item", ""), typeof(FolderItemLocalType));
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                 return contentModel;
             }
             
@@ -366,7 +366,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             /// <summary>
             ///Class FolderItemLocalType.
             ///</summary>
-            public class FolderItemLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public class FolderItemLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 /// <summary>
                 /// Null until Name is first read or assigned.
@@ -381,7 +381,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 ///Casting Explicit Operator from XElement.
                 ///</summary>
                 public static explicit operator FolderItemLocalType(System.Xml.Linq.XElement xe) {
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<FolderItemLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<FolderItemLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
                 
                 /// <summary>
@@ -390,7 +390,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 /// <example>
                 ///If the associated attribute is missing, you can add the attribute with <c>Add</c> method.
                 ///<code>
-                ///Xml.Schema.Linq.XSmartAttribute smartNameAttribute = xTypedParent.Name.Add(((string)(xsdStringStrVar)));
+                ///global::Xml.Schema.Linq.XSmartAttribute smartNameAttribute = xTypedParent.Name.Add(((string)(xsdStringStrVar)));
                 ///</code>
                 ///</example>
                 public Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> Name {
@@ -418,7 +418,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._nameAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("name", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
                             }
                         }
                     }
@@ -430,7 +430,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 /// <example>
                 ///If the associated attribute is missing, you can add the attribute with <c>Add</c> method.
                 ///<code>
-                ///Xml.Schema.Linq.XSmartAttribute smartTypeAttribute = xTypedParent.Type.Add(((string)(xsdStringStrVar)));
+                ///global::Xml.Schema.Linq.XSmartAttribute smartTypeAttribute = xTypedParent.Type.Add(((string)(xsdStringStrVar)));
                 ///</code>
                 ///</example>
                 public Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> Type {
@@ -457,14 +457,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._typeAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("type", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._typeAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._typeAttributes, value);
                             }
                         }
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         // Must match the "folder-item" name that FolderLocalType registers and
                         // maps to this type.
@@ -473,32 +473,32 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 }
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
-                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return LinqToXsdTypeManager.Instance;
                     }
                 }
                 
                 /// <summary>
-                ///This method is capable of a deep copy of an <see cref= "Xml.Schema.Linq.XTypedElement"/>.
+                ///This method is capable of a deep copy of an <see cref= "global::Xml.Schema.Linq.XTypedElement"/>.
                 ///</summary>
-                public override Xml.Schema.Linq.XTypedElement Clone() {
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
                     // Deep copy of the item including both attribute lists.
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<FolderItemLocalType>(this);
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<FolderItemLocalType>(this);
                 }
                 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                     // Items have no child elements, so the library's default content model is
                     // returned rather than a static one; there is no element dictionary for this
                     // type.
-                    return Xml.Schema.Linq.ContentModelEntity.Default;
+                    return global::Xml.Schema.Linq.ContentModelEntity.Default;
                 }
             }
         }

@@ -6,7 +6,7 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 
 
 namespace Seldavex.PowerTools.Workbook.Physical {

@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     using System.Xml.Linq;
     using System.Xml.Serialization;
     using System.Collections;
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
     using Seldavex.PowerTools.Workbook;

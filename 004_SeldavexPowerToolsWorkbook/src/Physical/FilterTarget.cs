@@ -2,7 +2,7 @@ using System;
 using System.Xml.Linq;
 using System.Diagnostics;
 using System.Xml.Schema;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 
 namespace Seldavex.PowerTools.Workbook.Physical
 {

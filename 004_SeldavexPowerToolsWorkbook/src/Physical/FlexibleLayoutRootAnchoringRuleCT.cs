@@ -2,8 +2,7 @@ using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 using System;
 using System.Xml.Linq;
 using System.Xml.Schema;
-using Xml.Schema.Linq;
-using Xml.Schema.Linq.CodeGen;
+using global::Xml.Schema.Linq;
 
 namespace Seldavex.PowerTools.Workbook.Physical
 {

@@ -4,8 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml.Linq;
 using System.Xml.Schema;
-using Xml.Schema.Linq;
-using Xml.Schema.Linq.CodeGen;
+using global::Xml.Schema.Linq;
 
 namespace Seldavex.PowerTools.Workbook.Physical
 {

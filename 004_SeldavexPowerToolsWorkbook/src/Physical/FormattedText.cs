@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     using System.Xml.Schema;
     using System.Xml.XPath;
     using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
 
     /// <summary>
     /// A block of formatted text is a list of "run" children with no attributes of its own. The

@@ -13,7 +13,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     using Seldavex.PowerTools.Workbook.Physical.Filters;
     using Seldavex.PowerTools.Workbook.Physical.SetCct;
     using Seldavex.PowerTools.Workbook.XmlNames;
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
     
     
     /// <summary>

@@ -4,7 +4,7 @@ using System.Xml.Linq;
 using System.Xml.XPath;
 using System.Xml.Schema;
 using System.Diagnostics;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 
 #pragma warning disable 1591

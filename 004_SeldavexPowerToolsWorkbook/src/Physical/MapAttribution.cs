@@ -143,7 +143,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         this._copyrightStringAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("copyright-string", ""), global::System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._copyrightStringAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._copyrightStringAttributes, value);
                     }
                 }
             }
@@ -204,7 +204,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         this._copyrightUrlAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("copyright-url", ""), global::System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._copyrightUrlAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._copyrightUrlAttributes, value);
                     }
                 }
             }
@@ -265,7 +265,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         this._shortCopyrightStringAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("short-copyright-string", ""), global::System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._shortCopyrightStringAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._shortCopyrightStringAttributes, value);
                     }
                 }
             }
@@ -307,7 +307,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
-            return Xml.Schema.Linq.ContentModelEntity.Default;
+            return global::Xml.Schema.Linq.ContentModelEntity.Default;
         }
     }
 }

@@ -169,7 +169,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         this._mapLayerStyleElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<MapStyle.MapLayerStyleLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("map-layer-style", ""));
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<MapStyle.MapLayerStyleLocalType>(this._mapLayerStyleElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<MapStyle.MapLayerStyleLocalType>(this._mapLayerStyleElements, value);
                     }
                 }
             }
@@ -230,7 +230,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         this._displayNameAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("display-name", ""), global::System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._displayNameAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._displayNameAttributes, value);
                     }
                 }
             }
@@ -291,7 +291,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         this._nameAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("name", ""), global::System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
                     }
                 }
             }
@@ -352,7 +352,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         this._waitTileColorAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("wait-tile-color", ""), global::System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._waitTileColorAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._waitTileColorAttributes, value);
                     }
                 }
             }
@@ -550,7 +550,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             this._nameAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("name", ""), global::System.Xml.Schema.XmlTypeCode.String);
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
                         }
                     }
                 }
@@ -611,7 +611,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             this._requestStringAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("request-string", ""), global::System.Xml.Schema.XmlTypeCode.String);
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._requestStringAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._requestStringAttributes, value);
                         }
                     }
                 }
@@ -653,7 +653,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             [System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
             global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                return Xml.Schema.Linq.ContentModelEntity.Default;
+                return global::Xml.Schema.Linq.ContentModelEntity.Default;
             }
         }
     }

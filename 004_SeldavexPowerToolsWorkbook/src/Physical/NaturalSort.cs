@@ -2,7 +2,7 @@ using System;
 using System.Xml.Linq;
 using System.Xml.Schema;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 
 namespace Seldavex.PowerTools.Workbook.Physical
 {
@@ -99,7 +99,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 		}
 
 		[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-		XName Xml.Schema.Linq.IXMetaData.SchemaName
+		XName global::Xml.Schema.Linq.IXMetaData.SchemaName
 		{
 			get
 			{

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Xml.Schema;
 using System.Xml.Linq;
 
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 
 namespace Seldavex.PowerTools.Workbook.Physical

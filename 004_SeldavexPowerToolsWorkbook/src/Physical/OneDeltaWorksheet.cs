@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     /// child kind and the "name" attribute are exposed as a feature-flag-aware list. The lists are
     /// bound to this element, so editing a list edits the underlying XML.
     /// </summary>
-    public class OneDeltaWorksheet : Xml.Schema.Linq.XTypedElement, ISortOptionsElement, Xml.Schema.Linq.IXMetaData
+    public class OneDeltaWorksheet : global::Xml.Schema.Linq.XTypedElement, ISortOptionsElement, global::Xml.Schema.Linq.IXMetaData
     {
         /// <summary>
         /// Each backing field stays null until its property is first read or set. Setting a
@@ -65,7 +65,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
         
         /// <summary>
         /// Wraps an existing XElement without copying it, using the shared type manager. Changes
@@ -73,7 +73,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// </summary>
         public static explicit operator OneDeltaWorksheet(System.Xml.Linq.XElement xe)
         {
-            return  Xml.Schema.Linq.XTypedServices.ToXTypedElement<OneDeltaWorksheet>(xe, LinqToXsdTypeManager.Instance);
+            return  global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<OneDeltaWorksheet>(xe, LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -92,22 +92,22 @@ namespace Seldavex.PowerTools.Workbook.Physical
             // together. The second argument is true for exactly those names that
             // BuildElementDictionary maps to a concrete element type rather than to the open
             // IList<> type.
-            contentModel = new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                        new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("datasource-dependencies", ""), false),
-                        new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("columns", ""), false),
-                        new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("rows", ""), false),
-                        new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("filter", ""), true),
-                        new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("clear-sort", ""), true),
-                        new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("computed-sort", ""), true),
-                        new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("manual-sort", ""), true),
-                        new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("natural-sort", ""), true),
-                        new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("alphabetic-sort", ""), true),
-                        new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("annotations", ""), false),
-                        new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("style", ""), true),
-                        new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("shelf-sort-deltas", ""), false),
-                        new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("current-page", ""), false),
-                        new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("selection-collection", ""), false),
-                        new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("highlight", ""), false)});
+            contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
+                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("datasource-dependencies", ""), false),
+                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("columns", ""), false),
+                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("rows", ""), false),
+                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("filter", ""), true),
+                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("clear-sort", ""), true),
+                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("computed-sort", ""), true),
+                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("manual-sort", ""), true),
+                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("natural-sort", ""), true),
+                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("alphabetic-sort", ""), true),
+                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("annotations", ""), false),
+                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("style", ""), true),
+                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("shelf-sort-deltas", ""), false),
+                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("current-page", ""), false),
+                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("selection-collection", ""), false),
+                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("highlight", ""), false)});
         }
         
         /// <summary>
@@ -149,7 +149,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 // it.
                 if ((this._dataSourceDependenciesElements == null))
                 {
-                    this._dataSourceDependenciesElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.DataSourceDependenciesLocalType>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("datasource-dependencies", ""));
+                    this._dataSourceDependenciesElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.DataSourceDependenciesLocalType>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("datasource-dependencies", ""));
                 }
                 return this._dataSourceDependenciesElements;
             }
@@ -173,13 +173,13 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     // this element under the "datasource-dependencies" name.
                     if ((this._dataSourceDependenciesElements == null))
                     {
-                        this._dataSourceDependenciesElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.DataSourceDependenciesLocalType>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("datasource-dependencies", ""));
+                        this._dataSourceDependenciesElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.DataSourceDependenciesLocalType>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("datasource-dependencies", ""));
                     }
                     else
                     {
                         // A later assignment reuses the bound list and replaces its contents with
                         // those of the value.
-                        Xml.Schema.Linq.XTypedServices.SetList<OneDeltaWorksheet.DataSourceDependenciesLocalType>(this._dataSourceDependenciesElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<OneDeltaWorksheet.DataSourceDependenciesLocalType>(this._dataSourceDependenciesElements, value);
                     }
                 }
             }
@@ -195,7 +195,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             {
                 if ((this._columnsElements == null))
                 {
-                    this._columnsElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<FlipboardTableColumns>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("columns", ""));
+                    this._columnsElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<FlipboardTableColumns>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("columns", ""));
                 }
                 return this._columnsElements;
             }
@@ -214,11 +214,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._columnsElements == null))
                     {
-                        this._columnsElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<FlipboardTableColumns>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("columns", ""));
+                        this._columnsElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<FlipboardTableColumns>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("columns", ""));
                     }
                     else
                     {
-                        Xml.Schema.Linq.XTypedServices.SetList<FlipboardTableColumns>(this._columnsElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FlipboardTableColumns>(this._columnsElements, value);
                     }
                 }
             }
@@ -234,7 +234,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             {
                 if ((this._rowsElements == null))
                 {
-                    this._rowsElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<FlipboardTableColumns>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("rows", ""));
+                    this._rowsElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<FlipboardTableColumns>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("rows", ""));
                 }
                 return this._rowsElements;
             }
@@ -253,11 +253,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._rowsElements == null))
                     {
-                        this._rowsElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<FlipboardTableColumns>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("rows", ""));
+                        this._rowsElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<FlipboardTableColumns>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("rows", ""));
                     }
                     else
                     {
-                        Xml.Schema.Linq.XTypedServices.SetList<FlipboardTableColumns>(this._rowsElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FlipboardTableColumns>(this._rowsElements, value);
                     }
                 }
             }
@@ -272,7 +272,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             {
                 if ((this._filterElements == null))
                 {
-                    this._filterElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<FlipboardFilterSettings>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("filter", ""));
+                    this._filterElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<FlipboardFilterSettings>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("filter", ""));
                 }
                 return this._filterElements;
             }
@@ -291,11 +291,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._filterElements == null))
                     {
-                        this._filterElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<FlipboardFilterSettings>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("filter", ""));
+                        this._filterElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<FlipboardFilterSettings>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("filter", ""));
                     }
                     else
                     {
-                        Xml.Schema.Linq.XTypedServices.SetList<FlipboardFilterSettings>(this._filterElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FlipboardFilterSettings>(this._filterElements, value);
                     }
                 }
             }
@@ -310,7 +310,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             {
                 if ((this._clearSortElements == null))
                 {
-                    this._clearSortElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.ClearSortLocalType>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("clear-sort", ""));
+                    this._clearSortElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.ClearSortLocalType>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("clear-sort", ""));
                 }
                 return this._clearSortElements;
             }
@@ -329,11 +329,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._clearSortElements == null))
                     {
-                        this._clearSortElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.ClearSortLocalType>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("clear-sort", ""));
+                        this._clearSortElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.ClearSortLocalType>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("clear-sort", ""));
                     }
                     else
                     {
-                        Xml.Schema.Linq.XTypedServices.SetList<OneDeltaWorksheet.ClearSortLocalType>(this._clearSortElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<OneDeltaWorksheet.ClearSortLocalType>(this._clearSortElements, value);
                     }
                 }
             }
@@ -349,7 +349,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             {
                 if ((this._computedSortElements == null))
                 {
-                    this._computedSortElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ComputedSort>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("computed-sort", ""));
+                    this._computedSortElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ComputedSort>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("computed-sort", ""));
                 }
                 return this._computedSortElements;
             }
@@ -368,11 +368,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._computedSortElements == null))
                     {
-                        this._computedSortElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ComputedSort>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("computed-sort", ""));
+                        this._computedSortElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ComputedSort>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("computed-sort", ""));
                     }
                     else
                     {
-                        Xml.Schema.Linq.XTypedServices.SetList<ComputedSort>(this._computedSortElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<ComputedSort>(this._computedSortElements, value);
                     }
                 }
             }
@@ -387,7 +387,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             {
                 if ((this._manualSortElements == null))
                 {
-                    this._manualSortElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ManualSort>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("manual-sort", ""));
+                    this._manualSortElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ManualSort>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("manual-sort", ""));
                 }
                 return this._manualSortElements;
             }
@@ -406,11 +406,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._manualSortElements == null))
                     {
-                        this._manualSortElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ManualSort>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("manual-sort", ""));
+                        this._manualSortElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ManualSort>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("manual-sort", ""));
                     }
                     else
                     {
-                        Xml.Schema.Linq.XTypedServices.SetList<ManualSort>(this._manualSortElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<ManualSort>(this._manualSortElements, value);
                     }
                 }
             }
@@ -425,7 +425,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             {
                 if ((this._naturalSortElements == null))
                 {
-                    this._naturalSortElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<NaturalSort>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("natural-sort", ""));
+                    this._naturalSortElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<NaturalSort>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("natural-sort", ""));
                 }
                 return this._naturalSortElements;
             }
@@ -444,11 +444,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._naturalSortElements == null))
                     {
-                        this._naturalSortElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<NaturalSort>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("natural-sort", ""));
+                        this._naturalSortElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<NaturalSort>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("natural-sort", ""));
                     }
                     else
                     {
-                        Xml.Schema.Linq.XTypedServices.SetList<NaturalSort>(this._naturalSortElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<NaturalSort>(this._naturalSortElements, value);
                     }
                 }
             }
@@ -463,7 +463,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             {
                 if ((this._alphabeticSortElements == null))
                 {
-                    this._alphabeticSortElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<AlphabeticSort>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("alphabetic-sort", ""));
+                    this._alphabeticSortElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<AlphabeticSort>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("alphabetic-sort", ""));
                 }
                 return this._alphabeticSortElements;
             }
@@ -482,11 +482,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._alphabeticSortElements == null))
                     {
-                        this._alphabeticSortElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<AlphabeticSort>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("alphabetic-sort", ""));
+                        this._alphabeticSortElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<AlphabeticSort>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("alphabetic-sort", ""));
                     }
                     else
                     {
-                        Xml.Schema.Linq.XTypedServices.SetList<AlphabeticSort>(this._alphabeticSortElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<AlphabeticSort>(this._alphabeticSortElements, value);
                     }
                 }
             }
@@ -501,7 +501,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             {
                 if ((this._annotationsElements == null))
                 {
-                    this._annotationsElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<FlipboardAnnotations>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("annotations", ""));
+                    this._annotationsElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<FlipboardAnnotations>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("annotations", ""));
                 }
                 return this._annotationsElements;
             }
@@ -520,11 +520,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._annotationsElements == null))
                     {
-                        this._annotationsElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<FlipboardAnnotations>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("annotations", ""));
+                        this._annotationsElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<FlipboardAnnotations>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("annotations", ""));
                     }
                     else
                     {
-                        Xml.Schema.Linq.XTypedServices.SetList<FlipboardAnnotations>(this._annotationsElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FlipboardAnnotations>(this._annotationsElements, value);
                     }
                 }
             }
@@ -539,7 +539,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             {
                 if ((this._styleElements == null))
                 {
-                    this._styleElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<StylesheetStyle>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("style", ""));
+                    this._styleElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<StylesheetStyle>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("style", ""));
                 }
                 return this._styleElements;
             }
@@ -558,11 +558,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._styleElements == null))
                     {
-                        this._styleElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<StylesheetStyle>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("style", ""));
+                        this._styleElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<StylesheetStyle>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("style", ""));
                     }
                     else
                     {
-                        Xml.Schema.Linq.XTypedServices.SetList<StylesheetStyle>(this._styleElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<StylesheetStyle>(this._styleElements, value);
                     }
                 }
             }
@@ -578,7 +578,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             {
                 if ((this._shelfSortDeltasElements == null))
                 {
-                    this._shelfSortDeltasElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.ShelfSortDeltasLocalType>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("shelf-sort-deltas", ""));
+                    this._shelfSortDeltasElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.ShelfSortDeltasLocalType>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("shelf-sort-deltas", ""));
                 }
                 return this._shelfSortDeltasElements;
             }
@@ -597,11 +597,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._shelfSortDeltasElements == null))
                     {
-                        this._shelfSortDeltasElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.ShelfSortDeltasLocalType>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("shelf-sort-deltas", ""));
+                        this._shelfSortDeltasElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.ShelfSortDeltasLocalType>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("shelf-sort-deltas", ""));
                     }
                     else
                     {
-                        Xml.Schema.Linq.XTypedServices.SetList<OneDeltaWorksheet.ShelfSortDeltasLocalType>(this._shelfSortDeltasElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<OneDeltaWorksheet.ShelfSortDeltasLocalType>(this._shelfSortDeltasElements, value);
                     }
                 }
             }
@@ -616,7 +616,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             {
                 if ((this._currentPageElements == null))
                 {
-                    this._currentPageElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.CurrentPageLocalType>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("current-page", ""));
+                    this._currentPageElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.CurrentPageLocalType>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("current-page", ""));
                 }
                 return this._currentPageElements;
             }
@@ -635,11 +635,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._currentPageElements == null))
                     {
-                        this._currentPageElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.CurrentPageLocalType>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("current-page", ""));
+                        this._currentPageElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.CurrentPageLocalType>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("current-page", ""));
                     }
                     else
                     {
-                        Xml.Schema.Linq.XTypedServices.SetList<OneDeltaWorksheet.CurrentPageLocalType>(this._currentPageElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<OneDeltaWorksheet.CurrentPageLocalType>(this._currentPageElements, value);
                     }
                 }
             }
@@ -654,7 +654,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             {
                 if ((this._selectionCollectionElements == null))
                 {
-                    this._selectionCollectionElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SelectionCollection>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("selection-collection", ""));
+                    this._selectionCollectionElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SelectionCollection>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("selection-collection", ""));
                 }
                 return this._selectionCollectionElements;
             }
@@ -673,11 +673,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._selectionCollectionElements == null))
                     {
-                        this._selectionCollectionElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SelectionCollection>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("selection-collection", ""));
+                        this._selectionCollectionElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SelectionCollection>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("selection-collection", ""));
                     }
                     else
                     {
-                        Xml.Schema.Linq.XTypedServices.SetList<SelectionCollection>(this._selectionCollectionElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<SelectionCollection>(this._selectionCollectionElements, value);
                     }
                 }
             }
@@ -692,7 +692,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             {
                 if ((this._highlightElements == null))
                 {
-                    this._highlightElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<HighlightSpecification>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("highlight", ""));
+                    this._highlightElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<HighlightSpecification>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("highlight", ""));
                 }
                 return this._highlightElements;
             }
@@ -711,11 +711,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._highlightElements == null))
                     {
-                        this._highlightElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<HighlightSpecification>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("highlight", ""));
+                        this._highlightElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<HighlightSpecification>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("highlight", ""));
                     }
                     else
                     {
-                        Xml.Schema.Linq.XTypedServices.SetList<HighlightSpecification>(this._highlightElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<HighlightSpecification>(this._highlightElements, value);
                     }
                 }
             }
@@ -732,7 +732,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 // Bound to the "name" attribute of this element the first time it is read.
                 if ((this._nameAttributes == null))
                 {
-                    this._nameAttributes = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>(((Xml.Schema.Linq.XTypedElement)(this)), System.Xml.Linq.XName.Get("name", ""), System.Xml.Schema.XmlTypeCode.String);
+                    this._nameAttributes = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>(((global::Xml.Schema.Linq.XTypedElement)(this)), System.Xml.Linq.XName.Get("name", ""), System.Xml.Schema.XmlTypeCode.String);
                 }
                 return this._nameAttributes;
             }
@@ -758,7 +758,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     else
                     {
                         // Replaces the values of the existing attribute list in place.
-                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
                     }
                 }
             }
@@ -769,7 +769,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// instance for every worksheet.
         /// </summary>
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
         {
             get
             {
@@ -782,7 +782,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// name this type reads and writes.
         /// </summary>
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
         {
             get
             {
@@ -794,16 +794,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// Marks the type as coming from a schema fragment and not a global schema type.
         /// </summary>
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
         {
             get
             {
-                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
             }
         }
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
         {
             get
             {
@@ -814,9 +814,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// <summary>
         /// Deep copy through the library, producing a new typed element of the same type.
         /// </summary>
-        public override Xml.Schema.Linq.XTypedElement Clone()
+        public override global::Xml.Schema.Linq.XTypedElement Clone()
         {
-            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<OneDeltaWorksheet>(this);
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<OneDeltaWorksheet>(this);
         }
         
         /// <summary>
@@ -846,7 +846,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// <summary>
         /// Returns the unordered-sequence model that was built once in the static constructor.
         /// </summary>
-        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
         {
             return contentModel;
         }
@@ -856,7 +856,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// The "datasource-dependencies" child. It lists repeated "column" and "column-instance"
         /// elements, and a "datasource" attribute says which data source they belong to.
         /// </summary>
-        public class DataSourceDependenciesLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+        public class DataSourceDependenciesLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Column> _columnElements;
@@ -871,11 +871,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
             private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
             
             public static explicit operator DataSourceDependenciesLocalType(System.Xml.Linq.XElement xe)
             {
-                return  Xml.Schema.Linq.XTypedServices.ToXTypedElement<DataSourceDependenciesLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return  global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<DataSourceDependenciesLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
             
             /// <summary>
@@ -886,9 +886,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
             {
                 localElementDictionary = new  System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
                 BuildElementDictionary();
-                contentModel = new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("column", ""), true),
-                            new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("column-instance", ""), true)});
+                contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("column", ""), true),
+                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("column-instance", ""), true)});
             }
             
             /// <summary>
@@ -909,7 +909,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._columnElements == null))
                     {
-                        this._columnElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Column>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("column", ""));
+                        this._columnElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Column>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("column", ""));
                     }
                     return this._columnElements;
                 }
@@ -927,11 +927,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     {
                         if ((this._columnElements == null))
                         {
-                            this._columnElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Column>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("column", ""));
+                            this._columnElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Column>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("column", ""));
                         }
                         else
                         {
-                            Xml.Schema.Linq.XTypedServices.SetList<Column>(this._columnElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<Column>(this._columnElements, value);
                         }
                     }
                 }
@@ -947,7 +947,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._columnInstanceElements == null))
                     {
-                        this._columnInstanceElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ColumnInstance>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("column-instance", ""));
+                        this._columnInstanceElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ColumnInstance>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("column-instance", ""));
                     }
                     return this._columnInstanceElements;
                 }
@@ -965,11 +965,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     {
                         if ((this._columnInstanceElements == null))
                         {
-                            this._columnInstanceElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ColumnInstance>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("column-instance", ""));
+                            this._columnInstanceElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ColumnInstance>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("column-instance", ""));
                         }
                         else
                         {
-                            Xml.Schema.Linq.XTypedServices.SetList<ColumnInstance>(this._columnInstanceElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<ColumnInstance>(this._columnInstanceElements, value);
                         }
                     }
                 }
@@ -984,7 +984,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._dataSourceAttributes == null))
                     {
-                        this._dataSourceAttributes = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>(((Xml.Schema.Linq.XTypedElement)(this)), System.Xml.Linq.XName.Get("datasource", ""), System.Xml.Schema.XmlTypeCode.String);
+                        this._dataSourceAttributes = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>(((global::Xml.Schema.Linq.XTypedElement)(this)), System.Xml.Linq.XName.Get("datasource", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     return this._dataSourceAttributes;
                 }
@@ -1006,14 +1006,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         }
                         else
                         {
-                            Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._dataSourceAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._dataSourceAttributes, value);
                         }
                     }
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
             {
                 get
                 {
@@ -1022,7 +1022,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
             {
                 get
                 {
@@ -1032,16 +1032,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
             {
                 get
                 {
-                    return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
             {
                 get
                 {
@@ -1049,9 +1049,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
             }
             
-            public override Xml.Schema.Linq.XTypedElement Clone()
+            public override global::Xml.Schema.Linq.XTypedElement Clone()
             {
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<DataSourceDependenciesLocalType>(this);
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<DataSourceDependenciesLocalType>(this);
             }
             
             /// <summary>
@@ -1064,7 +1064,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 localElementDictionary.Add(System.Xml.Linq.XName.Get("column-instance", ""), typeof(ColumnInstance));
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
             {
                 return contentModel;
             }
@@ -1076,14 +1076,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// The "clear-sort" child. It has only a "column" attribute and no child elements, so it
         /// needs no dictionary, no order registration and no static constructor.
         /// </summary>
-        public class ClearSortLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+        public class ClearSortLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _columnAttributes;
             
             public static explicit operator ClearSortLocalType(System.Xml.Linq.XElement xe)
             {
-                return  Xml.Schema.Linq.XTypedServices.ToXTypedElement<ClearSortLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return  global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ClearSortLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
             
             /// <summary>
@@ -1102,7 +1102,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._columnAttributes == null))
                     {
-                        this._columnAttributes = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>(((Xml.Schema.Linq.XTypedElement)(this)), System.Xml.Linq.XName.Get("column", ""), System.Xml.Schema.XmlTypeCode.String);
+                        this._columnAttributes = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>(((global::Xml.Schema.Linq.XTypedElement)(this)), System.Xml.Linq.XName.Get("column", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     return this._columnAttributes;
                 }
@@ -1125,14 +1125,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         }
                         else
                         {
-                            Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._columnAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._columnAttributes, value);
                         }
                     }
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
             {
                 get
                 {
@@ -1141,16 +1141,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
             {
                 get
                 {
-                    return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
             {
                 get
                 {
@@ -1158,17 +1158,17 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
             }
             
-            public override Xml.Schema.Linq.XTypedElement Clone()
+            public override global::Xml.Schema.Linq.XTypedElement Clone()
             {
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ClearSortLocalType>(this);
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ClearSortLocalType>(this);
             }
             
             /// <summary>
             /// The default content model is enough because this element has no children.
             /// </summary>
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
             {
-                return Xml.Schema.Linq.ContentModelEntity.Default;
+                return global::Xml.Schema.Linq.ContentModelEntity.Default;
             }
         }
         #endregion
@@ -1178,7 +1178,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// The "shelf-sort-deltas" child. It groups regular shelf sorts, single-value-per-nest
         /// shelf sorts and cleared shelf sorts, in that order.
         /// </summary>
-        public class ShelfSortDeltasLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+        public class ShelfSortDeltasLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ShelfSortListGShelfSorts> _shelfSortsElements;
@@ -1193,11 +1193,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
             private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
             
             public static explicit operator ShelfSortDeltasLocalType(System.Xml.Linq.XElement xe)
             {
-                return  Xml.Schema.Linq.XTypedServices.ToXTypedElement<ShelfSortDeltasLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return  global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ShelfSortDeltasLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
             
             /// <summary>
@@ -1208,10 +1208,10 @@ namespace Seldavex.PowerTools.Workbook.Physical
             {
                 localElementDictionary = new  System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
                 BuildElementDictionary();
-                contentModel = new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("shelf-sorts", ""), false),
-                            new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("single-value-per-nest-shelf-sorts", ""), false),
-                            new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("clear-shelf-sorts", ""), false)});
+                contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("shelf-sorts", ""), false),
+                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("single-value-per-nest-shelf-sorts", ""), false),
+                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("clear-shelf-sorts", ""), false)});
             }
             
             /// <summary>
@@ -1234,7 +1234,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._shelfSortsElements == null))
                     {
-                        this._shelfSortsElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ShelfSortListGShelfSorts>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("shelf-sorts", ""));
+                        this._shelfSortsElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ShelfSortListGShelfSorts>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("shelf-sorts", ""));
                     }
                     return this._shelfSortsElements;
                 }
@@ -1252,11 +1252,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     {
                         if ((this._shelfSortsElements == null))
                         {
-                            this._shelfSortsElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ShelfSortListGShelfSorts>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("shelf-sorts", ""));
+                            this._shelfSortsElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ShelfSortListGShelfSorts>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("shelf-sorts", ""));
                         }
                         else
                         {
-                            Xml.Schema.Linq.XTypedServices.SetList<ShelfSortListGShelfSorts>(this._shelfSortsElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<ShelfSortListGShelfSorts>(this._shelfSortsElements, value);
                         }
                     }
                 }
@@ -1271,7 +1271,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._singleValuePerNestShelfSortsElements == null))
                     {
-                        this._singleValuePerNestShelfSortsElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SingleValuePerNestShelfSortListGSingleValuePerNestShelfSorts>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("single-value-per-nest-shelf-sorts", ""));
+                        this._singleValuePerNestShelfSortsElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SingleValuePerNestShelfSortListGSingleValuePerNestShelfSorts>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("single-value-per-nest-shelf-sorts", ""));
                     }
                     return this._singleValuePerNestShelfSortsElements;
                 }
@@ -1289,11 +1289,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     {
                         if ((this._singleValuePerNestShelfSortsElements == null))
                         {
-                            this._singleValuePerNestShelfSortsElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SingleValuePerNestShelfSortListGSingleValuePerNestShelfSorts>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("single-value-per-nest-shelf-sorts", ""));
+                            this._singleValuePerNestShelfSortsElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SingleValuePerNestShelfSortListGSingleValuePerNestShelfSorts>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("single-value-per-nest-shelf-sorts", ""));
                         }
                         else
                         {
-                            Xml.Schema.Linq.XTypedServices.SetList<SingleValuePerNestShelfSortListGSingleValuePerNestShelfSorts>(this._singleValuePerNestShelfSortsElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<SingleValuePerNestShelfSortListGSingleValuePerNestShelfSorts>(this._singleValuePerNestShelfSortsElements, value);
                         }
                     }
                 }
@@ -1308,7 +1308,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._clearShelfSortsElements == null))
                     {
-                        this._clearShelfSortsElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.ShelfSortDeltasLocalType.ClearShelfSortsLocalType>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("clear-shelf-sorts", ""));
+                        this._clearShelfSortsElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.ShelfSortDeltasLocalType.ClearShelfSortsLocalType>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("clear-shelf-sorts", ""));
                     }
                     return this._clearShelfSortsElements;
                 }
@@ -1326,18 +1326,18 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     {
                         if ((this._clearShelfSortsElements == null))
                         {
-                            this._clearShelfSortsElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.ShelfSortDeltasLocalType.ClearShelfSortsLocalType>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("clear-shelf-sorts", ""));
+                            this._clearShelfSortsElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.ShelfSortDeltasLocalType.ClearShelfSortsLocalType>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("clear-shelf-sorts", ""));
                         }
                         else
                         {
-                            Xml.Schema.Linq.XTypedServices.SetList<OneDeltaWorksheet.ShelfSortDeltasLocalType.ClearShelfSortsLocalType>(this._clearShelfSortsElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<OneDeltaWorksheet.ShelfSortDeltasLocalType.ClearShelfSortsLocalType>(this._clearShelfSortsElements, value);
                         }
                     }
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
             {
                 get
                 {
@@ -1346,7 +1346,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
             {
                 get
                 {
@@ -1355,16 +1355,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
             {
                 get
                 {
-                    return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
             {
                 get
                 {
@@ -1372,9 +1372,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
             }
             
-            public override Xml.Schema.Linq.XTypedElement Clone()
+            public override global::Xml.Schema.Linq.XTypedElement Clone()
             {
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ShelfSortDeltasLocalType>(this);
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ShelfSortDeltasLocalType>(this);
             }
             
             /// <summary>
@@ -1387,7 +1387,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 localElementDictionary.Add(System.Xml.Linq.XName.Get("clear-shelf-sorts", ""), typeof(System.Collections.Generic.IList<>));
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
             {
                 return contentModel;
             }
@@ -1397,7 +1397,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             /// The "clear-shelf-sorts" element. It holds only repeated "clear-shelf-sort-v2"
             /// children.
             /// </summary>
-            public class ClearShelfSortsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+            public class ClearShelfSortsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
             {
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.ShelfSortDeltasLocalType.ClearShelfSortsLocalType.ClearShelfSortV2LocalType> _clearShelfSortV2Elements;
@@ -1406,11 +1406,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                 
                 public static explicit operator ClearShelfSortsLocalType(System.Xml.Linq.XElement xe)
                 {
-                    return  Xml.Schema.Linq.XTypedServices.ToXTypedElement<ClearShelfSortsLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return  global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ClearShelfSortsLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
                 
                 /// <summary>
@@ -1421,8 +1421,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     localElementDictionary = new  System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
                     BuildElementDictionary();
-                    contentModel = new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("clear-shelf-sort-v2", ""), true)});
+                    contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
+                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("clear-shelf-sort-v2", ""), true)});
                 }
                 
                 public ClearShelfSortsLocalType()
@@ -1439,7 +1439,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     {
                         if ((this._clearShelfSortV2Elements == null))
                         {
-                            this._clearShelfSortV2Elements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.ShelfSortDeltasLocalType.ClearShelfSortsLocalType.ClearShelfSortV2LocalType>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("clear-shelf-sort-v2", ""));
+                            this._clearShelfSortV2Elements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.ShelfSortDeltasLocalType.ClearShelfSortsLocalType.ClearShelfSortV2LocalType>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("clear-shelf-sort-v2", ""));
                         }
                         return this._clearShelfSortV2Elements;
                     }
@@ -1457,18 +1457,18 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         {
                             if ((this._clearShelfSortV2Elements == null))
                             {
-                                this._clearShelfSortV2Elements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.ShelfSortDeltasLocalType.ClearShelfSortsLocalType.ClearShelfSortV2LocalType>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("clear-shelf-sort-v2", ""));
+                                this._clearShelfSortV2Elements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<OneDeltaWorksheet.ShelfSortDeltasLocalType.ClearShelfSortsLocalType.ClearShelfSortV2LocalType>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("clear-shelf-sort-v2", ""));
                             }
                             else
                             {
-                                Xml.Schema.Linq.XTypedServices.SetList<OneDeltaWorksheet.ShelfSortDeltasLocalType.ClearShelfSortsLocalType.ClearShelfSortV2LocalType>(this._clearShelfSortV2Elements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<OneDeltaWorksheet.ShelfSortDeltasLocalType.ClearShelfSortsLocalType.ClearShelfSortV2LocalType>(this._clearShelfSortV2Elements, value);
                             }
                         }
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+                System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
                 {
                     get
                     {
@@ -1477,7 +1477,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                 {
                     get
                     {
@@ -1486,16 +1486,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                 {
                     get
                     {
-                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                 {
                     get
                     {
@@ -1503,9 +1503,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     }
                 }
                 
-                public override Xml.Schema.Linq.XTypedElement Clone()
+                public override global::Xml.Schema.Linq.XTypedElement Clone()
                 {
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ClearShelfSortsLocalType>(this);
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ClearShelfSortsLocalType>(this);
                 }
                 
                 /// <summary>
@@ -1516,7 +1516,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     localElementDictionary.Add(System.Xml.Linq.XName.Get("clear-shelf-sort-v2", ""), typeof(OneDeltaWorksheet.ShelfSortDeltasLocalType.ClearShelfSortsLocalType.ClearShelfSortV2LocalType));
                 }
                 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                 {
                     return contentModel;
                 }
@@ -1526,7 +1526,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 /// One cleared shelf sort, described only by its "dimension",
                 /// "is-on-innermost-dimension" and "shelf" attributes. It has no child elements.
                 /// </summary>
-                public class ClearShelfSortV2LocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                public class ClearShelfSortV2LocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                 {
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                     private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _dimensionAttributes;
@@ -1539,7 +1539,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     
                     public static explicit operator ClearShelfSortV2LocalType(System.Xml.Linq.XElement xe)
                     {
-                        return  Xml.Schema.Linq.XTypedServices.ToXTypedElement<ClearShelfSortV2LocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return  global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ClearShelfSortV2LocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     public ClearShelfSortV2LocalType()
@@ -1552,7 +1552,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         {
                             if ((this._dimensionAttributes == null))
                             {
-                                this._dimensionAttributes = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>(((Xml.Schema.Linq.XTypedElement)(this)), System.Xml.Linq.XName.Get("dimension", ""), System.Xml.Schema.XmlTypeCode.String);
+                                this._dimensionAttributes = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>(((global::Xml.Schema.Linq.XTypedElement)(this)), System.Xml.Linq.XName.Get("dimension", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             return this._dimensionAttributes;
                         }
@@ -1574,7 +1574,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 }
                                 else
                                 {
-                                    Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._dimensionAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._dimensionAttributes, value);
                                 }
                             }
                         }
@@ -1590,7 +1590,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         {
                             if ((this._isOnInnermostDimensionAttributes == null))
                             {
-                                this._isOnInnermostDimensionAttributes = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<bool>>(((Xml.Schema.Linq.XTypedElement)(this)), System.Xml.Linq.XName.Get("is-on-innermost-dimension", ""), System.Xml.Schema.XmlTypeCode.Boolean);
+                                this._isOnInnermostDimensionAttributes = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<bool>>(((global::Xml.Schema.Linq.XTypedElement)(this)), System.Xml.Linq.XName.Get("is-on-innermost-dimension", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                             }
                             return this._isOnInnermostDimensionAttributes;
                         }
@@ -1613,7 +1613,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 }
                                 else
                                 {
-                                    Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<System.Nullable<bool>>>(this._isOnInnermostDimensionAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<System.Nullable<bool>>>(this._isOnInnermostDimensionAttributes, value);
                                 }
                             }
                         }
@@ -1628,7 +1628,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         {
                             if ((this._shelfAttributes == null))
                             {
-                                this._shelfAttributes = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>(((Xml.Schema.Linq.XTypedElement)(this)), System.Xml.Linq.XName.Get("shelf", ""), System.Xml.Schema.XmlTypeCode.String);
+                                this._shelfAttributes = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>(((global::Xml.Schema.Linq.XTypedElement)(this)), System.Xml.Linq.XName.Get("shelf", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             return this._shelfAttributes;
                         }
@@ -1650,14 +1650,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 }
                                 else
                                 {
-                                    Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._shelfAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._shelfAttributes, value);
                                 }
                             }
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                     {
                         get
                         {
@@ -1666,16 +1666,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                     {
                         get
                         {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                     {
                         get
                         {
@@ -1683,17 +1683,17 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         }
                     }
                     
-                    public override Xml.Schema.Linq.XTypedElement Clone()
+                    public override global::Xml.Schema.Linq.XTypedElement Clone()
                     {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ClearShelfSortV2LocalType>(this);
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ClearShelfSortV2LocalType>(this);
                     }
                     
                     /// <summary>
                     /// Default content model, because this element has no children.
                     /// </summary>
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                     {
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
                 }
                 #endregion
@@ -1706,7 +1706,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// <summary>
         /// The "current-page" element. It holds repeated "multibucket" children of type BucketList.
         /// </summary>
-        public class CurrentPageLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+        public class CurrentPageLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<BucketList> _multibucketElements;
@@ -1715,11 +1715,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
             private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
             
             public static explicit operator CurrentPageLocalType(System.Xml.Linq.XElement xe)
             {
-                return  Xml.Schema.Linq.XTypedServices.ToXTypedElement<CurrentPageLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return  global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<CurrentPageLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
             
             /// <summary>
@@ -1729,8 +1729,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
             {
                 localElementDictionary = new  System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
                 BuildElementDictionary();
-                contentModel = new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("multibucket", ""), false)});
+                contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("multibucket", ""), false)});
             }
             
             public CurrentPageLocalType()
@@ -1747,7 +1747,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     if ((this._multibucketElements == null))
                     {
-                        this._multibucketElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<BucketList>(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("multibucket", ""));
+                        this._multibucketElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<BucketList>(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, System.Xml.Linq.XName.Get("multibucket", ""));
                     }
                     return this._multibucketElements;
                 }
@@ -1765,18 +1765,18 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     {
                         if ((this._multibucketElements == null))
                         {
-                            this._multibucketElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<BucketList>.Initialize(((Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("multibucket", ""));
+                            this._multibucketElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<BucketList>.Initialize(((global::Xml.Schema.Linq.XTypedElement)(this)), LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("multibucket", ""));
                         }
                         else
                         {
-                            Xml.Schema.Linq.XTypedServices.SetList<BucketList>(this._multibucketElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<BucketList>(this._multibucketElements, value);
                         }
                     }
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
             {
                 get
                 {
@@ -1785,7 +1785,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
             {
                 get
                 {
@@ -1794,16 +1794,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
             {
                 get
                 {
-                    return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
             {
                 get
                 {
@@ -1811,9 +1811,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
             }
             
-            public override Xml.Schema.Linq.XTypedElement Clone()
+            public override global::Xml.Schema.Linq.XTypedElement Clone()
             {
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<CurrentPageLocalType>(this);
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<CurrentPageLocalType>(this);
             }
             
             /// <summary>
@@ -1825,7 +1825,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 localElementDictionary.Add(System.Xml.Linq.XName.Get("multibucket", ""), typeof(System.Collections.Generic.IList<>));
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
             {
                 return contentModel;
             }

@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     using System.Xml.Schema;
     using System.Diagnostics;
     using System.Collections.Generic;
-    using  Xml.Schema.Linq;
+    using  global::Xml.Schema.Linq;
     
     
     public class SQLExpressionGExpression : XTypedElement, IXMetaData

@@ -8,7 +8,7 @@ using System.Diagnostics;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 
 /// <summary>
 /// Binds a typed Workbook root to the XDocument that holds it, so the typed view and the raw XML
@@ -420,7 +420,7 @@ using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 
 /// <summary>
 /// Equality for workbook windows based on shared names rather than on element content.

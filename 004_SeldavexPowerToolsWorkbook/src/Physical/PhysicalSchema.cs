@@ -1,6 +1,6 @@
 namespace Seldavex.PowerTools.Workbook.Physical {
     using System.Xml.Linq;
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
 
     /// <summary>
     /// An XTypedElement class that wraps the XSD type Tableau.PowerTools.Workbook.Physical&lt;&gt;.PageReference

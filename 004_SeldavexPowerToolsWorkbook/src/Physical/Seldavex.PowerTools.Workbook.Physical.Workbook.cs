@@ -1,7 +1,7 @@
 using System;
 using System.Xml.XPath;
 using System.Xml.Serialization;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using System.Xml.Linq;
 using System.ComponentModel;
 using System.Diagnostics;

@@ -1,11 +1,11 @@
 namespace Seldavex.PowerTools.Workbook.Physical {
     
     
-    public partial class DataConnection : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+    public partial class DataConnection : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
-        public partial class MetadataRecordsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public partial class MetadataRecordsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
-            public partial class MetadataRecordLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public partial class MetadataRecordLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 private static void BuildElementDictionary() {
                     localElementDictionary.Add(System.Xml.Linq.XName.Get("aggregation", ""), typeof(System.Collections.Generic.IList<>));
@@ -34,56 +34,56 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 }
                 
                 /// <summary>
-                /// Gets the <see cref="Xml.Schema.Linq.ContentModelEntity"/>.
+                /// Gets the <see cref="global::Xml.Schema.Linq.ContentModelEntity"/>.
                 /// </summary>
-                /// <returns>The <see cref="Xml.Schema.Linq.ContentModelEntity"/>.</returns>
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                /// <returns>The <see cref="global::Xml.Schema.Linq.ContentModelEntity"/>.</returns>
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                     return contentModel;
                 }
                 
                 /// <remarks/>
-                [Xml.Schema.Linq.XmlSchemaProviderAttribute("Seldavex.PowerTools.Workbook.Physical")]
-                [Xml.Schema.Linq.XmlSchemaMetadataAttribute("aggregation")]
+                [global::Xml.Schema.Linq.XmlSchemaProviderAttribute("Seldavex.PowerTools.Workbook.Physical")]
+                [global::Xml.Schema.Linq.XmlSchemaMetadataAttribute("aggregation")]
                 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Schema.Linq", "7.0.9.0")]
                 [System.Diagnostics.DebuggerStepThroughAttribute()]
                 [System.ComponentModel.DesignerCategoryAttribute("code")]
-                public class AggregationLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public class AggregationLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             return System.Xml.Linq.XName.Get("aggregation", "");
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
                     }
                     
                     /// <summary>
-                    /// Creates and returns a deep copy of the current <see cref="Xml.Schema.Linq.XTypedElement"/>.
+                    /// Creates and returns a deep copy of the current <see cref="global::Xml.Schema.Linq.XTypedElement"/>.
                     /// </summary>
-                    /// <returns>A deep copy of the current <see cref="Xml.Schema.Linq.XTypedElement"/>.</returns>
-                    public override Xml.Schema.Linq.XTypedElement Clone() {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<AggregationLocalType>(this);
+                    /// <returns>A deep copy of the current <see cref="global::Xml.Schema.Linq.XTypedElement"/>.</returns>
+                    public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<AggregationLocalType>(this);
                     }
                     
                     /// <summary>
-                    /// Gets the <see cref="Xml.Schema.Linq.ContentModelEntity"/>.
+                    /// Gets the <see cref="global::Xml.Schema.Linq.ContentModelEntity"/>.
                     /// </summary>
-                    /// <returns>The <see cref="Xml.Schema.Linq.ContentModelEntity"/>.</returns>
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                    /// <returns>The <see cref="global::Xml.Schema.Linq.ContentModelEntity"/>.</returns>
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
                     
                     /// <summary>
@@ -91,7 +91,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     /// </summary>
                     /// <param name="xe">The <see cref="System.Xml.Linq.XElement"/> instance.</param>
                     public static explicit operator AggregationLocalType(System.Xml.Linq.XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<AggregationLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<AggregationLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     /// <summary>
@@ -115,48 +115,48 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 }
                 
                 /// <remarks/>
-                [Xml.Schema.Linq.XmlSchemaProviderAttribute("Seldavex.PowerTools.Workbook.Physical")]
-                [Xml.Schema.Linq.XmlSchemaMetadataAttribute("approx-count")]
+                [global::Xml.Schema.Linq.XmlSchemaProviderAttribute("Seldavex.PowerTools.Workbook.Physical")]
+                [global::Xml.Schema.Linq.XmlSchemaMetadataAttribute("approx-count")]
                 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Schema.Linq", "7.0.9.0")]
                 [System.Diagnostics.DebuggerStepThroughAttribute()]
                 [System.ComponentModel.DesignerCategoryAttribute("code")]
-                public class ApproxCountLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public class ApproxCountLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             return System.Xml.Linq.XName.Get("approx-count", "");
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
                     }
                     
                     /// <summary>
-                    /// Creates and returns a deep copy of the current <see cref="Xml.Schema.Linq.XTypedElement"/>.
+                    /// Creates and returns a deep copy of the current <see cref="global::Xml.Schema.Linq.XTypedElement"/>.
                     /// </summary>
-                    /// <returns>A deep copy of the current <see cref="Xml.Schema.Linq.XTypedElement"/>.</returns>
-                    public override Xml.Schema.Linq.XTypedElement Clone() {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ApproxCountLocalType>(this);
+                    /// <returns>A deep copy of the current <see cref="global::Xml.Schema.Linq.XTypedElement"/>.</returns>
+                    public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ApproxCountLocalType>(this);
                     }
                     
                     /// <summary>
-                    /// Gets the <see cref="Xml.Schema.Linq.ContentModelEntity"/>.
+                    /// Gets the <see cref="global::Xml.Schema.Linq.ContentModelEntity"/>.
                     /// </summary>
-                    /// <returns>The <see cref="Xml.Schema.Linq.ContentModelEntity"/>.</returns>
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                    /// <returns>The <see cref="global::Xml.Schema.Linq.ContentModelEntity"/>.</returns>
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
                     
                     /// <summary>
@@ -164,7 +164,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     /// </summary>
                     /// <param name="xe">The <see cref="System.Xml.Linq.XElement"/> instance.</param>
                     public static explicit operator ApproxCountLocalType(System.Xml.Linq.XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<ApproxCountLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ApproxCountLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     /// <summary>
@@ -191,12 +191,12 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 }
                 
                 /// <remarks/>
-                [Xml.Schema.Linq.XmlSchemaProviderAttribute("Seldavex.PowerTools.Workbook.Physical")]
-                [Xml.Schema.Linq.XmlSchemaMetadataAttribute("attributes")]
+                [global::Xml.Schema.Linq.XmlSchemaProviderAttribute("Seldavex.PowerTools.Workbook.Physical")]
+                [global::Xml.Schema.Linq.XmlSchemaMetadataAttribute("attributes")]
                 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Schema.Linq", "7.0.9.0")]
                 [System.Diagnostics.DebuggerStepThroughAttribute()]
                 [System.ComponentModel.DesignerCategoryAttribute("code")]
-                public class AttributesLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public class AttributesLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
                     private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<AttributeLocalType> _attributeElements;
@@ -205,31 +205,31 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                    private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                    System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                         get {
                             return localElementDictionary;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             return System.Xml.Linq.XName.Get("attributes", "");
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
@@ -253,17 +253,17 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._attributeElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<DataConnection.MetadataRecordsLocalType.MetadataRecordLocalType.AttributesLocalType.AttributeLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("attribute", ""));
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._attributeElements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._attributeElements, value);
                             }
                         }
                     }
                     
                     /// <summary>
-                    /// Creates and returns a deep copy of the current <see cref="Xml.Schema.Linq.XTypedElement"/>.
+                    /// Creates and returns a deep copy of the current <see cref="global::Xml.Schema.Linq.XTypedElement"/>.
                     /// </summary>
-                    /// <returns>A deep copy of the current <see cref="Xml.Schema.Linq.XTypedElement"/>.</returns>
-                    public override Xml.Schema.Linq.XTypedElement Clone() {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<AttributesLocalType>(this);
+                    /// <returns>A deep copy of the current <see cref="global::Xml.Schema.Linq.XTypedElement"/>.</returns>
+                    public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<AttributesLocalType>(this);
                     }
                     
                     private static void BuildElementDictionary() {
@@ -271,10 +271,10 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     }
                     
                     /// <summary>
-                    /// Gets the <see cref="Xml.Schema.Linq.ContentModelEntity"/>.
+                    /// Gets the <see cref="global::Xml.Schema.Linq.ContentModelEntity"/>.
                     /// </summary>
-                    /// <returns>The <see cref="Xml.Schema.Linq.ContentModelEntity"/>.</returns>
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                    /// <returns>The <see cref="global::Xml.Schema.Linq.ContentModelEntity"/>.</returns>
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                         return contentModel;
                     }
                     
@@ -283,7 +283,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     /// </summary>
                     /// <param name="xe">The <see cref="System.Xml.Linq.XElement"/> instance.</param>
                     public static explicit operator AttributesLocalType(System.Xml.Linq.XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<AttributesLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<AttributesLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     static AttributesLocalType() {
@@ -300,12 +300,12 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     }
                     
                     /// <remarks/>
-                    [Xml.Schema.Linq.XmlSchemaProviderAttribute("Seldavex.PowerTools.Workbook.Physical")]
-                    [Xml.Schema.Linq.XmlSchemaMetadataAttribute("attribute")]
+                    [global::Xml.Schema.Linq.XmlSchemaProviderAttribute("Seldavex.PowerTools.Workbook.Physical")]
+                    [global::Xml.Schema.Linq.XmlSchemaMetadataAttribute("attribute")]
                     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Schema.Linq", "7.0.9.0")]
                     [System.Diagnostics.DebuggerStepThroughAttribute()]
                     [System.ComponentModel.DesignerCategoryAttribute("code")]
-                    public class AttributeLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                    public class AttributeLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                         
                         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
                         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _dataTypeAttributes;
@@ -314,40 +314,40 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _nameAttributes;
                         
                         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                             get {
                                 return System.Xml.Linq.XName.Get("attribute", "");
                             }
                         }
                         
                         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                             get {
-                                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                             }
                         }
                         
                         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                             get {
                                 return LinqToXsdTypeManager.Instance;
                             }
                         }
                         
                         /// <summary>
-                        /// Creates and returns a deep copy of the current <see cref="Xml.Schema.Linq.XTypedElement"/>.
+                        /// Creates and returns a deep copy of the current <see cref="global::Xml.Schema.Linq.XTypedElement"/>.
                         /// </summary>
-                        /// <returns>A deep copy of the current <see cref="Xml.Schema.Linq.XTypedElement"/>.</returns>
-                        public override Xml.Schema.Linq.XTypedElement Clone() {
-                            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<AttributeLocalType>(this);
+                        /// <returns>A deep copy of the current <see cref="global::Xml.Schema.Linq.XTypedElement"/>.</returns>
+                        public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<AttributeLocalType>(this);
                         }
                         
                         /// <summary>
-                        /// Gets the <see cref="Xml.Schema.Linq.ContentModelEntity"/>.
+                        /// Gets the <see cref="global::Xml.Schema.Linq.ContentModelEntity"/>.
                         /// </summary>
-                        /// <returns>The <see cref="Xml.Schema.Linq.ContentModelEntity"/>.</returns>
-                        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                            return Xml.Schema.Linq.ContentModelEntity.Default;
+                        /// <returns>The <see cref="global::Xml.Schema.Linq.ContentModelEntity"/>.</returns>
+                        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                            return global::Xml.Schema.Linq.ContentModelEntity.Default;
                         }
                         
                         /// <summary>
@@ -355,7 +355,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         /// </summary>
                         /// <param name="xe">The <see cref="System.Xml.Linq.XElement"/> instance.</param>
                         public static explicit operator AttributeLocalType(System.Xml.Linq.XElement xe) {
-                            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<AttributeLocalType>(xe, LinqToXsdTypeManager.Instance);
+                            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<AttributeLocalType>(xe, LinqToXsdTypeManager.Instance);
                         }
                         
                         /// <summary>
@@ -396,7 +396,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     this._dataTypeAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("datatype", ""), System.Xml.Schema.XmlTypeCode.String);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(this._dataTypeAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(this._dataTypeAttributes, value);
                                 }
                             }
                         }
@@ -420,7 +420,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     this._nameAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("name", ""), System.Xml.Schema.XmlTypeCode.String);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(this._nameAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(this._nameAttributes, value);
                                 }
                             }
                         }
@@ -428,48 +428,48 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 }
                 
                 /// <remarks/>
-                [Xml.Schema.Linq.XmlSchemaProviderAttribute("Seldavex.PowerTools.Workbook.Physical")]
-                [Xml.Schema.Linq.XmlSchemaMetadataAttribute("caption")]
+                [global::Xml.Schema.Linq.XmlSchemaProviderAttribute("Seldavex.PowerTools.Workbook.Physical")]
+                [global::Xml.Schema.Linq.XmlSchemaMetadataAttribute("caption")]
                 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Schema.Linq", "7.0.9.0")]
                 [System.Diagnostics.DebuggerStepThroughAttribute()]
                 [System.ComponentModel.DesignerCategoryAttribute("code")]
-                public class CaptionLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public class CaptionLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             return System.Xml.Linq.XName.Get("caption", "");
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
                     }
                     
                     /// <summary>
-                    /// Creates and returns a deep copy of the current <see cref="Xml.Schema.Linq.XTypedElement"/>.
+                    /// Creates and returns a deep copy of the current <see cref="global::Xml.Schema.Linq.XTypedElement"/>.
                     /// </summary>
-                    /// <returns>A deep copy of the current <see cref="Xml.Schema.Linq.XTypedElement"/>.</returns>
-                    public override Xml.Schema.Linq.XTypedElement Clone() {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<CaptionLocalType>(this);
+                    /// <returns>A deep copy of the current <see cref="global::Xml.Schema.Linq.XTypedElement"/>.</returns>
+                    public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<CaptionLocalType>(this);
                     }
                     
                     /// <summary>
-                    /// Gets the <see cref="Xml.Schema.Linq.ContentModelEntity"/>.
+                    /// Gets the <see cref="global::Xml.Schema.Linq.ContentModelEntity"/>.
                     /// </summary>
-                    /// <returns>The <see cref="Xml.Schema.Linq.ContentModelEntity"/>.</returns>
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                    /// <returns>The <see cref="global::Xml.Schema.Linq.ContentModelEntity"/>.</returns>
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
                     
                     /// <summary>
@@ -477,7 +477,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     /// </summary>
                     /// <param name="xe">The <see cref="System.Xml.Linq.XElement"/> instance.</param>
                     public static explicit operator CaptionLocalType(System.Xml.Linq.XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<CaptionLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<CaptionLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     /// <summary>
@@ -501,48 +501,48 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 }
                 
                 /// <remarks/>
-                [Xml.Schema.Linq.XmlSchemaProviderAttribute("Seldavex.PowerTools.Workbook.Physical")]
-                [Xml.Schema.Linq.XmlSchemaMetadataAttribute("cast-to-local-type")]
+                [global::Xml.Schema.Linq.XmlSchemaProviderAttribute("Seldavex.PowerTools.Workbook.Physical")]
+                [global::Xml.Schema.Linq.XmlSchemaMetadataAttribute("cast-to-local-type")]
                 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Schema.Linq", "7.0.9.0")]
                 [System.Diagnostics.DebuggerStepThroughAttribute()]
                 [System.ComponentModel.DesignerCategoryAttribute("code")]
-                public class CastToLocalTypeLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public class CastToLocalTypeLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             return System.Xml.Linq.XName.Get("cast-to-local-type", "");
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
                     }
                     
                     /// <summary>
-                    /// Creates and returns a deep copy of the current <see cref="Xml.Schema.Linq.XTypedElement"/>.
+                    /// Creates and returns a deep copy of the current <see cref="global::Xml.Schema.Linq.XTypedElement"/>.
                     /// </summary>
-                    /// <returns>A deep copy of the current <see cref="Xml.Schema.Linq.XTypedElement"/>.</returns>
-                    public override Xml.Schema.Linq.XTypedElement Clone() {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<CastToLocalTypeLocalType>(this);
+                    /// <returns>A deep copy of the current <see cref="global::Xml.Schema.Linq.XTypedElement"/>.</returns>
+                    public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<CastToLocalTypeLocalType>(this);
                     }
                     
                     /// <summary>
-                    /// Gets the <see cref="Xml.Schema.Linq.ContentModelEntity"/>.
+                    /// Gets the <see cref="global::Xml.Schema.Linq.ContentModelEntity"/>.
                     /// </summary>
-                    /// <returns>The <see cref="Xml.Schema.Linq.ContentModelEntity"/>.</returns>
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                    /// <returns>The <see cref="global::Xml.Schema.Linq.ContentModelEntity"/>.</returns>
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
                     
                     /// <summary>
@@ -550,7 +550,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     /// </summary>
                     /// <param name="xe">The <see cref="System.Xml.Linq.XElement"/> instance.</param>
                     public static explicit operator CastToLocalTypeLocalType(System.Xml.Linq.XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<CastToLocalTypeLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<CastToLocalTypeLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     /// <summary>
@@ -577,12 +577,12 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 }
                 
                 /// <remarks/>
-                [Xml.Schema.Linq.XmlSchemaProviderAttribute("Seldavex.PowerTools.Workbook.Physical")]
-                [Xml.Schema.Linq.XmlSchemaMetadataAttribute("collation")]
+                [global::Xml.Schema.Linq.XmlSchemaProviderAttribute("Seldavex.PowerTools.Workbook.Physical")]
+                [global::Xml.Schema.Linq.XmlSchemaMetadataAttribute("collation")]
                 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Schema.Linq", "7.0.9.0")]
                 [System.Diagnostics.DebuggerStepThroughAttribute()]
                 [System.ComponentModel.DesignerCategoryAttribute("code")]
-                public class CollationLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public class CollationLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
                     private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<long> _flagAttributes;
@@ -591,40 +591,40 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _nameAttributes;
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             return System.Xml.Linq.XName.Get("collation", "");
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
                     }
                     
                     /// <summary>
-                    /// Creates and returns a deep copy of the current <see cref="Xml.Schema.Linq.XTypedElement"/>.
+                    /// Creates and returns a deep copy of the current <see cref="global::Xml.Schema.Linq.XTypedElement"/>.
                     /// </summary>
-                    /// <returns>A deep copy of the current <see cref="Xml.Schema.Linq.XTypedElement"/>.</returns>
-                    public override Xml.Schema.Linq.XTypedElement Clone() {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<CollationLocalType>(this);
+                    /// <returns>A deep copy of the current <see cref="global::Xml.Schema.Linq.XTypedElement"/>.</returns>
+                    public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<CollationLocalType>(this);
                     }
                     
                     /// <summary>
-                    /// Gets the <see cref="Xml.Schema.Linq.ContentModelEntity"/>.
+                    /// Gets the <see cref="global::Xml.Schema.Linq.ContentModelEntity"/>.
                     /// </summary>
-                    /// <returns>The <see cref="Xml.Schema.Linq.ContentModelEntity"/>.</returns>
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                    /// <returns>The <see cref="global::Xml.Schema.Linq.ContentModelEntity"/>.</returns>
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
                     
                     /// <summary>
@@ -632,7 +632,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     /// </summary>
                     /// <param name="xe">The <see cref="System.Xml.Linq.XElement"/> instance.</param>
                     public static explicit operator CollationLocalType(System.Xml.Linq.XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<CollationLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<CollationLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     /// <summary>
@@ -660,7 +660,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._flagAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<long>.Initialize(this, value, System.Xml.Linq.XName.Get("flag", ""), System.Xml.Schema.XmlTypeCode.Long);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._flagAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._flagAttributes, value);
                             }
                         }
                     }
@@ -684,26 +684,26 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._nameAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("name", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._nameAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._nameAttributes, value);
                             }
                         }
                     }
                 }
                 
                 /// <remarks/>
-                [Xml.Schema.Linq.XmlSchemaProviderAttribute("Seldavex.PowerTools.Workbook.Physical")]
-                [Xml.Schema.Linq.XmlSchemaMetadataAttribute("contains-null")]
+                [global::Xml.Schema.Linq.XmlSchemaProviderAttribute("Seldavex.PowerTools.Workbook.Physical")]
+                [global::Xml.Schema.Linq.XmlSchemaMetadataAttribute("contains-null")]
                 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Schema.Linq", "7.0.9.0")]
                 [System.Diagnostics.DebuggerStepThroughAttribute()]
                 [System.ComponentModel.DesignerCategoryAttribute("code")]
-                public partial class ContainsNullLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public partial class ContainsNullLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     /// <summary>
                     /// Casts the <see cref="System.Xml.Linq.XElement"/> instance to the <see cref="ContainsNullLocalType"/>.
                     /// </summary>
                     /// <param name="xe">The <see cref="System.Xml.Linq.XElement"/> instance.</param>
                     public static explicit operator ContainsNullLocalType(System.Xml.Linq.XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<ContainsNullLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ContainsNullLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     /// <summary>

@@ -6,8 +6,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     using System;
     using System.Collections.Generic;
     using System.Xml.Schema;
-    using Xml.Schema.Linq;
-    using Xml.Schema.Linq.CodeGen;
+    using global::Xml.Schema.Linq;
 
     
     public partial class Workbook : XTypedElement, IXMetaData, IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ISeldavexFileRootElement {

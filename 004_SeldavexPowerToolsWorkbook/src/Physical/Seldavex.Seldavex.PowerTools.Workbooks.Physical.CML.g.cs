@@ -13,7 +13,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     /// <summary>
     /// There are no comments for StylesheetStyle in the schema.
     /// </summary>
-    public class StylesheetStyle : Xml.Schema.Linq.XTypedElement, IStyleLocalType, Xml.Schema.Linq.IXMetaData {
+    public class StylesheetStyle : global::Xml.Schema.Linq.XTypedElement, IStyleLocalType, global::Xml.Schema.Linq.IXMetaData {
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         private XFeatureFlagTypedElementList<StylesheetStyle.StyleRuleLocalType> _styleRuleElements;
         
@@ -24,7 +24,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         private static Dictionary<XName, Type> localElementDictionary;
         
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
         
         public IEnumerable<StylesheetStyle.StyleRuleLocalType> FindRulesByElement(string element) {
             if ((this.StyleRule != null)) {
@@ -58,7 +58,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// There are no comments for StylesheetStyle in the schema.
         /// </summary>
         public static explicit operator StylesheetStyle(XElement xe) {
-            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<StylesheetStyle>(xe, LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<StylesheetStyle>(xe, LinqToXsdTypeManager.Instance);
         }
         
         static StylesheetStyle() {
@@ -97,7 +97,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._styleRuleElements = XFeatureFlagTypedElementList<StylesheetStyle.StyleRuleLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, XName.Get("style-rule", ""));
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._styleRuleElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._styleRuleElements, value);
                     }
                 }
             }
@@ -125,35 +125,35 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._deltaTypeAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("delta-type", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._deltaTypeAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._deltaTypeAttributes, value);
                     }
                 }
             }
         }
         
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Dictionary<XName, Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+        Dictionary<XName, Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
             get {
                 return localElementDictionary;
             }
         }
         
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-        XName Xml.Schema.Linq.IXMetaData.SchemaName {
+        XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
                 return XName.Get("style", "");
             }
         }
         
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
             }
         }
         
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 return LinqToXsdTypeManager.Instance;
             }
@@ -165,22 +165,22 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// <returns>
         /// A deep copy of the current StylesheetStyle object.
         /// </returns>
-        public override Xml.Schema.Linq.XTypedElement Clone() {
-            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<StylesheetStyle>(this);
+        public override global::Xml.Schema.Linq.XTypedElement Clone() {
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<StylesheetStyle>(this);
         }
 
         private static void BuildElementDictionary() {
             localElementDictionary.Add(XName.Get("style-rule", ""), typeof(StylesheetStyle.StyleRuleLocalType));
         }
         
-        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
             return contentModel;
         }
         
         /// <summary>
         /// There are no comments for StylesheetStyle.style-rule in the schema.
         /// </summary>
-        public class StyleRuleLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public class StyleRuleLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
             private XFeatureFlagTypedElementList<StylesheetStyle.StyleRuleLocalType.FormatLocalType> _formatElements;
@@ -195,7 +195,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             private static Dictionary<XName, Type> localElementDictionary;
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
             
             internal IEnumerable<StylesheetStyle.StyleRuleLocalType.FormatLocalType> FindFormats(StyleRuleFormatDescriptor descriptor) {
                 Guard.AgainstNull(descriptor, "descriptor");
@@ -250,7 +250,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             /// There are no comments for StylesheetStyle.style-rule in the schema.
             /// </summary>
             public static explicit operator StylesheetStyle.StyleRuleLocalType(XElement xe) {
-                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<StylesheetStyle.StyleRuleLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<StylesheetStyle.StyleRuleLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
             
             static StyleRuleLocalType() {
@@ -292,7 +292,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._formatElements = XFeatureFlagTypedElementList<StylesheetStyle.StyleRuleLocalType.FormatLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, XName.Get("format", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList(this._formatElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._formatElements, value);
                         }
                     }
                 }
@@ -320,7 +320,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._encodingElements = XFeatureFlagTypedElementList<StylesheetStyle.StyleRuleLocalType.EncodingLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, XName.Get("encoding", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList(this._encodingElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._encodingElements, value);
                         }
                     }
                 }
@@ -348,35 +348,35 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._elementAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("element", ""), System.Xml.Schema.XmlTypeCode.String);
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList(this._elementAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._elementAttributes, value);
                         }
                     }
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Dictionary<XName, Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+            Dictionary<XName, Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                 get {
                     return localElementDictionary;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            XName Xml.Schema.Linq.IXMetaData.SchemaName {
+            XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                 get {
                     return XName.Get("style-rule", "");
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                 get {
-                    return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
                     return LinqToXsdTypeManager.Instance;
                 }
@@ -388,8 +388,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             /// <returns>
             /// A deep copy of the current StyleRuleLocalType object.
             /// </returns>
-            public override Xml.Schema.Linq.XTypedElement Clone() {
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<StylesheetStyle.StyleRuleLocalType>(this);
+            public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<StylesheetStyle.StyleRuleLocalType>(this);
             }
 
             private static void BuildElementDictionary() {
@@ -397,14 +397,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 localElementDictionary.Add(XName.Get("encoding", ""), typeof(StylesheetStyle.StyleRuleLocalType.EncodingLocalType));
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                 return contentModel;
             }
             
             /// <summary>
             /// There are no comments for StylesheetStyle.style-rule.format in the schema.
             /// </summary>
-            public class FormatLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public class FormatLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private XFeatureFlagTypedElementList<FormattedText> _formattedTextElements;
@@ -434,7 +434,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 private static Dictionary<XName, Type> localElementDictionary;
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                 
                 /// <summary>
                 /// Indicates whether all supplied descriptors match this element
@@ -488,7 +488,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 /// There are no comments for StylesheetStyle.style-rule.format in the schema.
                 /// </summary>
                 public static explicit operator StylesheetStyle.StyleRuleLocalType.FormatLocalType(XElement xe) {
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<StylesheetStyle.StyleRuleLocalType.FormatLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<StylesheetStyle.StyleRuleLocalType.FormatLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
                 
                 static FormatLocalType() {
@@ -527,7 +527,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._formattedTextElements = XFeatureFlagTypedElementList<FormattedText>.Initialize(this, LinqToXsdTypeManager.Instance, value, XName.Get("formatted-text", ""));
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._formattedTextElements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._formattedTextElements, value);
                             }
                         }
                     }
@@ -555,7 +555,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._attrAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("attr", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._attrAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._attrAttributes, value);
                             }
                         }
                     }
@@ -583,7 +583,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._classAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("class", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._classAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._classAttributes, value);
                             }
                         }
                     }
@@ -611,7 +611,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._dataClassAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("data-class", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._dataClassAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._dataClassAttributes, value);
                             }
                         }
                     }
@@ -639,7 +639,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._fieldAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("field", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._fieldAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._fieldAttributes, value);
                             }
                         }
                     }
@@ -667,7 +667,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._idAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("id", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._idAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._idAttributes, value);
                             }
                         }
                     }
@@ -695,7 +695,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._scopeAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("scope", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._scopeAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._scopeAttributes, value);
                             }
                         }
                     }
@@ -723,35 +723,35 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._valueAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("value", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._valueAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._valueAttributes, value);
                             }
                         }
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Dictionary<XName, Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                Dictionary<XName, Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                     get {
                         return localElementDictionary;
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         return XName.Get("format", "");
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
-                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return LinqToXsdTypeManager.Instance;
                     }
@@ -763,15 +763,15 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 /// <returns>
                 /// A deep copy of the current FormatLocalType object.
                 /// </returns>
-                public override Xml.Schema.Linq.XTypedElement Clone() {
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<StylesheetStyle.StyleRuleLocalType.FormatLocalType>(this);
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<StylesheetStyle.StyleRuleLocalType.FormatLocalType>(this);
                 }
 
                 private static void BuildElementDictionary() {
                     localElementDictionary.Add(XName.Get("formatted-text", ""), typeof(IList<FormattedText>));
                 }
                 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                     return contentModel;
                 }
             }
@@ -779,7 +779,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             /// <summary>
             /// There are no comments for StylesheetStyle.style-rule.encoding in the schema.
             /// </summary>
-            public class EncodingLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public class EncodingLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private XFeatureFlagTypedElementList<ColorPalette> _colorPaletteElements;
@@ -887,13 +887,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 private static Dictionary<XName, Type> localElementDictionary;
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                 
                 /// <summary>
                 /// There are no comments for StylesheetStyle.style-rule.encoding in the schema.
                 /// </summary>
                 public static explicit operator StylesheetStyle.StyleRuleLocalType.EncodingLocalType(XElement xe) {
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<StylesheetStyle.StyleRuleLocalType.EncodingLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<StylesheetStyle.StyleRuleLocalType.EncodingLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
                 
                 static EncodingLocalType() {
@@ -937,7 +937,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._colorPaletteElements = XFeatureFlagTypedElementList<ColorPalette>.Initialize(this, LinqToXsdTypeManager.Instance, value, XName.Get("color-palette", ""));
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._colorPaletteElements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._colorPaletteElements, value);
                             }
                         }
                     }
@@ -965,7 +965,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._mapElements = XFeatureFlagTypedElementList<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, XName.Get("map", ""));
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._mapElements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._mapElements, value);
                             }
                         }
                     }
@@ -993,7 +993,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._mapPriElements = XFeatureFlagTypedElementList<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapPriLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, XName.Get("map-pri", ""));
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._mapPriElements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._mapPriElements, value);
                             }
                         }
                     }
@@ -1021,7 +1021,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._attrAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("attr", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._attrAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._attrAttributes, value);
                             }
                         }
                     }
@@ -1049,7 +1049,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._centerAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("center", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._centerAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._centerAttributes, value);
                             }
                         }
                     }
@@ -1077,7 +1077,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._classAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("class", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._classAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._classAttributes, value);
                             }
                         }
                     }
@@ -1105,7 +1105,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._domainExpandAttributes = XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, XName.Get("domain-expand", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._domainExpandAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._domainExpandAttributes, value);
                             }
                         }
                     }
@@ -1133,7 +1133,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._fieldAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("field", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._fieldAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._fieldAttributes, value);
                             }
                         }
                     }
@@ -1161,7 +1161,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._fieldTypeAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("field-type", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._fieldTypeAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._fieldTypeAttributes, value);
                             }
                         }
                     }
@@ -1189,7 +1189,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._foldAttributes = XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, XName.Get("fold", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._foldAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._foldAttributes, value);
                             }
                         }
                     }
@@ -1217,7 +1217,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._includeTotalsAttributes = XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, XName.Get("include-totals", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._includeTotalsAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._includeTotalsAttributes, value);
                             }
                         }
                     }
@@ -1245,7 +1245,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._majorOriginAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("major-origin", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._majorOriginAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._majorOriginAttributes, value);
                             }
                         }
                     }
@@ -1273,7 +1273,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._majorShowAttributes = XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, XName.Get("major-show", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._majorShowAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._majorShowAttributes, value);
                             }
                         }
                     }
@@ -1301,7 +1301,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._majorSpacingAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("major-spacing", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._majorSpacingAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._majorSpacingAttributes, value);
                             }
                         }
                     }
@@ -1329,7 +1329,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._majorUnitsAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("major-units", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._majorUnitsAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._majorUnitsAttributes, value);
                             }
                         }
                     }
@@ -1357,7 +1357,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._maxAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("max", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._maxAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._maxAttributes, value);
                             }
                         }
                     }
@@ -1385,7 +1385,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._maxSizeAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("max-size", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._maxSizeAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._maxSizeAttributes, value);
                             }
                         }
                     }
@@ -1413,7 +1413,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._minAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("min", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._minAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._minAttributes, value);
                             }
                         }
                     }
@@ -1441,7 +1441,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._minSizeAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("min-size", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._minSizeAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._minSizeAttributes, value);
                             }
                         }
                     }
@@ -1469,7 +1469,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._minorOriginAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("minor-origin", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._minorOriginAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._minorOriginAttributes, value);
                             }
                         }
                     }
@@ -1497,7 +1497,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._minorShowAttributes = XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, XName.Get("minor-show", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._minorShowAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._minorShowAttributes, value);
                             }
                         }
                     }
@@ -1525,7 +1525,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._minorSpacingAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("minor-spacing", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._minorSpacingAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._minorSpacingAttributes, value);
                             }
                         }
                     }
@@ -1553,7 +1553,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._minorUnitsAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("minor-units", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._minorUnitsAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._minorUnitsAttributes, value);
                             }
                         }
                     }
@@ -1581,7 +1581,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._numStepsAttributes = XFeatureFlagTypedAttributeList<int?>.Initialize(this, value, XName.Get("num-steps", ""), System.Xml.Schema.XmlTypeCode.Int);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._numStepsAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._numStepsAttributes, value);
                             }
                         }
                     }
@@ -1609,7 +1609,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._paletteAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("palette", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._paletteAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._paletteAttributes, value);
                             }
                         }
                     }
@@ -1637,7 +1637,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._projectionAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("projection", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._projectionAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._projectionAttributes, value);
                             }
                         }
                     }
@@ -1665,7 +1665,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._pseudoClassAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("pseudo-class", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._pseudoClassAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._pseudoClassAttributes, value);
                             }
                         }
                     }
@@ -1693,7 +1693,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._rangeTypeAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("range-type", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._rangeTypeAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._rangeTypeAttributes, value);
                             }
                         }
                     }
@@ -1721,7 +1721,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._reverseAttributes = XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, XName.Get("reverse", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._reverseAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._reverseAttributes, value);
                             }
                         }
                     }
@@ -1749,7 +1749,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._scaleAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("scale", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._scaleAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._scaleAttributes, value);
                             }
                         }
                     }
@@ -1777,7 +1777,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._scopeAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("scope", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._scopeAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._scopeAttributes, value);
                             }
                         }
                     }
@@ -1805,7 +1805,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._symmetricAttributes = XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, XName.Get("symmetric", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._symmetricAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._symmetricAttributes, value);
                             }
                         }
                     }
@@ -1833,7 +1833,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._synchronizedAttributes = XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, XName.Get("synchronized", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._synchronizedAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._synchronizedAttributes, value);
                             }
                         }
                     }
@@ -1861,35 +1861,35 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._typeAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("type", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._typeAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._typeAttributes, value);
                             }
                         }
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Dictionary<XName, Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                Dictionary<XName, Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                     get {
                         return localElementDictionary;
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         return XName.Get("encoding", "");
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
-                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return LinqToXsdTypeManager.Instance;
                     }
@@ -1901,8 +1901,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 /// <returns>
                 /// A deep copy of the current EncodingLocalType object.
                 /// </returns>
-                public override Xml.Schema.Linq.XTypedElement Clone() {
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<StylesheetStyle.StyleRuleLocalType.EncodingLocalType>(this);
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<StylesheetStyle.StyleRuleLocalType.EncodingLocalType>(this);
                 }
 
                 private static void BuildElementDictionary() {
@@ -1911,14 +1911,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     localElementDictionary.Add(XName.Get("map-pri", ""), typeof(StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapPriLocalType));
                 }
                 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                     return contentModel;
                 }
                 
                 /// <summary>
                 /// There are no comments for StylesheetStyle.style-rule.encoding.map in the schema.
                 /// </summary>
-                public class MapLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public class MapLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
                     private XFeatureFlagTypedElementList<BucketList> _multibucketElements;
@@ -1933,13 +1933,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     private static Dictionary<XName, Type> localElementDictionary;
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                    private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                     
                     /// <summary>
                     /// There are no comments for StylesheetStyle.style-rule.encoding.map in the schema.
                     /// </summary>
                     public static explicit operator StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapLocalType(XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     static MapLocalType() {
@@ -1980,7 +1980,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     this._multibucketElements = XFeatureFlagTypedElementList<BucketList>.Initialize(this, LinqToXsdTypeManager.Instance, value, XName.Get("multibucket", ""));
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(this._multibucketElements, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(this._multibucketElements, value);
                                 }
                             }
                         }
@@ -2008,7 +2008,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     this._bucketElements = XFeatureFlagTypedElementList<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapLocalType.BucketLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, XName.Get("bucket", ""));
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(this._bucketElements, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(this._bucketElements, value);
                                 }
                             }
                         }
@@ -2036,35 +2036,35 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     this._toAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("to", ""), System.Xml.Schema.XmlTypeCode.String);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(this._toAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(this._toAttributes, value);
                                 }
                             }
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Dictionary<XName, Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                    Dictionary<XName, Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                         get {
                             return localElementDictionary;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             return XName.Get("map", "");
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
@@ -2076,8 +2076,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     /// <returns>
                     /// A deep copy of the current MapLocalType object.
                     /// </returns>
-                    public override Xml.Schema.Linq.XTypedElement Clone() {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapLocalType>(this);
+                    public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapLocalType>(this);
                     }
 
                     private static void BuildElementDictionary() {
@@ -2085,7 +2085,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         localElementDictionary.Add(XName.Get("bucket", ""), typeof(IList<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapLocalType.BucketLocalType>));
                     }
                     
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                         return contentModel;
                     }
                     
@@ -2093,14 +2093,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     /// There are no comments for StylesheetStyle.style-rule.encoding.map.bucket
                     /// in the schema.
                     /// </summary>
-                    public class BucketLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                    public class BucketLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                         
                         /// <summary>
                         /// There are no comments for StylesheetStyle.style-rule.encoding.map.bucket
                         /// in the schema.
                         /// </summary>
                         public static explicit operator StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapLocalType.BucketLocalType(XElement xe) {
-                            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapLocalType.BucketLocalType>(xe, LinqToXsdTypeManager.Instance);
+                            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapLocalType.BucketLocalType>(xe, LinqToXsdTypeManager.Instance);
                         }
                         
                         /// <summary>
@@ -2123,21 +2123,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         }
                         
                         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                        XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                             get {
                                 return XName.Get("bucket", "");
                             }
                         }
                         
                         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                             get {
-                                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                             }
                         }
                         
                         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                             get {
                                 return LinqToXsdTypeManager.Instance;
                             }
@@ -2149,12 +2149,12 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         /// <returns>
                         /// A deep copy of the current BucketLocalType object.
                         /// </returns>
-                        public override Xml.Schema.Linq.XTypedElement Clone() {
-                            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapLocalType.BucketLocalType>(this);
+                        public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapLocalType.BucketLocalType>(this);
                         }
                         
-                        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                            return Xml.Schema.Linq.ContentModelEntity.Default;
+                        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                            return global::Xml.Schema.Linq.ContentModelEntity.Default;
                         }
                     }
                 }
@@ -2163,7 +2163,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 /// There are no comments for StylesheetStyle.style-rule.encoding.map-pri in
                 /// the schema.
                 /// </summary>
-                public class MapPriLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public class MapPriLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
                     private XFeatureFlagTypedElementList<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapPriLocalType.BucketLocalType> _bucketElements;
@@ -2175,14 +2175,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     private static Dictionary<XName, Type> localElementDictionary;
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                    private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                     
                     /// <summary>
                     /// There are no comments for StylesheetStyle.style-rule.encoding.map-pri
                     /// in the schema.
                     /// </summary>
                     public static explicit operator StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapPriLocalType(XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapPriLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapPriLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     static MapPriLocalType() {
@@ -2222,7 +2222,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     this._bucketElements = XFeatureFlagTypedElementList<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapPriLocalType.BucketLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, XName.Get("bucket", ""));
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(this._bucketElements, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(this._bucketElements, value);
                                 }
                             }
                         }
@@ -2250,35 +2250,35 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     this._toAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("to", ""), System.Xml.Schema.XmlTypeCode.String);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(this._toAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(this._toAttributes, value);
                                 }
                             }
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Dictionary<XName, Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                    Dictionary<XName, Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                         get {
                             return localElementDictionary;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             return XName.Get("map-pri", "");
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
@@ -2290,15 +2290,15 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     /// <returns>
                     /// A deep copy of the current MapPriLocalType object.
                     /// </returns>
-                    public override Xml.Schema.Linq.XTypedElement Clone() {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapPriLocalType>(this);
+                    public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapPriLocalType>(this);
                     }
 
                     private static void BuildElementDictionary() {
                         localElementDictionary.Add(XName.Get("bucket", ""), typeof(IList<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapPriLocalType.BucketLocalType>));
                     }
                     
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                         return contentModel;
                     }
                     
@@ -2306,14 +2306,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     /// There are no comments for StylesheetStyle.style-rule.encoding.map-pri.bucket
                     /// in the schema.
                     /// </summary>
-                    public class BucketLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                    public class BucketLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                         
                         /// <summary>
                         /// There are no comments for StylesheetStyle.style-rule.encoding.map-pri.bucket
                         /// in the schema.
                         /// </summary>
                         public static explicit operator StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapPriLocalType.BucketLocalType(XElement xe) {
-                            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapPriLocalType.BucketLocalType>(xe, LinqToXsdTypeManager.Instance);
+                            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapPriLocalType.BucketLocalType>(xe, LinqToXsdTypeManager.Instance);
                         }
                         
                         /// <summary>
@@ -2336,21 +2336,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         }
                         
                         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                        XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                             get {
                                 return XName.Get("bucket", "");
                             }
                         }
                         
                         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                             get {
-                                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                             }
                         }
                         
                         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                             get {
                                 return LinqToXsdTypeManager.Instance;
                             }
@@ -2362,12 +2362,12 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         /// <returns>
                         /// A deep copy of the current BucketLocalType object.
                         /// </returns>
-                        public override Xml.Schema.Linq.XTypedElement Clone() {
-                            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapPriLocalType.BucketLocalType>(this);
+                        public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<StylesheetStyle.StyleRuleLocalType.EncodingLocalType.MapPriLocalType.BucketLocalType>(this);
                         }
                         
-                        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                            return Xml.Schema.Linq.ContentModelEntity.Default;
+                        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                            return global::Xml.Schema.Linq.ContentModelEntity.Default;
                         }
                     }
                 }

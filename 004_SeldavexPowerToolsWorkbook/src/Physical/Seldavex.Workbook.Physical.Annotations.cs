@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     using System.Xml.Schema;
     using System.Xml.Serialization;
     using System.Xml.Linq;
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
     using System.Runtime.CompilerServices;
     using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
     
@@ -15,7 +15,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     /// "annotation". Reading and writing go through the underlying XElement, so changes made here
     /// show up in the saved document.
     /// </summary>
-    public class FlipboardAnnotations : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+    public class FlipboardAnnotations : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private XFeatureFlagTypedElementList<AnnotationLocalType> _annotationElements;
@@ -24,7 +24,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         private static System.Collections.Generic.Dictionary<XName, System.Type> localElementDictionary;
         
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private static Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
         
         public static explicit operator FlipboardAnnotations(XElement xe) {
             return XTypedServices.ToXTypedElement<FlipboardAnnotations>(xe, LinqToXsdTypeManager.Instance);
@@ -91,14 +91,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         }
         
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        System.Collections.Generic.Dictionary<XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+        System.Collections.Generic.Dictionary<XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
             get {
                 return localElementDictionary;
             }
         }
         
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        XName Xml.Schema.Linq.IXMetaData.SchemaName {
+        XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
                 // This name must match the element name the type is mapped to. The empty namespace
                 // matches every other XName in this file.
@@ -107,14 +107,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         }
         
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+        SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
                 return SchemaOrigin.Fragment;
             }
         }
         
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+        ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 return LinqToXsdTypeManager.Instance;
             }
@@ -125,7 +125,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// FlipboardAnnotations rather than a bare XElement. Callers must cast the XTypedElement it
         /// returns.
         /// </summary>
-        public override Xml.Schema.Linq.XTypedElement Clone() {
+        public override global::Xml.Schema.Linq.XTypedElement Clone() {
             return XTypedServices.CloneXTypedElement<FlipboardAnnotations>(this);
         }
         
@@ -138,7 +138,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             localElementDictionary.Add(XName.Get("annotation", ""), typeof(AnnotationLocalType));
         }
         
-        ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+        ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
             return contentModel;
         }
         
@@ -148,7 +148,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// follows one pattern: the wrapper is built lazily on read, null clears it, and assignment
         /// replaces the contents.
         /// </summary>
-        public class AnnotationLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public class AnnotationLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             private XFeatureFlagTypedElementList<BodyLocalType> _bodyElements;
@@ -199,7 +199,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             private static System.Collections.Generic.Dictionary<XName, System.Type> localElementDictionary;
             
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
             
             public static explicit operator AnnotationLocalType(XElement xe) {
                 return XTypedServices.ToXTypedElement<AnnotationLocalType>(xe, LinqToXsdTypeManager.Instance);
@@ -676,28 +676,28 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            System.Collections.Generic.Dictionary<XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+            System.Collections.Generic.Dictionary<XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                 get {
                     return localElementDictionary;
                 }
             }
             
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            XName Xml.Schema.Linq.IXMetaData.SchemaName {
+            XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                 get {
                     return XName.Get("annotation", "");
                 }
             }
             
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+            SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                 get {
                     return SchemaOrigin.Fragment;
                 }
             }
             
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+            ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
                     return LinqToXsdTypeManager.Instance;
                 }
@@ -707,7 +707,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             /// Copies this annotation through the typed clone, so it stays an AnnotationLocalType
             /// along with its child elements and attributes.
             /// </summary>
-            public override Xml.Schema.Linq.XTypedElement Clone() {
+            public override global::Xml.Schema.Linq.XTypedElement Clone() {
                 return XTypedServices.CloneXTypedElement<AnnotationLocalType>(this);
             }
             
@@ -720,7 +720,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 localElementDictionary.Add(XName.Get("top-left", ""), typeof(System.Collections.Generic.IList<>));
             }
             
-            ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+            ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                 return contentModel;
             }
             
@@ -728,7 +728,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             /// A "body" element with integer x and y attributes. Its attribute lists use
             /// non-nullable Int32, unlike the nullable ints on the annotation.
             /// </summary>
-            public class BodyLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public class BodyLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
                 private XFeatureFlagTypedAttributeList<System.Int32> _xAttributes;
@@ -798,27 +798,27 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 }
                 
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         return XName.Get("body", "");
                     }
                 }
                 
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
                         return SchemaOrigin.Fragment;
                     }
                 }
                 
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return LinqToXsdTypeManager.Instance;
                     }
                 }
                 
-                public override Xml.Schema.Linq.XTypedElement Clone() {
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
                     return XTypedServices.CloneXTypedElement<BodyLocalType>(this);
                 }
 
@@ -826,8 +826,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 /// No declared child elements, so the default content model is returned and no
                 /// local element dictionary is kept.
                 /// </summary>
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                    return Xml.Schema.Linq.ContentModelEntity.Default;
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                    return global::Xml.Schema.Linq.ContentModelEntity.Default;
                 }
             }
             
@@ -835,7 +835,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             /// A "text" element with decimal x and y attributes. Its shape is the same as
             /// BodyLocalType, but the types differ: Decimal here, Int32 there.
             /// </summary>
-            public class TextLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public class TextLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
                 private XFeatureFlagTypedAttributeList<System.Decimal> _xAttributes;
@@ -905,27 +905,27 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 }
                 
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         return XName.Get("text", "");
                     }
                 }
                 
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
                         return SchemaOrigin.Fragment;
                     }
                 }
                 
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return LinqToXsdTypeManager.Instance;
                     }
                 }
                 
-                public override Xml.Schema.Linq.XTypedElement Clone() {
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
                     return XTypedServices.CloneXTypedElement<TextLocalType>(this);
                 }
 
@@ -933,8 +933,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 /// Like BodyLocalType, this type declares no child elements and relies on the
                 /// default content model.
                 /// </summary>
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                    return Xml.Schema.Linq.ContentModelEntity.Default;
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                    return global::Xml.Schema.Linq.ContentModelEntity.Default;
                 }
             }
         }

@@ -9,7 +9,6 @@ namespace Seldavex.PowerTools.Workbook.Physical
     using global::System.Diagnostics;
     using global::System.Xml.Schema;
     using global::Xml.Schema.Linq;
-    using global::Xml.Schema.Linq.CodeGen;
     using System.Linq;
     using System.Linq.Expressions;
     
@@ -17,7 +16,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     /// <summary>
     /// There are no comments for Microsoft.Xml.Schema.Linq.XTypedElement+WorkbookDataSourcesList in the schema.
     /// </summary>
-    public partial class WorkbookDataSources : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+    public partial class WorkbookDataSources : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
     {
         [global::System.Diagnostics.DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<WorkbookDataSources.DataSourceLocalType> _dataSourceElements;
@@ -26,7 +25,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         private static Dictionary<XName, System.Type> localElementDictionary;
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-        private static Xml.Schema.Linq.ContentModelEntity @__contentModel;
+        private static global::Xml.Schema.Linq.ContentModelEntity @__contentModel;
         
         public IEnumerable<Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources.DataSourceLocalType> FindAllByName(string dataSourceName)
         {
@@ -67,7 +66,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         
         public static explicit operator WorkbookDataSources(global::System.Xml.Linq.XElement xe)
         {
-            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<WorkbookDataSources>(xe, LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<WorkbookDataSources>(xe, LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -123,14 +122,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     {
                         // Later assignments replace the contents of the existing list, so the same
                         // wrapper instance stays in use.
-                        Xml.Schema.Linq.XTypedServices.SetList(this._dataSourceElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._dataSourceElements, value);
                     }
                 }
             }
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-        Dictionary<XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+        Dictionary<XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
         {
             get
             {
@@ -139,7 +138,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-        XName Xml.Schema.Linq.IXMetaData.SchemaName
+        XName global::Xml.Schema.Linq.IXMetaData.SchemaName
         {
             get
             {
@@ -148,16 +147,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
         {
             get
             {
-                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
             }
         }
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
         {
             get
             {
@@ -165,9 +164,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
         }
         
-        public override Xml.Schema.Linq.XTypedElement Clone()
+        public override global::Xml.Schema.Linq.XTypedElement Clone()
         {
-            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
         }
         
         private static void BuildElementDictionary()
@@ -175,14 +174,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
             localElementDictionary.Add(XName.Get("datasource", ""), typeof(WorkbookDataSources.DataSourceLocalType));
         }
         
-        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
         {
             return @__contentModel;
         }
         /// <summary>
         /// There are no comments for Microsoft.Xml.Schema.Linq.XTypedElement+DataSourceLocalType in the schema.
         /// </summary>
-        public partial class DataSourceLocalType : Xml.Schema.Linq.XTypedElement, ISeldavexFileRootElement, Xml.Schema.Linq.IXMetaData
+        public partial class DataSourceLocalType : global::Xml.Schema.Linq.XTypedElement, ISeldavexFileRootElement, global::Xml.Schema.Linq.IXMetaData
         {
             [global::System.Diagnostics.DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<DocumentManifest> _documentFormatChangeManifestElements;
@@ -305,7 +304,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             private static Dictionary<XName, System.Type> localElementDictionary;
             
             [global::System.Diagnostics.DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity @__contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity @__contentModel;
 
             /// <summary>
             /// Indicates whether this element represents the file structure of a .tds file.

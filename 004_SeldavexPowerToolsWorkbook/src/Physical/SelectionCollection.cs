@@ -2,7 +2,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     using System;
     using System.Xml.Linq;
     using System.Xml.Schema;
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
     using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
     using System.Collections;
     using System.Diagnostics;

@@ -3,7 +3,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     /// Typed view over a set function's bounds element. It holds repeated "tuple" children and an
     /// "indep-dim" attribute, all bound to the underlying XML.
     /// </summary>
-    public class SetFunctionBoundsTuple: Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+    public class SetFunctionBoundsTuple: global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Tuple> _tupleElements;
@@ -15,14 +15,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 
         /// <summary>
         /// Wraps an existing XElement through the type manager. Edits made through the wrapper
         /// affect that element.
         /// </summary>
         public static explicit operator SetFunctionBoundsTuple(System.Xml.Linq.XElement xe) {
-            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<SetFunctionBoundsTuple>(xe, LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<SetFunctionBoundsTuple>(xe, LinqToXsdTypeManager.Instance);
         }
 
         /// <summary>
@@ -36,9 +36,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             // Unordered sequence holding only "tuple", with the flag set to false, unlike the
             // repeating "hierarchy" item in Dimensionality.
             contentModel =
-                new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(
-                    new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(
+                new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(
+                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(
                                 System.Xml.Linq.XName.Get("tuple", ""), false)});
         }
 
@@ -84,7 +84,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                                                                                    Get("tuple", ""));
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<Tuple>(this._tupleElements,
+                        global::Xml.Schema.Linq.XTypedServices.SetList<Tuple>(this._tupleElements,
                                                                    value);
                     }
                 }
@@ -118,14 +118,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("indep-dim", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._indepDimAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._indepDimAttributes, value);
                     }
                 }
             }
         }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
             get {
                 return localElementDictionary;
             }
@@ -135,21 +135,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// Name used when wrapping and serializing this type.
         /// </summary>
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
                 return System.Xml.Linq.XName.Get("start", "");
             }
         }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
             }
         }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 return LinqToXsdTypeManager.Instance;
             }
@@ -161,8 +161,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// <returns>
         /// A deep copy of this instance.
         /// </returns>
-        public override Xml.Schema.Linq.XTypedElement Clone() {
-            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+        public override global::Xml.Schema.Linq.XTypedElement Clone() {
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
         }
 
 
@@ -174,7 +174,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             SetFunctionBoundsTuple.localElementDictionary.Add(System.Xml.Linq.XName.Get("tuple", ""), typeof(System.Collections.Generic.IList<>));
         }
 
-        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
             return contentModel;
         }
     }

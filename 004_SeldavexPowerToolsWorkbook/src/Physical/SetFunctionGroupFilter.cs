@@ -1,7 +1,7 @@
 namespace Seldavex.PowerTools.Workbook.Physical {
     
     
-    public partial class SetFunctionGroupFilter : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+    public partial class SetFunctionGroupFilter : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Dimensionality> _projectionElements;
@@ -180,7 +180,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// made through the properties change that element.
         /// </summary>
         public static explicit operator SetFunctionGroupFilter(System.Xml.Linq.XElement xe) {
-            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<SetFunctionGroupFilter>(xe, LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<SetFunctionGroupFilter>(xe, LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -195,7 +195,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// built once in the static constructor.
         /// </summary>
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
         
         /// <summary>
         /// Fills the element table before building the content model. Dictionary.Add throws on a
@@ -262,7 +262,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     else {
                         // Later assignments reuse the cached list and replace its contents with
                         // the new items.
-                        Xml.Schema.Linq.XTypedServices.SetList(this._projectionElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._projectionElements, value);
                     }
                 }
             }
@@ -292,7 +292,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._perspectiveElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SetFunctionGroupFilter.PerspectiveLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("perspective", ""));
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._perspectiveElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._perspectiveElements, value);
                     }
                 }
             }
@@ -322,7 +322,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._tuplesElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SetFunctionGroupFilter.TuplesLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("tuples", ""));
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._tuplesElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._tuplesElements, value);
                     }
                 }
             }
@@ -352,7 +352,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._dimensionalityElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Dimensionality>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("dimensionality", ""));
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._dimensionalityElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._dimensionalityElements, value);
                     }
                 }
             }
@@ -382,7 +382,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._colsElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SetFunctionGroupFilter.ColsLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("cols", ""));
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._colsElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._colsElements, value);
                     }
                 }
             }
@@ -414,7 +414,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._groupFilterElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SetFunctionGroupFilter>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("groupfilter", ""));
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._groupFilterElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._groupFilterElements, value);
                     }
                 }
             }
@@ -444,7 +444,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._orderElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Dimensionality>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("order", ""));
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._orderElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._orderElements, value);
                     }
                 }
             }
@@ -476,7 +476,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._countAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("count", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._countAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._countAttributes, value);
                     }
                 }
             }
@@ -504,7 +504,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._directionAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("direction", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._directionAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._directionAttributes, value);
                     }
                 }
             }
@@ -532,7 +532,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._endAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("end", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._endAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._endAttributes, value);
                     }
                 }
             }
@@ -562,7 +562,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._evaluationContextAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("evaluation-context", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._evaluationContextAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._evaluationContextAttributes, value);
                     }
                 }
             }
@@ -590,7 +590,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._expressionAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("expression", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._expressionAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._expressionAttributes, value);
                     }
                 }
             }
@@ -618,7 +618,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._fieldAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("field", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._fieldAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._fieldAttributes, value);
                     }
                 }
             }
@@ -648,7 +648,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._firstPeriodAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<int>>.Initialize(this, value, System.Xml.Linq.XName.Get("first-period", ""), System.Xml.Schema.XmlTypeCode.Int);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._firstPeriodAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._firstPeriodAttributes, value);
                     }
                 }
             }
@@ -676,7 +676,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._flagAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("flag", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._flagAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._flagAttributes, value);
                     }
                 }
             }
@@ -704,7 +704,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._fromAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("from", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._fromAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._fromAttributes, value);
                     }
                 }
             }
@@ -732,7 +732,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._functionAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("function", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._functionAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._functionAttributes, value);
                     }
                 }
             }
@@ -760,7 +760,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._hierarchyAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("hierarchy", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._hierarchyAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._hierarchyAttributes, value);
                     }
                 }
             }
@@ -789,7 +789,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._includeFutureAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<bool>>.Initialize(this, value, System.Xml.Linq.XName.Get("include-future", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._includeFutureAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._includeFutureAttributes, value);
                     }
                 }
             }
@@ -818,7 +818,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._keepDuplicatesAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<bool>>.Initialize(this, value, System.Xml.Linq.XName.Get("keep-duplicates", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._keepDuplicatesAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._keepDuplicatesAttributes, value);
                     }
                 }
             }
@@ -848,7 +848,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._lastPeriodAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<int>>.Initialize(this, value, System.Xml.Linq.XName.Get("last-period", ""), System.Xml.Schema.XmlTypeCode.Int);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._lastPeriodAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._lastPeriodAttributes, value);
                     }
                 }
             }
@@ -876,7 +876,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._levelAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("level", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._levelAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._levelAttributes, value);
                     }
                 }
             }
@@ -904,7 +904,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._memberAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("member", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._memberAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._memberAttributes, value);
                     }
                 }
             }
@@ -932,7 +932,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._nameAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("name", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._nameAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._nameAttributes, value);
                     }
                 }
             }
@@ -962,7 +962,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._opAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("op", "http://www.tableausoftware.com/xml/user"), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._opAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._opAttributes, value);
                     }
                 }
             }
@@ -990,7 +990,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._periodAnchorAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("period-anchor", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._periodAnchorAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._periodAnchorAttributes, value);
                     }
                 }
             }
@@ -1018,7 +1018,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._periodTypeAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("period-type", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._periodTypeAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._periodTypeAttributes, value);
                     }
                 }
             }
@@ -1048,7 +1048,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._periodTypeV2Attributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("period-type-v2", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._periodTypeV2Attributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._periodTypeV2Attributes, value);
                     }
                 }
             }
@@ -1076,7 +1076,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._perspectiveTypeAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("perspective-type", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._perspectiveTypeAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._perspectiveTypeAttributes, value);
                     }
                 }
             }
@@ -1104,7 +1104,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._remoteExpressionAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("remote-expression", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._remoteExpressionAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._remoteExpressionAttributes, value);
                     }
                 }
             }
@@ -1132,7 +1132,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._sliceAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<bool>>.Initialize(this, value, System.Xml.Linq.XName.Get("slice", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._sliceAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._sliceAttributes, value);
                     }
                 }
             }
@@ -1160,7 +1160,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._toAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("to", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._toAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._toAttributes, value);
                     }
                 }
             }
@@ -1190,7 +1190,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._uiActionFilterAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("ui-action-filter", "http://www.tableausoftware.com/xml/user"), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._uiActionFilterAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._uiActionFilterAttributes, value);
                     }
                 }
             }
@@ -1218,7 +1218,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._uiDomainAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("ui-domain", "http://www.tableausoftware.com/xml/user"), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._uiDomainAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._uiDomainAttributes, value);
                     }
                 }
             }
@@ -1246,7 +1246,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._uiEnumerationAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("ui-enumeration", "http://www.tableausoftware.com/xml/user"), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._uiEnumerationAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._uiEnumerationAttributes, value);
                     }
                 }
             }
@@ -1274,7 +1274,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._uiExcludeAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<bool>>.Initialize(this, value, System.Xml.Linq.XName.Get("ui-exclude", "http://www.tableausoftware.com/xml/user"), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._uiExcludeAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._uiExcludeAttributes, value);
                     }
                 }
             }
@@ -1302,7 +1302,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._uiFilterByFieldAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<bool>>.Initialize(this, value, System.Xml.Linq.XName.Get("ui-filter-by-field", "http://www.tableausoftware.com/xml/user"), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._uiFilterByFieldAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._uiFilterByFieldAttributes, value);
                     }
                 }
             }
@@ -1335,7 +1335,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._uiLevelAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagNullableBooleanAttributeList.Initialize(this, value, System.Xml.Linq.XName.Get("ui-level", "http://www.tableausoftware.com/xml/user"), System.Xml.Schema.XmlTypeCode.Boolean, "1", "0");
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._uiLevelAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._uiLevelAttributes, value);
                     }
                 }
             }
@@ -1363,7 +1363,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._uiManualSelectionAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<bool>>.Initialize(this, value, System.Xml.Linq.XName.Get("ui-manual-selection", "http://www.tableausoftware.com/xml/user"), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._uiManualSelectionAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._uiManualSelectionAttributes, value);
                     }
                 }
             }
@@ -1391,7 +1391,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._uiManualSelectionAllWhenEmptyAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<bool>>.Initialize(this, value, System.Xml.Linq.XName.Get("ui-manual-selection-all-when-empty", "http://www.tableausoftware.com/xml/user"), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._uiManualSelectionAllWhenEmptyAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._uiManualSelectionAllWhenEmptyAttributes, value);
                     }
                 }
             }
@@ -1419,7 +1419,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._uiManualSelectionIsEmptyAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<bool>>.Initialize(this, value, System.Xml.Linq.XName.Get("ui-manual-selection-is-empty", "http://www.tableausoftware.com/xml/user"), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._uiManualSelectionIsEmptyAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._uiManualSelectionIsEmptyAttributes, value);
                     }
                 }
             }
@@ -1447,7 +1447,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._uiMarkerAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("ui-marker", "http://www.tableausoftware.com/xml/user"), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._uiMarkerAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._uiMarkerAttributes, value);
                     }
                 }
             }
@@ -1475,7 +1475,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._uiPatternExcludeAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<bool>>.Initialize(this, value, System.Xml.Linq.XName.Get("ui-pattern-exclude", "http://www.tableausoftware.com/xml/user"), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._uiPatternExcludeAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._uiPatternExcludeAttributes, value);
                     }
                 }
             }
@@ -1503,7 +1503,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._uiPatternFilterEmptyAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<bool>>.Initialize(this, value, System.Xml.Linq.XName.Get("ui-pattern-filter-empty", "http://www.tableausoftware.com/xml/user"), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._uiPatternFilterEmptyAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._uiPatternFilterEmptyAttributes, value);
                     }
                 }
             }
@@ -1531,7 +1531,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._uiPatternIncludeAllWhenEmptyAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<bool>>.Initialize(this, value, System.Xml.Linq.XName.Get("ui-pattern-include-all-when-empty", "http://www.tableausoftware.com/xml/user"), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._uiPatternIncludeAllWhenEmptyAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._uiPatternIncludeAllWhenEmptyAttributes, value);
                     }
                 }
             }
@@ -1561,7 +1561,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._uiPatternTextAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("ui-pattern_text", "http://www.tableausoftware.com/xml/user"), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._uiPatternTextAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._uiPatternTextAttributes, value);
                     }
                 }
             }
@@ -1590,7 +1590,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._uiPatternTypeAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("ui-pattern_type", "http://www.tableausoftware.com/xml/user"), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._uiPatternTypeAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._uiPatternTypeAttributes, value);
                     }
                 }
             }
@@ -1618,7 +1618,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._uiTopByFieldAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<bool>>.Initialize(this, value, System.Xml.Linq.XName.Get("ui-top-by-field", "http://www.tableausoftware.com/xml/user"), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._uiTopByFieldAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._uiTopByFieldAttributes, value);
                     }
                 }
             }
@@ -1647,7 +1647,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._unitsAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("units", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._unitsAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._unitsAttributes, value);
                     }
                 }
             }
@@ -1657,7 +1657,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// Gives the library the static element table built in BuildElementDictionary.
         /// </summary>
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
             get {
                 return localElementDictionary;
             }
@@ -1668,7 +1668,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// child converts to this same type.
         /// </summary>
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
                 return System.Xml.Linq.XName.Get("groupfilter", "");
             }
@@ -1678,14 +1678,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// Marks the type as coming from a schema fragment rather than a top-level document type.
         /// </summary>
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
             }
         }
         
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 return LinqToXsdTypeManager.Instance;
             }
@@ -1695,8 +1695,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// Copying goes through the library's typed clone. The copy is a separate element tree with
         /// the same content.
         /// </summary>
-        public override Xml.Schema.Linq.XTypedElement Clone() {
-            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+        public override global::Xml.Schema.Linq.XTypedElement Clone() {
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
         }
         
         /// <summary>
@@ -1718,14 +1718,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// Returns the shared model built in the static constructor, the same object for every
         /// instance.
         /// </summary>
-        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
             return contentModel;
         }
         
         /// <summary>
         /// There are no comments for SetFunctionGroupFilter.PerspectiveLocalType in the schema.
         /// </summary>
-        public partial class PerspectiveLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public partial class PerspectiveLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SetFunctionBoundsTuple> _startElements;
@@ -1734,14 +1734,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SetFunctionBoundsTuple> _endElements;
             
             public static explicit operator SetFunctionGroupFilter.PerspectiveLocalType(System.Xml.Linq.XElement xe) {
-                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<SetFunctionGroupFilter.PerspectiveLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<SetFunctionGroupFilter.PerspectiveLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
             private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
             
             /// <summary>
             /// Builds the element table before the content model, the same as in the outer type.
@@ -1786,7 +1786,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._startElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SetFunctionBoundsTuple>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("start", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList(this._startElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._startElements, value);
                         }
                     }
                 }
@@ -1816,21 +1816,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._endElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SetFunctionBoundsTuple>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("end", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList(this._endElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._endElements, value);
                         }
                     }
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                 get {
                     return localElementDictionary;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                 get {
                     // The schema name is perspective, the element name used for this type's items
                     // in the parent.
@@ -1839,21 +1839,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                 get {
-                    return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
                     return LinqToXsdTypeManager.Instance;
                 }
             }
             
-            public override Xml.Schema.Linq.XTypedElement Clone() {
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+            public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
             }
             
             private static void BuildElementDictionary() {
@@ -1862,7 +1862,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 localElementDictionary.Add(System.Xml.Linq.XName.Get("end", ""), typeof(SetFunctionBoundsTuple));
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                 return contentModel;
             }
         }
@@ -1870,20 +1870,20 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// <summary>
         /// There are no comments for SetFunctionGroupFilter.TuplesLocalType in the schema.
         /// </summary>
-        public partial class TuplesLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public partial class TuplesLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Tuple> _tupleElements;
             
             public static explicit operator SetFunctionGroupFilter.TuplesLocalType(System.Xml.Linq.XElement xe) {
-                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<SetFunctionGroupFilter.TuplesLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<SetFunctionGroupFilter.TuplesLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
             private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
             
             /// <summary>
             /// The content model has a single entry, tuple, so the element table and the order
@@ -1923,49 +1923,49 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._tupleElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Tuple>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("tuple", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList(this._tupleElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._tupleElements, value);
                         }
                     }
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                 get {
                     return localElementDictionary;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                 get {
                     return System.Xml.Linq.XName.Get("tuples", "");
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                 get {
-                    return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
                     return LinqToXsdTypeManager.Instance;
                 }
             }
             
-            public override Xml.Schema.Linq.XTypedElement Clone() {
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+            public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
             }
             
             private static void BuildElementDictionary() {
                 localElementDictionary.Add(System.Xml.Linq.XName.Get("tuple", ""), typeof(Tuple));
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                 return contentModel;
             }
         }
@@ -1973,20 +1973,20 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// <summary>
         /// There are no comments for SetFunctionGroupFilter.ColsLocalType in the schema.
         /// </summary>
-        public partial class ColsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public partial class ColsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SetFunctionGroupFilter.ColsLocalType.MapLocalType> _mapElements;
             
             public static explicit operator SetFunctionGroupFilter.ColsLocalType(System.Xml.Linq.XElement xe) {
-                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<SetFunctionGroupFilter.ColsLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<SetFunctionGroupFilter.ColsLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
             private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
             
             /// <summary>
             /// The content model has one child kind, map. Its type is the nested MapLocalType.
@@ -2025,56 +2025,56 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._mapElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SetFunctionGroupFilter.ColsLocalType.MapLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("map", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList(this._mapElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._mapElements, value);
                         }
                     }
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                 get {
                     return localElementDictionary;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                 get {
                     return System.Xml.Linq.XName.Get("cols", "");
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                 get {
-                    return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
                     return LinqToXsdTypeManager.Instance;
                 }
             }
             
-            public override Xml.Schema.Linq.XTypedElement Clone() {
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+            public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
             }
             
             private static void BuildElementDictionary() {
                 localElementDictionary.Add(System.Xml.Linq.XName.Get("map", ""), typeof(SetFunctionGroupFilter.ColsLocalType.MapLocalType));
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                 return contentModel;
             }
             
             /// <summary>
             /// There are no comments for SetFunctionGroupFilter.ColsLocalType.MapLocalType in the schema.
             /// </summary>
-            public partial class MapLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public partial class MapLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _keyAttributes;
@@ -2083,7 +2083,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _valueAttributes;
                 
                 public static explicit operator SetFunctionGroupFilter.ColsLocalType.MapLocalType(System.Xml.Linq.XElement xe) {
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<SetFunctionGroupFilter.ColsLocalType.MapLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<SetFunctionGroupFilter.ColsLocalType.MapLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
                 
                 /// <summary>
@@ -2110,7 +2110,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._keyAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("key", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._keyAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._keyAttributes, value);
                             }
                         }
                     }
@@ -2140,7 +2140,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._valueAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("value", ""), System.Xml.Schema.XmlTypeCode.String);
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._valueAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._valueAttributes, value);
                             }
                         }
                     }
@@ -2151,35 +2151,35 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 /// child elements.
                 /// </summary>
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         return System.Xml.Linq.XName.Get("map", "");
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
-                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return LinqToXsdTypeManager.Instance;
                     }
                 }
                 
-                public override Xml.Schema.Linq.XTypedElement Clone() {
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                 }
                 
                 /// <summary>
                 /// Returns the library's default content model because map has attributes only.
                 /// </summary>
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                    return Xml.Schema.Linq.ContentModelEntity.Default;
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                    return global::Xml.Schema.Linq.ContentModelEntity.Default;
                 }
             }
         }

@@ -4,7 +4,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     /// <summary>
     /// There are no comments for Type Tableau.PowerTools.Workbook.Physical.ShelfSortInfoShelfSortCT in the schema.
     /// </summary>
-    public class ShelfSortInfoShelfSortCT : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+    public class ShelfSortInfoShelfSortCT : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
         [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ShelfSortInfoShelfSortCT.SortFilterInfoLocalType> _sortFilterInfoElements;
@@ -345,7 +345,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// <summary>
         /// There are no comments for ShelfSortInfoShelfSortCT.SortFilterInfoLocalType in the schema.
         /// </summary>
-        public class SortFilterInfoLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public class SortFilterInfoLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             /// <summary>
             /// This field caches the list wrapper for repeated sort-filter children.
@@ -487,7 +487,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             /// There are no comments for ShelfSortInfoShelfSortCT.SortFilterInfoLocalType.SortFilterLocalType
             /// in the schema.
             /// </summary>
-            public class SortFilterLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public class SortFilterLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 /// <summary>
                 /// This field caches the level-name attribute list.

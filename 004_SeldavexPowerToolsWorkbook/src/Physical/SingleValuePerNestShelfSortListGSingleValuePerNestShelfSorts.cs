@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     /// Tableau.PowerTools.Workbook.Physical.SingleValuePerNestShelfSortListGSingleValuePerNestShelfSorts
     /// in the schema.
     /// </summary>
-    public class SingleValuePerNestShelfSortListGSingleValuePerNestShelfSorts : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+    public class SingleValuePerNestShelfSortListGSingleValuePerNestShelfSorts : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
         /// <summary>
         /// Each single-value-per-nest-shelf-sort child is typed as ShelfSortInfoShelfSortCT, so the

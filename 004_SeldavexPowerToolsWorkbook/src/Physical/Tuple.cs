@@ -5,9 +5,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
     /// <summary>
     ///XML Schema complex type declaration.
     ///</summary>
-    [Xml.Schema.Linq.SchemaTypeAttribute(NamingMethod=Xml.Schema.Linq.NamingMethod.PascalCase, 
+    [global::Xml.Schema.Linq.SchemaTypeAttribute(NamingMethod=global::Xml.Schema.Linq.NamingMethod.PascalCase, 
         Namespace="")]
-    public class Tuple : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+    public class Tuple : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
     {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private Physical.FeatureFlag.XFeatureFlagTypedElementList<Tuple.ValueLocalType> _valueElements;
@@ -16,7 +16,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
         
         /// <summary>
         ///XTypedElement explicit type cast
@@ -25,7 +25,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         {
             // Wraps the given element in place instead of copying it, and uses the shared type
             // manager.
-            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Tuple>(xe, LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Tuple>(xe, LinqToXsdTypeManager.Instance);
         }
         
         static Tuple()
@@ -88,14 +88,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     }
                     else
                     {
-                        Xml.Schema.Linq.XTypedServices.SetList(this._valueElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._valueElements, value);
                     }
                 }
             }
         }
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
         {
             get
             {
@@ -104,7 +104,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
         {
             get
             {
@@ -115,16 +115,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
         }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
         {
             get
             {
-                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
             }
         }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
         {
             get
             {
@@ -132,9 +132,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
         }
         
-        public override Xml.Schema.Linq.XTypedElement Clone()
+        public override global::Xml.Schema.Linq.XTypedElement Clone()
         {
-            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
         }
         
         private static void BuildElementDictionary()
@@ -144,7 +144,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             localElementDictionary.Add(System.Xml.Linq.XName.Get("value", ""), typeof(Tuple.ValueLocalType));
         }
 
-        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
         {
             return contentModel;
         }
@@ -152,9 +152,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// <summary>
         ///XML Schema anonymous type.
         ///</summary>
-        [Xml.Schema.Linq.SchemaTypeAttribute(NamingMethod=Xml.Schema.Linq.NamingMethod.PascalCase, 
+        [global::Xml.Schema.Linq.SchemaTypeAttribute(NamingMethod=global::Xml.Schema.Linq.NamingMethod.PascalCase, 
             Namespace="")]
-        public class ValueLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+        public class ValueLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
         {
             /// <summary>
             ///XTypedElement explicit type cast
@@ -163,7 +163,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             {
                 // Wraps the given "value" element in place, using the same type manager as the
                 // outer Tuple.
-                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<ValueLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ValueLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
             
             /// <summary>
@@ -201,7 +201,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
             {
                 get
                 {
@@ -210,16 +210,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
             {
                 get
                 {
-                    return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
             {
                 get
                 {
@@ -227,16 +227,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
             }
             
-            public override Xml.Schema.Linq.XTypedElement Clone()
+            public override global::Xml.Schema.Linq.XTypedElement Clone()
             {
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
             }
 
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
             {
                 // The Default content model is used, meaning this type declares no child element
                 // structure of its own; it carries only text.
-                return Xml.Schema.Linq.ContentModelEntity.Default;
+                return global::Xml.Schema.Linq.ContentModelEntity.Default;
             }
         }
     }

@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     using System.Collections.Generic;
     using System.Xml;
     using System.Xml.Schema;
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
 
     /// <summary>
     /// There are no comments for TupleReference in the schema.
@@ -96,7 +96,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     else {
                         // The existing list instance is kept, so callers that already hold it see
                         // the new contents.
-                        Xml.Schema.Linq.XTypedServices.SetList<TupleReference.TupleDescriptorLocalType>(this._tupleDescriptorElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<TupleReference.TupleDescriptorLocalType>(this._tupleDescriptorElements, value);
                     }
                 }
             }
@@ -134,7 +134,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     else {
                         // Replaces the contents but keeps the list instance that earlier readers
                         // hold.
-                        Xml.Schema.Linq.XTypedServices.SetList<Tuple>(this._tupleElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<Tuple>(this._tupleElements, value);
                     }
                 }
             }
@@ -217,7 +217,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         }
                         else {
                             // Keeps the same list instance and swaps its contents.
-                            Xml.Schema.Linq.XTypedServices.SetList<TupleReference.TupleDescriptorLocalType.PaneDescriptorLocalType>(this._paneDescriptorElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<TupleReference.TupleDescriptorLocalType.PaneDescriptorLocalType>(this._paneDescriptorElements, value);
                         }
                     }
                 }
@@ -253,7 +253,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         }
                         else {
                             // Keeps the existing list instance, replacing only its contents.
-                            Xml.Schema.Linq.XTypedServices.SetList<TupleReference.TupleDescriptorLocalType.ColumnsLocalType>(this._columnsElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<TupleReference.TupleDescriptorLocalType.ColumnsLocalType>(this._columnsElements, value);
                         }
                     }
                 }
@@ -337,7 +337,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             else {
                                 // SetList is typed on XFeatureFlagTypedAttribute<int?>, the item
                                 // type of this attribute list.
-                                Xml.Schema.Linq.XTypedServices.SetList<XFeatureFlagTypedAttribute<int?>>(this._paneSpecificationIdAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<XFeatureFlagTypedAttribute<int?>>(this._paneSpecificationIdAttributes, value);
                             }
                         }
                     }
@@ -373,7 +373,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             }
                             else {
                                 // Keeps the list instance and replaces its entries.
-                                Xml.Schema.Linq.XTypedServices.SetList<XFeatureFlagTypedAttribute<int?>>(this._xIndexAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<XFeatureFlagTypedAttribute<int?>>(this._xIndexAttributes, value);
                             }
                         }
                     }
@@ -409,7 +409,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             }
                             else {
                                 // Keeps the list instance and replaces its entries.
-                                Xml.Schema.Linq.XTypedServices.SetList<XFeatureFlagTypedAttribute<int?>>(this._yIndexAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<XFeatureFlagTypedAttribute<int?>>(this._yIndexAttributes, value);
                             }
                         }
                     }
@@ -447,7 +447,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             }
                             else {
                                 // Replaces the contents in place, keeping the instance.
-                                Xml.Schema.Linq.XTypedServices.SetList<TupleReference.TupleDescriptorLocalType.PaneDescriptorLocalType.XFieldsLocalType>(this._xFieldsElements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<TupleReference.TupleDescriptorLocalType.PaneDescriptorLocalType.XFieldsLocalType>(this._xFieldsElements, value);
                             }
                         }
                     }
@@ -482,7 +482,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             }
                             else {
                                 // Replaces the contents while keeping the instance.
-                                Xml.Schema.Linq.XTypedServices.SetList<TupleReference.TupleDescriptorLocalType.PaneDescriptorLocalType.YFieldsLocalType>(this._yFieldsElements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<TupleReference.TupleDescriptorLocalType.PaneDescriptorLocalType.YFieldsLocalType>(this._yFieldsElements, value);
                             }
                         }
                     }
@@ -557,7 +557,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 }
                                 else {
                                     // Keeps the instance and replaces its entries.
-                                    Xml.Schema.Linq.XTypedServices.SetList<XFeatureFlagTypedAttribute<int?>>(this._paneSpecificationIdAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList<XFeatureFlagTypedAttribute<int?>>(this._paneSpecificationIdAttributes, value);
                                 }
                             }
                         }
@@ -592,7 +592,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 }
                                 else {
                                     // Keeps the instance and replaces its entries.
-                                    Xml.Schema.Linq.XTypedServices.SetList<XFeatureFlagTypedAttribute<int?>>(this._xIndexAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList<XFeatureFlagTypedAttribute<int?>>(this._xIndexAttributes, value);
                                 }
                             }
                         }
@@ -627,7 +627,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 }
                                 else {
                                     // Keeps the instance and replaces its entries.
-                                    Xml.Schema.Linq.XTypedServices.SetList<XFeatureFlagTypedAttribute<int?>>(this._yIndexAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList<XFeatureFlagTypedAttribute<int?>>(this._yIndexAttributes, value);
                                 }
                             }
                         }
@@ -665,7 +665,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 }
                                 else {
                                     // Replaces the contents while keeping the instance.
-                                    Xml.Schema.Linq.XTypedServices.SetList<TupleReference.TupleDescriptorLocalType.PaneDescriptorLocalType.XFieldsLocalType.FieldLocalType>(this._fieldElements, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList<TupleReference.TupleDescriptorLocalType.PaneDescriptorLocalType.XFieldsLocalType.FieldLocalType>(this._fieldElements, value);
                                 }
                             }
                         }
@@ -879,7 +879,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 }
                                 else {
                                     // Keeps the instance and replaces its entries.
-                                    Xml.Schema.Linq.XTypedServices.SetList<XFeatureFlagTypedAttribute<int?>>(this._paneSpecificationIdAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList<XFeatureFlagTypedAttribute<int?>>(this._paneSpecificationIdAttributes, value);
                                 }
                             }
                         }
@@ -914,7 +914,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 }
                                 else {
                                     // Keeps the instance and replaces its entries.
-                                    Xml.Schema.Linq.XTypedServices.SetList<XFeatureFlagTypedAttribute<int?>>(this._xIndexAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList<XFeatureFlagTypedAttribute<int?>>(this._xIndexAttributes, value);
                                 }
                             }
                         }
@@ -949,7 +949,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 }
                                 else {
                                     // Keeps the instance and replaces its entries.
-                                    Xml.Schema.Linq.XTypedServices.SetList<XFeatureFlagTypedAttribute<int?>>(this._yIndexAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList<XFeatureFlagTypedAttribute<int?>>(this._yIndexAttributes, value);
                                 }
                             }
                         }
@@ -986,7 +986,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 }
                                 else {
                                     // Replaces the contents while keeping the instance.
-                                    Xml.Schema.Linq.XTypedServices.SetList<TupleReference.TupleDescriptorLocalType.PaneDescriptorLocalType.YFieldsLocalType.FieldLocalType>(this._fieldElements, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList<TupleReference.TupleDescriptorLocalType.PaneDescriptorLocalType.YFieldsLocalType.FieldLocalType>(this._fieldElements, value);
                                 }
                             }
                         }
@@ -1273,7 +1273,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             }
                             else {
                                 // Replaces the contents while keeping the instance.
-                                Xml.Schema.Linq.XTypedServices.SetList<TupleReference.TupleDescriptorLocalType.ColumnsLocalType.FieldLocalType>(this._fieldElements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList<TupleReference.TupleDescriptorLocalType.ColumnsLocalType.FieldLocalType>(this._fieldElements, value);
                             }
                         }
                     }

@@ -109,7 +109,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
-            return Xml.Schema.Linq.ContentModelEntity.Default;
+            return global::Xml.Schema.Linq.ContentModelEntity.Default;
         }
     }
 }

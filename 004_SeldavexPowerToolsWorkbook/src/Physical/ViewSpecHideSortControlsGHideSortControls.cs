@@ -4,7 +4,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     /// Typed wrapper for the hide-sort-controls element, whose only content is its text, exposed as
     /// a string.
     /// </summary>
-    public class ViewSpecHideSortControlsGHideSortControls : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+    public class ViewSpecHideSortControlsGHideSortControls : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
     {
         #region Constructors and Destructors
 
@@ -17,7 +17,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         #region IXMetaData
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
         {
             // The element name has an empty namespace, so it only matches an unqualified
             // hide-sort-controls tag.
@@ -25,22 +25,22 @@ namespace Seldavex.PowerTools.Workbook.Physical
         }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
         {
-            get { return Xml.Schema.Linq.SchemaOrigin.Fragment; }
+            get { return global::Xml.Schema.Linq.SchemaOrigin.Fragment; }
         }
 
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
         {
             // All wrappers share LinqToXsdTypeManager.Instance, which maps XML names to these
             // typed classes when elements are converted.
             get { return LinqToXsdTypeManager.Instance; }
         }
 
-        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
         {
-            return Xml.Schema.Linq.ContentModelEntity.Default;
+            return global::Xml.Schema.Linq.ContentModelEntity.Default;
         }
 
         #endregion
@@ -78,15 +78,15 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// </summary>
         public static explicit operator ViewSpecHideSortControlsGHideSortControls(System.Xml.Linq.XElement xe)
         {
-            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<ViewSpecHideSortControlsGHideSortControls>(xe, LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ViewSpecHideSortControlsGHideSortControls>(xe, LinqToXsdTypeManager.Instance);
         }
 
         /// <summary>
         /// Returns a copy of the element, so edits to the copy leave this instance unchanged.
         /// </summary>
-        public override Xml.Schema.Linq.XTypedElement Clone()
+        public override global::Xml.Schema.Linq.XTypedElement Clone()
         {
-            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
         }
 
         #endregion

@@ -3,7 +3,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     using System.Xml.Linq;
     using System.Xml.Serialization;
     using System.Xml.Schema;
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
     using System.Diagnostics;
     
     /// <summary>

@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     /// and written to this element. All names use the empty namespace, so a file that puts these
     /// nodes in a namespace will not match any of them.
     /// </summary>
-    public class VizLayoutOptions : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+    public class VizLayoutOptions : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private FeatureFlag.XFeatureFlagTypedElementList<TitleLocalType> _titleElements;
@@ -94,7 +94,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private static Xml.Schema.Linq.ContentModelEntity contentModel;
+        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
         
         /// <summary>
         /// Wraps an existing XElement through the shared type manager instead of copying it. Edits
@@ -102,7 +102,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// holds.
         /// </summary>
         public static explicit operator VizLayoutOptions(System.Xml.Linq.XElement xe) {
-            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<VizLayoutOptions>(xe, LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<VizLayoutOptions>(xe, LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
@@ -120,7 +120,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             // The content model names the same three children as the dictionary and the
             // constructor. A child added to only one of these three places would be known to one
             // part of the library and not to the others.
-            VizLayoutOptions.contentModel = new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("title", ""), false), new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("caption", ""), false), new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("alt-text", ""), false));
+            VizLayoutOptions.contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("title", ""), false), new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("caption", ""), false), new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("alt-text", ""), false));
         }
         
         /// <summary>
@@ -140,7 +140,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// Typed wrapper for a "title" child. Its only content is a list of formatted-text
         /// elements.
         /// </summary>
-        public class TitleLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public class TitleLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             private FeatureFlag.XFeatureFlagTypedElementList<FormattedText> _formattedTextElements;
@@ -149,14 +149,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
             
             /// <summary>
             /// Same wrapping rule as the outer type: this binds the given XElement and does not
             /// copy it.
             /// </summary>
             public static explicit operator VizLayoutOptions.TitleLocalType(System.Xml.Linq.XElement xe) {
-                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<VizLayoutOptions.TitleLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<VizLayoutOptions.TitleLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
             
             /// <summary>
@@ -166,7 +166,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             static TitleLocalType() {
                 VizLayoutOptions.TitleLocalType.localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
                 VizLayoutOptions.TitleLocalType.BuildElementDictionary();
-                VizLayoutOptions.TitleLocalType.contentModel = new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("formatted-text", ""), false));
+                VizLayoutOptions.TitleLocalType.contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("formatted-text", ""), false));
             }
             
             /// <summary>
@@ -205,32 +205,32 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._formattedTextElements = FeatureFlag.XFeatureFlagTypedElementList<FormattedText>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("formatted-text", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<FormattedText>(this._formattedTextElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<FormattedText>(this._formattedTextElements, value);
                         }
                     }
                 }
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                 return VizLayoutOptions.TitleLocalType.contentModel;
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                 get {
                     return VizLayoutOptions.TitleLocalType.localElementDictionary;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
                     return LinqToXsdTypeManager.Instance;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                 get {
                     // Must equal the element name used in the parent's Title list, which is
                     // "title". A mismatch would stop the parent and this type from recognising the
@@ -240,9 +240,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                 get {
-                    return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                 }
             }
 
@@ -250,8 +250,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             /// Copies through the library helper and returns the base type, so callers must cast
             /// the result back to TitleLocalType.
             /// </summary>
-            public override Xml.Schema.Linq.XTypedElement Clone() {
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<VizLayoutOptions.TitleLocalType>(this);
+            public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<VizLayoutOptions.TitleLocalType>(this);
             }
             
             /// <summary>
@@ -267,7 +267,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// Typed wrapper for a "caption" child. It has the same shape as the title wrapper: a
         /// single list of formatted-text elements.
         /// </summary>
-        public class CaptionLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public class CaptionLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             private FeatureFlag.XFeatureFlagTypedElementList<FormattedText> _formattedTextElements;
@@ -276,14 +276,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
             
             /// <summary>
             /// Binds the given XElement rather than copying it, so changes write through to the
             /// source tree.
             /// </summary>
             public static explicit operator VizLayoutOptions.CaptionLocalType(System.Xml.Linq.XElement xe) {
-                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<VizLayoutOptions.CaptionLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<VizLayoutOptions.CaptionLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
             
             /// <summary>
@@ -293,7 +293,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             static CaptionLocalType() {
                 VizLayoutOptions.CaptionLocalType.localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
                 VizLayoutOptions.CaptionLocalType.BuildElementDictionary();
-                VizLayoutOptions.CaptionLocalType.contentModel = new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("formatted-text", ""), false));
+                VizLayoutOptions.CaptionLocalType.contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("formatted-text", ""), false));
             }
             
             public CaptionLocalType() {
@@ -328,32 +328,32 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._formattedTextElements = FeatureFlag.XFeatureFlagTypedElementList<FormattedText>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("formatted-text", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<FormattedText>(this._formattedTextElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<FormattedText>(this._formattedTextElements, value);
                         }
                     }
                 }
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                 return VizLayoutOptions.CaptionLocalType.contentModel;
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                 get {
                     return VizLayoutOptions.CaptionLocalType.localElementDictionary;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
                     return LinqToXsdTypeManager.Instance;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                 get {
                     // Must match the "caption" name used by the parent's Caption list.
                     return System.Xml.Linq.XName.Get("caption", "");
@@ -361,17 +361,17 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                 get {
-                    return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                 }
             }
 
             /// <summary>
             /// Returns the base type, so a cast back to CaptionLocalType is needed.
             /// </summary>
-            public override Xml.Schema.Linq.XTypedElement Clone() {
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<VizLayoutOptions.CaptionLocalType>(this);
+            public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<VizLayoutOptions.CaptionLocalType>(this);
             }
             
             private static void BuildElementDictionary() {
@@ -383,7 +383,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// Typed wrapper for an "alt-text" child. It holds formatted-text entries in the same way
         /// as title and caption.
         /// </summary>
-        public class AltTextLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public class AltTextLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             private FeatureFlag.XFeatureFlagTypedElementList<FormattedText> _formattedTextElements;
@@ -392,13 +392,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
             
             /// <summary>
             /// Binds the existing XElement instead of copying it.
             /// </summary>
             public static explicit operator VizLayoutOptions.AltTextLocalType(System.Xml.Linq.XElement xe) {
-                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<VizLayoutOptions.AltTextLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<VizLayoutOptions.AltTextLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
             
             /// <summary>
@@ -408,7 +408,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             static AltTextLocalType() {
                 VizLayoutOptions.AltTextLocalType.localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
                 VizLayoutOptions.AltTextLocalType.BuildElementDictionary();
-                VizLayoutOptions.AltTextLocalType.contentModel = new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("formatted-text", ""), false));
+                VizLayoutOptions.AltTextLocalType.contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("formatted-text", ""), false));
             }
             
             public AltTextLocalType() {
@@ -442,32 +442,32 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._formattedTextElements = FeatureFlag.XFeatureFlagTypedElementList<FormattedText>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("formatted-text", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<FormattedText>(this._formattedTextElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<FormattedText>(this._formattedTextElements, value);
                         }
                     }
                 }
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                 return VizLayoutOptions.AltTextLocalType.contentModel;
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                 get {
                     return VizLayoutOptions.AltTextLocalType.localElementDictionary;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
                     return LinqToXsdTypeManager.Instance;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                 get {
                     // Must match the hyphenated "alt-text" name the parent uses. "altText" or
                     // "alttext" would not match.
@@ -476,17 +476,17 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                 get {
-                    return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                 }
             }
 
             /// <summary>
             /// Returns XTypedElement, so a cast back to AltTextLocalType is needed.
             /// </summary>
-            public override Xml.Schema.Linq.XTypedElement Clone() {
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<VizLayoutOptions.AltTextLocalType>(this);
+            public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<VizLayoutOptions.AltTextLocalType>(this);
             }
             
             private static void BuildElementDictionary() {
@@ -520,7 +520,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._titleElements = FeatureFlag.XFeatureFlagTypedElementList<TitleLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("title", ""));
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<TitleLocalType>(this._titleElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<TitleLocalType>(this._titleElements, value);
                     }
                 }
             }
@@ -550,7 +550,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._captionElements = FeatureFlag.XFeatureFlagTypedElementList<CaptionLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("caption", ""));
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<CaptionLocalType>(this._captionElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<CaptionLocalType>(this._captionElements, value);
                     }
                 }
             }
@@ -581,7 +581,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._altTextElements = FeatureFlag.XFeatureFlagTypedElementList<AltTextLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("alt-text", ""));
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<AltTextLocalType>(this._altTextElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<AltTextLocalType>(this._altTextElements, value);
                     }
                 }
             }
@@ -619,7 +619,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportAllViewPagesAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("export-all-view-pages", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportAllViewPagesAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportAllViewPagesAttributes, value);
                     }
                 }
             }
@@ -650,7 +650,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportCenterHorzAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("export-center-horz", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportCenterHorzAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportCenterHorzAttributes, value);
                     }
                 }
             }
@@ -680,7 +680,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportCenterVertAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("export-center-vert", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportCenterVertAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportCenterVertAttributes, value);
                     }
                 }
             }
@@ -709,7 +709,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportColorLegendAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("export-color-legend", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportColorLegendAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportColorLegendAttributes, value);
                     }
                 }
             }
@@ -740,7 +740,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportLegendDirectionAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("export-legend-direction", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._exportLegendDirectionAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._exportLegendDirectionAttributes, value);
                     }
                 }
             }
@@ -770,7 +770,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportLegendLocationAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("export-legend-location", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._exportLegendLocationAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._exportLegendLocationAttributes, value);
                     }
                 }
             }
@@ -800,7 +800,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportMapLegendAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("export-map-legend", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportMapLegendAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportMapLegendAttributes, value);
                     }
                 }
             }
@@ -830,7 +830,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportMarginBottomAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("export-margin-bottom", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._exportMarginBottomAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._exportMarginBottomAttributes, value);
                     }
                 }
             }
@@ -860,7 +860,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportMarginLeftAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("export-margin-left", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._exportMarginLeftAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._exportMarginLeftAttributes, value);
                     }
                 }
             }
@@ -889,7 +889,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportMarginRightAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("export-margin-right", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._exportMarginRightAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._exportMarginRightAttributes, value);
                     }
                 }
             }
@@ -918,7 +918,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportMarginTopAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("export-margin-top", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._exportMarginTopAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._exportMarginTopAttributes, value);
                     }
                 }
             }
@@ -949,7 +949,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportNoCaptionAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("export-no-caption", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportNoCaptionAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportNoCaptionAttributes, value);
                     }
                 }
             }
@@ -978,7 +978,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportNoTitleAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("export-no-title", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportNoTitleAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportNoTitleAttributes, value);
                     }
                 }
             }
@@ -1008,7 +1008,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportOrientationAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("export-orientation", ""), System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._exportOrientationAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._exportOrientationAttributes, value);
                     }
                 }
             }
@@ -1039,7 +1039,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportPagesAcrossAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<int?>.Initialize(this, value, System.Xml.Linq.XName.Get("export-pages-across", ""), System.Xml.Schema.XmlTypeCode.Int);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<int?>>(this._exportPagesAcrossAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<int?>>(this._exportPagesAcrossAttributes, value);
                     }
                 }
             }
@@ -1068,7 +1068,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportPagesDownAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<int?>.Initialize(this, value, System.Xml.Linq.XName.Get("export-pages-down", ""), System.Xml.Schema.XmlTypeCode.Int);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<int?>>(this._exportPagesDownAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<int?>>(this._exportPagesDownAttributes, value);
                     }
                 }
             }
@@ -1098,7 +1098,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportPerPageHeadersAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("export-per-page-headers", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportPerPageHeadersAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportPerPageHeadersAttributes, value);
                     }
                 }
             }
@@ -1128,7 +1128,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportScaleFitpageAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("export-scale-fitpage", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportScaleFitpageAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportScaleFitpageAttributes, value);
                     }
                 }
             }
@@ -1157,7 +1157,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportScaleModeAutoAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("export-scale-mode-auto", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportScaleModeAutoAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportScaleModeAutoAttributes, value);
                     }
                 }
             }
@@ -1188,7 +1188,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportScalePercentAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<int?>.Initialize(this, value, System.Xml.Linq.XName.Get("export-scale-percent", ""), System.Xml.Schema.XmlTypeCode.Int);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<int?>>(this._exportScalePercentAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<int?>>(this._exportScalePercentAttributes, value);
                     }
                 }
             }
@@ -1217,7 +1217,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportShapeLegendAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("export-shape-legend", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportShapeLegendAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportShapeLegendAttributes, value);
                     }
                 }
             }
@@ -1247,7 +1247,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportSizeLegendAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("export-size-legend", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportSizeLegendAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportSizeLegendAttributes, value);
                     }
                 }
             }
@@ -1276,7 +1276,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportSmartBreaksAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("export-smart-breaks", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportSmartBreaksAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportSmartBreaksAttributes, value);
                     }
                 }
             }
@@ -1305,7 +1305,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         this._exportVisualAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("export-visual", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportVisualAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._exportVisualAttributes, value);
                     }
                 }
             }
@@ -1315,7 +1315,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// Hands the library the shared static content model built in the static constructor. Every
         /// instance sees the same model.
         /// </summary>
-        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
             return VizLayoutOptions.contentModel;
         }
         
@@ -1323,21 +1323,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// The shared map of child element names, filled once in BuildElementDictionary.
         /// </summary>
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
             get {
                 return VizLayoutOptions.localElementDictionary;
             }
         }
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
             get {
                 return LinqToXsdTypeManager.Instance;
             }
         }
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
             get {
                 // Must equal the element name this type wraps. Changing it without changing the
                 // file format would leave existing "layout-options" elements unmatched.
@@ -1346,9 +1346,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         }
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
             get {
-                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
             }
         }
 
@@ -1356,8 +1356,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// Copies through the library helper and returns the base type, so callers must cast the
         /// result back to VizLayoutOptions.
         /// </summary>
-        public override Xml.Schema.Linq.XTypedElement Clone() {
-            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<VizLayoutOptions>(this);
+        public override global::Xml.Schema.Linq.XTypedElement Clone() {
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<VizLayoutOptions>(this);
         }
         
         /// <summary>

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 namespace Seldavex.PowerTools.Workbook.Physical
 {
     public partial class Workbook : XTypedElement, IXMetaData, System.IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ISeldavexFileRootElement

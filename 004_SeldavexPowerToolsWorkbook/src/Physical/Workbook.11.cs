@@ -1,6 +1,6 @@
 using System.Xml.Linq;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 
 namespace Seldavex.PowerTools.Workbook.Physical
 {
@@ -630,15 +630,15 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					}
 
 					[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-					Xml.Schema.Linq.SchemaOrigin IXMetaData.TypeOrigin
+					global::Xml.Schema.Linq.SchemaOrigin IXMetaData.TypeOrigin
 					{
 						// Marks this type as generated from an element declaration rather than
 						// from a named complex type.
-						get { return Xml.Schema.Linq.SchemaOrigin.Element; }
+						get { return global::Xml.Schema.Linq.SchemaOrigin.Element; }
 					}
 
 					[System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-					Xml.Schema.Linq.ILinqToXsdTypeManager IXMetaData.TypeManager
+					global::Xml.Schema.Linq.ILinqToXsdTypeManager IXMetaData.TypeManager
 					{
 						// Every list wrapper above is created with this same manager instance, so
 						// type lookups stay consistent.
@@ -649,7 +649,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					/// Returns a typed copy produced by XTypedServices. The cached list wrappers of
 					/// this instance are not shared with the copy through this method.
 					/// </summary>
-					public override Xml.Schema.Linq.XTypedElement Clone()
+					public override global::Xml.Schema.Linq.XTypedElement Clone()
 					{
 						return XTypedServices.CloneXTypedElement(this);
 					}
@@ -692,7 +692,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 						TableLocalType.localElementDictionary.Add(System.Xml.Linq.XName.Get("forecast-specification", ""), typeof(System.Collections.Generic.IList<TableLocalType.ForecastSpecificationLocalType>));
 					}
 
-					Xml.Schema.Linq.ContentModelEntity IXMetaData.GetContentModel()
+					global::Xml.Schema.Linq.ContentModelEntity IXMetaData.GetContentModel()
 					{
 						// Returns the shared static content model that describes the allowed
 						// children of "table".

@@ -5,8 +5,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 	using System.Collections;
 	using System.Xml.Serialization;
 	using System;
-	using Xml.Schema.Linq;
-	using Xml.Schema.Linq.CodeGen;
+	using global::Xml.Schema.Linq;
 	using System.Collections.Generic;
 
 	public partial class Workbook : XTypedElement, IXMetaData, ITableauFileRootElement, IStyleLocalTypeContainer<StylesheetStyle>, IDisposable {

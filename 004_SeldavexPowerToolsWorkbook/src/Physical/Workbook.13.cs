@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 using System.Xml.XPath;
 using System.Collections;
 using System.Collections.Generic;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 
@@ -17,43 +17,43 @@ namespace Seldavex.PowerTools.Workbook.Physical
     /// This class is generated from schema component
     /// {http://www.w3.org/2001/XMLSchema}complexType
     /// </summary>
-    public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ITableauFileRootElement
+    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ITableauFileRootElement
     {
         /// <summary>
         /// This class is generated from schema component
         /// {http://www.w3.org/2001/XMLSchema}complexType
         /// </summary>
-        public partial class WorksheetsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+        public partial class WorksheetsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
         {
             /// <summary>
             /// This class is generated from schema component
             /// {http://www.w3.org/2001/XMLSchema}complexType
             /// </summary>
-            public partial class WorksheetLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+            public partial class WorksheetLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
             {
                 /// <summary>
                 /// This class is generated from schema component
                 /// {http://www.w3.org/2001/XMLSchema}complexType
                 /// </summary>
-                public partial class TableLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, IStyleLocalTypeContainer<StylesheetStyle>
+                public partial class TableLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, IStyleLocalTypeContainer<StylesheetStyle>
                 {
                     /// <summary>
                     /// This class is generated from schema component
                     /// {http://www.w3.org/2001/XMLSchema}complexType
                     /// </summary>
-                    public partial class PanesLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                    public partial class PanesLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                     {
                         /// <summary>
                         /// This class is generated from schema component
                         /// {http://www.w3.org/2001/XMLSchema}complexType
                         /// </summary>
-                        public partial class PaneLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, IStyleLocalTypeContainer<StylesheetStyle>
+                        public partial class PaneLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, IStyleLocalTypeContainer<StylesheetStyle>
                         {
                             /// <summary>
                             /// This class is generated from schema component
                             /// {http://www.w3.org/2001/XMLSchema}complexType
                             /// </summary>
-                            public class MarkLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                            public class MarkLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                             {
                                 /// <summary>
                                 /// The attribute wrappers stay null until first read or assignment,
@@ -127,7 +127,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                             this._classAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("class", ""), System.Xml.Schema.XmlTypeCode.String);
                                             return;
                                         }
-                                        Xml.Schema.Linq.XTypedServices.SetList(this._classAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList(this._classAttributes, value);
                                     }
                                 }
                                 /// <summary>
@@ -171,7 +171,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                             this._orientationAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("orientation", ""), System.Xml.Schema.XmlTypeCode.String);
                                             return;
                                         }
-                                        Xml.Schema.Linq.XTypedServices.SetList(this._orientationAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList(this._orientationAttributes, value);
                                     }
                                 }
 
@@ -188,18 +188,18 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 }
 
                                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                                Xml.Schema.Linq.SchemaOrigin IXMetaData.TypeOrigin
+                                global::Xml.Schema.Linq.SchemaOrigin IXMetaData.TypeOrigin
                                 {
                                     get
                                     {
                                         // Marks this type as coming from an element declaration,
                                         // not a named type.
-                                        return Xml.Schema.Linq.SchemaOrigin.Element;
+                                        return global::Xml.Schema.Linq.SchemaOrigin.Element;
                                     }
                                 }
 
                                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                                Xml.Schema.Linq.ILinqToXsdTypeManager IXMetaData.TypeManager
+                                global::Xml.Schema.Linq.ILinqToXsdTypeManager IXMetaData.TypeManager
                                 {
                                     get
                                     {
@@ -210,14 +210,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     }
                                 }
 
-                                public override Xml.Schema.Linq.XTypedElement Clone()
+                                public override global::Xml.Schema.Linq.XTypedElement Clone()
                                 {
                                     // Clones through the library, so the copy is typed as
                                     // MarkLocalType.
-                                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<MarkLocalType>(this);
+                                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<MarkLocalType>(this);
                                 }
 
-                                Xml.Schema.Linq.ContentModelEntity IXMetaData.GetContentModel()
+                                global::Xml.Schema.Linq.ContentModelEntity IXMetaData.GetContentModel()
                                 {
                                     // The default content model: this element declares attributes
                                     // only, with no child order to enforce.
@@ -229,7 +229,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             /// This class is generated from schema component
                             /// {http://www.w3.org/2001/XMLSchema}complexType
                             /// </summary>
-                            public class MarkSizingLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                            public class MarkSizingLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                             {
                                 /// <summary>
                                 /// Each field backs one attribute property and is created lazily by
@@ -307,7 +307,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                             this._customMarkSizeInAxisUnitsAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("custom-mark-size-in-axis-units", ""), System.Xml.Schema.XmlTypeCode.String);
                                             return;
                                         }
-                                        Xml.Schema.Linq.XTypedServices.SetList(this._customMarkSizeInAxisUnitsAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList(this._customMarkSizeInAxisUnitsAttributes, value);
                                     }
                                 }
                                 /// <summary>
@@ -349,7 +349,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                             this._markAlignmentAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("mark-alignment", ""), System.Xml.Schema.XmlTypeCode.String);
                                             return;
                                         }
-                                        Xml.Schema.Linq.XTypedServices.SetList(this._markAlignmentAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList(this._markAlignmentAttributes, value);
                                     }
                                 }
                                 /// <summary>
@@ -392,7 +392,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                             this._markSizingSettingAttributes = XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("mark-sizing-setting", ""), System.Xml.Schema.XmlTypeCode.String);
                                             return;
                                         }
-                                        Xml.Schema.Linq.XTypedServices.SetList(this._markSizingSettingAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList(this._markSizingSettingAttributes, value);
                                     }
                                 }
                                 /// <summary>
@@ -437,7 +437,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                             this._useCustomMarkSizeAttributes = XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, XName.Get("use-custom-mark-size", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                                             return;
                                         }
-                                        Xml.Schema.Linq.XTypedServices.SetList(this._useCustomMarkSizeAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList(this._useCustomMarkSizeAttributes, value);
                                     }
                                 }
 
@@ -454,16 +454,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 }
 
                                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                                Xml.Schema.Linq.SchemaOrigin IXMetaData.TypeOrigin
+                                global::Xml.Schema.Linq.SchemaOrigin IXMetaData.TypeOrigin
                                 {
                                     get
                                     {
-                                        return Xml.Schema.Linq.SchemaOrigin.Element;
+                                        return global::Xml.Schema.Linq.SchemaOrigin.Element;
                                     }
                                 }
 
                                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                                Xml.Schema.Linq.ILinqToXsdTypeManager IXMetaData.TypeManager
+                                global::Xml.Schema.Linq.ILinqToXsdTypeManager IXMetaData.TypeManager
                                 {
                                     get
                                     {
@@ -471,14 +471,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     }
                                 }
 
-                                public override Xml.Schema.Linq.XTypedElement Clone()
+                                public override global::Xml.Schema.Linq.XTypedElement Clone()
                                 {
                                     // Clones through the library, so the copy is typed as
                                     // MarkSizingLocalType.
-                                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<MarkSizingLocalType>(this);
+                                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<MarkSizingLocalType>(this);
                                 }
 
-                                Xml.Schema.Linq.ContentModelEntity IXMetaData.GetContentModel()
+                                global::Xml.Schema.Linq.ContentModelEntity IXMetaData.GetContentModel()
                                 {
                                     // The default content model: only attributes are declared
                                     // here.
@@ -490,7 +490,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             /// This class is generated from schema component
                             /// {http://www.w3.org/2001/XMLSchema}complexType
                             /// </summary>
-                            public partial class EncodingsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                            public partial class EncodingsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                             {
                                 /// <summary>
                                 /// One lazily created list per encoding child name.
@@ -546,7 +546,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 private static Dictionary<XName, System.Type> localElementDictionary;
 
                                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                                private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                                private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 
                                 /// <summary>
                                 /// Runs once per type, before first use. The dictionary is created
@@ -657,7 +657,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                             }
                                             else
                                             {
-                                                Xml.Schema.Linq.XTypedServices.SetList(this._colorElements, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(this._colorElements, value);
                                             }
                                         }
                                     }
@@ -701,7 +701,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                             }
                                             else
                                             {
-                                                Xml.Schema.Linq.XTypedServices.SetList(this._sizeElements, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(this._sizeElements, value);
                                             }
                                         }
                                     }
@@ -743,7 +743,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                             }
                                             else
                                             {
-                                                Xml.Schema.Linq.XTypedServices.SetList(this._textElements, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(this._textElements, value);
                                             }
                                         }
                                     }
@@ -785,7 +785,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                             }
                                             else
                                             {
-                                                Xml.Schema.Linq.XTypedServices.SetList(this._shapeElements, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(this._shapeElements, value);
                                             }
                                         }
                                     }
@@ -828,7 +828,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                             }
                                             else
                                             {
-                                                Xml.Schema.Linq.XTypedServices.SetList(this._wedgeSizeElements, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(this._wedgeSizeElements, value);
                                             }
                                         }
                                     }
@@ -870,7 +870,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                             }
                                             else
                                             {
-                                                Xml.Schema.Linq.XTypedServices.SetList(this._lodElements, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(this._lodElements, value);
                                             }
                                         }
                                     }

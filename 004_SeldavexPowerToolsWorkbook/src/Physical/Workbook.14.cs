@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Linq;
 using System.Diagnostics;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using System.Xml.Schema;
 using System.Collections.Generic;
 namespace Seldavex.PowerTools.Workbook.Physical

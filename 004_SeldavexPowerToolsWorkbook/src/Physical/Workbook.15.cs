@@ -494,7 +494,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+                                global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
                                 {
                                     get
                                     {
@@ -503,7 +503,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                                global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                                 {
                                     get
                                     {
@@ -515,7 +515,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                                 {
                                     get
                                     {
@@ -524,7 +524,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                                 {
                                     get
                                     {
@@ -556,7 +556,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     localElementDictionary.Add(global::System.Xml.Linq.XName.Get("excluded-factors", ""), typeof(global::System.Collections.Generic.IList<Seldavex.PowerTools.Workbook.Physical.Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.PanesLocalType.PaneLocalType.TrendlineLocalType.ExcludedFactorsLocalType>));
                                 }
                                 
-                                global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                                 {
                                     return contentModel;
                                 }
@@ -610,7 +610,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                             }
                                         }
                                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                        global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                                        global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                                         {
                                             get
                                             {
@@ -621,7 +621,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                         }
                                         
                                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                        global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                                        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                                         {
                                             get
                                             {
@@ -629,7 +629,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                             }
                                         }
                                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                        global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                                        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                                         {
                                             get
                                             {
@@ -645,7 +645,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                             return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                                         }
                                         
-                                        global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                                        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                                         {
                                             // A column holds only a simple string value, so it
                                             // uses the library's default content model with no
@@ -724,7 +724,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     }
                                     
                                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                    global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+                                    global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
                                     {
                                         get
                                         {
@@ -733,7 +733,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     }
                                     
                                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                    global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                                    global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                                     {
                                         get
                                         {
@@ -745,7 +745,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     }
                                     
                                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                    global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                                     {
                                         get
                                         {
@@ -757,7 +757,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                                     
                                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                    global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                                     {
                                         get
                                         {
@@ -786,7 +786,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                         localElementDictionary.Add(global::System.Xml.Linq.XName.Get("column", ""), typeof(Seldavex.PowerTools.Workbook.Physical.Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.PanesLocalType.PaneLocalType.TrendlineLocalType.ExcludedFactorsLocalType.ColumnLocalType));
                                     }
                                     
-                                    global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                                     {
                                         return contentModel;
                                     }

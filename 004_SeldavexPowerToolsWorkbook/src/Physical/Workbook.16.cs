@@ -1,19 +1,19 @@
 namespace Seldavex.PowerTools.Workbook.Physical {
     
     
-    public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, System.IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ITableauFileRootElement {
+    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, System.IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ITableauFileRootElement {
         
-        public partial class WorksheetsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public partial class WorksheetsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
-            public partial class WorksheetLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public partial class WorksheetLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
-                public partial class TableLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, IStyleLocalTypeContainer<StylesheetStyle> {
+                public partial class TableLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, IStyleLocalTypeContainer<StylesheetStyle> {
                     
-                    public partial class PanesLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                    public partial class PanesLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                         
-                        public partial class PaneLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, IStyleLocalTypeContainer<StylesheetStyle> {
+                        public partial class PaneLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, IStyleLocalTypeContainer<StylesheetStyle> {
                             
-                            public partial class ReferenceLineLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                            public partial class ReferenceLineLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                                 
                                 /// <summary>
                                 /// Typed wrapper for a "reference-line-value" element. It carries
@@ -21,7 +21,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 /// its content model is the default one, so no child elements are
                                 /// mapped.
                                 /// </summary>
-                                public class ReferenceLineValueLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                                public class ReferenceLineValueLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                                     
                                     /// <summary>
                                     /// Backing list for the "factor" attribute. It stays null until
@@ -41,7 +41,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     /// so the typed view reads and writes that same element.
                                     /// </summary>
                                     public static explicit operator Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.PanesLocalType.PaneLocalType.ReferenceLineLocalType.ReferenceLineValueLocalType(System.Xml.Linq.XElement xe) {
-                                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.PanesLocalType.PaneLocalType.ReferenceLineLocalType.ReferenceLineValueLocalType>(xe, LinqToXsdTypeManager.Instance);
+                                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.PanesLocalType.PaneLocalType.ReferenceLineLocalType.ReferenceLineValueLocalType>(xe, LinqToXsdTypeManager.Instance);
                                     }
                                     
                                     /// <summary>
@@ -84,7 +84,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                                     // Once a list exists, its contents are replaced in
                                                     // place. The same list instance stays cached, so
                                                     // callers holding it see the new values.
-                                                    Xml.Schema.Linq.XTypedServices.SetList(this._factorAttributes, value);
+                                                    global::Xml.Schema.Linq.XTypedServices.SetList(this._factorAttributes, value);
                                                 }
                                             }
                                         }
@@ -113,7 +113,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                                     this._percentageAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("percentage", ""), System.Xml.Schema.XmlTypeCode.String);
                                                 }
                                                 else {
-                                                    Xml.Schema.Linq.XTypedServices.SetList(this._percentageAttributes, value);
+                                                    global::Xml.Schema.Linq.XTypedServices.SetList(this._percentageAttributes, value);
                                                 }
                                             }
                                         }
@@ -141,14 +141,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                                     this._percentileAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("percentile", ""), System.Xml.Schema.XmlTypeCode.String);
                                                 }
                                                 else {
-                                                    Xml.Schema.Linq.XTypedServices.SetList(this._percentileAttributes, value);
+                                                    global::Xml.Schema.Linq.XTypedServices.SetList(this._percentileAttributes, value);
                                                 }
                                             }
                                         }
                                     }
                                     
                                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                                         get {
                                             // The name has an empty namespace, so it matches only
                                             // an unqualified "reference-line-value" element.
@@ -157,14 +157,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     }
                                     
                                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                                         get {
-                                            return Xml.Schema.Linq.SchemaOrigin.Element;
+                                            return global::Xml.Schema.Linq.SchemaOrigin.Element;
                                         }
                                     }
                                     
                                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                                         get {
                                             return LinqToXsdTypeManager.Instance;
                                         }
@@ -174,12 +174,12 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     /// Returns a copy typed as this nested class, not as the base
                                     /// XTypedElement.
                                     /// </summary>
-                                    public override Xml.Schema.Linq.XTypedElement Clone() {
-                                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.PanesLocalType.PaneLocalType.ReferenceLineLocalType.ReferenceLineValueLocalType>(this);
+                                    public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.PanesLocalType.PaneLocalType.ReferenceLineLocalType.ReferenceLineValueLocalType>(this);
                                     }
                                     
-                                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                                     }
                                 }
                                 
@@ -208,7 +208,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                                 this._probabilityAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("probability", ""), System.Xml.Schema.XmlTypeCode.String);
                                             }
                                             else {
-                                                Xml.Schema.Linq.XTypedServices.SetList(this._probabilityAttributes, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(this._probabilityAttributes, value);
                                             }
                                         }
                                     }
@@ -237,7 +237,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                                 this._referenceParameterAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("reference-parameter", ""), System.Xml.Schema.XmlTypeCode.String);
                                             }
                                             else {
-                                                Xml.Schema.Linq.XTypedServices.SetList(this._referenceParameterAttributes, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(this._referenceParameterAttributes, value);
                                             }
                                         }
                                     }
@@ -262,7 +262,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                                 this._scopeAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("scope", ""), System.Xml.Schema.XmlTypeCode.String);
                                             }
                                             else {
-                                                Xml.Schema.Linq.XTypedServices.SetList(this._scopeAttributes, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(this._scopeAttributes, value);
                                             }
                                         }
                                     }
@@ -291,7 +291,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                                 this._showLinesAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("show-lines", ""), System.Xml.Schema.XmlTypeCode.String);
                                             }
                                             else {
-                                                Xml.Schema.Linq.XTypedServices.SetList(this._showLinesAttributes, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(this._showLinesAttributes, value);
                                             }
                                         }
                                     }
@@ -320,7 +320,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                                 this._symmetricAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<bool>>.Initialize(this, value, System.Xml.Linq.XName.Get("symmetric", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                                             }
                                             else {
-                                                Xml.Schema.Linq.XTypedServices.SetList(this._symmetricAttributes, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(this._symmetricAttributes, value);
                                             }
                                         }
                                     }
@@ -349,7 +349,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                                 this._tileCountAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<int>>.Initialize(this, value, System.Xml.Linq.XName.Get("tile-count", ""), System.Xml.Schema.XmlTypeCode.Int);
                                             }
                                             else {
-                                                Xml.Schema.Linq.XTypedServices.SetList(this._tileCountAttributes, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(this._tileCountAttributes, value);
                                             }
                                         }
                                     }
@@ -378,7 +378,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                                 this._tooltipAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("tooltip", ""), System.Xml.Schema.XmlTypeCode.String);
                                             }
                                             else {
-                                                Xml.Schema.Linq.XTypedServices.SetList(this._tooltipAttributes, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(this._tooltipAttributes, value);
                                             }
                                         }
                                     }
@@ -403,7 +403,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                                 this._tooltipTypeAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("tooltip-type", ""), System.Xml.Schema.XmlTypeCode.String);
                                             }
                                             else {
-                                                Xml.Schema.Linq.XTypedServices.SetList(this._tooltipTypeAttributes, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(this._tooltipTypeAttributes, value);
                                             }
                                         }
                                     }
@@ -432,7 +432,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                                 this._typeAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("type", ""), System.Xml.Schema.XmlTypeCode.String);
                                             }
                                             else {
-                                                Xml.Schema.Linq.XTypedServices.SetList(this._typeAttributes, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(this._typeAttributes, value);
                                             }
                                         }
                                     }
@@ -461,7 +461,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                                 this._valueAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("value", ""), System.Xml.Schema.XmlTypeCode.String);
                                             }
                                             else {
-                                                Xml.Schema.Linq.XTypedServices.SetList(this._valueAttributes, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(this._valueAttributes, value);
                                             }
                                         }
                                     }
@@ -486,7 +486,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                                 this._valueColumnAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("value-column", ""), System.Xml.Schema.XmlTypeCode.String);
                                             }
                                             else {
-                                                Xml.Schema.Linq.XTypedServices.SetList(this._valueColumnAttributes, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(this._valueColumnAttributes, value);
                                             }
                                         }
                                     }
@@ -517,14 +517,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                                 this._zOrderAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<int>.Initialize(this, value, System.Xml.Linq.XName.Get("z-order", ""), System.Xml.Schema.XmlTypeCode.Int);
                                             }
                                             else {
-                                                Xml.Schema.Linq.XTypedServices.SetList(this._zOrderAttributes, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(this._zOrderAttributes, value);
                                             }
                                         }
                                     }
                                 }
                                 
                                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                                System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                                System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                                     get {
                                         // Returns the shared static map, so every instance sees
                                         // the same child-name-to-type entries.
@@ -533,7 +533,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 }
                                 
                                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                                     get {
                                         // A "reference-line" element is recognised only with an
                                         // empty namespace.
@@ -542,21 +542,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 }
                                 
                                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                                     get {
-                                        return Xml.Schema.Linq.SchemaOrigin.Element;
+                                        return global::Xml.Schema.Linq.SchemaOrigin.Element;
                                     }
                                 }
                                 
                                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                                     get {
                                         return LinqToXsdTypeManager.Instance;
                                     }
                                 }
                                 
-                                public override Xml.Schema.Linq.XTypedElement Clone() {
-                                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.PanesLocalType.PaneLocalType.ReferenceLineLocalType>(this);
+                                public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.PanesLocalType.PaneLocalType.ReferenceLineLocalType>(this);
                                 }
                                 
                                 /// <summary>
@@ -568,14 +568,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     localElementDictionary.Add(System.Xml.Linq.XName.Get("reference-line-value", ""), typeof(ReferenceLineValueLocalType));
                                 }
                                 
-                                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                                     // Returns the shared static content model rather than building
                                     // one per instance.
                                     return contentModel;
                                 }
                             }
                             
-                            public partial class CustomizedTooltipLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                            public partial class CustomizedTooltipLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                                 
                                 /// <summary>
                                 /// Backing list for the "formatted-text" child elements. It stays
@@ -595,10 +595,10 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
                                 
                                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                                private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                                private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                                 
                                 public static explicit operator Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.PanesLocalType.PaneLocalType.CustomizedTooltipLocalType(System.Xml.Linq.XElement xe) {
-                                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.PanesLocalType.PaneLocalType.CustomizedTooltipLocalType>(xe, LinqToXsdTypeManager.Instance);
+                                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.PanesLocalType.PaneLocalType.CustomizedTooltipLocalType>(xe, LinqToXsdTypeManager.Instance);
                                 }
                                 
                                 /// <summary>
@@ -650,7 +650,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                             else {
                                                 // Later assignments replace the items of the
                                                 // existing list, keeping the same cached instance.
-                                                Xml.Schema.Linq.XTypedServices.SetList(this._formattedTextElements, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(this._formattedTextElements, value);
                                             }
                                         }
                                     }

@@ -6,17 +6,17 @@ namespace Seldavex.PowerTools.Workbook.Physical
     
     public partial class Workbook
     {
-        public partial class WorksheetsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+        public partial class WorksheetsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
         {
-            public partial class WorksheetLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+            public partial class WorksheetLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
             {
-                public partial class TableLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, IStyleLocalTypeContainer<StylesheetStyle>
+                public partial class TableLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, IStyleLocalTypeContainer<StylesheetStyle>
                 {
-                    public partial class PanesLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                    public partial class PanesLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                     {
-                        public partial class PaneLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, IStyleLocalTypeContainer<StylesheetStyle>
+                        public partial class PaneLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, IStyleLocalTypeContainer<StylesheetStyle>
                         {
-                            public partial class CustomizedTooltipLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                            public partial class CustomizedTooltipLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                             {
                                 public FeatureFlag.XFeatureFlagTypedAttributeList<bool?> ShowButtons
                                 {
@@ -64,7 +64,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                                 // place instead of swapping in a new object.
                                                 // References handed out by earlier reads stay live
                                                 // and reflect the new values.
-                                                Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(_showButtonsAttributes, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(_showButtonsAttributes, value);
                                             }
                                         }
                                     }
@@ -75,7 +75,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 /// expand the shared static metadata.
                                 /// </summary>
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                global::System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+                                global::System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
                                 {
                                     get
                                     {
@@ -84,7 +84,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                                 {
                                     get
                                     {
@@ -97,16 +97,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                                 {
                                     get
                                     {
-                                        return Xml.Schema.Linq.SchemaOrigin.Element;
+                                        return global::Xml.Schema.Linq.SchemaOrigin.Element;
                                     }
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                                 {
                                     get
                                     {
@@ -119,9 +119,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 /// result is a new typed element and is not tied to this instance's
                                 /// cached attribute lists.
                                 /// </summary>
-                                public override Xml.Schema.Linq.XTypedElement Clone()
+                                public override global::Xml.Schema.Linq.XTypedElement Clone()
                                 {
-                                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                                 }
                                 
                                 /// <summary>
@@ -135,7 +135,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     localElementDictionary.Add(System.Xml.Linq.XName.Get("formatted-text", ""), typeof(System.Collections.Generic.IList<FormattedText>));
                                 }
                                 
-                                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                                 {
                                     return contentModel;
                                 }
@@ -146,7 +146,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             /// modelled child is a repeatable "formatted-text" element, exposed
                             /// through a feature-flag-aware list.
                             /// </summary>
-                            public class CustomizedLabelLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                            public class CustomizedLabelLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                             {
                                 /// <summary>
                                 /// Cache for the child list. It stays null until the property is
@@ -163,7 +163,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                                private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                                 
                                 /// <summary>
                                 /// Wraps an existing XElement in this typed class through the
@@ -171,7 +171,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 /// XElement.
                                 /// </summary>
                                 public static explicit operator CustomizedLabelLocalType(global::System.Xml.Linq.XElement xe) {
-                                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<CustomizedLabelLocalType>(xe, LinqToXsdTypeManager.Instance);
+                                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<CustomizedLabelLocalType>(xe, LinqToXsdTypeManager.Instance);
                                 }
 
                                 static CustomizedLabelLocalType() {
@@ -236,14 +236,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                                 // Later assignments replace the items inside the
                                                 // existing list, so earlier references to it remain
                                                 // valid.
-                                                Xml.Schema.Linq.XTypedServices.SetList<FormattedText>(_formattedTextElements, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList<FormattedText>(_formattedTextElements, value);
                                             }
                                         }
                                     }
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                global::System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+                                global::System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
                                 {
                                     get
                                     {
@@ -252,7 +252,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                                 {
                                     get
                                     {
@@ -263,16 +263,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                                 {
                                     get
                                     {
-                                        return Xml.Schema.Linq.SchemaOrigin.Element;
+                                        return global::Xml.Schema.Linq.SchemaOrigin.Element;
                                     }
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                                 {
                                     get
                                     {
@@ -280,9 +280,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     }
                                 }
                                 
-                                public override Xml.Schema.Linq.XTypedElement Clone()
+                                public override global::Xml.Schema.Linq.XTypedElement Clone()
                                 {
-                                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                                 }
                                 
                                 private static void BuildElementDictionary()
@@ -293,7 +293,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     localElementDictionary.Add(System.Xml.Linq.XName.Get("formatted-text", ""), typeof(System.Collections.Generic.IList<FormattedText>));
                                 }
                                 
-                                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                                 {
                                     return contentModel;
                                 }
@@ -305,7 +305,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     /// Typed wrapper for "mark-layout". It models only the string "type" attribute
                     /// and no child elements.
                     /// </summary>
-                    public class MarkLayoutLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                    public class MarkLayoutLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                     {
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                         private FeatureFlag.XFeatureFlagTypedAttributeList<string> _typeAttributes;
@@ -315,7 +315,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         /// to that XElement.
                         /// </summary>
                         public static explicit operator MarkLayoutLocalType(global::System.Xml.Linq.XElement xe) {
-                            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<MarkLayoutLocalType>(xe, LinqToXsdTypeManager.Instance);
+                            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<MarkLayoutLocalType>(xe, LinqToXsdTypeManager.Instance);
                         }
 
                         public MarkLayoutLocalType() {
@@ -357,14 +357,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     {
                                         // The list is updated in place, so a previously obtained
                                         // reference keeps tracking this element.
-                                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(_typeAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(_typeAttributes, value);
                                     }
                                 }
                             }
                         }
                         
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                         {
                             get
                             {
@@ -375,16 +375,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         }
                         
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                         {
                             get
                             {
-                                return Xml.Schema.Linq.SchemaOrigin.Element;
+                                return global::Xml.Schema.Linq.SchemaOrigin.Element;
                             }
                         }
                         
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                         {
                             get
                             {
@@ -392,16 +392,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             }
                         }
                         
-                        public override Xml.Schema.Linq.XTypedElement Clone()
+                        public override global::Xml.Schema.Linq.XTypedElement Clone()
                         {
-                            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                         }
                         
-                        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                         {
                             // Uses the library's default content model because this element has no
                             // modelled child elements.
-                            return Xml.Schema.Linq.ContentModelEntity.Default;
+                            return global::Xml.Schema.Linq.ContentModelEntity.Default;
                         }
                     }
                     
@@ -409,7 +409,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     /// Typed wrapper for "rows". It holds simple text content plus the boolean
                     /// attributes "include-empty", "onTop" and "total".
                     /// </summary>
-                    public class RowsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                    public class RowsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                     {
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                         private FeatureFlag.XFeatureFlagTypedAttributeList<bool?> _includeEmptyAttributes;
@@ -421,7 +421,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         private FeatureFlag.XFeatureFlagTypedAttributeList<bool?> _totalAttributes;
                         
                         public static explicit operator RowsLocalType(global::System.Xml.Linq.XElement xe) {
-                            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<RowsLocalType>(xe, LinqToXsdTypeManager.Instance);
+                            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<RowsLocalType>(xe, LinqToXsdTypeManager.Instance);
                         }
 
                         public RowsLocalType() {
@@ -488,7 +488,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     {
                                         // Replaces the values in place so existing references stay
                                         // bound to this element.
-                                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(_includeEmptyAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(_includeEmptyAttributes, value);
                                     }
                                 }
                             }
@@ -528,7 +528,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     else
                                     {
                                         // In-place update keeps earlier references valid.
-                                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(_onTopAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(_onTopAttributes, value);
                                     }
                                 }
                             }
@@ -567,14 +567,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     {
                                         // Existing list contents are replaced without creating a
                                         // new list object.
-                                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(_totalAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(_totalAttributes, value);
                                     }
                                 }
                             }
                         }
                         
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                         {
                             get
                             {
@@ -585,16 +585,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         }
                         
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                         {
                             get
                             {
-                                return Xml.Schema.Linq.SchemaOrigin.Element;
+                                return global::Xml.Schema.Linq.SchemaOrigin.Element;
                             }
                         }
                         
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                         {
                             get
                             {
@@ -602,16 +602,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             }
                         }
                         
-                        public override Xml.Schema.Linq.XTypedElement Clone()
+                        public override global::Xml.Schema.Linq.XTypedElement Clone()
                         {
-                            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                         }
                         
-                        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                         {
                             // Default content model, because only text content and attributes are
                             // modelled.
-                            return Xml.Schema.Linq.ContentModelEntity.Default;
+                            return global::Xml.Schema.Linq.ContentModelEntity.Default;
                         }
                     }
                     
@@ -619,7 +619,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     /// Typed wrapper for "cols". It mirrors the rows wrapper but uses "onLeft"
                     /// where rows uses "onTop".
                     /// </summary>
-                    public class ColsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                    public class ColsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                     {
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                         private FeatureFlag.XFeatureFlagTypedAttributeList<bool?> _includeEmptyAttributes;
@@ -631,7 +631,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         private FeatureFlag.XFeatureFlagTypedAttributeList<bool?> _totalAttributes;
                         
                         public static explicit operator ColsLocalType(global::System.Xml.Linq.XElement xe) {
-                            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<ColsLocalType>(xe, LinqToXsdTypeManager.Instance);
+                            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ColsLocalType>(xe, LinqToXsdTypeManager.Instance);
                         }
 
                         public ColsLocalType() {
@@ -694,7 +694,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     {
                                         // Updating in place keeps any list reference a caller
                                         // already holds.
-                                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(_includeEmptyAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(_includeEmptyAttributes, value);
                                     }
                                 }
                             }
@@ -733,7 +733,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     else
                                     {
                                         // Replaced in place, so the list identity does not change.
-                                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(_onLeftAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(_onLeftAttributes, value);
                                     }
                                 }
                             }
@@ -771,14 +771,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     else
                                     {
                                         // Existing list contents are overwritten in place.
-                                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(_totalAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(_totalAttributes, value);
                                     }
                                 }
                             }
                         }
                         
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                         {
                             get
                             {
@@ -789,16 +789,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         }
                         
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                         {
                             get
                             {
-                                return Xml.Schema.Linq.SchemaOrigin.Element;
+                                return global::Xml.Schema.Linq.SchemaOrigin.Element;
                             }
                         }
                         
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                         {
                             get
                             {
@@ -806,20 +806,20 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             }
                         }
                         
-                        public override Xml.Schema.Linq.XTypedElement Clone()
+                        public override global::Xml.Schema.Linq.XTypedElement Clone()
                         {
-                            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                         }
                         
-                        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                         {
                             // Default content model, since only text content and attributes are
                             // modelled.
-                            return Xml.Schema.Linq.ContentModelEntity.Default;
+                            return global::Xml.Schema.Linq.ContentModelEntity.Default;
                         }
                     }
                     
-                    public partial class TableCalcDensificationLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                    public partial class TableCalcDensificationLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                     {
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                         private FeatureFlag.XFeatureFlagTypedAttributeList<bool?> _enabledAttributes;
@@ -827,7 +827,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         public static explicit operator TableCalcDensificationLocalType(global::System.Xml.Linq.XElement xe) {
                             // Wraps an existing element. Edits made through the wrapper go
                             // straight into that XElement.
-                            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<TableCalcDensificationLocalType>(xe, LinqToXsdTypeManager.Instance);
+                            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<TableCalcDensificationLocalType>(xe, LinqToXsdTypeManager.Instance);
                         }
 
                         public TableCalcDensificationLocalType() {
@@ -870,7 +870,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     {
                                         // The values are replaced inside the existing list, so
                                         // references from earlier reads stay in sync.
-                                        Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(_enabledAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(_enabledAttributes, value);
                                     }
                                 }
                             }

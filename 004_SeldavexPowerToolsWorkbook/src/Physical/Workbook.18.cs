@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     using System.Collections;
     using System.Xml;
     using System.Collections.Generic;
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Schema.Linq.SchemaClassGenerator", "4.0.0.0")]

@@ -1,4 +1,4 @@
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 
 namespace Seldavex.PowerTools.Workbook.Physical
 {
@@ -64,7 +64,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 #region IXMetaData Members
 
                                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                                 {
                                     get {
                                         return System.Xml.Linq.XName.Get("column", "");
@@ -72,15 +72,15 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 }
 
                                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                                 {
                                     get {
-                                        return Xml.Schema.Linq.SchemaOrigin.Element;
+                                        return global::Xml.Schema.Linq.SchemaOrigin.Element;
                                     }
                                 }
 
                                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                                 {
                                     get {
                                         // Every typed class here resolves names through the same
@@ -92,7 +92,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 /// <summary>
                                 /// Create a deep clone of this element's Xml 
                                 /// </summary>
-                                public override Xml.Schema.Linq.XTypedElement Clone() 
+                                public override global::Xml.Schema.Linq.XTypedElement Clone() 
                                 {
                                     // Copies the element's XML deeply, so edits to the clone do
                                     // not touch the source tree.
@@ -104,11 +104,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 /// this global element type. (Since System.Object has no content model, a default
                                 /// instance is returned for System.Object).
                                 /// </summary>
-                                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() 
+                                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() 
                                 {
                                   // A column holds only text, so the default content model is
                                   // returned.
-                                  return Xml.Schema.Linq.ContentModelEntity.Default;
+                                  return global::Xml.Schema.Linq.ContentModelEntity.Default;
                                 }
 
                                 #endregion
@@ -119,7 +119,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     /// <summary>
                     /// Show Full Range?
                     /// </summary>
-                    public class ShowFullRangeLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                    public class ShowFullRangeLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                     {
                         #region Xml Type constructors
 
@@ -167,7 +167,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         private static System.Collections.Generic.Dictionary< System.Xml.Linq.XName, System.Type > localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName,System.Type>();
 
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 
                         /// <summary>
                         /// The column elements
@@ -228,7 +228,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         #region IXMetaData Members
         
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                         {
                             get {
                                 // The empty namespace means the element is matched by local name
@@ -238,15 +238,15 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         }
         
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                         {
                             get {
-                                return Xml.Schema.Linq.SchemaOrigin.Element;
+                                return global::Xml.Schema.Linq.SchemaOrigin.Element;
                             }
                         }
         
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                         {
                             get {
                                 return LinqToXsdTypeManager.Instance;
@@ -256,7 +256,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         /// <summary>
                         /// Create a deep clone of this element's Xml 
                         /// </summary>
-                        public override Xml.Schema.Linq.XTypedElement Clone() 
+                        public override global::Xml.Schema.Linq.XTypedElement Clone() 
                         {
                             // Deep copy of the XML, including every "column" child.
                             return XTypedServices.CloneXTypedElement(this);
@@ -279,7 +279,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         /// this global element type. (Since System.Object has no content model, a default
                         /// instance is returned for System.Object).
                         /// </summary>
-                        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() 
+                        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() 
                         {
                             // Returns the model built once in the static constructor, shared by
                             // every instance.
@@ -291,7 +291,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         /// <summary>
                         /// Columns
                         /// </summary>
-                        public class ColumnLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                        public class ColumnLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                         {
                             #region Xml Type constructors
 
@@ -339,7 +339,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             #region IXMetaData Members
         
                             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                             {
                                 get {
                                     return System.Xml.Linq.XName.Get("column", "");
@@ -347,15 +347,15 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             }
         
                             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                             {
                                 get {
-                                    return Xml.Schema.Linq.SchemaOrigin.Element;
+                                    return global::Xml.Schema.Linq.SchemaOrigin.Element;
                                 }
                             }
         
                             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                             {
                                 get {
                                     return LinqToXsdTypeManager.Instance;
@@ -365,7 +365,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             /// <summary>
                             /// Create a deep clone of this element's Xml 
                             /// </summary>
-                            public override Xml.Schema.Linq.XTypedElement Clone() 
+                            public override global::Xml.Schema.Linq.XTypedElement Clone() 
                             {
                                 return XTypedServices.CloneXTypedElement(this);
                             }
@@ -375,10 +375,10 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             /// this global element type. (Since System.Object has no content model, a default
                             /// instance is returned for System.Object).
                             /// </summary>
-                            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() 
+                            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() 
                             {
                                 // Text only, with no child elements, so the default model applies.
-                                return Xml.Schema.Linq.ContentModelEntity.Default;
+                                return global::Xml.Schema.Linq.ContentModelEntity.Default;
                             }
         
                             #endregion
@@ -388,7 +388,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     /// <summary>
                     /// Extend Time Series?
                     /// </summary>
-                    public class ExtendTimeSeriesLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                    public class ExtendTimeSeriesLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                     {
                         #region Xml Type constructors
 
@@ -426,7 +426,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         private static System.Collections.Generic.Dictionary< System.Xml.Linq.XName, System.Type > localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName,System.Type>();
 
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 
                         /// <summary>
                         /// The extended column elements
@@ -483,7 +483,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         #region IXMetaData Members
         
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                         {
                             get {
                                 // Matched as an unqualified name, like the other elements here.
@@ -492,15 +492,15 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         }
         
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                         {
                             get {
-                                return Xml.Schema.Linq.SchemaOrigin.Element;
+                                return global::Xml.Schema.Linq.SchemaOrigin.Element;
                             }
                         }
         
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                         {
                             get {
                                 return LinqToXsdTypeManager.Instance;
@@ -510,7 +510,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         /// <summary>
                         /// Create a deep clone of this element's Xml 
                         /// </summary>
-                        public override Xml.Schema.Linq.XTypedElement Clone() 
+                        public override global::Xml.Schema.Linq.XTypedElement Clone() 
                         {
                             // Deep copy of the XML, including every "extended-column" child and
                             // its attributes.
@@ -534,7 +534,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         /// this global element type. (Since System.Object has no content model, a default
                         /// instance is returned for System.Object).
                         /// </summary>
-                        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() 
+                        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() 
                         {
                             // Returns the shared model built once in the static constructor.
                             return contentModel;
@@ -545,7 +545,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         /// <summary>
                         /// Extended Columns
                         /// </summary>
-                        public class ExtendedColumnLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                        public class ExtendedColumnLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                         {
                             #region Xml Type constructors
 
@@ -694,7 +694,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             #region IXMetaData Members
 
                             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                             {
                                 get {
                                     // The name under which this typed class is matched to
@@ -704,15 +704,15 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             }
 
                             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                             {
                                 get {
-                                    return Xml.Schema.Linq.SchemaOrigin.Element;
+                                    return global::Xml.Schema.Linq.SchemaOrigin.Element;
                                 }
                             }
 
                             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                             {
                                 get {
                                     return LinqToXsdTypeManager.Instance;
@@ -722,7 +722,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             /// <summary>
                             /// Create a deep clone of this element's Xml 
                             /// </summary>
-                            public override Xml.Schema.Linq.XTypedElement Clone() 
+                            public override global::Xml.Schema.Linq.XTypedElement Clone() 
                             {
                                 // Deep copy, so the clone's attributes can be changed without
                                 // touching the source.
@@ -734,11 +734,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             /// this global element type. (Since System.Object has no content model, a default
                             /// instance is returned for System.Object).
                             /// </summary>
-                            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() 
+                            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() 
                             {
                                 // Attributes only, with no child elements, so the default model
                                 // applies.
-                                return Xml.Schema.Linq.ContentModelEntity.Default;
+                                return global::Xml.Schema.Linq.ContentModelEntity.Default;
                             }
 
                             #endregion
@@ -748,7 +748,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     /// <summary>
                     /// Show Zeros as Empty?
                     /// </summary>
-                    public class ConsiderZerosEmptyLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                    public class ConsiderZerosEmptyLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                     {
                         #region Xml Type constructors
 
@@ -813,7 +813,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         #region IXMetaData Members
 
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                         {
                             get {
                                 // Matched by the unqualified name "consider-zeros-empty".
@@ -822,15 +822,15 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         }
 
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                         {
                             get {
-                                return Xml.Schema.Linq.SchemaOrigin.Element;
+                                return global::Xml.Schema.Linq.SchemaOrigin.Element;
                             }
                         }
 
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                         {
                             get {
                                 return LinqToXsdTypeManager.Instance;
@@ -840,7 +840,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         /// <summary>
                         /// Create a deep clone of this element's Xml 
                         /// </summary>
-                        public override Xml.Schema.Linq.XTypedElement Clone() 
+                        public override global::Xml.Schema.Linq.XTypedElement Clone() 
                         {
                             // Deep copy of the element and its "value" attribute.
                             return XTypedServices.CloneXTypedElement(this);
@@ -851,11 +851,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         /// this global element type. (Since System.Object has no content model, a default
                         /// instance is returned for System.Object).
                         /// </summary>
-                        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() 
+                        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() 
                         {
                             // This element has no child elements, so the default content model is
                             // returned.
-                            return Xml.Schema.Linq.ContentModelEntity.Default;
+                            return global::Xml.Schema.Linq.ContentModelEntity.Default;
                         }
 
                         #endregion
@@ -864,7 +864,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     /// <summary>
                     /// Display as Percentages?
                     /// </summary>
-                    public partial class PercentagesLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                    public partial class PercentagesLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                     {
                         #region Xml Type constructors
 

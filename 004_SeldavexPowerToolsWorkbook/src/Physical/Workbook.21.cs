@@ -6,23 +6,22 @@ using System.Xml.Linq;
 using System.Xml.Schema;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using Xml.Schema.Linq;
-using Xml.Schema.Linq.CodeGen;
+using global::Xml.Schema.Linq;
 using System.Collections;
 
 namespace Seldavex.PowerTools.Workbook.Physical
 {
-    public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ISeldavexFileRootElement
+    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ISeldavexFileRootElement
 	{
-		public partial class WorksheetsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+		public partial class WorksheetsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
 		{
-			public partial class WorksheetLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+			public partial class WorksheetLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
 			{
-				public partial class TableLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, IStyleLocalTypeContainer<StylesheetStyle>
+				public partial class TableLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, IStyleLocalTypeContainer<StylesheetStyle>
 				{
-					public partial class AnnotationsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+					public partial class AnnotationsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
 					{
-				public partial class AnnotationLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+				public partial class AnnotationLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
 				{
 					/// <summary>
 					/// Runs once per type, before any instance exists, so every annotation shares
@@ -103,7 +102,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 									// Later assignments refill the existing list instead of
 									// replacing the field, so a list obtained earlier from the
 									// getter still refers to this element's children.
-									Xml.Schema.Linq.XTypedServices.SetList<FormattedText>(_formattedTextElements, value);
+									global::Xml.Schema.Linq.XTypedServices.SetList<FormattedText>(_formattedTextElements, value);
 								}
 							}
 						}
@@ -143,7 +142,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 								}
 								else
 								{
-									Xml.Schema.Linq.XTypedServices.SetList<AnnotationVisualCoordinate>(_pointElements, value);
+									global::Xml.Schema.Linq.XTypedServices.SetList<AnnotationVisualCoordinate>(_pointElements, value);
 								}
 							}
 						}
@@ -182,7 +181,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 								}
 								else
 								{
-									Xml.Schema.Linq.XTypedServices.SetList<Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.AnnotationsLocalType.AnnotationLocalType.BodyLocalType>(_bodyElements, value);
+									global::Xml.Schema.Linq.XTypedServices.SetList<Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.AnnotationsLocalType.AnnotationLocalType.BodyLocalType>(_bodyElements, value);
 								}
 							}
 						}
@@ -221,7 +220,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 								}
 								else
 								{
-									Xml.Schema.Linq.XTypedServices.SetList<AnnotationVisualCoordinate>(_topLeftElements, value);
+									global::Xml.Schema.Linq.XTypedServices.SetList<AnnotationVisualCoordinate>(_topLeftElements, value);
 								}
 							}
 						}
@@ -260,7 +259,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 								}
 								else
 								{
-									Xml.Schema.Linq.XTypedServices.SetList<AnnotationVisualCoordinate>(_bottomRightElements, value);
+									global::Xml.Schema.Linq.XTypedServices.SetList<AnnotationVisualCoordinate>(_bottomRightElements, value);
 								}
 							}
 						}
@@ -299,7 +298,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 								}
 								else
 								{
-									Xml.Schema.Linq.XTypedServices.SetList<BoxCoordinate>(_textElements, value);
+									global::Xml.Schema.Linq.XTypedServices.SetList<BoxCoordinate>(_textElements, value);
 								}
 							}
 						}
@@ -342,7 +341,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 								}
 								else
 								{
-									Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_classAttributes, value);
+									global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_classAttributes, value);
 								}
 							}
 						}
@@ -382,7 +381,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 								}
 								else
 								{
-									Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_deltaTypeAttributes, value);
+									global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_deltaTypeAttributes, value);
 								}
 							}
 						}
@@ -422,7 +421,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 								}
 								else
 								{
-									Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<int>>(_idAttributes, value);
+									global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<int>>(_idAttributes, value);
 								}
 							}
 						}
@@ -458,7 +457,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 								}
 								else
 								{
-									Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_markPositionAttributes, value);
+									global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_markPositionAttributes, value);
 								}
 							}
 						}
@@ -498,7 +497,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 								}
 								else
 								{
-									Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<global::System.Nullable<int>>>(_paneSpecificationIdAttributes, value);
+									global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<global::System.Nullable<int>>>(_paneSpecificationIdAttributes, value);
 								}
 							}
 						}
@@ -537,7 +536,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 								}
 								else
 								{
-									Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_pullbackAttributes, value);
+									global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_pullbackAttributes, value);
 								}
 							}
 						}
@@ -577,7 +576,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 								}
 								else
 								{
-									Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_textPinxAttributes, value);
+									global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_textPinxAttributes, value);
 								}
 							}
 						}
@@ -616,7 +615,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 								}
 								else
 								{
-									Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_textPinyAttributes, value);
+									global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_textPinyAttributes, value);
 								}
 							}
 						}
@@ -655,7 +654,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 								}
 								else
 								{
-									Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<global::System.Nullable<int>>>(_textWidthAttributes, value);
+									global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<global::System.Nullable<int>>>(_textWidthAttributes, value);
 								}
 							}
 						}
@@ -695,7 +694,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 								}
 								else
 								{
-									Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<global::System.Nullable<int>>>(_textWidthDeltaAttributes, value);
+									global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<global::System.Nullable<int>>>(_textWidthDeltaAttributes, value);
 								}
 							}
 						}
@@ -708,7 +707,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					/// properties.
 					/// </summary>
 					[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-					System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+					System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
 					{
 						get
 						{
@@ -720,7 +719,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					/// on this exact name.
 					/// </summary>
 					[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-					System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+					System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
 					{
 						get
 						{
@@ -732,7 +731,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					/// type.
 					/// </summary>
 					[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-					SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+					SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
 					{
 						get
 						{
@@ -740,7 +739,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 						}
 					}
 					[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-					Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+					global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
 					{
 						get
 						{
@@ -751,9 +750,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					/// Returns a deep copy typed as AnnotationLocalType, so callers do not need to
 					/// cast from XTypedElement.
 					/// </summary>
-					public override Xml.Schema.Linq.XTypedElement Clone()
+					public override global::Xml.Schema.Linq.XTypedElement Clone()
 					{
-						return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.AnnotationsLocalType.AnnotationLocalType>(this);
+						return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.AnnotationsLocalType.AnnotationLocalType>(this);
 					}
 					/// <summary>
 					/// Maps every child name to the open generic IList&lt;&gt;, which marks each
@@ -772,12 +771,12 @@ namespace Seldavex.PowerTools.Workbook.Physical
 					/// <summary>
 					/// Returns the shared static model built in the static constructor.
 					/// </summary>
-					Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+					global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
 					{
 						return contentModel;
 					}
 					
-					public partial class BodyLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+					public partial class BodyLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
 					{
 						[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 	#pragma warning disable 0414
@@ -793,7 +792,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 						/// </summary>
 						static public explicit operator BodyLocalType(System.Xml.Linq.XElement xe)
 						{
-							return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.AnnotationsLocalType.AnnotationLocalType.BodyLocalType>(xe, LinqToXsdTypeManager.Instance);
+							return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.AnnotationsLocalType.AnnotationLocalType.BodyLocalType>(xe, LinqToXsdTypeManager.Instance);
 						}
 						public BodyLocalType()
 						{
@@ -832,7 +831,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 									}
 									else
 									{
-										Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<global::System.Nullable<int>>>(_xAttributes, value);
+										global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<global::System.Nullable<int>>>(_xAttributes, value);
 									}
 								}
 							}
@@ -871,7 +870,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 									}
 									else
 									{
-										Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<global::System.Nullable<int>>>(_yAttributes, value);
+										global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<global::System.Nullable<int>>>(_yAttributes, value);
 									}
 								}
 							}

@@ -2,19 +2,19 @@ using Seldavex.PowerTools.Workbook.Versioning;
 
 namespace Seldavex.PowerTools.Workbook.Physical;
 
-public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, System.IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ISeldavexFileRootElement 
+public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, System.IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ISeldavexFileRootElement 
 {
-    public partial class WorksheetsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+    public partial class WorksheetsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
     {
-        public partial class WorksheetLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+        public partial class WorksheetLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
         {
-            public partial class TableLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, IStyleLocalTypeContainer<StylesheetStyle>
+            public partial class TableLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, IStyleLocalTypeContainer<StylesheetStyle>
             {
-                public partial class AnnotationsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                public partial class AnnotationsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                 {
-                    public partial class AnnotationLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                    public partial class AnnotationLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                     {
-                        public partial class BodyLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                        public partial class BodyLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                         {
                             /// <summary>
                             /// The element is matched by local name only, with an empty namespace,
@@ -22,7 +22,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                             /// type.
                             /// </summary>
                             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                                 get {
                                     // XName.Get returns an atomised name, so repeated calls
                                     // compare by reference and nothing piles up per instance.
@@ -36,12 +36,12 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                             /// looked up when wrapping untyped XML.
                             /// </summary>
                             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                                 get {
                                     // Returning Element here must agree with the SchemaName above;
                                     // the two together identify the wrapper when XML is turned
                                     // into typed objects.
-                                    return Xml.Schema.Linq.SchemaOrigin.Element;
+                                    return global::Xml.Schema.Linq.SchemaOrigin.Element;
                                 }
                             }
 
@@ -51,7 +51,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                             /// model.
                             /// </summary>
                             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                                 get {
                                     return LinqToXsdTypeManager.Instance;
                                 }
@@ -61,18 +61,18 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                             /// Clone copies the underlying XML into a new typed wrapper; edits to
                             /// the copy do not reach the original tree.
                             /// </summary>
-                            public override Xml.Schema.Linq.XTypedElement Clone()
+                            public override global::Xml.Schema.Linq.XTypedElement Clone()
                             {
-                                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                             }
 
                             /// <summary>
                             /// The default content model applies no child ordering, so the body's
                             /// contents are taken as they appear in the XML.
                             /// </summary>
-                            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                             {
-                                return Xml.Schema.Linq.ContentModelEntity.Default;
+                                return global::Xml.Schema.Linq.ContentModelEntity.Default;
                             }
                         }
 
@@ -80,7 +80,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
 
                 }
 
-                public partial class TrailOverridesLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                public partial class TrailOverridesLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                 {
                     /// <summary>
                     /// Static and shared by every instance: filled once by the static constructor
@@ -93,7 +93,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                     /// and in what arrangement.
                     /// </summary>
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                    private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                     /// <summary>
                     /// Wraps an existing XElement in place through the shared type manager rather
                     /// than copying it, so edits through the wrapper change that element.
@@ -102,7 +102,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                     {
                         // Each conversion goes through the type manager so the wrapper matches the
                         // element's registered type.
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<TrailOverridesLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<TrailOverridesLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     /// <summary>
                     /// The static constructor fills the element dictionary before the content model
@@ -119,9 +119,9 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                         BuildElementDictionary();
                         // An unordered sequence accepts the listed children in any order, so
                         // trail-override elements are read whatever their position among siblings.
-                        contentModel = new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[]
+                        contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[]
                         {
-                            new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("trail-override", @""), true)
+                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("trail-override", @""), true)
                         });
                     }
                     /// <summary>
@@ -135,7 +135,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                 /// Each attribute below is held as a list rather than a single value, so the same
                 /// attribute name can carry separate values for different feature variants.
                 /// </summary>
-                public class PageTrailOptionsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                public class PageTrailOptionsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                 {
                     /// <summary>
                     /// Wraps an existing XElement in place through the shared type manager, without
@@ -143,7 +143,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                     /// </summary>
                     public static explicit operator PageTrailOptionsLocalType(System.Xml.Linq.XElement xe)
                     {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<PageTrailOptionsLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<PageTrailOptionsLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     /// <summary>
                     /// Each backing field is created lazily by its property getter and reset to
@@ -225,7 +225,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                     // Once a list exists, its contents are replaced in place, so
                                     // references callers already hold stay valid and show the new
                                     // values.
-                                    Xml.Schema.Linq.XTypedServices.SetList(_enabledAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(_enabledAttributes, value);
                                 }
                             }
                         }
@@ -259,7 +259,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                     _endAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<int?>.Initialize(this, value, System.Xml.Linq.XName.Get("end", ""), System.Xml.Schema.XmlTypeCode.Int);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(_endAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(_endAttributes, value);
                                 }
                             }
                         }
@@ -290,7 +290,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                     _lineColorAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("line-color", ""), System.Xml.Schema.XmlTypeCode.String);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(_lineColorAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(_lineColorAttributes, value);
                                 }
                             }
                         }
@@ -319,7 +319,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                     _lineColorAutoAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("line-color-auto", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(_lineColorAutoAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(_lineColorAutoAttributes, value);
                                 }
                             }
                         }
@@ -348,7 +348,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                     _linePatternAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("line-pattern", ""), System.Xml.Schema.XmlTypeCode.String);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(_linePatternAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(_linePatternAttributes, value);
                                 }
                             }
                         }
@@ -380,7 +380,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                     _lineStrokeWidthAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<decimal?>.Initialize(this, value, System.Xml.Linq.XName.Get("line-stroke-width", ""), System.Xml.Schema.XmlTypeCode.Decimal);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(_lineStrokeWidthAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(_lineStrokeWidthAttributes, value);
                                 }
                             }
                         }
@@ -409,7 +409,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                     _linesAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("lines", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(_linesAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(_linesAttributes, value);
                                 }
                             }
                         }
@@ -438,7 +438,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                     _markColorAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("mark-color", ""), System.Xml.Schema.XmlTypeCode.String);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(_markColorAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(_markColorAttributes, value);
                                 }
                             }
                         }
@@ -467,7 +467,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                     _markColorAutoAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("mark-color-auto", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(_markColorAutoAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(_markColorAutoAttributes, value);
                                 }
                             }
                         }
@@ -496,7 +496,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                     _markLinePatternAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("mark-line-pattern", ""), System.Xml.Schema.XmlTypeCode.String);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(_markLinePatternAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(_markLinePatternAttributes, value);
                                 }
                             }
                         }
@@ -524,7 +524,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                     _markTypeAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("mark-type", ""), System.Xml.Schema.XmlTypeCode.String);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(_markTypeAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(_markTypeAttributes, value);
                                 }
                             }
                         }
@@ -553,7 +553,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                     _marksAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("marks", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(_marksAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(_marksAttributes, value);
                                 }
                             }
                         }
@@ -582,7 +582,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                     _sizeAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<int?>.Initialize(this, value, System.Xml.Linq.XName.Get("size", ""), System.Xml.Schema.XmlTypeCode.Int);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(_sizeAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(_sizeAttributes, value);
                                 }
                             }
                         }
@@ -611,7 +611,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                     _startAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<int?>.Initialize(this, value, System.Xml.Linq.XName.Get("start", ""), System.Xml.Schema.XmlTypeCode.Int);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(_startAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(_startAttributes, value);
                                 }
                             }
                         }
@@ -640,7 +640,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                     _trailEffectAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("trail-effect", ""), System.Xml.Schema.XmlTypeCode.String);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(_trailEffectAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(_trailEffectAttributes, value);
                                 }
                             }
                         }
@@ -651,7 +651,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                     /// in any namespace are not taken as this type.
                     /// </summary>
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             return System.Xml.Linq.XName.Get("page-trail-options", "");
                         }
@@ -662,9 +662,9 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                     /// manager's lookup.
                     /// </summary>
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Element;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Element;
                         }
                     }
 
@@ -673,7 +673,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                     /// model.
                     /// </summary>
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
@@ -683,18 +683,18 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                     /// The clone is a separate XML copy; lazily built attribute lists on this
                     /// instance are not shared with it.
                     /// </summary>
-                    public override Xml.Schema.Linq.XTypedElement Clone()
+                    public override global::Xml.Schema.Linq.XTypedElement Clone()
                     {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                     }
 
                     /// <summary>
                     /// The default content model sets no child ordering, which fits an element
                     /// whose settings all sit in attributes.
                     /// </summary>
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                     {
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
                 }
             }

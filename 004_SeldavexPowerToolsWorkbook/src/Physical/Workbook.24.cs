@@ -6,25 +6,25 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Xml.Schema.Linq.CodeGenerator", "15.10.0.0")]
     [global::System.Diagnostics.DebuggerDisplayAttribute("{GetXNode()}")]
-    public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, System.IDisposable, Seldavex.PowerTools.Workbook.Physical.IStyleLocalTypeContainer<Seldavex.PowerTools.Workbook.Physical.StylesheetStyle>, Seldavex.PowerTools.Workbook.Physical.ISeldavexFileRootElement {
+    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, System.IDisposable, Seldavex.PowerTools.Workbook.Physical.IStyleLocalTypeContainer<Seldavex.PowerTools.Workbook.Physical.StylesheetStyle>, Seldavex.PowerTools.Workbook.Physical.ISeldavexFileRootElement {
         /// <summary>
         /// There are no comments for anonymous complexType.
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Xml.Schema.Linq.CodeGenerator", "15.10.0.0")]
         [global::System.Diagnostics.DebuggerDisplayAttribute("{GetXNode()}")]
-        public partial class WorksheetsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public partial class WorksheetsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Xml.Schema.Linq.CodeGenerator", "15.10.0.0")]
             [global::System.Diagnostics.DebuggerDisplayAttribute("{GetXNode()}")]
-            public partial class WorksheetLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public partial class WorksheetLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Xml.Schema.Linq.CodeGenerator", "15.10.0.0")]
                 [global::System.Diagnostics.DebuggerDisplayAttribute("{GetXNode()}")]
-                public partial class TableLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, Seldavex.PowerTools.Workbook.Physical.IStyleLocalTypeContainer<Seldavex.PowerTools.Workbook.Physical.StylesheetStyle> {
+                public partial class TableLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, Seldavex.PowerTools.Workbook.Physical.IStyleLocalTypeContainer<Seldavex.PowerTools.Workbook.Physical.StylesheetStyle> {
                     /// <summary>
                     /// There are no comments for anonymous complexType.
                     /// </summary>
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Xml.Schema.Linq.CodeGenerator", "15.10.0.0")]
                     [global::System.Diagnostics.DebuggerDisplayAttribute("{GetXNode()}")]
-                    public partial class ForecastSpecificationLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                    public partial class ForecastSpecificationLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                         /// <summary>
                         /// Each attribute field is hidden from the debugger and stays null until
                         /// its property is first read or assigned.
@@ -77,7 +77,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                         this._rangePeriodsAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, ((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("range-periods", ""))), global::System.Xml.Schema.XmlTypeCode.String);
                                     }
                                     else {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._rangePeriodsAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._rangePeriodsAttributes, value);
                                     }
                                 }
                             }
@@ -105,7 +105,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                         this._rangeSizeAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<int?>.Initialize(this, value, ((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("range-size", ""))), global::System.Xml.Schema.XmlTypeCode.Int);
                                     }
                                     else {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<int?>>(this._rangeSizeAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<int?>>(this._rangeSizeAttributes, value);
                                     }
                                 }
                             }
@@ -130,7 +130,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                         this._rangeTypeAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, ((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("range-type", ""))), global::System.Xml.Schema.XmlTypeCode.String);
                                     }
                                     else {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._rangeTypeAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._rangeTypeAttributes, value);
                                     }
                                 }
                             }
@@ -155,7 +155,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                         this._seasonTypeAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, ((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("season-type", ""))), global::System.Xml.Schema.XmlTypeCode.String);
                                     }
                                     else {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._seasonTypeAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._seasonTypeAttributes, value);
                                     }
                                 }
                             }
@@ -188,7 +188,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                         this._showPredictionBandsAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<bool>.Initialize(this, value, ((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("show-prediction-bands", ""))), global::System.Xml.Schema.XmlTypeCode.Boolean);
                                     }
                                     else {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<bool>>(this._showPredictionBandsAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<bool>>(this._showPredictionBandsAttributes, value);
                                     }
                                 }
                             }
@@ -213,14 +213,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                         this._trendTypeAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, ((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("trend-type", ""))), global::System.Xml.Schema.XmlTypeCode.String);
                                     }
                                     else {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._trendTypeAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._trendTypeAttributes, value);
                                     }
                                 }
                             }
                         }
                         
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                        global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                        global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                             get {
                                 // This is the element name used when this type is matched to or
                                 // written as XML. It has no namespace, like every name in this
@@ -230,14 +230,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         }
                         
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                             get {
-                                return Xml.Schema.Linq.SchemaOrigin.Element;
+                                return global::Xml.Schema.Linq.SchemaOrigin.Element;
                             }
                         }
                         
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                             get {
                                 // Every forecast specification resolves types through the single
                                 // shared type manager instance.
@@ -250,8 +250,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         /// the type argument. If the class is renamed or moved, the argument must
                         /// follow, or the clone will be typed as a different class.
                         /// </summary>
-                        public override Xml.Schema.Linq.XTypedElement Clone() {
-                            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.ForecastSpecificationLocalType>(this);
+                        public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.ForecastSpecificationLocalType>(this);
                         }
                         
                         /// <summary>
@@ -260,8 +260,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         /// lives in an attribute of "forecast-specification", and child order never
                         /// matters here.
                         /// </summary>
-                        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                            return Xml.Schema.Linq.ContentModelEntity.Default;
+                        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                            return global::Xml.Schema.Linq.ContentModelEntity.Default;
                         }
                     }
                 }
@@ -273,7 +273,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Xml.Schema.Linq.CodeGenerator", "15.10.0.0")]
         [global::System.Diagnostics.DebuggerDisplayAttribute("{GetXNode()}")]
-        public partial class WindowsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public partial class WindowsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             /// <summary>
             /// This field caches the typed view over the "window" children. It stays null until the
             /// Window property is first used.
@@ -308,7 +308,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             /// instance.
             /// </summary>
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
             
             /// <summary>
             /// Casts the XElement to XTypedElement
@@ -316,7 +316,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             public static explicit operator Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType(global::System.Xml.Linq.XElement xe) {
                 // This explicit conversion wraps an existing XElement as this typed class using
                 // the shared type manager. It does not copy the XML, and it changes no names.
-                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType>(xe, global::Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance);
+                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType>(xe, global::Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance);
             }
             
             /// <summary>
@@ -329,8 +329,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 BuildElementDictionary();
                 // The window children are declared as an unordered sequence with a single item,
                 // "window", whose flag is true. The children of a single window use false instead.
-                contentModel = new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("window", ""))), true)});
+                contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("window", ""))), true)});
             }
             
             public WindowsLocalType() {
@@ -367,7 +367,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._windowElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType.WindowLocalType>.Initialize(this, global::Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance, value, ((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("window", ""))));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType.WindowLocalType>(this._windowElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType.WindowLocalType>(this._windowElements, value);
                         }
                     }
                 }
@@ -394,7 +394,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._filmModeAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, ((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("film-mode", ""))), global::System.Xml.Schema.XmlTypeCode.Boolean);
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._filmModeAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._filmModeAttributes, value);
                         }
                     }
                 }
@@ -419,7 +419,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._presModeAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, ((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("pres-mode", ""))), global::System.Xml.Schema.XmlTypeCode.Boolean);
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._presModeAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._presModeAttributes, value);
                         }
                     }
                 }
@@ -447,7 +447,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._savedDpiScaleFactorAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<decimal?>.Initialize(this, value, ((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("saved-dpi-scale-factor", ""))), global::System.Xml.Schema.XmlTypeCode.Decimal);
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<decimal?>>(this._savedDpiScaleFactorAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<decimal?>>(this._savedDpiScaleFactorAttributes, value);
                         }
                     }
                 }
@@ -476,7 +476,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._showSidePaneAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, ((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("show-side-pane", ""))), global::System.Xml.Schema.XmlTypeCode.Boolean);
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._showSidePaneAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<bool?>>(this._showSidePaneAttributes, value);
                         }
                     }
                 }
@@ -503,14 +503,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._sourceHeightAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<int?>.Initialize(this, value, ((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("source-height", ""))), global::System.Xml.Schema.XmlTypeCode.Int);
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<int?>>(this._sourceHeightAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<int?>>(this._sourceHeightAttributes, value);
                         }
                     }
                 }
             }
             
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+            global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                 get {
                     // The same static dictionary instance is returned for every WindowsLocalType.
                     // Changing it would affect all instances, not just this one.
@@ -519,7 +519,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+            global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                 get {
                     // The element name "windows" has no namespace. It has to match the name the
                     // parent uses for this child, or the element will not be recognised as this
@@ -529,23 +529,23 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                 get {
-                    return Xml.Schema.Linq.SchemaOrigin.Element;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Element;
                 }
             }
             
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
                     return Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance;
                 }
             }
             
-            public override Xml.Schema.Linq.XTypedElement Clone() {
+            public override global::Xml.Schema.Linq.XTypedElement Clone() {
                 // The clone is typed as WindowsLocalType. The type argument must stay in step with
                 // the class itself.
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType>(this);
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType>(this);
             }
             
             /// <summary>
@@ -558,7 +558,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 localElementDictionary.Add(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("window", ""))), typeof(Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType.WindowLocalType));
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                 return contentModel;
             }
             
@@ -567,7 +567,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             /// </summary>
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Xml.Schema.Linq.CodeGenerator", "15.10.0.0")]
             [global::System.Diagnostics.DebuggerDisplayAttribute("{GetXNode()}")]
-            public partial class WindowLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public partial class WindowLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 /// <summary>
                 /// Each child element list is created lazily by its property, like the attribute
                 /// lists in this file. All of them stay null until first used.
@@ -616,7 +616,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
                 
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                 
                 /// <summary>
                 /// Casts the XElement to XTypedElement
@@ -624,7 +624,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 public static explicit operator Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType.WindowLocalType(global::System.Xml.Linq.XElement xe) {
                     // This explicit conversion wraps an XElement as a WindowLocalType through the
                     // shared type manager.
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType.WindowLocalType>(xe, global::Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType.WindowLocalType>(xe, global::Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance);
                 }
                 
                 /// <summary>
@@ -638,14 +638,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     // All seven children of a window are declared as items of an unordered
                     // sequence, each with the flag false. This differs from the single "window"
                     // item of the parent, which uses true.
-                    contentModel = new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("cards", ""))), false),
-                                new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("viewpoint", ""))), false),
-                                new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("viewpoints", ""))), false),
-                                new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("active", ""))), false),
-                                new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("device-preview", ""))), false),
-                                new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("grid", ""))), false),
-                                new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("simple-id", ""))), false)});
+                    contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
+                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("cards", ""))), false),
+                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("viewpoint", ""))), false),
+                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("viewpoints", ""))), false),
+                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("active", ""))), false),
+                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("device-preview", ""))), false),
+                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("grid", ""))), false),
+                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("simple-id", ""))), false)});
                 }
                 
                 /// <summary>

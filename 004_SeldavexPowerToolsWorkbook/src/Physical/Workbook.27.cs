@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Schema;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 
 namespace Seldavex.PowerTools.Workbook.Physical
@@ -150,7 +150,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 /// Returns a new element of the same type; the static metadata is shared between
                 /// the copies.
                 /// </summary>
-                public override Xml.Schema.Linq.XTypedElement Clone()
+                public override global::Xml.Schema.Linq.XTypedElement Clone()
                 {
                     return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Workbook.ExternalLocalType.ShapesLocalType>(this);
                 }
@@ -286,7 +286,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         }
                     }
 
-                    public override Xml.Schema.Linq.XTypedElement Clone()
+                    public override global::Xml.Schema.Linq.XTypedElement Clone()
                     {
                         return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Workbook.ExternalLocalType.ShapesLocalType.ShapeLocalType>(this);
                     }
@@ -416,7 +416,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
             }
 
-            public override Xml.Schema.Linq.XTypedElement Clone()
+            public override global::Xml.Schema.Linq.XTypedElement Clone()
             {
                 return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Workbook.ReferencedExtensionsLocalType>(this);
             }
@@ -592,7 +592,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     }
                 }
 
-                public override Xml.Schema.Linq.XTypedElement Clone()
+                public override global::Xml.Schema.Linq.XTypedElement Clone()
                 {
                     return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType>(this);
                 }

@@ -5,9 +5,8 @@ using System.Xml.Linq;
 using Seldavex.PowerTools.Workbook.Axl;
 using System.Collections.Generic;
 using System.Collections;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using System;
-using Xml.Schema.Linq.CodeGen;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 
 
@@ -322,7 +321,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 /// model is returned instead of a built one.
                                 /// </summary>
                                 ContentModelEntity IXMetaData.GetContentModel() {
-                                    return Xml.Schema.Linq.ContentModelEntity.Default;
+                                    return global::Xml.Schema.Linq.ContentModelEntity.Default;
                                 }
 
                             }
@@ -559,7 +558,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         /// default content model applies.
                         /// </summary>
                         ContentModelEntity IXMetaData.GetContentModel() {
-                            return Xml.Schema.Linq.ContentModelEntity.Default;
+                            return global::Xml.Schema.Linq.ContentModelEntity.Default;
                         }
 
                     }

@@ -4,7 +4,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 {
     
     
-    public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, System.IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ITableauFileRootElement
+    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, System.IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ITableauFileRootElement
     {
         
 		/// <summary>
@@ -12,7 +12,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         ///<remarks/>          
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "Application/Tableau/2.0.7397.0")]
         [global::System.SerializableAttribute()]        
-        public partial class AcceleratorDetailsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+        public partial class AcceleratorDetailsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
         {
             
             /// Exchange-product-id property.
@@ -33,17 +33,17 @@ namespace Seldavex.PowerTools.Workbook.Physical
             
             /// UnorderedSequenceContentModelEntity property.
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel = 
-                new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("exchange-product-id", ""), false),
-                            new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("data-mapper-enabled", ""), false),
-                            new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("dataMapperState", ""), false)});
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel = 
+                new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("exchange-product-id", ""), false),
+                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("data-mapper-enabled", ""), false),
+                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("dataMapperState", ""), false)});
             
             public static explicit operator AcceleratorDetailsLocalType(global::System.Xml.Linq.XElement xe)
             {
                 // Wraps an existing element rather than copying it, so edits through the typed
                 // object land in the same XML tree.
-                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<AcceleratorDetailsLocalType>(xe,  LinqToXsdTypeManager.Instance);
+                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<AcceleratorDetailsLocalType>(xe,  LinqToXsdTypeManager.Instance);
             }
             
             static AcceleratorDetailsLocalType()
@@ -102,7 +102,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         }
                         // The wrapper already exists, so its contents are replaced in place and
                         // references held by callers stay valid.
-                        Xml.Schema.Linq.XTypedServices.SetList(this._exchangeProductIdElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._exchangeProductIdElements, value);
                     }
                 }
             }
@@ -139,7 +139,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             this._dataMapperEnabledElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<DataMapperEnabledLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("data-mapper-enabled", ""));
                             return;
                         }
-                        Xml.Schema.Linq.XTypedServices.SetList(this._dataMapperEnabledElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._dataMapperEnabledElements, value);
                     }
                 }
             }
@@ -176,7 +176,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             this._dataMapperStateElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<DataMapperStateLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("dataMapperState", ""));
                             return;
                         }
-                        Xml.Schema.Linq.XTypedServices.SetList(this._dataMapperStateElements, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList(this._dataMapperStateElements, value);
                     }
                 }
             }
@@ -184,7 +184,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             
             /// LocalElementsDictionary property.
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            global::System.Collections.Generic.Dictionary<System.Xml.Linq.XName, global::System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+            global::System.Collections.Generic.Dictionary<System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
             {
                 get
                 {
@@ -194,7 +194,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             
             /// Schema name of this XTypedElement.
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+            global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
             {
                 get
                 {
@@ -206,17 +206,17 @@ namespace Seldavex.PowerTools.Workbook.Physical
             
             /// Type Origin.
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
             {
                 get
                 {
-                    return Xml.Schema.Linq.SchemaOrigin.Element;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Element;
                 }
             }
             
             /// The parent XML namespace manager.
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
             {
                 get
                 {
@@ -224,11 +224,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
             }
             
-            public override Xml.Schema.Linq.XTypedElement Clone()
+            public override global::Xml.Schema.Linq.XTypedElement Clone()
             {
                 // The copy is detached from the original tree, so edits to it do not show up in
                 // the source document.
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
             }
 
             private static void BuildElementDictionary()
@@ -241,7 +241,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 localElementDictionary.Add(System.Xml.Linq.XName.Get("dataMapperState", ""), typeof(System.Collections.Generic.IList<>));
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
             {
                 // The content model is shared by all instances and lists the three children as
                 // unordered.
@@ -253,13 +253,13 @@ namespace Seldavex.PowerTools.Workbook.Physical
             ///<remarks/>
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "Application/Tableau/2.0.7397.0")]
             [global::System.SerializableAttribute()]
-            public partial class ExchangeProductIdLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+            public partial class ExchangeProductIdLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
             {
                 
                 public static explicit operator ExchangeProductIdLocalType(global::System.Xml.Linq.XElement xe)
                 {
                     // Wraps the given element in this type.
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<ExchangeProductIdLocalType>(xe,  LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ExchangeProductIdLocalType>(xe,  LinqToXsdTypeManager.Instance);
                 }
                 
                 public ExchangeProductIdLocalType() : 
@@ -269,7 +269,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 
                 /// Schema type of this element.
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                 {
                     get
                     {
@@ -280,17 +280,17 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 
                 /// Type Origin.
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                 {
                     get
                     {
-                        return Xml.Schema.Linq.SchemaOrigin.Element;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Element;
                     }
                 }
                 
                 /// The parent XML namespace manager.
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                 {
                     get
                     {
@@ -318,15 +318,15 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     }
                 }
                 
-                public override Xml.Schema.Linq.XTypedElement Clone()
+                public override global::Xml.Schema.Linq.XTypedElement Clone()
                 {
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                 }
                 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                 {
                     // A leaf holding only text, so it uses the default content model.
-                    return Xml.Schema.Linq.ContentModelEntity.Default;
+                    return global::Xml.Schema.Linq.ContentModelEntity.Default;
                 }
             }
 
@@ -335,13 +335,13 @@ namespace Seldavex.PowerTools.Workbook.Physical
             ///<remarks/>
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "Application/Tableau/2.0.7397.0")]
             [global::System.SerializableAttribute()]
-            public partial class DataMapperEnabledLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+            public partial class DataMapperEnabledLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
             {
                 
                 public static explicit operator DataMapperEnabledLocalType(global::System.Xml.Linq.XElement xe)
                 {
                     // Wraps the given element in this type.
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<DataMapperEnabledLocalType>(xe,  LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<DataMapperEnabledLocalType>(xe,  LinqToXsdTypeManager.Instance);
                 }
                 
                 public DataMapperEnabledLocalType() : 
@@ -351,7 +351,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 
                 /// Schema type of this element.
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                 {
                     get
                     {
@@ -362,17 +362,17 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 
                 /// Type Origin.
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                 {
                     get
                     {
-                        return Xml.Schema.Linq.SchemaOrigin.Element;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Element;
                     }
                 }
                 
                 /// The parent XML namespace manager.
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                 {
                     get
                     {
@@ -401,15 +401,15 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     }
                 }
                 
-                public override Xml.Schema.Linq.XTypedElement Clone()
+                public override global::Xml.Schema.Linq.XTypedElement Clone()
                 {
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                 }
                 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                 {
                     // A leaf holding only text, so it uses the default content model.
-                    return Xml.Schema.Linq.ContentModelEntity.Default;
+                    return global::Xml.Schema.Linq.ContentModelEntity.Default;
                 }
             }
 
@@ -418,7 +418,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             ///<remarks/>
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "Application/Tableau/2.0.7397.0")]
             [global::System.SerializableAttribute()]
-            public partial class DataMapperStateLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+            public partial class DataMapperStateLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
             {
                 
                 /// SelectedSourceDataSourceCaption property.
@@ -447,19 +447,19 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 
                 /// UnorderedSequenceContentModelEntity property.
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                private static Xml.Schema.Linq.ContentModelEntity contentModel = 
-                    new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("selectedSourceDataSourceCaption", ""), false),
-                                new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("selectedSourceDataSourceName", ""), false),
-                                new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("selectedTargetDataSourceCaption", ""), false),
-                                new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("selectedTargetDataSourceName", ""), false),
-                                new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("targetFields", ""), false)});
+                private static global::Xml.Schema.Linq.ContentModelEntity contentModel = 
+                    new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
+                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("selectedSourceDataSourceCaption", ""), false),
+                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("selectedSourceDataSourceName", ""), false),
+                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("selectedTargetDataSourceCaption", ""), false),
+                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("selectedTargetDataSourceName", ""), false),
+                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("targetFields", ""), false)});
                 
                 public static explicit operator DataMapperStateLocalType(global::System.Xml.Linq.XElement xe)
                 {
                     // Wraps the given element in this type; its five child lists then read from
                     // that element.
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<DataMapperStateLocalType>(xe,  LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<DataMapperStateLocalType>(xe,  LinqToXsdTypeManager.Instance);
                 }
                 
                 static DataMapperStateLocalType()
@@ -515,7 +515,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 this._selectedSourceDataSourceCaptionElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SelectedSourceDataSourceCaptionLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("selectedSourceDataSourceCaption", ""));
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(this._selectedSourceDataSourceCaptionElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._selectedSourceDataSourceCaptionElements, value);
                         }
                     }
                 }
@@ -552,7 +552,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 this._selectedSourceDataSourceNameElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SelectedSourceDataSourceNameLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("selectedSourceDataSourceName", ""));
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(this._selectedSourceDataSourceNameElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._selectedSourceDataSourceNameElements, value);
                         }
                     }
                 }
@@ -589,7 +589,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 this._selectedTargetDataSourceCaptionElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SelectedTargetDataSourceCaptionLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("selectedTargetDataSourceCaption", ""));
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(this._selectedTargetDataSourceCaptionElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._selectedTargetDataSourceCaptionElements, value);
                         }
                     }
                 }
@@ -626,7 +626,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 this._selectedTargetDataSourceNameElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<SelectedTargetDataSourceNameLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("selectedTargetDataSourceName", ""));
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(this._selectedTargetDataSourceNameElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._selectedTargetDataSourceNameElements, value);
                         }
                     }
                 }
@@ -663,7 +663,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 this._targetFieldsElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<TargetFieldsLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("targetFields", ""));
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(this._targetFieldsElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._targetFieldsElements, value);
                         }
                     }
                 }
@@ -673,7 +673,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 ///LocalElementsDictionary property.
                 ///</summary>
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::System.Collections.Generic.Dictionary<System.Xml.Linq.XName, global::System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+                global::System.Collections.Generic.Dictionary<System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
                 {
                     get
                     {
@@ -685,7 +685,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 ///Schema name of this XTypedElement.
                 ///</summary>
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                 {
                     get
                     {
@@ -698,11 +698,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 ///Type Origin.
                 ///</summary>
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                 {
                     get
                     {
-                        return Xml.Schema.Linq.SchemaOrigin.Element;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Element;
                     }
                 }
                 
@@ -710,7 +710,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 ///The parent XML namespace manager.
                 ///</summary>
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                 {
                     get
                     {
@@ -718,9 +718,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     }
                 }
                 
-                public override Xml.Schema.Linq.XTypedElement Clone()
+                public override global::Xml.Schema.Linq.XTypedElement Clone()
                 {
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                 }
             }
 		}

@@ -2,7 +2,7 @@ using System;
 using System.Xml.Schema;
 using System.Xml.Linq;
 using System.Diagnostics;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using System.Collections;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 

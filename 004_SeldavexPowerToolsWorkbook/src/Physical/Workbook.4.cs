@@ -6,8 +6,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     using System.Xml.Linq;
     using System.Xml.XPath;
     using System.Xml.Schema;
-    using Xml.Schema.Linq;
-    using Xml.Schema.Linq.Extensions;
+    using global::Xml.Schema.Linq;
     using Physical;
     using FeatureFlag;
     

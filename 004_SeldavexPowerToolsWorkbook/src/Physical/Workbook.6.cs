@@ -3,13 +3,13 @@ using Seldavex.PowerTools.Collections.Generic;
 
 namespace Seldavex.PowerTools.Workbook.Physical
 {
-    public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, System.IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ITableauFileRootElement
+    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, System.IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ITableauFileRootElement
     {
-        public partial class ActionsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+        public partial class ActionsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
         {
-            public partial class EditParameterActionLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+            public partial class EditParameterActionLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
             {
-                public partial class ClearOptionLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                public partial class ClearOptionLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                 {
                     /// <summary>
                     /// Exposes the type attribute as a list, created lazily the first time the
@@ -47,7 +47,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 {
                                     // When the list already exists, its contents are replaced in
                                     // place, so the attribute stays bound to this element.
-                                    Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_typeAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_typeAttributes, value);
                                 }
                             }
                         }
@@ -85,14 +85,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 }
                                 else
                                 {
-                                    Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_valueAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_valueAttributes, value);
                                 }
                             }
                         }
                     }
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                     {
                         get
                         {
@@ -101,16 +101,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     }
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                     {
                         get
                         {
-                            return Xml.Schema.Linq.SchemaOrigin.Element;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Element;
                         }
                     }
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                     {
                         get
                         {
@@ -122,14 +122,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     /// The clone is a typed copy of this element, built through the same type
                     /// manager.
                     /// </summary>
-                    public override Xml.Schema.Linq.XTypedElement Clone()
+                    public override global::Xml.Schema.Linq.XTypedElement Clone()
                     {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ClearOptionLocalType>(this);
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ClearOptionLocalType>(this);
                     }
 
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                     {
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
                 }
 
@@ -137,18 +137,18 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 /// Wraps a params element. It holds a repeating list of param children and nothing
                 /// else.
                 /// </summary>
-                public class ParamsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                public class ParamsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                 {
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                     private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Seldavex.PowerTools.Workbook.Physical.ActionListActionParamsGParam> _paramElements;
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                     private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                    private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 
                     public static explicit operator ParamsLocalType(System.Xml.Linq.XElement xe)
                     {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<ParamsLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ParamsLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
 
                     /// <summary>
@@ -200,14 +200,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 }
                                 else
                                 {
-                                    Xml.Schema.Linq.XTypedServices.SetList<ActionListActionParamsGParam>(_paramElements, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList<ActionListActionParamsGParam>(_paramElements, value);
                                 }
                             }
                         }
                     }
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+                    System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
                     {
                         get
                         {
@@ -216,7 +216,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     }
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                     {
                         get
                         {
@@ -225,16 +225,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     }
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                     {
                         get
                         {
-                            return Xml.Schema.Linq.SchemaOrigin.Element;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Element;
                         }
                     }
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                     {
                         get
                         {
@@ -242,9 +242,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         }
                     }
 
-                    public override Xml.Schema.Linq.XTypedElement Clone()
+                    public override global::Xml.Schema.Linq.XTypedElement Clone()
                     {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ParamsLocalType>(this);
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ParamsLocalType>(this);
                     }
 
                     private static void BuildElementDictionary()
@@ -254,7 +254,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         localElementDictionary.Add(System.Xml.Linq.XName.Get("param", ""), typeof(ActionListActionParamsGParam));
                     }
 
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                     {
                         return contentModel;
                     }
@@ -262,14 +262,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
         }
 
-        public partial class DashboardsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+        public partial class DashboardsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
         {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Seldavex.PowerTools.Workbook.Physical.Workbook.DashboardsLocalType.DashboardLocalType> _dashboardElements;
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 
             /// <summary>
             /// Returns null, not an empty sequence, when the dashboard list is null, so callers
@@ -294,7 +294,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
             public static explicit operator DashboardsLocalType(System.Xml.Linq.XElement xe)
             {
-                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<DashboardsLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<DashboardsLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
 
             static DashboardsLocalType()
@@ -347,14 +347,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         }
                         else
                         {
-                            Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.Workbook.DashboardsLocalType.DashboardLocalType>(_dashboardElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.Workbook.DashboardsLocalType.DashboardLocalType>(_dashboardElements, value);
                         }
                     }
                 }
             }
 
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
             {
                 get
                 {
@@ -363,7 +363,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
 
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
             {
                 get
                 {
@@ -372,16 +372,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
 
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
             {
                 get
                 {
-                    return Xml.Schema.Linq.SchemaOrigin.Element;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Element;
                 }
             }
 
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
             {
                 get
                 {
@@ -389,9 +389,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
             }
 
-            public override Xml.Schema.Linq.XTypedElement Clone()
+            public override global::Xml.Schema.Linq.XTypedElement Clone()
             {
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<DashboardsLocalType>(this);
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<DashboardsLocalType>(this);
             }
 
             private static void BuildElementDictionary()
@@ -399,12 +399,12 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 localElementDictionary.Add(System.Xml.Linq.XName.Get("dashboard", ""), typeof(Seldavex.PowerTools.Workbook.Physical.Workbook.DashboardsLocalType.DashboardLocalType));
             }
 
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
             {
                 return contentModel;
             }
 
-            public partial class DashboardLocalType : Xml.Schema.Linq.XTypedElement, Seldavex.PowerTools.Workbook.Physical.IDashboardLayoutCommonDefinition, IStyleLocalTypeContainer<StylesheetStyle>, Xml.Schema.Linq.IXMetaData
+            public partial class DashboardLocalType : global::Xml.Schema.Linq.XTypedElement, Seldavex.PowerTools.Workbook.Physical.IDashboardLayoutCommonDefinition, IStyleLocalTypeContainer<StylesheetStyle>, global::Xml.Schema.Linq.IXMetaData
             {
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Seldavex.PowerTools.Workbook.Physical.VizLayoutOptions> _layoutOptionsElements;
@@ -439,7 +439,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 
                 /// <summary>
                 /// True when any type attribute value is exactly "storyboard". The comparison is
@@ -580,7 +580,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
                 public static explicit operator DashboardLocalType(System.Xml.Linq.XElement xe)
                 {
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<DashboardLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<DashboardLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
 
                 static DashboardLocalType()

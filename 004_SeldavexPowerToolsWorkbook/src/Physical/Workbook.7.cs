@@ -10,7 +10,7 @@ using System.Xml.Linq;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 

@@ -422,7 +422,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
 
                 /// <summary>
-                /// Gets the LINQ to XSD <see cref="Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this type.
+                /// Gets the LINQ to XSD <see cref="global::Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this type.
                 /// </summary>
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                 [global::System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -675,7 +675,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
             
             /// <summary>
-            /// Gets the LINQ to XSD <see cref="Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this type.
+            /// Gets the LINQ to XSD <see cref="global::Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this type.
             /// </summary>
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             [global::System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -858,7 +858,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
 
                 /// <summary>
-                /// Gets the LINQ to XSD <see cref="Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this type.
+                /// Gets the LINQ to XSD <see cref="global::Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this type.
                 /// </summary>
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                 [global::System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -992,7 +992,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
             
             /// <summary>
-            /// Gets the LINQ to XSD <see cref="Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this type.
+            /// Gets the LINQ to XSD <see cref="global::Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this type.
             /// </summary>
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             [global::System.Xml.Serialization.XmlIgnoreAttribute()]

@@ -9,9 +9,7 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using Seldavex.PowerTools.Workbook.Physical.Milestone;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
-using Xml.Schema.Linq;
-using Xml.Schema.Linq.CodeGen;
-using Xml.Schema.Linq.Extensions;
+using global::Xml.Schema.Linq;
 namespace Seldavex.PowerTools.Workbook.Physical
 {
     public partial class Workbook : XTypedElement, IXMetaData, IDisposable, IStyleLocalTypeContainer<global::Seldavex.PowerTools.Workbook.Physical.StylesheetStyle>, ITableauFileRootElement

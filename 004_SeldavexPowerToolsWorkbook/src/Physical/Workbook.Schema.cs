@@ -1,7 +1,6 @@
 namespace Seldavex.PowerTools.Workbook.Physical {
     using System.Xml.Linq;
-    using Xml.Schema.Linq;
-    using Xml.Schema.Linq.CodeGen;
+    using global::Xml.Schema.Linq;
     using System.Collections.Generic;
     using System.Xml.Schema;
     using System.Diagnostics;
@@ -9,22 +8,22 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     /// <summary>
     /// Strongly-typed representation of the root element in xml.
     /// </summary>
-    public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, System.IDisposable, Seldavex.PowerTools.Workbook.Physical.IStyleLocalTypeContainer<Workbook.StylesheetStyle>, Seldavex.PowerTools.Workbook.Physical.ITableauFileRootElement {
+    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, System.IDisposable, Seldavex.PowerTools.Workbook.Physical.IStyleLocalTypeContainer<Workbook.StylesheetStyle>, Seldavex.PowerTools.Workbook.Physical.ITableauFileRootElement {
         
         /// <summary>
         /// Represents anonymous xml type being mapped to .net type, Workbook.DashboardsLocalType.
         /// </summary>
-        public partial class DashboardsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public partial class DashboardsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             /// <summary>
             /// Represents anonymous xml type being mapped to .net type, Workbook.DashboardsLocalType.DashboardLocalType.
             /// </summary>
-            public partial class DashboardLocalType : Xml.Schema.Linq.XTypedElement, IDashboardLayoutCommonDefinition, Seldavex.PowerTools.Workbook.Physical.IStyleLocalTypeContainer<Workbook.StylesheetStyle>, Xml.Schema.Linq.IXMetaData {
+            public partial class DashboardLocalType : global::Xml.Schema.Linq.XTypedElement, IDashboardLayoutCommonDefinition, Seldavex.PowerTools.Workbook.Physical.IStyleLocalTypeContainer<Workbook.StylesheetStyle>, global::Xml.Schema.Linq.IXMetaData {
                 
                 /// <summary>
                 /// Represents anonymous xml type being mapped to .net type, Workbook.DashboardsLocalType.DashboardLocalType.DeviceLayoutsLocalType.
                 /// </summary>
-                public partial class DeviceLayoutsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public partial class DeviceLayoutsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     /// <summary>
                     /// Represents anonymous xml type being mapped to .net type, Workbook.DashboardsLocalType.DashboardLocalType.DeviceLayoutsLocalType.DeviceLayoutLocalType.
@@ -34,7 +33,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 "layout-options"})]
                     [XTypedMemberAttributeOrder(new string[] {
                                 "name"})]
-                    public class DeviceLayoutLocalType : Xml.Schema.Linq.XTypedElement, IDashboardLayoutCommonDefinition, Xml.Schema.Linq.IXMetaData {
+                    public class DeviceLayoutLocalType : global::Xml.Schema.Linq.XTypedElement, IDashboardLayoutCommonDefinition, global::Xml.Schema.Linq.IXMetaData {
                         
                         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
                         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<VizLayoutOptions> _layoutOptionsElements;
@@ -58,7 +57,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
                         
                         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                        private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                         
                         /// <summary>Explicit conversion from XElement to Workbook.DashboardsLocalType.DashboardLocalType.DeviceLayoutsLocalType.DeviceLayoutLocalType.</summary>
                         /// <param name="xe">XElement from which to create a new instance of Workbook.DashboardsLocalType.DashboardLocalType.DeviceLayoutsLocalType.DeviceLayoutLocalType.</param>
@@ -298,14 +297,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         }
                         
                         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                        System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                             get {
                                 return localElementDictionary;
                             }
                         }
                         
                         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                             get {
                                 // The element name is given with the empty namespace, matching the
                                 // names used for the children throughout this file.
@@ -314,20 +313,20 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         }
                         
                         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                             get {
-                                return Xml.Schema.Linq.SchemaOrigin.Element;
+                                return global::Xml.Schema.Linq.SchemaOrigin.Element;
                             }
                         }
                         
                         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                             get {
                                 return LinqToXsdTypeManager.Instance;
                             }
                         }
                         
-                        public override Xml.Schema.Linq.XTypedElement Clone() {
+                        public override global::Xml.Schema.Linq.XTypedElement Clone() {
                             // Cloning goes through XTypedServices, which copies the element and
                             // returns a new typed wrapper.
                             return XTypedServices.CloneXTypedElement(this);
@@ -344,7 +343,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             localElementDictionary.Add(XName.Get("zones", ""), typeof(System.Collections.Generic.IList<>));
                         }
                         
-                        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                             return contentModel;
                         }
                     }
@@ -361,7 +360,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     "datasource-relationship"})]
         [XTypedMemberAttributeOrder(new string[] {
                     "target-secondaries"})]
-        public partial class DataSourceRelationshipsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public partial class DataSourceRelationshipsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<DataSourceDependencies> _dataSourceDependenciesElements;
@@ -376,7 +375,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
             
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
             
             /// <summary>
             /// Represents anonymous xml type being mapped to .net type, Workbook.DataSourceRelationshipsLocalType.DataSourceRelationshipLocalType.
@@ -387,7 +386,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             [XTypedMemberAttributeOrder(new string[] {
                         "source",
                         "target"})]
-            public partial class DataSourceRelationshipLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public partial class DataSourceRelationshipLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Workbook.DataSourceRelationshipsLocalType.DataSourceRelationshipLocalType.ColumnMappingLocalType> _columnMappingElements;
@@ -402,7 +401,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
                 
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                 
                 /// <summary>Explicit conversion from XElement to Workbook.DataSourceRelationshipsLocalType.DataSourceRelationshipLocalType.</summary>
                 /// <param name="xe">XElement from which to create a new instance of Workbook.DataSourceRelationshipsLocalType.DataSourceRelationshipLocalType.</param>
@@ -525,7 +524,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 }
                 
                 [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                     get {
                         return localElementDictionary;
                     }
@@ -672,34 +671,34 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                 get {
                     return localElementDictionary;
                 }
             }
             
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                 get {
                     return XName.Get("datasource-relationships", "");
                 }
             }
             
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                 get {
-                    return Xml.Schema.Linq.SchemaOrigin.Element;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Element;
                 }
             }
             
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
                     return LinqToXsdTypeManager.Instance;
                 }
             }
             
-            public override Xml.Schema.Linq.XTypedElement Clone() {
+            public override global::Xml.Schema.Linq.XTypedElement Clone() {
                 // Produces a new wrapper over a copied element.
                 return XTypedServices.CloneXTypedElement(this);
             }
@@ -713,7 +712,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 localElementDictionary.Add(XName.Get("datasource-relationship", ""), typeof(Workbook.DataSourceRelationshipsLocalType.DataSourceRelationshipLocalType));
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                 return contentModel;
             }
         }

@@ -2,7 +2,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 {
     using System;
     using System.Xml.Linq;
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
     using System.Runtime.Caching;
     using System.Collections.Generic;
     using System.Diagnostics;

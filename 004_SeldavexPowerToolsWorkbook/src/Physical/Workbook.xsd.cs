@@ -2,16 +2,16 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     
     
 
-public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, global::System.IDisposable, Seldavex.PowerTools.Workbook.IStyleLocalTypeContainer<Seldavex.PowerTools.Workbook.Physical.StylesheetStyle>, Seldavex.PowerTools.Workbook.ISeldavexFileRootElement
+public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, global::System.IDisposable, Seldavex.PowerTools.Workbook.IStyleLocalTypeContainer<Seldavex.PowerTools.Workbook.Physical.StylesheetStyle>, Seldavex.PowerTools.Workbook.ISeldavexFileRootElement
     {
 
-        public partial class ReferencedExtensionsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public partial class ReferencedExtensionsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
-            public partial class ReferencedExtensionLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public partial class ReferencedExtensionLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
-                public partial class ManifestLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public partial class ManifestLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
-                    public partial class DashboardExtensionLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                    public partial class DashboardExtensionLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                         
                         private static void BuildElementDictionary() {
                             // Every child element of this manifest is listed with the open generic
@@ -39,7 +39,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                             return contentModel;
                         }
                         
-                        public partial class DefaultLocaleLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                        public partial class DefaultLocaleLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                             
                             /// <summary>
                             /// Converts a raw XElement into this typed wrapper through the shared
@@ -48,7 +48,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                             /// copy.
                             /// </summary>
                             public static explicit operator Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.DefaultLocaleLocalType(global::System.Xml.Linq.XElement xe) {
-                                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.DefaultLocaleLocalType>(xe, LinqToXsdTypeManager.Instance);
+                                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.DefaultLocaleLocalType>(xe, LinqToXsdTypeManager.Instance);
                             }
                             
                             public DefaultLocaleLocalType() {
@@ -77,21 +77,21 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                             }
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                            global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                                 get {
                                     return global::System.Xml.Linq.XName.Get("default-locale", "");
                                 }
                             }
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                                 get {
-                                    return Xml.Schema.Linq.SchemaOrigin.Element;
+                                    return global::Xml.Schema.Linq.SchemaOrigin.Element;
                                 }
                             }
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                                 get {
                                     return LinqToXsdTypeManager.Instance;
                                 }
@@ -102,20 +102,20 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                             /// from the source tree and later edits to one do not show up in the
                             /// other.
                             /// </summary>
-                            public override Xml.Schema.Linq.XTypedElement Clone() {
-                                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.DefaultLocaleLocalType>(this);
+                            public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.DefaultLocaleLocalType>(this);
                             }
                             
                             /// <summary>
                             /// Default means this element declares no child content model. Its
                             /// content is only the simple text exposed through TypedValue.
                             /// </summary>
-                            global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                                return Xml.Schema.Linq.ContentModelEntity.Default;
+                            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                                return global::Xml.Schema.Linq.ContentModelEntity.Default;
                             }
                         }
                         
-                        public partial class AuthorLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                        public partial class AuthorLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _emailAttributes;
@@ -130,7 +130,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _websiteAttributes;
                             
                             public static explicit operator Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.AuthorLocalType(global::System.Xml.Linq.XElement xe) {
-                                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.AuthorLocalType>(xe, LinqToXsdTypeManager.Instance);
+                                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.AuthorLocalType>(xe, LinqToXsdTypeManager.Instance);
                             }
                             
                             public AuthorLocalType() {
@@ -162,7 +162,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                         this._emailAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("email", ""), global::System.Xml.Schema.XmlTypeCode.String);
                                     }
                                     else {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._emailAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._emailAttributes, value);
                                     }
                                 }
                             }
@@ -190,7 +190,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                         this._nameAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("name", ""), global::System.Xml.Schema.XmlTypeCode.String);
                                     }
                                     else {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
                                     }
                                 }
                             }
@@ -213,7 +213,7 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                         this._organizationAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("organization", ""), global::System.Xml.Schema.XmlTypeCode.String);
                                     }
                                     else {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._organizationAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._organizationAttributes, value);
                                     }
                                 }
                             }
@@ -236,45 +236,45 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                         this._websiteAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("website", ""), global::System.Xml.Schema.XmlTypeCode.String);
                                     }
                                     else {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._websiteAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._websiteAttributes, value);
                                     }
                                 }
                             }
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                            global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                                 get {
                                     return global::System.Xml.Linq.XName.Get("author", "");
                                 }
                             }
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                                 get {
-                                    return Xml.Schema.Linq.SchemaOrigin.Element;
+                                    return global::Xml.Schema.Linq.SchemaOrigin.Element;
                                 }
                             }
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                                 get {
                                     return LinqToXsdTypeManager.Instance;
                                 }
                             }
                             
-                            public override Xml.Schema.Linq.XTypedElement Clone() {
-                                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.AuthorLocalType>(this);
+                            public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.AuthorLocalType>(this);
                             }
                             
-                            global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                                return Xml.Schema.Linq.ContentModelEntity.Default;
+                            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                                return global::Xml.Schema.Linq.ContentModelEntity.Default;
                             }
                         }
                         
-                        public partial class MinApiVersionLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                        public partial class MinApiVersionLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                             
                             public static explicit operator Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.MinApiVersionLocalType(global::System.Xml.Linq.XElement xe) {
-                                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.MinApiVersionLocalType>(xe, LinqToXsdTypeManager.Instance);
+                                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.MinApiVersionLocalType>(xe, LinqToXsdTypeManager.Instance);
                             }
                             
                             public MinApiVersionLocalType() {
@@ -298,36 +298,36 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                             }
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                            global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                                 get {
                                     return global::System.Xml.Linq.XName.Get("min-api-version", "");
                                 }
                             }
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                                 get {
-                                    return Xml.Schema.Linq.SchemaOrigin.Element;
+                                    return global::Xml.Schema.Linq.SchemaOrigin.Element;
                                 }
                             }
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                                 get {
                                     return LinqToXsdTypeManager.Instance;
                                 }
                             }
                             
-                            public override Xml.Schema.Linq.XTypedElement Clone() {
-                                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.MinApiVersionLocalType>(this);
+                            public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.MinApiVersionLocalType>(this);
                             }
                             
-                            global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                                return Xml.Schema.Linq.ContentModelEntity.Default;
+                            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                                return global::Xml.Schema.Linq.ContentModelEntity.Default;
                             }
                         }
                         
-                        public partial class SourceLocationLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                        public partial class SourceLocationLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.SourceLocationLocalType.UrlLocalType> _urlElements;
@@ -336,10 +336,10 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                             private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                             
                             public static explicit operator Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.SourceLocationLocalType(global::System.Xml.Linq.XElement xe) {
-                                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.SourceLocationLocalType>(xe, LinqToXsdTypeManager.Instance);
+                                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.SourceLocationLocalType>(xe, LinqToXsdTypeManager.Instance);
                             }
                             
                             /// <summary>
@@ -393,41 +393,41 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                         this._urlElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.SourceLocationLocalType.UrlLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("url", ""));
                                     }
                                     else {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.SourceLocationLocalType.UrlLocalType>(this._urlElements, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.SourceLocationLocalType.UrlLocalType>(this._urlElements, value);
                                     }
                                 }
                             }
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                            global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                                 get {
                                     return localElementDictionary;
                                 }
                             }
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                            global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                                 get {
                                     return global::System.Xml.Linq.XName.Get("source-location", "");
                                 }
                             }
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                                 get {
-                                    return Xml.Schema.Linq.SchemaOrigin.Element;
+                                    return global::Xml.Schema.Linq.SchemaOrigin.Element;
                                 }
                             }
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                                 get {
                                     return LinqToXsdTypeManager.Instance;
                                 }
                             }
                             
-                            public override Xml.Schema.Linq.XTypedElement Clone() {
-                                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.SourceLocationLocalType>(this);
+                            public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.SourceLocationLocalType>(this);
                             }
                             
                             /// <summary>
@@ -439,14 +439,14 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                 localElementDictionary.Add(global::System.Xml.Linq.XName.Get("url", ""), typeof(global::System.Collections.Generic.IList<>));
                             }
                             
-                            global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                                 return contentModel;
                             }
                             
-                            public partial class UrlLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                            public partial class UrlLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                                 
                                 public static explicit operator Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.SourceLocationLocalType.UrlLocalType(global::System.Xml.Linq.XElement xe) {
-                                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.SourceLocationLocalType.UrlLocalType>(xe, LinqToXsdTypeManager.Instance);
+                                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.SourceLocationLocalType.UrlLocalType>(xe, LinqToXsdTypeManager.Instance);
                                 }
                                 
                                 public UrlLocalType() {
@@ -471,40 +471,40 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                                global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                                     get {
                                         return global::System.Xml.Linq.XName.Get("url", "");
                                     }
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                                     get {
-                                        return Xml.Schema.Linq.SchemaOrigin.Element;
+                                        return global::Xml.Schema.Linq.SchemaOrigin.Element;
                                     }
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                                     get {
                                         return LinqToXsdTypeManager.Instance;
                                     }
                                 }
                                 
-                                public override Xml.Schema.Linq.XTypedElement Clone() {
-                                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.SourceLocationLocalType.UrlLocalType>(this);
+                                public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.SourceLocationLocalType.UrlLocalType>(this);
                                 }
                                 
-                                global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                                    return Xml.Schema.Linq.ContentModelEntity.Default;
+                                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                                    return global::Xml.Schema.Linq.ContentModelEntity.Default;
                                 }
                             }
                         }
                         
-                        public partial class IconLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                        public partial class IconLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                             
                             public static explicit operator Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.IconLocalType(global::System.Xml.Linq.XElement xe) {
-                                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.IconLocalType>(xe, LinqToXsdTypeManager.Instance);
+                                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.IconLocalType>(xe, LinqToXsdTypeManager.Instance);
                             }
                             
                             public IconLocalType() {
@@ -528,36 +528,36 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                             }
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                            global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                                 get {
                                     return global::System.Xml.Linq.XName.Get("icon", "");
                                 }
                             }
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                                 get {
-                                    return Xml.Schema.Linq.SchemaOrigin.Element;
+                                    return global::Xml.Schema.Linq.SchemaOrigin.Element;
                                 }
                             }
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                                 get {
                                     return LinqToXsdTypeManager.Instance;
                                 }
                             }
                             
-                            public override Xml.Schema.Linq.XTypedElement Clone() {
-                                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.IconLocalType>(this);
+                            public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.IconLocalType>(this);
                             }
                             
-                            global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                                return Xml.Schema.Linq.ContentModelEntity.Default;
+                            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                                return global::Xml.Schema.Linq.ContentModelEntity.Default;
                             }
                         }
                         
-                        public partial class PermissionsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                        public partial class PermissionsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.PermissionsLocalType.PermissionLocalType> _permissionElements;
@@ -566,10 +566,10 @@ public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.I
                             private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                             
                             public static explicit operator Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.PermissionsLocalType(global::System.Xml.Linq.XElement xe) {
-                                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.PermissionsLocalType>(xe, LinqToXsdTypeManager.Instance);
+                                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Seldavex.PowerTools.Workbook.Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.PermissionsLocalType>(xe, LinqToXsdTypeManager.Instance);
                             }
                             
                             /// <summary>

@@ -9,8 +9,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     using System.Collections.Generic;
     using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
     using System.Diagnostics;
-    using Xml.Schema.Linq;
-    using Xml.Schema.Linq.RuntimeHelpers;
+    using global::Xml.Schema.Linq;
 
     public partial class WorkbookDataSources: XTypedElement, IXMetaData
     {

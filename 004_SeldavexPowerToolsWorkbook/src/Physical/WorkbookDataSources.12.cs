@@ -3,12 +3,12 @@
 namespace Seldavex.PowerTools.Workbook.Physical {
     
     
-    public partial class WorkbookDataSources : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
-        public partial class DataSourceLocalType : Xml.Schema.Linq.XTypedElement, ITableauFileRootElement, Xml.Schema.Linq.IXMetaData {
+    public partial class WorkbookDataSources : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
+        public partial class DataSourceLocalType : global::Xml.Schema.Linq.XTypedElement, ITableauFileRootElement, global::Xml.Schema.Linq.IXMetaData {
 
-            public partial class ObjectGraphLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
-                public partial class RelationshipsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
-                    public partial class RelationshipLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public partial class ObjectGraphLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
+                public partial class RelationshipsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
+                    public partial class RelationshipLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                         /// <summary>
                         /// Backing list for the expression children of a relationship, typed as
                         /// SQLExpressionGExpression. It stays null until a property creates it.
@@ -41,14 +41,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         /// IXMetaData.
                         /// </summary>
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                        private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                        private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                         
                         /// <summary>
                         /// Wraps an existing XElement as a typed relationship through the shared
                         /// type manager. It casts the whole element, so no deep copy is implied.
                         /// </summary>
                         public static explicit operator WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType.RelationshipsLocalType.RelationshipLocalType(global::System.Xml.Linq.XElement xe) {
-                            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType.RelationshipsLocalType.RelationshipLocalType>(xe, LinqToXsdTypeManager.Instance);
+                            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType.RelationshipsLocalType.RelationshipLocalType>(xe, LinqToXsdTypeManager.Instance);
                         }
                     }
                     
@@ -63,14 +63,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
                     
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                    private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                     
                     /// <summary>
                     /// Explicit cast from a raw relationships XElement to this typed wrapper,
                     /// resolved through LinqToXsdTypeManager.Instance.
                     /// </summary>
                     public static explicit operator WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType.RelationshipsLocalType(global::System.Xml.Linq.XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType.RelationshipsLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType.RelationshipsLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     /// <summary>
@@ -140,21 +140,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     // SetList replaces the existing contents with the items in
                                     // value. Callers holding the earlier list therefore see the
                                     // new contents, because it is the same wrapper object.
-                                    Xml.Schema.Linq.XTypedServices.SetList(_relationshipElements, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(_relationshipElements, value);
                                 }
                             }
                         }
                     }
                     
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                    global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                         get {
                             return localElementDictionary;
                         }
                     }
                     
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             // Fixed schema name of this node. It has an empty namespace, matching
                             // the unqualified names used in the rest of this workbook section.
@@ -163,16 +163,16 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     }
                     
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
                             // The type is declared as a fragment rather than as a document root,
                             // so it is only reached as a child of the object graph.
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
@@ -182,8 +182,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     /// Produces a typed copy through XTypedServices. The result is a separate
                     /// element that does not stay linked to this one.
                     /// </summary>
-                    public override Xml.Schema.Linq.XTypedElement Clone() {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<RelationshipsLocalType>(this);
+                    public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<RelationshipsLocalType>(this);
                     }
                     
                     /// <summary>
@@ -196,14 +196,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         localElementDictionary.Add(global::System.Xml.Linq.XName.Get("relationship", ""), typeof(WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType.RelationshipsLocalType.RelationshipLocalType));
                     }
                     
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                         return contentModel;
                     }
                 }
-            public partial class ObjectsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
-                public partial class ObjectLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
-                    public partial class PropertiesLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
-                        public partial class AnalyticsExtensionObjectNodeLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public partial class ObjectsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
+                public partial class ObjectLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
+                    public partial class PropertiesLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
+                        public partial class AnalyticsExtensionObjectNodeLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                             
                             /// <summary>
                             /// Live list of script-code children. As with the other list
@@ -232,7 +232,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                             _scriptCodeElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType.ObjectsLocalType.ObjectLocalType.PropertiesLocalType.AnalyticsExtensionObjectNodeLocalType.ScriptCodeLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("script-code", ""));
                                         }
                                         else {
-                                            Xml.Schema.Linq.XTypedServices.SetList(_scriptCodeElements, value);
+                                            global::Xml.Schema.Linq.XTypedServices.SetList(_scriptCodeElements, value);
                                         }
                                     }
                                 }
@@ -261,7 +261,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                             _inputElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType.ObjectsLocalType.ObjectLocalType.PropertiesLocalType.AnalyticsExtensionObjectNodeLocalType.InputLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("input", ""));
                                         }
                                         else {
-                                            Xml.Schema.Linq.XTypedServices.SetList(_inputElements, value);
+                                            global::Xml.Schema.Linq.XTypedServices.SetList(_inputElements, value);
                                         }
                                     }
                                 }
@@ -290,21 +290,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                             _outputElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType.ObjectsLocalType.ObjectLocalType.PropertiesLocalType.AnalyticsExtensionObjectNodeLocalType.OutputLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("output", ""));
                                         }
                                         else {
-                                            Xml.Schema.Linq.XTypedServices.SetList(_outputElements, value);
+                                            global::Xml.Schema.Linq.XTypedServices.SetList(_outputElements, value);
                                         }
                                     }
                                 }
                             }
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                            global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                                 get {
                                     return localElementDictionary;
                                 }
                             }
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                            global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                                 get {
                                     // Schema name used to match this node; it must equal the
                                     // element name in the saved workbook.
@@ -313,21 +313,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             }
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                                 get {
-                                    return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                                    return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                                 }
                             }
                             
                             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                                 get {
                                     return LinqToXsdTypeManager.Instance;
                                 }
                             }
                             
-                            public override Xml.Schema.Linq.XTypedElement Clone() {
-                                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<AnalyticsExtensionObjectNodeLocalType>(this);
+                            public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<AnalyticsExtensionObjectNodeLocalType>(this);
                             }
                             
                             private static void BuildElementDictionary() {
@@ -339,17 +339,17 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 localElementDictionary.Add(global::System.Xml.Linq.XName.Get("output", ""), typeof(global::System.Collections.Generic.IList<>));
                             }
                             
-                            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                                 return contentModel;
                             }
                             /// <summary>
                             /// Holds the text of one script-code element as a plain string, with no
                             /// child elements.
                             /// </summary>
-                            public class ScriptCodeLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                            public class ScriptCodeLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                                 
                                 public static explicit operator WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType.ObjectsLocalType.ObjectLocalType.PropertiesLocalType.AnalyticsExtensionObjectNodeLocalType.ScriptCodeLocalType(global::System.Xml.Linq.XElement xe) {
-                                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType.ObjectsLocalType.ObjectLocalType.PropertiesLocalType.AnalyticsExtensionObjectNodeLocalType.ScriptCodeLocalType>(xe, LinqToXsdTypeManager.Instance);
+                                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType.ObjectsLocalType.ObjectLocalType.PropertiesLocalType.AnalyticsExtensionObjectNodeLocalType.ScriptCodeLocalType>(xe, LinqToXsdTypeManager.Instance);
                                 }
                                 
                                 public ScriptCodeLocalType() {
@@ -376,41 +376,41 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                                global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                                     get {
                                         return global::System.Xml.Linq.XName.Get("script-code", "");
                                     }
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                                     get {
-                                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                                     }
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                                     get {
                                         return LinqToXsdTypeManager.Instance;
                                     }
                                 }
                                 
-                                public override Xml.Schema.Linq.XTypedElement Clone() {
-                                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ScriptCodeLocalType>(this);
+                                public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ScriptCodeLocalType>(this);
                                 }
                                 
-                                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                                     // Uses the default content model because this element has text
                                     // only and no typed children.
-                                    return Xml.Schema.Linq.ContentModelEntity.Default;
+                                    return global::Xml.Schema.Linq.ContentModelEntity.Default;
                                 }
                             }
                             /// <summary>
                             /// Input side of an analytics extension node: a list of relation
                             /// children, each parsed as RelationGRelation.
                             /// </summary>
-                            public class InputLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                            public class InputLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<RelationGRelation> _relationElements;
                                 
@@ -418,10 +418,10 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                                private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                                 
                                 public static explicit operator WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType.ObjectsLocalType.ObjectLocalType.PropertiesLocalType.AnalyticsExtensionObjectNodeLocalType.InputLocalType(global::System.Xml.Linq.XElement xe) {
-                                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType.ObjectsLocalType.ObjectLocalType.PropertiesLocalType.AnalyticsExtensionObjectNodeLocalType.InputLocalType>(xe, LinqToXsdTypeManager.Instance);
+                                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType.ObjectsLocalType.ObjectLocalType.PropertiesLocalType.AnalyticsExtensionObjectNodeLocalType.InputLocalType>(xe, LinqToXsdTypeManager.Instance);
                                 }
                                 
                                 /// <summary>
@@ -466,49 +466,49 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                                 _relationElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<RelationGRelation>.Initialize(this, LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("relation", ""));
                                             }
                                             else {
-                                                Xml.Schema.Linq.XTypedServices.SetList(_relationElements, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(_relationElements, value);
                                             }
                                         }
                                     }
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                                global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                                     get {
                                         return localElementDictionary;
                                     }
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                                global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                                     get {
                                         return global::System.Xml.Linq.XName.Get("input", "");
                                     }
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                                     get {
-                                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                                     }
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                                     get {
                                         return LinqToXsdTypeManager.Instance;
                                     }
                                 }
                                 
-                                public override Xml.Schema.Linq.XTypedElement Clone() {
-                                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<InputLocalType>(this);
+                                public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<InputLocalType>(this);
                                 }
                                 
                                 private static void BuildElementDictionary() {
                                     localElementDictionary.Add(global::System.Xml.Linq.XName.Get("relation", ""), typeof(global::System.Collections.Generic.IList<>));
                                 }
                                 
-                                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                                     return contentModel;
                                 }
                             }
@@ -516,7 +516,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             /// Output side of an analytics extension node, with the same structure
                             /// as InputLocalType but a different schema name, output.
                             /// </summary>
-                            public class OutputLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                            public class OutputLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<RelationGRelation> _relationElements;
                                 
@@ -524,10 +524,10 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                                private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                                 
                                 public static explicit operator WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType.ObjectsLocalType.ObjectLocalType.PropertiesLocalType.AnalyticsExtensionObjectNodeLocalType.OutputLocalType(global::System.Xml.Linq.XElement xe) {
-                                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType.ObjectsLocalType.ObjectLocalType.PropertiesLocalType.AnalyticsExtensionObjectNodeLocalType.OutputLocalType>(xe, LinqToXsdTypeManager.Instance);
+                                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType.ObjectsLocalType.ObjectLocalType.PropertiesLocalType.AnalyticsExtensionObjectNodeLocalType.OutputLocalType>(xe, LinqToXsdTypeManager.Instance);
                                 }
                                 
                                 /// <summary>
@@ -570,21 +570,21 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                                 _relationElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<RelationGRelation>.Initialize(this, LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("relation", ""));
                                             }
                                             else {
-                                                Xml.Schema.Linq.XTypedServices.SetList(_relationElements, value);
+                                                global::Xml.Schema.Linq.XTypedServices.SetList(_relationElements, value);
                                             }
                                         }
                                     }
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                                global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                                     get {
                                         return localElementDictionary;
                                     }
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                                global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                                     get {
                                         // The schema name output separates this type from input,
                                         // even though both have the same content.
@@ -593,14 +593,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                                     get {
-                                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                                     }
                                 }
                                 
                                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                                     get {
                                         return LinqToXsdTypeManager.Instance;
                                     }
@@ -609,15 +609,15 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 /// <summary>
                                 /// Returns an independent typed copy of this output element.
                                 /// </summary>
-                                public override Xml.Schema.Linq.XTypedElement Clone() {
-                                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<OutputLocalType>(this);
+                                public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<OutputLocalType>(this);
                                 }
                                 
                                 private static void BuildElementDictionary() {
                                     localElementDictionary.Add(global::System.Xml.Linq.XName.Get("relation", ""), typeof(global::System.Collections.Generic.IList<>));
                                 }
                                 
-                                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                                     return contentModel;
                                 }
                             }

@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     using System.Xml.Schema;
     using System.Xml.Serialization;
     using System.Xml.XPath;
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
 
     public partial class WorkbookDataSources : XTypedElement, IXMetaData {
         
@@ -681,7 +681,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         /// </summary>
                         ContentModelEntity IXMetaData.GetContentModel()
                         {
-                            return Xml.Schema.Linq.ContentModelEntity.Default;
+                            return global::Xml.Schema.Linq.ContentModelEntity.Default;
                         }
                         }
             
@@ -1015,7 +1015,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         /// </summary>
                         ContentModelEntity IXMetaData.GetContentModel()
                         {
-                            return Xml.Schema.Linq.ContentModelEntity.Default;
+                            return global::Xml.Schema.Linq.ContentModelEntity.Default;
                         }
                         }
                     }

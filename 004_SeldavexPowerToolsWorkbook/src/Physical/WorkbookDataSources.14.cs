@@ -4,7 +4,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     using System.Xml.Linq;
     using System.Xml.Schema;
 
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
 
     /// <summary>
     /// Data sources for the workbook.

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
-using System.Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using Seldavex.PowerTools.Workbook.Core.Versioning;
 
 namespace Seldavex.PowerTools.Workbook.Physical {

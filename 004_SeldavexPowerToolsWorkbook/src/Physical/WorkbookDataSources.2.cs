@@ -4,9 +4,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     /// <summary>
     ///A strongly-typed in-memory representation of a XML file.
     ///</summary>
-    public partial class WorkbookDataSources : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+    public partial class WorkbookDataSources : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
-        public partial class DataSourceLocalType : Xml.Schema.Linq.XTypedElement, ISeldavexFileRootElement, Xml.Schema.Linq.IXMetaData {
+        public partial class DataSourceLocalType : global::Xml.Schema.Linq.XTypedElement, ISeldavexFileRootElement, global::Xml.Schema.Linq.IXMetaData {
             
             /// <summary>
             ///Returns the collection of child XML elements of type "calculated-members" that match the given filter.
@@ -46,7 +46,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             // When a list already exists, its contents are replaced in place
                             // through SetList. The cached instance is kept, so references handed
                             // out earlier see the new contents.
-                            Xml.Schema.Linq.XTypedServices.SetList<WorkbookDataSources.DataSourceLocalType.CalculatedMembersLocalType>(this._calculatedMembersElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<WorkbookDataSources.DataSourceLocalType.CalculatedMembersLocalType>(this._calculatedMembersElements, value);
                         }
                     }
                 }
@@ -78,7 +78,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _extractElements = FeatureFlag.XFeatureFlagTypedElementList<WorkbookDataSources.DataSourceLocalType.ExtractLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("extract", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<WorkbookDataSources.DataSourceLocalType.ExtractLocalType>(this._extractElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<WorkbookDataSources.DataSourceLocalType.ExtractLocalType>(this._extractElements, value);
                         }
                     }
                 }
@@ -108,7 +108,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _layoutElements = FeatureFlag.XFeatureFlagTypedElementList<WorkbookDataSources.DataSourceLocalType.LayoutLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("layout", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<WorkbookDataSources.DataSourceLocalType.LayoutLocalType>(this._layoutElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<WorkbookDataSources.DataSourceLocalType.LayoutLocalType>(this._layoutElements, value);
                         }
                     }
                 }
@@ -140,7 +140,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _styleElements = FeatureFlag.XFeatureFlagTypedElementList<StylesheetStyle>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("style", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<StylesheetStyle>(this._styleElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<StylesheetStyle>(this._styleElements, value);
                         }
                     }
                 }
@@ -170,7 +170,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _semanticValuesElements = FeatureFlag.XFeatureFlagTypedElementList<WorkbookDataSources.DataSourceLocalType.SemanticValuesLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("semantic-values", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<WorkbookDataSources.DataSourceLocalType.SemanticValuesLocalType>(this._semanticValuesElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<WorkbookDataSources.DataSourceLocalType.SemanticValuesLocalType>(this._semanticValuesElements, value);
                         }
                     }
                 }
@@ -201,7 +201,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _dateOptionsElements = FeatureFlag.XFeatureFlagTypedElementList<DateOptions>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("date-options", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<DateOptions>(this._dateOptionsElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<DateOptions>(this._dateOptionsElements, value);
                         }
                     }
                 }
@@ -231,7 +231,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _defaultDateFormatElements = FeatureFlag.XFeatureFlagTypedElementList<WorkbookDataSources.DataSourceLocalType.DefaultDateFormatLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("default-date-format", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<WorkbookDataSources.DataSourceLocalType.DefaultDateFormatLocalType>(this._defaultDateFormatElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<WorkbookDataSources.DataSourceLocalType.DefaultDateFormatLocalType>(this._defaultDateFormatElements, value);
                         }
                     }
                 }
@@ -261,7 +261,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _defaultSortsElements = FeatureFlag.XFeatureFlagTypedElementList<DefaultSorts>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("default-sorts", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<DefaultSorts>(this._defaultSortsElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<DefaultSorts>(this._defaultSortsElements, value);
                         }
                     }
                 }
@@ -291,7 +291,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _fieldSortInfoElements = FeatureFlag.XFeatureFlagTypedElementList<WorkbookDataSources.DataSourceLocalType.FieldSortInfoLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("field-sort-info", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<WorkbookDataSources.DataSourceLocalType.FieldSortInfoLocalType>(this._fieldSortInfoElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<WorkbookDataSources.DataSourceLocalType.FieldSortInfoLocalType>(this._fieldSortInfoElements, value);
                         }
                     }
                 }
@@ -321,7 +321,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _dataSourceDependenciesElements = FeatureFlag.XFeatureFlagTypedElementList<DataSourceDependencies>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("datasource-dependencies", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<DataSourceDependencies>(this._dataSourceDependenciesElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<DataSourceDependencies>(this._dataSourceDependenciesElements, value);
                         }
                     }
                 }
@@ -350,7 +350,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _explainabilityElements = FeatureFlag.XFeatureFlagTypedElementList<WorkbookDataSources.DataSourceLocalType.ExplainabilityLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("explainability", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<WorkbookDataSources.DataSourceLocalType.ExplainabilityLocalType>(this._explainabilityElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<WorkbookDataSources.DataSourceLocalType.ExplainabilityLocalType>(this._explainabilityElements, value);
                         }
                     }
                 }
@@ -380,7 +380,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _filterElements = FeatureFlag.XFeatureFlagTypedElementList<Filter>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("filter", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<Filter>(this._filterElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<Filter>(this._filterElements, value);
                         }
                     }
                 }
@@ -409,7 +409,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _analyticModelElements = FeatureFlag.XFeatureFlagTypedElementList<WorkbookDataSources.DataSourceLocalType.AnalyticModelLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("analytic-model", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<WorkbookDataSources.DataSourceLocalType.AnalyticModelLocalType>(this._analyticModelElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<WorkbookDataSources.DataSourceLocalType.AnalyticModelLocalType>(this._analyticModelElements, value);
                         }
                     }
                 }
@@ -438,7 +438,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _objectGraphElements = FeatureFlag.XFeatureFlagTypedElementList<WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("object-graph", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType>(this._objectGraphElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<WorkbookDataSources.DataSourceLocalType.ObjectGraphLocalType>(this._objectGraphElements, value);
                         }
                     }
                 }
@@ -467,7 +467,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _defaultCalendarTypeElements = FeatureFlag.XFeatureFlagTypedElementList<WorkbookDataSources.DataSourceLocalType.DefaultCalendarTypeLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("default-calendar-type", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<WorkbookDataSources.DataSourceLocalType.DefaultCalendarTypeLocalType>(this._defaultCalendarTypeElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<WorkbookDataSources.DataSourceLocalType.DefaultCalendarTypeLocalType>(this._defaultCalendarTypeElements, value);
                         }
                     }
                 }
@@ -504,7 +504,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         else {
                             // Attribute lists hold wrapped typed attributes, so SetList is given
                             // the attribute wrapper type rather than plain strings.
-                            Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._baseAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._baseAttributes, value);
                         }
                     }
                 }
@@ -533,7 +533,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _captionAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("caption", ""), System.Xml.Schema.XmlTypeCode.String);
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._captionAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._captionAttributes, value);
                         }
                     }
                 }
@@ -563,7 +563,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _formattedNameAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("formatted-name", ""), System.Xml.Schema.XmlTypeCode.String);
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._formattedNameAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._formattedNameAttributes, value);
                         }
                     }
                 }
@@ -593,7 +593,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _hasConnectionAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<global::System.Nullable<bool>>.Initialize(this, value, System.Xml.Linq.XName.Get("hasconnection", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<global::System.Nullable<bool>>>(this._hasConnectionAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<global::System.Nullable<bool>>>(this._hasConnectionAttributes, value);
                         }
                     }
                 }
@@ -623,7 +623,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _inlineAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<global::System.Nullable<bool>>.Initialize(this, value, System.Xml.Linq.XName.Get("inline", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<global::System.Nullable<bool>>>(this._inlineAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<global::System.Nullable<bool>>>(this._inlineAttributes, value);
                         }
                     }
                 }
@@ -653,7 +653,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _nameAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("name", ""), System.Xml.Schema.XmlTypeCode.String);
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._nameAttributes, value);
                         }
                     }
                 }
@@ -683,7 +683,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             _sourcePlatformAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("source-platform", ""), System.Xml.Schema.XmlTypeCode.String);
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._sourcePlatformAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList<FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._sourcePlatformAttributes, value);
                         }
                     }
                 }

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     using System.Collections;
     using System.Xml.Linq;
     using System.Diagnostics;
-    using System.Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
     
     
     public partial class WorkbookDataSources : XTypedElement, IXMetaData
@@ -152,7 +152,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 /// Cloning goes through XTypedServices, which copies the underlying element
                 /// together with its typed wrapper.
                 /// </summary>
-                public override global::System.Xml.Schema.Linq.XTypedElement Clone()
+                public override global::Xml.Schema.Linq.XTypedElement Clone()
                 {
                     return XTypedServices.CloneXTypedElement(this);
                 }
@@ -479,7 +479,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             return LinqToXsdTypeManager.Instance;
                         }
                     }
-                    public override global::System.Xml.Schema.Linq.XTypedElement Clone()
+                    public override global::Xml.Schema.Linq.XTypedElement Clone()
                     {
                         return XTypedServices.CloneXTypedElement(this);
                     }
@@ -601,7 +601,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 return LinqToXsdTypeManager.Instance;
                             }
                         }
-                        public override global::System.Xml.Schema.Linq.XTypedElement Clone()
+                        public override global::Xml.Schema.Linq.XTypedElement Clone()
                         {
                             return XTypedServices.CloneXTypedElement(this);
                         }

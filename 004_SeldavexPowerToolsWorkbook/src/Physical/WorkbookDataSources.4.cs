@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Xml.Schema;
 using System.CodeDom.Compiler;
 using System.Xml;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using System.Diagnostics;
 
 namespace Seldavex.PowerTools.Workbook.Physical {
@@ -274,7 +274,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 				private static Dictionary<XName, System.Type> localElementDictionary;
 				
 				[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-				private static Xml.Schema.Linq.ContentModelEntity contentModel;
+				private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 				
 				/// <summary>
 				/// Wraps an existing XElement, so the typed lists operate directly on its children.
@@ -401,7 +401,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 					private static Dictionary<XName, System.Type> localElementDictionary;
 					
 					[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-					private static Xml.Schema.Linq.ContentModelEntity contentModel;
+					private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 					
 					/// <summary>
 					/// Wraps an existing XElement, so the lists and attributes operate directly on

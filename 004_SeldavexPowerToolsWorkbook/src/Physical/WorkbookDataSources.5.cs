@@ -6,14 +6,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
     /// Class representing the &lt;datasources&gt; element.
     ///  The root element for datasource definitions.
     /// </summary>
-    public partial class WorkbookDataSources : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+    public partial class WorkbookDataSources : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
     {
         /// <summary>
         /// Class representing the &lt;datasource&gt; element.
         ///  A data source. Data sources represent the values that come
         ///  either from a database (via a connection) or an extract.
         /// </summary>
-        public partial class DataSourceLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData, ISeldavexFileRootElement
+        public partial class DataSourceLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, ISeldavexFileRootElement
         {
             /// <summary>
             /// Class representing the &lt;mapped-images&gt; element.
@@ -24,22 +24,22 @@ namespace Seldavex.PowerTools.Workbook.Physical
             ///  children, each state could be a different
             ///  region on the image.
             /// </summary>
-            public partial class MappedImagesLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+            public partial class MappedImagesLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
             {
                 /// <summary>
                 /// Class representing the &lt;mapped-image&gt; element.
                 ///  A single mapped image that exists within the container.
                 /// </summary>
-                public partial class MappedImageLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                public partial class MappedImageLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                 {
                     /// <summary>
                     /// Class representing the &lt;mapping&gt; element.
                     ///  An area of the image that maps to an item in the set.
                     /// </summary>
-                    public partial class MappingLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                    public partial class MappingLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                     {
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                         {
                             get
                             {
@@ -97,7 +97,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     }
                                     else
                                     {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_bottomAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_bottomAttributes, value);
                                     }
                                 }
                             }
@@ -139,7 +139,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     }
                                     else
                                     {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_leftAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_leftAttributes, value);
                                     }
                                 }
                             }
@@ -181,7 +181,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     }
                                     else
                                     {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_rightAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_rightAttributes, value);
                                     }
                                 }
                             }
@@ -223,7 +223,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     }
                                     else
                                     {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_topAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_topAttributes, value);
                                     }
                                 }
                             }
@@ -265,7 +265,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     }
                                     else
                                     {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_xAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_xAttributes, value);
                                     }
                                 }
                             }
@@ -306,7 +306,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     }
                                     else
                                     {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_yAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_yAttributes, value);
                                     }
                                 }
                             }
@@ -317,16 +317,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
         }
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
         {
             get
             {
-                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
             }
         }
         
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
         {
             get
             {
@@ -338,9 +338,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// Returns the base XTypedElement type, so callers cast the result back to
         /// MappingLocalType.
         /// </summary>
-        public override Xml.Schema.Linq.XTypedElement Clone()
+        public override global::Xml.Schema.Linq.XTypedElement Clone()
         {
-            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<MappingLocalType>(this);
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<MappingLocalType>(this);
         }
         
         /// <summary>
@@ -349,16 +349,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// </summary>
         public static explicit operator MappingLocalType(System.Xml.Linq.XElement xe)
         {
-            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<MappingLocalType>(xe, LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<MappingLocalType>(xe, LinqToXsdTypeManager.Instance);
         }
         
         /// <summary>
         /// Default is returned because this type declares only attributes and no child-element
         /// model of its own.
         /// </summary>
-        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
         {
-            return Xml.Schema.Linq.ContentModelEntity.Default;
+            return global::Xml.Schema.Linq.ContentModelEntity.Default;
         }
                     }
                     
@@ -366,7 +366,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     /// Class representing the &lt;image-options&gt; element.
                     ///  The options used when drawing the image.
                     /// </summary>
-                    public partial class ImageOptionsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                    public partial class ImageOptionsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                     {
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<bool>> _desaturateImageAttributes;
@@ -407,7 +407,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     }
                                     else
                                     {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<System.Nullable<bool>>>(_desaturateImageAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<System.Nullable<bool>>>(_desaturateImageAttributes, value);
                                     }
                                 }
                             }
@@ -448,7 +448,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     }
                                     else
                                     {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_desaturatePctAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(_desaturatePctAttributes, value);
                                     }
                                 }
                             }
@@ -489,7 +489,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     }
                                     else
                                     {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<System.Nullable<bool>>>(_lockAspectRatioAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<System.Nullable<bool>>>(_lockAspectRatioAttributes, value);
                                     }
                                 }
                             }
@@ -530,7 +530,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     }
                                     else
                                     {
-                                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<System.Nullable<bool>>>(_showEntireImageAttributes, value);
+                                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<System.Nullable<bool>>>(_showEntireImageAttributes, value);
                                     }
                                 }
                             }
@@ -542,7 +542,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         
 #pragma warning disable 1591
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                         {
                             get
                             {
@@ -553,16 +553,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         }
                         
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                         {
                             get
                             {
-                                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                             }
                         }
                         
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                         {
                             get
                             {
@@ -574,23 +574,23 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// <summary>
         /// The copy is returned as XTypedElement, so cast it back to ImageOptionsLocalType.
         /// </summary>
-        public override Xml.Schema.Linq.XTypedElement Clone()
+        public override global::Xml.Schema.Linq.XTypedElement Clone()
         {
-            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ImageOptionsLocalType>(this);
+            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<ImageOptionsLocalType>(this);
         }
         
         public static explicit operator ImageOptionsLocalType(System.Xml.Linq.XElement xe)
         {
-            return Xml.Schema.Linq.XTypedServices.ToXTypedElement<ImageOptionsLocalType>(xe, LinqToXsdTypeManager.Instance);
+            return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<ImageOptionsLocalType>(xe, LinqToXsdTypeManager.Instance);
         }
         
 #pragma warning disable 1591
         /// <summary>
         /// Default is returned because this type has only attributes.
         /// </summary>
-        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
         {
-            return Xml.Schema.Linq.ContentModelEntity.Default;
+            return global::Xml.Schema.Linq.ContentModelEntity.Default;
         }
 #pragma warning restore 1591
 
@@ -604,7 +604,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             ///  Provides a way to group elements together and
             ///  name the path of drilling.
             /// </summary>
-            public partial class DrillPathsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+            public partial class DrillPathsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
             {
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<WorkbookDataSources.DataSourceLocalType.DrillPathsLocalType.DrillPathLocalType> _drillPathElements;
@@ -613,11 +613,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 
                 public static explicit operator DrillPathsLocalType(System.Xml.Linq.XElement xe)
                 {
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<DrillPathsLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<DrillPathsLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
 
                 /// <summary>
@@ -686,14 +686,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             {
                                 // Reuses the cached list instead of replacing it, keeping earlier
                                 // references to DrillPath valid.
-                                Xml.Schema.Linq.XTypedServices.SetList(this._drillPathElements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._drillPathElements, value);
                             }
                         }
                     }
                 }
 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+                System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
                 {
                     get
                     {
@@ -702,7 +702,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                 {
                     get
                     {
@@ -712,16 +712,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                 {
                     get
                     {
-                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                 {
                     get
                     {
@@ -733,9 +733,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 /// The result is typed as XTypedElement and needs a cast back to
                 /// DrillPathsLocalType.
                 /// </summary>
-                public override Xml.Schema.Linq.XTypedElement Clone()
+                public override global::Xml.Schema.Linq.XTypedElement Clone()
                 {
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<DrillPathsLocalType>(this);
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<DrillPathsLocalType>(this);
                 }
 
                 /// <summary>
@@ -749,7 +749,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     localElementDictionary.Add(System.Xml.Linq.XName.Get("drill-path", ""), typeof(WorkbookDataSources.DataSourceLocalType.DrillPathsLocalType.DrillPathLocalType));
                 }
 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                 {
                     return contentModel;
                 }
@@ -759,7 +759,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 ///  The datasource drill path is a group of fields, broken
                 ///  by an optional annotation, that users can quickly navigate within Seldavex.
                 /// </summary>
-                public partial class DrillPathLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                public partial class DrillPathLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                 {
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -781,11 +781,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                    private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
 
                     public static explicit operator DrillPathLocalType(System.Xml.Linq.XElement xe)
                     {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<DrillPathLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<DrillPathLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
 
                     /// <summary>
@@ -853,7 +853,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 }
                                 else
                                 {
-                                    Xml.Schema.Linq.XTypedServices.SetList(this._fieldElements, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(this._fieldElements, value);
                                 }
                             }
                         }

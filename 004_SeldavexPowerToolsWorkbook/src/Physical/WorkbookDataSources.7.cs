@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Linq;
-using System.Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using System.CodeDom.Compiler;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 using Seldavex.PowerTools.Workbook.Core.Versioning;

@@ -6,7 +6,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml.Linq;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using System.Xml.Schema;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 

@@ -1,14 +1,14 @@
 namespace Seldavex.PowerTools.Workbook.Physical
 {
-    public partial class WorkbookDataSources : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+    public partial class WorkbookDataSources : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
     {
-            public partial class DataSourceLocalType : Xml.Schema.Linq.XTypedElement, ITableauFileRootElement, Xml.Schema.Linq.IXMetaData
+            public partial class DataSourceLocalType : global::Xml.Schema.Linq.XTypedElement, ITableauFileRootElement, global::Xml.Schema.Linq.IXMetaData
             {
         
-                public partial class ExtractLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                public partial class ExtractLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                 {
             
-                    public partial class AggregationLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                    public partial class AggregationLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                     {
                         [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Schema.Linq", "4.0.0.0")]
                         public FeatureFlag.XFeatureFlagTypedAttributeList<string> Derivation
@@ -37,11 +37,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     this._derivationAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("derivation", ""), System.Xml.Schema.XmlTypeCode.String);
                                     return;
                                 }
-                                Xml.Schema.Linq.XTypedServices.SetList(this._derivationAttributes, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._derivationAttributes, value);
                             }
                         }
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                        System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                         {
                             get
                             {
@@ -49,15 +49,15 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             }
                         }
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                         {
                             get
                             {
-                                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                             }
                         }
                         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                        Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                         {
                             get
                             {
@@ -65,19 +65,19 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             }
                         }
 
-                        public override Xml.Schema.Linq.XTypedElement Clone()
+                        public override global::Xml.Schema.Linq.XTypedElement Clone()
                         {
-                            return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                            return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                         }
 
-                        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                         {
-                            return Xml.Schema.Linq.ContentModelEntity.Default;
+                            return global::Xml.Schema.Linq.ContentModelEntity.Default;
                         }
                     }
                 }
         
-                public class LayoutLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                public class LayoutLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                 {
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                     private FeatureFlag.XFeatureFlagTypedAttributeList<bool?> _autoHideNewColumnsAttributes;
@@ -121,7 +121,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Schema.Linq", "4.0.0.0")]
                     public static explicit operator LayoutLocalType(System.Xml.Linq.XElement xe)
                     {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<LayoutLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<LayoutLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                 
                     public LayoutLocalType()
@@ -155,7 +155,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 this._autoHideNewColumnsAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("auto-hide-new-columns", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(this._autoHideNewColumnsAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._autoHideNewColumnsAttributes, value);
                         }
                     }
                 
@@ -186,7 +186,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 this._commonPercentageAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("common-percentage", ""), System.Xml.Schema.XmlTypeCode.String);
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(this._commonPercentageAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._commonPercentageAttributes, value);
                         }
                     }
                 
@@ -217,7 +217,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 this._dimOrderingAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("dim-ordering", ""), System.Xml.Schema.XmlTypeCode.String);
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(this._dimOrderingAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._dimOrderingAttributes, value);
                         }
                     }
                 
@@ -248,7 +248,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 this._dimPercentageV2Attributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("dim-percentage-v2", ""), System.Xml.Schema.XmlTypeCode.String);
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(this._dimPercentageV2Attributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._dimPercentageV2Attributes, value);
                         }
                     }
                 
@@ -279,7 +279,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 this._groupPercentageAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("group-percentage", ""), System.Xml.Schema.XmlTypeCode.String);
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(this._groupPercentageAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._groupPercentageAttributes, value);
                         }
                     }
                 
@@ -310,7 +310,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 this._measureOrderingAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("measure-ordering", ""), System.Xml.Schema.XmlTypeCode.String);
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(this._measureOrderingAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._measureOrderingAttributes, value);
                         }
                     }
                 
@@ -341,7 +341,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 this._measurePercentageV2Attributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("measure-percentage-v2", ""), System.Xml.Schema.XmlTypeCode.String);
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(this._measurePercentageV2Attributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._measurePercentageV2Attributes, value);
                         }
                     }
                 
@@ -372,7 +372,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 this._parameterPercentageAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, System.Xml.Linq.XName.Get("parameter-percentage", ""), System.Xml.Schema.XmlTypeCode.String);
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(this._parameterPercentageAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._parameterPercentageAttributes, value);
                         }
                     }
                 
@@ -403,7 +403,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 this._rowDisplayCountAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<int?>.Initialize(this, value, System.Xml.Linq.XName.Get("rowDisplayCount", ""), System.Xml.Schema.XmlTypeCode.Int);
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(this._rowDisplayCountAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._rowDisplayCountAttributes, value);
                         }
                     }
                 
@@ -434,7 +434,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 this._showAliasedFieldsAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("show-aliased-fields", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(this._showAliasedFieldsAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._showAliasedFieldsAttributes, value);
                         }
                     }
                 
@@ -465,7 +465,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 this._showHiddenFieldsAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("show-hidden-fields", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(this._showHiddenFieldsAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._showHiddenFieldsAttributes, value);
                         }
                     }
                 
@@ -496,7 +496,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 this._showStructureAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool>.Initialize(this, value, System.Xml.Linq.XName.Get("show-structure", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(this._showStructureAttributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._showStructureAttributes, value);
                         }
                     }
                 
@@ -527,12 +527,12 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 this._userSetLayoutV2Attributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool?>.Initialize(this, value, System.Xml.Linq.XName.Get("user-set-layout-v2", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(this._userSetLayoutV2Attributes, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._userSetLayoutV2Attributes, value);
                         }
                     }
                 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                     {
                         get
                         {
@@ -541,16 +541,16 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     }
                 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                     {
                         get
                         {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                     {
                         get
                         {
@@ -559,18 +559,18 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     }
                 
                     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Schema.Linq", "4.0.0.0")]
-                    public override Xml.Schema.Linq.XTypedElement Clone()
+                    public override global::Xml.Schema.Linq.XTypedElement Clone()
                     {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement(this);
                     }
 
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                     {
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
                 }
         
-                public partial class SemanticValuesLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                public partial class SemanticValuesLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                 {
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                     private FeatureFlag.XFeatureFlagTypedElementList<SemanticValueLocalType> _semanticValueElements;
@@ -579,12 +579,12 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
                 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                    private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                 
                     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Schema.Linq", "4.0.0.0")]
                     public static explicit operator SemanticValuesLocalType(System.Xml.Linq.XElement xe)
                     {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<SemanticValuesLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<SemanticValuesLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                 
                     static SemanticValuesLocalType()
@@ -627,12 +627,12 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 this._semanticValueElements = FeatureFlag.XFeatureFlagTypedElementList<SemanticValueLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, System.Xml.Linq.XName.Get("semantic-value", ""));
                                 return;
                             }
-                            Xml.Schema.Linq.XTypedServices.SetList(this._semanticValueElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._semanticValueElements, value);
                         }
                     }
                 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+                    System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
                     {
                         get
                         {
@@ -641,7 +641,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     }
                 
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                     {
                         get
                         {

@@ -1,27 +1,26 @@
 namespace Seldavex.PowerTools.Workbook.Physical
 {
-    using System.Xml.Schema.Linq.RuntimeTypes;
-    using XTypedElement=Xml.Schema.Linq.XTypedElement;
-    using XTypedServices=Xml.Schema.Linq.XTypedServices;
-    using XTypedList=Xml.Schema.Linq.XTypedList;
+    using XTypedElement=global::Xml.Schema.Linq.XTypedElement;
+    using XTypedServices=global::Xml.Schema.Linq.XTypedServices;
+    using XTypedList=global::Xml.Schema.Linq.XTypedList;
     using System;
     using System.Linq;
     using System.Xml;
     using System.Xml.Linq;
     using System.Xml.Schema;
-    using System.Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
     using System.Collections.Generic;
     
     
     /// <summary>
     /// A bundle of data that consists of one or more connections to a single published or unpublished data source and any additional information that has been added to capture and define how the Seldavex Desktop user wants  to use the data.
     /// </summary>
-    public partial class WorkbookDataSources : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+    public partial class WorkbookDataSources : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
     {
         /// <summary>
         /// A bundle of data based on a published data source or a connection.
         /// </summary>
-        public partial class DataSourceLocalType : Xml.Schema.Linq.XTypedElement, ISeldavexFileRootElement, Xml.Schema.Linq.IXMetaData
+        public partial class DataSourceLocalType : global::Xml.Schema.Linq.XTypedElement, ISeldavexFileRootElement, global::Xml.Schema.Linq.IXMetaData
         {
             /// <summary>
             /// Yields the shared views of the parent workbook whose name attribute contains any

@@ -6,42 +6,42 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     /// <summary>
     /// There are no comments for WorkbookDataSources in the schema.
     /// </summary>
-    public partial class WorkbookDataSources : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
-        public partial class DataSourceLocalType : Xml.Schema.Linq.XTypedElement, ITableauFileRootElement, Xml.Schema.Linq.IXMetaData {
-            public partial class ExplainabilityLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
-                public partial class ExplainabilityFieldLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+    public partial class WorkbookDataSources : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
+        public partial class DataSourceLocalType : global::Xml.Schema.Linq.XTypedElement, ITableauFileRootElement, global::Xml.Schema.Linq.IXMetaData {
+            public partial class ExplainabilityLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
+                public partial class ExplainabilityFieldLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             return global::System.Xml.Linq.XName.Get("explainability-field", "");
                         }
                     }
                     
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
                             return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return global::Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance;
                         }
                     }
 
-                    public override Xml.Schema.Linq.XTypedElement Clone() {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<WorkbookDataSources.DataSourceLocalType.ExplainabilityLocalType.ExplainabilityFieldLocalType>(this);
+                    public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<WorkbookDataSources.DataSourceLocalType.ExplainabilityLocalType.ExplainabilityFieldLocalType>(this);
                     }
 
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
                 }
             }
 
-            public partial class AnalyticModelLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public partial class AnalyticModelLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                 private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<WorkbookDataSources.DataSourceLocalType.AnalyticModelLocalType.NameLocalType> _nameElements;
@@ -56,7 +56,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
                 
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                 
                 public static explicit operator WorkbookDataSources.DataSourceLocalType.AnalyticModelLocalType(global::System.Xml.Linq.XElement xe) {
                     return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<WorkbookDataSources.DataSourceLocalType.AnalyticModelLocalType>(xe, global::Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance);
@@ -162,28 +162,28 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 }
                 
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                     get {
                         return localElementDictionary;
                     }
                 }
                 
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         return global::System.Xml.Linq.XName.Get("analytic-model", "");
                     }
                 }
                 
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
-                        return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                     }
                 }
                 
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return global::Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance;
                     }
@@ -192,7 +192,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 /// <summary>
                 /// Overrides the base clone method.
                 /// </summary>
-                public override Xml.Schema.Linq.XTypedElement Clone() {
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
                     return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<WorkbookDataSources.DataSourceLocalType.AnalyticModelLocalType>(this);
                 }
                 
@@ -205,11 +205,11 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     localElementDictionary.Add(global::System.Xml.Linq.XName.Get("result-fields", ""), typeof(global::System.Collections.Generic.IList<>));
                 }
                 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                     return contentModel;
                 }
 
-                public partial class NameLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public partial class NameLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                     private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<WorkbookDataSources.DataSourceLocalType.AnalyticModelLocalType.NameLocalType.FieldLocalType> _fieldElements;
@@ -218,7 +218,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
                     
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                    private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                     
                     public static explicit operator WorkbookDataSources.DataSourceLocalType.AnalyticModelLocalType.NameLocalType(global::System.Xml.Linq.XElement xe) {
                         return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<WorkbookDataSources.DataSourceLocalType.AnalyticModelLocalType.NameLocalType>(xe, global::Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance);
@@ -266,28 +266,28 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     }
                     
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                    global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                         get {
                             return localElementDictionary;
                         }
                     }
                     
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             return global::System.Xml.Linq.XName.Get("name", "");
                         }
                     }
                     
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                         }
                     }
                     
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return global::Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance;
                         }
@@ -296,7 +296,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     /// <summary>
                     /// Overrides the base clone method.
                     /// </summary>
-                    public override Xml.Schema.Linq.XTypedElement Clone() {
+                    public override global::Xml.Schema.Linq.XTypedElement Clone() {
                         return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<WorkbookDataSources.DataSourceLocalType.AnalyticModelLocalType.NameLocalType>(this);
                     }
                     
@@ -307,11 +307,11 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         localElementDictionary.Add(global::System.Xml.Linq.XName.Get("field", ""), typeof(global::System.Collections.Generic.IList<>));
                     }
                     
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                         return contentModel;
                     }
                     
-                    public partial class FieldLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                    public partial class FieldLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                         
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _nameAttributes;
@@ -357,37 +357,37 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         }
                         
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                        global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                        global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                             get {
                                 return global::System.Xml.Linq.XName.Get("field", "");
                             }
                         }
                         
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                        global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                             get {
-                                return Xml.Schema.Linq.SchemaOrigin.Fragment;
+                                return global::Xml.Schema.Linq.SchemaOrigin.Fragment;
                             }
                         }
                         
                         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                        global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                             get {
                                 return global::Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance;
                             }
                         }
 
-                        public override Xml.Schema.Linq.XTypedElement Clone() {
+                        public override global::Xml.Schema.Linq.XTypedElement Clone() {
                             return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<WorkbookDataSources.DataSourceLocalType.AnalyticModelLocalType.NameLocalType.FieldLocalType>(this);
                         }
 
-                        Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                            return Xml.Schema.Linq.ContentModelEntity.Default;
+                        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                            return global::Xml.Schema.Linq.ContentModelEntity.Default;
                         }
                     }
                 }
                 
-                public partial class AnalyticModelSpecificationsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public partial class AnalyticModelSpecificationsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                     private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<AnalyticModelOptionalFieldsCT> _analysisFieldsElements;
@@ -411,7 +411,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
                     
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                    private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                     
                     public static explicit operator WorkbookDataSources.DataSourceLocalType.AnalyticModelLocalType.AnalyticModelSpecificationsLocalType(global::System.Xml.Linq.XElement xe) {
                         return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<WorkbookDataSources.DataSourceLocalType.AnalyticModelLocalType.AnalyticModelSpecificationsLocalType>(xe, global::Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance);

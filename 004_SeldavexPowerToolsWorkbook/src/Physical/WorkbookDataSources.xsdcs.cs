@@ -7,7 +7,7 @@ using System.CodeDom;
 using System.Xml.Linq;
 using System.Xml.Schema;
 using System.Xml.XPath;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using System.Diagnostics;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 

@@ -6,7 +6,7 @@ using System.Xml.Schema;
 using System.Diagnostics;
 using System.Collections.Generic;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 namespace Seldavex.PowerTools.Workbook.Physical
 {
     public partial class WorkbookDataSources

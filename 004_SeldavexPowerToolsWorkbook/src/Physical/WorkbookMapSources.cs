@@ -4,7 +4,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     /// Typed wrapper for a &lt;mapsources&gt; element. Its only child kind is &lt;mapsource&gt;,
     /// reached through MapSource, and every name used here is in no namespace.
     /// </summary>
-    public class WorkbookMapSources : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+    public class WorkbookMapSources : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
     {
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<WorkbookMapSources.MapSourceLocalType> _mapSourceElements;
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
@@ -57,7 +57,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
         #region Element and Schema infromational properties for internal use.
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+        global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
         {
             get
             {
@@ -66,7 +66,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+        global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
         {
             get
             {
@@ -77,7 +77,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+        global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
         {
             get
             {
@@ -87,7 +87,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         }
 
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-        global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+        global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
         {
             get
             {
@@ -103,7 +103,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("mapsource", ""), typeof(WorkbookMapSources.MapSourceLocalType));
         }
 
-        global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+        global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
         {
             return contentModel;
         }
@@ -153,7 +153,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// Typed &lt;mapsource&gt; element. It has eight child lists and four attribute lists
         /// (inline, name, source-platform, version), each created lazily on first access.
         /// </summary>
-        public class MapSourceLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+        public class MapSourceLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
         {
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<MapProviderConnection> _connectionElements;
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<WorkbookMapSources.MapSourceLocalType.LanguagesLocalType> _languagesElements;
@@ -607,7 +607,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
             #region Element and Schema infromational properties for internal use.
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+            global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
             {
                 get
                 {
@@ -616,7 +616,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
 
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+            global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
             {
                 get
                 {
@@ -627,7 +627,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
 
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
             {
                 get
                 {
@@ -636,7 +636,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
 
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-            global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
             {
                 get
                 {
@@ -659,7 +659,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 localElementDictionary.Add(global::System.Xml.Linq.XName.Get("map-attribution2", ""), typeof(global::System.Collections.Generic.IList<>));
             }
 
-            global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
             {
                 return contentModel;
             }
@@ -726,7 +726,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             /// Wrapper for &lt;languages&gt;, which holds a list of &lt;language&gt; children and
             /// no attributes of its own.
             /// </summary>
-            public class LanguagesLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+            public class LanguagesLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
             {
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<WorkbookMapSources.MapSourceLocalType.LanguagesLocalType.LanguageLocalType> _languageElements;
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
@@ -771,7 +771,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
                 #region Element and Schema infromational properties for internal use.
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+                global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
                 {
                     get
                     {
@@ -780,7 +780,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
 
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                 {
                     get
                     {
@@ -790,7 +790,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
 
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                 {
                     get
                     {
@@ -799,7 +799,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
 
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                 {
                     get
                     {
@@ -813,7 +813,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     localElementDictionary.Add(global::System.Xml.Linq.XName.Get("language", ""), typeof(WorkbookMapSources.MapSourceLocalType.LanguagesLocalType.LanguageLocalType));
                 }
 
-                global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                 {
                     return contentModel;
                 }
@@ -859,7 +859,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 /// GetContentModel returns ContentModelEntity.Default, and the only member is the
                 /// "iso" attribute list.
                 /// </summary>
-                public class LanguageLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+                public class LanguageLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                 {
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _isoAttributes;
 
@@ -904,7 +904,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
                     #region Element and Schema infromational properties for internal use.
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                    global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                     {
                         get
                         {
@@ -914,7 +914,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     }
 
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                     {
                         get
                         {
@@ -923,7 +923,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     }
 
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                    global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                     {
                         get
                         {
@@ -935,7 +935,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     /// With no child elements there is no content model to build, so the library
                     /// default is returned.
                     /// </summary>
-                    global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                     {
                         return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
@@ -971,7 +971,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             /// Wrapper for &lt;layers&gt;. Its only content is a list of &lt;layer&gt; children
             /// typed as Layer.
             /// </summary>
-            public class LayersLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+            public class LayersLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
             {
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Layer> _layerElements;
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
@@ -1015,7 +1015,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
                 #region Element and Schema infromational properties for internal use.
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+                global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
                 {
                     get
                     {
@@ -1024,7 +1024,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
 
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                 {
                     get
                     {
@@ -1034,7 +1034,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
 
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                 {
                     get
                     {
@@ -1043,7 +1043,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
 
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                 {
                     get
                     {
@@ -1057,7 +1057,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     localElementDictionary.Add(global::System.Xml.Linq.XName.Get("layer", ""), typeof(Layer));
                 }
 
-                global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                 {
                     return contentModel;
                 }
@@ -1103,7 +1103,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             /// Wrapper for &lt;map-styles&gt;. Its only content is a list of &lt;map-style&gt;
             /// children typed as MapStyle.
             /// </summary>
-            public class MapStylesLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+            public class MapStylesLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
             {
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<MapStyle> _mapStyleElements;
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
@@ -1147,7 +1147,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
                 #region Element and Schema infromational properties for internal use.
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+                global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
                 {
                     get
                     {
@@ -1156,7 +1156,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
 
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                 {
                     get
                     {
@@ -1166,7 +1166,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
 
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                 {
                     get
                     {
@@ -1175,7 +1175,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
 
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                 {
                     get
                     {
@@ -1189,7 +1189,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     localElementDictionary.Add(global::System.Xml.Linq.XName.Get("map-style", ""), typeof(MapStyle));
                 }
 
-                global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                 {
                     return contentModel;
                 }
@@ -1236,7 +1236,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             /// source-platform and version attribute lists. Those attributes are separate from the
             /// attributes of the same names on the parent &lt;mapsource&gt;.
             /// </summary>
-            public class MapSourceDefaultsLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData
+            public class MapSourceDefaultsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
             {
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<StylesheetStyle> _styleElements;
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _sourcePlatformAttributes;
@@ -1354,7 +1354,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
                 #region Element and Schema infromational properties for internal use.
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
+                global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary
                 {
                     get
                     {
@@ -1363,7 +1363,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
 
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName
+                global::System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName
                 {
                     get
                     {
@@ -1374,7 +1374,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
 
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin
                 {
                     get
                     {
@@ -1383,7 +1383,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
 
                 [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                global::Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager
                 {
                     get
                     {
@@ -1399,7 +1399,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     localElementDictionary.Add(global::System.Xml.Linq.XName.Get("style", ""), typeof(global::System.Collections.Generic.IList<>));
                 }
 
-                global::Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel()
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
                 {
                     return contentModel;
                 }

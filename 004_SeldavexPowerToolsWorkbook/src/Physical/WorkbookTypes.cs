@@ -8,8 +8,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     using System.Xml.Serialization;
     using System.Diagnostics;
     using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
-    using Xml.Schema.Linq;
-    using Xml.Schema.Linq.RuntimeHelpers;
+    using global::Xml.Schema.Linq;
 	
 	public partial class Workbook : XTypedElement, IXMetaData, IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ISeldavexFileRootElement
 	{

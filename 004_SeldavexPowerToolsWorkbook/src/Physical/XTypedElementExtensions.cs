@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using System.Xml.Linq;
 using Seldavex.PowerTools.Versioning;
 using System.Runtime.Caching;

@@ -1,10 +1,9 @@
-using Xml.Schema.Linq.CodeGen;
 using System.Xml.Linq;
 using System.Xml;
 using System.Diagnostics;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using System;
 using Seldavex.PowerTools.Workbook.Physical;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;

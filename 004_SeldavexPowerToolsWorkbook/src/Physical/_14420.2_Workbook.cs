@@ -6,8 +6,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 	using System.Collections.Generic;
 	using System.Diagnostics;
 	using System.Xml.Linq;
-	using Xml.Schema.Linq;
-	using Xml.Schema.Linq.CodeGen;
+	using global::Xml.Schema.Linq;
 	using FeatureFlag;
 
 

@@ -1,16 +1,16 @@
 namespace Seldavex.PowerTools.Workbook.Physical {
     using System.Collections.Generic;
     using System.Xml.Linq;
-    using LSPLinq = Xml.Schema.Linq;
+    using LSPLinq = global::Xml.Schema.Linq;
 
-    public partial class Workbook : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 
         #region Local Elements
 
-        public partial class ExplainDataLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public partial class ExplainDataLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
 
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                 get {
                     // The name has no namespace, so lookups match only an unqualified
                     // "explain-data" element.
@@ -19,16 +19,16 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                 get {
                     // Element, because this type stands for a schema element and not a named
                     // complex type.
-                    return Xml.Schema.Linq.SchemaOrigin.Element;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Element;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
                     // Every type here uses the same manager singleton, so wrapping and cloning
                     // resolve types consistently.
@@ -40,8 +40,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             /// This produces a deep copy through XTypedServices, so the copy and the source do not
             /// share XML nodes.
             /// </summary>
-            public override Xml.Schema.Linq.XTypedElement Clone() {
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<global::Seldavex.PowerTools.Workbook.Physical.Workbook.ExplainDataLocalType>(this);
+            public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<global::Seldavex.PowerTools.Workbook.Physical.Workbook.ExplainDataLocalType>(this);
             }
             
             /// <summary>
@@ -52,12 +52,12 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 localElementDictionary.Add(System.Xml.Linq.XName.Get("explanation-types", ""), typeof(global::Seldavex.PowerTools.Workbook.Physical.Workbook.ExplainDataLocalType.ExplanationTypesLocalType));
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                 return ExplainDataLocalType.contentModel;
             }
             
             [LSPLinq::XSchema(Namespace="", XmlName="explanation-types")]
-            public class ExplanationTypesLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public class ExplanationTypesLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private FeatureFlag.XFeatureFlagTypedElementList<global::Seldavex.PowerTools.Workbook.Physical.Workbook.ExplainDataLocalType.ExplanationTypesLocalType.ExplanationTypeLocalType> _explanationTypeElements;
 
@@ -65,14 +65,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                 
                 /// <summary>
                 /// This wraps an existing XElement through the shared type manager, so typed edits
                 /// act on that same element.
                 /// </summary>
                 public static explicit operator Workbook.ExplainDataLocalType.ExplanationTypesLocalType(XElement xe) {
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Workbook.ExplainDataLocalType.ExplanationTypesLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Workbook.ExplainDataLocalType.ExplanationTypesLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
                 
                 /// <summary>
@@ -83,8 +83,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 static ExplanationTypesLocalType() {
                     localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
                     BuildElementDictionary();
-                    contentModel = new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("explanation-type", ""), true)});
+                    contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
+                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("explanation-type", ""), true)});
                 }
                 
                 /// <summary>
@@ -123,7 +123,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._explanationTypeElements = FeatureFlag.XFeatureFlagTypedElementList<ExplainDataLocalType.ExplanationTypesLocalType.ExplanationTypeLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, XName.Get("explanation-type", ""));
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._explanationTypeElements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._explanationTypeElements, value);
                             }
                         }
                     }
@@ -133,14 +133,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 /// All instances share one static dictionary, which is built once per type.
                 /// </summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                     get {
                         return ExplainDataLocalType.ExplanationTypesLocalType.localElementDictionary;
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         // This must match the XmlName in the XSchema attribute above, and it has
                         // no namespace.
@@ -149,14 +149,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
-                        return Xml.Schema.Linq.SchemaOrigin.Element;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Element;
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return LinqToXsdTypeManager.Instance;
                     }
@@ -165,8 +165,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 /// <summary>
                 /// This returns a deep copy of this node and its "explanation-type" children.
                 /// </summary>
-                public override Xml.Schema.Linq.XTypedElement Clone() {
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<global::Seldavex.PowerTools.Workbook.Physical.Workbook.ExplainDataLocalType.ExplanationTypesLocalType>(this);
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<global::Seldavex.PowerTools.Workbook.Physical.Workbook.ExplainDataLocalType.ExplanationTypesLocalType>(this);
                 }
                 
                 /// <summary>
@@ -177,12 +177,12 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     localElementDictionary.Add(XName.Get("explanation-type", ""), typeof(global::Seldavex.PowerTools.Workbook.Physical.Workbook.ExplainDataLocalType.ExplanationTypesLocalType.ExplanationTypeLocalType));
                 }
                 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                     return ExplanationTypesLocalType.contentModel;
                 }
                 
                 [LSPLinq::XSchema(Namespace="", XmlName="explanation-type")]
-                public class ExplanationTypeLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public class ExplanationTypeLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                     private FeatureFlag.XFeatureFlagTypedAttributeList<bool> _enabledAttributes;
 
@@ -194,7 +194,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     /// edits act on that element.
                     /// </summary>
                     public static explicit operator Workbook.ExplainDataLocalType.ExplanationTypesLocalType.ExplanationTypeLocalType(XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Workbook.ExplainDataLocalType.ExplanationTypesLocalType.ExplanationTypeLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Workbook.ExplainDataLocalType.ExplanationTypesLocalType.ExplanationTypeLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
                     
                     public ExplanationTypeLocalType() {
@@ -229,7 +229,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     this._enabledAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<bool>.Initialize(this, value, XName.Get("enabled", ""), System.Xml.Schema.XmlTypeCode.Boolean);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(this._enabledAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(this._enabledAttributes, value);
                                 }
                             }
                         }
@@ -262,14 +262,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                     this._typeAttributes = FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, XName.Get("type", ""), System.Xml.Schema.XmlTypeCode.String);
                                 }
                                 else {
-                                    Xml.Schema.Linq.XTypedServices.SetList(this._typeAttributes, value);
+                                    global::Xml.Schema.Linq.XTypedServices.SetList(this._typeAttributes, value);
                                 }
                             }
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             // This must match the XmlName "explanation-type" on the class.
                             return System.Xml.Linq.XName.Get("explanation-type", "");
@@ -277,14 +277,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Element;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Element;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
@@ -293,16 +293,16 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     /// <summary>
                     /// This copies the element together with its "enabled" and "type" attributes.
                     /// </summary>
-                    public override Xml.Schema.Linq.XTypedElement Clone() {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<global::Seldavex.PowerTools.Workbook.Physical.Workbook.ExplainDataLocalType.ExplanationTypesLocalType.ExplanationTypeLocalType>(this);
+                    public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<global::Seldavex.PowerTools.Workbook.Physical.Workbook.ExplainDataLocalType.ExplanationTypesLocalType.ExplanationTypeLocalType>(this);
                     }
                     
                     /// <summary>
                     /// This type declares no child content model, only attributes, so the default
                     /// entity is returned.
                     /// </summary>
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
                     #pragma warning restore 169
                 }
@@ -310,7 +310,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         }
         
         [LSPLinq::XSchema(Namespace="", XmlName="data-orientation")]
-        public class DataOrientationLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+        public class DataOrientationLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
             private FeatureFlag.XFeatureFlagTypedElementList<global::Seldavex.PowerTools.Workbook.Physical.Workbook.DataOrientationLocalType.DataOrientationItemLocalType> _dataOrientationItemElements;
 
@@ -318,14 +318,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
 
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            private static Xml.Schema.Linq.ContentModelEntity contentModel;
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
             
             /// <summary>
             /// This wraps an existing "data-orientation" XElement, and changes made through the
             /// typed object act on it.
             /// </summary>
             public static explicit operator Workbook.DataOrientationLocalType(XElement xe) {
-                return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Workbook.DataOrientationLocalType>(xe, LinqToXsdTypeManager.Instance);
+                return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Workbook.DataOrientationLocalType>(xe, LinqToXsdTypeManager.Instance);
             }
             
             /// <summary>
@@ -336,8 +336,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             static DataOrientationLocalType() {
                 localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
                 BuildElementDictionary();
-                contentModel = new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("data-orientation-item", ""), true)});
+                contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("data-orientation-item", ""), true)});
             }
             
             /// <summary>
@@ -375,7 +375,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             this._dataOrientationItemElements = FeatureFlag.XFeatureFlagTypedElementList<global::Seldavex.PowerTools.Workbook.Physical.Workbook.DataOrientationLocalType.DataOrientationItemLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, XName.Get("data-orientation-item", ""));
                         }
                         else {
-                            Xml.Schema.Linq.XTypedServices.SetList(this._dataOrientationItemElements, value);
+                            global::Xml.Schema.Linq.XTypedServices.SetList(this._dataOrientationItemElements, value);
                         }
                     }
                 }
@@ -385,14 +385,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             /// This is shared across instances and filled once in the static constructor.
             /// </summary>
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+            System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                 get {
                     return DataOrientationLocalType.localElementDictionary;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+            System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                 get {
                     // This must match the XmlName "data-orientation" on the class.
                     return System.Xml.Linq.XName.Get("data-orientation", "");
@@ -400,14 +400,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+            global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                 get {
-                    return Xml.Schema.Linq.SchemaOrigin.Element;
+                    return global::Xml.Schema.Linq.SchemaOrigin.Element;
                 }
             }
             
             [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-            Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+            global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                 get {
                     return LinqToXsdTypeManager.Instance;
                 }
@@ -416,8 +416,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             /// <summary>
             /// This deep-copies the node together with all of its items.
             /// </summary>
-            public override Xml.Schema.Linq.XTypedElement Clone() {
-                return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<global::Seldavex.PowerTools.Workbook.Physical.Workbook.DataOrientationLocalType>(this);
+            public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<global::Seldavex.PowerTools.Workbook.Physical.Workbook.DataOrientationLocalType>(this);
             }
             
             /// <summary>
@@ -427,12 +427,12 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 localElementDictionary.Add(XName.Get("data-orientation-item", ""), typeof(global::Seldavex.PowerTools.Workbook.Physical.Workbook.DataOrientationLocalType.DataOrientationItemLocalType));
             }
             
-            Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+            global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                 return DataOrientationLocalType.contentModel;
             }
             
             [LSPLinq::XSchema(Namespace="", XmlName="data-orientation-item")]
-            public class DataOrientationItemLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+            public class DataOrientationItemLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private FeatureFlag.XFeatureFlagTypedElementList<SimpleIdentifierGSimpleId> _simpleIdElements;
 
@@ -449,13 +449,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 private static System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> localElementDictionary;
 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                private static Xml.Schema.Linq.ContentModelEntity contentModel;
+                private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
                 
                 /// <summary>
                 /// This wraps the given XElement so typed edits land on it.
                 /// </summary>
                 public static explicit operator Workbook.DataOrientationLocalType.DataOrientationItemLocalType(XElement xe) {
-                    return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Workbook.DataOrientationLocalType.DataOrientationItemLocalType>(xe, LinqToXsdTypeManager.Instance);
+                    return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Workbook.DataOrientationLocalType.DataOrientationItemLocalType>(xe, LinqToXsdTypeManager.Instance);
                 }
                 
                 static DataOrientationItemLocalType() {
@@ -467,11 +467,11 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     // content model lists all four children as one unordered sequence; the boolean
                     // flags only "additional-resource" as repeatable, while the other three are
                     // marked single.
-                    contentModel = new Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("simple-id", ""), false), 
-                                new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("desc", ""), false), 
-                                new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("video-link", ""), false), 
-                                new Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("additional-resource", ""), true)});
+                    contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
+                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("simple-id", ""), false), 
+                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("desc", ""), false), 
+                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("video-link", ""), false), 
+                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("additional-resource", ""), true)});
                 }
                 
                 /// <summary>
@@ -514,7 +514,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._simpleIdElements = FeatureFlag.XFeatureFlagTypedElementList<SimpleIdentifierGSimpleId>.Initialize(this, LinqToXsdTypeManager.Instance, value, XName.Get("simple-id", ""));
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._simpleIdElements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._simpleIdElements, value);
                             }
                         }
                     }
@@ -545,7 +545,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._descElements = FeatureFlag.XFeatureFlagTypedElementList<global::Seldavex.PowerTools.Workbook.Physical.Workbook.DataOrientationLocalType.DataOrientationItemLocalType.DescLocalType>.Initialize(this, LinqToXsdTypeManager.Instance, value, XName.Get("desc", ""));
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._descElements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._descElements, value);
                             }
                         }
                     }
@@ -578,7 +578,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._videoLinkElements = FeatureFlag.XFeatureFlagTypedElementList<DataOrientationLinkCT>.Initialize(this, LinqToXsdTypeManager.Instance, value, XName.Get("video-link", ""));
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._videoLinkElements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._videoLinkElements, value);
                             }
                         }
                     }
@@ -611,7 +611,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                 this._additionalResourceElements = FeatureFlag.XFeatureFlagTypedElementList<DataOrientationLinkCT>.Initialize(this, LinqToXsdTypeManager.Instance, value, XName.Get("additional-resource", ""));
                             }
                             else {
-                                Xml.Schema.Linq.XTypedServices.SetList(this._additionalResourceElements, value);
+                                global::Xml.Schema.Linq.XTypedServices.SetList(this._additionalResourceElements, value);
                             }
                         }
                     }
@@ -621,14 +621,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 /// This is the shared, statically built name-to-type map.
                 /// </summary>
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
+                System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
                     get {
                         return DataOrientationItemLocalType.localElementDictionary;
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                     get {
                         // This must match the XmlName "data-orientation-item".
                         return System.Xml.Linq.XName.Get("data-orientation-item", "");
@@ -636,14 +636,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                     get {
-                        return Xml.Schema.Linq.SchemaOrigin.Element;
+                        return global::Xml.Schema.Linq.SchemaOrigin.Element;
                     }
                 }
                 
                 [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                     get {
                         return LinqToXsdTypeManager.Instance;
                     }
@@ -652,8 +652,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 /// <summary>
                 /// This deep-copies the item together with all four kinds of children.
                 /// </summary>
-                public override Xml.Schema.Linq.XTypedElement Clone() {
-                    return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<global::Seldavex.PowerTools.Workbook.Physical.Workbook.DataOrientationLocalType.DataOrientationItemLocalType>(this);
+                public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                    return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<global::Seldavex.PowerTools.Workbook.Physical.Workbook.DataOrientationLocalType.DataOrientationItemLocalType>(this);
                 }
                 
                 /// <summary>
@@ -668,18 +668,18 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     localElementDictionary.Add(XName.Get("additional-resource", ""), typeof(DataOrientationLinkCT));
                 }
                 
-                Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
                     return DataOrientationItemLocalType.contentModel;
                 }
                 
                 [LSPLinq::XSchema(Namespace="", XmlName="desc")]
-                public class DescLocalType : Xml.Schema.Linq.XTypedElement, Xml.Schema.Linq.IXMetaData {
+                public class DescLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     /// <summary>
                     /// This wraps a "desc" XElement so that TypedValue reads and writes the
                     /// element's text.
                     /// </summary>
                     public static explicit operator Workbook.DataOrientationLocalType.DataOrientationItemLocalType.DescLocalType(XElement xe) {
-                        return Xml.Schema.Linq.XTypedServices.ToXTypedElement<Workbook.DataOrientationLocalType.DataOrientationItemLocalType.DescLocalType>(xe, LinqToXsdTypeManager.Instance);
+                        return global::Xml.Schema.Linq.XTypedServices.ToXTypedElement<Workbook.DataOrientationLocalType.DataOrientationItemLocalType.DescLocalType>(xe, LinqToXsdTypeManager.Instance);
                     }
 
                     public DescLocalType() {
@@ -706,7 +706,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    System.Xml.Linq.XName Xml.Schema.Linq.IXMetaData.SchemaName {
+                    System.Xml.Linq.XName global::Xml.Schema.Linq.IXMetaData.SchemaName {
                         get {
                             // This must match the XmlName "desc".
                             return System.Xml.Linq.XName.Get("desc", "");
@@ -714,14 +714,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.SchemaOrigin Xml.Schema.Linq.IXMetaData.TypeOrigin {
+                    global::Xml.Schema.Linq.SchemaOrigin global::Xml.Schema.Linq.IXMetaData.TypeOrigin {
                         get {
-                            return Xml.Schema.Linq.SchemaOrigin.Element;
+                            return global::Xml.Schema.Linq.SchemaOrigin.Element;
                         }
                     }
                     
                     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-                    Xml.Schema.Linq.ILinqToXsdTypeManager Xml.Schema.Linq.IXMetaData.TypeManager {
+                    global::Xml.Schema.Linq.ILinqToXsdTypeManager global::Xml.Schema.Linq.IXMetaData.TypeManager {
                         get {
                             return LinqToXsdTypeManager.Instance;
                         }
@@ -730,16 +730,16 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     /// <summary>
                     /// This copies the element together with its text.
                     /// </summary>
-                    public override Xml.Schema.Linq.XTypedElement Clone() {
-                        return Xml.Schema.Linq.XTypedServices.CloneXTypedElement<global::Seldavex.PowerTools.Workbook.Physical.Workbook.DataOrientationLocalType.DataOrientationItemLocalType.DescLocalType>(this);
+                    public override global::Xml.Schema.Linq.XTypedElement Clone() {
+                        return global::Xml.Schema.Linq.XTypedServices.CloneXTypedElement<global::Seldavex.PowerTools.Workbook.Physical.Workbook.DataOrientationLocalType.DataOrientationItemLocalType.DescLocalType>(this);
                     }
                     
                     /// <summary>
                     /// This type has text content and no child elements, so the default model
                     /// applies.
                     /// </summary>
-                    Xml.Schema.Linq.ContentModelEntity Xml.Schema.Linq.IXMetaData.GetContentModel() {
-                        return Xml.Schema.Linq.ContentModelEntity.Default;
+                    global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
+                        return global::Xml.Schema.Linq.ContentModelEntity.Default;
                     }
                     #pragma warning restore 169
                 }

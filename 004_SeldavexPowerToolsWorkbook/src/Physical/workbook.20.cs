@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
   using System.Xml.Linq;
   using System.Xml.Schema;
   using System.Xml.Serialization;
-  using Xml.Schema.Linq;
+  using global::Xml.Schema.Linq;
 
 
   public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ITableauFileRootElement

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 
 namespace Seldavex.PowerTools.Workbook.Physical.Search

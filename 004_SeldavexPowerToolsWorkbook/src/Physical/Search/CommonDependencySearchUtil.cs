@@ -356,7 +356,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
         /// formula be searched, such as the rows and cols shelves of a table.
         /// </summary>
         internal void SearchCalculationFormula<T>(IEnumerable<T> els)
-            where T : Xml.Schema.Linq.XTypedElement
+            where T : global::Xml.Schema.Linq.XTypedElement
         {
             if (els == null) return;
             foreach (var el in els)

@@ -145,7 +145,7 @@ namespace Seldavex.PowerTools.Workbook
                                 // worksheets.
                                 return new Sheet[] {dashboard}.Concat(
                                     dashboard.GetWorksheets()
-                                        .Where(x => !excludeSheetNames.Contains(x.Name, TableauConstants.CaseSensitiveStringComparer)));
+                                        .Where(x => !excludeSheetNames.Contains(x.Name, SeldavexConstants.CaseSensitiveStringComparer)));
                             }
                         }
                     else if (source.Worksheet.Any())
@@ -190,7 +190,7 @@ namespace Seldavex.PowerTools.Workbook
                                     
                                     return new Sheet[] {dashboard}.Concat(
                                         dashboard.GetWorksheets()
-                                            .Where(x => !excludeWorksheetNames.Contains(x.Name, TableauConstants.CaseSensitiveStringComparer)));
+                                            .Where(x => !excludeWorksheetNames.Contains(x.Name, SeldavexConstants.CaseSensitiveStringComparer)));
                                 }
                             }
                             else
@@ -249,7 +249,7 @@ namespace Seldavex.PowerTools.Workbook
             search.Scope.AddAction(this);
             search.DataSourceFound += (s, e) =>
                 {
-                    if (TableauConstants.CaseSensitiveStringComparer.Equals(e.DataSourceName, dataSourceName))
+                    if (SeldavexConstants.CaseSensitiveStringComparer.Equals(e.DataSourceName, dataSourceName))
                         e.ReplacementDataSourceName = newDataSource.Name;
                 };
             search.Execute();
@@ -269,7 +269,7 @@ namespace Seldavex.PowerTools.Workbook
             search.Scope.AddAction(this);
             search.ParameterFound += (s, e) =>
                 {
-                    if (TableauConstants.CaseSensitiveStringComparer.Equals(e.ParameterName, parameterName))
+                    if (SeldavexConstants.CaseSensitiveStringComparer.Equals(e.ParameterName, parameterName))
                         e.ReplacementParameterName = newParameter.Name;
                 };
             search.Execute();

@@ -1,4 +1,4 @@
-using Seldavex.PowerTools.Workbook.Physical.Workbook;
+using static Seldavex.PowerTools.Workbook.Physical.Workbook;
 
 namespace Seldavex.PowerTools.Workbook
 {

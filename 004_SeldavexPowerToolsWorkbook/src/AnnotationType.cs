@@ -7,11 +7,11 @@ namespace Seldavex.PowerTools.Workbook
     /// </summary>
     public enum AnnotationType
     {
-        [TableauValue("point")]
+        [SeldavexValue("point")]
         Mark,
-        [TableauValue("point")]
+        [SeldavexValue("point")]
         Point,
-        [TableauValue("area")]
+        [SeldavexValue("area")]
         Area
     }
 }

@@ -12,13 +12,13 @@ namespace Seldavex.PowerTools.Workbook
     /// </summary>
     public abstract class BaseFilter : IFfsXmlWrapper<FilterOrHideDataFilter>
     {
-        private readonly SeldavexFileLoadOptions _options;
+        private readonly TableauFileLoadOptions _options;
         private readonly EncodingLocalType _encoding;
 
         private Lazier<GroupFilter> _groupFilter;
         private IEnumerable<FilterOrHideDataFilter> _ffsXmlSet;
                 
-        protected BaseFilter(SeldavexFileLoadOptions options, IEnumerable<FilterOrHideDataFilter> ffsXmlSet, EncodingLocalType encoding)
+        protected BaseFilter(TableauFileLoadOptions options, IEnumerable<FilterOrHideDataFilter> ffsXmlSet, EncodingLocalType encoding)
         {
             _options = options;
             _encoding = encoding;

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Workbook
         /// Matched case-insensitively, so "username" and "UserName" count the same as "USERNAME".
         /// </summary>
         private static Lazy<HashSet<string>> USER_FILTER_FUNCTIONS =
-            new Lazy<HashSet<string>>(() => new HashSet<string>(TableauConstants.CaseInsensitiveStringComparer)
+            new Lazy<HashSet<string>>(() => new HashSet<string>(SeldavexConstants.CaseInsensitiveStringComparer)
                 {"ISCURRENTUSER", "ISMEMBEROF", "USERNAME"});
 
         /// <summary>

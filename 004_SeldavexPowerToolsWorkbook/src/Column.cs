@@ -341,7 +341,7 @@ namespace Seldavex.PowerTools.Workbook
             }
             set
             {
-                var tableauValue = value.GetTableauValue();
+                var tableauValue = value.GetSeldavexValue();
                 // The XML type attribute depends on both data type and role, so it is recomputed
                 // here from the current DataType and the new role.
                 var newXmlType = ColumnDataTypeHelper.GetNominalQuantitativeOrOrdinal(DataType, value);
@@ -406,7 +406,7 @@ namespace Seldavex.PowerTools.Workbook
                 else
                     DataTypeCustomized = true;
 
-                var tableauValue = value.GetTableauValue();
+                var tableauValue = value.GetSeldavexValue();
                 // Uses the current Role, so changing DataType may also change the type attribute
                 // as in the Role setter.
                 var measureType = ColumnDataTypeHelper.GetNominalQuantitativeOrOrdinal(value, Role);

@@ -5,8 +5,6 @@ using System.Xml.Linq;
 using Seldavex.PowerTools.Workbook.Parameters;
 using Seldavex.PowerTools.Workbook.Physical;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
-using Seldavex.PowerTools.Workbook.References;
-using Seldavex.PowerTools.Workbook.Workbooks;
 
 namespace Seldavex.PowerTools.Workbook
 {
@@ -73,7 +71,7 @@ namespace Seldavex.PowerTools.Workbook
             dependencySearch.ShapeFound +=
                 (object sender, DependencySearch.ShapeFoundEventArgs e) =>
                 {
-                    if (!results.Contains(e.ShapeName, TableauConstants.CaseSensitiveStringComparer))
+                    if (!results.Contains(e.ShapeName, SeldavexConstants.CaseSensitiveStringComparer))
                     {
                         results.Add(e.ShapeName);
                     }
@@ -98,7 +96,7 @@ namespace Seldavex.PowerTools.Workbook
             int replacements = 0;
             // Returns 0 without running a search when both names are equal under the
             // case-sensitive comparer.
-            if (TableauConstants.CaseSensitiveStringComparer.Equals(shapeName, newShapeName))
+            if (SeldavexConstants.CaseSensitiveStringComparer.Equals(shapeName, newShapeName))
             {
                 return replacements;
             }
@@ -108,7 +106,7 @@ namespace Seldavex.PowerTools.Workbook
             dependencySearch.ShapeFound +=
                 (object sender, DependencySearch.ShapeFoundEventArgs e) =>
                 {
-                    if (TableauConstants.CaseSensitiveStringComparer.Equals(shapeName, e.ShapeName))
+                    if (SeldavexConstants.CaseSensitiveStringComparer.Equals(shapeName, e.ShapeName))
                     {
                         e.ReplacementShapeName = newShapeName;
                         // The count is the number of reported shape references that matched, not
@@ -149,7 +147,7 @@ namespace Seldavex.PowerTools.Workbook
                 foreach (var child in ds.DataSource)
                 {
                     // the column instances that corresponds directly to our data source.
-                    if (child.Name.ContainsValue(dataSourceName, TableauConstants.CaseSensitiveStringComparer))
+                    if (child.Name.ContainsValue(dataSourceName, SeldavexConstants.CaseSensitiveStringComparer))
                     {
                         if (child.ColumnInstance.IsNullOrEmpty())
                         {
@@ -158,7 +156,7 @@ namespace Seldavex.PowerTools.Workbook
 
                         foreach (var instance in child.ColumnInstance)
                         {
-                            if (!instance.Column.ContainsValue(columnName, TableauConstants.CaseSensitiveStringComparer))
+                            if (!instance.Column.ContainsValue(columnName, SeldavexConstants.CaseSensitiveStringComparer))
                             {
                                 continue;
                             }
@@ -172,7 +170,7 @@ namespace Seldavex.PowerTools.Workbook
                     {
                         foreach (var dependency in child.DataSourceDependencies)
                         {
-                            if (!dependency.DataSource.ContainsValue(dataSourceName, TableauConstants.CaseSensitiveStringComparer) ||
+                            if (!dependency.DataSource.ContainsValue(dataSourceName, SeldavexConstants.CaseSensitiveStringComparer) ||
                                 dependency.ColumnInstance == null)
                             {
                                 continue;
@@ -180,7 +178,7 @@ namespace Seldavex.PowerTools.Workbook
 
                             foreach (var instance in dependency.ColumnInstance)
                             {
-                                if (!instance.Column.ContainsValue(columnName, TableauConstants.CaseSensitiveStringComparer))
+                                if (!instance.Column.ContainsValue(columnName, SeldavexConstants.CaseSensitiveStringComparer))
                                 {
                                     continue;
                                 }
@@ -197,7 +195,7 @@ namespace Seldavex.PowerTools.Workbook
             {
                 foreach (var dependency in relationships.DataSourceDependencies)
                 {
-                    if (!dependency.DataSource.ContainsValue(dataSourceName, TableauConstants.CaseSensitiveStringComparer) ||
+                    if (!dependency.DataSource.ContainsValue(dataSourceName, SeldavexConstants.CaseSensitiveStringComparer) ||
                         dependency.ColumnInstance == null)
                     {
                         continue;
@@ -205,7 +203,7 @@ namespace Seldavex.PowerTools.Workbook
 
                     foreach (var instance in dependency.ColumnInstance)
                     {
-                        if (!instance.Column.ContainsValue(columnName, TableauConstants.CaseSensitiveStringComparer))
+                        if (!instance.Column.ContainsValue(columnName, SeldavexConstants.CaseSensitiveStringComparer))
                         {
                             continue;
                         }
@@ -227,7 +225,7 @@ namespace Seldavex.PowerTools.Workbook
 
                     foreach (var dependency in sharedView.DataSourceDependencies)
                     {
-                        if (!dependency.DataSource.ContainsValue(dataSourceName, TableauConstants.CaseSensitiveStringComparer) ||
+                        if (!dependency.DataSource.ContainsValue(dataSourceName, SeldavexConstants.CaseSensitiveStringComparer) ||
                             dependency.ColumnInstance == null)
                         {
                             continue;
@@ -235,7 +233,7 @@ namespace Seldavex.PowerTools.Workbook
 
                         foreach (var instance in dependency.ColumnInstance)
                         {
-                            if (!instance.Column.ContainsValue(columnName, TableauConstants.CaseSensitiveStringComparer))
+                            if (!instance.Column.ContainsValue(columnName, SeldavexConstants.CaseSensitiveStringComparer))
                             {
                                 continue;
                             }
@@ -257,7 +255,7 @@ namespace Seldavex.PowerTools.Workbook
                         {
                             foreach (DataSourceDependencies dependency in view.DataSourceDependencies)
                             {
-                                if (!dependency.DataSource.ContainsValue(dataSourceName, TableauConstants.CaseSensitiveStringComparer) ||
+                                if (!dependency.DataSource.ContainsValue(dataSourceName, SeldavexConstants.CaseSensitiveStringComparer) ||
                                     dependency.ColumnInstance == null)
                                 {
                                     continue;
@@ -265,7 +263,7 @@ namespace Seldavex.PowerTools.Workbook
 
                                 foreach (var instance in dependency.ColumnInstance)
                                 {
-                                    if (!instance.Column.ContainsValue(columnName, TableauConstants.CaseSensitiveStringComparer))
+                                    if (!instance.Column.ContainsValue(columnName, SeldavexConstants.CaseSensitiveStringComparer))
                                     {
                                         continue;
                                     }
@@ -343,7 +341,7 @@ namespace Seldavex.PowerTools.Workbook
             dependencySearch.DataSourceFound +=
                 (object s, DependencySearch.DataSourceFoundEventArgs e) =>
                 {
-                    if (TableauConstants.CaseSensitiveStringComparer.Equals(e.DataSourceName, dataSourceName))
+                    if (SeldavexConstants.CaseSensitiveStringComparer.Equals(e.DataSourceName, dataSourceName))
                     {
                         e.ReplacementDataSourceName = newDataSource.Name;
                     }
@@ -388,7 +386,7 @@ namespace Seldavex.PowerTools.Workbook
             dependencySearch.ParameterFound +=
                 (object s, DependencySearch.ParameterFoundEventArgs e) =>
                 {
-                    if (TableauConstants.CaseSensitiveStringComparer.Equals(e.ParameterName, parameterName))
+                    if (SeldavexConstants.CaseSensitiveStringComparer.Equals(e.ParameterName, parameterName))
                     {
                         e.ReplacementParameterName = newParameter.Name;
                     }
@@ -462,7 +460,7 @@ namespace Seldavex.PowerTools.Workbook
             // Keys and values are bracketed names. The map starts with the column itself, and
             // instance names are added as they are found, so every rewrite below is a plain
             // lookup.
-            Dictionary<string, string> colNameMap = new Dictionary<string, string>(TableauConstants.CaseSensitiveStringComparer);
+            Dictionary<string, string> colNameMap = new Dictionary<string, string>(SeldavexConstants.CaseSensitiveStringComparer);
             colNameMap.Add(sourceColumnName, copy.Name.WrapWithSquareBrackets());
 
             var srcDataSources = ((IFfsXmlWrapper<Physical.WorkbookDataSources.DataSourceLocalType>)this.DataSource).FfsXmlSet;
@@ -483,7 +481,7 @@ namespace Seldavex.PowerTools.Workbook
                     foreach (var columnInstance in xSourceMatchDataSource.ColumnInstance)
                     {
                         // Nothing to copy unless this referenced our column
-                        if (!columnInstance.Column.ContainsValue(sourceColumnName, TableauConstants.CaseSensitiveStringComparer))
+                        if (!columnInstance.Column.ContainsValue(sourceColumnName, SeldavexConstants.CaseSensitiveStringComparer))
                         {
                             continue;
                         }
@@ -497,7 +495,7 @@ namespace Seldavex.PowerTools.Workbook
                                 string targetName = instanceName;
                                 // The instance name is bumped until no destination instance uses
                                 // it, so copied instances never take over an existing one.
-                                while (xDestDataSource.ColumnInstance.Any(i => i.Name.ContainsValue(targetName, TableauConstants.CaseSensitiveStringComparer)))
+                                while (xDestDataSource.ColumnInstance.Any(i => i.Name.ContainsValue(targetName, SeldavexConstants.CaseSensitiveStringComparer)))
                                 {
                                     targetName = targetName.IncrementConflictBuster(ConflictBusterOption.BracketedColumnInstanceName);
                                 }

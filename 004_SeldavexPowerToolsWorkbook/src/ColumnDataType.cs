@@ -9,23 +9,23 @@ namespace Seldavex.PowerTools.Workbook
     /// </summary>
     public enum ColumnDataType : int
     {
-        [TableauValue("unknown")]
+        [SeldavexValue("unknown")]
         Unknown = 0,
-        [TableauValue("real")]
+        [SeldavexValue("real")]
         Float,
-        [TableauValue("integer")]
+        [SeldavexValue("integer")]
         Integer,
-        [TableauValue("boolean")]
+        [SeldavexValue("boolean")]
         Boolean,
-        [TableauValue("string")]
+        [SeldavexValue("string")]
         String,
-        [TableauValue("date")]
+        [SeldavexValue("date")]
         Date,
-        [TableauValue("datetime")]
+        [SeldavexValue("datetime")]
         DateTime,
-        [TableauValue("spatial")]
+        [SeldavexValue("spatial")]
         Spatial,
-        [TableauValue("tuple")]
+        [SeldavexValue("tuple")]
         Tuple
     }
 }

@@ -7,9 +7,9 @@ namespace Seldavex.PowerTools.Workbook
     /// </summary>
     public enum ColumnRole
     {
-        [TableauValue("dimension")]
+        [SeldavexValue("dimension")]
         Dimension,
-        [TableauValue("measure")]
+        [SeldavexValue("measure")]
         Measure
     }
 }

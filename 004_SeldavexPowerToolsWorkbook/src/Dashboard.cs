@@ -7,7 +7,7 @@ using System.Xml.Linq;
 using Seldavex.PowerTools.Workbook.Dashboards;
 using Seldavex.PowerTools.Workbook.Formatting;
 using Seldavex.PowerTools.Workbook.Internals;
-using Seldavex.PowerTools.Workbook.Physical.Workbook.DashboardsLocalType;
+using static Seldavex.PowerTools.Workbook.Physical.Workbook.DashboardsLocalType;
 
 namespace Seldavex.PowerTools.Workbook
 {

@@ -24,7 +24,7 @@ namespace Seldavex.PowerTools.Workbook
         private const string DEFAULT_CAPTION = "Data Source 1";
         private IEnumerable<DataSourceLocalType> _ffsXmlSet;
         private Seldavex.PowerTools.Workbook.Connections.DataExtract _extract;
-        private SeldavexFile _workbook;
+        private TableauFile _workbook;
         private DataSourceFile _file;
 
         internal DataSource(IEnumerable<DataSourceLocalType> ffsXmlSet)
@@ -135,14 +135,14 @@ namespace Seldavex.PowerTools.Workbook
             //
             var col = new Seldavex.PowerTools.Workbook.Physical.Column();
             col.Aggregation.SetSingleValue("Sum");
-            col.DataType.SetSingleValue(EnumExtensions.GetSeldavexValue(ColumnDataType.Integer));
+            col.DataType.SetSingleValue(ColumnDataType.Integer.GetSeldavexValue());
             col.DefaultType.SetSingleValue("quantitative");
             col.Layered.SetSingleValue(true);
             col.Name.SetSingleValue("[Number of Records]");
             col.Pivot.SetSingleValue("key");
-            col.Role.SetSingleValue(EnumExtensions.GetSeldavexValue(ColumnRole.Measure));
+            col.Role.SetSingleValue(ColumnRole.Measure.GetSeldavexValue());
             col.Type.SetSingleValue("quantitative");
-            col.UserDataType.SetSingleValue(EnumExtensions.GetSeldavexValue(ColumnDataType.Integer));
+            col.UserDataType.SetSingleValue(ColumnDataType.Integer.GetSeldavexValue());
             col.AutoColumn.SetSingleValue("numrec");
             col.VisualTotals.SetSingleValue("Default");
             col.Calculation = new[] { calc };
@@ -239,7 +239,7 @@ namespace Seldavex.PowerTools.Workbook
         /// A data source may belong to either one workbook or one file, never both; attaching again
         /// to the same workbook is a no-op.
         /// </summary>
-        internal void SetWorkbook(SeldavexFile workbook)
+        internal void SetWorkbook(TableauFile workbook)
         {
             if (workbook == null)
                 throw new ArgumentNullException(nameof(workbook));
@@ -638,7 +638,7 @@ namespace Seldavex.PowerTools.Workbook
         }
 
         /// <inheritdoc />
-        public SeldavexFile Workbook
+        public TableauFile Workbook
         {
             get { return _workbook; }
         }
@@ -792,10 +792,10 @@ namespace Seldavex.PowerTools.Workbook
         }
 
         /// <summary>
-        /// Delegates to <see cref="CopyTo(SeldavexFile, string, bool)" />, using the <see cref="Caption" /> as the
+        /// Delegates to <see cref="CopyTo(TableauFile, string, bool)" />, using the <see cref="Caption" /> as the
         /// <paramref name="newCaption" /> parameter.
         /// </summary>
-        public DataSource CopyTo(SeldavexFile destination, bool force = false)
+        public DataSource CopyTo(TableauFile destination, bool force = false)
         {
             return CopyTo(destination, Caption, force);
         }
@@ -804,7 +804,7 @@ namespace Seldavex.PowerTools.Workbook
         /// Creates a copy of the data source with the specified <paramref name="newCaption" />, and adds it to
         /// <paramref name="destination" />.
         /// </summary>
-        public DataSource CopyTo(SeldavexFile destination, string newCaption, bool force = false)
+        public DataSource CopyTo(TableauFile destination, string newCaption, bool force = false)
         {
             if (destination == null)
                 throw new ArgumentNullException(nameof(destination));
@@ -893,7 +893,7 @@ namespace Seldavex.PowerTools.Workbook
             }
         }
 
-        private DataSource Copy(SeldavexFile destination)
+        private DataSource Copy(TableauFile destination)
         {
             Guard.AgainstNull(destination, "destination");
             return new DataSource(FfsXmlSet.Select(xds => (DataSourceLocalType)xds.Clone()));

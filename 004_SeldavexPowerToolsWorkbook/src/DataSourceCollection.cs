@@ -15,13 +15,13 @@ namespace Seldavex.PowerTools.Workbook
     {
         private readonly DataSourceFfsXmlWrapperCollection _collection;
 
-        internal DataSourceCollection(SeldavexFile workbook)
+        internal DataSourceCollection(TableauFile workbook)
         {
             Workbook = workbook ?? throw new ArgumentNullException(nameof(workbook));
             _collection = new DataSourceFfsXmlWrapperCollection(Workbook);
         }
 
-        internal SeldavexFile Workbook { get; }
+        internal TableauFile Workbook { get; }
 
         public DataSource this[string caption]
         {

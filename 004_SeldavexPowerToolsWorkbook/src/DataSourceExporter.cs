@@ -7,7 +7,7 @@ using System.Xml.Linq;
 using Seldavex.PowerTools.Globalization;
 using Seldavex.PowerTools.Workbook.Connections;
 using Seldavex.PowerTools.Workbook.Physical;
-using Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
+using static Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
 
 namespace Seldavex.PowerTools.Workbook
 {
@@ -130,7 +130,7 @@ namespace Seldavex.PowerTools.Workbook
             // root element in the output.
             var datasourceLocals = ((IFfsXmlWrapper<DataSourceLocalType>)ds).FfsXmlSet;
 
-            using (var xmlWriter = TableauFileHelpers.OpenXmlWriter(stream, checkEncoding: false))
+            using (var xmlWriter = SeldavexFileHelpers.OpenXmlWriter(stream, checkEncoding: false))
             {
                 xmlWriter.WriteStartDocument();
                 xmlWriter.WriteWhitespace(Environment.NewLine);
@@ -174,9 +174,9 @@ namespace Seldavex.PowerTools.Workbook
 
                     // xml:base is written only for Http or Https channels; any other channel adds
                     // no base attribute.
-                    if (ds.Connection is TableauServerConnection)
+                    if (ds.Connection is SeldavexServerConnection)
                     {
-                        var connection = (TableauServerConnection)ds.Connection;
+                        var connection = (SeldavexServerConnection)ds.Connection;
                         string serverProtocol = null;
                         switch (connection.Channel)
                         {
@@ -231,7 +231,7 @@ namespace Seldavex.PowerTools.Workbook
         /// Writes the XML element text raw after the version comment, with no XML declaration.
         /// </summary>
         private void WriteTds(Stream stream, Physical.XDataSource ds) {
-            using (var xmlWriter = TableauFileHelpers.OpenXmlWriter(stream, checkEncoding: false))
+            using (var xmlWriter = SeldavexFileHelpers.OpenXmlWriter(stream, checkEncoding: false))
             {
                 xmlWriter.WriteComment(WorkbookWriter.GetApiVersionComment());
                 xmlWriter.WriteWhitespace("\n");

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Seldavex.PowerTools.Workbook.Physical;
-using Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
+using static Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
 
 namespace Seldavex.PowerTools.Workbook
 {
@@ -64,7 +64,7 @@ namespace Seldavex.PowerTools.Workbook
 
             // The "Parameters" data source holds workbook parameters and is kept out of this
             // collection.
-            return !item.Name.ContainsValue("Parameters", TableauConstants.CaseSensitiveStringComparer);
+            return !item.Name.ContainsValue("Parameters", SeldavexConstants.CaseSensitiveStringComparer);
         }
     }
 }

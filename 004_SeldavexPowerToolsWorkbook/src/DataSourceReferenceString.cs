@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Seldavex.PowerTools.Extensions;
 
 namespace Seldavex.PowerTools.Workbook
 {
@@ -192,7 +191,7 @@ namespace Seldavex.PowerTools.Workbook
       {
          // Only an exact case-sensitive match is renamed. Column name, quoting, suffix and the
          // blank-column flag carry over to the copy.
-         if (IsValid && TableauConstants.CaseSensitiveStringComparer.Equals(this.DataSourceName, findDataSourceName))
+         if (IsValid && SeldavexConstants.CaseSensitiveStringComparer.Equals(this.DataSourceName, findDataSourceName))
          {
             return new DataSourceReferenceString(newDataSourceName, this.ColumnName, _id.IsQuoted, _id.Suffix, _id.HasSuffix, _keepEmptyColumnName);
          }

@@ -322,14 +322,14 @@ namespace Seldavex.PowerTools.Workbook
                                 // Only mark style rules with a shape encoding are checked. An
                                 // encoding belongs to this column if its field is either the
                                 // column name or one of its instance names, wrapped in brackets.
-                                if (rule.Element.ContainsValue(StyleRuleElement.Mark.GetTableauValue(), TableauConstants.CaseSensitiveStringComparer))
+                                if (rule.Element.ContainsValue(StyleRuleElement.Mark.GetSeldavexValue(), SeldavexConstants.CaseSensitiveStringComparer))
                                 {
                                     foreach (var enc in rule.Encoding)
                                     {
-                                        if (enc.Attr.ContainsValue(StyleRuleFormatAttr.Shape.GetTableauValue(), TableauConstants.CaseSensitiveStringComparer))
+                                        if (enc.Attr.ContainsValue(StyleRuleFormatAttr.Shape.GetSeldavexValue(), SeldavexConstants.CaseSensitiveStringComparer))
                                         {
-                                            bool calcField = enc.Field.ContainsValue(col.Name.WrapWithSquareBrackets(), TableauConstants.CaseSensitiveStringComparer);
-                                            bool normalField = col.GetColumnInstances().Any(i => enc.Field.ContainsValue(i.Name.WrapWithSquareBrackets(), TableauConstants.CaseSensitiveStringComparer));
+                                            bool calcField = enc.Field.ContainsValue(col.Name.WrapWithSquareBrackets(), SeldavexConstants.CaseSensitiveStringComparer);
+                                            bool normalField = col.GetColumnInstances().Any(i => enc.Field.ContainsValue(i.Name.WrapWithSquareBrackets(), SeldavexConstants.CaseSensitiveStringComparer));
                                             if (calcField || normalField)
                                             {
                                                 if (enc.Map != null)
@@ -623,7 +623,7 @@ namespace Seldavex.PowerTools.Workbook
 
                 ActionFound(this, e);
 
-                if (e.ReplacementActionName != null && !TableauConstants.CaseSensitiveStringComparer.Equals(e.ReplacementActionName, actionName))
+                if (e.ReplacementActionName != null && !SeldavexConstants.CaseSensitiveStringComparer.Equals(e.ReplacementActionName, actionName))
                 {
                     return new ReplacementAction(e.ReplacementActionName);
                 }
@@ -708,7 +708,7 @@ namespace Seldavex.PowerTools.Workbook
                                     // A column instance is matched by its bracketed name, and the
                                     // column it points at is then looked up with the brackets
                                     // removed.
-                                    if (instance.Name.ContainsValue(columnName.WrapWithSquareBrackets(), TableauConstants.CaseSensitiveStringComparer))
+                                    if (instance.Name.ContainsValue(columnName.WrapWithSquareBrackets(), SeldavexConstants.CaseSensitiveStringComparer))
                                     {
                                         col = _context.DataSource.KnownColumns.FindByName(instance.Column.DefaultNonEmptyValue().UnwrapSquareBrackets());
                                         break;
@@ -864,7 +864,7 @@ namespace Seldavex.PowerTools.Workbook
 
                         // A replacement that equals the current name under the case-sensitive
                         // comparer is treated as no change.
-                        if (e.ReplacementDataSourceName != null && !TableauConstants.CaseSensitiveStringComparer.Equals(e.ReplacementDataSourceName, id.DataSourceName))
+                        if (e.ReplacementDataSourceName != null && !SeldavexConstants.CaseSensitiveStringComparer.Equals(e.ReplacementDataSourceName, id.DataSourceName))
                         {
                             replaceDsName = e.ReplacementDataSourceName;
                         }
@@ -1045,7 +1045,7 @@ namespace Seldavex.PowerTools.Workbook
 
                 ShapeFound(this, e);
 
-                if (e.ReplacementShapeName != null && !TableauConstants.CaseSensitiveStringComparer.Equals(e.ReplacementShapeName, shapeName))
+                if (e.ReplacementShapeName != null && !SeldavexConstants.CaseSensitiveStringComparer.Equals(e.ReplacementShapeName, shapeName))
                 {
                     return new ReplacementShape(e.ReplacementShapeName);
                 }

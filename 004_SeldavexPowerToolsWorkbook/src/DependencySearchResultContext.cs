@@ -38,7 +38,7 @@ namespace Seldavex.PowerTools.Workbook
             #endregion
         }
 
-        public SeldavexFile WorkbookFile { get; private set;}
+        public TableauFile WorkbookFile { get; private set;}
         public DataSourceFile DataSourceFile { get; private set; }
         public Sheet Sheet { get; private set; }
         public string DataSourceName { get; private set; }
@@ -59,7 +59,7 @@ namespace Seldavex.PowerTools.Workbook
         /// Clears data source and sheet, since they belonged to the previous workbook; disposing
         /// the result restores all four values.
         /// </summary>
-        internal IDisposable PushWorkbook(SeldavexFile workbook)
+        internal IDisposable PushWorkbook(TableauFile workbook)
         {
             var oldWorkbook = WorkbookFile;
             var oldDataSource = DataSource;

@@ -24,12 +24,12 @@ namespace Seldavex.PowerTools.Workbook
         /// A parameter is paired with its workbook, so the same parameter object under two
         /// workbooks counts as two entries.
         /// </summary>
-        private readonly HashSet<Tuple<Parameter, SeldavexFile>> _parameters;
+        private readonly HashSet<Tuple<Parameter, TableauFile>> _parameters;
         /// <summary>
         /// Workbooks added whole are recorded here apart from their parts, so the search can also
         /// cover their actions.
         /// </summary>
-        private readonly HashSet<SeldavexFile> _searchActionDataSources;
+        private readonly HashSet<TableauFile> _searchActionDataSources;
 
         public DependencySearchScope()
         {
@@ -39,8 +39,8 @@ namespace Seldavex.PowerTools.Workbook
             _formattedTextBlocks = new HashSet<FormattedTextBlock>();
             _columns = new HashSet<ColumnBase>();
             _actions = new HashSet<Action>();
-            _parameters = new HashSet<Tuple<Parameter, SeldavexFile>>();
-            _searchActionDataSources = new HashSet<SeldavexFile>();
+            _parameters = new HashSet<Tuple<Parameter, TableauFile>>();
+            _searchActionDataSources = new HashSet<TableauFile>();
         }
 
 
@@ -48,7 +48,7 @@ namespace Seldavex.PowerTools.Workbook
         /// Adds every parameter, action, data source and sheet of the workbook, then records the
         /// workbook itself.
         /// </summary>
-        public void AddWorkbook(SeldavexFile workbook)
+        public void AddWorkbook(TableauFile workbook)
         {
             if(workbook == null)
             {
@@ -78,7 +78,7 @@ namespace Seldavex.PowerTools.Workbook
             _searchActionDataSources.Add(workbook);
         }
 
-        public void AddParameter(SeldavexFile workbook, Parameter parameter)
+        public void AddParameter(TableauFile workbook, Parameter parameter)
         {
             if(workbook == null)
             {
@@ -192,7 +192,7 @@ namespace Seldavex.PowerTools.Workbook
         internal IEnumerable<Window> Windows { get { return _windows; } }
         internal IEnumerable<FormattedTextBlock> FormattedTextBlocks { get { return _formattedTextBlocks; } }
         internal IEnumerable<ColumnBase> Columns { get { return _columns; } }
-        internal IEnumerable<Tuple<Parameter, SeldavexFile>> Parameters { get { return _parameters; } }
-        internal IEnumerable<SeldavexFile> SearchActionDataSources { get { return _searchActionDataSources; } }
+        internal IEnumerable<Tuple<Parameter, TableauFile>> Parameters { get { return _parameters; } }
+        internal IEnumerable<TableauFile> SearchActionDataSources { get { return _searchActionDataSources; } }
     }
 }

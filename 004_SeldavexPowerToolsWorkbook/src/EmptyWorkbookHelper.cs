@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Workbook
 {
     internal static class EmptyWorkbookHelper
     {
-        public static string ForVersion(ISeldavexFileVersion version)
+        public static string ForVersion(ITableauFileVersion version)
         {
             return ForProductVersion(version.ProductVersion);
         }

@@ -8,9 +8,9 @@ namespace Seldavex.PowerTools.Workbook
     /// </summary>
     public enum FieldSortOrder: byte
     {
-        [TableauValue(null)]
+        [SeldavexValue(null)]
         Ascending = 0,
-        [TableauValue("descending")]
+        [SeldavexValue("descending")]
         Descending
     }
 }

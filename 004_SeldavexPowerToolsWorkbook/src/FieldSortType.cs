@@ -7,11 +7,11 @@ namespace Seldavex.PowerTools.Workbook
     /// </summary>
     public enum FieldSortType: byte
     {
-        [TableauValue(null)]
+        [SeldavexValue(null)]
         DataSourceOrder = 0,
-        [TableauValue("alphabetical-order")]
+        [SeldavexValue("alphabetical-order")]
         Alphabetical,
-        [TableauValue("alpha-per-table")]
+        [SeldavexValue("alpha-per-table")]
         AlphabeticalPerTable
     }
 }

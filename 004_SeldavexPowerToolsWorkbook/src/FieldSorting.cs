@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Seldavex.PowerTools.Versioning;
-using Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
+using static Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
 
 namespace Seldavex.PowerTools.Workbook
 {
@@ -43,7 +43,7 @@ namespace Seldavex.PowerTools.Workbook
                 // Creates the sort element where missing, so the loops below never see a null
                 // collection.
                 EnsureElement();
-                var value0 = value.GetTableauValue();
+                var value0 = value.GetSeldavexValue();
                 foreach (var ds in _ffsXmlSet)
                 {
                     foreach (var field in ds.FieldSortInfo)
@@ -89,7 +89,7 @@ namespace Seldavex.PowerTools.Workbook
                 
                 EnsureSupport();
                 EnsureElement();
-                var value0 = value.GetTableauValue();
+                var value0 = value.GetSeldavexValue();
                 foreach (var ds in _ffsXmlSet)
                 {
                     foreach (var field in ds.FieldSortInfo)

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Seldavex.PowerTools.Workbook.Formatting;
 using Seldavex.PowerTools.Workbook.Physical;
-using Seldavex.PowerTools.Workbook.Physical.StylesheetStyle.StyleRuleLocalType;
-using Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType.WindowLocalType.CardsLocalType.EdgeLocalType.StripLocalType;
+using static Seldavex.PowerTools.Workbook.Physical.StylesheetStyle.StyleRuleLocalType;
+using static Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType.WindowLocalType.CardsLocalType.EdgeLocalType.StripLocalType;
 using Seldavex.PowerTools.Workbook.TextStyles;
 
 namespace Seldavex.PowerTools.Workbook

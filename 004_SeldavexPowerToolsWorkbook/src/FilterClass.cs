@@ -7,15 +7,15 @@ namespace Seldavex.PowerTools.Workbook
     /// </summary>
     public enum FilterClass
     {
-        [TableauValue("categorical")]
+        [SeldavexValue("categorical")]
         Categorical,
-        [TableauValue("function")]
+        [SeldavexValue("function")]
         Function,
-        [TableauValue("manual")]
+        [SeldavexValue("manual")]
         Manual,
-        [TableauValue("quantitative")]
+        [SeldavexValue("quantitative")]
         Quantitative,
-        [TableauValue("relative-date")]
+        [SeldavexValue("relative-date")]
         RelativeDate
     }
 }

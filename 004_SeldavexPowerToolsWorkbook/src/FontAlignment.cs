@@ -5,11 +5,11 @@ namespace Seldavex.PowerTools.Workbook
     /// </summary>
     public enum FontAlignment : byte
     {
-        [TableauValue("0")]
+        [SeldavexValue("0")]
         Left,
-        [TableauValue("1")]
+        [SeldavexValue("1")]
         Center,
-        [TableauValue("2")]
+        [SeldavexValue("2")]
         Right
     }
 }

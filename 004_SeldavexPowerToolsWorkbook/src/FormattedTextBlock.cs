@@ -543,7 +543,7 @@ namespace Seldavex.PowerTools.Workbook
             // renamed, and the search covers this block alone.
             search.DataSourceFound += (s, e) =>
             {
-                if (TableauConstants.CaseSensitiveStringComparer.Equals(e.DataSourceName, dataSourceName))
+                if (SeldavexConstants.CaseSensitiveStringComparer.Equals(e.DataSourceName, dataSourceName))
                 {
                     e.ReplacementDataSourceName = newDataSource.Name;
                 }
@@ -564,7 +564,7 @@ namespace Seldavex.PowerTools.Workbook
             // renamed within this block.
             search.ParameterFound += (s, e) =>
             {
-                if (TableauConstants.CaseSensitiveStringComparer.Equals(e.ParameterName, parameterName))
+                if (SeldavexConstants.CaseSensitiveStringComparer.Equals(e.ParameterName, parameterName))
                 {
                     e.ReplacementParameterName = newParameter.Name;
                 }

@@ -45,7 +45,7 @@ namespace Seldavex.PowerTools.Workbook
             var tableauColor = nonFfsRun.FontColor.DefaultNonEmptyValue();
             if (tableauColor != null)
             {
-                this.FontColor = TableauColorTranslator.FromTableau(tableauColor).Value;
+                this.FontColor = SeldavexColorTranslator.FromSeldavex(tableauColor).Value;
             }
 
             // The Content setter turns a null run value into an empty string, so the prefix check
@@ -212,10 +212,10 @@ namespace Seldavex.PowerTools.Workbook
             _nonFfsRun.Bold.SetAllOrCreateSingle(Bold);
             _nonFfsRun.Italic.SetAllOrCreateSingle(Italic);
             _nonFfsRun.Underline.SetAllOrCreateSingle(Underline);
-            // The string from GetTableauValue is parsed as a byte before storing; a null alignment
+            // The string from GetSeldavexValue is parsed as a byte before storing; a null alignment
             // writes null.
-            _nonFfsRun.FontAlignment.SetAllOrCreateSingle((int?)(Alignment != null? byte.Parse(Alignment.Value.GetTableauValue()):(byte?)null));
-            _nonFfsRun.FontColor.SetAllOrCreateSingle(TableauColorTranslator.ToTableau(FontColor));
+            _nonFfsRun.FontAlignment.SetAllOrCreateSingle((int?)(Alignment != null? byte.Parse(Alignment.Value.GetSeldavexValue()):(byte?)null));
+            _nonFfsRun.FontColor.SetAllOrCreateSingle(SeldavexColorTranslator.ToSeldavex(FontColor));
             _nonFfsRun.Untyped.Value = Content;
 
             if (_hasAEPrefix)

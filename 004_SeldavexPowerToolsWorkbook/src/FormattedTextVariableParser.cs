@@ -193,7 +193,7 @@ namespace Seldavex.PowerTools.Workbook
             internal IEnumerable<AttributeOccurence> GetNamedAttributes(string attributeName, StringComparer comparer = null) {
                 if (attributeName == null) throw new ArgumentNullException(nameof(attributeName));
                 // By default names are matched without regard to case.
-                comparer = comparer ?? TableauConstants.CaseInsensitiveStringComparer;
+                comparer = comparer ?? SeldavexConstants.CaseInsensitiveStringComparer;
 
                 return NamedAttributes.Where(x => comparer.Equals(x.Name, attributeName));
             }

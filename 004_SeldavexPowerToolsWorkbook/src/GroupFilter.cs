@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Seldavex.PowerTools.Workbook.Physical;
-using Seldavex.PowerTools.Workbook.Physical.StylesheetStyle;
+using static Seldavex.PowerTools.Workbook.Physical.StylesheetStyle;
 
 namespace Seldavex.PowerTools.Workbook
 {

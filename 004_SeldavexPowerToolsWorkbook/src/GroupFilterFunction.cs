@@ -11,50 +11,50 @@ namespace Seldavex.PowerTools.Workbook
         /// <summary>
         /// Filter or group by combination of multiple dimensions.
         /// </summary>
-        [TableauValue("crossjoin")]
+        [SeldavexValue("crossjoin")]
         CrossJoin,
         /// <summary>
         /// Tokens are lowercase and hyphenated, so member names cannot simply be lowercased to get
         /// them.
         /// </summary>
-        [TableauValue("empty-level")]
+        [SeldavexValue("empty-level")]
         EmptyLevel,
-        [TableauValue("end")]
+        [SeldavexValue("end")]
         End,
-        [TableauValue("except")]
+        [SeldavexValue("except")]
         Except,
-        [TableauValue("filter")]
+        [SeldavexValue("filter")]
         Filter,
-        [TableauValue("intersection")]
+        [SeldavexValue("intersection")]
         Intersection,
         /// <summary>
         /// Select level members from a requested level.
         /// </summary>
-        [TableauValue("level-members")]
+        [SeldavexValue("level-members")]
         LevelMembers,
-        [TableauValue("member")]
+        [SeldavexValue("member")]
         Member,
         /// <summary>
         /// Sort by member name or measure value in ascending or descending order.
         /// </summary>
-        [TableauValue("order")]
+        [SeldavexValue("order")]
         Order,
         /// <summary>
         /// Select a range of members in a specified level.
         /// </summary>
-        [TableauValue("range")]
+        [SeldavexValue("range")]
         Range,
         /// <summary>
         /// A reference function points at another definition instead of listing members itself.
         /// </summary>
-        [TableauValue("reference")]
+        [SeldavexValue("reference")]
         Reference,
         /// <summary>
         /// Changes the query dimensionality on the Columns and Rows shelves.
         /// </summary>
-        [TableauValue("reorder-dimensionality")]
+        [SeldavexValue("reorder-dimensionality")]
         ReorderDimensionality,
-        [TableauValue("union")]
+        [SeldavexValue("union")]
         Union
     }
 }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Seldavex.PowerTools.Workbook.Physical;
-using Seldavex.PowerTools.Workbook.Physical.StylesheetStyle;
+using static Seldavex.PowerTools.Workbook.Physical.StylesheetStyle;
 
 namespace Seldavex.PowerTools.Workbook
 {

@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using Seldavex.PowerTools.Workbook.Serialization;
 
 namespace Seldavex.PowerTools.Workbook;
 

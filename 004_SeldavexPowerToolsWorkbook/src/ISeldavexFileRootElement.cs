@@ -1,5 +1,4 @@
 using System.IO.Compression;
-using Seldavex.PowerTools.Workbook.Packaging;
 using Seldavex.PowerTools.Workbook.Physical;
 
 namespace Seldavex.PowerTools.Workbook;
@@ -8,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook;
 /// Contract for the object that sits at the top of a workbook file's XML tree, so callers can
 /// release it without knowing the concrete type.
 /// </summary>
-public interface ISeldavexFileRootElement : TWB.ISeldavexElement
+public interface ISeldavexFileRootElement
 {
     /// <summary>
     /// Declared here as well as on the implementing types so the root can be released through this

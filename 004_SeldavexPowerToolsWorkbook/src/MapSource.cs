@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Seldavex.PowerTools.Workbook.Physical.WorkbookMapSources;
+using static Seldavex.PowerTools.Workbook.Physical.WorkbookMapSources;
 
 namespace Seldavex.PowerTools.Workbook
 {
@@ -37,7 +37,7 @@ namespace Seldavex.PowerTools.Workbook
 		/// <summary>
 		/// Matches if any localized name value equals the given text, compared case-sensitively.
 		/// </summary>
-		private bool HasName(string name) => FfsXmlSet.Any(xMap => xMap.Name.ContainsValue(name, TableauConstants.CaseSensitiveStringComparer));
+		private bool HasName(string name) => FfsXmlSet.Any(xMap => xMap.Name.ContainsValue(name, SeldavexConstants.CaseSensitiveStringComparer));
 		
 		public bool IsOnline => HasName("Online");
 

@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Workbook
     /// </summary>
     internal sealed class MapSourceXmlWrapperCollection : WorkbookFfsXmlWrapperCollection<MapSource, MapSourceLocalType>
     {
-        public MapSourceXmlWrapperCollection(SeldavexFile workbook) :
+        public MapSourceXmlWrapperCollection(TableauFile workbook) :
             base(workbook, includeWindows: true)
         { }
 

@@ -7,33 +7,33 @@ namespace Seldavex.PowerTools.Workbook;
 /// </summary>
 public enum MarkType
 {
-    [TableauValue("Automatic")]
+    [SeldavexValue("Automatic")]
     Automatic,
-    [TableauValue("Bar")]
+    [SeldavexValue("Bar")]
     Bar,
-    [TableauValue("Line")]
+    [SeldavexValue("Line")]
     Line,
-    [TableauValue("Area")]
+    [SeldavexValue("Area")]
     Area,
-    [TableauValue("Square")]
+    [SeldavexValue("Square")]
     Square,
-    [TableauValue("Circle")]
+    [SeldavexValue("Circle")]
     Circle,
-    [TableauValue("Shape")]
+    [SeldavexValue("Shape")]
     Shape,
-    [TableauValue("Text")]
+    [SeldavexValue("Text")]
     Text,
-    [TableauValue("Multipolygon"), Display(Name = "Filled Map")]
+    [SeldavexValue("Multipolygon"), Display(Name = "Filled Map")]
     FilledMap,
-    [TableauValue("Pie")]
+    [SeldavexValue("Pie")]
     Pie,
-    [TableauValue("GanttBar"), Display(Name = "Gantt Bar")]
+    [SeldavexValue("GanttBar"), Display(Name = "Gantt Bar")]
     GanttBar,
-    [TableauValue("Polygon")]
+    [SeldavexValue("Polygon")]
     Polygon,
     /// <summary>
     /// Density marks are stored as "Heatmap".
     /// </summary>
-    [TableauValue("Heatmap"), Display(Name = "Density")]
+    [SeldavexValue("Heatmap"), Display(Name = "Density")]
     Heatmap
 }

@@ -1,5 +1,4 @@
 using System.IO;
-using Seldavex.PowerTools.Workbook.Physical.FileContent;
 
 namespace Seldavex.PowerTools.Workbook
 {

@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Workbook
     {
         /// <summary>
         /// Provides a visible FlushChanges interface of 
-        /// SeldavexFile. Changes will not be applied to 
+        /// TableauFile. Changes will not be applied to 
         /// the file until FlushChanges is called. And they 
         /// will be cached up until that point, so if your 
         /// file is large this will require a large amount 
@@ -17,7 +17,7 @@ namespace Seldavex.PowerTools.Workbook
         /// @file
         /// </exception>
         /// <param name="file">Seldavex file containing modifications to be applied</param>
-        public static void FlushChanges(this SeldavexFile file)
+        public static void FlushChanges(this TableauFile file)
         {
             // Throws if file is null; otherwise passes the call to the file's IBufferChanges
             // implementation.

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Seldavex.PowerTools.Workbook.Physical;
-using Seldavex.PowerTools.Workbook.Physical.FieldFoldersCT;
-using Seldavex.PowerTools.Workbook.Physical.Workbook.WorksheetsLocalType.WorksheetLocalType.ColumnsLocalType;
-using Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
+using static Seldavex.PowerTools.Workbook.Physical.FieldFoldersCT;
+using static Seldavex.PowerTools.Workbook.Physical.Workbook.WorksheetsLocalType.WorksheetLocalType.ColumnsLocalType;
+using static Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
 
 namespace Seldavex.PowerTools.Workbook
 {

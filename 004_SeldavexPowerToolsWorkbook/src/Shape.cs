@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Seldavex.PowerTools.Workbook.Physical.Workbook.ExternalLocalType.ShapesLocalType;
-using Seldavex.PowerTools.Workbook.Physical.Workbook.ExternalLocalType.ShapesLocalType.ShapeLocalType;
+using static Seldavex.PowerTools.Workbook.Physical.Workbook.ExternalLocalType.ShapesLocalType;
+using static Seldavex.PowerTools.Workbook.Physical.Workbook.ExternalLocalType.ShapesLocalType.ShapeLocalType;
 
 namespace Seldavex.PowerTools.Workbook
 {

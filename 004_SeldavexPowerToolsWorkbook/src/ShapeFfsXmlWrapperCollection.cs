@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Workbook
     /// </summary>
     internal sealed class ShapeFfsXmlWrapperCollection : WorkbookFfsXmlWrapperCollection<Shape, ShapeLocalType>
     {
-        public ShapeFfsXmlWrapperCollection(SeldavexFile workbook)
+        public ShapeFfsXmlWrapperCollection(TableauFile workbook)
             : base(workbook, true)
         {
         }

@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Workbook
         /// Builds a map from every sheet of the given workbooks to the data sources and columns it
         /// uses; null workbooks are skipped and a null array gives an empty map.
         /// </summary>
-        public static IDictionary<Sheet, SheetDataSourceDependencies> Generate(params SeldavexFile[] workbooks)
+        public static IDictionary<Sheet, SheetDataSourceDependencies> Generate(params TableauFile[] workbooks)
         {
             var map = new Dictionary<Sheet, SheetDataSourceDependencies>();
 

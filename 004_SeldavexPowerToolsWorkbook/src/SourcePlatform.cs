@@ -5,9 +5,9 @@ namespace Seldavex.PowerTools.Workbook
     /// </summary>
     public enum SourcePlatform
     {
-        [TableauValue("win")]
+        [SeldavexValue("win")]
         Windows,
-        [TableauValue("mac")]
+        [SeldavexValue("mac")]
         Mac
     }
 }

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Workbook
     /// </summary>
     internal sealed class StoryboardXmlWrapperCollection : DashboardLikeXmlWrapperCollection<Storyboard>
     {
-        public StoryboardXmlWrapperCollection(SeldavexFile workbook)
+        public StoryboardXmlWrapperCollection(TableauFile workbook)
             : base(workbook)
         {
         }

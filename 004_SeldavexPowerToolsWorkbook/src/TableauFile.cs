@@ -206,7 +206,7 @@ namespace Seldavex.PowerTools.Workbook
 
                 foreach (PW.StyleThemeLocalType styleTheme in XFile.Workbook.StyleTheme)
                 {
-                    styleTheme.Name.SetAllOrCreateSingle(value.GetTableauValue());
+                    styleTheme.Name.SetAllOrCreateSingle(value.GetSeldavexValue());
                 }
 
                 // StyleThemeValues depend on the theme and the product version, so they must be

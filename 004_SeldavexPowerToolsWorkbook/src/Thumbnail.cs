@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Seldavex.PowerTools.Globalization;
 using System.Linq;
-using Seldavex.PowerTools.Workbook.Physical.Workbook.ThumbnailsLocalType;
+using static Seldavex.PowerTools.Workbook.Physical.Workbook.ThumbnailsLocalType;
 
 namespace Seldavex.PowerTools.Workbook
 {

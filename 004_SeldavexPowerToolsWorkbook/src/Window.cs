@@ -4,7 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Xml.Linq;
 using Seldavex.PowerTools.Workbook.Physical;
-using Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType;
+using static Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType;
 using Seldavex.PowerTools.Workbook.Validation;
 
 namespace Seldavex.PowerTools.Workbook
@@ -78,7 +78,7 @@ namespace Seldavex.PowerTools.Workbook
 
                 foreach (var x in FfsXmlSet)
                 {
-                    x.Class.SetAllOrCreateSingle(value.GetTableauValue());
+                    x.Class.SetAllOrCreateSingle(value.GetSeldavexValue());
                 }
             }
         }
@@ -266,7 +266,7 @@ namespace Seldavex.PowerTools.Workbook
                     {
                         // Only exact, case-sensitive matches are redirected; other data sources
                         // found in this window keep their names.
-                        if (TableauConstants.CaseSensitiveStringComparer.Equals(e.DataSourceName, dataSourceName))
+                        if (SeldavexConstants.CaseSensitiveStringComparer.Equals(e.DataSourceName, dataSourceName))
                         {
                             e.ReplacementDataSourceName = newDataSource.Name;
                         }
@@ -307,7 +307,7 @@ namespace Seldavex.PowerTools.Workbook
                     {
                         // Matches on the exact parameter name only, so differently cased names are
                         // left alone.
-                        if (TableauConstants.CaseSensitiveStringComparer.Equals(e.ParameterName, parameterName))
+                        if (SeldavexConstants.CaseSensitiveStringComparer.Equals(e.ParameterName, parameterName))
                         {
                             e.ReplacementParameterName = newParameter.Name;
                         }

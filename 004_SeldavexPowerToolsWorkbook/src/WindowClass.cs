@@ -8,27 +8,27 @@ namespace Seldavex.PowerTools.Workbook
         /// <summary>
         /// Used for all dashboards, including dashboards hosted as sheets on a storyboard.
         /// </summary> 
-        [TableauValue("dashboard")]
+        [SeldavexValue("dashboard")]
         Dashboard,
         /// <summary>
         /// Used for dashboards on a story.
         /// </summary> 
-        [TableauValue("dashboard-pane")]
+        [SeldavexValue("dashboard-pane")]
         DashboardPane,
         /// <summary>
         /// Used for worksheets not shown as sheet tabs.
         /// </summary>
-        [TableauValue("hidden-worksheet")]
+        [SeldavexValue("hidden-worksheet")]
         HiddenWorksheet,
         /// <summary>
         /// Legacy window class for data source pane.
         /// </summary>
-        [TableauValue("schema")]
+        [SeldavexValue("schema")]
         Schema,
         /// <summary>
         /// Used for worksheets and also for storyboards.
         /// </summary> 
-        [TableauValue("worksheet")]
+        [SeldavexValue("worksheet")]
         Worksheet
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Ionic.Zip;
-using Seldavex.PowerTools.Workbook.Extensions;
 
 namespace Seldavex.PowerTools.Workbook
 {

@@ -9,13 +9,13 @@ namespace Seldavex.PowerTools.Workbook
     {
         private bool _disposed = false;
 
-        protected SeldavexFileFormat FileFormat { get; }
+        protected TableauFileFormat FileFormat { get; }
 
         protected PackagedFileLoadMode PackagedFileMode { get; }
 
         protected ZipFile Archive { get; set; }
 
-        protected WorkbookReaderBase(SeldavexFileFormat fileFormat, PackagedFileLoadMode packagedFileMode)
+        protected WorkbookReaderBase(TableauFileFormat fileFormat, PackagedFileLoadMode packagedFileMode)
         {
             FileFormat = fileFormat;
             PackagedFileMode = packagedFileMode;

@@ -162,7 +162,7 @@ namespace Seldavex.PowerTools.Workbook
 
         private void Write(Stream stream, Physical.Workbook wb)
         {
-            using (var writer = TableauFileHelpers.OpenXmlWriter(stream, false))
+            using (var writer = SeldavexFileHelpers.OpenXmlWriter(stream, false))
             {                
                 wb.Save(writer);
             }                
@@ -272,7 +272,7 @@ namespace Seldavex.PowerTools.Workbook
                 throw new FeatureNotSupportedException(TableauProductVersionHelper.GetProductVersionString(productVersion), buildVersion);
 
             if (productVersion < TableauProductVersionHelper.Minimum)
-                return new TableauLegacyWorkbookWriter(buildVersion);
+                return new SeldavexLegacyWorkbookWriter(buildVersion);
 
             return new GenericWorkbookWriter(productVersion, buildVersion);
         }

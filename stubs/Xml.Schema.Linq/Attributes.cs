@@ -11,6 +11,17 @@ namespace Xml.Schema.Linq
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct, AllowMultiple = false)]
     public sealed class SchemaTypeAttribute : Attribute
     {
+        public SchemaTypeAttribute()
+        {
+        }
+
+        public SchemaTypeAttribute(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; }
+
         public NamingMethod NamingMethod { get; set; }
 
         public string Namespace { get; set; }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
-using Seldavex.PowerTools.Workbook.Physical.Workbook.ActionsLocalType;
+using static Seldavex.PowerTools.Workbook.Physical.Workbook.ActionsLocalType;
 using ActionLocalType = Seldavex.PowerTools.Workbook.Physical.Workbook.ActionsLocalType.ActionLocalType;
 using CommandLocalType = Seldavex.PowerTools.Workbook.Physical.Workbook.ActionsLocalType.ActionLocalType.CommandLocalType;
 

@@ -4,7 +4,7 @@ using System.Linq;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 using ActionLocalType = Seldavex.PowerTools.Workbook.Physical.Workbook.ActionsLocalType.ActionLocalType;
 using NavActionLocalType = Seldavex.PowerTools.Workbook.Physical.Workbook.ActionsLocalType.NavActionLocalType;
-using Seldavex.PowerTools.Workbook.Physical.Workbook.ActionsLocalType;
+using static Seldavex.PowerTools.Workbook.Physical.Workbook.ActionsLocalType;
 
 namespace Seldavex.PowerTools.Workbook.Actions
 {

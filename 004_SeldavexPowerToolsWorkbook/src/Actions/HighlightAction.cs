@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Seldavex.PowerTools.Workbook.Physical.Workbook.ActionsLocalType;
+using static Seldavex.PowerTools.Workbook.Physical.Workbook.ActionsLocalType;
 using ActionLocalType = Seldavex.PowerTools.Workbook.Physical.Workbook.ActionsLocalType.ActionLocalType;
 
 namespace Seldavex.PowerTools.Workbook.Actions

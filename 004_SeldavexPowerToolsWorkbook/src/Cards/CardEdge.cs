@@ -5,12 +5,12 @@ namespace Seldavex.PowerTools.Workbook.Cards;
 /// </summary>
 internal enum CardEdge
 {
-    [TableauValue("top")]
+    [SeldavexValue("top")]
     Top,
-    [TableauValue("bottom")]
+    [SeldavexValue("bottom")]
     Bottom,
-    [TableauValue("left")]
+    [SeldavexValue("left")]
     Left,
-    [TableauValue("right")]
+    [SeldavexValue("right")]
     Right
 }

@@ -26,11 +26,11 @@ namespace Seldavex.PowerTools.Workbook.Cards
             }
 
             // The edge name is matched case-sensitively against each XML edge's name values.
-            string edgeName = edge.GetTableauValue();
+            string edgeName = edge.GetSeldavexValue();
             var ffsXmlSets = worksheet.Window.FfsXmlSet
                             .SelectMany(win => win.Cards)
                             .SelectMany(c => c.Edge)
-                            .Where(e => e.Name.ContainsValue(edgeName, TableauConstants.CaseSensitiveStringComparer))
+                            .Where(e => e.Name.ContainsValue(edgeName, SeldavexConstants.CaseSensitiveStringComparer))
                             .SelectMany(e => e.Strip)
                             .IndexByMangledName().ToImmutableArray();
 

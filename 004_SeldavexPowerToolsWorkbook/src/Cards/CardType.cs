@@ -5,40 +5,40 @@ namespace Seldavex.PowerTools.Workbook.Cards;
 /// </summary>
 internal enum CardType
 {
-    [TableauValue("caption")]
+    [SeldavexValue("caption")]
     Caption,
-    [TableauValue("color")]
+    [SeldavexValue("color")]
     ColorLegend,
-    [TableauValue("columns")]
+    [SeldavexValue("columns")]
     ColumnsShelf,
-    [TableauValue("currpage")]
+    [SeldavexValue("currpage")]
     CurrentPage,
-    [TableauValue("filter")]
+    [SeldavexValue("filter")]
     Filter,
-    [TableauValue("filters")]
+    [SeldavexValue("filters")]
     FiltersShelf,
-    [TableauValue("highlighter")]
+    [SeldavexValue("highlighter")]
     Highlighter,
-    [TableauValue("map")]
+    [SeldavexValue("map")]
     MapLegend,
-    [TableauValue("mapset")]
+    [SeldavexValue("mapset")]
     Mapset,
-    [TableauValue("marks")]
+    [SeldavexValue("marks")]
     Marks,
-    [TableauValue("measures")]
+    [SeldavexValue("measures")]
     MeasureValuesShelf,
-    [TableauValue("pages")]
+    [SeldavexValue("pages")]
     PagesShelf,
-    [TableauValue("parameter")]
+    [SeldavexValue("parameter")]
     Parameter,
-    [TableauValue("rows")]
+    [SeldavexValue("rows")]
     RowsShelf,
-    [TableauValue("shape")]
+    [SeldavexValue("shape")]
     ShapeLegend,
-    [TableauValue("size")]
+    [SeldavexValue("size")]
     SizeLegend,
-    [TableauValue("summary")]
+    [SeldavexValue("summary")]
     Summary,
-    [TableauValue("title")]
+    [SeldavexValue("title")]
     Title
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Seldavex.PowerTools.Workbook.Addressing;
 using Seldavex.PowerTools.Workbook.Connections.Relations;
 using Seldavex.PowerTools.Workbook.Physical;
 
@@ -8,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// <summary>
     /// Provides ways to read and write a data source for the Actian Vector connection class.
     /// </summary>
-    [TableauConnectionType("vectorwise")]
+    [SeldavexConnectionType("vectorwise")]
     public sealed class ActianVectorwiseConnection : Connection, ISecureConnection, ICustomSqlConnection, ITableSpecificConnection, IServerConnection, IDatabaseConnection
     {
         /// <summary>

@@ -1,4 +1,3 @@
-using Seldavex.PowerTools.Workbook.Addressing;
 using Seldavex.PowerTools.Workbook.Physical;
 
 namespace Seldavex.PowerTools.Workbook.Connections
@@ -6,7 +5,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// <summary>
     /// Provides ways to read and write a data source for the Amazon Athena connection class.
     /// </summary>
-    [TableauConnectionType("athena")]
+    [SeldavexConnectionType("athena")]
     public sealed class AmazonAthenaConnection : Connection, ISecureConnection, IServerConnection
     {
         internal AmazonAthenaConnection(IRawDataSourceConnection xml)

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Seldavex.PowerTools.Collections.Generic;
-using Seldavex.PowerTools.Workbook.Addressing;
 using Seldavex.PowerTools.Workbook.Connections.Relations;
 using Seldavex.PowerTools.Workbook.Physical;
 
@@ -9,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// <summary>
     /// Provides ways to read and write a data source for the Amazon Aurora connection class.
     /// </summary>
-    [TableauConnectionType("aurora")]
+    [SeldavexConnectionType("aurora")]
     public sealed class AmazonAuroraConnection : Connection, IServerConnection, IDatabaseConnection, ISecureConnection, ITableSpecificConnection, ISslConnection
     {
         /// <summary>

@@ -1,4 +1,3 @@
-using Seldavex.PowerTools.Workbook.Addressing;
 using Seldavex.PowerTools.Workbook.Physical;
 
 namespace Seldavex.PowerTools.Workbook.Connections
@@ -6,7 +5,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// <summary>
     /// Provides ways to read and write a data source for the Amazon EMR connection class.
     /// </summary>
-    [TableauConnectionType("awshadoophive")]
+    [SeldavexConnectionType("awshadoophive")]
     public sealed class AmazonEMRConnection : Connection, ISecureConnection, IServerConnection
     {
         internal AmazonEMRConnection(IRawDataSourceConnection xml)

@@ -7,9 +7,9 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// </summary>
     public enum ApacheDrillAuthenticationType : byte
     {
-        [Display(Name = "No Authentication"), TableauValue("0")]
+        [Display(Name = "No Authentication"), SeldavexValue("0")]
         None,
-        [Display(Name = "Username and Password"), TableauValue("3")]
+        [Display(Name = "Username and Password"), SeldavexValue("3")]
         UsernamePassword,
     }
 }

@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// <summary>
     /// Provides ways to read and write a data source for the Apache Drill connection class.
     /// </summary>
-    [TableauConnectionType("drill")]
+    [SeldavexConnectionType("drill")]
     public sealed class ApacheDrillConnection : ApacheDrillConnectionBase
     {
         internal ApacheDrillConnection(IRawDataSourceConnection xml) : base(xml)

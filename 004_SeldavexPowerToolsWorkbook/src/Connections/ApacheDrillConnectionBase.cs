@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Seldavex.PowerTools.Globalization;
-using Seldavex.PowerTools.Workbook.Attributes;
 using Seldavex.PowerTools.Workbook.Connections.Relations;
 using Seldavex.PowerTools.Workbook.Physical;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
@@ -61,7 +60,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
             set
             {
                 // Set the connection type value.
-                string? valueOrNothing = value.GetTableauValue();
+                string? valueOrNothing = value.GetSeldavexValue();
                 // A value with no Tableau string form is written as removal of the attribute on
                 // every common connection, not as an empty value.
                 if (valueOrNothing == null)

@@ -5,9 +5,9 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// </summary>
     public enum ApacheDrillType : byte
     {
-        [TableauValue("Direct")]
+        [SeldavexValue("Direct")]
         Direct,
-        [TableauValue("ZooKeeper")]
+        [SeldavexValue("ZooKeeper")]
         ZooKeeper
     }
 }

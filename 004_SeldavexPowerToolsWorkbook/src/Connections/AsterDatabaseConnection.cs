@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Seldavex.PowerTools.Workbook.Attributes;
 using Seldavex.PowerTools.Workbook.Connections.Relations;
 using Seldavex.PowerTools.Workbook.Physical;
 
@@ -8,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// <summary>
     /// Connection type for Aster Cluster data sources
     /// </summary>
-    [TableauConnectionType("asterncluster")]
+    [SeldavexConnectionType("asterncluster")]
     public sealed class AsterDatabaseConnection : Connection, ISecureConnection, IUserConnection, IPasswordProtectedConnection, ICustomSqlConnection,
         ITableSpecificConnection, ISupportInitialSql, IServerConnection, IServerNameConnection, IDatabaseConnection
     {

@@ -5,13 +5,13 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// </summary>
     public enum AzureAuthenticationMode
     {
-        [TableauValue("")]
+        [SeldavexValue("")]
         Default,
-        [TableauValue("sqlserver")]
+        [SeldavexValue("sqlserver")]
         SqlServer,
-        [TableauValue("Azure AD Password")]
+        [SeldavexValue("Azure AD Password")]
         AzureADPassword,
-        [TableauValue("oauth")]
+        [SeldavexValue("oauth")]
         OAuth
     }
 }

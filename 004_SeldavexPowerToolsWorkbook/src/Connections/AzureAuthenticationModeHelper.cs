@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Xml.Schema;
-using Seldavex.PowerTools.Extensions;
 using Seldavex.PowerTools.Workbook.Physical;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Seldavex.PowerTools.Workbook.Attributes;
 using Seldavex.PowerTools.Workbook.Connections.Relations;
 using Seldavex.PowerTools.Workbook.Physical;
 
@@ -8,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// <summary>
     /// Represents the Azure Synapse Analytics connection type.
     /// </summary>
-    [TableauConnectionType("azure_sql_dw")]
+    [SeldavexConnectionType("azure_sql_dw")]
     public sealed class AzureSynapseAnalyticsConnection : Connection, ISecureConnection, IUserConnection, IPasswordProtectedConnection, ICustomSqlConnection, ITableSpecificConnection,
     IDatabaseConnection, IServerConnection, IServerNameConnection, ISupportInitialSql, ISslConnection, IAzureADOAuth
     {

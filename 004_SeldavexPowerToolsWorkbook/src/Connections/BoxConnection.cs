@@ -1,4 +1,3 @@
-using Seldavex.PowerTools.Workbook.Attributes;
 using Seldavex.PowerTools.Workbook.Physical;
 
 namespace Seldavex.PowerTools.Workbook.Connections
@@ -6,7 +5,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// <summary>
     /// The type string binds this class to "box" connections in the workbook XML.
     /// </summary>
-    [TableauConnectionType("box")]
+    [SeldavexConnectionType("box")]
     public sealed class BoxConnection : CloudFileConnection
     {
         internal BoxConnection(IRawDataSourceConnection xml)

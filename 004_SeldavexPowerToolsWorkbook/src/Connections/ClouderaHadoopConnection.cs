@@ -1,4 +1,3 @@
-using Seldavex.PowerTools.Workbook.Attributes;
 using Seldavex.PowerTools.Workbook.Physical;
 
 namespace Seldavex.PowerTools.Workbook.Connections
@@ -6,7 +5,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// <summary>
     /// The type string "hadoophive" maps to this class; all behaviour comes from the Hadoop base.
     /// </summary>
-    [TableauConnectionType("hadoophive")]
+    [SeldavexConnectionType("hadoophive")]
     public sealed class ClouderaHadoopConnection : HadoopConnectionBase
     {
         internal ClouderaHadoopConnection(IRawDataSourceConnection xml)

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using TableauObfuscation;
 using Seldavex.PowerTools.Workbook.Connections.Relations;
 using Seldavex.PowerTools.Workbook.Physical;
 
@@ -283,7 +282,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
             }
             else
             {
-                SetRawValue(prop, value.Value.GetTableauValue());
+                SetRawValue(prop, value.Value.GetSeldavexValue());
             }
         }
 

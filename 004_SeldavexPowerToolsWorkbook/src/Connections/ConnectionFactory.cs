@@ -29,14 +29,14 @@ namespace Seldavex.PowerTools.Workbook.Connections
         static ConnectionFactory()
         {
             // Only the assembly containing WorkbookSdk is scanned. Classes are registered only if
-            // they are concrete, derive from Connection and carry TableauConnectionTypeAttribute.
+            // they are concrete, derive from Connection and carry SeldavexConnectionTypeAttribute.
             // The first attribute's token is used.
             var connectionTypes = typeof(WorkbookSdk).Assembly.GetTypes()
                 .Where(x => typeof(Connection).IsAssignableFrom(x) && !x.IsAbstract && x.IsClass);
             foreach (var t in connectionTypes)
             {
-                var name = t.GetCustomAttributes(typeof(TableauConnectionTypeAttribute), false)
-                    .Cast<TableauConnectionTypeAttribute>().Select(x => x.Token).FirstOrDefault();
+                var name = t.GetCustomAttributes(typeof(SeldavexConnectionTypeAttribute), false)
+                    .Cast<SeldavexConnectionTypeAttribute>().Select(x => x.Token).FirstOrDefault();
                 if (name != null)
                 {
                     // The FromClass call here is to verify the token/class is valid, it

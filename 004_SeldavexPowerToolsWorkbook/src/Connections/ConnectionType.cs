@@ -644,7 +644,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
             {
                 return 0;
             }
-            return TableauConstants.CaseSensitiveStringComparer.GetHashCode(obj.Token);
+            return SeldavexConstants.CaseSensitiveStringComparer.GetHashCode(obj.Token);
         }
     }
 }

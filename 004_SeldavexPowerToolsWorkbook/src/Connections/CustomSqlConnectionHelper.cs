@@ -56,7 +56,7 @@ internal sealed class CustomSqlConnectionHelper : ICustomSqlConnection
         IEnumerable<IGrouping<IEnumerable<XFeatureFlagTypedAttribute<string>>, DataConnectionRelation>> relationsGroups =
             _connection.Connections
                        .SelectMany(conn => conn.GetAllRelations()
-                                               .Where(x => x.Type.ContainsValue("text", TableauConstants.CaseSensitiveStringComparer)))
+                                               .Where(x => x.Type.ContainsValue("text", SeldavexConstants.CaseSensitiveStringComparer)))
                        .GroupBy(x => x.Name.DefaultIfEmpty());
 
         // When named connections exist, a group is kept only if at least one of its relations
@@ -65,7 +65,7 @@ internal sealed class CustomSqlConnectionHelper : ICustomSqlConnection
         if (!_connection.NamedConnections.IsNullOrEmpty())
         {
             // filter relation queries that belong to the selected named connection
-            relationsGroups = relationsGroups.Where(g => g.Any(r => r.Connection.ContainsValue(_connection.NamedConnectionName, TableauConstants.CaseSensitiveStringComparer)));
+            relationsGroups = relationsGroups.Where(g => g.Any(r => r.Connection.ContainsValue(_connection.NamedConnectionName, SeldavexConstants.CaseSensitiveStringComparer)));
         }
 
         return relationsGroups;
@@ -93,7 +93,7 @@ internal sealed class CustomSqlConnectionHelper : ICustomSqlConnection
             }
         }
 
-        if (!relation.Type.ContainsValue("text", TableauConstants.CaseInsensitiveStringComparer))
+        if (!relation.Type.ContainsValue("text", SeldavexConstants.CaseInsensitiveStringComparer))
         {
             return;
         }

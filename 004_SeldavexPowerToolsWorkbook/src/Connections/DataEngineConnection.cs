@@ -7,7 +7,7 @@ using Physical;
 /// <summary>
 ///   Represents an internal data engine connection; it is a file-based dependency.
 /// </summary>
-[TableauConnectionType("dataengine")]
+[SeldavexConnectionType("dataengine")]
 public sealed class DataEngineConnection : Connection, IFileBasedConnection, IPackagedFileConnection
 {
     internal DataEngineConnection(IRawDataSourceConnection xml) : base(xml) { }

@@ -166,7 +166,7 @@ public sealed class DataExtract : IDataExtract, IFileBasedConnection, IPackagedF
 
         set
         {
-            string classValue = value.GetTableauValue();
+            string classValue = value.GetSeldavexValue();
             foreach (DataConnection conn in _allConnectionsXml)
             {
                 conn.Class.SetAllOrCreateSingle(classValue);

@@ -6,9 +6,9 @@ namespace Seldavex.PowerTools.Workbook.Connections
     public enum DataExtractFormat : byte
     {
         Unknown,
-        [TableauValue("dataengine")]
+        [SeldavexValue("dataengine")]
         Tde,
-        [TableauValue("hyper")]
+        [SeldavexValue("hyper")]
         Hyper
     }
 }

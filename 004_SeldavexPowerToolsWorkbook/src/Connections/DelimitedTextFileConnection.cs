@@ -9,7 +9,7 @@ using Physical;
 ///   Represents a delimited text file connection in a workbook, along with file directory and
 ///   file component parts (such as column headers, delimiters).
 /// </summary>
-[TableauConnectionType("csv")]
+[SeldavexConnectionType("csv")]
 public sealed class DelimitedTextFileConnection : DirectoryBasedConnection, ICustomSqlConnection, IPasswordProtectedConnection
 {
     private readonly ICustomSqlConnection _customSql;

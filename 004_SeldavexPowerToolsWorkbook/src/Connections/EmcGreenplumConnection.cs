@@ -8,7 +8,7 @@ using Physical;
 ///   Represents a Greenplum connection in a workbook, and allows for transformation of
 ///   the connection to an input data set (select SQL table, view or query).
 /// </summary>
-[TableauConnectionType("greenplum")]
+[SeldavexConnectionType("greenplum")]
 public sealed class EmcGreenplumConnection : Connection, ISecureConnection,
                                              IUserConnection, IPasswordProtectedConnection, ICustomSqlConnection,
                                              ITableSpecificConnection, IServerConnection, IServerNameConnection, IDatabaseConnection, ISupportInitialSql

@@ -5,9 +5,9 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// </summary>
     public enum EncryptionMode : byte
     {
-        [TableauValue("")]
+        [SeldavexValue("")]
         None,
-        [TableauValue("require")]
+        [SeldavexValue("require")]
         Require
     }
 }

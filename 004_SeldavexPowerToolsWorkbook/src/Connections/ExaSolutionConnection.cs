@@ -8,7 +8,7 @@ using Physical;
 ///   Represents an Exasol connection in a workbook, and allows for transformation of
 ///   the connection to an input data set (select SQL table, view or query).
 /// </summary>
-[TableauConnectionType("exasolution")]
+[SeldavexConnectionType("exasolution")]
 public sealed class ExaSolutionConnection : Connection,
                                              ISecureConnection, IUserConnection, IPasswordProtectedConnection, ICustomSqlConnection,
                                              ITableSpecificConnection, IServerConnection, IServerNameConnection, ISchemaAsDatabaseConnection, IDatabaseConnection, ISchemaConnection

@@ -11,7 +11,7 @@ using Physical;
 /// <remarks>
 ///   The connections inside a "federated" connection are exposed as named connections, grouped by name.
 /// </remarks>
-[TableauConnectionType("federated")]
+[SeldavexConnectionType("federated")]
 public sealed class FederatedConnection : Connection, IFederatedConnection
 {
     internal FederatedConnection(IRawDataSourceConnection xml) : base(xml)

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.Connections;
 /// Firebird connection that targets either a server database or a local database file. Both modes
 /// share one raw field, and an empty RawServer selects file mode.
 /// </summary>
-[TableauConnectionType("firebird")]
+[SeldavexConnectionType("firebird")]
 public sealed class FirebirdConnection : Connection,
                                           ISecureConnection,
                                           IUserConnection,

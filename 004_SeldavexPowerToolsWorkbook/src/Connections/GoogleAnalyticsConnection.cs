@@ -3,7 +3,7 @@ namespace Seldavex.PowerTools.Workbook.Connections;
 /// <summary>
 /// Represents a connection to Google Analytics.
 /// </summary>
-[TableauConnectionType("google-analytics")]
+[SeldavexConnectionType("google-analytics")]
 public sealed class GoogleAnalyticsConnection : Connection,
                                                  ISecureConnection,
                                                  IUserConnection,

@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.Connections;
 /// <summary>
 /// Represents a connection to Google BigQuery.
 /// </summary>
-[TableauConnectionType("bigquery")]
+[SeldavexConnectionType("bigquery")]
 public sealed class GoogleBigQueryConnection : Connection,
                                                 ISecureConnection,
                                                 IUserConnection,

@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.Connections;
 /// Google Cloud SQL connection with server, port, database, credentials, tables and SSL. It has no
 /// custom SQL support.
 /// </summary>
-[TableauConnectionType("googlecloudsql")]
+[SeldavexConnectionType("googlecloudsql")]
 public sealed class GoogleCloudSqlConnection : Connection,
                                                 IServerConnection,
                                                 IServerNameConnection,

@@ -2,7 +2,7 @@ using Seldavex.PowerTools.Workbook.Physical;
 
 namespace Seldavex.PowerTools.Workbook.Connections;
 
-[TableauConnectionType("googledrive")]
+[SeldavexConnectionType("googledrive")]
 public sealed class GoogleDriveConnection : CloudFileConnection
 {
     /// <summary>

@@ -7,18 +7,18 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// </summary>
     public enum HadoopAuthenticationType : byte
     {
-        [Display(Name = "No Authentication"), TableauValue("0")]
+        [Display(Name = "No Authentication"), SeldavexValue("0")]
         None,
-        [Display(Name = "Kerberos"), TableauValue("1")]
+        [Display(Name = "Kerberos"), SeldavexValue("1")]
         Kerberos,
-        [Display(Name = "Username"), TableauValue("2")]
+        [Display(Name = "Username"), SeldavexValue("2")]
         Username,
-        [Display(Name = "Username and Password"), TableauValue("3")]
+        [Display(Name = "Username and Password"), SeldavexValue("3")]
         UsernamePassword,
         /// <summary>
         /// The SSL variant is a separate mode, not a flag on UsernamePassword.
         /// </summary>
-        [Display(Name = "Username and Password (SSL)"), TableauValue("4")]
+        [Display(Name = "Username and Password (SSL)"), SeldavexValue("4")]
         UsernamePasswordSsl
     }
 }

@@ -67,7 +67,7 @@ public abstract class HadoopConnectionBase : Connection,
         {
             // A null Tableau value means the attribute is removed from every connection, not
             // written as an empty value.
-            var xmlValue = value.GetTableauValue();
+            var xmlValue = value.GetSeldavexValue();
             if (xmlValue == null)
             {
                 foreach (DataConnection c in RawCommonConnections)

@@ -1,6 +1,6 @@
 namespace Seldavex.PowerTools.Workbook.Connections;
 
-[TableauConnectionType("hortonworkshadoophive")]
+[SeldavexConnectionType("hortonworkshadoophive")]
 public sealed class HortonworksHadoopHiveConnection : HadoopConnectionBase,
                                                        IDatabaseConnection
 {

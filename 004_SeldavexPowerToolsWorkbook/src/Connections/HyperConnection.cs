@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.Connections;
 /// <summary>
 /// Represents a local data connection to a Hyper file.
 /// </summary>
-[TableauConnectionType("hyper")]
+[SeldavexConnectionType("hyper")]
 public sealed class HyperConnection : Connection, IFileBasedConnection, IPackagedFileConnection
 {
     /// <summary>

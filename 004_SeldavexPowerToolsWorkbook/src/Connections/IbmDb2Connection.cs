@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.Connections;
 /// <summary>
 /// IBM DB2 connection. It stores the database name and schema in separate raw fields.
 /// </summary>
-[TableauConnectionType("db2")]
+[SeldavexConnectionType("db2")]
 public sealed class IbmDb2Connection : Connection,
                                         ISecureConnection,
                                         IUserConnection,

@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.Connections;
 /// <summary>
 /// Represents a connection to a IBM Netezza.
 /// </summary>
-[TableauConnectionType("netezza")]
+[SeldavexConnectionType("netezza")]
 public sealed class IbmNetezzaConnection : Connection,
                                             ISecureConnection,
                                             IUserConnection,

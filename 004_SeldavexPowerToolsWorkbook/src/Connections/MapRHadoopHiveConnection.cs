@@ -3,7 +3,7 @@ namespace Seldavex.PowerTools.Workbook.Connections;
 /// <summary>
 /// Represents a connection to a Hive server over MapR authentication.
 /// </summary>
-[TableauConnectionType("maprhadoophive")]
+[SeldavexConnectionType("maprhadoophive")]
 public sealed class MapRHadoopHiveConnection : HadoopConnectionBase
 {
     /// <summary>

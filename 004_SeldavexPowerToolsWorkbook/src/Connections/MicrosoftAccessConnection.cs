@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.Connections;
 /// <summary>
 /// Represents a connection to a Microsoft Access Server.
 /// </summary>
-[TableauConnectionType("msaccess")]
+[SeldavexConnectionType("msaccess")]
 public sealed class MicrosoftAccessConnection : Connection,
                                                  IFileBasedConnection,
                                                  IPackagedFileConnection,

@@ -5,11 +5,11 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// </summary>
     public enum MicrosoftAnalysisServicesAuthMode
     {
-        [TableauValue("")]
+        [SeldavexValue("")]
         Default,
-        [TableauValue("msolap")]
+        [SeldavexValue("msolap")]
         MSOlap,
-        [TableauValue("sspi")]
+        [SeldavexValue("sspi")]
         Sspi
     }
 }

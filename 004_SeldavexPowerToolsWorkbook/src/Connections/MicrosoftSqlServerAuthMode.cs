@@ -5,11 +5,11 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// </summary>
     public enum MicrosoftSqlServerAuthMode
     {
-        [TableauValue("")]
+        [SeldavexValue("")]
         Default,
-        [TableauValue("sqlserver")]
+        [SeldavexValue("sqlserver")]
         SqlServer,
-        [TableauValue("sspi")]
+        [SeldavexValue("sspi")]
         Sspi
     }
 }

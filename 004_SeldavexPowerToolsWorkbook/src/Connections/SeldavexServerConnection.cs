@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Seldavex.PowerTools.Workbook.Physical;
-using Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
+using static Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
 
 namespace Seldavex.PowerTools.Workbook.Connections
 {
@@ -31,14 +31,14 @@ namespace Seldavex.PowerTools.Workbook.Connections
         /// </summary>
         [Obsolete("The ability to create new data sources and connections using the Logical API was removed in 1.13.0 due to the complexity of properly supporting these features with Seldavex 10's new cross database JOIN functionality. The recommended alternative is to create a \"template\" TDS file for the type of data connection you need and use the Logical API to manipulate this TDS as needed by editing, copying, or importing it into workbooks.")]
         internal SeldavexServerConnection(Uri server, string siteUrlNamespace, string repositoryUrl)
-            : base(ConnectionType.SeldavexServer)
+            : base(ConnectionType.TableauServer)
         {
             // Only http and https map to a channel; any other scheme, including a relative URI,
             // throws before any field is written.
             if (string.Equals(server.Scheme, "http", StringComparison.OrdinalIgnoreCase))
-                SetRawEnum(c => c.Channel, SeldavexServerChannel.Http);
+                SetRawEnum(c => c.Channel, TableauServerChannel.Http);
             else if (string.Equals(server.Scheme, "https", StringComparison.OrdinalIgnoreCase))
-                SetRawEnum(c => c.Channel, SeldavexServerChannel.Https);
+                SetRawEnum(c => c.Channel, TableauServerChannel.Https);
             else
                 throw new ArgumentException("server must be an HTTP and HTTPS absolute URL", nameof(server));
 
@@ -73,7 +73,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
         /// <summary>
         /// Determines whether Seldavex will use SSL to communicate with the Seldavex Server.
         /// </summary>
-        public SeldavexServerChannel Channel
+        public TableauServerChannel Channel
         {
             // A missing channel attribute reads as the enum default value.
             get => GetRawEnum(c => c.Channel).GetValueOrDefault();
@@ -94,7 +94,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
                  * 
                  * Refer to bugs TB-30421, TB-26520, TB-22776 for the desktop portion of this behavior.
                  */
-                if (@new == SeldavexServerChannel.File) {
+                if (@new == TableauServerChannel.File) {
                     // The file channel stores only a file name, so server details from the old
                     // mode are dropped.
                     RawDirectory = null;
@@ -104,7 +104,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
                 }
                 // The database-name slot held the file name in file mode and means repository id
                 // otherwise, so the value is cleared.
-                if (old == SeldavexServerChannel.File) {
+                if (old == TableauServerChannel.File) {
                     RawDatabaseName = null;
                 }
 
@@ -123,7 +123,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
             set
             {
                 // Server has no meaning on the file channel; set Channel first to change modes.
-                if (Channel == SeldavexServerChannel.File)
+                if (Channel == TableauServerChannel.File)
                     throw new InvalidOperationException("Cannot set Server when connection is using a file channel.");
 
                 RawServer = value;
@@ -139,7 +139,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
             set
             {
                 // Port has no meaning on the file channel; set Channel first to change modes.
-                if (Channel == SeldavexServerChannel.File)
+                if (Channel == TableauServerChannel.File)
                     throw new InvalidOperationException("Cannot set Port when connection is using a file channel.");
 
                 RawPort = value;
@@ -152,15 +152,15 @@ namespace Seldavex.PowerTools.Workbook.Connections
         /// </summary>
         public string FileName
         {
-            get => Channel == SeldavexServerChannel.File ? RawDatabaseName : null;
+            get => Channel == TableauServerChannel.File ? RawDatabaseName : null;
             set
             {
                 // The setter works only once the channel is already File, so the assignment on the
                 // next line changes nothing.
-                if (Channel != SeldavexServerChannel.File)
+                if (Channel != TableauServerChannel.File)
                     throw new InvalidOperationException("Cannot set FileName when connection is not using a file channel.");
 
-                Channel = SeldavexServerChannel.File;
+                Channel = TableauServerChannel.File;
                 RawDatabaseName = value;
 
                 // These should never be set on this channel if these are also set!
@@ -211,10 +211,10 @@ namespace Seldavex.PowerTools.Workbook.Connections
         public string DataSourceRepositoryUrl
         {
             // Returns null on the file channel, where the slot holds the file name instead.
-            get => Channel == SeldavexServerChannel.File ? null : RawDatabaseName;
+            get => Channel == TableauServerChannel.File ? null : RawDatabaseName;
             set
             {
-                if (Channel == SeldavexServerChannel.File)
+                if (Channel == TableauServerChannel.File)
                     throw new InvalidOperationException("Cannot set DataSourceRepositoryUrl when connection is using a file channel.");
 
                 RawDatabaseName = value;
@@ -267,7 +267,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
             if (DataSource == null)
                 return;
 
-            if (Channel == SeldavexServerChannel.File)
+            if (Channel == TableauServerChannel.File)
             {
                 // The file channel keeps no repository location.
                 SetRepositoryLocation(null);
@@ -339,7 +339,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
         /// <returns></returns>
         public string BuildServerUrl()
         {
-            if (Channel == SeldavexServerChannel.File) 
+            if (Channel == TableauServerChannel.File) 
                 return null;
 
             return $"{Channel.GetSeldavexValue()}://{Server}{(!Port.HasValue ? string.Empty : ":" + Port.Value)}";
@@ -353,7 +353,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
         /// <returns></returns>
         public string BuildSiteUrl()
         {
-            if (Channel == SeldavexServerChannel.File)
+            if (Channel == TableauServerChannel.File)
                 return null;
 
             // Site "sales" appends "/t/sales"; a null or empty site returns the server URL alone.

@@ -7,18 +7,18 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// </summary>
     public enum SparkSQLAuthenticationType : byte
     {
-        [Display(Name = "No Authentication"), TableauValue("0")]
+        [Display(Name = "No Authentication"), SeldavexValue("0")]
         None,
-        [Display(Name = "Kerberos"), TableauValue("1")]
+        [Display(Name = "Kerberos"), SeldavexValue("1")]
         Kerberos,
-        [Display(Name = "Username"), TableauValue("2")]
+        [Display(Name = "Username"), SeldavexValue("2")]
         Username,
-        [Display(Name = "Username and Password"), TableauValue("3")]
+        [Display(Name = "Username and Password"), SeldavexValue("3")]
         UsernamePassword,
         /// <summary>
         /// Value "4" here means Azure HDInsight, not SSL as it does for Hadoop.
         /// </summary>
-        [Display(Name = "Microsoft Azure HDInsight Service"), TableauValue("4")]
+        [Display(Name = "Microsoft Azure HDInsight Service"), SeldavexValue("4")]
         MicrosoftAzureHDInsightService
     }
 }

@@ -7,11 +7,11 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// </summary>
     public enum SparkSQLTransport : byte
     {
-        [Display(Name = "Binary"), TableauValue("0")]
+        [Display(Name = "Binary"), SeldavexValue("0")]
         Binary,
-        [Display(Name = "SASL"), TableauValue("1")]
+        [Display(Name = "SASL"), SeldavexValue("1")]
         SASL,
-        [Display(Name = "HTTP"), TableauValue("2")]
+        [Display(Name = "HTTP"), SeldavexValue("2")]
         HTTP
     }
 }

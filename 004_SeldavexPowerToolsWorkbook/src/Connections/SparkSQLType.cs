@@ -8,11 +8,11 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// </summary>
     public enum SparkSQLType : byte
     {
-        [Display(Name = "SparkThriftServer (Spark1.1 and later)"), TableauValue("1")]
+        [Display(Name = "SparkThriftServer (Spark1.1 and later)"), SeldavexValue("1")]
         SharkServer = 1,
-        [Display(Name = "SharkServer2 (Shark 0.9.*)"), TableauValue("2")]
+        [Display(Name = "SharkServer2 (Shark 0.9.*)"), SeldavexValue("2")]
         SharkServer2 = 2,
-        [Display(Name = "SharkServer (Shark 0.8.1 and earlier)"), TableauValue("3")]
+        [Display(Name = "SharkServer (Shark 0.8.1 and earlier)"), SeldavexValue("3")]
         SparkThriftServer = 3
     }
 }

@@ -5,11 +5,11 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// </summary>
     public enum TableauServerChannel
     {
-        [TableauValue("http")]
+        [SeldavexValue("http")]
         Http,
-        [TableauValue("https")]
+        [SeldavexValue("https")]
         Https,
-        [TableauValue("file")]
+        [SeldavexValue("file")]
         File
     }
 }

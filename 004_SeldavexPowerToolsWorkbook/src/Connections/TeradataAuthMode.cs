@@ -7,11 +7,11 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// </summary>
     public enum TeradataAuthMode
     {
-        [Display(Name = "Teradata Database"), TableauValue("auth-teradata")]
+        [Display(Name = "Teradata Database"), SeldavexValue("auth-teradata")]
         TeradataDatabase,
-        [Display(Name = "LDAP"), TableauValue("auth-ldap")]
+        [Display(Name = "LDAP"), SeldavexValue("auth-ldap")]
         Ldap,
-        [Display(Name = "Integrated Authentication"), TableauValue("auth-kerberos")]
+        [Display(Name = "Integrated Authentication"), SeldavexValue("auth-kerberos")]
         KerberosIntegratedAuthentication
     }
 }

@@ -5,9 +5,9 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// </summary>
     public enum WebDataConnectorChannel
     {
-        [TableauValue("http")]
+        [SeldavexValue("http")]
         Http,
-        [TableauValue("https")]
+        [SeldavexValue("https")]
         Https
     }
 }

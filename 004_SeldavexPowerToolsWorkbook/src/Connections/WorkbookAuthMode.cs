@@ -5,17 +5,17 @@ namespace Seldavex.PowerTools.Workbook.Connections
     /// </summary>
     public enum WorkbookAuthMode
     {
-        [TableauValue("")]
+        [SeldavexValue("")]
         Default,
-        [TableauValue("as-is")]
+        [SeldavexValue("as-is")]
         AsIs,
-        [TableauValue("prompt")]
+        [SeldavexValue("prompt")]
         Prompt,
-        [TableauValue("db-impersonate")]
+        [SeldavexValue("db-impersonate")]
         DbImpersonate,
-        [TableauValue("kerberos-impersonate")]
+        [SeldavexValue("kerberos-impersonate")]
         KerberosImpersonate,
-        [TableauValue("saml-impersonate-client")]
+        [SeldavexValue("saml-impersonate-client")]
         SamlImpersonateClient
     }
 }

@@ -46,14 +46,14 @@ namespace Seldavex.PowerTools.Workbook.Dashboards
                     {
                         // Returns the first non-empty value, even when it does not translate to a
                         // color.
-                        return TableauColorTranslator.FromTableau(color);
+                        return SeldavexColorTranslator.FromSeldavex(color);
                     }
                 }
 
                 return null;
             }
             // The value goes to the zone style in one call, and null is passed through as well.
-            set { SetZoneStyleFormat(StyleRuleFormatAttr.BackgroundColor, TableauColorTranslator.ToTableau(value)); }
+            set { SetZoneStyleFormat(StyleRuleFormatAttr.BackgroundColor, SeldavexColorTranslator.ToSeldavex(value)); }
         }
 
         internal override IEnumerable<StyleFormatProvider> GetStyleFormatProviders()

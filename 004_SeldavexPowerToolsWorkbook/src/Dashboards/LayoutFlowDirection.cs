@@ -5,9 +5,9 @@ namespace Seldavex.PowerTools.Workbook.Dashboards
     /// </summary>
     public enum LayoutFlowDirection
     {
-        [TableauValue("horz")]
+        [SeldavexValue("horz")]
         Horizontal,
-        [TableauValue("vert")]
+        [SeldavexValue("vert")]
         Vertical
     }
 }

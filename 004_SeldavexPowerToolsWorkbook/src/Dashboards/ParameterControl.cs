@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 
 using Seldavex.PowerTools.Workbook.Physical;
-using Seldavex.PowerTools.Workbook.Calculations;
 using Seldavex.PowerTools.Workbook.Formatting;
 using Seldavex.PowerTools.Workbook.Parameters;
 using Seldavex.PowerTools.Workbook.TextStyles;

@@ -83,7 +83,7 @@ namespace Seldavex.PowerTools.Workbook.Dashboards
 
         internal IEnumerable<DashboardZone.ZoneStyleLocalType.FormatLocalType> GetZoneStyleFormats(StyleRuleFormatAttr attr)
         {
-            var xAttr = attr.GetTableauValue();
+            var xAttr = attr.GetSeldavexValue();
             return ZoneFfsXmlSet.SelectMany(xz => xz.GetZoneStyleFormats(xAttr));
         }
 
@@ -93,7 +93,7 @@ namespace Seldavex.PowerTools.Workbook.Dashboards
         internal void SetZoneStyleFormat(StyleRuleFormatAttr attr, string value)
         {
             foreach (var z in ZoneFfsXmlSet)
-                z.SetZoneStyleFormat(attr.GetTableauValue(), value);
+                z.SetZoneStyleFormat(attr.GetSeldavexValue(), value);
         }
 
         /// <summary>

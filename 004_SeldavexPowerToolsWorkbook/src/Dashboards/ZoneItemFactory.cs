@@ -71,8 +71,8 @@ namespace Seldavex.PowerTools.Workbook.Dashboards
         /// </summary>
         static bool TypeContains(DashboardZone zone, string what)
         {
-            return zone.TypeV2.ContainsValue(what, TableauConstants.CaseSensitiveStringComparer) ||
-                zone.Type.ContainsValue(what, TableauConstants.CaseSensitiveStringComparer);
+            return zone.TypeV2.ContainsValue(what, SeldavexConstants.CaseSensitiveStringComparer) ||
+                zone.Type.ContainsValue(what, SeldavexConstants.CaseSensitiveStringComparer);
         }
 
         static ZoneItemType? GetZoneType(DashboardZone zone) =>

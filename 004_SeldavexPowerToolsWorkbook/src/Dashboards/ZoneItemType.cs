@@ -7,53 +7,53 @@ namespace Seldavex.PowerTools.Workbook.Dashboards
     /// </summary>
     internal enum ZoneItemType
     {
-        [TableauValue("color")]
+        [SeldavexValue("color")]
         Color,
-        [TableauValue("currpage")]
+        [SeldavexValue("currpage")]
         CurrentPage,
-        [TableauValue("empty")]
+        [SeldavexValue("empty")]
         Empty,
-        [TableauValue("filter")]
+        [SeldavexValue("filter")]
         Filter,
-        [TableauValue("flipboard")]
+        [SeldavexValue("flipboard")]
         Flipboard,
-        [TableauValue("flipboard-nav")]
+        [SeldavexValue("flipboard-nav")]
         FlipboardNav,
-        [TableauValue("bitmap")]
+        [SeldavexValue("bitmap")]
         Image,
-        [TableauValue("layout-basic")]
+        [SeldavexValue("layout-basic")]
         LayoutBasic,
-        [TableauValue("layout-flow")]
+        [SeldavexValue("layout-flow")]
         LayoutFlow,
-        [TableauValue("layout-group")]
+        [SeldavexValue("layout-group")]
         LayoutGroup,
-        [TableauValue("paramctrl")]
+        [SeldavexValue("paramctrl")]
         ParameterControl,
-        [TableauValue("shape")]
+        [SeldavexValue("shape")]
         Shape,
-        [TableauValue("size")]
+        [SeldavexValue("size")]
         Size,
         /// <summary>
         /// StoryDescription and TextBlock share the token "text", so reading "text" cannot tell
         /// them apart by token alone.
         /// </summary>
-        [TableauValue("text")]
+        [SeldavexValue("text")]
         StoryDescription,
-        [TableauValue("text")]
+        [SeldavexValue("text")]
         TextBlock,
-        [TableauValue("title")]
+        [SeldavexValue("title")]
         Title,
-        [TableauValue("web")]
+        [SeldavexValue("web")]
         WebPage,
         /// <summary>
         /// Worksheet has no TableauValue, so it has no token of its own here.
         /// </summary>
         Worksheet,
-        [TableauValue("highlighter")]
+        [SeldavexValue("highlighter")]
         Highlighter,
-        [TableauValue("add-in")]
+        [SeldavexValue("add-in")]
         AddIn,
-        [TableauValue("button-object")]
+        [SeldavexValue("button-object")]
         ButtonObject
     }
 }

@@ -10,17 +10,17 @@ namespace Seldavex.PowerTools.Workbook.Formatting
         /// Padding sizes from 0 to 5, stored as digit strings; the leading underscore allows
         /// numeric names.
         /// </summary>
-        [TableauValue("0")]
+        [SeldavexValue("0")]
         _0,
-        [TableauValue("1")]
+        [SeldavexValue("1")]
         _1,
-        [TableauValue("2")]
+        [SeldavexValue("2")]
         _2,
-        [TableauValue("3")]
+        [SeldavexValue("3")]
         _3,
-        [TableauValue("4")]
+        [SeldavexValue("4")]
         _4,
-        [TableauValue("5")]
+        [SeldavexValue("5")]
         _5
     }
 }

@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using Seldavex.PowerTools.Workbook.Physical;
-using Seldavex.PowerTools.Workbook.Physical.StylesheetFormat;
-using Seldavex.PowerTools.Workbook.Physical.StylesheetStyle;
+using static Seldavex.PowerTools.Workbook.Physical.StylesheetStyle;
 
 
 namespace Seldavex.PowerTools.Workbook.Formatting
@@ -78,7 +77,7 @@ namespace Seldavex.PowerTools.Workbook.Formatting
             if (Width.HasValue)
             {
                 // Width is shown in its stored workbook form, not as the enum name.
-                formats.Add(Width.Value.GetTableauValue().ToString());
+                formats.Add(Width.Value.GetSeldavexValue().ToString());
             }
 
             return string.Join(", ", formats.ToArray());
@@ -133,13 +132,13 @@ namespace Seldavex.PowerTools.Workbook.Formatting
             Dictionary<StyleRuleFormatAttr, string> attrs = new Dictionary<StyleRuleFormatAttr, string>();
 
             if (Style.HasValue)
-                attrs.Add(StyleRuleFormatAttr.BorderStyle, Style.Value.GetTableauValue());
+                attrs.Add(StyleRuleFormatAttr.BorderStyle, Style.Value.GetSeldavexValue());
 
             if (Width.HasValue)
-                attrs.Add(StyleRuleFormatAttr.BorderWidth, Width.Value.GetTableauValue());
+                attrs.Add(StyleRuleFormatAttr.BorderWidth, Width.Value.GetSeldavexValue());
 
             if (Color.HasValue)
-                attrs.Add(StyleRuleFormatAttr.BorderColor, TableauColorTranslator.ToTableau(Color));
+                attrs.Add(StyleRuleFormatAttr.BorderColor, SeldavexColorTranslator.ToSeldavex(Color));
 
             return attrs;
         }

@@ -5,11 +5,11 @@ namespace Seldavex.PowerTools.Workbook.Formatting
     /// </summary>
     public enum Box
     {
-        [TableauValue("none")]
+        [SeldavexValue("none")]
         None,
-        [TableauValue("box")]
+        [SeldavexValue("box")]
         FourSided,
-        [TableauValue("edge")]
+        [SeldavexValue("edge")]
         SingleEdge
     }
 }

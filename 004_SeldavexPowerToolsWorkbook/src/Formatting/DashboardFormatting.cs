@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using Seldavex.PowerTools.Workbook.Physical;
-using Seldavex.PowerTools.Workbook.Physical.Workbook.DashboardsLocalType;
+using static Seldavex.PowerTools.Workbook.Physical.Workbook.DashboardsLocalType;
 
 namespace Seldavex.PowerTools.Workbook.Formatting
 {

@@ -7,13 +7,13 @@ namespace Seldavex.PowerTools.Workbook.Formatting
     /// </summary>
     public enum HorizontalTextAlignment
     {
-        [CssValue("auto"), TableauValue("auto")]
+        [CssValue("auto"), SeldavexValue("auto")]
         Automatic,
-        [CssValue("left"), TableauValue("left")]
+        [CssValue("left"), SeldavexValue("left")]
         Left,
-        [CssValue("center"), TableauValue("center")]
+        [CssValue("center"), SeldavexValue("center")]
         Center,
-        [CssValue("right"), TableauValue("right")]
+        [CssValue("right"), SeldavexValue("right")]
         Right
     }
 }

@@ -5,13 +5,13 @@ namespace Seldavex.PowerTools.Workbook.Formatting
     /// </summary>
     public enum LineEnd
     {
-        [TableauValue("none")]
+        [SeldavexValue("none")]
         None,
-        [TableauValue("arrow")]
+        [SeldavexValue("arrow")]
         Arrow,
-        [TableauValue("open-arrow")]
+        [SeldavexValue("open-arrow")]
         OpenArrow,
-        [TableauValue("dot")]
+        [SeldavexValue("dot")]
         Dot
     }
 }

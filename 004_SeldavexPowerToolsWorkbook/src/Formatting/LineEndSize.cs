@@ -5,19 +5,19 @@ namespace Seldavex.PowerTools.Workbook.Formatting
     /// </summary>
     public enum LineEndSize
     {
-        [TableauValue("smallest")]
+        [SeldavexValue("smallest")]
         Smallest,
-        [TableauValue("smaller")]
+        [SeldavexValue("smaller")]
         Smaller,
-        [TableauValue("small")]
+        [SeldavexValue("small")]
         Small,
-        [TableauValue("medium")]
+        [SeldavexValue("medium")]
         Medium,
-        [TableauValue("large")]
+        [SeldavexValue("large")]
         Large,
-        [TableauValue("larger")]
+        [SeldavexValue("larger")]
         Larger,
-        [TableauValue("largest")]
+        [SeldavexValue("largest")]
         Largest
     }
 }

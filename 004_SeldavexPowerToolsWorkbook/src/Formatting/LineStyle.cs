@@ -5,13 +5,13 @@ namespace Seldavex.PowerTools.Workbook.Formatting
     /// </summary>
     public enum LineStyle
     {
-        [TableauValue("none")]
+        [SeldavexValue("none")]
         None,
-        [TableauValue("solid")]
+        [SeldavexValue("solid")]
         Solid,
-        [TableauValue("dashed")]
+        [SeldavexValue("dashed")]
         Dashed,
-        [TableauValue("dotted")]
+        [SeldavexValue("dotted")]
         Dotted
     }
 }

@@ -5,9 +5,9 @@ namespace Seldavex.PowerTools.Workbook.Formatting
     /// </summary>
     public enum LineVisibility
     {
-        [TableauValue("off")]
+        [SeldavexValue("off")]
         Off,
-        [TableauValue("on")]
+        [SeldavexValue("on")]
         On
     }
 }

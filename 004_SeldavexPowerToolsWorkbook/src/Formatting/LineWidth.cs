@@ -5,17 +5,17 @@ namespace Seldavex.PowerTools.Workbook.Formatting
     /// </summary>
     public enum LineWidth
     {
-        [CssValue("0"), TableauValue("0")]
+        [CssValue("0"), SeldavexValue("0")]
         _0,
-        [CssValue("1"), TableauValue("1")]
+        [CssValue("1"), SeldavexValue("1")]
         _1,
-        [CssValue("2"), TableauValue("2")]
+        [CssValue("2"), SeldavexValue("2")]
         _2,
-        [CssValue("3"), TableauValue("3")]
+        [CssValue("3"), SeldavexValue("3")]
         _3,
-        [CssValue("4"), TableauValue("4")]
+        [CssValue("4"), SeldavexValue("4")]
         _4,
-        [CssValue("5"), TableauValue("5")]
+        [CssValue("5"), SeldavexValue("5")]
         _5
     }
 }

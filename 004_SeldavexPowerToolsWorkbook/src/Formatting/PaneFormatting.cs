@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Drawing;
-using Seldavex.PowerTools.Workbook.Model;
 
 namespace Seldavex.PowerTools.Workbook.Formatting
 {

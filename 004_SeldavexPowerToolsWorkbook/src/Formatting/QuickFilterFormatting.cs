@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Seldavex.PowerTools.Workbook.Model;
 
 namespace Seldavex.PowerTools.Workbook.Formatting;
 

@@ -5,13 +5,13 @@ namespace Seldavex.PowerTools.Workbook.Formatting
     /// </summary>
     public enum Rounding
     {
-        [TableauValue("none")]
+        [SeldavexValue("none")]
         Square,
-        [TableauValue("small")]
+        [SeldavexValue("small")]
         Rounded,
-        [TableauValue("medium")]
+        [SeldavexValue("medium")]
         MoreRounded,
-        [TableauValue("large")]
+        [SeldavexValue("large")]
         VeryRounded
     }
 }

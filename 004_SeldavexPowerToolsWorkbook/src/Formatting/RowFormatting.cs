@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using Seldavex.PowerTools.Workbook.Model;
 
 namespace Seldavex.PowerTools.Workbook.Formatting
 {

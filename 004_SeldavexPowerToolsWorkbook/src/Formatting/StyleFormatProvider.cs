@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.Formatting
     using Globalization;
 
     using Physical;
-    using Physical.StylesheetStyle;
+    using static Physical.StylesheetStyle;
 
     using TextStyles;
 
@@ -124,7 +124,7 @@ namespace Seldavex.PowerTools.Workbook.Formatting
 
             Clear();
 
-            var elName = this.StyleRuleElement.GetTableauValue();
+            var elName = this.StyleRuleElement.GetSeldavexValue();
 
             // Gathers matching rules from every stylesheet in the given order; callers that take
             // the first match therefore favour earlier stylesheets.
@@ -139,7 +139,7 @@ namespace Seldavex.PowerTools.Workbook.Formatting
         /// </summary>
         internal bool IsFormatAttrSupported(string attr)
         {
-            var attrEnum = EnumExtensions.TryParseTableauValue<StyleRuleFormatAttr>(attr);
+            var attrEnum = attr.TryParseSeldavexValue<StyleRuleFormatAttr>();
             if (attrEnum == null)
             {
                 return false;
@@ -155,9 +155,9 @@ namespace Seldavex.PowerTools.Workbook.Formatting
 
         internal IEnumerable<StyleRuleLocalType.FormatLocalType> FindFormatRuleAttrs(IEnumerable<StyleRuleLocalType> ffsXmlSet, StyleRuleFormatAttr attr)
         {
-            var attrValue = attr.GetTableauValue();
-            var scopeValue = FormatScope.GetTableauValue();
-            var dcValue = FormatDataClass.GetTableauValue();
+            var attrValue = attr.GetSeldavexValue();
+            var scopeValue = FormatScope.GetSeldavexValue();
+            var dcValue = FormatDataClass.GetSeldavexValue();
             // An invalid field reference is passed as null so the field is not used to filter the
             // match.
             var fieldValue = FormatField.IsValid ? FormatField.ToString() : null;
@@ -224,7 +224,7 @@ namespace Seldavex.PowerTools.Workbook.Formatting
             var value = FindFormatRuleAttrValue(ruleFfsXmlSet, attr);
             if (value != null)
             {
-                var color = TableauColorTranslator.FromTableau(value);
+                var color = SeldavexColorTranslator.FromSeldavex(value);
                 if (color != null)
                 {
                     setValue(color.Value);

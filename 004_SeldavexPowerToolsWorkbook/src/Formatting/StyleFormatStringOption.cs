@@ -3,7 +3,7 @@ namespace Seldavex.PowerTools.Workbook.Formatting
     using System.Collections.Generic;
     using System.Linq;
 
-    using Physical.StylesheetStyle;
+    using static Physical.StylesheetStyle;
 
     /// <summary>
     /// Holds a single format attribute as plain text, taking the first matching format.

@@ -4,8 +4,7 @@ namespace Seldavex.PowerTools.Workbook.Formatting
     using System.Linq;
 
     using Physical;
-    using Physical.StylesheetStyle;
-    using Physical.TableauXml;
+    using static Physical.StylesheetStyle;
     using TextStyles;
 
     /// <summary>

@@ -1,7 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using Seldavex.PowerTools.Workbook.Physical;
-using Seldavex.PowerTools.Workbook.Versioning;
-using Seldavex.PowerTools.Workbook.Versioning.FormatChange;
 
 namespace Seldavex.PowerTools.Workbook.Formatting
 {
@@ -55,7 +53,7 @@ namespace Seldavex.PowerTools.Workbook.Formatting
 
                     foreach (var provider in providers)
                     {
-                        var styleRuleElementKey = EnumExtensions.GetTableauValue(provider.StyleRuleElement);
+                        var styleRuleElementKey = provider.StyleRuleElement.GetSeldavexValue();
 
                         var rules = style.FindRulesByElement(styleRuleElementKey);
 
@@ -66,7 +64,7 @@ namespace Seldavex.PowerTools.Workbook.Formatting
                         {
                             // Look among the rules created for earlier providers.
 
-                            rules = createdRules.Where(x => x.Element.ContainsValue(styleRuleElementKey, TableauConstants.CaseSensitiveStringComparer));
+                            rules = createdRules.Where(x => x.Element.ContainsValue(styleRuleElementKey, SeldavexConstants.CaseSensitiveStringComparer));
                         }
 
                         // If still no rules, the one needed is missing.
@@ -77,7 +75,7 @@ namespace Seldavex.PowerTools.Workbook.Formatting
 
                             // Uses the same key as the lookup above, so later providers with this
                             // element find this rule.
-                            rule.Element.SetSingleValue(EnumExtensions.GetTableauValue(provider.StyleRuleElement));
+                            rule.Element.SetSingleValue(provider.StyleRuleElement.GetSeldavexValue());
 
                             createdRules.Add(rule);
 
@@ -103,11 +101,11 @@ namespace Seldavex.PowerTools.Workbook.Formatting
                                 StyleRuleFormatDescriptor descriptor = new()
                                 {
                                     Element = styleRuleElementKey,
-                                    Attr = EnumExtensions.GetTableauValue(formatAttrValue.Key),
+                                    Attr = formatAttrValue.Key.GetSeldavexValue(),
                                     Field = provider.FormatField.IsValid ? provider.FormatField.ToString() : null,
                                     Id = provider.FormatId,
-                                    DataClass = EnumExtensions.GetTableauValue(provider.FormatDataClass),
-                                    Scope = EnumExtensions.GetTableauValue(provider.FormatScope),
+                                    DataClass = provider.FormatDataClass.GetSeldavexValue(),
+                                    Scope = provider.FormatScope.GetSeldavexValue(),
                                 };
 
                                 var format = rule.FindFormats(descriptor);
@@ -173,11 +171,11 @@ namespace Seldavex.PowerTools.Workbook.Formatting
                             // class, scope, field, id and a supported attribute. Formats no
                             // provider owns are left alone.
                             if (!addedRules.Contains(new(rule.Element.DefaultNonEmptyValue(), format)) &&
-                                providers.Any(x => rule.Element.ContainsValue(EnumExtensions.GetTableauValue(x.StyleRuleElement), TableauConstants.CaseSensitiveStringComparer) &&
-                                format.DataClass.ContainsValue(EnumExtensions.GetTableauValue(x.FormatDataClass), TableauConstants.CaseSensitiveStringComparer) &&
-                                format.Scope.ContainsValue(EnumExtensions.GetTableauValue(x.FormatScope), TableauConstants.CaseSensitiveStringComparer) &&
-                                format.Field.ContainsValue(x.FormatField.IsValid ? x.FormatField.ToString() : null, TableauConstants.CaseSensitiveStringComparer) &&
-                                format.Id.ContainsValue(x.FormatId, TableauConstants.CaseSensitiveStringComparer) &&
+                                providers.Any(x => rule.Element.ContainsValue(x.StyleRuleElement.GetSeldavexValue(), SeldavexConstants.CaseSensitiveStringComparer) &&
+                                format.DataClass.ContainsValue(x.FormatDataClass.GetSeldavexValue(), SeldavexConstants.CaseSensitiveStringComparer) &&
+                                format.Scope.ContainsValue(x.FormatScope.GetSeldavexValue(), SeldavexConstants.CaseSensitiveStringComparer) &&
+                                format.Field.ContainsValue(x.FormatField.IsValid ? x.FormatField.ToString() : null, SeldavexConstants.CaseSensitiveStringComparer) &&
+                                format.Id.ContainsValue(x.FormatId, SeldavexConstants.CaseSensitiveStringComparer) &&
                                 format.Attr.NonEmptyAttributeValues().Any(a => x.IsFormatAttrSupported(a))))
                             {
                                 rule.Format.Remove(format);

@@ -129,13 +129,13 @@ namespace Seldavex.PowerTools.Workbook.Formatting
             // Only set properties become attributes, so an unset property is omitted and the
             // result may be empty. Unlike ToString, Automatic is still written.
             if (Horizontal != null)
-                values.Add(StyleRuleFormatAttr.TextAlign, ((HorizontalTextAlignment)Horizontal).GetTableauValue());
+                values.Add(StyleRuleFormatAttr.TextAlign, ((HorizontalTextAlignment)Horizontal).GetSeldavexValue());
             if (Vertical != null)
-                values.Add(StyleRuleFormatAttr.VerticalAlign, ((VerticalTextAlignment)Vertical).GetTableauValue());
+                values.Add(StyleRuleFormatAttr.VerticalAlign, ((VerticalTextAlignment)Vertical).GetSeldavexValue());
             if (Wrap != null)
-                values.Add(StyleRuleFormatAttr.Wrap, ((TextWrap)Wrap).GetTableauValue());
+                values.Add(StyleRuleFormatAttr.Wrap, ((TextWrap)Wrap).GetSeldavexValue());
             if (Direction != null)
-                values.Add(StyleRuleFormatAttr.TextOrientation, ((TextDirection)Direction).GetTableauValue());
+                values.Add(StyleRuleFormatAttr.TextOrientation, ((TextDirection)Direction).GetSeldavexValue());
 
             return values;
         }

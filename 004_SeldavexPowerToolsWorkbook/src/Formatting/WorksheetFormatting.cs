@@ -121,7 +121,7 @@ namespace Seldavex.PowerTools.Workbook.Formatting
         /// </summary>
         internal static void LoadReferenceLines(IEnumerable<IStyleLocalType> styles, SheetFormatting sheet)
         {
-            var refLineElement = StyleRuleElement.RefLine.GetTableauValue();
+            var refLineElement = StyleRuleElement.RefLine.GetSeldavexValue();
             var ids = styles.SelectMany(s => s.GetAllStyleRules())
                 .Where(styleRule => styleRule.Element.ContainsValue(refLineElement))
                 .SelectMany(styleRule => styleRule.Format)

@@ -31,7 +31,7 @@ namespace Seldavex.PowerTools.Workbook.Formatting
                 // Later zones are ignored once a value is found.
                 foreach (var zone in _zoneFfsXmlSet)
                 {
-                    foreach (var styleFormat in zone.GetZoneStyleFormats(StyleRuleFormatAttr.BorderStyle.GetTableauValue()))
+                    foreach (var styleFormat in zone.GetZoneStyleFormats(StyleRuleFormatAttr.BorderStyle.GetSeldavexValue()))
                     {
                         var val = styleFormat.Value.DefaultParsableValue<LineStyle>();
                         if (val.HasValue) return val.Value;
@@ -43,10 +43,10 @@ namespace Seldavex.PowerTools.Workbook.Formatting
             }
             set
             {
-                var attr = StyleRuleFormatAttr.BorderStyle.GetTableauValue();
+                var attr = StyleRuleFormatAttr.BorderStyle.GetSeldavexValue();
                 // A null value passes null to every zone, which clears the style rather than
                 // leaving it unchanged.
-                var val = value.HasValue ? value.Value.GetTableauValue() : null;
+                var val = value.HasValue ? value.Value.GetSeldavexValue() : null;
 
                 foreach (var zone in _zoneFfsXmlSet)
                 {
@@ -66,7 +66,7 @@ namespace Seldavex.PowerTools.Workbook.Formatting
             {
                 foreach (var zone in _zoneFfsXmlSet)
                 {
-                    foreach (var styleFormat in zone.GetZoneStyleFormats(StyleRuleFormatAttr.BorderWidth.GetTableauValue()))
+                    foreach (var styleFormat in zone.GetZoneStyleFormats(StyleRuleFormatAttr.BorderWidth.GetSeldavexValue()))
                     {
                         var val = styleFormat.Value.DefaultParsableValue<LineWidth>();
                         if (val.HasValue) return val.Value;
@@ -77,8 +77,8 @@ namespace Seldavex.PowerTools.Workbook.Formatting
             }
             set
             {
-                var attr = StyleRuleFormatAttr.BorderWidth.GetTableauValue();
-                var val = value.HasValue ? value.Value.GetTableauValue() : null;
+                var attr = StyleRuleFormatAttr.BorderWidth.GetSeldavexValue();
+                var val = value.HasValue ? value.Value.GetSeldavexValue() : null;
 
                 foreach (var zone in _zoneFfsXmlSet)
                 {
@@ -96,13 +96,13 @@ namespace Seldavex.PowerTools.Workbook.Formatting
             {
                 foreach (var zone in _zoneFfsXmlSet)
                 {
-                    foreach (var styleFormat in zone.GetZoneStyleFormats(StyleRuleFormatAttr.BorderColor.GetTableauValue()))
+                    foreach (var styleFormat in zone.GetZoneStyleFormats(StyleRuleFormatAttr.BorderColor.GetSeldavexValue()))
                     {
                         // Each non-empty attribute value is tried in turn, and unrecognised color
                         // strings are skipped.
                         foreach (var val in styleFormat.Value.NonEmptyAttributeValues())
                         {
-                            var color = TableauColorTranslator.FromTableau(val);
+                            var color = SeldavexColorTranslator.FromSeldavex(val);
                             if (color.HasValue) return color.Value;
                         };
                     }
@@ -112,10 +112,10 @@ namespace Seldavex.PowerTools.Workbook.Formatting
             }
             set
             {
-                var attr = StyleRuleFormatAttr.BorderColor.GetTableauValue();
+                var attr = StyleRuleFormatAttr.BorderColor.GetSeldavexValue();
                 // ToTableau receives the nullable value as is, so null is handed to every zone in
                 // the same way as a color.
-                var val = TableauColorTranslator.ToTableau(value);
+                var val = SeldavexColorTranslator.ToSeldavex(value);
 
                 foreach (var zone in _zoneFfsXmlSet)
                 {

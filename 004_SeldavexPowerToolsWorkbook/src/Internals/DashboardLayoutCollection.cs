@@ -34,7 +34,7 @@ namespace Seldavex.PowerTools.Workbook.Internals
             _default = new DashboardLayout(dashboard, workbook, null);
             // Layout names are matched without regard to case, so names differing only in case
             // reach the same entry.
-            _layouts = new Dictionary<string, IDashboardLayout>(TableauConstants.CaseInsensitiveStringComparer)
+            _layouts = new Dictionary<string, IDashboardLayout>(SeldavexConstants.CaseInsensitiveStringComparer)
             {
                 { _default.Name, _default },
             };

@@ -109,7 +109,7 @@ namespace Seldavex.PowerTools.Workbook.Merge
             search.ActionFound += (sender, e) =>
             {
                 // Action names are compared case-sensitively.
-                if (TableauConstants.CaseSensitiveStringComparer.Equals(oldId, e.ActionName))
+                if (SeldavexConstants.CaseSensitiveStringComparer.Equals(oldId, e.ActionName))
                 {
                     e.ReplacementActionName = newDependency.Name;
                 }

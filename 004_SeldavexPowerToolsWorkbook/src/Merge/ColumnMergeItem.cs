@@ -56,7 +56,7 @@ namespace Seldavex.PowerTools.Workbook.Merge
             var artifactGroups = GetAllArtifacts()
                                  .Select(a => new {ParentArtifact = GetParentArtifact(a), Artifact = a})
                                  .GroupBy(x => x.ParentArtifact.DestinationName, x => x.Artifact,
-                                          TableauConstants.CaseSensitiveStringComparer);
+                                          SeldavexConstants.CaseSensitiveStringComparer);
 
             foreach (var group in artifactGroups)
             {
@@ -98,7 +98,7 @@ namespace Seldavex.PowerTools.Workbook.Merge
                              .Select(a => new { ParentArtifact = GetParentArtifact(a), Artifact = a })
                              .Where(x => x.ParentArtifact.ConflictResolution != ConflictResolution.Rename)
                              .GroupBy(x => x.ParentArtifact.DestinationName,
-                                      TableauConstants.CaseSensitiveStringComparer);
+                                      SeldavexConstants.CaseSensitiveStringComparer);
 
                 foreach (var group in groups)
                 {

@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Workbook.Merge
         where T : ICopyable<T>, IHasUniqueId
     {
         [Obfuscation(Exclude = true)]
-        protected internal abstract void Remove(SeldavexFile workbook, T objectToRemove);
+        protected internal abstract void Remove(TableauFile workbook, T objectToRemove);
 
         protected internal abstract MergeItemKey GenerateKey(T obj);
 
@@ -21,12 +21,12 @@ namespace Seldavex.PowerTools.Workbook.Merge
         /// <summary>
         /// An object that is not a T fails the cast with InvalidCastException.
         /// </summary>
-        protected internal override void Remove(SeldavexFile workbook, object objectToRemove)
+        protected internal override void Remove(TableauFile workbook, object objectToRemove)
         {
             Remove(workbook, (T)objectToRemove);
         }
 
-        protected override IHasUniqueId CopyArtifact(SeldavexFile destination, MergeItemArtifact artifact)
+        protected override IHasUniqueId CopyArtifact(TableauFile destination, MergeItemArtifact artifact)
         {
             return CopyArtifact<T>(destination, artifact);
         }

@@ -42,7 +42,7 @@ namespace Seldavex.PowerTools.Workbook.Merge
             search.DataSourceFound += (sender, e) =>
             {
                 // Data source ids are compared case-sensitively.
-                if (TableauConstants.CaseSensitiveStringComparer.Equals(oldId, e.DataSourceName))
+                if (SeldavexConstants.CaseSensitiveStringComparer.Equals(oldId, e.DataSourceName))
                 {
                     e.ReplacementDataSourceName = newDependency.Name;
                 }

@@ -61,12 +61,12 @@ namespace Seldavex.PowerTools.Workbook.Merge
             }
         }
 
-        protected internal override void Remove(SeldavexFile workbook, MapSource objectToRemove)
+        protected internal override void Remove(TableauFile workbook, MapSource objectToRemove)
         {
             workbook.MapSources.Remove(objectToRemove);
         }
 
-        internal override bool WorkbookHasName(SeldavexFile destination, string name)
+        internal override bool WorkbookHasName(TableauFile destination, string name)
         {
             // A name lookup that returns null means the name is free in the destination.
             return destination.MapSources[name] != null;

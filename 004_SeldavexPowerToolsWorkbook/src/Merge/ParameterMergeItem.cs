@@ -33,7 +33,7 @@ namespace Seldavex.PowerTools.Workbook.Merge
             DependencySearch search = new DependencySearch(searchScope);
             search.ParameterFound += (object sender, DependencySearch.ParameterFoundEventArgs e) =>
             {
-                if (TableauConstants.CaseSensitiveStringComparer.Equals(oldId, e.ParameterName))
+                if (SeldavexConstants.CaseSensitiveStringComparer.Equals(oldId, e.ParameterName))
                     e.ReplacementParameterName = newDependency.Name;
             };
 

@@ -83,7 +83,7 @@ namespace Seldavex.PowerTools.Workbook.Merge
             DependencySearch search = new DependencySearch(searchScope);
             search.ShapeFound += (object sender, DependencySearch.ShapeFoundEventArgs e) =>
             {
-                if (TableauConstants.CaseSensitiveStringComparer.Equals(oldId, e.ShapeName))
+                if (SeldavexConstants.CaseSensitiveStringComparer.Equals(oldId, e.ShapeName))
                     e.ReplacementShapeName = newDependency.Name;
             };
 

@@ -88,12 +88,12 @@ namespace Seldavex.PowerTools.Workbook.Parameters
             {
                 if (_usedV1StepPeriod)
                 {
-                    xml.PeriodType.SetSingleValue((StepPeriod ?? DefaultStepPeriod).GetTableauValue());
+                    xml.PeriodType.SetSingleValue((StepPeriod ?? DefaultStepPeriod).GetSeldavexValue());
                     xml.PeriodTypeV2.Clear();
                 }
                 else
                 {
-                    xml.PeriodTypeV2.SetSingleValue((StepPeriod ?? DefaultStepPeriod).GetTableauValue());
+                    xml.PeriodTypeV2.SetSingleValue((StepPeriod ?? DefaultStepPeriod).GetSeldavexValue());
                     xml.PeriodType.Clear();
                 }
             }

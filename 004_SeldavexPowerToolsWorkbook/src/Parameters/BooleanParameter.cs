@@ -70,7 +70,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
             foreach (var xml in xmlSet)
             {
                 // A boolean is always saved as a list of values, whatever the base wrote.
-                xml.ParamDomainType.SetAllOrCreateSingle(AllowedValues.List.GetTableauValue());
+                xml.ParamDomainType.SetAllOrCreateSingle(AllowedValues.List.GetSeldavexValue());
                 xml.Alias.SetAllOrCreateSingle(GetCurrentValueAlias());
                 xml.Value.SetAllOrCreateSingle(GetCurrentValueString());
                 xml.DefaultFormat.Clear();

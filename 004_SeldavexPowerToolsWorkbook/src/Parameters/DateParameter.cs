@@ -59,7 +59,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
             var xmlSet = base.Save();
             foreach (var xml in xmlSet)
             {
-                xml.ParamDomainType.SetAllOrCreateSingle(AllowedValues.GetTableauValue());
+                xml.ParamDomainType.SetAllOrCreateSingle(AllowedValues.GetSeldavexValue());
                 xml.DefaultFormat.SetAllOrCreateSingle(DisplayFormat);
 
                 // A range element is written only when the range has values; otherwise any

@@ -46,7 +46,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
 
             foreach (var column in ffsXmlSet)
             {
-                column.ParamDomainType.SetAllOrCreateSingle(AllowedValues.GetTableauValue());
+                column.ParamDomainType.SetAllOrCreateSingle(AllowedValues.GetSeldavexValue());
                 column.DefaultFormat.SetAllOrCreateSingle(DisplayFormat);
 
                 if (Range.HasValues)

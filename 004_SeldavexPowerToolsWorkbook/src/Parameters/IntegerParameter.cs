@@ -41,7 +41,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
 
             foreach (var column in ffsXmlSet)
             {
-                column.ParamDomainType.SetAllOrCreateSingle(AllowedValues.GetTableauValue());
+                column.ParamDomainType.SetAllOrCreateSingle(AllowedValues.GetSeldavexValue());
                 column.DefaultFormat.SetAllOrCreateSingle(DisplayFormat);
 
                 if (Range.HasValues)

@@ -148,7 +148,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
             {
                 column.Caption.SetAllOrCreateSingle(_caption);
 
-                column.DataType.SetAllOrCreateSingle(DataType.GetTableauValue());
+                column.DataType.SetAllOrCreateSingle(DataType.GetSeldavexValue());
                 column.Name.SetAllOrCreateSingle(Name.WrapWithSquareBrackets());
 
                 // Parameters are always written with the measure role, whatever their data type.

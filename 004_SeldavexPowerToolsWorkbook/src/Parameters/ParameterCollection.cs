@@ -38,7 +38,7 @@ public sealed class ParameterCollection : ICollection<Parameter>, IBufferChanges
 		var dsLocal = new Physical.WorkbookDataSources.DataSourceLocalType();
 		dsLocal.HasConnection.SetSingleValue(false);
 		dsLocal.Inline.SetSingleValue(true);
-		dsLocal.Name.SetSingleValue(TableauConstants.ParametersDataSourceName);
+		dsLocal.Name.SetSingleValue(SeldavexConstants.ParametersDataSourceName);
 		dsLocal.Version.Clear();
 		_parentWorkbook!.XFile.Workbook!.Version.CopyAllToElement(dsLocal);
 
@@ -53,7 +53,7 @@ public sealed class ParameterCollection : ICollection<Parameter>, IBufferChanges
 	private Physical.DataSourceDependencies CreateParametersDataSourceDependencies()
 	{
 		var dsd = new Physical.DataSourceDependencies();
-		dsd.DataSource.SetSingleValue(TableauConstants.ParametersDataSourceName);
+		dsd.DataSource.SetSingleValue(SeldavexConstants.ParametersDataSourceName);
 		return dsd;
 	}
 
@@ -84,7 +84,7 @@ public sealed class ParameterCollection : ICollection<Parameter>, IBufferChanges
 						x.DataSource = new List<Physical.WorkbookDataSources.DataSourceLocalType>();
 					}
 
-					IEnumerable<Physical.WorkbookDataSources.DataSourceLocalType> parameterDataSourcesForThisWorkbook = x.FindAllByName(TableauConstants.ParametersDataSourceName);
+					IEnumerable<Physical.WorkbookDataSources.DataSourceLocalType> parameterDataSourcesForThisWorkbook = x.FindAllByName(SeldavexConstants.ParametersDataSourceName);
 					if (parameterDataSourcesForThisWorkbook.IsNullOrEmpty())
 					{
 						var parametersDataSource = CreateParametersDataSource();
@@ -108,7 +108,7 @@ public sealed class ParameterCollection : ICollection<Parameter>, IBufferChanges
 						ds.DataSourceDependencies = new List<Physical.DataSourceDependencies>();
 					}
 
-					IEnumerable<Physical.DataSourceDependencies> parameterDataSourceDependenciesForThisDataSource = ds.FindDataSourceDependencies(TableauConstants.ParametersDataSourceName);
+					IEnumerable<Physical.DataSourceDependencies> parameterDataSourceDependenciesForThisDataSource = ds.FindDataSourceDependencies(SeldavexConstants.ParametersDataSourceName);
 					if (parameterDataSourceDependenciesForThisDataSource.IsNullOrEmpty())
 					{
 						var sourceDependiences = CreateParametersDataSourceDependencies();
@@ -168,7 +168,7 @@ public sealed class ParameterCollection : ICollection<Parameter>, IBufferChanges
 				{
 					foreach (Physical.WorkbookDataSources ds in workbook.DataSources)
 					{
-						IEnumerable<Physical.WorkbookDataSources.DataSourceLocalType> parametersDataSources = ds.FindAllByName(TableauConstants.ParametersDataSourceName);
+						IEnumerable<Physical.WorkbookDataSources.DataSourceLocalType> parametersDataSources = ds.FindAllByName(SeldavexConstants.ParametersDataSourceName);
 						if (parametersDataSources != null)
 						{
 							foreach (Physical.WorkbookDataSources.DataSourceLocalType ds2 in parametersDataSources)
@@ -187,7 +187,7 @@ public sealed class ParameterCollection : ICollection<Parameter>, IBufferChanges
 				{
 					foreach (Physical.WorkbookDataSources.DataSourceLocalType ds in dataSources)
 					{
-						foreach (Physical.DataSourceDependencies param in ds.FindDataSourceDependencies(TableauConstants.ParametersDataSourceName))
+						foreach (Physical.DataSourceDependencies param in ds.FindDataSourceDependencies(SeldavexConstants.ParametersDataSourceName))
 						{
 							ds.DataSourceDependencies?.Remove(param);
 						}
@@ -215,7 +215,7 @@ public sealed class ParameterCollection : ICollection<Parameter>, IBufferChanges
 			matchingReferencedParameters = new HashSet<Physical.Column>(ToStringComparer<Physical.Column>.Instance);
 			foreach(string paramName in parameterCopiesNames)
 			{
-				IEnumerable<Physical.Column> copiedParameters = _parentWorkbook.XFile.Workbook.FindColumnCopies(TableauConstants.ParametersDataSourceName, paramName);
+				IEnumerable<Physical.Column> copiedParameters = _parentWorkbook.XFile.Workbook.FindColumnCopies(SeldavexConstants.ParametersDataSourceName, paramName);
 				foreach(Physical.Column copiedParam in copiedParameters)
 				{
 					matchingReferencedParameters.Add(copiedParam);
@@ -331,13 +331,13 @@ public sealed class ParameterCollection : ICollection<Parameter>, IBufferChanges
 			{
 				paramCollections = _parentWorkbook.XFile.Workbook!
 					.DataSources!
-					.SelectMany(dses => dses.FindAllByName(TableauConstants.ParametersDataSourceName))
+					.SelectMany(dses => dses.FindAllByName(SeldavexConstants.ParametersDataSourceName))
 					.Select(ds => ds.Column);
 			}
 			else if (_parentDataSource != null)
 			{
 				paramCollections = from ds in _parentDataSource.DataSource.FfsXmlSet
-								   from dsd in ds.FindDataSourceDependencies(TableauConstants.ParametersDataSourceName)
+								   from dsd in ds.FindDataSourceDependencies(SeldavexConstants.ParametersDataSourceName)
 								   select dsd.Column;
 			}
 
@@ -420,7 +420,7 @@ public sealed class ParameterCollection : ICollection<Parameter>, IBufferChanges
 		// data source before the old parameter is removed.
 		dependencies.ParameterFound += (s, e) =>
 			{
-				if (TableauConstants.CaseSensitiveStringComparer.Equals(e.ParameterName, oldParameter.Name))
+				if (SeldavexConstants.CaseSensitiveStringComparer.Equals(e.ParameterName, oldParameter.Name))
 				{
 					e.ReplacementParameterName = newParameter.Name;
 				}

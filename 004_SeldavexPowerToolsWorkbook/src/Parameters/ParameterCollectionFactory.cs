@@ -36,7 +36,7 @@ static class ParameterCollectionFactory
 																	 where ds.DataSourceDependencies != null
 																	 from depd in ds.DataSourceDependencies
 																	 where !depd.Column.IsNullOrEmpty()
-																		&& depd.DataSource.ContainsValue(TableauConstants.ParametersDataSourceName, TableauConstants.CaseSensitiveStringComparer)
+																		&& depd.DataSource.ContainsValue(SeldavexConstants.ParametersDataSourceName, SeldavexConstants.CaseSensitiveStringComparer)
 																	 from p in depd.Column!
 																	 group p by p.Name.DefaultNonEmptyValue();
 
@@ -54,7 +54,7 @@ static class ParameterCollectionFactory
 		{
 			foreach (Physical.WorkbookDataSources x in xWorkbook.DataSources)
 			{
-				IEnumerable<Physical.WorkbookDataSources.DataSourceLocalType>? dses = x.FindAllByName(TableauConstants.ParametersDataSourceName);
+				IEnumerable<Physical.WorkbookDataSources.DataSourceLocalType>? dses = x.FindAllByName(SeldavexConstants.ParametersDataSourceName);
 				foreach (Physical.WorkbookDataSources.DataSourceLocalType ds in dses)
 				{
 					yield return ds;

@@ -48,7 +48,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
 
             foreach (var column in columns)
             {
-                column.ParamDomainType.SetAllOrCreateSingle(AllowedValues.GetTableauValue());
+                column.ParamDomainType.SetAllOrCreateSingle(AllowedValues.GetSeldavexValue());
                 // String parameters carry no default format, so any inherited one is cleared on
                 // every column.
                 column.DefaultFormat = null;

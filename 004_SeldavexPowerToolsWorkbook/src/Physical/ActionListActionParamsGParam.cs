@@ -7,7 +7,6 @@ using global::Xml.Schema.Linq;
 using System.Linq.Expressions;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 using System.Collections.Immutable;
-using Seldavex.PowerTools.Workbook.Core;
 
 namespace Seldavex.PowerTools.Workbook.Physical
 {

@@ -4,7 +4,6 @@ namespace Seldavex.PowerTools.Workbook.Physical
     using System.Diagnostics;
     using System.Linq;
     using System.Xml.Linq;
-    using SeldavexGrammar.Extensions;
     using global::Xml.Schema.Linq;
     
     

@@ -28,9 +28,6 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             /// </summary>
             public partial class MapLocalType : XTypedElement, IXMetaData {
                 
-                [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                private XFeatureFlagTypedAttributeList<string> _valueAttributes;
-                
                 /// <summary>
                 /// There are no comments for attribute value in schema.
                 /// </summary>

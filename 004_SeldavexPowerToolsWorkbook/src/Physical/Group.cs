@@ -8,11 +8,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     using System.Xml.Schema;
     using System.Xml.Serialization;
     using Seldavex.PowerTools.Workbook;
-    using Seldavex.PowerTools.Workbook.Calcs;
     using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
-    using Seldavex.PowerTools.Workbook.Physical.Filters;
-    using Seldavex.PowerTools.Workbook.Physical.SetCct;
-    using Seldavex.PowerTools.Workbook.XmlNames;
     using global::Xml.Schema.Linq;
     
     

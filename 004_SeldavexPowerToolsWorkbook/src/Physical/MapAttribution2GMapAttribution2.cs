@@ -31,17 +31,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
     /// </summary>
     public class MapAttribution2GMapAttribution2 : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _copyrightStringAttributes;
         
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _copyrightUrlAttributes;
         
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _shortCopyrightStringAttributes;
@@ -120,8 +117,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Design", "CA1062")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1808")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-        [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "copyright-string", AttributeFormDefault = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
+        [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "copyright-string", Form = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
         [global::System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         public Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> CopyrightString {
@@ -181,8 +177,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Design", "CA1062")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1808")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-        [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "copyright-url", AttributeFormDefault = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
+        [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "copyright-url", Form = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
         [global::System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         public Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> CopyrightUrl {
@@ -242,8 +237,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Design", "CA1062")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1808")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-        [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "short-copyright-string", AttributeFormDefault = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
+        [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "short-copyright-string", Form = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
         [global::System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         public Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> ShortCopyrightString {

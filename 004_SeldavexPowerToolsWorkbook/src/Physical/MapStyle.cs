@@ -31,32 +31,26 @@ namespace Seldavex.PowerTools.Workbook.Physical
     /// </summary>
     public class MapStyle : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<MapStyle.MapLayerStyleLocalType> _mapLayerStyleElements;
         
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _displayNameAttributes;
         
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _nameAttributes;
         
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _waitTileColorAttributes;
         
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         private static global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> localElementDictionary;
         
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
@@ -146,7 +140,6 @@ namespace Seldavex.PowerTools.Workbook.Physical
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Design", "CA1062")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1808")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
         [global::System.Xml.Serialization.XmlElementAttribute(ElementName = "map-layer-style", Namespace = "", Order = 0)]
         [global::System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
@@ -207,8 +200,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Design", "CA1062")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1808")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-        [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "display-name", AttributeFormDefault = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
+        [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "display-name", Form = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
         [global::System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         public Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> DisplayName {
@@ -268,8 +260,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Design", "CA1062")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1808")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-        [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "name", AttributeFormDefault = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
+        [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "name", Form = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
         [global::System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         public Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> Name {
@@ -329,8 +320,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Design", "CA1062")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1808")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-        [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "wait-tile-color", AttributeFormDefault = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
+        [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "wait-tile-color", Form = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
         [global::System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         public Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> WaitTileColor {
@@ -443,12 +433,10 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// </summary>
         public class MapLayerStyleLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
-            [System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _nameAttributes;
             
-            [System.Diagnostics.DebuggerNonUserCodeAttribute()]
             [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
             private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _requestStringAttributes;
@@ -527,8 +515,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Design", "CA1062")]
             [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1808")]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-            [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "name", AttributeFormDefault = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
+            [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "name", Form = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
             [global::System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
             [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
             public Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> Name {
@@ -588,8 +575,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Design", "CA1062")]
             [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1808")]
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-            [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-            [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "request-string", AttributeFormDefault = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
+            [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "request-string", Form = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
             [global::System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
             [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
             public Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> RequestString {

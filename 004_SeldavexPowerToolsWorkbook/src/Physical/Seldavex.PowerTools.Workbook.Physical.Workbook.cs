@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Xml.Schema;
 using System.Collections;
 using Seldavex.PowerTools.Workbook;
-using Seldavex.PowerTools.Workbook.Logical;
 using Seldavex.PowerTools.Workbook.Physical;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 

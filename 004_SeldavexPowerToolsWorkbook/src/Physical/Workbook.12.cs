@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 	using global::Xml.Schema.Linq;
 	using System.Collections.Generic;
 
-	public partial class Workbook : XTypedElement, IXMetaData, ITableauFileRootElement, IStyleLocalTypeContainer<StylesheetStyle>, IDisposable {
+	public partial class Workbook : XTypedElement, IXMetaData, ISeldavexFileRootElement, IStyleLocalTypeContainer<StylesheetStyle>, IDisposable {
 		public partial class WorksheetsLocalType : XTypedElement, IXMetaData {
 			public partial class WorksheetLocalType : XTypedElement, IXMetaData {
 				public partial class TableLocalType : XTypedElement, IXMetaData, IStyleLocalTypeContainer<StylesheetStyle> {

@@ -17,7 +17,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     /// This class is generated from schema component
     /// {http://www.w3.org/2001/XMLSchema}complexType
     /// </summary>
-    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ITableauFileRootElement
+    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ISeldavexFileRootElement
     {
         /// <summary>
         /// This class is generated from schema component

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 	/// <summary>
 	/// Represents the strongly typed XML element 'workbook'.
 	/// </summary>
-	public partial class Workbook : XTypedElement, IXMetaData, System.IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ITableauFileRootElement
+	public partial class Workbook : XTypedElement, IXMetaData, System.IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ISeldavexFileRootElement
 	{
 
 		/// <summary>

@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     /// <summary>
     ///Schema fragment(tableau-2020-4-workbook.xsd:225)
     /// </summary>
-    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, global::System.IDisposable , Seldavex.PowerTools.Workbook.Physical.IStyleLocalTypeContainer<Seldavex.PowerTools.Workbook.Physical.StylesheetStyle>, ITableauFileRootElement
+    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, global::System.IDisposable , Seldavex.PowerTools.Workbook.Physical.IStyleLocalTypeContainer<Seldavex.PowerTools.Workbook.Physical.StylesheetStyle>, ISeldavexFileRootElement
     {
         
         /// <summary>

@@ -11,24 +11,24 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Schema.Linq.SchemaClassGenerator", "4.0.0.0")]
     [SchemaTypeAttribute("workbook")]
-    [XmlSchemaProviderAttribute("GeneratedSchemaSet")]
+    [global::Xml.Schema.Linq.XmlSchemaProviderAttribute("GeneratedSchemaSet")]
     [XmlRootAttribute("workbook")]
     public partial class Workbook : XTypedElement, IXMetaData, System.IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ISeldavexFileRootElement {
         
         [SchemaTypeAttribute("anyAttribute")]
-        [XmlSchemaProviderAttribute("GeneratedSchemaSet")]
+        [global::Xml.Schema.Linq.XmlSchemaProviderAttribute("GeneratedSchemaSet")]
         public partial class WorksheetsLocalType : XTypedElement, IXMetaData {
             
             [SchemaTypeAttribute("anyAttribute")]
-            [XmlSchemaProviderAttribute("GeneratedSchemaSet")]
+            [global::Xml.Schema.Linq.XmlSchemaProviderAttribute("GeneratedSchemaSet")]
             public partial class WorksheetLocalType : XTypedElement, IXMetaData {
                 
                 [SchemaTypeAttribute("anyAttribute")]
-                [XmlSchemaProviderAttribute("GeneratedSchemaSet")]
+                [global::Xml.Schema.Linq.XmlSchemaProviderAttribute("GeneratedSchemaSet")]
                 public partial class TableLocalType : XTypedElement, IXMetaData, IStyleLocalTypeContainer<StylesheetStyle> {
                     
                     [SchemaTypeAttribute("anyAttribute")]
-                    [XmlSchemaProviderAttribute("GeneratedSchemaSet")]
+                    [global::Xml.Schema.Linq.XmlSchemaProviderAttribute("GeneratedSchemaSet")]
                     public partial class TableCalcDensificationLocalType : XTypedElement, IXMetaData {
                         
                         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -62,7 +62,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     }
                     
                     [SchemaTypeAttribute("anyAttribute")]
-                    [XmlSchemaProviderAttribute("GeneratedSchemaSet")]
+                    [global::Xml.Schema.Linq.XmlSchemaProviderAttribute("GeneratedSchemaSet")]
                     public partial class PagesLocalType : XTypedElement, IXMetaData {
                         
                         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -155,7 +155,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         }
                         
                         [SchemaTypeAttribute("anyAttribute")]
-                        [XmlSchemaProviderAttribute("GeneratedSchemaSet")]
+                        [global::Xml.Schema.Linq.XmlSchemaProviderAttribute("GeneratedSchemaSet")]
                         public partial class ColumnLocalType : XTypedElement, IXMetaData {
                             
                             public static explicit operator ColumnLocalType(XElement xe) {
@@ -210,7 +210,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     }
                     
                     [SchemaTypeAttribute("anyAttribute")]
-                    [XmlSchemaProviderAttribute("GeneratedSchemaSet")]
+                    [global::Xml.Schema.Linq.XmlSchemaProviderAttribute("GeneratedSchemaSet")]
                     public partial class SubtotalsLocalType : XTypedElement, IXMetaData {
                         
                         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -303,7 +303,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         }
                         
                         [SchemaTypeAttribute("anyAttribute")]
-                        [XmlSchemaProviderAttribute("GeneratedSchemaSet")]
+                        [global::Xml.Schema.Linq.XmlSchemaProviderAttribute("GeneratedSchemaSet")]
                         public partial class ColumnLocalType : XTypedElement, IXMetaData {
                             
                             public static explicit operator ColumnLocalType(XElement xe) {
@@ -358,7 +358,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     }
                     
                     [SchemaTypeAttribute("anyAttribute")]
-                    [XmlSchemaProviderAttribute("GeneratedSchemaSet")]
+                    [global::Xml.Schema.Linq.XmlSchemaProviderAttribute("GeneratedSchemaSet")]
                     public partial class TableCalculationsLocalType : XTypedElement, IXMetaData {
                         
                         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -451,7 +451,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         }
                         
                         [SchemaTypeAttribute("anyAttribute")]
-                        [XmlSchemaProviderAttribute("GeneratedSchemaSet")]
+                        [global::Xml.Schema.Linq.XmlSchemaProviderAttribute("GeneratedSchemaSet")]
                         public partial class PartitionableMeasuresLocalType : XTypedElement, IXMetaData {
                             
                             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -544,7 +544,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             }
                             
                             [SchemaTypeAttribute("anyAttribute")]
-                            [XmlSchemaProviderAttribute("GeneratedSchemaSet")]
+                            [global::Xml.Schema.Linq.XmlSchemaProviderAttribute("GeneratedSchemaSet")]
                             public partial class ColumnLocalType : XTypedElement, IXMetaData {
                                 
                                 public static explicit operator ColumnLocalType(XElement xe) {

@@ -3,7 +3,7 @@
 namespace Seldavex.PowerTools.Workbook.Physical {
     
     
-    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, global::System.IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ITableauFileRootElement {
+    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, global::System.IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ISeldavexFileRootElement {
         public partial class AcceleratorDetailsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             public partial class DataMapperStateLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 public partial class TargetFieldsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
@@ -61,13 +61,6 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                                             global::Xml.Schema.Linq.XTypedServices.SetList(_targetFullyQualifiedFieldNameElements, value);
                                         }
                                     }
-                                }
-                            }
-                            
-                            [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-                            global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type> global::Xml.Schema.Linq.IXMetaData.LocalElementsDictionary {
-                                get {
-                                    return localElementDictionary;
                                 }
                             }
                             

@@ -14,7 +14,7 @@ using System.Runtime.Caching;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 namespace Seldavex.PowerTools.Workbook.Physical
 {
-    public partial class Workbook : XTypedElement, IXMetaData, IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ITableauFileRootElement
+    public partial class Workbook : XTypedElement, IXMetaData, IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ISeldavexFileRootElement
 
     {
 
@@ -70,7 +70,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                         // attribute with the case-sensitive comparer. Worksheets
                                         // and workbook data sources do this matching inside their
                                         // own FindDataSourceDependencies.
-                                        if (dataSourceDependency.DataSource.ContainsValue(dataSourceName, TableauConstants.CaseSensitiveStringComparer))
+                                        if (dataSourceDependency.DataSource.ContainsValue(dataSourceName, SeldavexConstants.CaseSensitiveStringComparer))
                                         {
                                             var dataSourceDependencyColumns = dataSourceDependency.Column;
                                             if (dataSourceDependencyColumns != null)
@@ -147,7 +147,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             {
                                 // Relationship dependencies use the same case-sensitive match on
                                 // the datasource attribute as shared views.
-                                if (relationshipDataSourceDependency.DataSource.ContainsValue(dataSourceName, TableauConstants.CaseSensitiveStringComparer))
+                                if (relationshipDataSourceDependency.DataSource.ContainsValue(dataSourceName, SeldavexConstants.CaseSensitiveStringComparer))
                                 {
                                     foreach (var relationshipDataSourceDependencyColumn in relationshipDataSourceDependency.Column)
                                     {
@@ -171,7 +171,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         {
             // The filter uses an exact, case-sensitive column name match. Where is deferred, so
             // the filter runs again each time the result is enumerated.
-            return FindDataSourceDependencyColumns(dataSourceName).Where(c => c.Name.ContainsValue(columnName, TableauConstants.CaseSensitiveStringComparer));
+            return FindDataSourceDependencyColumns(dataSourceName).Where(c => c.Name.ContainsValue(columnName, SeldavexConstants.CaseSensitiveStringComparer));
         }
 
         /// <summary>
@@ -444,7 +444,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         internal WindowsLocalType.WindowLocalType AddWorksheetWindow(string worksheetName)
         {
             var window = new WindowsLocalType.WindowLocalType();
-            window.Class.SetSingleValue(WindowClass.Worksheet.GetTableauValue());
+            window.Class.SetSingleValue(WindowClass.Worksheet.GetSeldavexValue());
             window.Name.SetSingleValue(worksheetName);
             // Class and name are set before the window is added. Maximized is set afterwards, on
             // the same instance that was added and is returned.
@@ -456,7 +456,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         internal WindowsLocalType.WindowLocalType AddDashboardWindow(string dashboardName)
         {
             var window = new WindowsLocalType.WindowLocalType();
-            window.Class.SetSingleValue(WindowClass.Dashboard.GetTableauValue());
+            window.Class.SetSingleValue(WindowClass.Dashboard.GetSeldavexValue());
             window.Name.SetSingleValue(dashboardName);
             // Same sequence as the worksheet window, but with the dashboard window class.
             AddWindow(window);
@@ -553,7 +553,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     foreach (var action in this.Action)
                     {
-                        if (action.Name.ContainsValue(actionName, TableauConstants.CaseSensitiveStringComparer))
+                        if (action.Name.ContainsValue(actionName, SeldavexConstants.CaseSensitiveStringComparer))
                         {
                             yield return action;
                         }

@@ -1,4 +1,3 @@
-using Seldavex.PowerTools.Workbook.Versioning;
 
 namespace Seldavex.PowerTools.Workbook.Physical;
 

@@ -1,8 +1,7 @@
 namespace Seldavex.PowerTools.Workbook.Physical
 {
     using Seldavex.PowerTools.Versioning;
-    using Seldavex.PowerTools.Workbook.Core;
-    using Seldavex.PowerTools.Workbook.Pane;
+    using static Seldavex.PowerTools.Workbook.Pane;
     using System;
     using System.CodeDom.Compiler;
     using System.Collections.Generic;

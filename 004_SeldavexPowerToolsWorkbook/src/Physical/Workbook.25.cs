@@ -6,7 +6,7 @@ using System.Xml.Schema;
 using global::Xml.Schema.Linq;
 
 namespace Seldavex.PowerTools.Workbook.Physical {
-	public partial class Workbook : XTypedElement, IXMetaData, IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ITableauFileRootElement {
+	public partial class Workbook : XTypedElement, IXMetaData, IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ISeldavexFileRootElement {
 		public partial class WindowsLocalType : XTypedElement, IXMetaData {
 			/// <summary>
 			/// Contains information about the saved state of the workbook. The active worksheet is stored here, etc.

@@ -2,7 +2,6 @@ using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.Xml.Schema;
 using System.Xml.Linq;
-using Seldavex.PowerTools.Workbook.Axl;
 using System.Collections.Generic;
 using System.Collections;
 using global::Xml.Schema.Linq;

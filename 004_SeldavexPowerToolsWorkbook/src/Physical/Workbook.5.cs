@@ -14,7 +14,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     /// Class corresponding to element "workbook" in XML schema "http://tableau.com/api/workbook-xml"
     ///     Contains the global element of type "workbook".
     /// </summary>
-    public partial class Workbook : XTypedElement, IXMetaData, IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ITableauFileRootElement
+    public partial class Workbook : XTypedElement, IXMetaData, IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ISeldavexFileRootElement
     {
         /// <summary>
         /// Class corresponding to anonymous type "http://tableau.com/api/workbook-xml:workbook:actions".

@@ -3,7 +3,7 @@ using Seldavex.PowerTools.Collections.Generic;
 
 namespace Seldavex.PowerTools.Workbook.Physical
 {
-    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, System.IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ITableauFileRootElement
+    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, System.IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ISeldavexFileRootElement
     {
         public partial class ActionsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
         {
@@ -289,7 +289,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 // "Dashboards.FindByName|Overview". The prefix keeps these entries apart from
                 // other lookups that share the same cache.
                 string cacheKey = "Dashboards.FindByName|" + dashboardName;
-                return this.GetCache().GetOrAdd(cacheKey, this, () => this.Dashboard.Where(d => d.Name.ContainsValue(dashboardName, TableauConstants.CaseSensitiveStringComparer)));
+                return this.GetCache().GetOrAdd(cacheKey, this, () => this.Dashboard.Where(d => d.Name.ContainsValue(dashboardName, SeldavexConstants.CaseSensitiveStringComparer)));
             }
 
             public static explicit operator DashboardsLocalType(System.Xml.Linq.XElement xe)
@@ -449,7 +449,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     get
                     {
-                        return this.Type.ContainsValue("storyboard", TableauConstants.CaseSensitiveStringComparer);
+                        return this.Type.ContainsValue("storyboard", SeldavexConstants.CaseSensitiveStringComparer);
                     }
                 }
 
@@ -491,7 +491,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     // zones {"A","B"} and captured sheets {"B","C"} give {"A","B","C"}.
                     var allNames = System.Linq.Enumerable.Concat(zoneNames, storyPoints);
 
-                    return new System.Collections.Generic.HashSet<string>(allNames, TableauConstants.CaseSensitiveStringComparer);
+                    return new System.Collections.Generic.HashSet<string>(allNames, SeldavexConstants.CaseSensitiveStringComparer);
                 }
 
                 /// <summary>
@@ -568,7 +568,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             {
                                 foreach (var win in wins.Window)
                                 {
-                                    if (this.Name.NonEmptyAttributeValues().Any(dn => win.Name.ContainsValue(dn, TableauConstants.CaseSensitiveStringComparer)))
+                                    if (this.Name.NonEmptyAttributeValues().Any(dn => win.Name.ContainsValue(dn, SeldavexConstants.CaseSensitiveStringComparer)))
                                     {
                                         yield return win;
                                     }

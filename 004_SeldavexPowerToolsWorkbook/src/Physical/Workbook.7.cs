@@ -19,7 +19,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 	/// <summary>
 	/// is a root element of Tableau Workbook (twb) XML   
 	/// </summary>
-	public partial class Workbook : XTypedElement, IXMetaData, IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ITableauFileRootElement
+	public partial class Workbook : XTypedElement, IXMetaData, IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ISeldavexFileRootElement
 	{
 		public partial class DataSourceRelationshipsLocalType: XTypedElement, IXMetaData
 		{
@@ -469,7 +469,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 				// null.
 				if (SharedView == null)
 					return null;
-				return SharedView.Where(x => x.Name.ContainsValue(name, TableauConstants.CaseSensitiveStringComparer));
+				return SharedView.Where(x => x.Name.ContainsValue(name, SeldavexConstants.CaseSensitiveStringComparer));
 			}
 
 			#endregion

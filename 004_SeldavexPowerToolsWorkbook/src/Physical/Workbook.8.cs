@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     /// Represents a workbook, the XML document that contains data sources,
     /// worksheets, dashboards, stories, and default formatting.
     /// </remarks>
-    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, global::System.IDisposable, global::Seldavex.PowerTools.Workbook.Physical.IStyleLocalTypeContainer<global::Seldavex.PowerTools.Workbook.Physical.StylesheetStyle>, global::Seldavex.PowerTools.Workbook.Physical.ISeldavexFileRootElement
+    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, global::System.IDisposable, global::Seldavex.PowerTools.Workbook.Physical.IStyleLocalTypeContainer<global::Seldavex.PowerTools.Workbook.Physical.StylesheetStyle>, global::Seldavex.PowerTools.Workbook.ISeldavexFileRootElement
     {
         /// <summary>This class represents the anonymous complex type.</summary>
         public partial class SharedViewsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData

@@ -7,12 +7,11 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Seldavex.PowerTools.Workbook.Physical.Milestone;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 using global::Xml.Schema.Linq;
 namespace Seldavex.PowerTools.Workbook.Physical
 {
-    public partial class Workbook : XTypedElement, IXMetaData, IDisposable, IStyleLocalTypeContainer<global::Seldavex.PowerTools.Workbook.Physical.StylesheetStyle>, ITableauFileRootElement
+    public partial class Workbook : XTypedElement, IXMetaData, IDisposable, IStyleLocalTypeContainer<global::Seldavex.PowerTools.Workbook.Physical.StylesheetStyle>, ISeldavexFileRootElement
     {
 
         #region Class1
@@ -406,7 +405,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 // searched name, so "Sales" is stored under "Worksheets.FindByName|Sales". Edits
                 // to Worksheet after the first call for a given name are not reflected unless the
                 // cache is invalidated elsewhere.
-                return this.GetCache().GetOrAdd(key, this, () => Worksheet.Where(x => x.Name.ContainsValue(worksheetName, TableauConstants.CaseSensitiveStringComparer)).ToList());
+                return this.GetCache().GetOrAdd(key, this, () => Worksheet.Where(x => x.Name.ContainsValue(worksheetName, SeldavexConstants.CaseSensitiveStringComparer)).ToList());
             }
 
             #region Class1

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     /// <summary>
     /// Strongly-typed representation of the root element in xml.
     /// </summary>
-    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, System.IDisposable, Seldavex.PowerTools.Workbook.Physical.IStyleLocalTypeContainer<Workbook.StylesheetStyle>, Seldavex.PowerTools.Workbook.Physical.ITableauFileRootElement {
+    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, System.IDisposable, Seldavex.PowerTools.Workbook.Physical.IStyleLocalTypeContainer<StylesheetStyle>, Seldavex.PowerTools.Workbook.ISeldavexFileRootElement {
         
         /// <summary>
         /// Represents anonymous xml type being mapped to .net type, Workbook.DashboardsLocalType.
@@ -18,7 +18,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             /// <summary>
             /// Represents anonymous xml type being mapped to .net type, Workbook.DashboardsLocalType.DashboardLocalType.
             /// </summary>
-            public partial class DashboardLocalType : global::Xml.Schema.Linq.XTypedElement, IDashboardLayoutCommonDefinition, Seldavex.PowerTools.Workbook.Physical.IStyleLocalTypeContainer<Workbook.StylesheetStyle>, global::Xml.Schema.Linq.IXMetaData {
+            public partial class DashboardLocalType : global::Xml.Schema.Linq.XTypedElement, IDashboardLayoutCommonDefinition, Seldavex.PowerTools.Workbook.Physical.IStyleLocalTypeContainer<StylesheetStyle>, global::Xml.Schema.Linq.IXMetaData {
                 
                 /// <summary>
                 /// Represents anonymous xml type being mapped to .net type, Workbook.DashboardsLocalType.DashboardLocalType.DeviceLayoutsLocalType.
@@ -546,8 +546,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     // Target and Source are lists because each attribute may appear under several
                     // feature-flag variants. A match in any variant counts. So a relationship
                     // whose source matches only under one variant is still returned.
-                    if (item.Target.ContainsValue(dataSourceName, TableauConstants.CaseSensitiveStringComparer) ||
-                        item.Source.ContainsValue(dataSourceName, TableauConstants.CaseSensitiveStringComparer))
+                    if (item.Target.ContainsValue(dataSourceName, SeldavexConstants.CaseSensitiveStringComparer) ||
+                        item.Source.ContainsValue(dataSourceName, SeldavexConstants.CaseSensitiveStringComparer))
                         yield return item;
                 }
             }

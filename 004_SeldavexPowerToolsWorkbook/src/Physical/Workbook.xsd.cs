@@ -2,7 +2,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     
     
 
-public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, global::System.IDisposable, Seldavex.PowerTools.Workbook.IStyleLocalTypeContainer<Seldavex.PowerTools.Workbook.Physical.StylesheetStyle>, Seldavex.PowerTools.Workbook.ISeldavexFileRootElement
+public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, global::System.IDisposable, Seldavex.PowerTools.Workbook.Physical.IStyleLocalTypeContainer<Seldavex.PowerTools.Workbook.Physical.StylesheetStyle>, Seldavex.PowerTools.Workbook.ISeldavexFileRootElement
     {
 
         public partial class ReferencedExtensionsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {

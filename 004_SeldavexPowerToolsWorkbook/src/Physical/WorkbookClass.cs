@@ -3,7 +3,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     /// <summary>
     /// There are no comments for Workbook in the schema.
     /// </summary>
-    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, global::System.IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ITableauFileRootElement
+    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, global::System.IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ISeldavexFileRootElement
     {
         /// <summary>
         /// There are no comments for ActionsLocalType in the schema.

@@ -8,7 +8,6 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
 using global::Xml.Schema.Linq;
-using Seldavex.PowerTools.Workbook.Core.Versioning;
 
 namespace Seldavex.PowerTools.Workbook.Physical {
 	[GeneratedCode("XMLToXSDOptimal.exe", "2017.2"), EditorBrowsable(EditorBrowsableState.Never)]

@@ -14,7 +14,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     public partial class WorkbookDataSources : XTypedElement, IXMetaData
     {
         
-        public partial class DataSourceLocalType : XTypedElement, ITableauFileRootElement, IXMetaData
+        public partial class DataSourceLocalType : XTypedElement, ISeldavexFileRootElement, IXMetaData
         {
             
             public partial class DimensionLocalType : XTypedElement, IXMetaData

@@ -7,22 +7,21 @@ using System.Xml.Linq;
 using global::Xml.Schema.Linq;
 using System.CodeDom.Compiler;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
-using Seldavex.PowerTools.Workbook.Core.Versioning;
 
 namespace Seldavex.PowerTools.Workbook.Physical {
-	[GeneratedCode("XMLToXSDOptimal.exe", "2017.2"), EditorBrowsable(EditorBrowsableState.Never)]
+
 	public partial class WorkbookDataSources : XTypedElement, IXMetaData
 	{
 			
-		[GeneratedCode("XMLToXSDOptimal.exe", "2017.2"), EditorBrowsable(EditorBrowsableState.Never)]
+
 		public partial class DataSourceLocalType : XTypedElement, ISeldavexFileRootElement, IXMetaData
 		{
 					
-			[GeneratedCode("XMLToXSDOptimal.exe", "2017.2"), EditorBrowsable(EditorBrowsableState.Never)]
+
 			public partial class ActionsLocalType : XTypedElement, IXMetaData
 			{
 								
-				[GeneratedCode("XMLToXSDOptimal.exe", "2017.2"), EditorBrowsable(EditorBrowsableState.Never)]
+
 				public class ActionLocalType : XTypedElement, IXMetaData
 				{
 					[DebuggerBrowsable(DebuggerBrowsableState.Never)]

@@ -2,7 +2,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 {
     public partial class WorkbookDataSources : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
     {
-            public partial class DataSourceLocalType : global::Xml.Schema.Linq.XTypedElement, ITableauFileRootElement, global::Xml.Schema.Linq.IXMetaData
+            public partial class DataSourceLocalType : global::Xml.Schema.Linq.XTypedElement, ISeldavexFileRootElement, global::Xml.Schema.Linq.IXMetaData
             {
         
                 public partial class ExtractLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData

@@ -2,7 +2,6 @@ namespace Seldavex.PowerTools.Workbook.Physical
 {
     using XTypedElement=global::Xml.Schema.Linq.XTypedElement;
     using XTypedServices=global::Xml.Schema.Linq.XTypedServices;
-    using XTypedList=global::Xml.Schema.Linq.XTypedList;
     using System;
     using System.Linq;
     using System.Xml;

@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     /// There are no comments for WorkbookDataSources in the schema.
     /// </summary>
     public partial class WorkbookDataSources : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
-        public partial class DataSourceLocalType : global::Xml.Schema.Linq.XTypedElement, ITableauFileRootElement, global::Xml.Schema.Linq.IXMetaData {
+        public partial class DataSourceLocalType : global::Xml.Schema.Linq.XTypedElement, ISeldavexFileRootElement, global::Xml.Schema.Linq.IXMetaData {
             public partial class ExplainabilityLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 public partial class ExplainabilityFieldLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                     [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]

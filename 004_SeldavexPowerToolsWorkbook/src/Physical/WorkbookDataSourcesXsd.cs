@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 {
     public partial class WorkbookDataSources
     {
-        public partial class DataSourceLocalType : ITableauFileRootElement
+        public partial class DataSourceLocalType : ISeldavexFileRootElement
         {
             public partial class ObjectGraphLocalType
             {

@@ -31,12 +31,6 @@ namespace Seldavex.PowerTools.Workbook.Physical
 							public partial class ReferenceLineLocalType : XTypedElement, IXMetaData
 							{
 								
-								public XFeatureFlagTypedAttributeList<string> Type
-								{
-									get;
-									set;
-								}
-
 								[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 								private XFeatureFlagTypedElementList<ReferenceLineValueLocalType> _referenceLineValueElements;
 								

@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
     public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, global::System.IDisposable
         , Seldavex.PowerTools.Workbook.Physical.IStyleLocalTypeContainer<Seldavex.PowerTools.Workbook.Physical.StylesheetStyle>
-        , Seldavex.PowerTools.Workbook.Physical.ITableauFileRootElement
+        , Seldavex.PowerTools.Workbook.ISeldavexFileRootElement
     {
         public partial class WorksheetsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
         {

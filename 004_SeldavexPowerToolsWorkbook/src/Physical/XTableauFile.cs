@@ -197,7 +197,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
 			// A product version outside the supported schema set is rejected before the full
 			// document is built, unless the load options allow unknown versions.
-			if (!TableauXmlSchemaFactory.IsSupportedProductVersion(productVersion) && !options.AllowUnknownProductVersions)
+			if (!SeldavexXmlSchemaFactory.IsSupportedProductVersion(productVersion) && !options.AllowUnknownProductVersions)
 			{
 				throw new FeatureNotSupportedException(productVersion.GetProductVersionString(), versionInfo.BuildVersion);
 			}

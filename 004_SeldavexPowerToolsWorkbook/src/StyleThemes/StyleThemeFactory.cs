@@ -20,9 +20,9 @@ internal static class StyleThemeFactory
             // we have three choices in Tableau 8.x
             return theme switch
             {
-                WorkbookTheme.Default => Tableau8DefaultTheme.Instance,
-                WorkbookTheme.Classic => Tableau8ClassicTheme.Instance,
-                WorkbookTheme.Modern => Tableau8ModernTheme.Instance,
+                WorkbookTheme.Default => Seldavex8DefaultTheme.Instance,
+                WorkbookTheme.Classic => Seldavex8ClassicTheme.Instance,
+                WorkbookTheme.Modern => Seldavex8ModernTheme.Instance,
                 _ => null
             };
         }
@@ -32,9 +32,9 @@ internal static class StyleThemeFactory
         return theme switch
         {
             WorkbookTheme.Default => Tableau10DefaultTheme.Instance,
-            WorkbookTheme.Classic => Tableau8ClassicTheme.Instance,
-            WorkbookTheme.Modern => Tableau8ModernTheme.Instance,
-            WorkbookTheme.Previous => Tableau8DefaultTheme.Instance,
+            WorkbookTheme.Classic => Seldavex8ClassicTheme.Instance,
+            WorkbookTheme.Modern => Seldavex8ModernTheme.Instance,
+            WorkbookTheme.Previous => Seldavex8DefaultTheme.Instance,
             _ => null // this should never be hit
         };
     }

@@ -63,11 +63,11 @@ namespace Seldavex.PowerTools.Workbook.Validation
             new ObsoleteWindowClassInfo(
                 WindowClass.DashboardPane,
                 TableauProductVersion.v9_0,
-                "Use the " + WindowClass.Schema.GetTableauValue() + " window class instead."),
+                "Use the " + WindowClass.Schema.GetSeldavexValue() + " window class instead."),
             new ObsoleteWindowClassInfo(
                 WindowClass.HiddenWorksheet,
                 TableauProductVersion.v9_0,
-                "Use the " + WindowClass.Worksheet.GetTableauValue() + " window class instead."),
+                "Use the " + WindowClass.Worksheet.GetSeldavexValue() + " window class instead."),
             new ObsoleteWindowClassInfo(
                 WindowClass.Schema,
                 TableauProductVersion.v9_1,
@@ -103,7 +103,7 @@ namespace Seldavex.PowerTools.Workbook.Validation
                 // The message names the target version, not ObsoleteVersion, so checking at v9_1
                 // reports "starting in Tableau" with the 9.1 name even for classes obsolete since
                 // 9.0.
-                string msg = @class.GetTableauValue() + " windows are obsolete starting in Tableau " + version.GetDisplayName() + ".";
+                string msg = @class.GetSeldavexValue() + " windows are obsolete starting in Tableau " + version.GetDisplayName() + ".";
                 if (!string.IsNullOrEmpty(this.Recommendation))
                     msg += " " + this.Recommendation;
 
@@ -111,7 +111,7 @@ namespace Seldavex.PowerTools.Workbook.Validation
                 // its class are named first.
                 return string.IsNullOrEmpty(windowName)
                     ? Error(msg, null)
-                    : Error("Window \"" + windowName + "\" uses the " + @class.GetTableauValue() + " window class. " + msg);
+                    : Error("Window \"" + windowName + "\" uses the " + @class.GetSeldavexValue() + " window class. " + msg);
             }
         }
     }

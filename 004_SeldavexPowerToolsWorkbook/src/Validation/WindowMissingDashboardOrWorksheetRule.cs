@@ -26,7 +26,7 @@ namespace Seldavex.PowerTools.Workbook.Validation
             var sheets = new HashSet<string>(
                 workbook.GetDashboards()
                     .SelectMany(x => x.Name.NonEmptyAttributeValues().Distinct()),
-                TableauConstants.CaseSensitiveStringComparer);
+                SeldavexConstants.CaseSensitiveStringComparer);
             // UnionWith reuses the set's case-sensitive comparer, so worksheet names follow the
             // same matching as dashboard names.
             sheets.UnionWith(workbook.GetWorksheets().SelectMany(w => w.Name.NonEmptyAttributeValues()).Distinct());
@@ -34,7 +34,7 @@ namespace Seldavex.PowerTools.Workbook.Validation
             foreach (Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType.WindowLocalType window in windows)
             {
                 // check only window classes that "require" sheet existance
-                if (window.Class.NonEmptyAttributeValues().Any(cls => SHEET_WINDOW_CLASSES.Contains(cls, TableauConstants.CaseInsensitiveStringComparer)))
+                if (window.Class.NonEmptyAttributeValues().Any(cls => SHEET_WINDOW_CLASSES.Contains(cls, SeldavexConstants.CaseInsensitiveStringComparer)))
                 {
                     // One matching name among the window's non-empty names is enough, and a window
                     // with no non-empty name always warns.
@@ -47,8 +47,8 @@ namespace Seldavex.PowerTools.Workbook.Validation
         }
 
         private static readonly string[] SHEET_WINDOW_CLASSES = {
-            WindowClass.Dashboard.GetTableauValue(),
-            WindowClass.Worksheet.GetTableauValue()
+            WindowClass.Dashboard.GetSeldavexValue(),
+            WindowClass.Worksheet.GetSeldavexValue()
         };
     }
 }

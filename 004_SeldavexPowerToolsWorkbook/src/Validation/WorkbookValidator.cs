@@ -15,7 +15,7 @@ namespace Seldavex.PowerTools.Workbook.Validation
     {
         public static IEnumerable<TableauValidationResult> Validate(Seldavex.PowerTools.Workbook.Physical.Workbook workbook, TableauProductVersion productVersion)
         {
-            XmlSchemaSet xmlSchemaSet = TableauXmlSchemaFactory.GetXmlSchemaSet(productVersion);
+            XmlSchemaSet xmlSchemaSet = SeldavexXmlSchemaFactory.GetXmlSchemaSet(productVersion);
             // Versions with no schema set return no results instead of failing.
             if (xmlSchemaSet == null)
                 return Enumerable.Empty<TableauValidationResult>();

@@ -22,12 +22,12 @@ internal abstract class RelationHelper
     {
         // Groups table relations by name so one logical table yields one group across all
         // connections.
-        var relations = Connection.Connections.SelectMany(conn => conn.GetAllRelations().Where(x => x.Type.ContainsValue("table", TableauConstants.CaseSensitiveStringComparer))).GroupBy(x => x.Name.DefaultNonEmptyValue());
+        var relations = Connection.Connections.SelectMany(conn => conn.GetAllRelations().Where(x => x.Type.ContainsValue("table", SeldavexConstants.CaseSensitiveStringComparer))).GroupBy(x => x.Name.DefaultNonEmptyValue());
         // With named connections, only groups with at least one relation bound to this
         // connection's name are kept.
         if (!Connection.NamedConnections.IsNullOrEmpty())
         {
-            relations = relations.Where(rg => rg.Any(r => r.Connection.ContainsValue(Connection.NamedConnectionName, TableauConstants.CaseSensitiveStringComparer)));
+            relations = relations.Where(rg => rg.Any(r => r.Connection.ContainsValue(Connection.NamedConnectionName, SeldavexConstants.CaseSensitiveStringComparer)));
         }
         return relations;
     }

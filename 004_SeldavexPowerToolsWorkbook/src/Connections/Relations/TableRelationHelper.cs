@@ -59,7 +59,7 @@ internal sealed class TableRelationHelper<TRelation> : RelationHelper, ITableSpe
         }
         // Table type is matched case-insensitively here, but case-sensitively in the connection
         // relation lookup.
-        if (!relation.Type.ContainsValue("table", TableauConstants.CaseInsensitiveStringComparer))
+        if (!relation.Type.ContainsValue("table", SeldavexConstants.CaseInsensitiveStringComparer))
         {
             return;
         }

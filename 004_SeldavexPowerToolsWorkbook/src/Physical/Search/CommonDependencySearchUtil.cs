@@ -261,7 +261,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
                 {
                     // The parameters pseudo data source is matched by exact ordinal comparison.
                     // Its columns are reported as parameters rather than as columns.
-                    var isParameter = TableauConstants.ParametersName.Equals(dsName, StringComparison.Ordinal);
+                    var isParameter = SeldavexConstants.ParametersName.Equals(dsName, StringComparison.Ordinal);
 
                     // The column and column-instance children are walked only when the constructor
                     // flag is set. The data source name below is reported whatever the flag says.
@@ -428,7 +428,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
                 // Alias keys are searched only on the measure-names column, whose keys can hold
                 // qualified references. The comparison is case sensitive, and aliases on other
                 // columns are ignored.
-                if (colIdComponents.ContainsValue("[:Measure Names]", TableauConstants.CaseSensitiveStringComparer))
+                if (colIdComponents.ContainsValue("[:Measure Names]", SeldavexConstants.CaseSensitiveStringComparer))
                 {
                     if (xcol.Aliases != null)
                     {
@@ -554,12 +554,12 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
                             // end marker and at least one character between them. If both markers
                             // were one character long, values shorter than 3 characters would be
                             // skipped.
-                            if (attrValue.Length >= TableauConstants.VariableBegin.Length + TableauConstants.VariableEnd.Length + 1)
+                            if (attrValue.Length >= SeldavexConstants.VariableBegin.Length + SeldavexConstants.VariableEnd.Length + 1)
                             {
                                 // Takes the text between the markers. For a 10-character value
                                 // with one-character markers, this is the substring starting at
                                 // index 1 with length 8.
-                                attrValue = attrValue.Substring(TableauConstants.VariableBegin.Length, attrValue.Length - TableauConstants.VariableBegin.Length - TableauConstants.VariableEnd.Length);
+                                attrValue = attrValue.Substring(SeldavexConstants.VariableBegin.Length, attrValue.Length - SeldavexConstants.VariableBegin.Length - SeldavexConstants.VariableEnd.Length);
                                 var reference = new ColumnReferenceString(attrValue, false);
                                 if (reference.IsValid)
                                 {
@@ -577,7 +577,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
                                         // The replacement is rebuilt with the same markers that
                                         // were stripped, so it can be compared directly with the
                                         // attribute's current value.
-                                        var replaced = TableauConstants.VariableBegin + newId.ToString() + TableauConstants.VariableEnd;
+                                        var replaced = SeldavexConstants.VariableBegin + newId.ToString() + SeldavexConstants.VariableEnd;
                                         if (replaced != attr.Value)
                                         {
                                             // The first and last characters of the full value are
@@ -1158,7 +1158,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
             {
                 // Columns under the parameters pseudo data source are reported as parameters, with
                 // brackets. Their data source name is never reported.
-                if (Object.Equals(dsName, TableauConstants.ParametersName))
+                if (Object.Equals(dsName, SeldavexConstants.ParametersName))
                 {
                     if (dataSource.Column != null)
                     {
@@ -1851,7 +1851,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
                     {
                         using (_context.PushDataSourceIfAvailable(dsName))
                         {
-                            var isParameter = TableauConstants.ParametersName.Equals(dsName, StringComparison.Ordinal);
+                            var isParameter = SeldavexConstants.ParametersName.Equals(dsName, StringComparison.Ordinal);
 
                             if (dsd.Column != null)
                             {
@@ -1908,7 +1908,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
                     // This uses the case-sensitive comparer, whereas the dependency paths use an
                     // ordinal comparison. Both decide whether a name is the parameters pseudo data
                     // source.
-                    var isParameterDs = TableauConstants.CaseSensitiveStringComparer.Equals(xdsName, TableauConstants.ParametersName);
+                    var isParameterDs = SeldavexConstants.CaseSensitiveStringComparer.Equals(xdsName, SeldavexConstants.ParametersName);
                     if (!isParameterDs)
                     {
                         // An empty column name with DataSourceOnly makes this match renames of the
@@ -1937,7 +1937,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
                             // Relations whose type contains the value text hold custom SQL as
                             // their element body. Parameter references inside the SQL are found
                             // with a regular expression rather than the formula parser.
-                            foreach (var customSqlConn in conn.GetAllRelations().Where(x => x.Type.ContainsValue("text", TableauConstants.CaseSensitiveStringComparer)))
+                            foreach (var customSqlConn in conn.GetAllRelations().Where(x => x.Type.ContainsValue("text", SeldavexConstants.CaseSensitiveStringComparer)))
                             {
                                 bool replaced = false;
                                 var customSql = customSqlConn.Untyped.Value;
@@ -1954,7 +1954,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
                                         // paramName. The name is qualified with the parameters
                                         // pseudo data source before detection.
                                         var paramName = match.Groups["paramName"].Captures[0].Value;
-                                        _search.DetectParameter(new ColumnReferenceString(TableauConstants.ParametersName, paramName), replacement =>
+                                        _search.DetectParameter(new ColumnReferenceString(SeldavexConstants.ParametersName, paramName), replacement =>
                                         {
                                             customSql = customSql.Remove(match.Index, match.Length);
                                             // The whole match is swapped for the replacement
@@ -2101,7 +2101,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
                         {
                             foreach (var relation in relations.FindRelationshipsInvolving(xdsName))
                             {
-                                if (relation.Target.ContainsValue(xdsName, TableauConstants.CaseSensitiveStringComparer))
+                                if (relation.Target.ContainsValue(xdsName, SeldavexConstants.CaseSensitiveStringComparer))
                                 {
                                     // When this data source is a relationship's target, a rename
                                     // is applied through ChangeDataSourceRelationshipSource, and
@@ -2110,7 +2110,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
                                     // if the search supplies a replacement.
                                     _search.DetectDataSource(DataSourceReferenceString.DataSource(xdsName), replacement => ChangeDataSourceRelationshipSource(relations, relation, replacement.DataSourceName), DataSourceColumnFoundMode.DataSourceAndColumn);
                                 }
-                                else if (relation.Source.ContainsValue(xdsName, TableauConstants.CaseSensitiveStringComparer))
+                                else if (relation.Source.ContainsValue(xdsName, SeldavexConstants.CaseSensitiveStringComparer))
                                 {
                                     _search.DetectDataSource(DataSourceReferenceString.DataSource(xdsName), replacement => ChangeDataSourceRelationshipTarget(relations, relation, replacement.DataSourceName), DataSourceColumnFoundMode.DataSourceAndColumn);
                                 }
@@ -2248,7 +2248,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
             foreach (var relation in collection.DataSourceRelationship)
             {
                 if (relation == excludedRelationship) continue;
-                if (relation.Source.ContainsValue(dataSourceName, TableauConstants.CaseSensitiveStringComparer) || relation.Target.ContainsValue(dataSourceName, TableauConstants.CaseSensitiveStringComparer))
+                if (relation.Source.ContainsValue(dataSourceName, SeldavexConstants.CaseSensitiveStringComparer) || relation.Target.ContainsValue(dataSourceName, SeldavexConstants.CaseSensitiveStringComparer))
                 {
                     return true;
                 }

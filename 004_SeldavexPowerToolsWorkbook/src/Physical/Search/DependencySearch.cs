@@ -213,7 +213,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
                             ActionFound(this, args);
                             var replacementName = args.ReplacementActionName;
                             if (replacementName != null &&
-                                !TableauConstants.CaseSensitiveStringComparer.Equals(replacementName, actionName))
+                                !SeldavexConstants.CaseSensitiveStringComparer.Equals(replacementName, actionName))
                             {
                                 replacement = new ReplacementAction(replacementName);
                             }
@@ -224,7 +224,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
                         ActionFound(this, args);
                         var replacementName = args.ReplacementActionName;
                         if (replacementName != null &&
-                            !TableauConstants.CaseSensitiveStringComparer.Equals(replacementName, actionName))
+                            !SeldavexConstants.CaseSensitiveStringComparer.Equals(replacementName, actionName))
                         {
                             replacement = new ReplacementAction(replacementName);
                         }
@@ -419,7 +419,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
                             // When several declarations match, the last one whose listener gives a
                             // real rename wins.
                             if (replacementDatasource != null &&
-                                !TableauConstants.CaseSensitiveStringComparer.Equals(replacementDatasource,
+                                !SeldavexConstants.CaseSensitiveStringComparer.Equals(replacementDatasource,
                                     id.DataSourceName))
                             {
                                 replacementDsName = replacementDatasource;

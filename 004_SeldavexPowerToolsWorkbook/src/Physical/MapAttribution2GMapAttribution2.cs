@@ -31,17 +31,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
     /// </summary>
     public class MapAttribution2GMapAttribution2 : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _copyrightStringAttributes;
         
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _copyrightUrlAttributes;
         
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         private Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> _shortCopyrightStringAttributes;
@@ -120,8 +117,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Design", "CA1062")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1808")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-        [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "copyright-string", AttributeFormDefault = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
+        [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "copyright-string", Form = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
         [global::System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         public Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> CopyrightString {
@@ -143,7 +139,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         this._copyrightStringAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("copyright-string", ""), global::System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._copyrightStringAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._copyrightStringAttributes, value);
                     }
                 }
             }
@@ -181,8 +177,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Design", "CA1062")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1808")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-        [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "copyright-url", AttributeFormDefault = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
+        [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "copyright-url", Form = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
         [global::System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         public Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> CopyrightUrl {
@@ -204,7 +199,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         this._copyrightUrlAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("copyright-url", ""), global::System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._copyrightUrlAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._copyrightUrlAttributes, value);
                     }
                 }
             }
@@ -242,8 +237,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Design", "CA1062")]
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1808")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-        [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "short-copyright-string", AttributeFormDefault = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
+        [global::System.Xml.Serialization.XmlAttributeAttribute(AttributeName = "short-copyright-string", Form = global::System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "string")]
         [global::System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         public Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string> ShortCopyrightString {
@@ -265,7 +259,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         this._shortCopyrightStringAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<string>.Initialize(this, value, global::System.Xml.Linq.XName.Get("short-copyright-string", ""), global::System.Xml.Schema.XmlTypeCode.String);
                     }
                     else {
-                        Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._shortCopyrightStringAttributes, value);
+                        global::Xml.Schema.Linq.XTypedServices.SetList<Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttribute<string>>(this._shortCopyrightStringAttributes, value);
                     }
                 }
             }
@@ -307,7 +301,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd2code++", "13.1.0.0")]
         global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
-            return Xml.Schema.Linq.ContentModelEntity.Default;
+            return global::Xml.Schema.Linq.ContentModelEntity.Default;
         }
     }
 }

@@ -5,11 +5,10 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 	using System.Collections;
 	using System.Xml.Serialization;
 	using System;
-	using Xml.Schema.Linq;
-	using Xml.Schema.Linq.CodeGen;
+	using global::Xml.Schema.Linq;
 	using System.Collections.Generic;
 
-	public partial class Workbook : XTypedElement, IXMetaData, ITableauFileRootElement, IStyleLocalTypeContainer<StylesheetStyle>, IDisposable {
+	public partial class Workbook : XTypedElement, IXMetaData, ISeldavexFileRootElement, IStyleLocalTypeContainer<StylesheetStyle>, IDisposable {
 		public partial class WorksheetsLocalType : XTypedElement, IXMetaData {
 			public partial class WorksheetLocalType : XTypedElement, IXMetaData {
 				public partial class TableLocalType : XTypedElement, IXMetaData, IStyleLocalTypeContainer<StylesheetStyle> {

@@ -84,7 +84,7 @@ namespace Seldavex.PowerTools.SimpleSchemaV2
             if (parent.Elements == null)
                 return null;
 
-            return parent.Elements.ByName(localName, namespaceUri);
+            return parent.Elements.Element(localName, namespaceUri);
         }
 
         public static SSElement Element(this IEnumerable<SSElement> collection, string localName, string namespaceUri = null)
@@ -102,7 +102,7 @@ namespace Seldavex.PowerTools.SimpleSchemaV2
             if (parent.Attributes == null)
                 return null;
 
-            return parent.Attributes.ByName(localName, namespaceUri);
+            return parent.Attributes.Attribute(localName, namespaceUri);
         }
 
         public static SSAttribute Attribute(this IEnumerable<SSAttribute> collection, string localName, string namespaceUri = null)

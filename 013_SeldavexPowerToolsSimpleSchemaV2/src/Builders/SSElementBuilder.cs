@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.SimpleSchemaV2.Builders
 
         public SSElementBuilder() : base(new SSElement())
         {
-            _el = (SSElement)Element;
+            _el = (SSElement)base.Element;
         }
 
         public SSElementBuilder LocalName(string name)

@@ -5,8 +5,6 @@ using System.Xml;
 using System.Xml.Schema;
 using Seldavex.PowerTools.SimpleSchemaV2.Builders;
 using Seldavex.PowerTools.SimpleSchemaV2.FeatureFlags;
-using Seldavex.PowerTools.SimpleSchemaV2.Xsd.Exceptions;
-using Seldavex.PowerTools.SimpleSchemaV2.Xsd.Extensions;
 
 namespace Seldavex.PowerTools.SimpleSchemaV2.Xsd
 {

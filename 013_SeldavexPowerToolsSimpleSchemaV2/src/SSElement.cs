@@ -38,7 +38,16 @@ namespace Seldavex.PowerTools.SimpleSchemaV2
             NamespaceUri = reader.NamespaceURI;
         }
 
-        public string FragmentName { get; set; }
+        private string _fragmentName = String.Empty;
+
+        /// <summary>
+        /// Name of the fragment this element points at; empty (never null) when it has none.
+        /// </summary>
+        public string FragmentName
+        {
+            get { return _fragmentName; }
+            set { _fragmentName = value ?? String.Empty; }
+        }
 
         public bool IsMultiple { get; set; }
 

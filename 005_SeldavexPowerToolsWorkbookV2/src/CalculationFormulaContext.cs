@@ -46,7 +46,7 @@ namespace Seldavex.PowerTools.Workbook.V2
       }
       else if (_dataSource.ParentDataSourceFile.DataSource != null)
       {
-        ds = TableauConstants.CaseSensitiveStringComparer.Equals(_dataSource.ParentDataSourceFile.DataSource.Name,
+        ds = SeldavexConstants.CaseSensitiveStringComparer.Equals(_dataSource.ParentDataSourceFile.DataSource.Name,
           columnRef.DataSourceName)
           ? _dataSource.ParentDataSourceFile.DataSource
           : null;

@@ -92,7 +92,7 @@ namespace Seldavex.PowerTools.Workbook.V2
                 {
                     foreach (var n in r.LocalType)
                     {
-                        var t = n.TypedValue.ParseTableauValue<FieldDataType>(FieldDataType.Unknown);
+                        var t = n.TypedValue.ParseSeldavexValue<FieldDataType>(FieldDataType.Unknown);
                         if (t != FieldDataType.Unknown)
                             return t;
                     }

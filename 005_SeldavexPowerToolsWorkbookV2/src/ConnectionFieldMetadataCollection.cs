@@ -60,7 +60,7 @@ namespace Seldavex.PowerTools.Workbook.V2
     private IEnumerable<DataConnection.MetadataRecordsLocalType.MetadataRecordLocalType> GetMetadataRecords()
     {
       return _dataSource.Raw.SelectMany(ds => ds.Connection).SelectMany(c => c.MetadataRecords).SelectMany(m => m.MetadataRecord)
-        .Where(mr => metadataRecordClasses.Any(cl => mr.Class.ContainsValue(cl, TableauConstants.CaseSensitiveStringComparer)) &&
+        .Where(mr => metadataRecordClasses.Any(cl => mr.Class.ContainsValue(cl, SeldavexConstants.CaseSensitiveStringComparer)) &&
                      mr.LocalName?.Any(ln => ln?.TypedValue != null) == true);
     }
 

@@ -74,7 +74,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             // Names compare case-insensitively; the first match wins, so a device layout named
             // "Default" is shadowed by the default layout.
             return this.FirstOrDefault(
-                x => TableauConstants.CaseInsensitiveStringComparer.Equals(x.Name, name));
+                x => SeldavexConstants.CaseInsensitiveStringComparer.Equals(x.Name, name));
         }
 
         IEnumerator IEnumerable.GetEnumerator()

@@ -28,7 +28,7 @@ namespace Seldavex.PowerTools.Workbook.V2
                             return LayoutFlowDirection.Horizontal;
                         case DashboardZoneType.FlowLayoutContainer:
                             // A flow container takes its direction from the param value.
-                            return this.RawParam.ParseTableauValue<LayoutFlowDirection>();
+                            return this.RawParam.ParseSeldavexValue<LayoutFlowDirection>();
                     }
                 }
 

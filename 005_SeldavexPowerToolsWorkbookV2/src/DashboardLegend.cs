@@ -102,7 +102,7 @@ namespace Seldavex.PowerTools.Workbook.V2
     /// </summary>
     internal class DashboardLegendFormattedText : DashboardStyleFormattedText<IDashboardLegend>
     {
-        private static readonly string _legendTitleTextElementName = StyleRuleElement.LegendInner.GetTableauValue();
+        private static readonly string _legendTitleTextElementName = StyleRuleElement.LegendInner.GetSeldavexValue();
 
         public DashboardLegendFormattedText(
             IFormattedTextStringRenderer renderer,

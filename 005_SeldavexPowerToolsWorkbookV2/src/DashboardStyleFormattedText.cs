@@ -30,7 +30,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             _implicitDefaultText = implicitDefaultText;
             // Resolved once here, so derived classes must return StyleElement without depending on
             // their own constructor state.
-            _styleElementName = this.StyleElement.GetTableauValue();
+            _styleElementName = this.StyleElement.GetSeldavexValue();
         }
 
         protected abstract StyleRuleElement StyleElement { get; }
@@ -135,7 +135,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             // otherwise add the style elements
             var format1 = new StylesheetStyle.StyleRuleLocalType.FormatLocalType();
             format1.Attr.SetSingleValue(
-                this.StyleAttribute.GetTableauValue());
+                this.StyleAttribute.GetSeldavexValue());
             format1.Value.SetSingleValue(FormattedText.GetStringContent(ft));
             format1.FormattedText = new Physical.FormattedText[] { (Physical.FormattedText)ft.Clone() };
             // The field ties this format back to the zone on later reads; a null param leaves it

@@ -12,56 +12,56 @@ namespace Seldavex.PowerTools.Workbook.V2
     public enum DashboardZoneType
     {
         [Display(Name = "Basic Layout Container")]
-        [TableauValue("layout-basic")]
+        [SeldavexValue("layout-basic")]
         BasicLayoutContainer,
 
-        [TableauValue("empty")]
+        [SeldavexValue("empty")]
         Blank,
 
-        [TableauValue("filter")]
+        [SeldavexValue("filter")]
         Filter,
 
         [Display(Name = "Flow Layout Container")]
-        [TableauValue("layout-flow")]
+        [SeldavexValue("layout-flow")]
         FlowLayoutContainer,
 
-        [TableauValue("highlighter")]
+        [SeldavexValue("highlighter")]
         Highlighter,
 
-        [TableauValue("bitmap")]
+        [SeldavexValue("bitmap")]
         Image,
 
         [Display(Name = "Color Legend")]
-        [TableauValue("color")]
+        [SeldavexValue("color")]
         ColorLegend,
 
         [Display(Name = "Shape Legend")]
-        [TableauValue("shape")]
+        [SeldavexValue("shape")]
         ShapeLegend,
 
         [Display(Name = "Size Legend")]
-        [TableauValue("size")]
+        [SeldavexValue("size")]
         SizeLegend,
 
         [Display(Name = "Parameter Control")]
-        [TableauValue("paramctrl")]
+        [SeldavexValue("paramctrl")]
         ParameterControl,
 
-        [TableauValue("text")]
+        [SeldavexValue("text")]
         Text,
 
         [Display(Name = "Dashboard Title")]
-        [TableauValue("title")]
+        [SeldavexValue("title")]
         DashboardTitle,
 
         [Display(Name = "Web Page")]
-        [TableauValue("web")]
+        [SeldavexValue("web")]
         WebPage,
 
         /// <summary>
         /// Worksheet zones carry no type string; a zone without a type attribute maps here.
         /// </summary>
-        [TableauValue(null)]
+        [SeldavexValue(null)]
         Worksheet
     }
 }

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Seldavex.PowerTools.Workbook.Physical;
-using Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
+using static Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
 using Seldavex.PowerTools.Workbook.V2.Archive;
 using Seldavex.PowerTools.Workbook.V2.DataConnectivity;
 

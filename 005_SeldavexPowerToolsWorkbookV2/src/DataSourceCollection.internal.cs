@@ -65,7 +65,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             // name so each source is yielded once even when it appears in several sets.
             return _workbook.DataSources
                 .SelectMany(ds => ds.DataSource)
-                .Where(ds => !ds.Name.ContainsValue("Parameters", TableauConstants.CaseSensitiveStringComparer))
+                .Where(ds => !ds.Name.ContainsValue("Parameters", SeldavexConstants.CaseSensitiveStringComparer))
                 .GroupBy(ds => ds.Name.DefaultNonEmptyValue())
                 .Select(CreateInstance)
                 .GetEnumerator();
@@ -97,12 +97,12 @@ namespace Seldavex.PowerTools.Workbook.V2
 
             // Names or captions containing "Parameters" are rejected because the collection treats
             // such sources as reserved and hides them from enumeration.
-            if (dataSource.Name.ContainsValue("Parameters", TableauConstants.CaseSensitiveStringComparer))
+            if (dataSource.Name.ContainsValue("Parameters", SeldavexConstants.CaseSensitiveStringComparer))
             {
                 throw new ArgumentException($"Data Source name '{dataSource.Name}' is reserved and cannot be used.");
             }
 
-            if(dataSource.Caption.ContainsValue("Parameters", TableauConstants.CaseSensitiveStringComparer))
+            if(dataSource.Caption.ContainsValue("Parameters", SeldavexConstants.CaseSensitiveStringComparer))
             {
                 throw new ArgumentException($"Data Source caption '{dataSource.Caption}' is reserved and cannot be used.");
             }

@@ -118,8 +118,8 @@ namespace Seldavex.PowerTools.Workbook.V2
                 return;
             }
 
-            // Non-null enums are stored in their GetTableauValue string form.
-            SetRawValue(prop, value.Value.GetTableauValue());
+            // Non-null enums are stored in their GetSeldavexValue string form.
+            SetRawValue(prop, value.Value.GetSeldavexValue());
         }
 
         public WorkbookAuthMode WorkbookAuthMode

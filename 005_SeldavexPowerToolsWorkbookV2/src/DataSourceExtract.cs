@@ -75,7 +75,7 @@ namespace Seldavex.PowerTools.Workbook.V2
                 {
                     foreach (var dataConnection in extractLocalType.Connection)
                     {
-                        dataConnection.Class.SetAllOrCreateSingle(value.GetTableauValue());
+                        dataConnection.Class.SetAllOrCreateSingle(value.GetSeldavexValue());
                     }
                 }
             }

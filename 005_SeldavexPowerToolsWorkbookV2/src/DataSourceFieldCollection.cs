@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Workbook.V2
     using System.Linq;
     using Seldavex.PowerTools.Workbook.Physical;
     using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
-    using Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
+    using static Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
 
     /// <summary>
     /// Lookups match on column names and captions and build a field from every column that matches,
@@ -35,13 +35,13 @@ namespace Seldavex.PowerTools.Workbook.V2
         public bool ContainsName(string name)
         {
             return GetColumns()
-                    .Any(x => x.Name.ContainsValue(name, TableauConstants.CaseSensitiveStringComparer));
+                    .Any(x => x.Name.ContainsValue(name, SeldavexConstants.CaseSensitiveStringComparer));
         }
 
         public IDataSourceField ByName(string name)
         {
             var columns = GetColumns()
-                            .Where(x => x.Name.ContainsValue(name, TableauConstants.CaseSensitiveStringComparer));
+                            .Where(x => x.Name.ContainsValue(name, SeldavexConstants.CaseSensitiveStringComparer));
             // Returns null rather than throwing when no column matches.
             if (columns.IsNullOrEmpty())
             {
@@ -79,7 +79,7 @@ namespace Seldavex.PowerTools.Workbook.V2
                 () =>
                 {
                     // Get all the names from the prefixed.
-                    var names = new HashSet<string>(TableauConstants.CaseSensitiveStringComparer);
+                    var names = new HashSet<string>(SeldavexConstants.CaseSensitiveStringComparer);
                     var columns = new List<Column>();
                     // Columns declared directly on the data source come first, and their names are
                     // recorded so that referenced columns with the same name are not added twice.

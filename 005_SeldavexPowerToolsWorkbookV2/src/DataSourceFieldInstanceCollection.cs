@@ -3,7 +3,7 @@ namespace Seldavex.PowerTools.Workbook.V2
     using System.Collections.Generic;
     using System.Linq;
     using Seldavex.PowerTools.Workbook.Physical;
-    using Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
+    using static Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
 
     /// <summary>
     /// Wraps the column instances of a data source in field instances.

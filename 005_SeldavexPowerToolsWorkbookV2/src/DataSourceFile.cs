@@ -11,7 +11,7 @@ using Seldavex.PowerTools.Globalization;
 using Seldavex.PowerTools.Helpers;
 using Seldavex.PowerTools.Workbook;
 using Seldavex.PowerTools.Workbook.Connections;
-using Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
+using static Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
 using Seldavex.PowerTools.Workbook.V2.Connections;
 
 namespace Seldavex.PowerTools.Workbook.V2
@@ -375,7 +375,7 @@ namespace Seldavex.PowerTools.Workbook.V2
                 throw new ArgumentException("stream must be writable", nameof(streamFunc));
             }
 
-            using (var writer = TableauFileHelpers.OpenXmlWriter(stream, false))
+            using (var writer = SeldavexFileHelpers.OpenXmlWriter(stream, false))
             {
                 // The root element is rebuilt by hand with the attributes below, and only its
                 // child nodes are copied from the raw XML.

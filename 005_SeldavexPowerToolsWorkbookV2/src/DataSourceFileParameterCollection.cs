@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Workbook.V2
     using System.Linq;
     using Seldavex.PowerTools.Workbook.Physical;
     using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
-    using Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
+    using static Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
 
     /// <summary>
     /// Parameters are read from the columns of the data source dependencies named "Parameters" in a
@@ -33,7 +33,7 @@ namespace Seldavex.PowerTools.Workbook.V2
         public IParameter ByName(string name)
         {
             var columns = GetColumns()
-                           .Where(x => x.Name.ContainsValue(name, TableauConstants.CaseSensitiveStringComparer));
+                           .Where(x => x.Name.ContainsValue(name, SeldavexConstants.CaseSensitiveStringComparer));
             if (columns.IsNullOrEmpty())
             {
                 return null;

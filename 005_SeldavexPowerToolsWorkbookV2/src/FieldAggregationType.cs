@@ -3,36 +3,36 @@ using System;
 namespace Seldavex.PowerTools.Workbook.V2
 {
     /// <summary>
-    /// Each member has two spellings: TableauValue as written in the file and CssValue in lower
+    /// Each member has two spellings: SeldavexValue as written in the file and CssValue in lower
     /// case; both must stay unique for the round trip to work.
     /// </summary>
     public enum FieldAggregationType
     {
-        [TableauValue("None")]
+        [SeldavexValue("None")]
         [CssValue("none")]
         None,
 
-        [TableauValue("Attribute")]
+        [SeldavexValue("Attribute")]
         [CssValue("attr")]
         Attribute,
 
-        [TableauValue("Avg")]
+        [SeldavexValue("Avg")]
         [CssValue("avg")]
         Avg,
 
-        [TableauValue("Collect")]
+        [SeldavexValue("Collect")]
         [CssValue("collect")]
         Collect,
 
-        [TableauValue("Count")]
+        [SeldavexValue("Count")]
         [CssValue("count")]
         Count,
 
-        [TableauValue("CountD")]
+        [SeldavexValue("CountD")]
         [CssValue("countd")]
         CountD,
 
-        [TableauValue("Day")]
+        [SeldavexValue("Day")]
         [CssValue("day")]
         Day,
 
@@ -40,130 +40,130 @@ namespace Seldavex.PowerTools.Workbook.V2
         /// The "-Trunc" members keep the full date up to that level, whereas plain Day, Month and
         /// so on give only the date part.
         /// </summary>
-        [TableauValue("Day-Trunc")]
+        [SeldavexValue("Day-Trunc")]
         [CssValue("day-trunc")]
         DayTruncated,
 
-        [TableauValue("Default")]
+        [SeldavexValue("Default")]
         [CssValue("default")]
         Default,
 
-        [TableauValue("Hour")]
+        [SeldavexValue("Hour")]
         [CssValue("hour")]
         Hour,
 
-        [TableauValue("Hour-Trunc")]
+        [SeldavexValue("Hour-Trunc")]
         [CssValue("hour-trunc")]
         HourTruncated,
 
-        [TableauValue("InOut")]
+        [SeldavexValue("InOut")]
         [CssValue("inout")]
         InOut,
 
-        [TableauValue("Max")]
+        [SeldavexValue("Max")]
         [CssValue("max")]
         Max,
 
         /// <summary>
         /// MDY and MY are date-level aggregations, not statistical ones.
         /// </summary>
-        [TableauValue("MDY")]
+        [SeldavexValue("MDY")]
         [CssValue("mdy")]
         MDY,
 
-        [TableauValue("Median")]
+        [SeldavexValue("Median")]
         [CssValue("median")]
         Median,
 
-        [TableauValue("Min")]
+        [SeldavexValue("Min")]
         [CssValue("min")]
         Min,
 
-        [TableauValue("Minute")]
+        [SeldavexValue("Minute")]
         [CssValue("minute")]
         Minute,
 
-        [TableauValue("Minute-Trunc")]
+        [SeldavexValue("Minute-Trunc")]
         [CssValue("minute-trunc")]
         MinuteTruncated,
 
-        [TableauValue("Month")]
+        [SeldavexValue("Month")]
         [CssValue("month")]
         Month,
 
-        [TableauValue("Month-Trunc")]
+        [SeldavexValue("Month-Trunc")]
         [CssValue("month-trunc")]
         MonthTruncated,
 
-        [TableauValue("MY")]
+        [SeldavexValue("MY")]
         [CssValue("my")]
         MY,
 
-        [TableauValue("Percentile")]
+        [SeldavexValue("Percentile")]
         [CssValue("percentile")]
         Percentile,
 
-        [TableauValue("Quarter")]
+        [SeldavexValue("Quarter")]
         [CssValue("quarter")]
         Quarter,
 
-        [TableauValue("Quarter-Trunc")]
+        [SeldavexValue("Quarter-Trunc")]
         [CssValue("quarter-trunc")]
         QuarterTruncated,
 
-        [TableauValue("Second")]
+        [SeldavexValue("Second")]
         [CssValue("second")]
         Second,
 
-        [TableauValue("Second-Trunc")]
+        [SeldavexValue("Second-Trunc")]
         [CssValue("second-trunc")]
         SecondTruncated,
 
-        [TableauValue("Stdev")]
+        [SeldavexValue("Stdev")]
         [CssValue("stdev")]
         Stdev,
 
-        [TableauValue("StdevP")]
+        [SeldavexValue("StdevP")]
         [CssValue("stdevp")]
         StdevP,
 
-        [TableauValue("Sum")]
+        [SeldavexValue("Sum")]
         [CssValue("sum")]
         Sum,
 
-        [TableauValue("SumXSqr")]
+        [SeldavexValue("SumXSqr")]
         [CssValue("sumxsqr")]
         SumXSqr,
 
-        [TableauValue("User")]
+        [SeldavexValue("User")]
         [CssValue("user")]
         User,
 
-        [TableauValue("Var")]
+        [SeldavexValue("Var")]
         [CssValue("var")]
         Var,
 
-        [TableauValue("VarP")]
+        [SeldavexValue("VarP")]
         [CssValue("varp")]
         VarP,
 
-        [TableauValue("Week")]
+        [SeldavexValue("Week")]
         [CssValue("week")]
         Week,
 
-        [TableauValue("Weekday")]
+        [SeldavexValue("Weekday")]
         [CssValue("weekday")]
         Weekday,
 
-        [TableauValue("Week-Trunc")]
+        [SeldavexValue("Week-Trunc")]
         [CssValue("week-trunc")]
         WeekTruncated,
 
-        [TableauValue("Year")]
+        [SeldavexValue("Year")]
         [CssValue("year")]
         Year,
 
-        [TableauValue("Year-Trunc")]
+        [SeldavexValue("Year-Trunc")]
         [CssValue("year-trunc")]
         YearTruncated,
     }

@@ -11,37 +11,37 @@ namespace Seldavex.PowerTools.Workbook.V2
         /// The field's data type is not known.
         /// This value might be inferred by a workbook file generator.
         /// </summary>
-        [TableauValue("unknown")]
+        [SeldavexValue("unknown")]
         Unknown,
 
         /// <summary>
         /// The file calls this type "real"; the member name does not match the stored string.
         /// </summary>
-        [TableauValue("real")]
+        [SeldavexValue("real")]
         Float,
 
-        [TableauValue("integer")]
+        [SeldavexValue("integer")]
         Integer,
 
-        [TableauValue("boolean")]
+        [SeldavexValue("boolean")]
         Boolean,
 
-        [TableauValue("string")]
+        [SeldavexValue("string")]
         String,
 
-        [TableauValue("date")]
+        [SeldavexValue("date")]
         Date,
 
-        [TableauValue("datetime")]
+        [SeldavexValue("datetime")]
         DateTime,
 
-        [TableauValue("spatial")]
+        [SeldavexValue("spatial")]
         Spatial,
 
         /// <summary>
         /// Indicates that the column contains a table calculation of the TUPLE type. Used only for Set calculated fields.
         /// </summary>
-        [TableauValue("tuple")]
+        [SeldavexValue("tuple")]
         Tuple
     }
 }

@@ -1,17 +1,17 @@
 namespace Seldavex.PowerTools.Workbook.V2
 {
     /// <summary>
-    /// Unknown has no TableauValue, so it stands for a role attribute that is absent or cannot be
+    /// Unknown has no SeldavexValue, so it stands for a role attribute that is absent or cannot be
     /// read.
     /// </summary>
     public enum FieldRoleType
     {
         Unknown,
 
-        [TableauValue("measure")]
+        [SeldavexValue("measure")]
         Measure,
 
-        [TableauValue("dimension")]
+        [SeldavexValue("dimension")]
         Dimension
     }
 }

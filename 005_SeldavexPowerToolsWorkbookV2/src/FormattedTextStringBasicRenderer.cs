@@ -42,7 +42,7 @@ namespace Seldavex.PowerTools.Workbook.V2
                 return text;
             }
 
-            var variableMap = new Dictionary<string, object>(Seldavex.PowerTools.TableauConstants.CaseInsensitiveStringComparer)
+            var variableMap = new Dictionary<string, object>(Seldavex.PowerTools.SeldavexConstants.CaseInsensitiveStringComparer)
             {
                 {"<Full Name>", _userName },
                 {"<User Name>", _userName},

@@ -100,7 +100,7 @@ namespace Seldavex.PowerTools.Workbook.V2
                 return text;
             }
 
-            var variableMap = new Dictionary<string, object>(Seldavex.PowerTools.TableauConstants.CaseInsensitiveStringComparer)
+            var variableMap = new Dictionary<string, object>(Seldavex.PowerTools.SeldavexConstants.CaseInsensitiveStringComparer)
             {
                 { @"<Sheet Name>", _sheet?.Name },
                 { @"<Workbook Name>", _workbookName},

@@ -1,4 +1,4 @@
-using Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
+using static Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
 using System;
 using System.Collections.Generic;
 using Seldavex.PowerTools.Workbook.Connections;

@@ -52,7 +52,7 @@ namespace Seldavex.PowerTools.Workbook.V2
 
             // A null class (every variant empty) reaches the parse and is reported through the
             // exception below.
-            var windowClass = winClass.TryParseTableauValue<WindowClass>();
+            var windowClass = winClass.TryParseSeldavexValue<WindowClass>();
             if (!windowClass.HasValue)
             {
                 throw new InvalidOperationException($"Window class not recognized. Class: \"{winClass}\"");

@@ -62,7 +62,7 @@ namespace Seldavex.PowerTools.Workbook.V2
                 {
                     return
                         xd.GetSheetNames()
-                        .Contains(sheetName, TableauConstants.CaseSensitiveStringComparer);
+                        .Contains(sheetName, SeldavexConstants.CaseSensitiveStringComparer);
                 });
         }
 

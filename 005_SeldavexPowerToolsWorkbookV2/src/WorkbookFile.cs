@@ -121,7 +121,7 @@ namespace Seldavex.PowerTools.Workbook.V2
                     _wb.StyleTheme = new[] { new Physical.Workbook.StyleThemeLocalType() };
                 };
 
-                var val = value.GetTableauValue();
+                var val = value.GetSeldavexValue();
                 // Every existing entry is updated, not just the first, so the getter returns the
                 // new value whichever entry it reaches first.
                 foreach (var st in _wb.StyleTheme)
@@ -251,7 +251,7 @@ namespace Seldavex.PowerTools.Workbook.V2
                     }
 
                     return actualOutputStream;
-                }, options.ToTableauFileSaveOptions());
+                }, options.ToSeldavexFileSaveOptions());
             }
             finally
             {

@@ -32,7 +32,7 @@ namespace Seldavex.PowerTools.Workbook.V2
         public IParameter ByName(string name)
         {
             var columns = GetColumns()
-                .Where(x => x.Name.ContainsValue(name, TableauConstants.CaseSensitiveStringComparer));
+                .Where(x => x.Name.ContainsValue(name, SeldavexConstants.CaseSensitiveStringComparer));
 
             if (columns.IsNullOrEmpty())
             {

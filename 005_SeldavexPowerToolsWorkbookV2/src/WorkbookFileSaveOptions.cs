@@ -36,14 +36,14 @@ namespace Seldavex.PowerTools.Workbook.V2
         {
             this.ValidationError?.Invoke(e);
         }
-        internal SeldavexFileSaveOptions ToSeldavexFileSaveOptions()
+        internal TableauFileSaveOptions ToSeldavexFileSaveOptions()
         {
-            var tfso = new SeldavexFileSaveOptions();
+            var tfso = new TableauFileSaveOptions();
             // The enum default means no format was chosen, so the original format is kept. Any
             // chosen value other than Twbx becomes Twb.
             if (this.FileFormat != default)
             {
-                tfso.FileFormat = this.FileFormat == WorkbookFileFormat.Twbx ? SeldavexFileFormat.Twbx : SeldavexFileFormat.Twb;
+                tfso.FileFormat = this.FileFormat == WorkbookFileFormat.Twbx ? TableauFileFormat.Twbx : TableauFileFormat.Twb;
             }
             tfso.FileName = this.FileName;
             tfso.SkipValidation = this.SkipValidation;

@@ -13,7 +13,7 @@ namespace Seldavex.PowerTools.Workbook.V2
     /// </summary>
     internal class Worksheet : SheetBase<WorksheetLocalType>, IWorksheet
     {
-        private readonly ISeldavexFileVersion _version;
+        private readonly ITableauFileVersion _version;
 
         public override bool CanHideOrShow { get; } = true;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType;
 using Seldavex.PowerTools.Workbook.Physical.Workbook.WorksheetsLocalType;
-using Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
+using static Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
 
 namespace Seldavex.PowerTools.Workbook.V2
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Seldavex.PowerTools.Workbook.Physical.Workbook.WorksheetsLocalType;
-using Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
+using static Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
 
 namespace Seldavex.PowerTools.Workbook.V2
 {

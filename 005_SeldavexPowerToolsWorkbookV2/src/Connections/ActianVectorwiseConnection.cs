@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     /// Represents an Actian Vector connection.
     /// </summary>
-    [TableauConnectionType("vectorwise")]
+    [SeldavexConnectionType("vectorwise")]
     public sealed class ActianVectorwiseConnection :
         DataSourceConnection,
         ISecureConnection,

@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     /// Represents a connection to an Amazon Aurora data source.
     /// </summary>
-    [TableauConnectionType("aurora")]
+    [SeldavexConnectionType("aurora")]
     public sealed class AmazonAuroraConnection :
         DataSourceConnection,
         IServerConnection,

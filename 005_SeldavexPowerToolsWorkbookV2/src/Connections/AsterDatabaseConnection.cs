@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     /// Represents a Teradata Aster database connection.
     /// </summary>
-    [TableauConnectionType("asterncluster")]
+    [SeldavexConnectionType("asterncluster")]
     public sealed class AsterDatabaseConnection :
         DataSourceConnection,
         ISecureConnection,

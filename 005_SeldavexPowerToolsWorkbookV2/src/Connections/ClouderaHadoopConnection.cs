@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     /// Represents a Cloudera Hadoop connection.
     /// </summary>
-    [TableauConnectionType("hadoophive")]
+    [SeldavexConnectionType("hadoophive")]
     public sealed class ClouderaHadoopConnection :
         HadoopConnectionBase
     {

@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     /// Represents an Tableau extract data connection.
     /// </summary>
-    [TableauConnectionType("dataengine")]
+    [SeldavexConnectionType("dataengine")]
     public sealed class DataEngineConnection :
         DataSourceConnection,
         IFileBasedConnection

@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     /// Represents a connection to a delimited text file.
     /// </summary>
-    [TableauConnectionType("csv")]
+    [SeldavexConnectionType("csv")]
     public sealed class DelimitedTextFileConnection : 
         DirectoryBasedConnection,
         ICustomSqlConnection,

@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     /// Represents an EMC Greenplum connection.
     /// </summary>
-    [TableauConnectionType("greenplum")]
+    [SeldavexConnectionType("greenplum")]
     public sealed class EmcGreenplumConnection :
         DataSourceConnection,
         ISecureConnection,

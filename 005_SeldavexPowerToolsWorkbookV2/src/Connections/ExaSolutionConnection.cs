@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// Wraps an "exasolution" connection entry; Schema doubles as the database name, so both
     /// interfaces read and write the same raw value.
     /// </summary>
-    [TableauConnectionType("exasolution")]
+    [SeldavexConnectionType("exasolution")]
     public sealed class ExaSolutionConnection : DataSourceConnection, ISecureConnection, IUserConnection, IPasswordProtectedConnection, ICustomSqlConnection, ITableSpecificConnection, IServerConnection, IServerNameConnection, ISchemaAsDatabaseConnection, IDatabaseConnection, ISchemaConnection
     {
         private readonly ICustomSqlConnection _customSql;

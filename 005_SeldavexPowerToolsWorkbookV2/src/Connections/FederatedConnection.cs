@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     /// Wraps a "federated" entry whose child connections are stored as named connections.
     /// </summary>
-    [TableauConnectionType("federated")]
+    [SeldavexConnectionType("federated")]
     public sealed class FederatedConnection : DataSourceConnection, IFederatedConnection, IDataSourceConnection
     {
         internal FederatedConnection(IDataSourceConnectionContext context) : base(context)

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// Firebird stores either a server database or a local file in the same DbName field; a null
     /// Server marks the file case.
     /// </summary>
-    [TableauConnectionType("firebird")]
+    [SeldavexConnectionType("firebird")]
     public sealed class FirebirdConnection : DataSourceConnection, ISecureConnection, IUserConnection, IPasswordProtectedConnection, ICustomSqlConnection, ITableSpecificConnection, IFileBasedConnection, IDatabaseConnection
     {
         private readonly ICustomSqlConnection _customSql;

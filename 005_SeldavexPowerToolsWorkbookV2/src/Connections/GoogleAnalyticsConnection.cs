@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// Wraps a "google-analytics" entry holding account, property and profile selections plus
     /// credentials.
     /// </summary>
-    [TableauConnectionType("google-analytics")]
+    [SeldavexConnectionType("google-analytics")]
     public sealed class GoogleAnalyticsConnection : DataSourceConnection, ISecureConnection, IUserConnection, IPasswordProtectedConnection
     {
         internal GoogleAnalyticsConnection(IDataSourceConnectionContext context) : base(context)

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     /// Wraps a "bigquery" entry; the project and dataset select where tables and custom SQL run.
     /// </summary>
-    [TableauConnectionType("bigquery")]
+    [SeldavexConnectionType("bigquery")]
     public sealed class GoogleBigQueryConnection : DataSourceConnection, ISecureConnection, IUserConnection, IPasswordProtectedConnection, ITableSpecificConnection, ICustomSqlConnection
     {
         private readonly ICustomSqlConnection _customSql;

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     /// Defines the <see cref="GoogleCloudSqlConnection" />.
     /// </summary>
-    [TableauConnectionType("googlecloudsql")]
+    [SeldavexConnectionType("googlecloudsql")]
     public sealed class GoogleCloudSqlConnection : DataSourceConnection, IServerConnection, IServerNameConnection, IDatabaseConnection, ISecureConnection, IUserConnection, IPasswordProtectedConnection, ITableSpecificConnection, ISslConnection
     {
         /// <summary>

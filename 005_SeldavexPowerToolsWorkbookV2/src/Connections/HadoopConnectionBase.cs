@@ -74,7 +74,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
             {
                 // A value with no stored representation clears the setting on every item rather
                 // than writing a placeholder.
-                var tableauValue = value.GetTableauValue();
+                var tableauValue = value.GetSeldavexValue();
 
                 if (tableauValue == null)
                 {

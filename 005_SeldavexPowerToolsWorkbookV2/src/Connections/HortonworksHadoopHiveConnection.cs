@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     /// Defines the <see cref="HortonworksHadoopHiveConnection" />.
     /// </summary>
-    [TableauConnectionType("hortonworkshadoophive")]
+    [SeldavexConnectionType("hortonworkshadoophive")]
     public sealed class HortonworksHadoopHiveConnection : HadoopConnectionBase, IDatabaseConnection
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     /// Defines the <see cref="HyperConnection" />.
     /// </summary>
-    [TableauConnectionType("hyper")]
+    [SeldavexConnectionType("hyper")]
     public sealed class HyperConnection : DataSourceConnection, IFileBasedConnection
     {
         /// <summary>

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     /// Defines the <see cref="IbmDb2Connection" />.
     /// </summary>
-    [TableauConnectionType("db2")]
+    [SeldavexConnectionType("db2")]
     public sealed class IbmDb2Connection : DataSourceConnection, ISecureConnection, IUserConnection, IPasswordProtectedConnection, ICustomSqlConnection, ITableSpecificConnection, ISupportInitialSql, IServerConnection, IServerNameConnection, IDatabaseConnection
     {
         /// <summary>

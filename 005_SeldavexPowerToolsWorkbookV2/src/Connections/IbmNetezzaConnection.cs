@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     /// Defines the <see cref="IbmNetezzaConnection" />.
     /// </summary>
-    [TableauConnectionType("netezza")]
+    [SeldavexConnectionType("netezza")]
     public sealed class IbmNetezzaConnection : DataSourceConnection, ISecureConnection, IUserConnection, IPasswordProtectedConnection, ICustomSqlConnection, ITableSpecificConnection, IServerConnection, IServerNameConnection, IDatabaseConnection
     {
         /// <summary>

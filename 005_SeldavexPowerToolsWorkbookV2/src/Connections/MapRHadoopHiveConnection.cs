@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     /// Defines the <see cref="MapRHadoopHiveConnection" />.
     /// </summary>
-    [TableauConnectionType("maprhadoophive")]
+    [SeldavexConnectionType("maprhadoophive")]
     public sealed class MapRHadoopHiveConnection : HadoopConnectionBase
     {
         /// <summary>

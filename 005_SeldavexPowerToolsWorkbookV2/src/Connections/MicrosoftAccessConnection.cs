@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     /// Defines the <see cref="MicrosoftAccessConnection" />.
     /// </summary>
-    [TableauConnectionType("msaccess")]
+    [SeldavexConnectionType("msaccess")]
     public sealed class MicrosoftAccessConnection : DataSourceConnection, IFileBasedConnection, ICustomSqlConnection, ITableSpecificConnection
     {
         /// <summary>

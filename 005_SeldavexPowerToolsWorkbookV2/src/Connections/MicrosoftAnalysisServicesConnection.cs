@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// Server and FileName share one raw field; which one reads back depends on whether the stored
     /// value looks like a cube file path.
     /// </summary>
-    [TableauConnectionType("msolap")]
+    [SeldavexConnectionType("msolap")]
     public sealed class MicrosoftAnalysisServicesConnection : DataSourceConnection, ISecureConnection, IUserConnection,
         IPasswordProtectedConnection, IFileBasedConnection, IDatabaseConnection
     {

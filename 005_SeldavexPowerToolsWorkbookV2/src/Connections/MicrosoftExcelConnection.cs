@@ -6,7 +6,7 @@ using System.Data.Common;
 
 namespace Seldavex.PowerTools.Workbook.V2.Connections
 {
-    [TableauConnectionType("excel")]
+    [SeldavexConnectionType("excel")]
     public class MicrosoftExcelConnection : DataSourceConnection, IFileBasedConnection, ICustomSqlConnection, IPasswordProtectedConnection, IDbProviderConnection
     {
         /// <summary>

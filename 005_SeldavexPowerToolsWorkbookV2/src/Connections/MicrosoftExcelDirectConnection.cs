@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// Uses the same provider and connection string rules as the "excel" connection, but has no
     /// custom SQL or password.
     /// </summary>
-    [TableauConnectionType("excel-direct")]
+    [SeldavexConnectionType("excel-direct")]
     public sealed class MicrosoftExcelDirectConnection : DataSourceConnection, IFileBasedConnection, IDbProviderConnection
     {
         private readonly DbProviderConnectionHelper _dbProvider;

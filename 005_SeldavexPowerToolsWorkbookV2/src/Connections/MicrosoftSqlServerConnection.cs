@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 
 namespace Seldavex.PowerTools.Workbook.V2.Connections
 {
-    [TableauConnectionType("sqlserver")]
+    [SeldavexConnectionType("sqlserver")]
     public sealed class MicrosoftSqlServerConnection : DataSourceConnection, ISecureConnection, IUserConnection,
         IPasswordProtectedConnection, ICustomSqlConnection, 
         ITableSpecificConnection, IServerConnection, IServerNameConnection, IDatabaseConnection,

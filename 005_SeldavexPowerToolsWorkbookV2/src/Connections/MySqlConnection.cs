@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     /// Exposes its settings only; it has no connection string or provider support.
     /// </summary>
-    [TableauConnectionType("mysql")]
+    [SeldavexConnectionType("mysql")]
     public sealed class MySqlConnection : DataSourceConnection, ISecureConnection, IUserConnection,
         IPasswordProtectedConnection, ICustomSqlConnection, 
         ITableSpecificConnection, IServerConnection, IServerNameConnection, IDatabaseConnection, ISslConnection, 

@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// Typed view of an "odata" connection, whose server is a full absolute URL and carries the
     /// port inside it.
     /// </summary>
-    [TableauConnectionType("odata")]
+    [SeldavexConnectionType("odata")]
     public sealed class ODataConnection : DataSourceConnection,
         ISecureConnection,
         IServerConnection

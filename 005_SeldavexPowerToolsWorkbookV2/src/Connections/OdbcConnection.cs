@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// Typed view of a "genericodbc" connection with DSN, driver, schema-qualified tables and
     /// custom SQL.
     /// </summary>
-    [TableauConnectionType("genericodbc")]
+    [SeldavexConnectionType("genericodbc")]
     public sealed class OdbcConnection : DataSourceConnection,
         ISecureConnection,
         ICustomSqlConnection,

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     /// Typed view of an "oracle" connection; the schema also serves as the database name.
     /// </summary>
-    [TableauConnectionType("oracle")]
+    [SeldavexConnectionType("oracle")]
     public sealed class OracleConnection : DataSourceConnection,
         ISecureConnection,
         ICustomSqlConnection,

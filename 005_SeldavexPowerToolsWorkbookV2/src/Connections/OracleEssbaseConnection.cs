@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// Typed view of an "essbase" connection; it offers server, database and credentials but
     /// declares only the secure-connection interface.
     /// </summary>
-    [TableauConnectionType("essbase")]
+    [SeldavexConnectionType("essbase")]
     public sealed class OracleEssbaseConnection : DataSourceConnection,
         ISecureConnection  // note: no database (but may have server specified too)
     {

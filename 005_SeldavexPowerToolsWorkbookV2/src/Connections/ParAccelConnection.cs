@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// Typed view of a "paraccel" connection; its tables are held by plain table name rather than
     /// with a schema prefix.
     /// </summary>
-    [TableauConnectionType("paraccel")]
+    [SeldavexConnectionType("paraccel")]
     public sealed class ParAccelConnection : DataSourceConnection,
         ISecureConnection,
         ICustomSqlConnection,

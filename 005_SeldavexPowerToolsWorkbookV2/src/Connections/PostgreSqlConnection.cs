@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     ///     Helper class to work with a PostgreSQL data source.
     /// </summary>
-    [TableauConnectionType("postgres")]
+    [SeldavexConnectionType("postgres")]
     public sealed class PostgreSqlConnection : DataSourceConnection, ISecureConnection, ICustomSqlConnection, ITableSpecificConnection, ISslConnection, IKerberosConnection
     {
         private readonly ICustomSqlConnection _customSql;

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     ///     Helper class to work with a Progress OpenEdge data source.
     /// </summary>
-    [TableauConnectionType("progressopenedge")]
+    [SeldavexConnectionType("progressopenedge")]
     public sealed class ProgressOpenEdgeConnection : DataSourceConnection, ISecureConnection, ICustomSqlConnection, ITableSpecificConnection
     {
         private readonly ICustomSqlConnection _customSql;

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     ///     Helper class to work with a Redshift data source.
     /// </summary>
-    [TableauConnectionType("redshift")]
+    [SeldavexConnectionType("redshift")]
     public sealed class RedshiftConnection : DataSourceConnection, ISecureConnection, ICustomSqlConnection, ITableSpecificConnection, ISslConnection
     {
         private readonly ICustomSqlConnection _customSql;

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     ///     Helper class to work with a SAP HANA data source.
     /// </summary>
-    [TableauConnectionType("saphana")]
+    [SeldavexConnectionType("saphana")]
     public sealed class SapHanaConnection : DataSourceConnection, ISecureConnection, ICustomSqlConnection, ITableSpecificConnection, IDatabaseConnection
     {
         private readonly ICustomSqlConnection _customSql;

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     ///     Helper class to work with a SAP Adaptive Server Enterprise data source.
     /// </summary>
-    [TableauConnectionType("sybasease")]
+    [SeldavexConnectionType("sybasease")]
     public sealed class SapSybaseAseConnection : DataSourceConnection, ISecureConnection, ICustomSqlConnection, ITableSpecificConnection, ISupportInitialSql
     {
         private readonly ICustomSqlConnection _customSql;

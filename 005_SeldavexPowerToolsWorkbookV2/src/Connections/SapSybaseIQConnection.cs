@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// Connection type "sybaseiq". Every setting is read from and written to the raw connection
     /// element, so this class keeps no state of its own beyond the two helpers.
     /// </summary>
-    [TableauConnectionType("sybaseiq")]
+    [SeldavexConnectionType("sybaseiq")]
     public sealed class SapSybaseIQConnection
         : DataSourceConnection, ISecureConnection, IUserConnection, IPasswordProtectedConnection, ICustomSqlConnection, ITableSpecificConnection, IServerConnection, IServerNameConnection, IDatabaseConnection, ISupportInitialSql
     {

@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// Connection type "snowflake". Role and Service are kept in step, and changing Server also
     /// updates the instance URL.
     /// </summary>
-    [TableauConnectionType("snowflake")]
+    [SeldavexConnectionType("snowflake")]
     public sealed class SnowflakeConnection : DataSourceConnection,
         ISecureConnection, IUserConnection, IPasswordProtectedConnection,
         ITableSpecificConnection, IServerConnection, IServerNameConnection, IDatabaseConnection, ISchemaConnection, ISupportInitialSql,

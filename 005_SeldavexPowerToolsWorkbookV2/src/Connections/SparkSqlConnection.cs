@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// Connection type "spark". The schema doubles as the database, and Kerberos settings are
     /// delegated to a helper.
     /// </summary>
-    [TableauConnectionType("spark")]
+    [SeldavexConnectionType("spark")]
     public sealed class SparkSqlConnection : DataSourceConnection,
         ISecureConnection, IUserConnection,
         IPasswordProtectedConnection, ITableSpecificConnection,

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// Connection type "stat-direct". Directory and file handling come from the base class; this
     /// class only adds a password.
     /// </summary>
-    [TableauConnectionType("stat-direct")]
+    [SeldavexConnectionType("stat-direct")]
     public sealed class StatisticalFileConnection
         : DirectoryBasedConnection, IPasswordProtectedConnection
     {

@@ -7,12 +7,12 @@ using System.Text;
 using Seldavex.PowerTools.Workbook.Connections;
 using Seldavex.PowerTools.Workbook.Physical;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
-using Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
+using static Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
 
 /// <summary>
 ///  Tableau server connection.
 /// </summary>
-[TableauConnectionType("sqlproxy")]
+[SeldavexConnectionType("sqlproxy")]
 public sealed class TableauServerConnection : DataSourceConnection, IServerConnection, IFileBasedConnection
 {
     /// <summary>
@@ -34,7 +34,7 @@ public sealed class TableauServerConnection : DataSourceConnection, IServerConne
         get => GetRawEnum(x => x.Channel) ?? GuessChannel();
         set
         {
-            string str = value.GetTableauValue();
+            string str = value.GetSeldavexValue();
             // Writing the same value again returns early, so no fields are cleared.
             if (str == GetRawString(x => x.Channel))
             {
@@ -285,7 +285,7 @@ public sealed class TableauServerConnection : DataSourceConnection, IServerConne
             return null;
         }
 
-        string http = $"{Channel.GetTableauValue()}://";
+        string http = $"{Channel.GetSeldavexValue()}://";
         string portNumber = Port is int x ? $":{x}" : string.Empty;
 
         StringBuilder builder = new StringBuilder();

@@ -8,7 +8,7 @@ using Seldavex.PowerTools.Workbook.Connections.Relations;
 /// <summary>
 /// Teradata.
 /// </summary>
-[TableauConnectionType("teradata")]
+[SeldavexConnectionType("teradata")]
 public sealed class TeradataConnection : DataSourceConnection
     , ISecureConnection
     , ICustomSqlConnection

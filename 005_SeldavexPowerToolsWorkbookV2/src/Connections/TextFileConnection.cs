@@ -5,7 +5,7 @@ using Seldavex.PowerTools.Workbook.Connections;
 /// <summary>
 /// Text file connection.
 /// </summary>
-[TableauConnectionType("textscan")]
+[SeldavexConnectionType("textscan")]
 public sealed class TextFileConnection : DirectoryBasedConnection
 {
     /// <summary>

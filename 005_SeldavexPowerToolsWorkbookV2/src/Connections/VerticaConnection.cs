@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// Marks this class as the typed wrapper for connections whose class attribute is "vertica";
     /// the string must match the file exactly for the connection to map to this type.
     /// </summary>
-    [TableauConnectionType("vertica")]
+    [SeldavexConnectionType("vertica")]
     public sealed class VerticaConnection :
         DataSourceConnection,
         ISecureConnection,

@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
     /// <summary>
     /// Maps the "webdata-direct" connection class to this type.
     /// </summary>
-    [TableauConnectionType("webdata-direct")]
+    [SeldavexConnectionType("webdata-direct")]
     public sealed class WebDataConnection : DataSourceConnection, IServerConnection, IServerNameConnection
     {
         internal WebDataConnection(IDataSourceConnectionContext context) : base(context) { }

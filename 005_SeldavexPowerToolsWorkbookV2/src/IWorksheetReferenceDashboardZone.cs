@@ -1,0 +1,12 @@
+namespace Seldavex.PowerTools.Workbook.V2
+{
+    /// <summary>
+    /// A dashboard zone that shows or refers to one worksheet.
+    /// </summary>
+    public interface IWorksheetReferenceDashboardZone
+    {
+        string WorksheetName { get; }
+
+        IWorksheet GetWorksheet();
+    }
+}

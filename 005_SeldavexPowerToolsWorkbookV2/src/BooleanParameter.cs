@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Workbook.V2
     /// </summary>
     public class BooleanParameter : ParameterBase
     {
-        internal BooleanParameter(IEnumerable<Column> columnFfsXmlSet, IFormattedTextStringRenderer renderer)
+        internal BooleanParameter(IEnumerable<Physical.Column> columnFfsXmlSet, IFormattedTextStringRenderer renderer)
             : base(columnFfsXmlSet, renderer)
         {
         }

@@ -13,7 +13,7 @@ namespace Seldavex.PowerTools.Workbook.V2
   {
     public override FieldType FieldType { get; } = FieldType.Calculation;
 
-    public CalculatedField(IEnumerable<Column> columnFfsXmlSet, IDataSource dataSource,
+    public CalculatedField(IEnumerable<Physical.Column> columnFfsXmlSet, IDataSource dataSource,
       IFormattedTextStringRenderer renderer) :
       base(columnFfsXmlSet, dataSource, renderer)
     {
@@ -27,9 +27,9 @@ namespace Seldavex.PowerTools.Workbook.V2
     {
       get
       {
-        foreach (Column column in Raw)
+        foreach (Physical.Column column in Raw)
         {
-          foreach (Column.CalculationLocalType calc in column.Calculation)
+          foreach (Physical.Column.CalculationLocalType calc in column.Calculation)
           {
             var normalizedFormula = calc.Formula.DefaultNonEmptyValue();
             if (normalizedFormula != null)
@@ -46,7 +46,7 @@ namespace Seldavex.PowerTools.Workbook.V2
         // A null value is stored as an empty formula, so clearing a formula leaves a calculation
         // element in place rather than removing it.
         var formula = value ?? string.Empty;
-        foreach (Column column in Raw)
+        foreach (Physical.Column column in Raw)
         {
           column.UpdateColumn(
             col =>
@@ -56,11 +56,11 @@ namespace Seldavex.PowerTools.Workbook.V2
               // carrying the formula.
               if (col.Calculation.IsNullOrEmpty())
               {
-                col.Calculation = new[] { new Column.CalculationLocalType() };
+                col.Calculation = new[] { new Physical.Column.CalculationLocalType() };
                 fieldChanged = true;
               }
 
-              foreach (Column.CalculationLocalType calc in col.Calculation)
+              foreach (Physical.Column.CalculationLocalType calc in col.Calculation)
               {
                 // Only differing formulas are written, and the returned flag reports whether this
                 // column changed, so unchanged columns are not marked as edited.

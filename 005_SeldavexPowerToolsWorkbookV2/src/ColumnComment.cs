@@ -10,9 +10,9 @@ namespace Seldavex.PowerTools.Workbook.V2
   /// </summary>
   internal class ColumnComment : FormattedText
   {
-    private readonly IEnumerable<Column> _columnFfsXmlSet;
+    private readonly IEnumerable<Physical.Column> _columnFfsXmlSet;
 
-    public ColumnComment(IEnumerable<Column> columnFfsXmlSet, IFormattedTextStringRenderer renderer) :
+    public ColumnComment(IEnumerable<Physical.Column> columnFfsXmlSet, IFormattedTextStringRenderer renderer) :
       base(renderer)
     {
       _columnFfsXmlSet = columnFfsXmlSet;
@@ -25,7 +25,7 @@ namespace Seldavex.PowerTools.Workbook.V2
 
     protected override void SetExisting(Physical.FormattedText ft)
     {
-      foreach (Column column in _columnFfsXmlSet)
+      foreach (Physical.Column column in _columnFfsXmlSet)
       {
         column.UpdateColumn(
           col =>
@@ -35,11 +35,11 @@ namespace Seldavex.PowerTools.Workbook.V2
             bool modified = false;
             if (col.Desc.IsNullOrEmpty())
             {
-              col.Desc = new[] { new Column.DescLocalType() };
+              col.Desc = new[] { new Physical.Column.DescLocalType() };
               modified |= fieldChanged;
             }
 
-            foreach (Column.DescLocalType desc in col.Desc)
+            foreach (Physical.Column.DescLocalType desc in col.Desc)
             {
               // Each description gets its own clone, so the elements never share one
               // formatted-text node.

@@ -24,7 +24,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             // Unlike the other controls, a found parameter's Caption is returned even when null;
             // only a missing parameter falls back to a caption derived from ParameterName through
             // Column.ConvertNameToCaption.
-            return parameter != null ? parameter.Caption : Column.ConvertNameToCaption(parameterControl.ParameterName);
+            return parameter != null ? parameter.Caption : Physical.Column.ConvertNameToCaption(parameterControl.ParameterName);
         }
     }
 }

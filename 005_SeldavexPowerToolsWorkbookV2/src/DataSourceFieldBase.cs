@@ -12,7 +12,7 @@ namespace Seldavex.PowerTools.Workbook.V2
     public abstract class DataSourceFieldBase : IDataSourceField, IFieldInfo
     {
         public abstract FieldType FieldType { get; }
-        protected DataSourceFieldBase(IEnumerable<Column> columnFfsXmlSet, IDataSource dataSource, IFormattedTextStringRenderer renderer)
+        protected DataSourceFieldBase(IEnumerable<Physical.Column> columnFfsXmlSet, IDataSource dataSource, IFormattedTextStringRenderer renderer)
         {
             // Copied to an array so every property walks the same columns.
             Raw = columnFfsXmlSet.ToArray();
@@ -21,7 +21,7 @@ namespace Seldavex.PowerTools.Workbook.V2
         }
 
         public IDataSource DataSource { get; }
-        public IEnumerable<Column> Raw { get; }
+        public IEnumerable<Physical.Column> Raw { get; }
 
         /// <summary>
         /// The name of the object.

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Workbook.V2;
 /// </summary>
 public class DateParameter : ParameterBase
 {
-    internal DateParameter(IEnumerable<Column> columnFfsXmlSet, IFormattedTextStringRenderer renderer)
+    internal DateParameter(IEnumerable<Physical.Column> columnFfsXmlSet, IFormattedTextStringRenderer renderer)
         : base(columnFfsXmlSet, renderer)
     {
     }

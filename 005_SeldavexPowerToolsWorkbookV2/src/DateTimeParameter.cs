@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Workbook.V2;
 /// </summary>
 public class DateTimeParameter : ParameterBase
 {
-    internal DateTimeParameter(IEnumerable<Column> columnFfsXmlSet, IFormattedTextStringRenderer renderer)
+    internal DateTimeParameter(IEnumerable<Physical.Column> columnFfsXmlSet, IFormattedTextStringRenderer renderer)
         : base(columnFfsXmlSet, renderer)
     {
     }

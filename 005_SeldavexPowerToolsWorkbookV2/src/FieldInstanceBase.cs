@@ -15,7 +15,7 @@ namespace Seldavex.PowerTools.Workbook.V2
         private readonly IDataSourceFieldFactory _dataSourceFieldFactory;
         private readonly IFormattedTextStringRenderer _renderer;
 
-        protected FieldInstanceBase(IEnumerable<ColumnInstance> columnInstanceFfsXmlSet, IDataSourceFieldFactory dataSourceFieldFactory, IFormattedTextStringRenderer renderer, bool isGenerated, string fixedColumnName, string fixedColumnCaption)
+        protected FieldInstanceBase(IEnumerable<Physical.ColumnInstance> columnInstanceFfsXmlSet, IDataSourceFieldFactory dataSourceFieldFactory, IFormattedTextStringRenderer renderer, bool isGenerated, string fixedColumnName, string fixedColumnCaption)
         {
             Raw = columnInstanceFfsXmlSet.ToArray();
             _dataSourceFieldFactory = Guard.AgainstNull(dataSourceFieldFactory, nameof(dataSourceFieldFactory));
@@ -25,7 +25,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             _fixedColumnCaption = fixedColumnCaption;
         }
 
-        public IEnumerable<ColumnInstance> Raw { get; }
+        public IEnumerable<Physical.ColumnInstance> Raw { get; }
 
         protected abstract IDataSource GetDataSource();
 

@@ -21,9 +21,9 @@ namespace Seldavex.PowerTools.Workbook.V2
             Renderer = Guard.AgainstNull(renderer, nameof(renderer));
         }
 
-        protected abstract IEnumerable<IGrouping<string, ColumnInstance>> GetColumnInstances();
+        protected abstract IEnumerable<IGrouping<string, Physical.ColumnInstance>> GetColumnInstances();
 
-        protected abstract TFieldInstance CreateFieldInstance(IEnumerable<ColumnInstance> columnInstanceFfsXmlSet);
+        protected abstract TFieldInstance CreateFieldInstance(IEnumerable<Physical.ColumnInstance> columnInstanceFfsXmlSet);
 
         protected abstract TFieldInstance CreateGeneratedFieldInstance(string name, string caption);
 

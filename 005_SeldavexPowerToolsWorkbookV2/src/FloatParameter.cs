@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Workbook.V2;
 /// </summary>
 public class FloatParameter : ParameterBase
 {
-    internal FloatParameter(IEnumerable<Column> columnFfsXmlSet, IFormattedTextStringRenderer renderer)
+    internal FloatParameter(IEnumerable<Physical.Column> columnFfsXmlSet, IFormattedTextStringRenderer renderer)
         : base(columnFfsXmlSet, renderer)
     {
     }

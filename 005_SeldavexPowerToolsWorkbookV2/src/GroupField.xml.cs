@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Workbook.V2
         public override FieldType FieldType { get; } = FieldType.Group;
 
         public GroupField(
-            IEnumerable<Column> columnFfsXmlSet,
+            IEnumerable<Physical.Column> columnFfsXmlSet,
             IDataSource dataSource,
             IFormattedTextStringRenderer renderer)
                 : base(columnFfsXmlSet, dataSource, renderer) { }

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Workbook.V2;
 /// </summary>
 public class IntegerParameter : ParameterBase
 {
-    internal IntegerParameter(IEnumerable<Column> columnFfsXmlSet, IFormattedTextStringRenderer renderer)
+    internal IntegerParameter(IEnumerable<Physical.Column> columnFfsXmlSet, IFormattedTextStringRenderer renderer)
         : base(columnFfsXmlSet, renderer)
     {
     }

@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Workbook.V2
     public abstract class ParameterBase : DataSourceFieldBase, IParameter
     {
         protected internal ParameterBase(
-            [NotNull] IEnumerable<Column> columnFfsXmlSet,
+            [NotNull] IEnumerable<Physical.Column> columnFfsXmlSet,
             [NotNull] IFormattedTextStringRenderer renderer)
             : base(columnFfsXmlSet, null, renderer)
         {

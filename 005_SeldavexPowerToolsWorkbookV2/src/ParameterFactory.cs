@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.V2
 {
     internal class ParameterFactory : IParameterFactory
     {
-        public IParameter Create(IEnumerable<Column> columnFfsXmlSet, IFormattedTextStringRenderer renderer)
+        public IParameter Create(IEnumerable<Physical.Column> columnFfsXmlSet, IFormattedTextStringRenderer renderer)
         {
             var dataType = FieldDataType.Unknown; 
             

@@ -9,13 +9,13 @@ namespace Seldavex.PowerTools.Workbook.V2
     /// Treats two columns as equal when their names match exactly (ordinal, case-sensitive). Use
     /// the shared Default instance; the constructor is private.
     /// </summary>
-    internal class PhysicalColumnNameEqualityComparer : IEqualityComparer<Column>
+    internal class PhysicalColumnNameEqualityComparer : IEqualityComparer<Physical.Column>
     {
         private PhysicalColumnNameEqualityComparer()
         {
         }
 
-        public bool Equals(Column x, Column y)
+        public bool Equals(Physical.Column x, Physical.Column y)
         {
             if (ReferenceEquals(x, y)) return true;
             var n = x.Name.DefaultNonEmptyValue();
@@ -23,7 +23,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             return string.Equals(n, nr, StringComparison.Ordinal);
         }
 
-        public int GetHashCode(Column obj)
+        public int GetHashCode(Physical.Column obj)
         {
             if (obj == null) return 0;
             var name = obj.Name;

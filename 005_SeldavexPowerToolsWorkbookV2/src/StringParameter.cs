@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Workbook.V2
     /// </summary>
     public class StringParameter : ParameterBase
     {
-        internal StringParameter(IEnumerable<Column> columnFfsXmlSet, IFormattedTextStringRenderer renderer) : base(columnFfsXmlSet, renderer)
+        internal StringParameter(IEnumerable<Physical.Column> columnFfsXmlSet, IFormattedTextStringRenderer renderer) : base(columnFfsXmlSet, renderer)
         { }
     }
 }

@@ -70,12 +70,12 @@ namespace Seldavex.PowerTools.Workbook.V2
             return (TParameter)ByCaption(caption);
         }
 
-        private IParameter CreateInstance(IEnumerable<Column> columnFfsXmlSet)
+        private IParameter CreateInstance(IEnumerable<Physical.Column> columnFfsXmlSet)
         {
             return _factory.Create(columnFfsXmlSet, _renderer);
         }
 
-        private IEnumerable<Column> GetColumns()
+        private IEnumerable<Physical.Column> GetColumns()
         {
             return _workbook.GetParametersDataSources().SelectMany(ds => ds.Column);
         }

@@ -93,7 +93,7 @@ namespace Seldavex.PowerTools.Workbook.V2
     internal class WorksheetFieldInstance : FieldInstanceBase, IWorksheetFieldInstance
     {
         internal WorksheetFieldInstance(
-            [NotNull] IEnumerable<ColumnInstance> columnInstanceFfsXmlSet,
+            [NotNull] IEnumerable<Physical.ColumnInstance> columnInstanceFfsXmlSet,
             [NotNull] IWorksheetDataSource dataSource,
             [NotNull] IDataSourceFieldFactory dataSourceFieldFactory,
             [NotNull] IFormattedTextStringRenderer renderer,
@@ -112,7 +112,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             [NotNull] IDataSourceFieldFactory dataSourceFieldFactory,
             [NotNull] IFormattedTextStringRenderer renderer,
             bool isGenerated)
-            : base(Enumerable.Empty<ColumnInstance>(), dataSourceFieldFactory, renderer, isGenerated, columnName, columnCaption)
+            : base(Enumerable.Empty<Physical.ColumnInstance>(), dataSourceFieldFactory, renderer, isGenerated, columnName, columnCaption)
         {
             this.DataSource = Guard.AgainstNull(dataSource, nameof(dataSource));
         }

@@ -23,12 +23,12 @@ namespace Seldavex.PowerTools.Workbook.V2
             _dataSource = Guard.AgainstNull(dataSource, nameof(dataSource));
         }
 
-        protected override IWorksheetFieldInstance CreateFieldInstance(IEnumerable<ColumnInstance> columnInstanceFfsXmlSet)
+        protected override IWorksheetFieldInstance CreateFieldInstance(IEnumerable<Physical.ColumnInstance> columnInstanceFfsXmlSet)
         {
             return _fieldFactory.Create(columnInstanceFfsXmlSet, _dataSource, DataSourceFieldFactory, Renderer, false);
         }
 
-        protected override IEnumerable<IGrouping<string, ColumnInstance>> GetColumnInstances()
+        protected override IEnumerable<IGrouping<string, Physical.ColumnInstance>> GetColumnInstances()
         {
             // Gathers column instances from every raw worksheet's dependency block for this source
             // and groups them by name, so one field spans all matching elements.

@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Workbook.V2
     internal class WorksheetFieldInstanceFactory : IWorksheetFieldInstanceFactory
     {
 
-        public IWorksheetFieldInstance Create(IEnumerable<ColumnInstance> columnInstanceFfsXmlSet, IWorksheetDataSource dataSource, IDataSourceFieldFactory dataSourceFieldFactory, IFormattedTextStringRenderer renderer, bool isGenerated)
+        public IWorksheetFieldInstance Create(IEnumerable<Physical.ColumnInstance> columnInstanceFfsXmlSet, IWorksheetDataSource dataSource, IDataSourceFieldFactory dataSourceFieldFactory, IFormattedTextStringRenderer renderer, bool isGenerated)
         {
             return new WorksheetFieldInstance(columnInstanceFfsXmlSet, dataSource, dataSourceFieldFactory, renderer, isGenerated);
         }

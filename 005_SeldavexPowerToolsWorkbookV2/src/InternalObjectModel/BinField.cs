@@ -11,7 +11,7 @@ internal class BinField : DataSourceFieldBase
 {
     public override FieldType FieldType => FieldType.Bin;
 
-    public BinField(IEnumerable<Column> columnFfsXmlSet, IDataSource dataSource, IFormattedTextStringRenderer renderer)
+    public BinField(IEnumerable<Physical.Column> columnFfsXmlSet, IDataSource dataSource, IFormattedTextStringRenderer renderer)
         : base(columnFfsXmlSet, dataSource, renderer)
     {
     }

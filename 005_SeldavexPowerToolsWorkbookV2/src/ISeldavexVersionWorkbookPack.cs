@@ -10,15 +10,15 @@ namespace Seldavex.PowerTools.Workbook.V2
     {
         string BaseFileName { get; }
 
-        IWorkbookFile? this[SeldavexProductVersion version] { get; }
+        IWorkbookFile? this[TableauProductVersion version] { get; }
 
         void Add(IWorkbookFile workbook);
 
-        IWorkbookFile? ForLatestSupportedVersion(SeldavexProductVersion preferredVersion);
+        IWorkbookFile? ForLatestSupportedVersion(TableauProductVersion preferredVersion);
 
-        bool HasVersion(SeldavexProductVersion version);
+        bool HasVersion(TableauProductVersion version);
 
-        void Remove(SeldavexProductVersion version);
+        void Remove(TableauProductVersion version);
 
         void Remove(IWorkbookFile workbook);
 

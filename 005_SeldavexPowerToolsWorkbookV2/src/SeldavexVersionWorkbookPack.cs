@@ -12,14 +12,14 @@ namespace Seldavex.PowerTools.Workbook.V2
     /// </summary>
     internal sealed class SeldavexVersionWorkbookPack : ISeldavexVersionWorkbookPack, IDisposable
     {
-        private readonly Dictionary<SeldavexProductVersion, IWorkbookFile> _innerDict;
+        private readonly Dictionary<TableauProductVersion, IWorkbookFile> _innerDict;
 
         public string BaseFileName { get; }
-        public IWorkbookFile? this[SeldavexProductVersion version] => HasVersion(version) ? _innerDict[version] : null;
+        public IWorkbookFile? this[TableauProductVersion version] => HasVersion(version) ? _innerDict[version] : null;
 
         public SeldavexVersionWorkbookPack(string baseFileName)
         {
-            this._innerDict = new Dictionary<SeldavexProductVersion, IWorkbookFile>();
+            this._innerDict = new Dictionary<TableauProductVersion, IWorkbookFile>();
             this.BaseFileName = (baseFileName ?? throw new ArgumentNullException(nameof(baseFileName)));
         }
         public void Add(IWorkbookFile workbook)
@@ -36,12 +36,12 @@ namespace Seldavex.PowerTools.Workbook.V2
         /// Walks down one version at a time from the preferred one until a stored version is found;
         /// returns null once it falls below the minimum supported version.
         /// </summary>
-        public IWorkbookFile? ForLatestSupportedVersion(SeldavexProductVersion preferredVersion)
+        public IWorkbookFile? ForLatestSupportedVersion(TableauProductVersion preferredVersion)
         {
             var currentVersion = preferredVersion;
             while (!this.HasVersion(currentVersion))
             {
-                currentVersion = (SeldavexProductVersion)(currentVersion - 1);
+                currentVersion = (TableauProductVersion)(currentVersion - 1);
                 if (currentVersion < SeldavexProductVersionHelper.Minimum)
                 {
                     return null;
@@ -49,8 +49,8 @@ namespace Seldavex.PowerTools.Workbook.V2
             }
             return this[currentVersion];
         }
-        public bool HasVersion(SeldavexProductVersion version) => this._innerDict.ContainsKey(version);
-        public void Remove(SeldavexProductVersion version) => this._innerDict.Remove(version);
+        public bool HasVersion(TableauProductVersion version) => this._innerDict.ContainsKey(version);
+        public void Remove(TableauProductVersion version) => this._innerDict.Remove(version);
         public void Remove(IWorkbookFile workbook)
         {
             if (workbook == null)

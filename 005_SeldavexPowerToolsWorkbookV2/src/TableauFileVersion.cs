@@ -21,7 +21,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             get
             {
                 // A missing build version is passed on as an empty string, never null.
-                return TableauProductVersionHelper.FromBuildVersion(TableauBuildVersionString());
+                return SeldavexProductVersionHelper.FromBuildVersion(TableauBuildVersionString());
             }
         }
 

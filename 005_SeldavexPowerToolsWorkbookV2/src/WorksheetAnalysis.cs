@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Workbook.V2
     /// </summary>
     internal class WorksheetAnalysis : IWorksheetAnalysis
     {
-        public WorksheetAnalysis(IEnumerable<WorksheetLocalType> worksheetFfsXmlSet, SeldavexProductVersion productVersion)
+        public WorksheetAnalysis(IEnumerable<WorksheetLocalType> worksheetFfsXmlSet, TableauProductVersion productVersion)
         {
             Raw = worksheetFfsXmlSet.AgainstNull(nameof(worksheetFfsXmlSet));
             ProductVersion = productVersion;
@@ -17,6 +17,6 @@ namespace Seldavex.PowerTools.Workbook.V2
 
         public IEnumerable<WorksheetLocalType> Raw { get; }
 
-        public SeldavexProductVersion ProductVersion { get; }
+        public TableauProductVersion ProductVersion { get; }
     }
 }

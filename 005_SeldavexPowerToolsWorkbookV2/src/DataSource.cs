@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Seldavex.PowerTools.Workbook.Physical;
 using static Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
-using Seldavex.PowerTools.Workbook.V2.Archive;
-using Seldavex.PowerTools.Workbook.V2.DataConnectivity;
 
 namespace Seldavex.PowerTools.Workbook.V2
 {

@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Seldavex.PowerTools.Workbook.V2;
+
+namespace Seldavex.PowerTools.Workbook.V2.Tests
+{
+    public class WorkbookV2JobTests
+    {
+        private static string Data(string name) => Path.Combine(AppContext.BaseDirectory, "TestData", name);
+
+        private static IWorkbookFile LoadSample(string path) =>
+            WorkbookFile.Load(path, new WorkbookFileLoadOptions { AllowUnknownProductVersions = true });
+
+        private static IEnumerable<IDashboardZone> AllZones(IEnumerable<IDashboardZone> zones) =>
+            zones.SelectMany(z => new[] { z }.Concat(AllZones(z.Zones ?? Enumerable.Empty<IDashboardZone>())));
+
+        [Fact]
+        public void LoadWorkbookAndListSheetsZonesAndFields()
+        {
+            using var workbook = LoadSample(Data("sample.twb"));
+
+            Assert.Equal(new[] { "Sales by Region", "Overview" }, workbook.Sheets.Select(s => s.Name));
+            var zones = AllZones(workbook.Sheets.Dashboards["Overview"].Zones).ToList();
+            Assert.Contains(zones, z => z is IDashboardWorksheet w && w.WorksheetName == "Sales by Region");
+            Assert.Contains(zones, z => z.ZoneType == DashboardZoneType.Text);
+            Assert.Equal(new[] { "Region", "Sales", "Profit" }, workbook.DataSources.ByName("federated.orders").Fields.Select(f => f.Caption));
+        }
+
+        [Fact]
+        public void ChangeSaveAndReadBack()
+        {
+            var target = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".twb");
+            try
+            {
+                using (var workbook = LoadSample(Data("sample.twb")))
+                {
+                    workbook.DataSources.ByName("federated.orders").Fields.ByName("[Sales]").Caption = "Revenue";
+                    workbook.Save(target, new WorkbookFileSaveOptions { SkipValidation = true });
+                }
+
+                using var reread = LoadSample(target);
+                Assert.Equal("Revenue", reread.DataSources.ByName("federated.orders").Fields.ByName("[Sales]").Caption);
+                Assert.Equal(2, reread.Sheets.Count());
+            }
+            finally
+            {
+                File.Delete(target);
+            }
+        }
+
+        [Fact]
+        public void LoadDataSourceFile()
+        {
+            using var file = DataSourceFile.Load(Data("sample.tds"), new DataSourceFileLoadOptions { AllowUnknownProductVersions = true });
+
+            Assert.Equal(DataSourceFileFormat.Tds, file.GetPreferredFormat());
+            Assert.Equal(new[] { "[Region]", "[Sales]" }, file.DataSource.Fields.Select(f => f.Name));
+        }
+    }
+}

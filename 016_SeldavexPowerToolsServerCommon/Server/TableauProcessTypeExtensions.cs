@@ -1,10 +1,25 @@
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Reflection;
 
 namespace Seldavex.PowerTools.Server
 {
     public static class TableauProcessTypeExtensions
     {
+        /// <summary>
+        /// The processes a node runs at most one of (the agent's process collection keeps only the first of each).
+        /// </summary>
+        private static readonly HashSet<TableauProcessType> _singletonProcesses = new HashSet<TableauProcessType>
+        {
+            TableauProcessType.Gateway, TableauProcessType.FileStore, TableauProcessType.Repository, TableauProcessType.SearchAndBrowse,
+            TableauProcessType.ClusterController, TableauProcessType.CoordinationService, TableauProcessType.PrepConductor,
+            TableauProcessType.PrepFlowService, TableauProcessType.AskData, TableauProcessType.ElasticServer, TableauProcessType.Messaging,
+            TableauProcessType.InternalDataSourcePropertiesService, TableauProcessType.TsmController, TableauProcessType.License,
+            TableauProcessType.PrepMinerva, TableauProcessType.IndexAndSearchServer, TableauProcessType.ActivationService,
+        };
+
+        public static bool IsSingletonProcess(this TableauProcessType type) => _singletonProcesses.Contains(type);
+
         private static readonly ConcurrentDictionary<TableauProcessType, string> _serviceNames = new ConcurrentDictionary<TableauProcessType, string>();
 
         /// <summary>

@@ -38,7 +38,7 @@ public class SeldavexFinderTests
     }
 
     [Fact]
-    public void OnlyNewerOrEqualInstallsAreCompatible()
+    public void OlderInstallsAreNotCompatible()
     {
         var registry = new InMemoryRegistry();
         AddInstall(registry, RegistryView.Registry64, "Seldavex 2022.1", "/apps/d2022.1");

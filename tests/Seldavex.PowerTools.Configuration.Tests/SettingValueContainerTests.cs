@@ -23,7 +23,7 @@ namespace Seldavex.PowerTools.Configuration.Tests
 
 			using var reopened = file.Open();
 			Assert.Equal(7, reopened.GetValue(Retention));
-			Assert.Contains("\"retentionDays\"", File.ReadAllText(file.Path_));
+			Assert.Contains("\"retentionDays\": 7", File.ReadAllText(file.Path_));
 		}
 
 		[Fact]

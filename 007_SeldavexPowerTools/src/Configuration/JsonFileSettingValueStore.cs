@@ -18,7 +18,7 @@ namespace Seldavex.PowerTools.Configuration
 		/// <summary>
 		/// Name of the settings file in the configuration directory.
 		/// </summary>
-		public const string FILE_NAME = "settings.json";
+		public const string FILE_NAME = "config.json";
 
 		private const char KEY_SEPARATOR = ':';
 
@@ -200,7 +200,9 @@ namespace Seldavex.PowerTools.Configuration
 		{
 			if (node.Children.Count == 0)
 			{
-				if (node.HasValue && node.Value != null)
+				if (node.HasValue && node.Value != null && IsJsonLiteral(node.Value))
+					writer.WriteRawValue(node.Value);
+				else if (node.HasValue && node.Value != null)
 					writer.WriteStringValue(node.Value);
 				else if (node.HasValue)
 					writer.WriteNullValue();
@@ -232,6 +234,16 @@ namespace Seldavex.PowerTools.Configuration
 				writer.WriteEndObject();
 			}
 		}
+
+		/// <summary>
+		/// Text that reads as a JSON boolean or number is written as one, so the file keeps numbers and
+		/// flags as such; either way it reads back as the same text.
+		/// </summary>
+		private static bool IsJsonLiteral(string text)
+			=> text == "true" || text == "false" || JsonNumber.IsMatch(text);
+
+		private static readonly System.Text.RegularExpressions.Regex JsonNumber =
+			new System.Text.RegularExpressions.Regex(@"^-?(0|[1-9][0-9]{0,14})(\.[0-9]+)?([eE][+-]?[0-9]+)?$");
 
 		private sealed class Node
 		{

@@ -93,6 +93,7 @@ namespace Seldavex.PowerTools.Configuration.Tests
 			using var settings = file.Open();
 
 			Assert.Throws<FormatException>(() => settings.GetValue(Retention));
+			Assert.Throws<FormatException>(() => settings.SetValue((ISetting)Retention, "few"));
 		}
 	}
 }

@@ -132,7 +132,12 @@ namespace Seldavex.PowerTools.Configuration
 			if (setting == null)
 				throw new ArgumentNullException(nameof(setting));
 
-			SetSerializedValue(setting.Key, setting.Serialize(value));
+			// Untyped values (such as text from the command line) must be readable by the setting
+			// before they are stored.
+			var serialized = setting.Serialize(value);
+			setting.Deserialize(ToStoredText(serialized));
+
+			SetSerializedValue(setting.Key, serialized);
 		}
 
 		private void SetSerializedValue(string key, object serialized)

@@ -44,7 +44,7 @@ namespace Seldavex.PowerTools.Configuration.Tests
 				await settings.SaveAsync(CancellationToken.None);
 			}
 
-			Assert.DoesNotContain("secret", File.ReadAllText(file.Path_));
+			Assert.DoesNotContain("secret", File.ReadAllText(file.FilePath));
 			using var reopened = file.Open();
 			var reread = new HttpsConfiguration(reopened, dataProtection);
 			Assert.Equal("secret", reread.LocalCertificatePassword.Decrypted);

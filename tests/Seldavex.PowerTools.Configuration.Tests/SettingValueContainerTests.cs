@@ -23,7 +23,7 @@ namespace Seldavex.PowerTools.Configuration.Tests
 
 			using var reopened = file.Open();
 			Assert.Equal(7, reopened.GetValue(Retention));
-			Assert.Contains("\"retentionDays\": 7", File.ReadAllText(file.Path_));
+			Assert.Contains("\"retentionDays\": 7", File.ReadAllText(file.FilePath));
 		}
 
 		[Fact]
@@ -75,11 +75,11 @@ namespace Seldavex.PowerTools.Configuration.Tests
 		public async Task StoreKeepsNestingAndArraysWhenSaved()
 		{
 			using var file = new SettingsFile("{ \"a\": { \"b\": 5, \"list\": [ { \"n\": true } ] } }");
-			var store = new JsonFileSettingValueStore(file.Path_);
+			var store = new JsonFileSettingValueStore(file.FilePath);
 			store.SetValue("a:c", 1.5);
 			await store.SaveAsync(CancellationToken.None);
 
-			var reloaded = new JsonFileSettingValueStore(file.Path_).LoadValues().ToDictionary(p => p.Key, p => p.Value);
+			var reloaded = new JsonFileSettingValueStore(file.FilePath).LoadValues().ToDictionary(p => p.Key, p => p.Value);
 			Assert.Equal("5", reloaded["a:b"]);
 			Assert.Equal("true", reloaded["a:list:0:n"]);
 			Assert.Equal("1.5", reloaded["a:c"]);

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using Microsoft.Extensions.Logging;
-using Microsoft.Extensions.Logging.Abstractions;
-using Seldavex.PowerTools.Configuration;
 using Seldavex.PowerTools.Server.Common.Diagnostics.Logging;
 
 namespace Seldavex.PowerTools.Configuration.Tests
@@ -16,16 +14,16 @@ namespace Seldavex.PowerTools.Configuration.Tests
 		{
 			Directory = Path.Combine(Path.GetTempPath(), "pt-config-tests", Guid.NewGuid().ToString("N"));
 			System.IO.Directory.CreateDirectory(Directory);
-			Path_ = System.IO.Path.Combine(Directory, JsonFileSettingValueStore.FILE_NAME);
+			FilePath = Path.Combine(Directory, JsonFileSettingValueStore.FILE_NAME);
 			if (json != null)
-				File.WriteAllText(Path_, json);
+				File.WriteAllText(FilePath, json);
 		}
 
 		public string Directory { get; }
 
-		public string Path_ { get; }
+		public string FilePath { get; }
 
-		public RootSettingValueContainer Open() => new RootSettingValueContainer(new JsonFileSettingValueStore(Path_), NullBootstrappableLoggerFactory.Instance);
+		public RootSettingValueContainer Open() => new RootSettingValueContainer(new JsonFileSettingValueStore(FilePath), NullBootstrappableLoggerFactory.Instance);
 
 		public void Dispose() => System.IO.Directory.Delete(Directory, true);
 	}

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools;
 /// <summary>
 /// Helpers for sequences and collections.
 /// </summary>
-public static class CollectionExtensions
+public static class IEnumerableExtensions
 {
     /// <summary>True when the sequence is null or has no items.</summary>
     public static bool IsNullOrEmpty<T>(this IEnumerable<T> source) => source == null || !source.Any();

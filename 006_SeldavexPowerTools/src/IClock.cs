@@ -9,10 +9,4 @@ public interface IClock
 {
     /// <summary>The current UTC time.</summary>
     DateTime UtcNow { get; }
-
-    /// <summary>The current local time.</summary>
-    DateTime Now { get; }
-
-    /// <summary>From local midnight up to the current time, in UTC.</summary>
-    DateRange TodayRange { get; }
 }

@@ -10,9 +10,5 @@ public class UnexpectedNullException : InvalidOperationException
     public UnexpectedNullException(string name)
         : base(name + " was unexpectedly null")
     {
-        Name = name;
     }
-
-    /// <summary>The name of the value that was null.</summary>
-    public string Name { get; }
 }

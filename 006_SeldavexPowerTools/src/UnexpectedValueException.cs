@@ -10,17 +10,5 @@ public class UnexpectedValueException : InvalidOperationException
     public UnexpectedValueException(string name, object actualValue, object expectedValue)
         : base($"{name} has the unexpected value '{actualValue}'; expected '{expectedValue}'")
     {
-        Name = name;
-        ActualValue = actualValue;
-        ExpectedValue = expectedValue;
     }
-
-    /// <summary>The name of the value.</summary>
-    public string Name { get; }
-
-    /// <summary>The value found.</summary>
-    public object ActualValue { get; }
-
-    /// <summary>The value expected.</summary>
-    public object ExpectedValue { get; }
 }

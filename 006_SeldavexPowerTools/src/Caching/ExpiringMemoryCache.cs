@@ -11,18 +11,12 @@ namespace Seldavex.PowerTools.Caching
     {
         private readonly ConcurrentDictionary<TKey, (TValue Value, DateTime ExpiresUtc)> _entries = new();
         private readonly TimeSpan _timeToLive;
-        private readonly IClock _clock;
+        private readonly IClock _clock = Clock.Default;
 
         public ExpiringMemoryCache(TimeSpan timeToLive)
-            : this(timeToLive, Clock.Default)
-        {
-        }
-
-        public ExpiringMemoryCache(TimeSpan timeToLive, IClock clock)
         {
             Guard.AgainstNumbersLessThanOrEqualToZero(timeToLive, nameof(timeToLive));
             _timeToLive = timeToLive;
-            _clock = Guard.AgainstNull(clock, nameof(clock));
         }
 
         public void Set(TKey key, TValue value)

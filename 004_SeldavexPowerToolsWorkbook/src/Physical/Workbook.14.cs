@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Linq;
 using System.Diagnostics;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using System.Xml.Schema;
 using System.Collections.Generic;
 namespace Seldavex.PowerTools.Workbook.Physical
@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 	/// <summary>
 	/// Represents the strongly typed XML element 'workbook'.
 	/// </summary>
-	public partial class Workbook : XTypedElement, IXMetaData, System.IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ITableauFileRootElement
+	public partial class Workbook : XTypedElement, IXMetaData, System.IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ISeldavexFileRootElement
 	{
 
 		/// <summary>

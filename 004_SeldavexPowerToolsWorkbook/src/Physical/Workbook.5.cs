@@ -7,14 +7,14 @@ namespace Seldavex.PowerTools.Workbook.Physical
     using System.Xml.Schema;
     using System.Xml.Serialization;
     using System.Xml.XPath;
-    using Xml.Schema.Linq;
+    using global::Xml.Schema.Linq;
     
     
     /// <summary>
     /// Class corresponding to element "workbook" in XML schema "http://tableau.com/api/workbook-xml"
     ///     Contains the global element of type "workbook".
     /// </summary>
-    public partial class Workbook : XTypedElement, IXMetaData, IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ITableauFileRootElement
+    public partial class Workbook : XTypedElement, IXMetaData, IDisposable, IStyleLocalTypeContainer<StylesheetStyle>, ISeldavexFileRootElement
     {
         /// <summary>
         /// Class corresponding to anonymous type "http://tableau.com/api/workbook-xml:workbook:actions".

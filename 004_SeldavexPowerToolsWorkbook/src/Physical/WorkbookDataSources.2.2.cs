@@ -7,8 +7,7 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
-using System.Xml.Schema.Linq;
-using Seldavex.PowerTools.Workbook.Core.Versioning;
+using global::Xml.Schema.Linq;
 
 namespace Seldavex.PowerTools.Workbook.Physical {
 	[GeneratedCode("XMLToXSDOptimal.exe", "2017.2"), EditorBrowsable(EditorBrowsableState.Never)]

@@ -12,13 +12,12 @@ using Seldavex.PowerTools.Server.Common.Diagnostics;
 namespace Seldavex.PowerTools.Server.Common.Host.Configuration
 {
     /// <summary>
-    /// Upgrades the JSON configuration file in the configuration directory: runs every upgrade step above the file's
+    /// Upgrades the JSON settings file (<see cref="JsonFileSettingValueStore"/>) in the configuration directory: runs every upgrade step above the file's
     /// <c>version</c>, in order, then stores the current version. A file at the current (or a later) version, or no file,
     /// is left alone.
     /// </summary>
     public sealed class JsonConfigurationUpgrader : IConfigurationUpgrader
     {
-        public const string CONFIG_FILE_NAME = "config.json";
         public const string VERSION_KEY = "version";
 
         /// <summary>
@@ -39,7 +38,7 @@ namespace Seldavex.PowerTools.Server.Common.Host.Configuration
             _logger = logger;
         }
 
-        public string ConfigurationFilePath => Path.Combine(_startupConfig.ConfigurationDirectory, CONFIG_FILE_NAME);
+        public string ConfigurationFilePath => Path.Combine(_startupConfig.ConfigurationDirectory, JsonFileSettingValueStore.FILE_NAME);
 
         public async Task<ConfigurationUpgradeResult> UpgradeAsync(CancellationToken cancel = default)
         {

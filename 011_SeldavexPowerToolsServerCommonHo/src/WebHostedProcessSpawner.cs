@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Seldavex.PowerTools.Server.Common.Dto;
 using Microsoft.Extensions.Logging;
 using Seldavex.PowerTools;
 using System.Threading;

@@ -1,6 +1,7 @@
 using System;
 using System.Data.Common;
 using System.Net.Security;
+using Seldavex.PowerTools.Security.Cryptography;
 
 namespace Seldavex.PowerTools.Data
 {

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Seldavex.PowerTools.Workbook.Physical;
-using Seldavex.PowerTools.Workbook.Physical.DataConnection;
-using Seldavex.PowerTools.Workbook.Physical.DataConnection.MetadataRecordsLocalType;
+using static Seldavex.PowerTools.Workbook.Physical.DataConnection;
+using static Seldavex.PowerTools.Workbook.Physical.DataConnection.MetadataRecordsLocalType;
 
 namespace Seldavex.PowerTools.Workbook.V2
 {

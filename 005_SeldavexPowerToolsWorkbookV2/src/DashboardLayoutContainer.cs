@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Seldavex.PowerTools.Workbook.Dashboards;
 
 namespace Seldavex.PowerTools.Workbook.V2
 {

@@ -2,7 +2,7 @@ namespace Seldavex.PowerTools.Workbook.V2
 {
     using System;
     using System.Collections.Generic;
-    using Seldavex.PowerTools.Workbook.Physical.Workbook;
+    using static Seldavex.PowerTools.Workbook.Physical.Workbook;
     using System.Linq;
     using System.Collections;
 

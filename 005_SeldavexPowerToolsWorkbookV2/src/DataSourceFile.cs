@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Linq;
 using Seldavex.PowerTools.Globalization;
-using Seldavex.PowerTools.Helpers;
 using Seldavex.PowerTools.Workbook;
 using Seldavex.PowerTools.Workbook.Connections;
 using static Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;

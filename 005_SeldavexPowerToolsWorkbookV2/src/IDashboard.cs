@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Workbook.V2
         /// <summary>
         /// A dashboard may be backed by more than one raw element.
         /// </summary>
-        Dashboard RawDashboards { get; }
+        System.Collections.Generic.IEnumerable<Physical.Workbook.DashboardsLocalType.DashboardLocalType> RawDashboards { get; }
 
         /// <summary>
         /// A dashboard can hold more than one layout; see Default on the collection.

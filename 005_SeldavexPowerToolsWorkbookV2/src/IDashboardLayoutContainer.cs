@@ -1,3 +1,5 @@
+using Seldavex.PowerTools.Workbook.Dashboards;
+
 namespace Seldavex.PowerTools.Workbook.V2
 {
     public interface IDashboardLayoutContainer : IDashboardZone

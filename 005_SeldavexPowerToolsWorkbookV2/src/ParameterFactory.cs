@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Seldavex.PowerTools.Workbook.Core.Factories.Interfaces;
 using Seldavex.PowerTools.Workbook.Physical;
 
 namespace Seldavex.PowerTools.Workbook.V2

@@ -8,7 +8,7 @@ using Xml.Schema.Linq;
 
 using Seldavex.PowerTools.Workbook.Physical;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
-using Seldavex.PowerTools.Workbook.Physical.Workbook;
+using static Seldavex.PowerTools.Workbook.Physical.Workbook;
 using Seldavex.PowerTools.Workbook.V2;
 
 namespace Seldavex.PowerTools.Workbook.V2

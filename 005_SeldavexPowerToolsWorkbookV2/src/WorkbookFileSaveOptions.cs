@@ -1,5 +1,4 @@
 using Seldavex.PowerTools.Versioning;
-using Seldavex.PowerTools.Workbook.Physical.Packaged;
 
 namespace Seldavex.PowerTools.Workbook.V2
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Seldavex.PowerTools.Workbook.Physical;
-using Seldavex.PowerTools.Workbook.Physical.Workbook.WorksheetsLocalType;
+using static Seldavex.PowerTools.Workbook.Physical.Workbook.WorksheetsLocalType;
 
 namespace Seldavex.PowerTools.Workbook.V2
 {

@@ -1,8 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType;
-using Seldavex.PowerTools.Workbook.Physical.Workbook.WorksheetsLocalType;
+using static Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType;
+using static Seldavex.PowerTools.Workbook.Physical.Workbook.WorksheetsLocalType;
 using static Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
 
 namespace Seldavex.PowerTools.Workbook.V2

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Seldavex.PowerTools.Workbook.Physical.Workbook.WorksheetsLocalType;
+using static Seldavex.PowerTools.Workbook.Physical.Workbook.WorksheetsLocalType;
 using static Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
 
 namespace Seldavex.PowerTools.Workbook.V2

@@ -9,9 +9,9 @@ namespace Seldavex.PowerTools.Workbook.V2
     /// </summary>
     internal sealed class TableauFileVersion : ITableauFileVersion
     {
-        private readonly ITableauFileRootElement _raw;
+        private readonly ISeldavexFileRootElement _raw;
 
-        public TableauFileVersion(ITableauFileRootElement raw)
+        public TableauFileVersion(ISeldavexFileRootElement raw)
         {
             _raw = raw;
         }

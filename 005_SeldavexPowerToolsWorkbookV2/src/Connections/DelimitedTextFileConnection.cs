@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Seldavex.PowerTools.Workbook.Connections;
+using Seldavex.PowerTools.Workbook.Connections.Relations;
 
 namespace Seldavex.PowerTools.Workbook.V2.Connections
 {

@@ -1,8 +1,6 @@
 using System.Threading.Tasks;
 using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.Rest;
-using Seldavex.PowerTools.Server.Rest.Http.Operations;
-using Seldavex.PowerTools.Server.WgServer.Http.Operations;
 using Seldavex.PowerTools.Server.WgServer.Serialization;
 
 namespace Seldavex.PowerTools.Server

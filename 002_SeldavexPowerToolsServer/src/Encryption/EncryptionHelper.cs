@@ -5,7 +5,6 @@ using System.Text;
 using System.Linq;
 using System.Globalization;
 using System.Collections.Generic;
-using Seldavex.PowerTools.Server.Rest.Http.Operations;
 using Seldavex.PowerTools.Server.WgServer.Serialization;
 using Seldavex.PowerTools.Text;
 

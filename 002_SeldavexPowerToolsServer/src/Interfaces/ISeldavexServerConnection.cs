@@ -1,8 +1,6 @@
 using System.Net.Http;
 using Seldavex.PowerTools.Server.Features;
-using Seldavex.PowerTools.Server.Rest.Http.Operations;
 using Seldavex.PowerTools.Server.Rest.Interfaces;
-using Seldavex.PowerTools.Server.WgServer.Http.Operations;
 using Seldavex.PowerTools.Server.WgServer.Interfaces;
 using Seldavex.PowerTools.Server.WgServer.Serialization;
 

@@ -311,9 +311,9 @@ namespace Seldavex.PowerTools.Server.Utility
             }
         }
 
-        public abstract class BaseRestLoader : BaseLoader<IRestIfWorkbook, WorkbookType, IRestIfView, RestViewsType.ViewType>
+        public abstract class BaseRestLoader : BaseLoader<IRestIfWorkbook, Rest.Serialization.Workbooks.WorkbookType, IRestIfView, RestViewsType.ViewType>
         {
-            protected override void AssignViewsToWorkbookAsync(WorkbookType workbook, RestViewsType.ViewType[] views)
+            protected override void AssignViewsToWorkbookAsync(Rest.Serialization.Workbooks.WorkbookType workbook, RestViewsType.ViewType[] views)
             {
                 if (workbook == null) throw new ArgumentNullException(nameof(workbook));
                 if (views == null) throw new ArgumentNullException(nameof(views));

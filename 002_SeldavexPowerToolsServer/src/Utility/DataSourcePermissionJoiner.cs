@@ -49,7 +49,7 @@ namespace Seldavex.PowerTools.Server.Utility
         /// The parameter is a data source despite its name. REST is queried by Id and WG by
         /// ContentUrl.
         /// </summary>
-        public async Task<IResult<IJoinedDataSourcePermissions>> FetchByRestDataSource(IDataSource wb,
+        public async Task<IResult<IJoinedDataSourcePermissions>> FetchByRestDataSource(Rest.Interfaces.IDataSource wb,
             CancellationToken cancel)
         {
             var restPermissions = await _restConnection.DataSources.GetPermissionsAsync(wb.Id, cancel);

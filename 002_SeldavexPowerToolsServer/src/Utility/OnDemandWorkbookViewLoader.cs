@@ -44,7 +44,7 @@ namespace Seldavex.PowerTools.Server.Utility
                 _conn = connection;
             }
 
-            protected override Task<IResult<Rest.Interfaces.IView[]>> GetViewsForWorkbookAsync(WorkbookType workbook, CancellationToken cancel)
+            protected override Task<IResult<Rest.Interfaces.IView[]>> GetViewsForWorkbookAsync(Rest.Serialization.Workbooks.WorkbookType workbook, CancellationToken cancel)
             {
                 // Looks up views by workbook id; the null argument is passed through unchanged to
                 // the REST call.

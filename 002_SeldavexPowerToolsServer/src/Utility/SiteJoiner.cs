@@ -6,7 +6,7 @@ using System.Security.Cryptography;
 using System.Collections.Generic;
 using RestApi = Seldavex.PowerTools.Server.Rest;
 using WgApi = Seldavex.PowerTools.Server.WgServer;
-using Interfaces;
+using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.Interfaces;
 
 namespace Seldavex.PowerTools.Server.Utility

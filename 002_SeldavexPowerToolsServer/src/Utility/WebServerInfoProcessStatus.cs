@@ -1,5 +1,5 @@
 using System;
-using Interfaces;
+using Seldavex.PowerTools.Server.Interfaces;
 using WgApi = Seldavex.PowerTools.Server.WgServer;
 
 namespace Seldavex.PowerTools.Server.Utility

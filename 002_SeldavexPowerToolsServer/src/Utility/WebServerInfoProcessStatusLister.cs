@@ -3,7 +3,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Collections.Generic;
-using Interfaces;
+using Seldavex.PowerTools.Server.Interfaces;
 using WgApi = Seldavex.PowerTools.Server.WgServer;
 
 namespace Seldavex.PowerTools.Server.Utility

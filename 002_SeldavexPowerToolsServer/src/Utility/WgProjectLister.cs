@@ -4,7 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Collections.Concurrent;
 using WgApi = Seldavex.PowerTools.Server.WgServer;
-using Interfaces;
+using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.Interfaces;
 
 namespace Seldavex.PowerTools.Server.Utility

@@ -7,11 +7,10 @@ using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
 using Seldavex.PowerTools.Collections.Generic;
 using Seldavex.PowerTools.Server.Features;
-using Seldavex.PowerTools.Server.Functions;
 using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.WgServer.Interfaces;
 using Seldavex.PowerTools.Server.WgServer.Serialization;
-using Seldavex.PowerTools.Server.WgServer.Serialization.Users;
+using Seldavex.PowerTools.Server.WgServer.Serialization.Authentication;
 
 namespace Seldavex.PowerTools.Server.WgServer
 {

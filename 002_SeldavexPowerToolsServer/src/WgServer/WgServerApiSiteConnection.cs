@@ -15,7 +15,6 @@ using Seldavex.PowerTools.Server.Encryption;
 using Seldavex.PowerTools.Server.Features;
 using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.WgServer.Endpoints;
-using Seldavex.PowerTools.Server.WgServer.Exceptions;
 using Seldavex.PowerTools.Server.WgServer.Interfaces;
 using Seldavex.PowerTools.Server.WgServer.Serialization;
 using Seldavex.PowerTools.Server.WgServer.Serialization.Authentication;

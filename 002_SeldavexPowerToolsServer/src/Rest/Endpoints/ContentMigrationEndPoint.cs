@@ -33,7 +33,7 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
             string destinationServerUrl,
             string destinationSiteLuid,
             string sessionToken,
-            ContentMigration.ContentManifestEntries[] manifestEntries,
+            Rest.Serialization.ContentMigration.ContentManifestEntries[] manifestEntries,
             CancellationToken cancel)
         {
             #region Check required feature is supported on the server

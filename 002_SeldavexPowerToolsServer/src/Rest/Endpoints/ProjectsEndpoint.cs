@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using Seldavex.PowerTools.Server.Extensions;
 using Seldavex.PowerTools.Server.Features; 
 using Seldavex.PowerTools.Server.Interfaces;
-using Seldavex.PowerTools.Server.Interfaces.REST;
 using Seldavex.PowerTools.Server.Rest.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints;
 using Seldavex.PowerTools.Server.Rest.SortingFiltering;

@@ -6,7 +6,6 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
-using Seldavex.PowerTools.Server.Exceptions;
 using Seldavex.PowerTools.Server.Extensions;
 using Seldavex.PowerTools.Server.Features;
 using Seldavex.PowerTools.Server.Interfaces;

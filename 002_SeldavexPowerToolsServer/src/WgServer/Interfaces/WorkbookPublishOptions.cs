@@ -1,6 +1,5 @@
 using System;
 using Seldavex.PowerTools.Server.Interfaces;
-using Seldavex.PowerTools.Server.Util;
 using Seldavex.PowerTools.Server.WgServer.Interfaces.Keychains;
 using Seldavex.PowerTools.Server.WgServer.Serialization;
 

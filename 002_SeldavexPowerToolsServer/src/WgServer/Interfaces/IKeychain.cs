@@ -1,0 +1,6 @@
+namespace Seldavex.PowerTools.Server.WgServer.Interfaces
+{
+    public interface IKeychain
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace Seldavex.PowerTools.Server.WgServer.Interfaces
+{
+    /// <summary>
+    /// The outcome of an extract refresh request.
+    /// </summary>
+    public interface IRefreshExtractsResponse
+    {
+        RefreshExtractsResponseType ResponseType { get; }
+
+        IJobStatus JobStatus { get; }
+    }
+}

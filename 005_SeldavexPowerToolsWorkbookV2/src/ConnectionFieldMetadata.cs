@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Seldavex.PowerTools.Workbook.Physical;
-using Seldavex.PowerTools.Workbook.Physical.DataConnection;
-using Seldavex.PowerTools.Workbook.Physical.DataConnection.MetadataRecordsLocalType;
+using static Seldavex.PowerTools.Workbook.Physical.DataConnection;
+using static Seldavex.PowerTools.Workbook.Physical.DataConnection.MetadataRecordsLocalType;
 
 namespace Seldavex.PowerTools.Workbook.V2
 {
@@ -92,7 +92,7 @@ namespace Seldavex.PowerTools.Workbook.V2
                 {
                     foreach (var n in r.LocalType)
                     {
-                        var t = n.TypedValue.ParseTableauValue<FieldDataType>(FieldDataType.Unknown);
+                        var t = n.TypedValue.ParseSeldavexValue<FieldDataType>(FieldDataType.Unknown);
                         if (t != FieldDataType.Unknown)
                             return t;
                     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Seldavex.PowerTools.Workbook.Dashboards;
 
 namespace Seldavex.PowerTools.Workbook.V2
 {
@@ -28,7 +29,7 @@ namespace Seldavex.PowerTools.Workbook.V2
                             return LayoutFlowDirection.Horizontal;
                         case DashboardZoneType.FlowLayoutContainer:
                             // A flow container takes its direction from the param value.
-                            return this.RawParam.ParseTableauValue<LayoutFlowDirection>();
+                            return this.RawParam.ParseSeldavexValue<LayoutFlowDirection>();
                     }
                 }
 

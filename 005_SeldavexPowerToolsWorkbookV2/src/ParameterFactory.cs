@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Seldavex.PowerTools.Workbook.Core.Factories.Interfaces;
 using Seldavex.PowerTools.Workbook.Physical;
 
 namespace Seldavex.PowerTools.Workbook.V2
 {
     internal class ParameterFactory : IParameterFactory
     {
-        public IParameter Create(IEnumerable<Column> columnFfsXmlSet, IFormattedTextStringRenderer renderer)
+        public IParameter Create(IEnumerable<Physical.Column> columnFfsXmlSet, IFormattedTextStringRenderer renderer)
         {
             var dataType = FieldDataType.Unknown; 
             

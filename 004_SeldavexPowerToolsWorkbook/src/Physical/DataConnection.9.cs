@@ -4,7 +4,7 @@ using System.Xml.Linq;
 using System.Diagnostics;
 using System.Xml.Schema;
 using System.Collections.Generic;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 
 using XmlSchema = System.Xml.Schema.XmlSchema;
@@ -27,9 +27,6 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             ///  in the schema.
             /// </summary>
             public partial class MapLocalType : XTypedElement, IXMetaData {
-                
-                [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-                private XFeatureFlagTypedAttributeList<string> _valueAttributes;
                 
                 /// <summary>
                 /// There are no comments for attribute value in schema.

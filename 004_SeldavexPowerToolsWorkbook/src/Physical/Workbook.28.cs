@@ -2,12 +2,10 @@ using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.Xml.Schema;
 using System.Xml.Linq;
-using Seldavex.PowerTools.Workbook.Axl;
 using System.Collections.Generic;
 using System.Collections;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using System;
-using Xml.Schema.Linq.CodeGen;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 
 
@@ -322,7 +320,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                 /// model is returned instead of a built one.
                                 /// </summary>
                                 ContentModelEntity IXMetaData.GetContentModel() {
-                                    return Xml.Schema.Linq.ContentModelEntity.Default;
+                                    return global::Xml.Schema.Linq.ContentModelEntity.Default;
                                 }
 
                             }
@@ -559,7 +557,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         /// default content model applies.
                         /// </summary>
                         ContentModelEntity IXMetaData.GetContentModel() {
-                            return Xml.Schema.Linq.ContentModelEntity.Default;
+                            return global::Xml.Schema.Linq.ContentModelEntity.Default;
                         }
 
                     }

@@ -1,12 +1,13 @@
 using System.Collections.Generic;
 using Seldavex.PowerTools.Workbook.Connections;
+using Seldavex.PowerTools.Workbook.Connections.Relations;
 
 namespace Seldavex.PowerTools.Workbook.V2.Connections
 {
     /// <summary>
     /// Represents a connection to a delimited text file.
     /// </summary>
-    [TableauConnectionType("csv")]
+    [SeldavexConnectionType("csv")]
     public sealed class DelimitedTextFileConnection : 
         DirectoryBasedConnection,
         ICustomSqlConnection,

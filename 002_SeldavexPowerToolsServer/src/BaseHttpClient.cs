@@ -51,7 +51,7 @@ namespace Seldavex.PowerTools.Server
                 var result = options.HttpHandlerFactory(msgHandler);
                 if (result == null)
                 {
-                    throw new InvalidOperationException($"The {nameof(SeldavexServerConnection)}.{nameof(SeldavexServerConnection.HttpHandlerFactory)} " +
+                    throw new InvalidOperationException($"The {nameof(TableauServerConnectionOptions)}.{nameof(TableauServerConnectionOptions.HttpHandlerFactory)} " +
                                                         $"returned a null value. Factory must return a valid {nameof(HttpMessageHandler)} instance.\n" +
                                                         $"Factory type: {options.HttpHandlerFactory.GetType().FullName}");
                 }

@@ -28,7 +28,7 @@ namespace Seldavex.PowerTools.Server.Extensions
                 case SiteRole.ServerAdministrator:
                     return AdminType.System;
                 case SiteRole.SiteAdministrator:
-                case SiteRole.SiteAdministratorCanExplore:
+                case SiteRole.SiteAdministratorExplorer:
                 case SiteRole.SiteAdministratorCreator:
                     return AdminType.Site;
                 default:

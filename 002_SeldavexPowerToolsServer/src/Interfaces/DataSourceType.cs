@@ -5,6 +5,8 @@ namespace Seldavex.PowerTools.Server.Interfaces
         Tds,
         Tdsx,
         Tde,
-        Hyper
+        Hyper,
+        SeldavexDataSource = Tds,
+        SeldavexPackagedDataSource = Tdsx
     }
 }

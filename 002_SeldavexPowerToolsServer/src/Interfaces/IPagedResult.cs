@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Server.Interfaces
     /// Contains the result of a call to the Tableau Rest API that returns paged content
     /// </summary>
     /// <typeparam name="TData">Type of the data returned as the array of the page</typeparam>
-    public interface IPagedResult<TData> : IResult<TData[]>
+    public interface IPagedResult<out TData> : IResult<TData[]>
     {
         /// <summary>
         /// Current page number from the response from the Rest API

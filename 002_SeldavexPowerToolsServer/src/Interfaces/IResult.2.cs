@@ -2,7 +2,7 @@ using System;
 
 namespace Seldavex.PowerTools.Server.Interfaces
 {
-    public interface IResult<TData> : IResult
+    public interface IResult<out TData> : IResult
     {
         /// <summary>
         /// The data returned from an API call expressed according to the type supported by the API for that resource

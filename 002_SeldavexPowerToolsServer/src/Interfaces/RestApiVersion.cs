@@ -80,7 +80,7 @@ public struct RestApiVersion: IComparable<RestApiVersion>
     public static IReadOnlyList<RestApiVersion> SupportedVersions { get; } =
         AllVersions.Where(x => x >= Minimum && x <= Latest).AsReadOnlyList();
 
-    public static SeldavexProductVersion MinimumProductVersionWithRestApi = SeldavexProductVersion.Ten;
+    public static TableauProductVersion MinimumProductVersionWithRestApi = TableauProductVersion.Ten;
 
     public readonly Version? Version;
 
@@ -112,12 +112,12 @@ public struct RestApiVersion: IComparable<RestApiVersion>
     /// <summary>
     /// Returns the minimum Seldavex product version where this is a matching REST API version.
     /// </summary>
-    /// <returns>The minimum product version for this REST API, or <see cref="SeldavexProductVersion.None"/>.</returns>
-    public SeldavexProductVersion MinimumProductVersion()
+    /// <returns>The minimum product version for this REST API, or <see cref="TableauProductVersion.None"/>.</returns>
+    public TableauProductVersion MinimumProductVersion()
     {
         // Walks the enum in its defined order and returns the first product mapping to this
         // version, so several products sharing one API version yield the earliest listed.
-        foreach (var productVersion in Enum.GetValues(typeof(SeldavexProductVersion)).Cast<SeldavexProductVersion>())
+        foreach (var productVersion in Enum.GetValues(typeof(TableauProductVersion)).Cast<TableauProductVersion>())
         {
             var currentRestApiVersion = FromProductVersion(productVersion);
             // Uses Version equality directly, not the major/minor comparer, so a version with
@@ -126,25 +126,25 @@ public struct RestApiVersion: IComparable<RestApiVersion>
                 return productVersion;
         }
 
-        return SeldavexProductVersion.None;
+        return TableauProductVersion.None;
     }
 
     /// <summary>
     /// Returns the latest Seldavex product version where this is a matching REST API version.
     /// </summary>
-    /// <returns>The latest product version for this REST API, or <see cref="SeldavexProductVersion.None"/>.</returns>
-    public SeldavexProductVersion LatestProductVersion()
+    /// <returns>The latest product version for this REST API, or <see cref="TableauProductVersion.None"/>.</returns>
+    public TableauProductVersion LatestProductVersion()
     {
         // Same search in reverse enum order, so the last listed product with this API version is
         // returned.
-        foreach (var productVersion in Enum.GetValues(typeof(SeldavexProductVersion)).Cast<SeldavexProductVersion>().Reverse())
+        foreach (var productVersion in Enum.GetValues(typeof(TableauProductVersion)).Cast<TableauProductVersion>().Reverse())
         {
             var currentRestApiVersion = FromProductVersion(productVersion);
             if (currentRestApiVersion != Empty && currentRestApiVersion.Version == Version)
                 return productVersion;
         }
 
-        return SeldavexProductVersion.None;
+        return TableauProductVersion.None;
     }
 
     /// <summary>
@@ -159,75 +159,75 @@ public struct RestApiVersion: IComparable<RestApiVersion>
     /// </summary>
     /// <param name="productVersion">The product version to map to.</param>
     /// <returns>The <see cref="RestApiVersion"/> that matches the specified <paramref name="productVersion"/>.</returns>
-    public static RestApiVersion FromProductVersion(SeldavexProductVersion productVersion)
+    public static RestApiVersion FromProductVersion(TableauProductVersion productVersion)
     {
         switch (productVersion)
         {
             // Several product versions share one API version; the matching helpers above depend on
             // these groupings.
-            case SeldavexProductVersion.Ten:
-            case SeldavexProductVersion.NineAlpha:
-            case SeldavexProductVersion.NineBeta:
+            case TableauProductVersion.Ten:
+            case TableauProductVersion.NineAlpha:
+            case TableauProductVersion.NineBeta:
                 return V2_0;
-            case SeldavexProductVersion.Two2018:
+            case TableauProductVersion.Two2018:
                 return V2_1;
-            case SeldavexProductVersion.Two2018Dot1:
+            case TableauProductVersion.Two2018Dot1:
                 return V2_2;
-            case SeldavexProductVersion.Two2018Dot2:
+            case TableauProductVersion.Two2018Dot2:
                 return V2_3;
-            case SeldavexProductVersion.Two2018Dot3:
+            case TableauProductVersion.Two2018Dot3:
                 return V2_4;
-            case SeldavexProductVersion.Two2018Dot4:
+            case TableauProductVersion.Two2018Dot4:
                 return V2_5;
-            case SeldavexProductVersion.Ten2018Dot1:
+            case TableauProductVersion.Ten2018Dot1:
                 return V2_6;
-            case SeldavexProductVersion.Ten2018Dot3:
+            case TableauProductVersion.Ten2018Dot3:
                 return V2_7;
-            case SeldavexProductVersion.Ten2018Dot4:
+            case TableauProductVersion.Ten2018Dot4:
                 return V2_8;
-            case SeldavexProductVersion.TwentyNineteen:
+            case TableauProductVersion.TwentyNineteen:
                 return V3_0;
-            case SeldavexProductVersion.TwentyNineteenPointOne:
+            case TableauProductVersion.TwentyNineteenPointOne:
                 return V3_1;
-            case SeldavexProductVersion.TwentyNineteenPointTwo:
+            case TableauProductVersion.TwentyNineteenPointTwo:
                 return V3_2;
-            case SeldavexProductVersion.TwentyNineteenPointThree:
+            case TableauProductVersion.TwentyNineteenPointThree:
                 return V3_3;
-            case SeldavexProductVersion.TwentyNineteenPointFour:
+            case TableauProductVersion.TwentyNineteenPointFour:
                 return V3_4;
-            case SeldavexProductVersion.TwentyNineteenPointFive:
+            case TableauProductVersion.TwentyNineteenPointFive:
                 return V3_5;
-            case SeldavexProductVersion.TwentyTwenty:
+            case TableauProductVersion.TwentyTwenty:
                 return V3_6;
-            case SeldavexProductVersion.TwentyTwentyPointOne:
+            case TableauProductVersion.TwentyTwentyPointOne:
                 return V3_7;
-            case SeldavexProductVersion.TwentyTwentyPointTwo:
+            case TableauProductVersion.TwentyTwentyPointTwo:
                 return V3_8;
-            case SeldavexProductVersion.TwentyTwentyPointThree:
+            case TableauProductVersion.TwentyTwentyPointThree:
                 return V3_9;
-            case SeldavexProductVersion.TwentyTwentyPointFour:
+            case TableauProductVersion.TwentyTwentyPointFour:
                 return V3_10;
-            case SeldavexProductVersion.TwentyTwentyPointFive:
+            case TableauProductVersion.TwentyTwentyPointFive:
                 return V3_11;
-            case SeldavexProductVersion.TwentyTwentyOne:
+            case TableauProductVersion.TwentyTwentyOne:
                 return V3_12;
-            case SeldavexProductVersion.TwentyTwentyOnePointOne:
+            case TableauProductVersion.TwentyTwentyOnePointOne:
                 return V3_13;
-            case SeldavexProductVersion.TwentyTwentyOnePointTwo:
+            case TableauProductVersion.TwentyTwentyOnePointTwo:
                 return V3_14;
-            case SeldavexProductVersion.TwentyTwentyOnePointThree:
+            case TableauProductVersion.TwentyTwentyOnePointThree:
                 return V3_15;
-            case SeldavexProductVersion.TwentyTwentyOnePointFour:
+            case TableauProductVersion.TwentyTwentyOnePointFour:
                 return V3_16;
-            case SeldavexProductVersion.TwentyTwentyTwo:
+            case TableauProductVersion.TwentyTwentyTwo:
                 return V3_17;
-            case SeldavexProductVersion.TwentyTwentyTwoPointOne:
+            case TableauProductVersion.TwentyTwentyTwoPointOne:
                 return V3_18;
-            case SeldavexProductVersion.TwentyTwentyTwoPointTwo:
+            case TableauProductVersion.TwentyTwentyTwoPointTwo:
                 return V3_19;
-            case SeldavexProductVersion.TwentyTwentyTwoPointThree:
+            case TableauProductVersion.TwentyTwentyTwoPointThree:
                 return V3_20;
-            case SeldavexProductVersion.TwentyTwentyThree:
+            case TableauProductVersion.TwentyTwentyThree:
                 return V3_21;
             // Unmapped product versions, including None, give Empty rather than throwing.
             default:

@@ -74,7 +74,7 @@ namespace Seldavex.PowerTools.Server.Interfaces
             catch (Exception ex)
             {
                 IResult result = Result.FromException(new ArgumentException("Failed to parse the URL", nameof(seldavexServerUrl), ex));
-                return Task.FromResult<ConnectResult<ISeldavexServerConnection>>(new ConnectResult<ISeldavexServerConnection>(seldavexServerUrl, result));
+                return Task.FromResult<ConnectResult<ISeldavexServerConnection>>(new ConnectResult<ISeldavexServerConnection>(seldavexServerUrl, result, null));
             }
 
             return ConnectAsync(uri, options, cancel);

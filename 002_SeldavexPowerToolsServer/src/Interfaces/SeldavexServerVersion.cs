@@ -16,8 +16,8 @@ namespace Seldavex.PowerTools.Server.Interfaces
         public static readonly SeldavexServerVersion Empty = new SeldavexServerVersion();
 
         public static IReadOnlyList<SeldavexServerVersion> AllVersions { get; } =
-            ((SeldavexProductVersion[])Enum.GetValues(typeof(SeldavexProductVersion)))
-            .Where(x => x != SeldavexProductVersion.Empty)
+            ((TableauProductVersion[])Enum.GetValues(typeof(TableauProductVersion)))
+            .Where(x => x != TableauProductVersion.Empty)
             .Select(x => FromProductVersion(x))
             .AsReadOnlyList();
 
@@ -35,9 +35,9 @@ namespace Seldavex.PowerTools.Server.Interfaces
                 .Where(x => x.ProductVersion >= Minimum.ProductVersion && x.ProductVersion <= Latest.ProductVersion)
                 .AsReadOnlyList();
 
-        public readonly SeldavexProductVersion ProductVersion;
+        public readonly TableauProductVersion ProductVersion;
 
-        public readonly SeldavexDocumentVersion DocumentVersion;
+        public readonly TableauDocumentVersion DocumentVersion;
 
         public readonly RestApiVersion RestApiVersion;
 
@@ -51,8 +51,8 @@ namespace Seldavex.PowerTools.Server.Interfaces
         public readonly string RawProductVersion;
 
         private SeldavexServerVersion(
-            SeldavexProductVersion productVersion,
-            SeldavexDocumentVersion documentVersion,
+            TableauProductVersion productVersion,
+            TableauDocumentVersion documentVersion,
             RestApiVersion restApiVersion,
             int? maintenanceReleaseNumber,
             string rawProductVersion)
@@ -78,24 +78,24 @@ namespace Seldavex.PowerTools.Server.Interfaces
 
             Guard.AgainstNull(version, nameof(version));
 
-            var docVersion = SeldavexDocumentVersionHelper.FromSeldavexDocumentVersion(version.DocumentVersion);
+            var docVersion = TableauDocumentVersionHelper.FromTableauDocumentVersion(version.DocumentVersion);
             var productVersion = SeldavexProductVersionHelper.FromProductVersionWithMaintenanceRelease(
                 version.ExternalVersion,
                 out int? maintenanceRelease);
 
-            if (productVersion == SeldavexProductVersion.Empty && docVersion == SeldavexDocumentVersionHelper.Latest)
+            if (productVersion == TableauProductVersion.Empty && docVersion == TableauDocumentVersionHelper.Latest)
             {
                 productVersion = SeldavexProductVersionHelper.Latest;
             }
 
             var restApiVersion = RestApiVersion.FromProductVersion(productVersion);
 
-            if (productVersion == SeldavexProductVersion.Empty)
+            if (productVersion == TableauProductVersion.Empty)
             {
                 throw ParseFailure("Unknown product version.");
             }
 
-            if (docVersion == SeldavexDocumentVersion.Empty)
+            if (docVersion == TableauDocumentVersion.Empty)
             {
                 throw ParseFailure("Unknown document version.");
             }
@@ -126,15 +126,15 @@ namespace Seldavex.PowerTools.Server.Interfaces
                 version.ProductVersion,
                 out int? maintenanceRelease);
 
-            if (productVersion == SeldavexProductVersion.Empty)
+            if (productVersion == TableauProductVersion.Empty)
             {
                 // This is an odd/corner case, but sometimes it happens when a server hasn't yet been introduced to our versions, e.g., 9.0, so REST API 3.12
                 productVersion = restApiVersion.LatestProductVersion();
             }
 
-            var docVersion = SeldavexDocumentVersionHelper.FromSeldavexProductVersion(productVersion);
+            var docVersion = TableauDocumentVersionHelper.FromTableauProductVersion(productVersion);
 
-            if (productVersion == SeldavexProductVersion.Empty)
+            if (productVersion == TableauProductVersion.Empty)
             {
                 throw ParseFailure("Unknown product version.");
             }
@@ -144,7 +144,7 @@ namespace Seldavex.PowerTools.Server.Interfaces
                 throw ParseFailure("Unknown REST API version.");
             }
 
-            if (docVersion == SeldavexDocumentVersion.Empty)
+            if (docVersion == TableauDocumentVersion.Empty)
             {
                 throw ParseFailure("Unknown document version.");
             }
@@ -161,9 +161,9 @@ namespace Seldavex.PowerTools.Server.Interfaces
         /// <summary>
         /// Used by a number of tests to easily set up a version number directly
         /// </summary>
-        public static SeldavexServerVersion FromProductVersion(SeldavexProductVersion productVersion, int? maintenanceRelease = null)
+        public static SeldavexServerVersion FromProductVersion(TableauProductVersion productVersion, int? maintenanceRelease = null)
         {
-            if (productVersion == SeldavexProductVersion.Empty)
+            if (productVersion == TableauProductVersion.Empty)
             {
                 throw new ArgumentException($"Product version \"{productVersion}\" is not allowed.", nameof(productVersion));
             }
@@ -173,8 +173,8 @@ namespace Seldavex.PowerTools.Server.Interfaces
                 Guard.AgainstNumbersLessThanZero(maintenanceRelease.Value, nameof(maintenanceRelease));
             }
 
-            var docVersion = SeldavexDocumentVersionHelper.FromSeldavexProductVersion(productVersion);
-            if (docVersion == SeldavexDocumentVersion.Empty)
+            var docVersion = TableauDocumentVersionHelper.FromTableauProductVersion(productVersion);
+            if (docVersion == TableauDocumentVersion.Empty)
             {
                 throw new ArgumentException($"Unable to determine document version for product version \"{productVersion}\".", nameof(productVersion));
             }

@@ -31,7 +31,7 @@ namespace Seldavex.PowerTools.Server.Licensing
 
             // Valid only with a product, a non-blank build version, a non-default build time and
             // at least one accepted license state.
-            IsValid = this.Product != PowerToolsProduct.None && !string.IsNullOrWhiteSpace(BuildVersion) && BuildDateTimeUtc != default(DateTime) && !ValidLicenseStates .IsNullOrEmpty();
+            IsValid = this.Product != PowerToolsProduct.Unknown && !string.IsNullOrWhiteSpace(BuildVersion) && BuildDateTimeUtc != default(DateTime) && !ValidLicenseStates .IsNullOrEmpty();
         }
     }
 }

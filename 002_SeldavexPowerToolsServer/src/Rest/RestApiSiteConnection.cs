@@ -132,9 +132,9 @@ namespace Seldavex.PowerTools.Server.Rest
                 return result;
             }
 
-            var createRequest = new CreateRequest
+            var createRequest = new Serialization.Sites.CreateRequest
             {
-                Site = new CreateRequest.SiteType
+                Site = new Serialization.Sites.CreateRequest.SiteType
                 {
                     Name = siteName,
                     ContentUrl = contentUrl,

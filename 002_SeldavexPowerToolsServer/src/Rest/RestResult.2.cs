@@ -18,7 +18,7 @@ namespace Seldavex.PowerTools.Server.Rest
             if (!Success && !IsSuccessStatusCode && !ErrorDeserializingData)
             {
                 // create an exception from response
-                var exception = IResultExtensions.CreateSeldavexServerException(this, response, StringContent);
+                var exception = Extensions.IResultExtensions.CreateSeldavexServerException(this, response, StringContent);
                 AddException(exception);
             }
         }

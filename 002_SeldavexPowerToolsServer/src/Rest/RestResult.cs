@@ -20,7 +20,7 @@ namespace Seldavex.PowerTools.Server.Rest
             // shows failure.
             if (!Success && !IsSuccessStatusCode)
             {
-                var exception = IResultExtensions.CreateSeldavexServerException(this, response, StringContent);
+                var exception = Extensions.IResultExtensions.CreateSeldavexServerException(this, response, StringContent);
                 AddException(exception);
             }
         }

@@ -50,9 +50,9 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
 
             #endregion
 
-            var body = new ContentMigration.InitiateContentMigrationRequest()
+            var body = new Rest.Serialization.ContentMigration.InitiateContentMigrationRequest()
             {
-                Manifest = new ContentMigration.ContentMigrationManifest()
+                Manifest = new Rest.Serialization.ContentMigration.ContentMigrationManifest()
                 {
                     SourceSiteUrlNamespace = sourceSiteUrlNamespace,
                     DestinationSiteUrlNamespace = destinationSiteUrlNamespace,

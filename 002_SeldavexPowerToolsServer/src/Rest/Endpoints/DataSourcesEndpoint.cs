@@ -199,7 +199,7 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
             if (filter != null)
                 builder.Query.AddOrUpdate(filter.BuildFilterExpression(ServerConnection));
 
-            return HttpClient.ExecuteSiteRequestAsync(builder, paging,
+            return HttpClient.ExecuteSiteRequestAsync<DataSourcesResponse, IDataSource>(builder, paging,
                 (DataSourcesResponse x) => x.DataSources.DataSource, cancel);
         }
 
@@ -290,7 +290,7 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
             object MakeStartRequest(string uploadSessionId) => new
             {
                 uploadSessionId = uploadSessionId,
-                dataSourceType = stream.IsCompressed() ? DataSourceType.SeldavexPackagedDataSource : DataSourceType.SeldavexDataSource,
+                dataSourceType = stream.IsCompressed() ? Server.Interfaces.DataSourceType.SeldavexPackagedDataSource : Server.Interfaces.DataSourceType.SeldavexDataSource,
                 overwrite = options.Overwrite,
                 append = options.Append,
             };

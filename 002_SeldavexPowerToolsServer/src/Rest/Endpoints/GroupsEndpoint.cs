@@ -38,9 +38,9 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
             // querying, the failure comes back as a completed result instead of an exception, and
             // no HTTP call is made.
             if (!VerifyFeature<UserAndGroupFeatures>(
-                getFeatureToCheck: x => x.UsersAndGroups,
-                flagToVerify: UserAndGroupFeatures.QueryGroups,
-                failureOutput: out var pagingCheckFailed))
+                features: x => x.UsersAndGroups,
+                feature: UserAndGroupFeatures.QueryGroups,
+                exception: out var pagingCheckFailed))
             {
                 // The method is not async, so the failure is wrapped in an already-completed task.
                 return Task.FromResult(PagedResult<IGroupListItem>.FromException(pagingCheckFailed));
@@ -75,9 +75,9 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
             // This check runs once before paging starts. If the feature is missing, the caller
             // gets a single failure rather than one failure per page.
             if (!VerifyFeature<UserAndGroupFeatures, IGroupListItem[]>(
-                getFeatureToCheck: x => x.UsersAndGroups,
-                flagToVerify: UserAndGroupFeatures.QueryGroups,
-                failureOutput: out var pagingCheckFailed))
+                features: x => x.UsersAndGroups,
+                feature: UserAndGroupFeatures.QueryGroups,
+                result: out var pagingCheckFailed))
             {
                 return Task.FromResult(pagingCheckFailed);
             }

@@ -28,9 +28,9 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
         public async Task<IResult<ILicenseInfo>> GetPowerToolLicenseAndRegisterAsync(Guid installationId, PowerToolsProductInfo productInfo, CancellationToken cancel)
         {
             if (!VerifyFeature<ServerFeatures, ILicenseInfo>(
-                getFeatureToCheck: x => x.Server,
-                flagToVerify: ServerFeatures.PowerToolLicensing,
-                failureOutput: out var licensingFailed))
+                features: x => x.Server,
+                feature: ServerFeatures.PowerToolLicensing,
+                result: out var licensingFailed))
             {
                 return licensingFailed;
             }
@@ -70,9 +70,9 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
         public async Task<IResult<ILicenseInfo>> GetPowerToolLicenseAsync(PowerToolsProductInfo productInfo, CancellationToken cancel)
         {
             if (!VerifyFeature<ServerFeatures, ILicenseInfo>(
-                getFeatureToCheck: x => x.Server,
-                flagToVerify: ServerFeatures.PowerToolLicensingRegistrationDecoupled,
-                failureOutput: out var licensingFailed))
+                features: x => x.Server,
+                feature: ServerFeatures.PowerToolLicensingRegistrationDecoupled,
+                result: out var licensingFailed))
             {
                 return licensingFailed;
             }
@@ -105,9 +105,9 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
         public async Task<IResult> RegisterPowerToolAsync(Guid installationId, PowerToolsProductInfo productInfo, CancellationToken cancel)
         {
             if (!VerifyFeature<ServerFeatures, IResult>(
-                getFeatureToCheck: x => x.Server,
-                flagToVerify: ServerFeatures.PowerToolLicensingRegistrationDecoupled,
-                failureOutput: out var licensingFailed))
+                features: x => x.Server,
+                feature: ServerFeatures.PowerToolLicensingRegistrationDecoupled,
+                result: out var licensingFailed))
             {
                 return licensingFailed;
             }

@@ -39,9 +39,9 @@ internal class ProjectsEndpoint : RestApiSiteEndpoint, IProjectsEndpoint
 		if (publishSamples && !VerifyFeature<ProjectFeatures, IProject>(x => x.Projects, ProjectFeatures.PublishSamples, out failure))
 			return failure;
 
-		CreateRequest _fr = new CreateRequest
+		Projects.CreateRequest _fr = new Projects.CreateRequest
 		{
-			Project = new CreateRequest.ProjectType
+			Project = new Projects.CreateRequest.ProjectType
 			{
 				ParentProjectId = parentProjectId ?? Guid.Empty,
 				Name = name,

@@ -265,7 +265,7 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
                 Endpoint = $"/{ENDPOINT}/{workbookId.ToUrlSegment()}/connections",
             };
 
-            var response = await HttpClient.ExecuteSiteRequestAsync<ConnectionsResponse>(request, cancel).ConfigureAwait(false);
+            var response = await HttpClient.ExecuteSiteRequestAsync<Workbooks.ConnectionsResponse>(request, cancel).ConfigureAwait(false);
 
             return response.Transform(x => x.Connections.Connection);
         }
@@ -544,7 +544,7 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
             object WorkbookMetadata(string uploadSessionId) => new
             {
                 uploadSessionId = uploadSessionId,
-                workbookType = (stream.IsCompressed() ? WorkbookType.twbx : WorkbookType.twb).ToString().ToLower(), // Setting the value to twbx for single twb file will report an error.
+                workbookType = (stream.IsCompressed() ? Server.Interfaces.WorkbookType.Twbx : Server.Interfaces.WorkbookType.Twb).ToString().ToLower(), // Setting the value to twbx for single twb file will report an error.
                 overwrite = options.Overwrite.ToString().ToLower()
             };
 
@@ -664,7 +664,7 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
                 Content = options.ToUpdateRequest()
             };
 
-            var response = await HttpClient.ExecuteSiteRequestAsync<ConnectionResponse>(
+            var response = await HttpClient.ExecuteSiteRequestAsync<Workbooks.ConnectionResponse>(
                                request, cancel)
                                .ConfigureAwait(false);
 
@@ -703,7 +703,7 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
                 Content = options.ToUpdateRequest()
             };
 
-            var response = await HttpClient.ExecuteSiteRequestAsync<ConnectionResponse>(
+            var response = await HttpClient.ExecuteSiteRequestAsync<Workbooks.ConnectionResponse>(
                                request, cancel)
                                .ConfigureAwait(false);
 

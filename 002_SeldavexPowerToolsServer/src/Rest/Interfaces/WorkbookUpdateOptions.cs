@@ -1,4 +1,5 @@
 using System;
+using Seldavex.PowerTools.Server.Extensions;
 
 namespace Seldavex.PowerTools.Server.Rest.Interfaces
 {

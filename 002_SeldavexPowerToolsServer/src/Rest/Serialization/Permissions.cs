@@ -129,7 +129,7 @@ namespace Seldavex.PowerTools.Server.Rest.Serialization
                 /// Derived from Name on every read through GetByRestName and never cached.
                 /// </summary>
                 [XmlIgnore]
-                public Seldavex.PowerTools.Server.Interfaces.Capability Type => Name.GetByRestName();
+                public Seldavex.PowerTools.Server.Interfaces.Capability Type => CapabilityExtensions.GetByRestName(Name);
             }
 
 

@@ -44,10 +44,10 @@ namespace Seldavex.PowerTools.Server.WgServer.Endpoints
 
             // When we get a 504, we'll retry this endpoint.
             var response = await (RetryHelper.RetryAsync(
-                    func: () => HttpClient.ExecuteRequestAsync<SystemInfo>(builder, cancel),
-                    exitCondition: r => r.StatusCode != HttpStatusCode.GatewayTimeout, // retry if the system info request times out
-                    retryAttempts: maxAttempts,
-                    retryWait: TimeSpan.FromSeconds(retryWaitSeconds),
+                    action: () => HttpClient.ExecuteRequestAsync<SystemInfo>(builder, cancel),
+                    stop: r => r.StatusCode != HttpStatusCode.GatewayTimeout, // retry if the system info request times out
+                    maxTries: maxAttempts,
+                    waitTime: TimeSpan.FromSeconds(retryWaitSeconds),
                     cancel: cancel)).ConfigureAwait(false);
             
             return response.Transform<ISystemInfo>(x => x);

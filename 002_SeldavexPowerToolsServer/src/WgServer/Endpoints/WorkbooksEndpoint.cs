@@ -11,10 +11,8 @@ using Seldavex.PowerTools.Server.Extensions;
 using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.Rest;
 using Seldavex.PowerTools.Server.Utility;
-using Seldavex.PowerTools.Server.WgServer.Extensions;
 using Seldavex.PowerTools.Server.WgServer.Interfaces;
 using Seldavex.PowerTools.Server.WgServer.Interfaces.Keychains;
-using Seldavex.PowerTools.Server.WgServer.Publishing;
 using Seldavex.PowerTools.Server.WgServer.Serialization;
 using static Seldavex.PowerTools.Server.WgServer.Serialization.Permissions;
 using static Seldavex.PowerTools.Server.WgServer.Serialization.Workbooks;
@@ -51,7 +49,7 @@ namespace Seldavex.PowerTools.Server.WgServer.Endpoints
 
 			var queryValues = new { format = "xml" };
 			//HTTP Encode contentUrl since it is part of the endpoint and could contain special characters
-			contentUrl = contentUrl.UrlEncodeWorkbookName();
+			contentUrl = SeldavexServerUrlHelper.UrlEncodeWorkbookName(contentUrl);
 			var request = new SiteRequestBuilder(SiteConnection, RequestTimeoutCategory.Default)
 			{
 				Method = HttpMethod.Get,
@@ -90,7 +88,7 @@ namespace Seldavex.PowerTools.Server.WgServer.Endpoints
 		public async Task<IResult<Impersonation>> GetThumbnailUserAsync(string contentUrl, CancellationToken cancel)
 		{
 			//HTTP Encode contentUrl since it is part of the endpoint and could contain special characters
-			contentUrl = contentUrl.UrlEncodeWorkbookName();
+			contentUrl = SeldavexServerUrlHelper.UrlEncodeWorkbookName(contentUrl);
 
 			// This path is not built from the site API urls, so it uses a plain RequestBuilder
 			// rather than a site request.
@@ -110,7 +108,7 @@ namespace Seldavex.PowerTools.Server.WgServer.Endpoints
 		public async Task<IResult<IWorkbookPermissionsResponse>> Permissions(string contentUrl, CancellationToken cancel)
 		{
 			//HTTP Encode contentUrl since it is part of the endpoint and could contain special characters
-			contentUrl = contentUrl.UrlEncodeWorkbookName();
+			contentUrl = SeldavexServerUrlHelper.UrlEncodeWorkbookName(contentUrl);
 
 			string contentEndpoint = "/vizportal/api/clientxml/workbook/permissions/" + contentUrl;
 

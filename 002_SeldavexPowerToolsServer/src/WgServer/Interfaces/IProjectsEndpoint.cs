@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Server.WgServer.Interfaces
     {
         Task<IResult<IProject>> GetAsync(string projectName, CancellationToken cancel);
 
-        Task<IResult<IProject[]>> GetListAsync(int? parentProjectId, CancellationToken cancel);
+        Task<IResult<IProject[]>> GetListAsync(int? parentProjectId = null, CancellationToken cancel = default);
 
         Task<IResult> SetProjectsOwner(int projectId, int ownerId, CancellationToken cancel);
     }

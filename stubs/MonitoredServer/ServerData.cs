@@ -1,0 +1,208 @@
+// Stand-in for the monitored server: the content it holds, in memory (a site, users, groups,
+// projects, workbooks with views, data sources, schedules, tasks, subscriptions, uploads, sessions).
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace MonitoredServer
+{
+    public sealed class ServerData
+    {
+        public const string AdminName = "admin";
+        public const string AdminPassword = "admin-password";
+        public const string TokenName = "monitor-token";
+        public const string TokenSecret = "monitor-secret";
+        public const string ProductVersion = "2023.1.0";
+        public const string RestApiVersion = "3.19";
+
+        public readonly object Lock = new object();
+        public readonly List<Site> Sites = new();
+        public readonly List<User> Users = new();
+        public readonly List<Group> Groups = new();
+        public readonly List<Project> Projects = new();
+        public readonly List<Workbook> Workbooks = new();
+        public readonly List<DataSource> DataSources = new();
+        public readonly List<Schedule> Schedules = new();
+        public readonly List<RefreshTask> Tasks = new();
+        public readonly List<Subscription> Subscriptions = new();
+        public readonly List<string> Migrations = new();
+        public readonly ConcurrentDictionary<string, List<byte>> Uploads = new();
+        public readonly ConcurrentDictionary<string, Session> Sessions = new();
+
+        private int _nextWgId = 1;
+
+        public ServerData()
+        {
+            var site = new Site { Name = "Default", ContentUrl = "" };
+            Sites.Add(site);
+            Users.Add(new User { SiteId = site.Id, Name = AdminName, Password = AdminPassword, SiteRole = "ServerAdministrator", WgId = NextWgId() });
+            Users.Add(new User { SiteId = site.Id, Name = "viewer", Password = "viewer-password", SiteRole = "Viewer", WgId = NextWgId() });
+            Groups.Add(new Group { SiteId = site.Id, Name = "All Users" });
+            var project = new Project { SiteId = site.Id, Name = "Default", Description = "The default project", WgId = NextWgId() };
+            Projects.Add(project);
+            var admin = Users[0];
+            var created = new DateTime(2023, 1, 10, 8, 0, 0, DateTimeKind.Utc);
+            foreach (var (name, tags, days) in new[] { ("Sales", "finance", 0), ("Operations", "ops", 3), ("Regional", "finance", 1), ("Forecast", "plan", 2), ("Inventory", "ops", 4) })
+            {
+                var workbook = new Workbook
+                {
+                    SiteId = site.Id, Name = name, ContentUrl = name, ProjectId = project.Id, OwnerId = admin.Id,
+                    CreatedAt = created.AddDays(days), UpdatedAt = created.AddDays(days + 1), WgId = NextWgId(),
+                    Content = System.Text.Encoding.UTF8.GetBytes($"<workbook name='{name}'/>"),
+                };
+                workbook.Tags.Add(tags);
+                workbook.Views.Add(new View { Name = name + " Overview", ContentUrl = name + "/sheets/Overview", WgId = NextWgId() });
+                workbook.Views.Add(new View { Name = name + " Detail", ContentUrl = name + "/sheets/Detail", WgId = NextWgId() });
+                workbook.Connections.Add(new Connection { Type = "postgres", ServerAddress = "localhost", ServerPort = "5432", UserName = "reader" });
+                Workbooks.Add(workbook);
+            }
+
+            DataSources.Add(new DataSource
+            {
+                SiteId = site.Id, Name = "Orders", ContentUrl = "Orders", Type = "postgres", ProjectId = project.Id, OwnerId = admin.Id,
+                CreatedAt = created, UpdatedAt = created, WgId = NextWgId(), Content = System.Text.Encoding.UTF8.GetBytes("<datasource name='Orders'/>"),
+            });
+            Schedules.Add(new Schedule { Name = "Nightly", Type = "Extract", Frequency = "Daily", Priority = 50, ExecutionOrder = "Parallel", Start = "02:00:00" });
+        }
+
+        public int NextWgId() => _nextWgId++;
+
+        public Site DefaultSite => Sites[0];
+    }
+
+    public sealed class Session
+    {
+        public Guid SiteId { get; set; }
+        public Guid UserId { get; set; }
+    }
+
+    public sealed class Site
+    {
+        public Guid Id { get; } = Guid.NewGuid();
+        public string Name { get; set; }
+        public string ContentUrl { get; set; }
+        public string AdminMode { get; set; } = "ContentAndUsers";
+        public int WgId { get; set; }
+    }
+
+    public sealed class User
+    {
+        public Guid Id { get; } = Guid.NewGuid();
+        public Guid SiteId { get; set; }
+        public string Name { get; set; }
+        public string Password { get; set; }
+        public string SiteRole { get; set; }
+        public string FullName { get; set; }
+        public string Email { get; set; }
+        public int WgId { get; set; }
+    }
+
+    public sealed class Group
+    {
+        public Guid Id { get; } = Guid.NewGuid();
+        public Guid SiteId { get; set; }
+        public string Name { get; set; }
+    }
+
+    public sealed class Grant
+    {
+        public string Kind { get; set; }
+        public Guid GranteeId { get; set; }
+        public List<(string Name, string Mode)> Capabilities { get; } = new();
+    }
+
+    public sealed class Project
+    {
+        public Guid Id { get; } = Guid.NewGuid();
+        public Guid SiteId { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public Guid? ParentId { get; set; }
+        public int WgId { get; set; }
+        public List<Grant> Permissions { get; } = new();
+    }
+
+    public sealed class View
+    {
+        public Guid Id { get; } = Guid.NewGuid();
+        public string Name { get; set; }
+        public string ContentUrl { get; set; }
+        public int WgId { get; set; }
+    }
+
+    public sealed class Connection
+    {
+        public Guid Id { get; } = Guid.NewGuid();
+        public string Type { get; set; }
+        public string ServerAddress { get; set; }
+        public string ServerPort { get; set; }
+        public string UserName { get; set; }
+    }
+
+    public sealed class Workbook
+    {
+        public Guid Id { get; } = Guid.NewGuid();
+        public Guid SiteId { get; set; }
+        public string Name { get; set; }
+        public string ContentUrl { get; set; }
+        public bool ShowTabs { get; set; }
+        public Guid ProjectId { get; set; }
+        public Guid OwnerId { get; set; }
+        public DateTime CreatedAt { get; set; }
+        public DateTime UpdatedAt { get; set; }
+        public int WgId { get; set; }
+        public byte[] Content { get; set; }
+        public List<string> Tags { get; } = new();
+        public List<View> Views { get; } = new();
+        public List<Connection> Connections { get; } = new();
+        public List<Grant> Permissions { get; } = new();
+    }
+
+    public sealed class DataSource
+    {
+        public Guid Id { get; } = Guid.NewGuid();
+        public Guid SiteId { get; set; }
+        public string Name { get; set; }
+        public string ContentUrl { get; set; }
+        public string Type { get; set; }
+        public Guid ProjectId { get; set; }
+        public Guid OwnerId { get; set; }
+        public DateTime CreatedAt { get; set; }
+        public DateTime UpdatedAt { get; set; }
+        public int WgId { get; set; }
+        public byte[] Content { get; set; }
+        public List<string> Tags { get; } = new();
+        public int RefreshCount { get; set; }
+    }
+
+    public sealed class Schedule
+    {
+        public Guid Id { get; } = Guid.NewGuid();
+        public string Name { get; set; }
+        public string Type { get; set; }
+        public string Frequency { get; set; }
+        public int Priority { get; set; }
+        public string ExecutionOrder { get; set; }
+        public string Start { get; set; }
+    }
+
+    public sealed class RefreshTask
+    {
+        public Guid Id { get; } = Guid.NewGuid();
+        public Guid ScheduleId { get; set; }
+        public Guid? WorkbookId { get; set; }
+        public Guid? DataSourceId { get; set; }
+    }
+
+    public sealed class Subscription
+    {
+        public Guid Id { get; } = Guid.NewGuid();
+        public Guid SiteId { get; set; }
+        public string Subject { get; set; }
+        public Guid ContentId { get; set; }
+        public string ContentType { get; set; }
+        public Guid ScheduleId { get; set; }
+        public Guid UserId { get; set; }
+    }
+}

@@ -206,7 +206,7 @@ namespace Seldavex.PowerTools.Workbook
                     var results = new List<Physical.Column>();
                     foreach (var dsXml in ((IFfsXmlWrapper<Physical.WorkbookDataSources.DataSourceLocalType>)DataSource).FfsXmlSet)
                     {
-                        var newCol = existingFirstFfs.Clone();
+                        var newCol = (Physical.Column)existingFirstFfs.Clone();
                         dsXml.Column.Add(newCol);
                         results.Add(newCol);
                     }
@@ -243,7 +243,7 @@ namespace Seldavex.PowerTools.Workbook
             var results = new List<Physical.Column>(destinationFfsXmlSet.Count());
             foreach (var dsXml in destinationFfsXmlSet)
             {
-                var newCol = existingFirstFfs.Clone();
+                var newCol = (Physical.Column)existingFirstFfs.Clone();
                 // The destination may have no column list yet, so one is created before adding.
                 if (dsXml.Column == null)
                     dsXml.Column = new List<Physical.Column>();

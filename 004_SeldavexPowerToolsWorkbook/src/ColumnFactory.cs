@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Workbook
         /// calculated fields, so a calculation that also qualifies as Number of Records becomes
         /// NumberOfRecordsField. Anything that matches none becomes a plain Column.
         /// </summary>
-        public static ColumnBase Create(IEnumerable<Column> ffsXmlSet, DataSource ds, bool isDependencyColumn = false)
+        public static ColumnBase Create(IEnumerable<Physical.Column> ffsXmlSet, DataSource ds, bool isDependencyColumn = false)
         {
             Guard.AgainstNullOrEmpty(ffsXmlSet, nameof(ffsXmlSet));
             Guard.AgainstNull(ds, nameof(ds));

@@ -115,7 +115,7 @@ namespace Seldavex.PowerTools.Workbook
         }
 
         [Obsolete("The ability to create new data sources and connections using the Logical API was removed in 1.13.0 due to the complexity of properly supporting these features with Seldavex 10's new cross database JOIN functionality. The recommended alternative is to create a \"template\" TDS file for the type of data connection you need and use the Logical API to manipulate this TDS as needed by editing, copying, or importing it into workbooks.")]
-        internal DataSource(Connection connection, SeldavexProductVersion? version = null)
+        internal DataSource(Connection connection, TableauProductVersion? version = null)
         {
             Guard.AgainstNull(connection, nameof(connection));
 
@@ -151,7 +151,7 @@ namespace Seldavex.PowerTools.Workbook
             // DataSource
             //
             var value = new DataSourceLocalType();
-            value.Version.SetSingleValue(SeldavexDocumentVersionHelper.GetSeldavexDocumentVersion(SeldavexDocumentVersionHelper.FromSeldavexProductVersion(version.Value)));
+            value.Version.SetSingleValue(TableauDocumentVersionHelper.GetSeldavexDocumentVersion(TableauDocumentVersionHelper.FromSeldavexProductVersion(version.Value)));
             value.Inline.SetSingleValue(true);
             value.Column = new[] { col };
             // The backing field is assigned directly instead of through FfsXmlSet, which would
@@ -187,13 +187,13 @@ namespace Seldavex.PowerTools.Workbook
         /// Returns the first version attribute, across all elements, that maps to a non-default
         /// document version; an unreadable or missing version yields the default value.
         /// </summary>
-        private SeldavexDocumentVersion ParseDefaultDocumentVersion()
+        private TableauDocumentVersion ParseDefaultDocumentVersion()
         {
             foreach (DataSourceLocalType xml in _ffsXmlSet)
             {
                 foreach (string version in xml.Version.NonEmptyAttributeValues())
                 {
-                    SeldavexDocumentVersion value = SeldavexDocumentVersionHelper.FromSeldavexDocumentVersion(version);
+                    TableauDocumentVersion value = TableauDocumentVersionHelper.FromSeldavexDocumentVersion(version);
                     if (value != default)
                     {
                         return value;
@@ -201,7 +201,7 @@ namespace Seldavex.PowerTools.Workbook
                 }
             }
 
-            return default(SeldavexDocumentVersion);
+            return default(TableauDocumentVersion);
         }
 
         /// <summary>
@@ -540,7 +540,7 @@ namespace Seldavex.PowerTools.Workbook
         /// <summary>
         /// Gets the XML version of the data source object.
         /// </summary>
-        public SeldavexDocumentVersion DocumentVersion { get; private set; }
+        public TableauDocumentVersion DocumentVersion { get; private set; }
 
         //
         // IDataSource

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Workbook
         /// </summary>
         public static DataSourceImporter Get(TableauProductVersion productVersion, bool allowUnknownProductVersions)
         {
-            if (!allowUnknownProductVersions && productVersion < TableauProductVersionHelper.Minimum)
+            if (!allowUnknownProductVersions && productVersion < SeldavexProductVersionHelper.Minimum)
             {
                 throw new FeatureNotSupportedException("Can't import data sources into unsupported workbook versions.");
             }

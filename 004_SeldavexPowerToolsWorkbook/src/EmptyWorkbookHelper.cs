@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Workbook
             return ForProductVersion(version.ProductVersion);
         }
 
-        public static string ForProductVersion(SeldavexProductVersion version)
+        public static string ForProductVersion(TableauProductVersion version)
         {
             // One template per product version is embedded as a resource named after its version
             // string.
@@ -26,7 +26,7 @@ namespace Seldavex.PowerTools.Workbook
                     throw new ArgumentException(
                         string.Format(
                             "Cannot create an empty workbook for {0}.{1}.",
-                            nameof(SeldavexProductVersion),
+                            nameof(TableauProductVersion),
                             version));
                 }
 

@@ -19,14 +19,14 @@ namespace Seldavex.PowerTools.Workbook
 
             // When a value is missing but the build version gave a product version, the missing
             // build or document version is taken from that product version.
-            if (BuildVersion.Length == 0 && ProductVersion != default(SeldavexProductVersion))
+            if (BuildVersion.Length == 0 && ProductVersion != default(TableauProductVersion))
             {
                 BuildVersion = ProductVersion.GetBuildVersionString() ?? string.Empty;
             }
 
-            if (DocumentVersion.Length == 0 && ProductVersion != default(SeldavexProductVersion))
+            if (DocumentVersion.Length == 0 && ProductVersion != default(TableauProductVersion))
             {
-                DocumentVersion = SeldavexDocumentVersionHelper.FromSeldavexProductVersion(ProductVersion).GetSeldavexDocumentVersion();
+                DocumentVersion = TableauDocumentVersionHelper.FromSeldavexProductVersion(ProductVersion).GetSeldavexDocumentVersion();
             }
         }
 
@@ -36,6 +36,6 @@ namespace Seldavex.PowerTools.Workbook
 
         public string Locale { get; }
 
-        public SeldavexProductVersion ProductVersion { get; }
+        public TableauProductVersion ProductVersion { get; }
     }
 }

@@ -8,12 +8,12 @@ namespace Seldavex.PowerTools.Workbook
     /// </summary>
     internal class GenericWorkbookWriter : WorkbookWriter
     {
-        public GenericWorkbookWriter(SeldavexProductVersion productVersion, string buildVersion)
+        public GenericWorkbookWriter(TableauProductVersion productVersion, string buildVersion)
             : base(buildVersion)
         {
             ProductVersion = productVersion;
         }
 
-        protected override SeldavexProductVersion ProductVersion { get; }
+        protected override TableauProductVersion ProductVersion { get; }
     }
 }

@@ -11,6 +11,6 @@ namespace Seldavex.PowerTools.Workbook
         {
         }
 
-        protected override SeldavexProductVersion ProductVersion { get; }
+        protected override TableauProductVersion ProductVersion { get; }
     }
 }

@@ -7,10 +7,10 @@ namespace Seldavex.PowerTools.Workbook
 {
     internal static class SeldavexXmlSchemaFactory
     {
-        private static readonly ConcurrentDictionary<SeldavexProductVersion, XmlSchemaSet> _xmlSchemaSetCache
-            = new ConcurrentDictionary<SeldavexProductVersion, XmlSchemaSet>();
+        private static readonly ConcurrentDictionary<TableauProductVersion, XmlSchemaSet> _xmlSchemaSetCache
+            = new ConcurrentDictionary<TableauProductVersion, XmlSchemaSet>();
 
-        public static bool IsSupportedProductVersion(SeldavexProductVersion productVersion)
+        public static bool IsSupportedProductVersion(TableauProductVersion productVersion)
         {
             return productVersion >= SeldavexProductVersionHelper.Minimum;
         }
@@ -19,7 +19,7 @@ namespace Seldavex.PowerTools.Workbook
         /// Returns null for versions below the minimum; otherwise builds and caches one compiled
         /// schema set for each version.
         /// </summary>
-        public static XmlSchemaSet GetXmlSchemaSet(SeldavexProductVersion productVersion)
+        public static XmlSchemaSet GetXmlSchemaSet(TableauProductVersion productVersion)
         {
             if (!_xmlSchemaSetCache.ContainsKey(productVersion))
             {
@@ -41,7 +41,7 @@ namespace Seldavex.PowerTools.Workbook
             return _xmlSchemaSetCache[productVersion];
         }
 
-        private static XmlSchemaSet GetXmlSchemaSetForVersion(SeldavexProductVersion productVersion)
+        private static XmlSchemaSet GetXmlSchemaSetForVersion(TableauProductVersion productVersion)
         {
             var schemaSet = new XmlSchemaSet();
 

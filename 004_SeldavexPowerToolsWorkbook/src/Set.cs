@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Seldavex.PowerTools.Workbook.Physical;
 using static Seldavex.PowerTools.Workbook.Physical.FieldFoldersCT;
-using static Seldavex.PowerTools.Workbook.Physical.Workbook.WorksheetsLocalType.WorksheetLocalType.ColumnsLocalType;
 using static Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
 
 namespace Seldavex.PowerTools.Workbook

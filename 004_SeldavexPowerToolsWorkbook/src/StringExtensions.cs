@@ -129,7 +129,7 @@ namespace Seldavex.PowerTools.Workbook
                 var before = match.Groups[1].Value;
                 // Int32.Parse throws OverflowException when the trailing digits are beyond
                 // Int32.MaxValue.
-                var num = Int32.Parse(match.Groups[2].Value, SeldavexCulture.XmlCulture);
+                var num = Int32.Parse(match.Groups[2].Value, TableauCulture.XmlCulture);
                 var after = match.Groups[3].Value;
 
                 // Only the matched suffix is rebuilt, so the whitespace around the number is kept

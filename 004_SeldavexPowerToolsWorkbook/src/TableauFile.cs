@@ -13,6 +13,7 @@ using Seldavex.PowerTools.Workbook.Physical;
 using PW = Seldavex.PowerTools.Workbook.Physical.Workbook;
 using Seldavex.PowerTools.Workbook.StyleThemes;
 using Seldavex.PowerTools.Versioning;
+using JetBrains.Annotations;
 
 namespace Seldavex.PowerTools.Workbook
 {

@@ -20,16 +20,16 @@ namespace Seldavex.PowerTools.Workbook
     {
         // The latest document version, based on the latest version of Tableau released.
         private static readonly Lazy<ITableauFileVersion> _latest = new Lazy<ITableauFileVersion>(
-            () => WorkbookVersion.FromEmptyWorkbook(TableauProductVersionHelper.Latest));
+            () => WorkbookVersion.FromEmptyWorkbook(SeldavexProductVersionHelper.Latest));
 
         // The oldest document version, based on the oldest version of Tableau supported by the SDK.
         private static readonly Lazy<ITableauFileVersion> _minimum = new Lazy<ITableauFileVersion>(
-            () => WorkbookVersion.FromEmptyWorkbook(TableauProductVersionHelper.Minimum));
+            () => WorkbookVersion.FromEmptyWorkbook(SeldavexProductVersionHelper.Minimum));
 
         private WorkbookVersion(TableauProductVersion productVersion, DocumentManifest manifestToClone)
         {
             ProductVersion = productVersion;
-            BuildVersion = TableauProductVersionHelper.GetBuildVersionString(ProductVersion);
+            BuildVersion = SeldavexProductVersionHelper.GetBuildVersionString(ProductVersion);
             // The manifest is cloned so this version never shares a mutable manifest with its
             // caller; null stays null.
             DocumentManifest = manifestToClone?.Clone() as DocumentManifest;

@@ -22,7 +22,7 @@ namespace Seldavex.PowerTools.Workbook
             _buildVersion = buildVersion;
         }
 
-        protected string ProductVersionString => TableauProductVersionHelper.GetProductVersionString(ProductVersion);
+        protected string ProductVersionString => SeldavexProductVersionHelper.GetProductVersionString(ProductVersion);
 
         protected abstract TableauProductVersion ProductVersion { get; }
 
@@ -225,7 +225,7 @@ namespace Seldavex.PowerTools.Workbook
         private void Validate(Physical.Workbook workbook)
         {
             // Versions below the minimum skip validation entirely and never throw.
-            if ((int)ProductVersion < (int)TableauProductVersionHelper.Minimum)
+            if ((int)ProductVersion < (int)SeldavexProductVersionHelper.Minimum)
             {
                 // The API only supports validating our corpus of versions and later
                 return;
@@ -268,10 +268,10 @@ namespace Seldavex.PowerTools.Workbook
         /// </summary>
         public static WorkbookWriter Get(TableauProductVersion productVersion, string buildVersion, bool allowUnknownProductVersions)
         {
-            if (!allowUnknownProductVersions && productVersion < TableauProductVersionHelper.Minimum)
-                throw new FeatureNotSupportedException(TableauProductVersionHelper.GetProductVersionString(productVersion), buildVersion);
+            if (!allowUnknownProductVersions && productVersion < SeldavexProductVersionHelper.Minimum)
+                throw new FeatureNotSupportedException(SeldavexProductVersionHelper.GetProductVersionString(productVersion), buildVersion);
 
-            if (productVersion < TableauProductVersionHelper.Minimum)
+            if (productVersion < SeldavexProductVersionHelper.Minimum)
                 return new SeldavexLegacyWorkbookWriter(buildVersion);
 
             return new GenericWorkbookWriter(productVersion, buildVersion);

@@ -38,7 +38,7 @@ namespace Seldavex.PowerTools.Workbook
                 {
                     var buildVersion = reader.Value.Trim().TrimPrefix("build ", StringComparison.OrdinalIgnoreCase);
 
-                    otherVersion = (buildVersion, TableauProductVersionHelper.FromBuildVersion(buildVersion));
+                    otherVersion = (buildVersion, SeldavexProductVersionHelper.FromBuildVersion(buildVersion));
                     if (otherVersion.Version != TableauProductVersion.Unknown)
                     {
                         foundVersion = true;
@@ -57,7 +57,7 @@ namespace Seldavex.PowerTools.Workbook
                         {
                             var buildVersion = reader.Value;
 
-                            currVersion = (TableauBuildVersionParser.FromSourceBuildVersionString(buildVersion), TableauProductVersionHelper.FromBuildVersion(buildVersion));
+                            currVersion = (TableauBuildVersionParser.FromSourceBuildVersionString(buildVersion), SeldavexProductVersionHelper.FromBuildVersion(buildVersion));
                             if (currVersion.Version != TableauProductVersion.Unknown)
                             {
                                 foundVersion = true;

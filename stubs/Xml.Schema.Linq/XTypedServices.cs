@@ -293,6 +293,18 @@ namespace Xml.Schema.Linq
 
     public static class XTypedElementExtensions
     {
+        /// <summary>The typed view of type T bound to the element.</summary>
+        public static T ToXTypedElement<T>(this XElement xe, ILinqToXsdTypeManager typeManager) where T : XTypedElement
+        {
+            return XTypedServices.ToXTypedElement<T>(xe, typeManager);
+        }
+
+        /// <summary>A deep copy of the element under a new typed view.</summary>
+        public static T CloneXTypedElement<T>(this T source) where T : XTypedElement
+        {
+            return XTypedServices.CloneXTypedElement(source);
+        }
+
         /// <summary>The typed views of type T over the ancestors of the element, nearest first.</summary>
         public static IEnumerable<T> Ancestors<T>(this XTypedElement element) where T : XTypedElement
         {

@@ -7,7 +7,7 @@ using Seldavex.PowerTools.Workbook.Physical;
 
 namespace Seldavex.PowerTools.Workbook.Connections
 {
-    using static FeatureFlag;
+    using Physical.FeatureFlag;
 
     /// <summary>
     /// Wraps the raw XML connection elements. Reads take the first connection that holds a usable

@@ -68,7 +68,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
                 {
                     // The mapping value is a number held as text and is parsed with the XML
                     // culture so it gives the same result under any locale.
-                    SetRawValue(c => c.AuthenticationType, int.Parse(val, SeldavexCulture.XmlCulture));
+                    SetRawValue(c => c.AuthenticationType, int.Parse(val, TableauCulture.XmlCulture));
                 }
             }
         }

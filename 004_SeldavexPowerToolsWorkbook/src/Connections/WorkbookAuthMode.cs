@@ -16,6 +16,8 @@ namespace Seldavex.PowerTools.Workbook.Connections
         [SeldavexValue("kerberos-impersonate")]
         KerberosImpersonate,
         [SeldavexValue("saml-impersonate-client")]
-        SamlImpersonateClient
+        SamlImpersonateClient,
+        // no mode set, or one that does not parse
+        Invalid
     }
 }

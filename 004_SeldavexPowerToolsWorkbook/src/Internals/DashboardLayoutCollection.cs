@@ -19,7 +19,7 @@ namespace Seldavex.PowerTools.Workbook.Internals
         /// The default layout is stored first under its own Name, and device layouts are grouped by
         /// name and added after it.
         /// </summary>
-        public DashboardLayoutCollection(Internals.Dashboard dashboard, TableauFile workbook)
+        public DashboardLayoutCollection(Dashboard dashboard, TableauFile workbook)
         {
             if (dashboard == null)
             {

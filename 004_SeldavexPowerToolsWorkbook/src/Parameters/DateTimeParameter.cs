@@ -12,7 +12,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
     public sealed class DateTimeParameter : ListParameter<DateTimeParameterValueCollection, DateTimeParameterValue, DateTime>, IFormattableParameter
     {
         public DateTimeParameter(string name) : base(name) { }
-        internal DateTimeParameter(IEnumerable<Column> ffsXmlSet) : base(ffsXmlSet)
+        internal DateTimeParameter(IEnumerable<Physical.Column> ffsXmlSet) : base(ffsXmlSet)
         {
             var column = ffsXmlSet.First();
             // An unparsable or missing domain type falls back to the enum's default rather than
@@ -37,7 +37,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
         public override DateTimeParameterValueCollection Values { get; } = new DateTimeParameterValueCollection();
         public DateTimeRange Range { get; } = new DateTimeRange();
 
-        internal override IEnumerable<Column> Save()
+        internal override IEnumerable<Physical.Column> Save()
         {
             // Must be set before base.Save, which writes the member list only when this flag is
             // true.

@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
     public sealed class FloatParameter : ListParameter<FloatParameterValueCollection, FloatParameterValue, BigDecimal>, IFormattableParameter
     {
         public FloatParameter(string name) : base(name) { }
-        internal FloatParameter(IEnumerable<Column> ffsXmlSet) : base(ffsXmlSet)
+        internal FloatParameter(IEnumerable<Physical.Column> ffsXmlSet) : base(ffsXmlSet)
         {
             var column = ffsXmlSet.First();
             // A missing or unparsable domain type falls back to the enum default.
@@ -33,7 +33,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
         public override FloatParameterValueCollection Values { get; } = new FloatParameterValueCollection();
         public FloatRange Range { get; } = new FloatRange();
 
-        internal override IEnumerable<Column> Save()
+        internal override IEnumerable<Physical.Column> Save()
         {
             // Must be set before base.Save so that the list members are written only for list-type
             // parameters.

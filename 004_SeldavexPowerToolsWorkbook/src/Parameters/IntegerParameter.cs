@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
     public sealed class IntegerParameter : ListParameter<IntegerParameterValueCollection, IntegerParameterValue, long>, IFormattableParameter
     {
         public IntegerParameter(string name) : base(name) { }
-        internal IntegerParameter(IEnumerable<Column> ffsXmlSet) : base(ffsXmlSet)
+        internal IntegerParameter(IEnumerable<Physical.Column> ffsXmlSet) : base(ffsXmlSet)
         {
             var column = ffsXmlSet.First();
             // A missing or unparsable domain type falls back to the enum default.
@@ -32,7 +32,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
         public override IntegerParameterValueCollection Values { get; } = new IntegerParameterValueCollection();
         public IntegerRange Range { get; } = new IntegerRange();
 
-        internal override IEnumerable<Column> Save()
+        internal override IEnumerable<Physical.Column> Save()
         {
             // Set before base.Save, which reads this flag to decide whether to write the member
             // list.

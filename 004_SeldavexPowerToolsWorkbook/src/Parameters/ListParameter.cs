@@ -20,7 +20,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
             // never points outside Values.
             Values.ValueRemoved += OnValueRemoved;
         }
-        protected internal ListParameter(IEnumerable<Column> ffsXmlSet) : base(ffsXmlSet)
+        protected internal ListParameter(IEnumerable<Physical.Column> ffsXmlSet) : base(ffsXmlSet)
         {
             var column = ffsXmlSet.First();
             Values.Load(column);
@@ -77,7 +77,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
         internal bool SaveValueList { get; set; }
 
 
-        internal override IEnumerable<Column> Save()
+        internal override IEnumerable<Physical.Column> Save()
         {
             var ffsXmlSet = base.Save();
 
@@ -98,7 +98,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
 
                 // The calculation is always rebuilt; its formula is the current value string and
                 // is left out when there is no value.
-                var calculation = new Column.CalculationLocalType();
+                var calculation = new Physical.Column.CalculationLocalType();
                 calculation.Class.SetSingleValue("tableau");
                 if (currentValue != null)
                 {
@@ -108,12 +108,12 @@ namespace Seldavex.PowerTools.Workbook.Parameters
 
                 if (SaveValueList)
                 {
-                    var members = new List<Column.MembersLocalType.MemberLocalType>(Values.Count);
+                    var members = new List<Physical.Column.MembersLocalType.MemberLocalType>(Values.Count);
                     var aliases = new List<DataSourceAliases.AliasLocalType>(Values.Count);
 
                     foreach (TValueCollectionItem memberValue in Values)
                     {
-                        var member = new Column.MembersLocalType.MemberLocalType();
+                        var member = new Physical.Column.MembersLocalType.MemberLocalType();
                         member.Alias.SetSingleValue(memberValue.Alias);
                         member.Value.SetSingleValue(memberValue.GetValueStringForXml());
                         members.Add(member);
@@ -129,7 +129,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
                         }
                     }
 
-                    column.Members = new[] { new Column.MembersLocalType { Member = members } };
+                    column.Members = new[] { new Physical.Column.MembersLocalType { Member = members } };
                     if (aliases.Count > 0)
                     {
                         column.Aliases = new[] { new DataSourceAliases { Alias = aliases } };

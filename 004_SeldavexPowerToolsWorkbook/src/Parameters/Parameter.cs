@@ -13,12 +13,12 @@ namespace Seldavex.PowerTools.Workbook.Parameters
     /// </summary>
     public abstract class Parameter : ICopyable<Parameter>, IHasUniqueId
     {
-        private readonly IEnumerable<Column> _ffsXmlSet;
+        private readonly IEnumerable<Physical.Column> _ffsXmlSet;
         private string _name;
         private string _caption;
 
         /// <exception cref="ArgumentException"><paramref name="ffsXmlSet"/> does not contain any elements.</exception>
-        protected internal Parameter(IEnumerable<Column> ffsXmlSet)
+        protected internal Parameter(IEnumerable<Physical.Column> ffsXmlSet)
         {
             // Throws on an empty set, since every read below relies on First().
             Guard.AgainstNullOrEmpty(ffsXmlSet, nameof(ffsXmlSet));
@@ -52,11 +52,11 @@ namespace Seldavex.PowerTools.Workbook.Parameters
 
             _caption = caption;
             // A new parameter starts from a single blank column that Save fills in.
-            _ffsXmlSet = new[] { new Column() };
+            _ffsXmlSet = new[] { new Physical.Column() };
 
             Comment = new FormattedTextBlock();
             // The name comes from the caption, with square brackets removed; Save adds them back.
-            Name = Column.ConvertCaptionToName(caption).UnwrapSquareBrackets();
+            Name = Physical.Column.ConvertCaptionToName(caption).UnwrapSquareBrackets();
         }
 
 
@@ -85,7 +85,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
                 // the visible caption.
                 if (_caption == null && _name != null)
                 {
-                    _caption = Column.ConvertNameToCaption(_name.WrapWithSquareBrackets());
+                    _caption = Physical.Column.ConvertNameToCaption(_name.WrapWithSquareBrackets());
                 }
 
                 _name = value;
@@ -98,7 +98,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
         {
             get
             {
-                foreach (Column column in _ffsXmlSet)
+                foreach (Physical.Column column in _ffsXmlSet)
                 {
                     // The first column that has an explicit hidden value decides; with none, the
                     // parameter counts as visible.
@@ -112,7 +112,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
             }
             set
             {
-                foreach (Column column in _ffsXmlSet)
+                foreach (Physical.Column column in _ffsXmlSet)
                 {
                     column.SetIsHidden(value);
                 }
@@ -121,7 +121,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
 
         public string Caption
         {
-            get => _caption ?? Column.ConvertNameToCaption(Name.WrapWithSquareBrackets());
+            get => _caption ?? Physical.Column.ConvertNameToCaption(Name.WrapWithSquareBrackets());
             set
             {
                 // A caption equal to the name, or a null caption, is stored as null, so Caption is
@@ -142,7 +142,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
         public FormattedTextBlock Comment { get; }
 
 
-        internal virtual IEnumerable<Column> Save()
+        internal virtual IEnumerable<Physical.Column> Save()
         {
             foreach (var column in _ffsXmlSet)
             {
@@ -157,7 +157,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
 
                 if (!Comment.IsEmpty)
                 {
-                    column.Desc = new[] { new Column.DescLocalType { FormattedText = { Comment.Save() } } };
+                    column.Desc = new[] { new Physical.Column.DescLocalType { FormattedText = { Comment.Save() } } };
                 }
                 else
                 {
@@ -211,7 +211,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
         {
             // Save writes the current state into the XML first; the columns are then cloned so the
             // copy shares no XML with this parameter.
-            IEnumerable<Column> ffsXmlSet = Save().Select(c => (Column)c.Clone());
+            IEnumerable<Physical.Column> ffsXmlSet = Save().Select(c => (Physical.Column)c.Clone());
 
             // Calls the non-public constructor that takes the column set, so every subclass needs
             // one with that exact signature.

@@ -20,7 +20,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
         public StringParameter(string name) : base(name)
         {
         }
-        internal StringParameter(IEnumerable<Column> ffsXmlSet) : base(ffsXmlSet)
+        internal StringParameter(IEnumerable<Physical.Column> ffsXmlSet) : base(ffsXmlSet)
         {
             // Only the first column of the set is read for the allowed-values setting, so all
             // columns are assumed to agree on it.
@@ -38,7 +38,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
         public override StringParameterValueCollection Values => _values;
         #endregion
 
-        internal override IEnumerable<Column> Save()
+        internal override IEnumerable<Physical.Column> Save()
         {
             // The value list is written only when values are restricted to a list; this must be
             // set before base.Save runs.

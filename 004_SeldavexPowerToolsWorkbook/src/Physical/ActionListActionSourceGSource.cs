@@ -265,8 +265,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
             BuildElementDictionary();
 
             // The true flag marks exclude-sheet as repeatable inside the unordered sequence.
-            contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[]{
-			new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("exclude-sheet", ""), true)});
+            contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[]{
+			new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("exclude-sheet", ""), true)});
         }
 
         public static explicit operator ActionListActionSourceGSource(System.Xml.Linq.XElement xe)

@@ -33,8 +33,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             BuildElementDictionary();
             // The single item is an unordered sequence entry, so visual-coordinate children are
             // matched by name and not by position.
-            contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("visual-coordinate", ""), false)});
+            contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                        new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("visual-coordinate", ""), false)});
         }
         
         public AnnotationVisualCoordinate() {
@@ -167,12 +167,12 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             static VisualCoordinateLocalType() {
                 localElementDictionary = new global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type>();
                 BuildElementDictionary();
-                contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("tuple-reference", ""), false),
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("x-coord", ""), false),
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("y-coord", ""), false),
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("page-reference", ""), false),
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("projection", ""), false)});
+                contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("tuple-reference", ""), false),
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("x-coord", ""), false),
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("y-coord", ""), false),
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("page-reference", ""), false),
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("projection", ""), false)});
             }
             
             /// <summary>

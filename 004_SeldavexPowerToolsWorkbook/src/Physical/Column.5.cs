@@ -64,8 +64,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         // This content model has one entry, "column". It has to match the name
                         // used in BuildElementDictionary and in the Column property, or typed
                         // lookup of children will not line up.
-                        contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("column", ""), true)});
+                        contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                                    new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("column", ""), true)});
                     }
 
                     public AnalysisFieldsLocalType() {
@@ -305,9 +305,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     // The content model lists clusters and anova, the same names the constructor
                     // registers and the Clusters and Anova properties wrap. Keep all three in step
                     // when renaming.
-                    contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("clusters", ""), false),
-                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("anova", ""), false)});
+                    contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("clusters", ""), false),
+                                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("anova", ""), false)});
                 }
 
                 public ModelSummaryLocalType() {

@@ -74,8 +74,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 // The content model is an unordered sequence with a single item for the "member"
                 // element. Any new child element needs an entry both here and in
                 // BuildElementDictionary, or the two will disagree.
-                contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(sxl::XName.Get("member", ""), true)});
+                contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(sxl::XName.Get("member", ""), true)});
             }
             
             public MembersLocalType() {

@@ -12,7 +12,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 				if ((this._membersElements == null)) {
 					// The list is keyed by the unqualified name "members". A child element with
 					// the same local name in any other namespace is not part of this list.
-					this._membersElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<MembersLocalType>(this, global::Xml.Schema.Linq.LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("members", ""));
+					this._membersElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<MembersLocalType>(this, global::Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("members", ""));
 				}
 				// Callers may hold this reference. The setter below refills it in place rather
 				// than replacing it while it is non-null.
@@ -38,7 +38,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 					// values with Initialize. The getter is not called first, so no empty list is
 					// created and then refilled.
 					if ((this._membersElements == null)) {
-						this._membersElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<MembersLocalType>.Initialize(this, global::Xml.Schema.Linq.LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("members", ""));
+						this._membersElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<MembersLocalType>.Initialize(this, global::Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("members", ""));
 					}
 					else {
 						// Later assignments reuse the existing instance, so references handed out
@@ -58,7 +58,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 			// unqualified element name "range".
 			get {
 				if ((this._rangeElements == null)) {
-					this._rangeElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<RangeLocalType>(this, global::Xml.Schema.Linq.LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("range", ""));
+					this._rangeElements = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<RangeLocalType>(this, global::Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance, global::System.Xml.Linq.XName.Get("range", ""));
 				}
 				return this._rangeElements;
 			}
@@ -75,7 +75,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 				}
 				else {
 					if ((this._rangeElements == null)) {
-						this._rangeElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<RangeLocalType>.Initialize(this, global::Xml.Schema.Linq.LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("range", ""));
+						this._rangeElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<RangeLocalType>.Initialize(this, global::Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance, value, global::System.Xml.Linq.XName.Get("range", ""));
 					}
 					else {
 						// Replacing contents in place keeps earlier Range references valid.

@@ -545,10 +545,10 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             BuildElementDictionary();
             // This content model lists the same three children as the constructor's order
             // registration. Keep the two in step when adding or removing a child element.
-            contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("table-calc", ""), true),
-                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("utility-members", ""), false),
-                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("aliases", ""), false)});
+            contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                        new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("table-calc", ""), true),
+                        new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("utility-members", ""), false),
+                        new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("aliases", ""), false)});
         }
         
         [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -668,8 +668,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 // type: Add would fail on a null dictionary.
                 localElementDictionary = new global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type>();
                 BuildElementDictionary();
-                contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("utility-member", ""), false)});
+                contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("utility-member", ""), false)});
             }
             
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -897,8 +897,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 // The dictionary must exist before BuildElementDictionary adds the alias entry.
                 localElementDictionary = new global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type>();
                 BuildElementDictionary();
-                contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("alias", ""), true)});
+                contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("alias", ""), true)});
             }
             
             [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]

@@ -204,8 +204,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 BuildElementDictionary();
                 // This content model has a single entry, story-points, whose flag is false. The
                 // story-point entry in StoryPointsLocalType is built with true.
-                contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("story-points", ""), false)});
+                contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                    new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("story-points", ""), false)});
             }
             
             /// <summary>
@@ -415,8 +415,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     BuildElementDictionary();
                     // The only entry is story-point, built with a flag of true, unlike the flags
                     // on the other entries in this file.
-                    contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("story-point", ""), true)});
+                    contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                        new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("story-point", ""), true)});
                 }
                 
                 public StoryPointsLocalType() {
@@ -544,9 +544,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         BuildElementDictionary();
                         // Two entries, currentDeltas and capturedDeltas, both with a flag of
                         // false.
-                        contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("currentDeltas", ""), false), 
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("capturedDeltas", ""), false)});
+                        contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("currentDeltas", ""), false), 
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("capturedDeltas", ""), false)});
                     }
                     
                     /// <summary>

@@ -49,8 +49,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 // The content model is unordered, so refresh-event children are matched by name,
                 // not by position. The true flag lets the item repeat, which is why RefreshEvent
                 // is a list.
-                contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(XName.Get("refresh-event", ""), true)});
+                contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(XName.Get("refresh-event", ""), true)});
             }
             
             public RefreshLocalType() {
@@ -593,8 +593,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         BuildElementDictionary();
                         // Unordered and repeatable: any number of statistic children in any
                         // position.
-                        contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(XName.Get("statistic", ""), true)});
+                        contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                                    new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(XName.Get("statistic", ""), true)});
                     }
                     
                     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xsd2Code.Library.Extended", "3.4.0.38968")]

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     using System.Linq;
     using Seldavex.PowerTools.Versioning;
     using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
-    using static Seldavex.PowerTools.Globalization.SeldavexCulture;
+    using static Seldavex.PowerTools.Globalization.TableauCulture;
     
     
     public partial class DataConnection : XTypedElement, IXMetaData
@@ -181,7 +181,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             // The version is guessed from the document this element belongs to, so a connection
             // moved to a document of another version gets that document's format.
             var version = (this as XTypedElement).GuessSeldavexDocumentVersion();
-            return version >= SeldavexDocumentVersionHelper.ver_20_3_0
+            return version >= TableauDocumentVersionHelper.ver_20_3_0
                 ? "M/d/yyyy hh:mm:ss tt"
                 : "M/d/yyyy h:mm:ss tt";
         }

@@ -150,9 +150,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
 
             #region Element contentModel
             // The true flag lets a datasources element contain any number of datasource children.
-            contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(
-                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity("datasource", true)});
+            contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(
+                        new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity("datasource", true)});
             #endregion
         }
         /// <summary>

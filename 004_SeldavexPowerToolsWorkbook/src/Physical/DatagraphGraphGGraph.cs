@@ -33,13 +33,13 @@ namespace Seldavex.PowerTools.Workbook.Physical
             /// <summary>
             /// This static constructor fills the element dictionary first and then builds a
             /// one-item content model for default-execution-subgraph-guid. That item is flagged
-            /// isAll: false, in line with its IList&lt;&gt; dictionary entry.
+            /// isMultiple: false, in line with its IList&lt;&gt; dictionary entry.
             /// </summary>
             static PropertiesLocalType()
             {
                 BuildElementDictionary();
                 contentModel = new UnorderedSequenceContentModelEntity(new UnorderedSequenceItemContentModelEntity[] {
-                    new UnorderedSequenceItemContentModelEntity(XName.Get("default-execution-subgraph-guid"), isAll: false),
+                    new UnorderedSequenceItemContentModelEntity(XName.Get("default-execution-subgraph-guid"), isMultiple: false),
                 });
             }
             /// <summary>
@@ -249,10 +249,10 @@ namespace Seldavex.PowerTools.Workbook.Physical
             static NodeExecutionSubgraphsLocalType()
             {
                 BuildElementDictionary();
-                // pair is flagged isAll: true and is mapped to PairLocalType in the dictionary,
+                // pair is flagged isMultiple: true and is mapped to PairLocalType in the dictionary,
                 // which is the concrete-type pattern.
                 contentModel = new UnorderedSequenceContentModelEntity(new UnorderedSequenceItemContentModelEntity[] {
-                    new UnorderedSequenceItemContentModelEntity(XName.Get("pair"), isAll: true),
+                    new UnorderedSequenceItemContentModelEntity(XName.Get("pair"), isMultiple: true),
                 });
             }
             public NodeExecutionSubgraphsLocalType()
@@ -491,10 +491,10 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 // Each kind is exposed as its own list, so a caller that wants every node has to
                 // read all four lists. There is no single combined list.
                 contentModel = new UnorderedSequenceContentModelEntity(new UnorderedSequenceItemContentModelEntity[] {
-                    new UnorderedSequenceItemContentModelEntity(XName.Get("graph-node"), isAll: true),
-                    new UnorderedSequenceItemContentModelEntity(XName.Get("single-value-field-node"), isAll: true),
-                    new UnorderedSequenceItemContentModelEntity(XName.Get("dashboard-zone-visibility-node"), isAll: true),
-                    new UnorderedSequenceItemContentModelEntity(XName.Get("axis-title-node"), isAll: true),
+                    new UnorderedSequenceItemContentModelEntity(XName.Get("graph-node"), isMultiple: true),
+                    new UnorderedSequenceItemContentModelEntity(XName.Get("single-value-field-node"), isMultiple: true),
+                    new UnorderedSequenceItemContentModelEntity(XName.Get("dashboard-zone-visibility-node"), isMultiple: true),
+                    new UnorderedSequenceItemContentModelEntity(XName.Get("axis-title-node"), isMultiple: true),
                 });
             }
             public NodesLocalType()
@@ -524,13 +524,13 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 static GraphNodeLocalType()
                 {
                     BuildElementDictionary();
-                    // All four children of graph-node are flagged isAll: false, in line with their
+                    // All four children of graph-node are flagged isMultiple: false, in line with their
                     // IList<> dictionary entries further down.
                     contentModel = new UnorderedSequenceContentModelEntity(new UnorderedSequenceItemContentModelEntity[] {
-                        new UnorderedSequenceItemContentModelEntity(XName.Get("graph"), isAll: false),
-                        new UnorderedSequenceItemContentModelEntity(XName.Get("properties"), isAll: false),
-                        new UnorderedSequenceItemContentModelEntity(XName.Get("inputs"), isAll: false),
-                        new UnorderedSequenceItemContentModelEntity(XName.Get("outputs"), isAll: false),
+                        new UnorderedSequenceItemContentModelEntity(XName.Get("graph"), isMultiple: false),
+                        new UnorderedSequenceItemContentModelEntity(XName.Get("properties"), isMultiple: false),
+                        new UnorderedSequenceItemContentModelEntity(XName.Get("inputs"), isMultiple: false),
+                        new UnorderedSequenceItemContentModelEntity(XName.Get("outputs"), isMultiple: false),
                     });
                 }
                 public GraphNodeLocalType()
@@ -562,10 +562,10 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     {
                         BuildElementDictionary();
                         // name and description are the two children of a graph-node's properties
-                        // element. Both are flagged isAll: false.
+                        // element. Both are flagged isMultiple: false.
                         contentModel = new UnorderedSequenceContentModelEntity(new UnorderedSequenceItemContentModelEntity[] {
-                            new UnorderedSequenceItemContentModelEntity(XName.Get("name"), isAll: false),
-                            new UnorderedSequenceItemContentModelEntity(XName.Get("description"), isAll: false),
+                            new UnorderedSequenceItemContentModelEntity(XName.Get("name"), isMultiple: false),
+                            new UnorderedSequenceItemContentModelEntity(XName.Get("description"), isMultiple: false),
                         });
                     }
                     public PropertiesLocalType()
@@ -848,7 +848,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         
                     private static void BuildElementDictionary()
                     {
-                        // Both entries map to IList<>, following the isAll: false pattern.
+                        // Both entries map to IList<>, following the isMultiple: false pattern.
                         localElementDictionary.Add(XName.Get("name"), typeof(IList<>));
                         localElementDictionary.Add(XName.Get("description"), typeof(IList<>));
                     }
@@ -876,10 +876,10 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     static InputsLocalType()
                     {
                         BuildElementDictionary();
-                        // input is flagged isAll: true and maps to InputLocalType, which is the
+                        // input is flagged isMultiple: true and maps to InputLocalType, which is the
                         // concrete-type pattern.
                         contentModel = new UnorderedSequenceContentModelEntity(new UnorderedSequenceItemContentModelEntity[] {
-                            new UnorderedSequenceItemContentModelEntity(XName.Get("input"), isAll: true),
+                            new UnorderedSequenceItemContentModelEntity(XName.Get("input"), isMultiple: true),
                         });
                     }
                     public InputsLocalType()
@@ -1042,7 +1042,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         
                     private static void BuildElementDictionary()
                     {
-                        // This entry maps to the concrete InputLocalType, paired with the isAll:
+                        // This entry maps to the concrete InputLocalType, paired with the isMultiple:
                         // true flag above.
                         localElementDictionary.Add(XName.Get("input"), typeof(InputLocalType));
                     }
@@ -1071,10 +1071,10 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     static OutputsLocalType()
                     {
                         BuildElementDictionary();
-                        // output is flagged isAll: true and maps to OutputLocalType, mirroring
+                        // output is flagged isMultiple: true and maps to OutputLocalType, mirroring
                         // inputs.
                         contentModel = new UnorderedSequenceContentModelEntity(new UnorderedSequenceItemContentModelEntity[] {
-                            new UnorderedSequenceItemContentModelEntity(XName.Get("output"), isAll: true),
+                            new UnorderedSequenceItemContentModelEntity(XName.Get("output"), isMultiple: true),
                         });
                     }
                     public OutputsLocalType()
@@ -1237,7 +1237,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         
                     private static void BuildElementDictionary()
                     {
-                        // output maps to its concrete class, paired with the isAll: true flag.
+                        // output maps to its concrete class, paired with the isMultiple: true flag.
                         localElementDictionary.Add(XName.Get("output"), typeof(OutputLocalType));
                     }
 
@@ -1479,7 +1479,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     
                 private static void BuildElementDictionary()
                 {
-                    // All four graph-node children map to IList<>, in line with their isAll: false
+                    // All four graph-node children map to IList<>, in line with their isMultiple: false
                     // flags.
                     localElementDictionary.Add(XName.Get("graph"), typeof(IList<>));
                     localElementDictionary.Add(XName.Get("properties"), typeof(IList<>));
@@ -2314,7 +2314,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             {
                 // These four entries map each node element name to its concrete wrapper class.
                 // This is unlike the graph-level children, which map to IList<>. All four are
-                // flagged isAll: true in the content model above, and all four must appear here
+                // flagged isMultiple: true in the content model above, and all four must appear here
                 // and in the content model.
                 localElementDictionary.Add(XName.Get("graph-node"), typeof(GraphNodeLocalType));
                 localElementDictionary.Add(XName.Get("single-value-field-node"), typeof(SingleValueFieldNodeLocalType));
@@ -2346,10 +2346,10 @@ namespace Seldavex.PowerTools.Workbook.Physical
             static EdgesLocalType()
             {
                 BuildElementDictionary();
-                // edge is flagged isAll: true and maps to EdgeLocalType, which is the
+                // edge is flagged isMultiple: true and maps to EdgeLocalType, which is the
                 // concrete-type pattern.
                 contentModel = new UnorderedSequenceContentModelEntity(new UnorderedSequenceItemContentModelEntity[] {
-                    new UnorderedSequenceItemContentModelEntity(XName.Get("edge"), isAll: true),
+                    new UnorderedSequenceItemContentModelEntity(XName.Get("edge"), isMultiple: true),
                 });
             }
             public EdgesLocalType()
@@ -2555,7 +2555,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
             private static void BuildElementDictionary()
             {
-                // edge maps to EdgeLocalType, paired with its isAll: true flag.
+                // edge maps to EdgeLocalType, paired with its isMultiple: true flag.
                 localElementDictionary.Add(XName.Get("edge"), typeof(EdgeLocalType));
             }
 
@@ -2593,17 +2593,17 @@ namespace Seldavex.PowerTools.Workbook.Physical
         {
             BuildElementDictionary();
             // Five child names make up the graph: properties, node-execution-subgraphs, nodes,
-            // edges and pin-values. All are flagged isAll: false, in line with their IList<>
-            // entries in the element dictionary. In the nested types, children flagged isAll: true
+            // edges and pin-values. All are flagged isMultiple: false, in line with their IList<>
+            // entries in the element dictionary. In the nested types, children flagged isMultiple: true
             // are paired with a concrete type instead. This list, the dictionary and the
             // RegisterChildElementOrder calls name the same five children and must be kept in step
             // when one is added or renamed.
             contentModel = new UnorderedSequenceContentModelEntity(new UnorderedSequenceItemContentModelEntity[] {
-                new UnorderedSequenceItemContentModelEntity(XName.Get("properties"), isAll: false),
-                new UnorderedSequenceItemContentModelEntity(XName.Get("node-execution-subgraphs"), isAll: false),
-                new UnorderedSequenceItemContentModelEntity(XName.Get("nodes"), isAll: false),
-                new UnorderedSequenceItemContentModelEntity(XName.Get("edges"), isAll: false),
-                new UnorderedSequenceItemContentModelEntity(XName.Get("pin-values"), isAll: false),
+                new UnorderedSequenceItemContentModelEntity(XName.Get("properties"), isMultiple: false),
+                new UnorderedSequenceItemContentModelEntity(XName.Get("node-execution-subgraphs"), isMultiple: false),
+                new UnorderedSequenceItemContentModelEntity(XName.Get("nodes"), isMultiple: false),
+                new UnorderedSequenceItemContentModelEntity(XName.Get("edges"), isMultiple: false),
+                new UnorderedSequenceItemContentModelEntity(XName.Get("pin-values"), isMultiple: false),
             });
         }
         /// <summary>
@@ -2884,7 +2884,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// Every child of graph is mapped to the open generic typeof(IList&lt;&gt;), not to the
         /// class that wraps it. The same holds for graph-node's children and for both properties
         /// types. Where a nested type maps its children to a concrete class (pair, input, output,
-        /// edge and the four node kinds), the content model flags them isAll: true. A new child
+        /// edge and the four node kinds), the content model flags them isMultiple: true. A new child
         /// should follow whichever pattern matches its flag.
         /// </summary>
         private static void BuildElementDictionary()

@@ -33,9 +33,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             // Unordered sequence holding one item, "hierarchy" with the flag set to true, which
             // the library reads as an item that may repeat.
             contentModel =
-                new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(
-                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(
+                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(
+                    new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(
                                 System.Xml.Linq.XName.Get("hierarchy", ""), true)});
         }
 

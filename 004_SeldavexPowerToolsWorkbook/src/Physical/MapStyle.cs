@@ -98,8 +98,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
         static MapStyle() {
             MapStyle.localElementDictionary = new global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type>();
             MapStyle.BuildElementDictionary();
-            MapStyle.contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("map-layer-style", ""), true)});
+            MapStyle.contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                        new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("map-layer-style", ""), true)});
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]

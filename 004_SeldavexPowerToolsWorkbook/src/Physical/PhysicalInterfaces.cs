@@ -48,6 +48,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
         IList<Zones> Zones { get; set; }
 
         IList<VizLayoutOptions> LayoutOptions { get; set; }
+
+        IList<DashboardSize> Size { get; set; }
     }
 
     /// <summary>The connection elements of a data source, plain and named.</summary>

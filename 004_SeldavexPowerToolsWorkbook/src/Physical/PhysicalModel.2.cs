@@ -367,6 +367,9 @@ sealed class UnorderedSequenceItemContentModelEntity : NamedContentModelEntity {
 }
 
 sealed class UnorderedSequenceContentModelEntity : SchemaAwareContentModelEntity {
+
+    public UnorderedSequenceContentModelEntity(params UnorderedSequenceItemContentModelEntity[] items) : base(items) {
+    }
     /// <summary>
     /// Adds a child value under the parent. A single-valued child that already exists is replaced
     /// where it stands. Any other child is appended at the end of the parent.

@@ -36,9 +36,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             // Unordered sequence holding only "tuple", with the flag set to false, unlike the
             // repeating "hierarchy" item in Dimensionality.
             contentModel =
-                new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(
-                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(
+                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(
+                    new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(
                                 System.Xml.Linq.XName.Get("tuple", ""), false)});
         }
 

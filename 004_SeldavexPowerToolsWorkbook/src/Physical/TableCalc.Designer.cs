@@ -74,11 +74,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// </summary>
         static TableCalc() {
                     BuildElementDictionary();
-                contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("order", ""), true), 
-                                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("sort", ""), false), 
-                                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("address", ""), false)});
+                contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                                    new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("order", ""), true), 
+                                    new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("sort", ""), false), 
+                                    new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("address", ""), false)});
         }
         
         /// <summary>
@@ -848,9 +848,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
             /// </summary>
             static AddressLocalType() {
                         BuildElementDictionary();
-                        contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(
-                                       new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                               new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("value", ""), true)});
+                        contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(
+                                       new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                                               new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("value", ""), true)});
             }
 
             /// <summary>

@@ -38,8 +38,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             // are written in comes from the instance constructor's RegisterChildElementOrder
             // calls, not from this list.
             TupleReference.contentModel = new UnorderedSequenceContentModelEntity(
-                new UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("tuple-descriptor", ""), IsRestrictedContent: false),
-                new UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("tuple", ""), IsRestrictedContent: false)
+                new UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("tuple-descriptor", ""), isMultiple: false),
+                new UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("tuple", ""), isMultiple: false)
             );
         }
         #endregion
@@ -168,8 +168,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 // Both children are unordered sequence items. The write order is set by the
                 // instance constructor.
                 TupleReference.TupleDescriptorLocalType.contentModel = new UnorderedSequenceContentModelEntity(
-                    new UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("pane-descriptor", ""), IsRestrictedContent: false),
-                    new UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("columns", ""), IsRestrictedContent: false)
+                    new UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("pane-descriptor", ""), isMultiple: false),
+                    new UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("columns", ""), isMultiple: false)
                 );
             }
             #endregion
@@ -286,8 +286,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     // Lists 'x-fields' and 'y-fields' as unordered sequence items. Order on write
                     // comes from the constructor ranks.
                     TupleReference.TupleDescriptorLocalType.PaneDescriptorLocalType.contentModel = new UnorderedSequenceContentModelEntity(
-                        new UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("x-fields", ""), IsRestrictedContent: false),
-                        new UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("y-fields", ""), IsRestrictedContent: false)
+                        new UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("x-fields", ""), isMultiple: false),
+                        new UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("y-fields", ""), isMultiple: false)
                     );
                 }
                 #endregion
@@ -515,7 +515,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         // 'field' is the only child, and it is marked IsRestrictedContent true,
                         // unlike the children of the outer types.
                         TupleReference.TupleDescriptorLocalType.PaneDescriptorLocalType.XFieldsLocalType.contentModel = new UnorderedSequenceContentModelEntity(
-                            new UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("field", ""), IsRestrictedContent: true)
+                            new UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("field", ""), isMultiple: true)
                         );
                     }
                     #endregion
@@ -838,7 +838,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         // Single 'field' child marked IsRestrictedContent true, the same as in
                         // XFieldsLocalType.
                         TupleReference.TupleDescriptorLocalType.PaneDescriptorLocalType.YFieldsLocalType.contentModel = new UnorderedSequenceContentModelEntity(
-                            new UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("field", ""), IsRestrictedContent: true)
+                            new UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("field", ""), isMultiple: true)
                         );
                     }
                     #endregion
@@ -1227,7 +1227,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     BuildElementDictionary();
                     // Single 'field' child marked IsRestrictedContent true.
                     TupleReference.TupleDescriptorLocalType.ColumnsLocalType.contentModel = new UnorderedSequenceContentModelEntity(
-                        new UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("field", ""), IsRestrictedContent: true)
+                        new UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("field", ""), isMultiple: true)
                     );
                 }
                 #endregion

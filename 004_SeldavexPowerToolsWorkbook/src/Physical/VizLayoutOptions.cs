@@ -120,7 +120,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             // The content model names the same three children as the dictionary and the
             // constructor. A child added to only one of these three places would be known to one
             // part of the library and not to the others.
-            VizLayoutOptions.contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("title", ""), false), new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("caption", ""), false), new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("alt-text", ""), false));
+            VizLayoutOptions.contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("title", ""), false), new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("caption", ""), false), new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("alt-text", ""), false));
         }
         
         /// <summary>
@@ -166,7 +166,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             static TitleLocalType() {
                 VizLayoutOptions.TitleLocalType.localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
                 VizLayoutOptions.TitleLocalType.BuildElementDictionary();
-                VizLayoutOptions.TitleLocalType.contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("formatted-text", ""), false));
+                VizLayoutOptions.TitleLocalType.contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("formatted-text", ""), false));
             }
             
             /// <summary>
@@ -293,7 +293,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             static CaptionLocalType() {
                 VizLayoutOptions.CaptionLocalType.localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
                 VizLayoutOptions.CaptionLocalType.BuildElementDictionary();
-                VizLayoutOptions.CaptionLocalType.contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("formatted-text", ""), false));
+                VizLayoutOptions.CaptionLocalType.contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("formatted-text", ""), false));
             }
             
             public CaptionLocalType() {
@@ -408,7 +408,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             static AltTextLocalType() {
                 VizLayoutOptions.AltTextLocalType.localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
                 VizLayoutOptions.AltTextLocalType.BuildElementDictionary();
-                VizLayoutOptions.AltTextLocalType.contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("formatted-text", ""), false));
+                VizLayoutOptions.AltTextLocalType.contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("formatted-text", ""), false));
             }
             
             public AltTextLocalType() {

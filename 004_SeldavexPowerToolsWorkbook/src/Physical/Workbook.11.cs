@@ -665,7 +665,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 						// registered here, but they have no list properties among the members
 						// above.
 						TableLocalType.localElementDictionary.Add(System.Xml.Linq.XName.Get("view", ""), typeof(System.Collections.Generic.IList<WorksheetsLocalType.WorksheetLocalType.TableLocalType.ViewLocalType>));
-						TableLocalType.localElementDictionary.Add(System.Xml.Linq.XName.Get("style", ""), typeof(System.Collections.Generic.IList<WorksheetsLocalType.WorksheetLocalType.TableLocalType.StyleLocalType>));
+						TableLocalType.localElementDictionary.Add(System.Xml.Linq.XName.Get("style", ""), typeof(System.Collections.Generic.IList<StylesheetStyle>));
 						TableLocalType.localElementDictionary.Add(System.Xml.Linq.XName.Get("panes", ""), typeof(System.Collections.Generic.IList<WorksheetsLocalType.WorksheetLocalType.TableLocalType.PanesLocalType>));
 						TableLocalType.localElementDictionary.Add(System.Xml.Linq.XName.Get("mark-layout", ""), typeof(System.Collections.Generic.IList<WorksheetsLocalType.WorksheetLocalType.TableLocalType.MarkLayoutLocalType>));
 						TableLocalType.localElementDictionary.Add(System.Xml.Linq.XName.Get("rows", ""), typeof(System.Collections.Generic.IList<WorksheetsLocalType.WorksheetLocalType.TableLocalType.RowsLocalType>));

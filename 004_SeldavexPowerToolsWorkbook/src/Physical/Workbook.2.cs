@@ -627,16 +627,16 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         private static void BuildElementDictionary() {
             // The map also covers children such as this one that have no list property in this
             // part of the class. Every child the typed reader must recognise needs an entry here.
-            localElementDictionary.Add(XName.Get("document-format-change-manifest", ""), typeof(System.Collections.Generic.IList<global::Seldavex.PowerTools.Workbook.Physical.Workbook.DocFormatChangeManifestLocalType>));
-            localElementDictionary.Add(XName.Get("repository-location", ""), typeof(System.Collections.Generic.IList<global::Seldavex.PowerTools.Workbook.Physical.Workbook.RepositoryLocationLocalType>));
+            localElementDictionary.Add(XName.Get("document-format-change-manifest", ""), typeof(System.Collections.Generic.IList<global::Seldavex.PowerTools.Workbook.Physical.DocumentManifest>));
+            localElementDictionary.Add(XName.Get("repository-location", ""), typeof(System.Collections.Generic.IList<global::Seldavex.PowerTools.Workbook.Physical.RepositoryLocation>));
             localElementDictionary.Add(XName.Get("preferences", ""), typeof(System.Collections.Generic.IList<global::Seldavex.PowerTools.Workbook.Physical.Workbook.PreferencesLocalType>));
             localElementDictionary.Add(XName.Get("style-theme", ""), typeof(System.Collections.Generic.IList<global::Seldavex.PowerTools.Workbook.Physical.Workbook.StyleThemeLocalType>));
-            localElementDictionary.Add(XName.Get("style", ""), typeof(System.Collections.Generic.IList<global::Seldavex.PowerTools.Workbook.Physical.Workbook.StyleLocalType>));
+            localElementDictionary.Add(XName.Get("style", ""), typeof(System.Collections.Generic.IList<global::Seldavex.PowerTools.Workbook.Physical.StylesheetStyle>));
             localElementDictionary.Add(XName.Get("local-data", ""), typeof(System.Collections.Generic.IList<global::Seldavex.PowerTools.Workbook.Physical.Workbook.LocalDataLocalType>));
             localElementDictionary.Add(XName.Get("local-data-typed", ""), typeof(System.Collections.Generic.IList<global::Seldavex.PowerTools.Workbook.Physical.Workbook.LocalDataTypedLocalType>));
-            localElementDictionary.Add(XName.Get("datasources", ""), typeof(System.Collections.Generic.IList<global::Seldavex.PowerTools.Workbook.Physical.Workbook.DatasourcesLocalType>));
-            localElementDictionary.Add(XName.Get("datasource-relationships", ""), typeof(System.Collections.Generic.IList<global::Seldavex.PowerTools.Workbook.Physical.Workbook.DatasourceRelationshipsLocalType>));
-            localElementDictionary.Add(XName.Get("mapsources", ""), typeof(System.Collections.Generic.IList<global::Seldavex.PowerTools.Workbook.Physical.Workbook.MapsourcesLocalType>));
+            localElementDictionary.Add(XName.Get("datasources", ""), typeof(System.Collections.Generic.IList<global::Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources>));
+            localElementDictionary.Add(XName.Get("datasource-relationships", ""), typeof(System.Collections.Generic.IList<global::Seldavex.PowerTools.Workbook.Physical.Workbook.DataSourceRelationshipsLocalType>));
+            localElementDictionary.Add(XName.Get("mapsources", ""), typeof(System.Collections.Generic.IList<global::Seldavex.PowerTools.Workbook.Physical.WorkbookMapSources>));
             localElementDictionary.Add(XName.Get("shared-views", ""), typeof(System.Collections.Generic.IList<global::Seldavex.PowerTools.Workbook.Physical.Workbook.SharedViewsLocalType>));
             localElementDictionary.Add(XName.Get("actions", ""), typeof(System.Collections.Generic.IList<global::Seldavex.PowerTools.Workbook.Physical.Workbook.ActionsLocalType>));
             // These names must stay identical to those used by the matching list properties above,

@@ -118,9 +118,9 @@ public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::X
                         BuildElementDictionary();
                         // An unordered sequence accepts the listed children in any order, so
                         // trail-override elements are read whatever their position among siblings.
-                        contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[]
+                        contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[]
                         {
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("trail-override", @""), true)
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("trail-override", @""), true)
                         });
                     }
                     /// <summary>

@@ -310,8 +310,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 BuildElementDictionary();
                 // The window children are declared as an unordered sequence with a single item,
                 // "window", whose flag is true. The children of a single window use false instead.
-                contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("window", ""))), true)});
+                contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("window", ""))), true)});
             }
             
             public WindowsLocalType() {
@@ -619,14 +619,14 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     // All seven children of a window are declared as items of an unordered
                     // sequence, each with the flag false. This differs from the single "window"
                     // item of the parent, which uses true.
-                    contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("cards", ""))), false),
-                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("viewpoint", ""))), false),
-                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("viewpoints", ""))), false),
-                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("active", ""))), false),
-                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("device-preview", ""))), false),
-                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("grid", ""))), false),
-                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("simple-id", ""))), false)});
+                    contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("cards", ""))), false),
+                                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("viewpoint", ""))), false),
+                                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("viewpoints", ""))), false),
+                                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("active", ""))), false),
+                                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("device-preview", ""))), false),
+                                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("grid", ""))), false),
+                                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("simple-id", ""))), false)});
                 }
                 
                 /// <summary>

@@ -419,8 +419,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 BuildElementDictionary();
                 // The content model lists "graph" as the only child of an unordered sequence. The
                 // flag here is false, which differs from the thumbnails container.
-                contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("graph", ""), false)});
+                contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("graph", ""), false)});
             }
 
             /// <summary>
@@ -554,8 +554,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 BuildElementDictionary();
                 // The content model lists "thumbnail" as the only child of an unordered sequence.
                 // The flag here is true, which differs from the datagraph and external containers.
-                contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("thumbnail", ""), true)});
+                contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("thumbnail", ""), true)});
             }
 
             /// <summary>
@@ -897,8 +897,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 BuildElementDictionary();
                 // The content model lists "shapes" as the only child of an unordered sequence. The
                 // flag here is false, which matches datagraph.
-                contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("shapes", ""), false)});
+                contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("shapes", ""), false)});
             }
 
             /// <summary>

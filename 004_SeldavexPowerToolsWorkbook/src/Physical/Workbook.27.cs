@@ -30,8 +30,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 /// </summary>
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private static global::Xml.Schema.Linq.ContentModelEntity contentModel = 
-                    new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("shape"), true)});
+                    new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("shape"), true)});
 
                 /// <summary>
                 /// Wraps an existing XElement without copying it, so edits to the typed object show
@@ -315,8 +315,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
             /// </summary>
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
             private static global::Xml.Schema.Linq.ContentModelEntity contentModel = 
-                new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("referenced-extension"), true)});
+                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("referenced-extension"), true)});
 
             public static explicit operator ReferencedExtensionsLocalType(System.Xml.Linq.XElement xe)
             {
@@ -452,9 +452,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 /// </summary>
                 [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
                 private static global::Xml.Schema.Linq.ContentModelEntity contentModel = 
-                    new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("manifest"), false),
-                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("referenced-views"), false)});
+                    new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("manifest"), false),
+                                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("referenced-views"), false)});
 
                 public static explicit operator ReferencedExtensionsLocalType.ReferencedExtensionLocalType(System.Xml.Linq.XElement xe)
                 {
@@ -628,9 +628,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     /// </summary>
                     [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
                     private static global::Xml.Schema.Linq.ContentModelEntity contentModel = 
-                        new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("dashboard-extension"), false),
-                                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("resources"), false)});
+                        new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                                    new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("dashboard-extension"), false),
+                                    new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("resources"), false)});
 
                     public static explicit operator ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType(System.Xml.Linq.XElement xe)
                     {

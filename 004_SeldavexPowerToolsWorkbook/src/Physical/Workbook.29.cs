@@ -34,10 +34,10 @@ namespace Seldavex.PowerTools.Workbook.Physical
             /// UnorderedSequenceContentModelEntity property.
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             private static global::Xml.Schema.Linq.ContentModelEntity contentModel = 
-                new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("exchange-product-id", ""), false),
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("data-mapper-enabled", ""), false),
-                            new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("dataMapperState", ""), false)});
+                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("exchange-product-id", ""), false),
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("data-mapper-enabled", ""), false),
+                            new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("dataMapperState", ""), false)});
             
             public static explicit operator AcceleratorDetailsLocalType(global::System.Xml.Linq.XElement xe)
             {
@@ -448,12 +448,12 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 /// UnorderedSequenceContentModelEntity property.
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                 private static global::Xml.Schema.Linq.ContentModelEntity contentModel = 
-                    new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("selectedSourceDataSourceCaption", ""), false),
-                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("selectedSourceDataSourceName", ""), false),
-                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("selectedTargetDataSourceCaption", ""), false),
-                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("selectedTargetDataSourceName", ""), false),
-                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("targetFields", ""), false)});
+                    new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("selectedSourceDataSourceCaption", ""), false),
+                                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("selectedSourceDataSourceName", ""), false),
+                                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("selectedTargetDataSourceCaption", ""), false),
+                                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("selectedTargetDataSourceName", ""), false),
+                                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("targetFields", ""), false)});
                 
                 public static explicit operator DataMapperStateLocalType(global::System.Xml.Linq.XElement xe)
                 {

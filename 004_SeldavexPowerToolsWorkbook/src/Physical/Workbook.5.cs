@@ -104,7 +104,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     {
                         get
                         {
-                            return Seldavex.PowerTools.Workbook.LinqToXsdTypeManager.Instance;
+                            return Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance;
                         }
                     }
                     
@@ -175,7 +175,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     {
                         get
                         {
-                            return Seldavex.PowerTools.Workbook.LinqToXsdTypeManager.Instance;
+                            return Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance;
                         }
                     }
                     
@@ -203,7 +203,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     /// </summary>
                     public static explicit operator ActionsLocalType.EditGroupActionLocalType.ParamsLocalType(XElement xe)
                     {
-                        return XTypedServices.ToXTypedElement<Workbook.ActionsLocalType.EditGroupActionLocalType.ParamsLocalType>(xe, Seldavex.PowerTools.Workbook.LinqToXsdTypeManager.Instance);
+                        return XTypedServices.ToXTypedElement<Workbook.ActionsLocalType.EditGroupActionLocalType.ParamsLocalType>(xe, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance);
                     }
                     
                     public ParamsLocalType()
@@ -225,7 +225,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             // "param" name. Later reads return the same cached wrapper.
                             if ((this._paramElements == null))
                             {
-                                this._paramElements = new Physical.FeatureFlag.XFeatureFlagTypedElementList<ActionListActionParamsGParam>(this, Seldavex.PowerTools.Workbook.LinqToXsdTypeManager.Instance, XName.Get("param", ""));
+                                this._paramElements = new Physical.FeatureFlag.XFeatureFlagTypedElementList<ActionListActionParamsGParam>(this, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance, XName.Get("param", ""));
                             }
                             return this._paramElements;
                         }
@@ -251,7 +251,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             {
                                 if ((this._paramElements == null))
                                 {
-                                    this._paramElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ActionListActionParamsGParam>.Initialize((XTypedElement)(this), Seldavex.PowerTools.Workbook.LinqToXsdTypeManager.Instance, value, XName.Get("param", ""));
+                                    this._paramElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ActionListActionParamsGParam>.Initialize((XTypedElement)(this), Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance, value, XName.Get("param", ""));
                                 }
                                 else
                                 {
@@ -331,7 +331,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 /// </summary>
                 public static explicit operator Workbook.ActionsLocalType.EditParameterActionLocalType(XElement xe)
                 {
-                    return XTypedServices.ToXTypedElement<Workbook.ActionsLocalType.EditParameterActionLocalType>(xe, Seldavex.PowerTools.Workbook.LinqToXsdTypeManager.Instance);
+                    return XTypedServices.ToXTypedElement<Workbook.ActionsLocalType.EditParameterActionLocalType>(xe, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance);
                 }
                 
                 /// <summary>
@@ -379,7 +379,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     {
                         if ((this._activationElements == null))
                         {
-                            this._activationElements = new Physical.FeatureFlag.XFeatureFlagTypedElementList<ActionListActionActivationGActivation>(this, Seldavex.PowerTools.Workbook.LinqToXsdTypeManager.Instance, XName.Get("activation", ""));
+                            this._activationElements = new Physical.FeatureFlag.XFeatureFlagTypedElementList<ActionListActionActivationGActivation>(this, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance, XName.Get("activation", ""));
                         }
                         return this._activationElements;
                     }
@@ -403,7 +403,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         {
                             if ((this._activationElements == null))
                             {
-                                this._activationElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ActionListActionActivationGActivation>.Initialize((XTypedElement)(this), Seldavex.PowerTools.Workbook.LinqToXsdTypeManager.Instance, value, XName.Get("activation", ""));
+                                this._activationElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ActionListActionActivationGActivation>.Initialize((XTypedElement)(this), Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance, value, XName.Get("activation", ""));
                             }
                             else
                             {
@@ -422,7 +422,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     {
                         if ((this._sourceElements == null))
                         {
-                            this._sourceElements = new Physical.FeatureFlag.XFeatureFlagTypedElementList<ActionListActionSourceGSource>(this, Seldavex.PowerTools.Workbook.LinqToXsdTypeManager.Instance, XName.Get("source", ""));
+                            this._sourceElements = new Physical.FeatureFlag.XFeatureFlagTypedElementList<ActionListActionSourceGSource>(this, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance, XName.Get("source", ""));
                         }
                         return this._sourceElements;
                     }
@@ -442,7 +442,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         {
                             if ((this._sourceElements == null))
                             {
-                                this._sourceElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ActionListActionSourceGSource>.Initialize((XTypedElement)(this), Seldavex.PowerTools.Workbook.LinqToXsdTypeManager.Instance, value, XName.Get("source", ""));
+                                this._sourceElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<ActionListActionSourceGSource>.Initialize((XTypedElement)(this), Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance, value, XName.Get("source", ""));
                             }
                             else
                             {
@@ -461,7 +461,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     {
                         if ((this._aggTypeElements == null))
                         {
-                            this._aggTypeElements = new Physical.FeatureFlag.XFeatureFlagTypedElementList<Workbook.ActionsLocalType.EditParameterActionLocalType.AggTypeLocalType>(this, Seldavex.PowerTools.Workbook.LinqToXsdTypeManager.Instance, XName.Get("agg-type", ""));
+                            this._aggTypeElements = new Physical.FeatureFlag.XFeatureFlagTypedElementList<Workbook.ActionsLocalType.EditParameterActionLocalType.AggTypeLocalType>(this, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance, XName.Get("agg-type", ""));
                         }
                         return this._aggTypeElements;
                     }
@@ -481,7 +481,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         {
                             if ((this._aggTypeElements == null))
                             {
-                                this._aggTypeElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Workbook.ActionsLocalType.EditParameterActionLocalType.AggTypeLocalType>.Initialize((XTypedElement)(this), Seldavex.PowerTools.Workbook.LinqToXsdTypeManager.Instance, value, XName.Get("agg-type", ""));
+                                this._aggTypeElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Workbook.ActionsLocalType.EditParameterActionLocalType.AggTypeLocalType>.Initialize((XTypedElement)(this), Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance, value, XName.Get("agg-type", ""));
                             }
                             else
                             {
@@ -500,7 +500,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     {
                         if ((this._clearOptionElements == null))
                         {
-                            this._clearOptionElements = new Physical.FeatureFlag.XFeatureFlagTypedElementList<Workbook.ActionsLocalType.EditParameterActionLocalType.ClearOptionLocalType>(this, Seldavex.PowerTools.Workbook.LinqToXsdTypeManager.Instance, XName.Get("clear-option", ""));
+                            this._clearOptionElements = new Physical.FeatureFlag.XFeatureFlagTypedElementList<Workbook.ActionsLocalType.EditParameterActionLocalType.ClearOptionLocalType>(this, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance, XName.Get("clear-option", ""));
                         }
                         return this._clearOptionElements;
                     }
@@ -520,7 +520,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         {
                             if ((this._clearOptionElements == null))
                             {
-                                this._clearOptionElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Workbook.ActionsLocalType.EditParameterActionLocalType.ClearOptionLocalType>.Initialize((XTypedElement)(this), Seldavex.PowerTools.Workbook.LinqToXsdTypeManager.Instance, value, XName.Get("clear-option", ""));
+                                this._clearOptionElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Workbook.ActionsLocalType.EditParameterActionLocalType.ClearOptionLocalType>.Initialize((XTypedElement)(this), Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance, value, XName.Get("clear-option", ""));
                             }
                             else
                             {
@@ -539,7 +539,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     {
                         if ((this._paramsElements == null))
                         {
-                            this._paramsElements = new Physical.FeatureFlag.XFeatureFlagTypedElementList<Workbook.ActionsLocalType.EditParameterActionLocalType.ParamsLocalType>(this, Seldavex.PowerTools.Workbook.LinqToXsdTypeManager.Instance, XName.Get("params", ""));
+                            this._paramsElements = new Physical.FeatureFlag.XFeatureFlagTypedElementList<Workbook.ActionsLocalType.EditParameterActionLocalType.ParamsLocalType>(this, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance, XName.Get("params", ""));
                         }
                         return this._paramsElements;
                     }
@@ -559,7 +559,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         {
                             if ((this._paramsElements == null))
                             {
-                                this._paramsElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Workbook.ActionsLocalType.EditParameterActionLocalType.ParamsLocalType>.Initialize((XTypedElement)(this), Seldavex.PowerTools.Workbook.LinqToXsdTypeManager.Instance, value, XName.Get("params", ""));
+                                this._paramsElements = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedElementList<Workbook.ActionsLocalType.EditParameterActionLocalType.ParamsLocalType>.Initialize((XTypedElement)(this), Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance, value, XName.Get("params", ""));
                             }
                             else
                             {
@@ -724,7 +724,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     get
                     {
-                        return Seldavex.PowerTools.Workbook.LinqToXsdTypeManager.Instance;
+                        return Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance;
                     }
                 }
                 
@@ -780,7 +780,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     /// </summary>
                     public static explicit operator ActionsLocalType.EditParameterActionLocalType.AggTypeLocalType(XElement xe)
                     {
-                        return XTypedServices.ToXTypedElement<Workbook.ActionsLocalType.EditParameterActionLocalType.AggTypeLocalType>(xe, Seldavex.PowerTools.Workbook.LinqToXsdTypeManager.Instance);
+                        return XTypedServices.ToXTypedElement<Workbook.ActionsLocalType.EditParameterActionLocalType.AggTypeLocalType>(xe, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance);
                     }
                     
                     /// <summary>
@@ -836,7 +836,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     {
                         get
                         {
-                            return Seldavex.PowerTools.Workbook.LinqToXsdTypeManager.Instance;
+                            return Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance;
                         }
                     }
                     
@@ -871,7 +871,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     /// </summary>
                     public static explicit operator ActionsLocalType.EditParameterActionLocalType.ClearOptionLocalType(XElement xe)
                     {
-                        return XTypedServices.ToXTypedElement<Workbook.ActionsLocalType.EditParameterActionLocalType.ClearOptionLocalType>(xe, Seldavex.PowerTools.Workbook.LinqToXsdTypeManager.Instance);
+                        return XTypedServices.ToXTypedElement<Workbook.ActionsLocalType.EditParameterActionLocalType.ClearOptionLocalType>(xe, Seldavex.PowerTools.Workbook.Physical.LinqToXsdTypeManager.Instance);
                     }
                 }
             }

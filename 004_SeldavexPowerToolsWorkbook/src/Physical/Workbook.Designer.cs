@@ -266,8 +266,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             {
                                 localElementDictionary = new global::System.Collections.Generic.Dictionary<XName, global::System.Type>();
                                 BuildElementDictionary();
-                                contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-			                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(XName.Get("configure-context-menu-item", ""), false)});
+                                contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+			                        new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(XName.Get("configure-context-menu-item", ""), false)});
                             }
 
                             public static explicit operator Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.ContextMenuLocalType(global::System.Xml.Linq.XElement xe)
@@ -524,10 +524,10 @@ namespace Seldavex.PowerTools.Workbook.Physical
                             {
                                 localElementDictionary = new global::System.Collections.Generic.Dictionary<XName, global::System.Type>();
                                 BuildElementDictionary();
-                                contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-			                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(XName.Get("max-size", ""), false), 
-			                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(XName.Get("min-size", ""), false), 
-			                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(XName.Get("default-size", ""), false)});
+                                contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+			                        new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(XName.Get("max-size", ""), false), 
+			                        new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(XName.Get("min-size", ""), false), 
+			                        new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(XName.Get("default-size", ""), false)});
                             }
 
                             public static explicit operator Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType.LayoutLocalType(global::System.Xml.Linq.XElement xe)
@@ -639,8 +639,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         {
                             localElementDictionary = new global::System.Collections.Generic.Dictionary<XName, global::System.Type>();
                             BuildElementDictionary();
-                            contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-			                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(XName.Get("resource", ""), true)});
+                            contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+			                    new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(XName.Get("resource", ""), true)});
                         }
 
                         public static explicit operator Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.ResourcesLocalType(global::System.Xml.Linq.XElement xe)

@@ -284,7 +284,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         // The content model holds a single unordered item for "param". Its flag is
                         // true here, while the edit-group children pass false, so keep this value
                         // if the model is rebuilt.
-                        contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("param", ""))), true));
+                        contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("param", ""))), true));
                     }
                 }
             }
@@ -780,7 +780,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     // and would throw a NullReferenceException on a null dictionary. The content
                     // model is built last and lists the same five child names that the constructor
                     // registers an order for.
-                    contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("activation", ""))), false), new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("source", ""))), false), new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("single-select", ""))), false), new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("add-or-remove-marks", ""))), false), new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("params", ""))), false));
+                    contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("activation", ""))), false), new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("source", ""))), false), new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("single-select", ""))), false), new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("add-or-remove-marks", ""))), false), new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(((global::System.Xml.Linq.XName)(global::System.Xml.Linq.XName.Get("params", ""))), false));
                 }
                 /// <summary>
                 /// There are no comments for SingleSelectLocalType in the schema.

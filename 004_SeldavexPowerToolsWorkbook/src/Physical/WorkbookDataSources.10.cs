@@ -2,7 +2,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
     
     public partial class WorkbookDataSources : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
         /// <remarks/>
-        public partial class DataSourceLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, Seldavex.PowerTools.Versioning.ISeldavexFileRootElement {
+        public partial class DataSourceLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, Seldavex.PowerTools.Workbook.ISeldavexFileRootElement {
             /// <remarks/>
             public partial class SemanticValuesLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]

@@ -65,10 +65,10 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 static AnalyticModelLocalType() {
                     localElementDictionary = new global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type>();
                     BuildElementDictionary();
-                    contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("name", ""), false),
-                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("analytic-model-specifications", ""), true),
-                                new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("result-fields", ""), false)});
+                    contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("name", ""), false),
+                                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("analytic-model-specifications", ""), true),
+                                new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("result-fields", ""), false)});
                 }
                 
                 /// <summary>
@@ -227,8 +227,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     static NameLocalType() {
                         localElementDictionary = new global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type>();
                         BuildElementDictionary();
-                        contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("field", ""), false)});
+                        contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                                    new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("field", ""), false)});
                     }
                     
                     /// <summary>
@@ -420,12 +420,12 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                     static AnalyticModelSpecificationsLocalType() {
                         localElementDictionary = new global::System.Collections.Generic.Dictionary<global::System.Xml.Linq.XName, global::System.Type>();
                         BuildElementDictionary();
-                        contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("analysis-fields", ""), false),
-                                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("filter-fields", ""), false),
-                                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("lod-fields", ""), false),
-                                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("number-of-desired-clusters", ""), false),
-                                    new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("is-dissagregate", ""), false)});
+                        contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                                    new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("analysis-fields", ""), false),
+                                    new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("filter-fields", ""), false),
+                                    new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("lod-fields", ""), false),
+                                    new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("number-of-desired-clusters", ""), false),
+                                    new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("is-dissagregate", ""), false)});
                     }
                     
                     /// <summary>

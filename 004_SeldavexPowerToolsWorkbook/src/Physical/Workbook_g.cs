@@ -540,8 +540,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     // The content model is an unordered sequence with breakdown as
                                     // its only item, so breakdown children are accepted in any
                                     // position.
-                                    contentModel = new global::Xml.Schema.Linq.UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity[] {
-                                                        new global::Xml.Schema.Linq.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("breakdown", ""), false)});
+                                    contentModel = new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
+                                                        new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(global::System.Xml.Linq.XName.Get("breakdown", ""), false)});
                                 }
 
                                 /// <summary>

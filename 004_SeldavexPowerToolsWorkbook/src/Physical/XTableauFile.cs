@@ -374,7 +374,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 		{
 			// Both versions must be at least the minimum, and the file must not be older than the
 			// target; a 2021.1 file against 2020.2 is compatible.
-			if (version < TableauProductVersionHelper.Minimum || this.Version.ProductVersion < TableauProductVersionHelper.Minimum)
+			if (version < SeldavexProductVersionHelper.Minimum || this.Version.ProductVersion < SeldavexProductVersionHelper.Minimum)
 				return false;
 
 			if (this.Version.ProductVersion < version)

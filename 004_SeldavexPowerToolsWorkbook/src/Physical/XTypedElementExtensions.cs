@@ -26,11 +26,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// A detached element is assumed to be in the latest format; otherwise the highest of the
         /// workbook's reported versions wins.
         /// </summary>
-        public static SeldavexDocumentVersion GuessSeldavexDocumentVersion(this XTypedElement el)
+        public static TableauDocumentVersion GuessSeldavexDocumentVersion(this XTypedElement el)
         {
             Workbook wb = el.FindParentWorkbook();
             return (wb != null ?
-                wb.GetSeldavexDocumentVersions().Max() : SeldavexDocumentVersionHelper.Latest);
+                wb.GetSeldavexDocumentVersions().Max() : TableauDocumentVersionHelper.Latest);
         }
 
         public static Workbook FindParentWorkbook(this XTypedElement el)
@@ -80,9 +80,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 {
                     // Only the first value that parses, validates and maps to a known product
                     // version is accepted; later values are not tried after that.
-                    val = SeldavexBuildVersionParser.FromSourceBuildVersionString(s);
-                    if (val != null && SeldavexBuildVersionParser.IsValid(val) &&
-                        SeldavexProductVersionHelper.FromBuildVersion(val) != SeldavexProductVersion.Unknown)
+                    val = TableauBuildVersionParser.FromSourceBuildVersionString(s);
+                    if (val != null && TableauBuildVersionParser.IsValid(val) &&
+                        SeldavexProductVersionHelper.FromBuildVersion(val) != TableauProductVersion.Unknown)
                     {
                         return val;
                     }
@@ -104,8 +104,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     // Strips the "build " prefix, so a comment " build 1234 " yields "1234" after
                     // trimming.
                     string buildVersion = xComment.Value.Trim().Substring("build ".Length);
-                    if (SeldavexBuildVersionParser.IsValid(buildVersion) &&
-                        SeldavexProductVersionHelper.FromBuildVersion(buildVersion) != SeldavexProductVersion.Unknown)
+                    if (TableauBuildVersionParser.IsValid(buildVersion) &&
+                        SeldavexProductVersionHelper.FromBuildVersion(buildVersion) != TableauProductVersion.Unknown)
                     {
                         return buildVersion;
                     }

@@ -12,7 +12,7 @@ internal static class StyleThemeFactory
     {
         // Versions below the supported minimum get no theme, so resolvers end their fallbacks with
         // null.
-        if (version < TableauProductVersionHelper.Minimum)
+        if (version < SeldavexProductVersionHelper.Minimum)
             return null;
 
         if (version <= TableauProductVersion.Tableau_8x)

@@ -10,6 +10,10 @@ namespace Seldavex.PowerTools.Workbook.Connections.Relations
     {
         None = 0,
         TableName = 1,
-        SchemaPrefix = 2
+        SchemaPrefix = 2,
+        // schema-qualified table names
+        Extended = TableName | SchemaPrefix,
+        // database-, schema- and table-qualified names
+        Full = Extended | 4
     }
 }

@@ -137,7 +137,7 @@ namespace Seldavex.PowerTools.Workbook.V2
                         //find all ad-hoc calcs
                         if (calcField != null && (calcField.IsAdHoc()))
                         {
-                            yield return new AdHocCalculationInfo(calcField, wdsfi);
+                            yield return new InternalObjectModel.AdHocCalculationInfo(calcField, wdsfi);
                         }
                     }
                 }

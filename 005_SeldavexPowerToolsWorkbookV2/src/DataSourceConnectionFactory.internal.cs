@@ -32,8 +32,8 @@ namespace Seldavex.PowerTools.Workbook.V2
 
             foreach (var type in connectionTypeClasses)
             {
-                var att = type.GetCustomAttributes(typeof(TableauConnectionTypeAttribute), false)
-                        .Cast<TableauConnectionTypeAttribute>()
+                var att = type.GetCustomAttributes(typeof(SeldavexConnectionTypeAttribute), false)
+                        .Cast<SeldavexConnectionTypeAttribute>()
                         .Select(a => a.Token)
                         .FirstOrDefault();
 

@@ -75,7 +75,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             var cacheKey = "DataSourceFieldCollection.GetColumns|" + _dataSource.Name;
             return _dataSource.Raw.First().GetCache().GetOrAdd(
                 cacheKey,
-                _dataSource?.ParentWorkbookFile?.Raw ?? _dataSource.Raw.First(),
+                (global::Xml.Schema.Linq.XTypedElement)_dataSource?.ParentWorkbookFile?.Raw ?? _dataSource.Raw.First(),
                 () =>
                 {
                     // Get all the names from the prefixed.

@@ -28,7 +28,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             }
             if (columnFfsXmlSet.Any(c => c.IsBinField()))
             {
-                return new BinField(columnFfsXmlSet, dataSource, renderer);
+                return new InternalObjectModel.BinField(columnFfsXmlSet, dataSource, renderer);
             }
 
             return new DataSourceField(columnFfsXmlSet, dataSource, renderer);

@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Workbook.V2
     internal class DataSourceFieldInstance : FieldInstanceBase, IDataSourceFieldInstance
     {
         internal DataSourceFieldInstance(IEnumerable<ColumnInstance> columnInstanceFfsXmlSet, IDataSource dataSource, IDataSourceFieldFactory dataSourceFieldFactory, IFormattedTextStringRenderer renderer, bool isGenerated)
-            : base(columnInstanceFfsXmlSet, dataSourceFieldFactory, renderer, isGenerated)
+            : base(columnInstanceFfsXmlSet, dataSourceFieldFactory, renderer, isGenerated, null, null)
         {
             DataSource = Guard.AgainstNull(dataSource, nameof(dataSource));
         }

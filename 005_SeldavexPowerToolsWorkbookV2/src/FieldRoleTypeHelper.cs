@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             switch (dataType)
             {
                 case FieldDataType.Integer:
-                case FieldDataType.Real:
+                case FieldDataType.Float:
                     return FieldRoleType.Measure;
                 case FieldDataType.String:
                 case FieldDataType.Boolean:

@@ -25,7 +25,7 @@ namespace Seldavex.PowerTools.Workbook.V2
 
         private readonly Lazy<string> _dataConnectionName;
 
-        public FormattedTextStringRenderer(IWorkbookFile workbook, ISheet sheet)
+        public FormattedTextStringRenderer(IWorkbookFile workbook, ISheet sheet = null)
         {
             _sheet = sheet;
             _workbook = workbook;

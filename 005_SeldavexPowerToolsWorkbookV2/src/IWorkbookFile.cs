@@ -3,6 +3,7 @@ using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 using Seldavex.PowerTools.Workbook.Physical;
+using Seldavex.PowerTools.Workbook.StyleThemes;
 
 namespace Seldavex.PowerTools.Workbook.V2
 {

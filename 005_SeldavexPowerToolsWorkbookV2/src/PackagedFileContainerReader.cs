@@ -47,6 +47,43 @@ namespace Seldavex.PowerTools.Workbook.V2
             throw new InvalidOperationException("File does not appear to be a valid Tableau file.");
         }
 
+        /// <summary>
+        /// The files packaged beside the root document (empty for an uncompressed document).
+        /// On demand, content is read again later from the file on disk, or else from the
+        /// caller's stream, which must then stay open; otherwise each file is copied to a
+        /// temporary file now.
+        /// </summary>
+        public List<PackagedFile> ReadPackagedFiles()
+        {
+            var results = new List<PackagedFile>();
+            if (!_isCompressed)
+            {
+                return results;
+            }
+
+            foreach (var entry in _zip.Value.Entries.Where(IsPackagedFile))
+            {
+                IPackagedFileContentSource contentSource;
+                switch (_packagedFileMode)
+                {
+                    case PackagedFileLoadMode.OnDemand:
+                        contentSource = _fileName != null && File.Exists(_fileName)
+                            ? new ZipFileEntryContentSource(_fileName, entry.FileName)
+                            : new ZipStreamEntryContentSource(entry);
+                        break;
+                    case PackagedFileLoadMode.PersistTempFiles:
+                        contentSource = new TempFileContentSource(entry);
+                        break;
+                    default:
+                        throw new InvalidOperationException("Unsupported packaged file load mode. Mode: " + _packagedFileMode);
+                }
+
+                results.Add(new PackagedFile(entry.FileName, contentSource));
+            }
+
+            return results;
+        }
+
         private bool IsPackagedFile(ZipEntry entry)
         {
             if (entry.IsDirectory)

@@ -37,7 +37,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             // The caption gets its own renderer bound to this sheet, while annotations and data
             // sources use the one passed in.
             Caption = new WorksheetCaption(RawWorksheets, new FormattedTextStringRenderer(workbook, this));
-            Annotations = new AnnotationCollection(RawWorksheets, renderer);
+            Annotations = new InternalObjectModel.AnnotationCollection(RawWorksheets, renderer);
             Analysis = new WorksheetAnalysis(RawWorksheets, _version.ProductVersion);
 
             // The shelves take the formula as a delegate, so each read sees the current XML rather

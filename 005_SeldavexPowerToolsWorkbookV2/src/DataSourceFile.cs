@@ -404,10 +404,10 @@ namespace Seldavex.PowerTools.Workbook.V2
                     string bitString = null;
                     switch (firstServerConnection.Channel)
                     {
-                        case TableauServerChannel.Insecure:
+                        case TableauServerChannel.Http:
                             bitString = "http://" + firstServerConnection.Server;
                             break;
-                        case TableauServerChannel.Secure:
+                        case TableauServerChannel.Https:
                             bitString = "https://" + firstServerConnection.Server;
                             break;
                     }

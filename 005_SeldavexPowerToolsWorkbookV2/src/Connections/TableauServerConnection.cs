@@ -228,7 +228,7 @@ public sealed class TableauServerConnection : DataSourceConnection, IServerConne
         {
             if (!string.IsNullOrEmpty(Server))
             {
-                return TableauServerChannel.HTTPS;
+                return TableauServerChannel.Https;
             }
             else
             {
@@ -239,11 +239,11 @@ public sealed class TableauServerConnection : DataSourceConnection, IServerConne
         {
             if (port.Value == 443)
             {
-                return TableauServerChannel.HTTPS;
+                return TableauServerChannel.Https;
             }
             else
             {
-                return TableauServerChannel.HTTP;
+                return TableauServerChannel.Http;
             }
         }
     }

@@ -174,8 +174,8 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
         {
             // An absent or unreadable connection type is reported as Standard, so reading never
             // yields null even before a type is written.
-            get => GetRawEnum(x => x.ConnectionType) ?? HadoopType.Standard;
-            set => SetRawEnum(x => x.ConnectionType, value);
+            get => GetRawEnum<HadoopType>(x => x.ConnectionType) ?? HadoopType.Standard;
+            set => SetRawEnum<HadoopType>(x => x.ConnectionType, value);
         }
     }
 }

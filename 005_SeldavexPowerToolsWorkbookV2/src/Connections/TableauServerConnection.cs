@@ -31,7 +31,7 @@ public sealed class TableauServerConnection : DataSourceConnection, IServerConne
     public TableauServerChannel Channel
     {
         // When no channel is stored, it is inferred from the port and server instead.
-        get => GetRawEnum(x => x.Channel) ?? GuessChannel();
+        get => GetRawEnum<TableauServerChannel>(x => x.Channel) ?? GuessChannel();
         set
         {
             string str = value.GetSeldavexValue();

@@ -41,8 +41,8 @@ public sealed class TeradataConnection : DataSourceConnection
     public TeradataAuthMode Authentication
     {
         // A missing authentication attribute reads as the enum's default value.
-        get => GetRawEnum(c => c.Authentication) ?? default;
-        set => SetRawEnum(c => c.Authentication, value);
+        get => GetRawEnum<TeradataAuthMode>(c => c.Authentication) ?? default;
+        set => SetRawEnum<TeradataAuthMode>(c => c.Authentication, value);
     }
 
     /// <inheritdoc />
@@ -137,7 +137,7 @@ public sealed class TeradataConnection : DataSourceConnection
     public EncryptionMode EncryptionMode
     {
         // A missing encryption attribute reads as the enum's default value.
-        get => GetRawEnum(c => c.EncryptionMode) ?? default;
-        set => SetRawEnum(c => c.EncryptionMode, value);
+        get => GetRawEnum<EncryptionMode>(c => c.EncryptionMode) ?? default;
+        set => SetRawEnum<EncryptionMode>(c => c.EncryptionMode, value);
     }
 }

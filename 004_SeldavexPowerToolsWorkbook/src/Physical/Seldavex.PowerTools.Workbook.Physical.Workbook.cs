@@ -1,7 +1,7 @@
 using System;
 using System.Xml.XPath;
 using System.Xml.Serialization;
-using Xml.Schema.Linq;
+using global::Xml.Schema.Linq;
 using System.Xml.Linq;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Xml.Schema;
 using System.Collections;
 using Seldavex.PowerTools.Workbook;
-using Seldavex.PowerTools.Workbook.Logical;
 using Seldavex.PowerTools.Workbook.Physical;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 

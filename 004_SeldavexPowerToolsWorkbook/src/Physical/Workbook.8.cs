@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
     /// Represents a workbook, the XML document that contains data sources,
     /// worksheets, dashboards, stories, and default formatting.
     /// </remarks>
-    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, global::System.IDisposable, global::Seldavex.PowerTools.Workbook.Physical.IStyleLocalTypeContainer<global::Seldavex.PowerTools.Workbook.Physical.StylesheetStyle>, global::Seldavex.PowerTools.Workbook.Physical.ISeldavexFileRootElement
+    public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData, global::System.IDisposable, global::Seldavex.PowerTools.Workbook.Physical.IStyleLocalTypeContainer<global::Seldavex.PowerTools.Workbook.Physical.StylesheetStyle>, global::Seldavex.PowerTools.Workbook.ISeldavexFileRootElement
     {
         /// <summary>This class represents the anonymous complex type.</summary>
         public partial class SharedViewsLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
@@ -422,7 +422,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
 
                 /// <summary>
-                /// Gets the LINQ to XSD <see cref="Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this type.
+                /// Gets the LINQ to XSD <see cref="global::Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this type.
                 /// </summary>
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                 [global::System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -675,7 +675,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
             
             /// <summary>
-            /// Gets the LINQ to XSD <see cref="Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this type.
+            /// Gets the LINQ to XSD <see cref="global::Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this type.
             /// </summary>
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             [global::System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -858,7 +858,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
 
                 /// <summary>
-                /// Gets the LINQ to XSD <see cref="Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this type.
+                /// Gets the LINQ to XSD <see cref="global::Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this type.
                 /// </summary>
                 [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
                 [global::System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -992,7 +992,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
             
             /// <summary>
-            /// Gets the LINQ to XSD <see cref="Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this type.
+            /// Gets the LINQ to XSD <see cref="global::Xml.Schema.Linq.ILinqToXsdTypeManager"/> for this type.
             /// </summary>
             [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             [global::System.Xml.Serialization.XmlIgnoreAttribute()]

@@ -25,7 +25,16 @@ namespace Seldavex.PowerTools.SimpleSchemaV2
 
         public string LocalName { get; set; }
 
-        public string NamespaceUri { get; set; }
+        private string _namespaceUri = String.Empty;
+
+        /// <summary>
+        /// Namespace URI; empty (never null) for a node without a namespace, as XML readers report it.
+        /// </summary>
+        public string NamespaceUri
+        {
+            get { return _namespaceUri; }
+            set { _namespaceUri = value ?? String.Empty; }
+        }
 
         public string Path { get; set; }
 

@@ -48,6 +48,16 @@ namespace Seldavex.PowerTools.SimpleSchemaV2.Tests
         }
 
         [Fact]
+        public void BuiltAndInferredNodesWithoutNamespacePair()
+        {
+            var built = new SimpleSchemaBuilder().Root("r", r => r.Attribute("n", SSDataType.Int)).ToSimpleSchema();
+            built.Refine(SimpleSchemaJobTests.Infer("<r n='1'/>"));
+
+            Assert.Single(built.Root.Attributes);
+            Assert.False(built.Root.Attribute("n").IsOptional);
+        }
+
+        [Fact]
         public void MergingDifferentRootsFails()
         {
             var a = new SimpleSchema(new SSElement("a", null));

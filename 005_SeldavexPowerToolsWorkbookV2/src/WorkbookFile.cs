@@ -163,7 +163,7 @@ namespace Seldavex.PowerTools.Workbook.V2
 
             // Output goes to the atomic writer's file. closeStream is false because that stream
             // belongs to atomicWrite, which is disposed when the using block ends.
-            using (var atomicWrite = new Workbook.Shared.AtomicFileWriter(fileName))
+            using (var atomicWrite = new AtomicFileWriter(fileName))
             {
                 Save(() => atomicWrite.File, options, closeStream: false);
             }

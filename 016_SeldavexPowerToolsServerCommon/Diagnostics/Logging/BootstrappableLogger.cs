@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Server.Common.Diagnostics.Logging
     /// <summary>
     /// Logs through the host's logging once the services provide an <see cref="ILoggerFactory"/>, and through the bootstrap log otherwise.
     /// </summary>
-    public sealed class BootstrappableLogger<T> : ILogger<T>
+    public sealed class BootstrappableLogger<T> : IBootstrappableLogger<T>
     {
         private readonly IBootstrapLog _bootstrapLog;
         private readonly IServiceProvider _services;

@@ -3,6 +3,7 @@ using System.IO;
 using System.IO.Abstractions;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
+using OpenTelemetry.Metrics;
 using Seldavex.PowerTools.Configuration;
 using Seldavex.PowerTools.Security.Cryptography;
 using Seldavex.PowerTools.Server.Common.Diagnostics;
@@ -49,7 +50,12 @@ namespace Seldavex.PowerTools.Server.Common
             services.AddSingleton<IImportunateTaskRunner, ImportunateTaskRunner>();
             services.AddSingleton<ITypeFactory, TypeFactory>();
             services.AddSingleton<ITransientErrorDetector, TransientErrorDetector>();
-            services.AddSingleton<IMetricsLogger>(NoopMetricsLogger.Instance);
+            services.AddSingleton<IMetricsLogger, MeterMetricsLogger>();
+            // Exported over OTLP (OTEL_EXPORTER_OTLP_ENDPOINT, by default localhost) only when metrics are switched on at start.
+            if (IsOtelMetricsEnabled(startupConfig, bootstrapLog))
+            {
+                services.AddOpenTelemetry().WithMetrics(metrics => metrics.AddMeter(MeterMetricsLogger.METER_NAME).AddOtlpExporter());
+            }
             services.AddSingleton<IDataProtection>(_ =>
                 AesDataProtection.LoadOrCreateKeyFile(Path.Combine(startupConfig.ConfigurationDirectory, DATA_PROTECTION_KEY_FILE_NAME)));
             services.AddSingleton<ISettingValueStore>(_ => new JsonFileSettingValueStore(startupConfig));
@@ -73,6 +79,19 @@ namespace Seldavex.PowerTools.Server.Common
             services.AddSingleton<Microsoft.Extensions.Logging.ILogger>(p => p.GetRequiredService<ILoggerFactory>().CreateLogger(logSubdirectoryName));
 
             return services;
+        }
+
+        /// <summary>
+        /// The <c>metrics:otel:enabled</c> setting, read from the settings file before the services exist, or its environment variable.
+        /// </summary>
+        private static bool IsOtelMetricsEnabled(IPowerToolsStartupConfiguration startupConfig, IBootstrapLog bootstrapLog)
+        {
+            if (HostingEnvironmentHelper.IsOtelMetricsEnabledViaEnvironmentVariable())
+            {
+                return true;
+            }
+            using var settings = new RootSettingValueContainer(new JsonFileSettingValueStore(startupConfig), new BootstrappableLoggerFactory(bootstrapLog, null));
+            return new OtelMetricsConfiguration(settings).Enabled;
         }
 
         private static LogEventLevel ToSerilogLevel(LogLevel level) => level switch

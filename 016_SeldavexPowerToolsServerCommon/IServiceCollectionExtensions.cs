@@ -8,6 +8,7 @@ using Seldavex.PowerTools.Configuration;
 using Seldavex.PowerTools.Security.Cryptography;
 using Seldavex.PowerTools.Server.Common.Diagnostics;
 using Seldavex.PowerTools.Server.Common.Diagnostics.Logging;
+using Seldavex.PowerTools.Server.Common.Service;
 using Serilog;
 using Serilog.Events;
 using Serilog.Extensions.Logging;
@@ -62,6 +63,16 @@ namespace Seldavex.PowerTools.Server.Common
             services.AddSingleton<IBootstrappableLoggerFactory>(p => new BootstrappableLoggerFactory(bootstrapLog, p));
             services.AddSingleton<TSettings>();
             services.AddSingleton<IRmtApplicationSettings>(p => p.GetRequiredService<TSettings>());
+
+            if (OperatingSystem.IsWindows())
+            {
+                services.AddSingleton<IWindowsServiceUserManager, WindowsServiceUserManager>();
+                services.AddSingleton<IWindowsServiceControlCommandRunner, WindowsServiceControlCommandRunner>();
+                services.AddSingleton<IWindowsDirectoryPermissioner, WindowsDirectoryPermissioner>();
+                services.AddSingleton<IServiceController>(p => new WindowsServiceManager(
+                    p.GetRequiredService<IFileSystem>(), p.GetRequiredService<IWindowsServiceUserManager>(), p.GetRequiredService<IWindowsServiceControlCommandRunner>(),
+                    p.GetRequiredService<IWindowsDirectoryPermissioner>(), p.GetRequiredService<ILoggerFactory>().CreateLogger<WindowsServiceManager>()));
+            }
 
             services.AddLogging(builder => builder.SetMinimumLevel(LogLevel.Trace));
             services.AddSingleton<ILoggerProvider>(p => new SerilogLoggerProvider(

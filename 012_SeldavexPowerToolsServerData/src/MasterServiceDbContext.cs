@@ -13,7 +13,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
 using Seldavex.PowerTools.Server.Data.ValueConverters;
 using Seldavex.PowerTools.Server.Data.Queries.Results;
-using Seldavex.PowerTools.Server.Data.Queries.Postgres.ConcurrentUsersChartQuery;
+using static Seldavex.PowerTools.Server.Data.Queries.Postgres.ConcurrentUsersChartQuery;
 using Seldavex.PowerTools.Server.Data.Archive;
 
 namespace Seldavex.PowerTools.Server.Data

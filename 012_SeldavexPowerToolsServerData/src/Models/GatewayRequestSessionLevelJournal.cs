@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Seldavex.PowerTools.Data;
 using Seldavex.PowerTools.Server.Common;
-using Seldavex.PowerTools.Server.Common.Extensions;
 using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Data.DataAnnotations;
 

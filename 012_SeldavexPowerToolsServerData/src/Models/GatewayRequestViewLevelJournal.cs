@@ -3,8 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Seldavex.PowerTools.Data;
 using Seldavex.PowerTools.Server.Common;
-using Seldavex.PowerTools.Server.Common.Extensions;
-
 namespace Seldavex.PowerTools.Server.Data.Models;
 
 /// <summary>

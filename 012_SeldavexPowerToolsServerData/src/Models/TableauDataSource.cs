@@ -9,8 +9,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Seldavex.PowerTools;
 using Seldavex.PowerTools.Server.Data.DataAnnotations;
-using Seldavex.PowerTools.Server.Data.Extensions;
-
 namespace Seldavex.PowerTools.Server.Data.Models
 {
     /// <summary>

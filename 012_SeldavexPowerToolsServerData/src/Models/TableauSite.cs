@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Seldavex.PowerTools.Data;
-using Seldavex.PowerTools.Guard;
 using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Data.DataAnnotations;
 // ReSharper disable AssignNullToNotNullAttribute

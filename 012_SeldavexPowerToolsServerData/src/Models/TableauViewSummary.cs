@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Seldavex.PowerTools.Data;
-using Seldavex.PowerTools.Guard;
-
 // ReSharper disable AssignNullToNotNullAttribute
 
 namespace Seldavex.PowerTools.Server.Data.Models

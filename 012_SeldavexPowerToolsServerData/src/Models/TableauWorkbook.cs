@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Microsoft.EntityFrameworkCore;
 using Seldavex.PowerTools.Data;
-using Seldavex.PowerTools.Guard;
 using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Data.DataAnnotations;
 

@@ -5,8 +5,6 @@ using Microsoft.EntityFrameworkCore;
 
 using Seldavex.PowerTools.Server.Common;
 using Seldavex.PowerTools.Server.Common.Models;
-using Seldavex.PowerTools.Server.Data.Database.Contexts;
-using Seldavex.PowerTools.Server.Data.ExtensionMethods;
 using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
 using System;
 

@@ -10,7 +10,7 @@ using Seldavex.PowerTools.Data;
 using Seldavex.PowerTools.Data.EntityFramework;
 using Seldavex.PowerTools.Server.Data.Models;
 using Seldavex.PowerTools.Server.Common;
-using static Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
+using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
 
 namespace Seldavex.PowerTools.Server.Data.Repositories
 {

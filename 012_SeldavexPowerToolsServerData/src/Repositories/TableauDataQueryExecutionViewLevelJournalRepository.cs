@@ -9,7 +9,7 @@ using Microsoft.EntityFrameworkCore;
 using Seldavex.PowerTools.Data;
 using Seldavex.PowerTools.Data.EntityFramework;
 using Seldavex.PowerTools.Server.Data.Models;
-using static Seldavex.PowerTools.Server.Common.Diagnostics.MetricAttributes;
+using Seldavex.PowerTools.Server.Common.Diagnostics.MetricAttributes;
 
 namespace Seldavex.PowerTools.Server.Data.Repositories
 

@@ -4,8 +4,6 @@ using System.Data;
 using System.Data.Common;
 using Seldavex.PowerTools.Linq;
 using Seldavex.PowerTools.Server.Data.Models;
-using Seldavex.PowerTools.Server.Data.Repositories.Visitors;
-
 namespace Seldavex.PowerTools.Server.Data.Repositories;
 
 public class TableauDataSourceRepository : ManualQueryDbContextRepository<TableauDataSource, long>, ITableauDataSourceRepository

@@ -1,7 +1,5 @@
 using Seldavex.PowerTools.Data.EntityFramework;
 using Seldavex.PowerTools.Server.Data.Models;
-using Seldavex.PowerTools.Server.Data.Repositories.Visitors;
-
 namespace Seldavex.PowerTools.Server.Data.Repositories;
 
 public class TableauDomainRepository : DbContextRepository<TableauDomain, int>, ITableauDomainRepository

@@ -9,8 +9,6 @@ using System.Text;
 using JetBrains.Annotations;
 using Seldavex.PowerTools;
 using Seldavex.PowerTools.Data;
-using Seldavex.PowerTools.EntityFramework;
-
 namespace Seldavex.PowerTools.Server.Data.Repositories
 {
   /// <summary>

@@ -13,11 +13,8 @@ using Seldavex.PowerTools.Data;
 using Seldavex.PowerTools.Data.EntityFramework;
 using Seldavex.PowerTools.Globalization;
 using Seldavex.PowerTools.Linq;
-using Seldavex.PowerTools.Server.Data.Extensions;
 using Seldavex.PowerTools.Server.Data.Models;
 using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
-using static Seldavex.PowerTools.Globalization.PT;
-
 namespace Seldavex.PowerTools.Server.Data.Repositories
 {
     public class TableauSiteRepository : ManualQueryDbContextRepository<TableauSite, long>, ITableauSiteRepository

@@ -6,7 +6,6 @@ using System.Data.Common;
 using System.Linq;
 using Seldavex.PowerTools.Data;
 using Seldavex.PowerTools.Server.Data.Models;
-using static Seldavex.PowerTools.Globalization.PT;
 using ViewListItem = Seldavex.PowerTools.Server.Data.Repositories.TableauViewListQueryResult.ViewListItem;
 
 namespace Seldavex.PowerTools.Server.Data.Repositories

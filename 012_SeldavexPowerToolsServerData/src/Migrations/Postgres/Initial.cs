@@ -3,7 +3,6 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
-using Seldavex.PowerTools.Server.Common.Domain.Enums;
 using Seldavex.PowerTools.Server.Data.Postgres;
 
 namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres

@@ -4,7 +4,6 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 using NpgsqlTypes;
-using Seldavex.PowerTools.Server.Data.Extensions;
 using Seldavex.PowerTools.Server.Data.Postgres;
 
 #nullable disable

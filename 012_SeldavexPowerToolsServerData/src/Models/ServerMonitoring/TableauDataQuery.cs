@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq.Expressions;
 using Seldavex.PowerTools.Data;
 using Seldavex.PowerTools.Server.Common.Models;
-using Seldavex.PowerTools.Server.Data.Models.PublicApi;
 using System.Collections.Generic;
 
 

@@ -10,9 +10,7 @@ using System.Diagnostics;
 using Npgsql;
 using Seldavex.PowerTools.Server.Common;
 using Microsoft.EntityFrameworkCore.Internal;
-using Seldavex.PowerTools.Server.Data.Postgres.Metadata;
 using Microsoft.EntityFrameworkCore.Metadata;
-using Microsoft.EntityFrameworkCore.Util;
 using Microsoft.Extensions.Logging;
 using Seldavex.PowerTools;
 

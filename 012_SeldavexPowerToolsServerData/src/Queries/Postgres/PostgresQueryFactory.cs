@@ -9,14 +9,10 @@ using Microsoft.EntityFrameworkCore;
 using Npgsql;
 using Seldavex.PowerTools.Data;
 using Seldavex.PowerTools.Server.Common;
-using Seldavex.PowerTools.Server.Common.Members;
 using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Data.Models;
-using Seldavex.PowerTools.Server.Data.Models.Common;
 using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
 using Seldavex.PowerTools.Server.Data.Queries.Results;
-using Seldavex.PowerTools.Server.Data.Repositories.Common;
-using Seldavex.PowerTools.Server.Data.Repositories.Metadata;
 using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
 
 #pragma warning disable EF1002

@@ -4,13 +4,6 @@ using Dapper;
 using Serilog;
 using Seldavex.PowerTools.Data;
 using Seldavex.PowerTools.Server.Common;
-using Seldavex.PowerTools.Server.Common.Helpers;
-using Seldavex.PowerTools.Server.Common.Helpers.Caching;
-using Seldavex.PowerTools.Server.Common.Helpers.Extensions;
-using Seldavex.PowerTools.Server.Data.Entities;
-using Seldavex.PowerTools.Server.Data.Helpers;
-using Seldavex.PowerTools.Server.Data.Helpers.Sql;
-
 namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
 {
 	/// <summary>

@@ -14,7 +14,6 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
     using Seldavex.PowerTools.Data.EntityFramework;
     using Seldavex.PowerTools.Server.Common;
     using Seldavex.PowerTools.Server.Common.Models;
-    using Seldavex.PowerTools.Server.Data.Models.Security;
     using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
     using Seldavex.PowerTools.Server.Data.Queries;
     using Seldavex.PowerTools.Server.Data.Queries.Postgres;

@@ -2,7 +2,6 @@ using System;
 
 using Seldavex.PowerTools.Server.Data.Models;
 using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
-using Seldavex.PowerTools.Server.Data.Modifiers;
 using Seldavex.PowerTools.Server.Data.Queries;
 using TableauModels = Seldavex.PowerTools.Server.Common.Models;
 

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Threading;
 using System.Threading.Tasks;
-using AutoMapper;
 using Dapper.FluentMap;
 using Microsoft.Extensions.Logging;
 
 using Seldavex.PowerTools.Data;
-using Seldavex.PowerTools.Data.Configuration;
-using Seldavex.PowerTools.Data.Extensions;
 using Seldavex.PowerTools.Server.Common;
 using Seldavex.PowerTools.Server.Data.Models;
 using Seldavex.PowerTools.Server.Data.Queries;

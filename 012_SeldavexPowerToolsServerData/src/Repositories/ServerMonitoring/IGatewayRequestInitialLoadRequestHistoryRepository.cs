@@ -2,16 +2,11 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Threading;
 using System.Threading.Tasks;
-using AutoMapper;
 using Dapper.FluentMap;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 
 using Seldavex.PowerTools.Data;
-using Seldavex.PowerTools.Data.Configuration;
-using Seldavex.PowerTools.Data.EntityFramework.Extensions;
-using Seldavex.PowerTools.Data.Extensions;
-using Seldavex.PowerTools.Server.Data.Configuration;
 using Seldavex.PowerTools.Server.Data.Models;
 using Seldavex.PowerTools.Server.Data.Queries;
 using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;

@@ -5,9 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Dapper.FluentMap;
 using Seldavex.PowerTools.Data;
-using Seldavex.PowerTools.Data.Configuration;
 using Seldavex.PowerTools.Server.Common.Models;
-using Seldavex.PowerTools.Server.Data.Configuration;
 using Seldavex.PowerTools.Server.Data.Models;
 using Seldavex.PowerTools.Server.Data.Queries;
 using Seldavex.PowerTools.Server.Data.Queries.Postgres;
@@ -15,8 +13,6 @@ using Seldavex.PowerTools.Server.Data.Queries.Results;
 using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
 using static Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring.HyperQueryExecutionRepository;
 using Microsoft.Extensions.Logging;
-using AutoMapper;
-using Seldavex.PowerTools.Data.Extensions;
 using Microsoft.EntityFrameworkCore;
 
 namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring

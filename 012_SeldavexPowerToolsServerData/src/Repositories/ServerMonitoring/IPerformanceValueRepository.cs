@@ -7,15 +7,11 @@ using Dapper.FluentMap;
 using Seldavex.PowerTools.Data;
 using Seldavex.PowerTools.Server.Common;
 using Seldavex.PowerTools.Server.Common.Models;
-using Seldavex.PowerTools.Server.Data.Configuration;
 using Seldavex.PowerTools.Server.Data.Models;
 using Seldavex.PowerTools.Server.Data.Queries;
 using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring.ScalarScaling;
 using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
 using Microsoft.Extensions.Logging;
-using AutoMapper;
-using Seldavex.PowerTools.Data.Extensions;
-
 namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
 {
     /// <summary>

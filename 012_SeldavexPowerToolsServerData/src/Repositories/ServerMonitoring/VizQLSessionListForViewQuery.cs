@@ -8,9 +8,6 @@ using Seldavex.PowerTools.Server.Data.Models;
 using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
 using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Interfaces;
-using Seldavex.PowerTools.Server.Interfaces.Models;
-
-
 namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
 {
     public class VizQLSessionListForViewQuery : IDbQuery<VizQLSessionListQueryResult>

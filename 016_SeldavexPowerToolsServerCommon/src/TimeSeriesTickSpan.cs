@@ -1,0 +1,20 @@
+using System;
+
+namespace Seldavex.PowerTools.Server.Common
+{
+    /// <summary>
+    /// A value that holds over a span of time (both ends included).
+    /// </summary>
+    public class TimeSeriesTickSpan
+    {
+        public TimeSeriesTickSpan(DateTime start, DateTime end, decimal? value)
+        {
+            TimeRange = new DateRange(start, end);
+            Value = value;
+        }
+
+        public DateRange TimeRange { get; }
+
+        public decimal? Value { get; }
+    }
+}

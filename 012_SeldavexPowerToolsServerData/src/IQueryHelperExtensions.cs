@@ -15,7 +15,7 @@ namespace Seldavex.PowerTools.Server.Data
         public static string SearchClauseForTableauUserColumns(this IQueryHelper queryHelper, IDbCommand command, string searchValue,
             string tableName, string domainColumnName, string usernameColumnName)
         {
-            var splitNameResult = TableauUserNameSearchInputSplitter.Split(searchValue ?? string.Empty);
+            var splitNameResult = SeldavexUserNameSearchInputSplitter.Split(searchValue ?? string.Empty);
             if (splitNameResult.IsEmpty)
             {
                 return string.Empty;

@@ -15,19 +15,19 @@ namespace Seldavex.PowerTools.Server.Data
     /// </summary>
     public class ServerEnvironmentDeleter : IServerEnvironmentDeleter
     {
-        private readonly ISeldavexTaskRepository _taskRepo;
-        private readonly ISeldavexScheduleRepository _scheduleRepo;
+        private readonly ITableauTaskRepository _taskRepo;
+        private readonly ITableauScheduleRepository _scheduleRepo;
         private readonly IServerEnvironmentRepository _envRepo;
         private readonly IServerDeleter _serverDeleter;
         private readonly ITempRequestViewRepository _tempRequestViewRepo;
         private readonly IVizQLSessionRepository _vizqlSessionRepo;
         private readonly IDailyAggregateRepository _dailyAggRepo;
-        private readonly ISeldavexDataQueryRepository _queryRepo;
-        private readonly ISeldavexDataSourceRepository _dataSourceRepo;
-        private readonly ISeldavexViewRepository _tabViewRepo;
-        private readonly ISeldavexWorkbookRepository _tabWorkbookRepo;
-        private readonly ISeldavexContainerRepository _tabContainerRepo;
-        private readonly ISeldavexSiteRepository _tabSiteRepo;
+        private readonly ITableauDataQueryRepository _queryRepo;
+        private readonly ITableauDataSourceRepository _dataSourceRepo;
+        private readonly ITableauViewRepository _tabViewRepo;
+        private readonly ITableauWorkbookRepository _tabWorkbookRepo;
+        private readonly ITableauContainerRepository _tabContainerRepo;
+        private readonly ITableauSiteRepository _tabSiteRepo;
         private readonly IIncidentRepository _incidentRepo;
         private readonly ILogger _logger;
 
@@ -37,15 +37,15 @@ namespace Seldavex.PowerTools.Server.Data
             ITempRequestViewRepository tempRequestViewRepo,
             IVizQLSessionRepository vizqlSessionRepo,
             IDailyAggregateRepository dailyAggRepo,
-            ISeldavexDataQueryRepository queryRepo,
-            ISeldavexDataSourceRepository dataSourceRepo,
-            ISeldavexViewRepository tabViewRepo,
-            ISeldavexWorkbookRepository tabWorkbookRepo,
-            ISeldavexContainerRepository tabContainerRepo,
-            ISeldavexSiteRepository tabSiteRepo,
+            ITableauDataQueryRepository queryRepo,
+            ITableauDataSourceRepository dataSourceRepo,
+            ITableauViewRepository tabViewRepo,
+            ITableauWorkbookRepository tabWorkbookRepo,
+            ITableauContainerRepository tabContainerRepo,
+            ITableauSiteRepository tabSiteRepo,
             IIncidentRepository incidentRepo,
-            ISeldavexTaskRepository taskRepo,
-            ISeldavexScheduleRepository scheduleRepo,
+            ITableauTaskRepository taskRepo,
+            ITableauScheduleRepository scheduleRepo,
             ILoggerFactory loggerFactory)
         {
             Guard.AgainstNull(loggerFactory, nameof(loggerFactory));

@@ -649,15 +649,6 @@ namespace Seldavex.PowerTools.Server.Data.Models
 
 namespace Seldavex.PowerTools.Server.Data.Models
 {
-    public interface ITableauGraphContentUrl
-    {
-        string ContentUrl { get; }
-        string Name { get; }
-    }
-}
-
-namespace Seldavex.PowerTools.Server.Data.Models
-{
     public interface ITableauSite : ITableauSiteGraphContentUrl, ITableauGraphContentUrl
     {
         long Id { get; }
@@ -667,7 +658,7 @@ namespace Seldavex.PowerTools.Server.Data.Models
 
 namespace Seldavex.PowerTools.Server.Data.Models
 {
-    public interface ITableauWorkbook : ITableauGraphContentUrl, ITableauSiteContent
+    public interface ITableauWorkbook : ITableauGraphContentUrl, ITableauSiteContent, ITableauContainerContent
     {
         long Id { get; }
         ITableauContainer Container { get; }

@@ -24,15 +24,15 @@ namespace Seldavex.PowerTools.Server.Data.Queries
             this.Context = context.AgainstNull(nameof(context));
 
             //Preprocess into parent child set, this is because we are filling in fake parents and they need to exist
-            foreach(var stub in stubs.OrderByDescending(s => s.ParentVizqlSessionId.IsNullOrSeldavexEmpty())) {
+            foreach(var stub in stubs.OrderByDescending(s => s.ParentVizqlSessionId.IsNullOrTableauEmpty())) {
                 // Stubs with no Id are dropped.
-                if(stub.Id.IsNullOrSeldavexEmpty()) {
+                if(stub.Id.IsNullOrTableauEmpty()) {
                     continue;
                 }
 
                 // When a referenced parent is absent, a placeholder VizQL stub is inserted,
                 // matched case-insensitively, so the child has a parent row to reference.
-                if(!stub.ParentVizqlSessionId.IsNullOrSeldavexEmpty() && Stubs.All(s => !String.Equals(s.Id, stub.ParentVizqlSessionId, StringComparison.OrdinalIgnoreCase))) {
+                if(!stub.ParentVizqlSessionId.IsNullOrTableauEmpty() && Stubs.All(s => !String.Equals(s.Id, stub.ParentVizqlSessionId, StringComparison.OrdinalIgnoreCase))) {
                     Stubs.Insert(0, new VizqlSessionUpsertStub(
                         stub.EnvId,
                         stub.ParentVizqlSessionId,
@@ -45,7 +45,7 @@ namespace Seldavex.PowerTools.Server.Data.Queries
 
             // The final order puts root stubs ahead of child stubs, then sorts by EnvId and Id, so
             // parents are upserted before their children.
-            Stubs = Stubs.OrderByDescending(s => s.ParentVizqlSessionId.IsNullOrSeldavexEmpty()).ThenBy(s => s.EnvId).ThenBy(s => s.Id)
+            Stubs = Stubs.OrderByDescending(s => s.ParentVizqlSessionId.IsNullOrTableauEmpty()).ThenBy(s => s.EnvId).ThenBy(s => s.Id)
                 .ToList();
         }
     }

@@ -63,7 +63,7 @@ public partial class TableauViewRepository
         }
 
         // A null owner filter is treated as empty input, which leaves the owner fields unfiltered.
-        var usernameSplit = TableauUserNameSearchInputSplitter.Split(options.OwnerUsername ?? string.Empty);
+        var usernameSplit = SeldavexUserNameSearchInputSplitter.Split(options.OwnerUsername ?? string.Empty);
         // When the input splits into a domain and a username and asks for disjunction, a match on
         // either field is enough.
         if (usernameSplit.HasDomain && usernameSplit.HasUsername && usernameSplit.UseDisjunction)

@@ -44,12 +44,12 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
             /// </summary>
             public SortableField<ListItem, decimal?> RequestDurationAverage = new SortableField<ListItem, decimal?>(new SorterKey<ListItem, decimal?>(x => x.RequestDurationAverage, "ReqDurationAvg"), false);
             public SortableField<ListItem, string> OwnerUsername = new SortableField<ListItem, string>(new SorterKey<ListItem, string>(x => x.PublisherUsername, "Ownerusername"), false);
-            public SortableField<ListItem, string> ViewName = new SortableField<ListItem, string>(new SorterKey<ListItem, string>(x => x.SeldavexView.ContentUrlViewSegment, "ViewName"), false);
+            public SortableField<ListItem, string> ViewName = new SortableField<ListItem, string>(new SorterKey<ListItem, string>(x => x.TableauView.ContentUrlViewSegment, "ViewName"), false);
             /// <summary>
             /// Sites without a Name sort by their ContentUrl instead, so unnamed sites fall among
             /// named ones rather than all together.
             /// </summary>
-            public SortableField<ListItem, string> SiteName = new SortableField<ListItem, string>(new SorterKey<ListItem, string>(x => (x.SeldavexSite.Name ?? x.SeldavexSite.ContentUrl), "SiteName"), false);
+            public SortableField<ListItem, string> SiteName = new SortableField<ListItem, string>(new SorterKey<ListItem, string>(x => (x.TableauSite.Name ?? x.TableauSite.ContentUrl), "SiteName"), false);
             public SortableField<ListItem, System.DateTime?> PublishedTimestampUtc = new SortableField<ListItem, System.DateTime?>(new SorterKey<ListItem, System.DateTime?>(x => x.PublishedTimestampUtc, "Published"), false);
         }
 
@@ -62,20 +62,20 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
 
             public ListItem(
                 long seldavexViewId,
-                ISeldavexView seldavexView,
-                ISeldavexWorkbook seldavexWorkbook,
-                ISeldavexContainer seldavexContainer,
-                ISeldavexSite seldavexSite,
-                SeldavexUsername? publisherUsername,
+                ITableauView seldavexView,
+                ITableauWorkbook seldavexWorkbook,
+                ITableauContainer seldavexContainer,
+                ITableauSite seldavexSite,
+                TableauUsername? publisherUsername,
                 DateTime? publishedTimestampUtc,
                 decimal? averageLoadDuration)
                     : base()
             {
-                SeldavexViewId = seldavexViewId;
-                SeldavexView = seldavexView;
-                SeldavexWorkbook = seldavexWorkbook;
-                SeldavexContainer = seldavexContainer;
-                SeldavexSite = seldavexSite;
+                TableauViewId = seldavexViewId;
+                TableauView = seldavexView;
+                TableauWorkbook = seldavexWorkbook;
+                TableauContainer = seldavexContainer;
+                TableauSite = seldavexSite;
                 // A missing publisher username leaves PublisherUsername null rather than empty.
                 PublisherUsername = publisherUsername?.ToDomainUser ();
                 PublishedTimestampUtc = publishedTimestampUtc;
@@ -84,13 +84,13 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
                 RequestDurationAverage = averageLoadDuration;
             }
             public decimal? RequestDurationAverage { get; set; }
-            public ISeldavexView SeldavexView { get; set; }
-            public ISeldavexWorkbook SeldavexWorkbook { get; set; }
-            public ISeldavexContainer SeldavexContainer { get; set; }
-            public ISeldavexSite SeldavexSite { get; set; }
+            public ITableauView TableauView { get; set; }
+            public ITableauWorkbook TableauWorkbook { get; set; }
+            public ITableauContainer TableauContainer { get; set; }
+            public ITableauSite TableauSite { get; set; }
             public DateTime? PublishedTimestampUtc { get; set; }
             public string PublisherUsername { get; set; }
-            public long SeldavexViewId { get; set; }
+            public long TableauViewId { get; set; }
         }
 
         public sealed class SearchOptions

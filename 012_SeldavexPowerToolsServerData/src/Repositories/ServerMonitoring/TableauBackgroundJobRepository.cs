@@ -20,7 +20,6 @@ using Seldavex.PowerTools.Server.Data.Models;
 using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
 using Seldavex.PowerTools.Server.Data.Queries;
 using static Seldavex.PowerTools.Server.Data.Queries.TableauJobIdToLuidLookupQuery;
-using static Seldavex.PowerTools.Server.Data.Queries.UpsertQueryResult;
 
 namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
 {

@@ -65,7 +65,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
             // Duration is computed in SQL from the aggregated timestamps so it can be sorted on;
             // it is not the stored Duration column that the min/max filters use.
             _sortableDurationSql = _helper.DateDiffMillisecondsRaw(_startTimestampSql, _endTimestampSql);
-            _sortableUsernameSql = _helper.QuoteColumnWithPrefix("R", "SeldavexUsername");
+            _sortableUsernameSql = _helper.QuoteColumnWithPrefix("R", "TableauUsername");
             _sortableInitialLoadRequestCategory = _helper.QuoteColumnWithPrefix("R", "InitialLoadRequestCategory");
             _sortFields = new SortableFields(this);
             _sortFields.ApplySortRequest(sortRequest);
@@ -80,24 +80,24 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
                     throw new ArgumentNullException(nameof(query));
                 }
 
-                WorkbookName = new SortableField<SeldavexWorkbook, string>(SeldavexWorkbook.NameSorter, false, ListSortDirection.Ascending, null, query._sortableWorkbookNameSql);
-                ViewName = new SortableField<SeldavexView, string>(SeldavexView.NameSorter, false, ListSortDirection.Ascending, null, query._sortableViewNameSql);
-                SiteName = new SortableField<SeldavexSite, string>(SeldavexSite.NameSorter, false, ListSortDirection.Ascending, null, query._sortableSiteNameSql);
+                WorkbookName = new SortableField<TableauWorkbook, string>(TableauWorkbook.NameSorter, false, ListSortDirection.Ascending, null, query._sortableWorkbookNameSql);
+                ViewName = new SortableField<TableauView, string>(TableauView.NameSorter, false, ListSortDirection.Ascending, null, query._sortableViewNameSql);
+                SiteName = new SortableField<TableauSite, string>(TableauSite.NameSorter, false, ListSortDirection.Ascending, null, query._sortableSiteNameSql);
                 // Usernames sort with nulls last regardless of direction, so requests without a
                 // user do not crowd the top of a descending list.
-                SeldavexUsername = new SortableField<GatewayRequest, string>(GatewayRequest.SeldavexUsernameSorter, false, ListSortDirection.Ascending, null, query._sortableUsernameSql, nullsCustomSortClause: "NULLS LAST");
+                TableauUsername = new SortableField<GatewayRequest, string>(GatewayRequest.TableauUsernameSorter, false, ListSortDirection.Ascending, null, query._sortableUsernameSql, nullsCustomSortClause: "NULLS LAST");
                 // Start time is the default sort, newest first.
                 StartTimestampUtc = new SortableField<GatewayRequest, DateTime?>(GatewayRequest.StartTimestampUtcSorter, true, ListSortDirection.Descending, null, query._startTimestampSql);
                 Duration = new SortableField<GatewayRequest, TimeSpan>(GatewayRequest.DurationSorter, false, ListSortDirection.Descending, null, query._sortableDurationSql);
                 InitialLoadRequestCategory = new SortableField<GatewayRequest, InitialLoadRequestCategory?>(GatewayRequest.InitialLoadRequestCategorySorter, false, ListSortDirection.Ascending, null, query._sortableInitialLoadRequestCategory);
             }
 
-            public ISortableField<SeldavexWorkbook> WorkbookName { get; }
-            public ISortableField<SeldavexView> ViewName { get; }
-            public ISortableField<SeldavexSite> SiteName { get; }
+            public ISortableField<TableauWorkbook> WorkbookName { get; }
+            public ISortableField<TableauView> ViewName { get; }
+            public ISortableField<TableauSite> SiteName { get; }
             public ISortableField<GatewayRequest> StartTimestampUtc { get; }
             public ISortableField<GatewayRequest> Duration { get; }
-            public ISortableField<GatewayRequest> SeldavexUsername { get; }
+            public ISortableField<GatewayRequest> TableauUsername { get; }
             public ISortableField<GatewayRequest> InitialLoadRequestCategory { get; }
 
             /// <summary>
@@ -124,7 +124,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
                 yield return SiteName;
                 yield return StartTimestampUtc;
                 yield return Duration;
-                yield return SeldavexUsername;
+                yield return TableauUsername;
                 yield return InitialLoadRequestCategory;
             }
         }
@@ -132,7 +132,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
         public sealed class SearchOptions
         {
             /// <summary>
-            /// Gets the username to match against the "SeldavexUsername" column of the GatewayRequest table.
+            /// Gets the username to match against the "TableauUsername" column of the GatewayRequest table.
             /// </summary>
             public string Username { get; set; }
 
@@ -204,7 +204,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
 
             // The helper may add its own parameters to the command and returns an empty string
             // when no username filter applies, in which case no AND is prepended.
-            var usernameClause = _helper.SearchClauseForSeldavexUserColumns(cmd, _options.Username, "R", "SeldavexUserDomain", "SeldavexUsername");
+            var usernameClause = _helper.SearchClauseForTableauUserColumns(cmd, _options.Username, "R", "TableauUserDomain", "TableauUsername");
             if (!String.IsNullOrEmpty(usernameClause))
             {
                 usernameClause = "AND " + usernameClause;
@@ -233,7 +233,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
             var siteIdClause = String.Empty;
             if (_options.SiteId.HasValue)
             {
-                siteIdClause = "AND " + _helper.QuoteColumnWithPrefix("R", GatewayRequest.SeldavexSiteIdColumnName) + " = @siteId";
+                siteIdClause = "AND " + _helper.QuoteColumnWithPrefix("R", GatewayRequest.TableauSiteIdColumnName) + " = @siteId";
                 cmd.AddParameter("siteId", _options.SiteId.Value);
             }
 
@@ -253,30 +253,30 @@ SELECT {_helper.QuoteColumnWithPrefix("R", "Id")},
        {_helper.QuoteColumnWithPrefix("R", "VizQLSessionId")},
        {_startTimestampSql} as {_helper.QuoteColumn(COL_START_TIMESTAMP)},
        {_endTimestampSql} as {_helper.QuoteColumn(COL_END_TIMESTAMP)},
-       {_helper.QuoteColumnWithPrefix("R", "SeldavexUsername")},
-       {_helper.QuoteColumnWithPrefix("R", "SeldavexUserDomain")},
+       {_helper.QuoteColumnWithPrefix("R", "TableauUsername")},
+       {_helper.QuoteColumnWithPrefix("R", "TableauUserDomain")},
        {_helper.QuoteColumnWithPrefix("R", "InitialLoadRequestCategory")} as {_helper.QuoteColumn(COL_VIEW_ILR_CATEGORY)},
-       {_helper.QuoteColumnWithPrefix("VW", SeldavexView.IdColumnName)} as {_helper.QuoteColumn(COL_VIEW_ID)},
-       {_helper.QuoteColumnWithPrefix("VW", SeldavexView.IsPopulatedColumnName)} as {_helper.QuoteColumn(COL_VIEW_POPULATED)},
-       {_helper.QuoteColumnWithPrefix("VW", SeldavexView.NameColumnName)} as {_helper.QuoteColumn(COL_VIEW_NAME)},
-       {_helper.QuoteColumnWithPrefix("VW", SeldavexView.ContentUrlViewSegmentColumnName)} as {_helper.QuoteColumn(COL_VIEW_URL)},
-       {_helper.QuoteColumnWithPrefix("WB", SeldavexWorkbook.IdColumnName)} as {_helper.QuoteColumn(COL_WORKBOOK_ID)},
-       {_helper.QuoteColumnWithPrefix("WB", SeldavexWorkbook.IsPopulatedColumnName)} as {_helper.QuoteColumn(COL_WORKBOOK_POPULATED)},
-       {_helper.QuoteColumnWithPrefix("WB", SeldavexWorkbook.NameColumnName)} as {_helper.QuoteColumn(COL_WORKBOOK_NAME)},
-       {_helper.QuoteColumnWithPrefix("WB", SeldavexWorkbook.ContentUrlColumnName)} as {_helper.QuoteColumn(COL_WORKBOOK_URL)},
-       {_helper.QuoteColumnWithPrefix("CN", SeldavexContainer.IsPopulatedColumnName)} as {_helper.QuoteColumn(COL_CONTAINER_POPULATED)},
-       {_helper.QuoteColumnWithPrefix("CN", SeldavexContainer.IdColumnName)} as {_helper.QuoteColumn(COL_CONTAINER_ID)},
+       {_helper.QuoteColumnWithPrefix("VW", TableauView.IdColumnName)} as {_helper.QuoteColumn(COL_VIEW_ID)},
+       {_helper.QuoteColumnWithPrefix("VW", TableauView.IsPopulatedColumnName)} as {_helper.QuoteColumn(COL_VIEW_POPULATED)},
+       {_helper.QuoteColumnWithPrefix("VW", TableauView.NameColumnName)} as {_helper.QuoteColumn(COL_VIEW_NAME)},
+       {_helper.QuoteColumnWithPrefix("VW", TableauView.ContentUrlViewSegmentColumnName)} as {_helper.QuoteColumn(COL_VIEW_URL)},
+       {_helper.QuoteColumnWithPrefix("WB", TableauWorkbook.IdColumnName)} as {_helper.QuoteColumn(COL_WORKBOOK_ID)},
+       {_helper.QuoteColumnWithPrefix("WB", TableauWorkbook.IsPopulatedColumnName)} as {_helper.QuoteColumn(COL_WORKBOOK_POPULATED)},
+       {_helper.QuoteColumnWithPrefix("WB", TableauWorkbook.NameColumnName)} as {_helper.QuoteColumn(COL_WORKBOOK_NAME)},
+       {_helper.QuoteColumnWithPrefix("WB", TableauWorkbook.ContentUrlColumnName)} as {_helper.QuoteColumn(COL_WORKBOOK_URL)},
+       {_helper.QuoteColumnWithPrefix("CN", TableauContainer.IsPopulatedColumnName)} as {_helper.QuoteColumn(COL_CONTAINER_POPULATED)},
+       {_helper.QuoteColumnWithPrefix("CN", TableauContainer.IdColumnName)} as {_helper.QuoteColumn(COL_CONTAINER_ID)},
        {_helper.QuoteColumnWithPrefix("CN", "Type")} as {_helper.QuoteColumn(COL_CONTAINER_TYPE)},
-       {_helper.QuoteColumnWithPrefix("CN", SeldavexContainer.NamePropertyName)} as {_helper.QuoteColumn(COL_CONTAINER_NAME)},
-       {_helper.QuoteColumnWithPrefix("ST", SeldavexSite.IsPopulatedColumnName)} as {_helper.QuoteColumn(COL_SITE_POPULATED)},
-       {_helper.QuoteColumnWithPrefix("ST", SeldavexSite.IdColumnName)} as {_helper.QuoteColumn(COL_SITE_ID)},
-       {_helper.QuoteColumnWithPrefix("ST", SeldavexSite.NameColumnName)} as {_helper.QuoteColumn(COL_SITE_NAME)},
-       {_helper.QuoteColumnWithPrefix("ST", SeldavexSite.ContentUrlColumnName)} as {_helper.QuoteColumn(COL_SITE_URL)}
+       {_helper.QuoteColumnWithPrefix("CN", TableauContainer.NamePropertyName)} as {_helper.QuoteColumn(COL_CONTAINER_NAME)},
+       {_helper.QuoteColumnWithPrefix("ST", TableauSite.IsPopulatedColumnName)} as {_helper.QuoteColumn(COL_SITE_POPULATED)},
+       {_helper.QuoteColumnWithPrefix("ST", TableauSite.IdColumnName)} as {_helper.QuoteColumn(COL_SITE_ID)},
+       {_helper.QuoteColumnWithPrefix("ST", TableauSite.NameColumnName)} as {_helper.QuoteColumn(COL_SITE_NAME)},
+       {_helper.QuoteColumnWithPrefix("ST", TableauSite.ContentUrlColumnName)} as {_helper.QuoteColumn(COL_SITE_URL)}
  FROM {_helper.QuoteTable(GatewayRequest.TableName)} R
- JOIN {_helper.QuoteTable(SeldavexSite.TableName)} ST on {_helper.QuoteColumnWithPrefix("R", GatewayRequest.SeldavexSiteIdColumnName)} = {_helper.QuoteColumnWithPrefix("ST", SeldavexSite.IdColumnName)}
- LEFT JOIN {_helper.QuoteTable(SeldavexView.TableName)} VW on {_helper.QuoteColumnWithPrefix("R", GatewayRequest.SeldavexViewIdColumnName)} = {_helper.QuoteColumnWithPrefix("VW", SeldavexView.IdColumnName)}
- LEFT JOIN {_helper.QuoteTable(SeldavexWorkbook.TableName)} WB on {_helper.QuoteColumnWithPrefix("VW", COL_WORKBOOK_ID)} = {_helper.QuoteColumnWithPrefix("WB", SeldavexWorkbook.IdColumnName)}
- LEFT JOIN {_helper.QuoteTable(SeldavexContainer.TableName)} CN on {_helper.QuoteColumnWithPrefix("WB", COL_CONTAINER_ID)} = {_helper.QuoteColumnWithPrefix("CN", SeldavexContainer.IdColumnName)}
+ JOIN {_helper.QuoteTable(TableauSite.TableName)} ST on {_helper.QuoteColumnWithPrefix("R", GatewayRequest.TableauSiteIdColumnName)} = {_helper.QuoteColumnWithPrefix("ST", TableauSite.IdColumnName)}
+ LEFT JOIN {_helper.QuoteTable(TableauView.TableName)} VW on {_helper.QuoteColumnWithPrefix("R", GatewayRequest.TableauViewIdColumnName)} = {_helper.QuoteColumnWithPrefix("VW", TableauView.IdColumnName)}
+ LEFT JOIN {_helper.QuoteTable(TableauWorkbook.TableName)} WB on {_helper.QuoteColumnWithPrefix("VW", COL_WORKBOOK_ID)} = {_helper.QuoteColumnWithPrefix("WB", TableauWorkbook.IdColumnName)}
+ LEFT JOIN {_helper.QuoteTable(TableauContainer.TableName)} CN on {_helper.QuoteColumnWithPrefix("WB", COL_CONTAINER_ID)} = {_helper.QuoteColumnWithPrefix("CN", TableauContainer.IdColumnName)}
 WHERE {_helper.QuoteColumnWithPrefix("r", "EnvironmentId")} = @environmentId
   {siteIdClause}
   AND {_helper.QuoteColumnWithPrefix("R", "RequestType")} = {((int) GatewayRequestType.ViewRequest).ToString("d")}
@@ -289,26 +289,26 @@ WHERE {_helper.QuoteColumnWithPrefix("r", "EnvironmentId")} = @environmentId
   {initialLoadRequestClause}
 GROUP BY {_helper.QuoteColumnWithPrefix("R", "Id")},
          {_helper.QuoteColumnWithPrefix("R", "VizQLSessionId")},
-         {_helper.QuoteColumnWithPrefix("R", "SeldavexUsername")},
-         {_helper.QuoteColumnWithPrefix("R", "SeldavexUserDomain")},
+         {_helper.QuoteColumnWithPrefix("R", "TableauUsername")},
+         {_helper.QuoteColumnWithPrefix("R", "TableauUserDomain")},
          {_helper.QuoteColumnWithPrefix("R", "InitialLoadRequestCategory")},
-         {_helper.QuoteColumnWithPrefix("VW", SeldavexView.IsPopulatedColumnName)},
-         {_helper.QuoteColumnWithPrefix("VW", SeldavexView.IdColumnName)},
-         {_helper.QuoteColumnWithPrefix("VW", SeldavexView.NameColumnName)},
-         {_helper.QuoteColumnWithPrefix("VW", SeldavexView.ContentUrlColumnName)},
-         {_helper.QuoteColumnWithPrefix("WB", SeldavexWorkbook.IdColumnName)},
-         {_helper.QuoteColumnWithPrefix("WB", SeldavexWorkbook.IsPopulatedColumnName)},
-         {_helper.QuoteColumnWithPrefix("WB", SeldavexWorkbook.NameColumnName)},
-         {_helper.QuoteColumnWithPrefix("WB", SeldavexWorkbook.ContentUrlColumnName)},
-         {_helper.QuoteColumnWithPrefix("CN", SeldavexContainer.IdColumnName)},
+         {_helper.QuoteColumnWithPrefix("VW", TableauView.IsPopulatedColumnName)},
+         {_helper.QuoteColumnWithPrefix("VW", TableauView.IdColumnName)},
+         {_helper.QuoteColumnWithPrefix("VW", TableauView.NameColumnName)},
+         {_helper.QuoteColumnWithPrefix("VW", TableauView.ContentUrlColumnName)},
+         {_helper.QuoteColumnWithPrefix("WB", TableauWorkbook.IdColumnName)},
+         {_helper.QuoteColumnWithPrefix("WB", TableauWorkbook.IsPopulatedColumnName)},
+         {_helper.QuoteColumnWithPrefix("WB", TableauWorkbook.NameColumnName)},
+         {_helper.QuoteColumnWithPrefix("WB", TableauWorkbook.ContentUrlColumnName)},
+         {_helper.QuoteColumnWithPrefix("CN", TableauContainer.IdColumnName)},
          {_helper.QuoteColumnWithPrefix("CN", "Type")},
-         {_helper.QuoteColumnWithPrefix("CN", SeldavexContainer.IsPopulatedColumnName)},
-         {_helper.QuoteColumnWithPrefix("CN", SeldavexContainer.NamePropertyName)},
-         {_helper.QuoteColumnWithPrefix("ST", SeldavexSite.IdColumnName)},
-         {_helper.QuoteColumnWithPrefix("ST", SeldavexSite.IsPopulatedColumnName)},
-         {_helper.QuoteColumnWithPrefix("ST", SeldavexSite.NameColumnName)},
-         {_helper.QuoteColumnWithPrefix("ST", SeldavexSite.ContentUrlColumnName)},
-         {_helper.QuoteColumnWithPrefix("VW", SeldavexView.ContentUrlViewSegmentColumnName)}
+         {_helper.QuoteColumnWithPrefix("CN", TableauContainer.IsPopulatedColumnName)},
+         {_helper.QuoteColumnWithPrefix("CN", TableauContainer.NamePropertyName)},
+         {_helper.QuoteColumnWithPrefix("ST", TableauSite.IdColumnName)},
+         {_helper.QuoteColumnWithPrefix("ST", TableauSite.IsPopulatedColumnName)},
+         {_helper.QuoteColumnWithPrefix("ST", TableauSite.NameColumnName)},
+         {_helper.QuoteColumnWithPrefix("ST", TableauSite.ContentUrlColumnName)},
+         {_helper.QuoteColumnWithPrefix("VW", TableauView.ContentUrlViewSegmentColumnName)}
 ORDER BY {_sortFields.GetSqlOrderByClause()}, {_helper.QuoteColumnWithPrefix("R", GatewayRequest.IdColumnName)}
 {_helper.LimitOffsetByPage(_pageSize + 1, _pageSize, _pageNumber)}
 ";
@@ -357,7 +357,7 @@ ORDER BY {_sortFields.GetSqlOrderByClause()}, {_helper.QuoteColumnWithPrefix("R"
                 var workbookName = reader.GetString(COL_WORKBOOK_NAME);
                 var workbookUrl = reader.GetString(COL_WORKBOOK_URL);
                 var containerId = reader.GetNullableInt64(COL_CONTAINER_ID);
-                var containerType = reader.GetNullableEnumValue<SeldavexContainerType>(COL_CONTAINER_TYPE) ?? default(SeldavexContainerType);
+                var containerType = reader.GetNullableEnumValue<TableauContainerType>(COL_CONTAINER_TYPE) ?? default(TableauContainerType);
                 var containerName = reader.GetString(COL_CONTAINER_NAME);
                 var containerPopulated = reader.GetNullableBoolean(COL_CONTAINER_POPULATED) ?? default(bool);
                 var siteName = reader.GetString(COL_SITE_NAME);
@@ -370,20 +370,20 @@ ORDER BY {_sortFields.GetSqlOrderByClause()}, {_helper.QuoteColumnWithPrefix("R"
                 // The site columns are read without null handling because the inner join
                 // guarantees a site row.
                 var sitePopulated = reader.GetBoolean(COL_SITE_POPULATED);
-                var seldavexUsername = reader.GetString(GatewayRequest.SeldavexUsernameColumnName);
-                var seldavexUserDomain = reader.GetString(GatewayRequest.SeldavexUserDomainColumnName);
-                var username = SeldavexUsernameExtensions.TryToGetSeldavexUsername(seldavexUsername,seldavexUserDomain);
+                var seldavexUsername = reader.GetString(GatewayRequest.TableauUsernameColumnName);
+                var seldavexUserDomain = reader.GetString(GatewayRequest.TableauUserDomainColumnName);
+                var username = TableauUsernameExtensions.TryToGetTableauUsername(seldavexUsername,seldavexUserDomain);
 
-                var site = new ListQuerySeldavexSite(siteId, siteName, siteUrl, sitePopulated, _options.EnvironmentId);
+                var site = new ListQueryTableauSite(siteId, siteName, siteUrl, sitePopulated, _options.EnvironmentId);
                 // A container object is only built when the workbook has one; otherwise the
                 // workbook carries a null container.
-                ListQuerySeldavexContainer container = null;
+                ListQueryTableauContainer container = null;
                 if (containerId.HasValue)
                 {
-                    container = new ListQuerySeldavexContainer(containerId.Value, containerType, containerName, containerPopulated);
+                    container = new ListQueryTableauContainer(containerId.Value, containerType, containerName, containerPopulated);
                 }
-                var workbook = new ListQuerySeldavexWorkbook(workbookId, workbookName, workbookUrl, workbookPopulated, site, container);
-                var view = new ListQuerySeldavexView(viewId, viewName, viewUrl, viewPopulated, workbook);
+                var workbook = new ListQueryTableauWorkbook(workbookId, workbookName, workbookUrl, workbookPopulated, site, container);
+                var view = new ListQueryTableauView(viewId, viewName, viewUrl, viewPopulated, workbook);
 
                 // The request Id is passed into the parameter named vizQLSessionId, so the item's
                 // VizQLSessionId holds the request Id, not the VizQLSessionId column.
@@ -413,10 +413,10 @@ ORDER BY {_sortFields.GetSqlOrderByClause()}, {_helper.QuoteColumnWithPrefix("R"
 
         public sealed class ListItem : IViewLoadListItem
         {
-            public ListItem(long vizQLSessionId, ISeldavexView seldavexView, SeldavexUsername username, DateTime startTime, DateTime endTime, InitialLoadRequestCategory viewInitialLoadRequestCategory)
+            public ListItem(long vizQLSessionId, ITableauView seldavexView, TableauUsername username, DateTime startTime, DateTime endTime, InitialLoadRequestCategory viewInitialLoadRequestCategory)
             {
                 VizQLSessionId = vizQLSessionId;
-                SeldavexView = seldavexView;
+                TableauView = seldavexView;
                 Username = username.ToDomainUser();
                 StartTime = startTime;
                 EndTime = endTime;
@@ -426,7 +426,7 @@ ORDER BY {_sortFields.GetSqlOrderByClause()}, {_helper.QuoteColumnWithPrefix("R"
                 InitialLoadRequestCategory = viewInitialLoadRequestCategory;
             }
 
-            public ISeldavexView SeldavexView { get; }
+            public ITableauView TableauView { get; }
 
             public TimeSpan Duration { get; }
             public DateTime StartTime { get; }

@@ -29,7 +29,7 @@ namespace Seldavex.PowerTools.Server.Data.Archive
         /// <summary>
         /// Yields the row's column values as name and value pairs.
         /// </summary>
-        IEnumerable<(string, object)> GetRowData();
+        IEnumerable<(string ColumnName, object Value)> GetRowData();
     }
 }
 
@@ -649,6 +649,15 @@ namespace Seldavex.PowerTools.Server.Data.Models
 
 namespace Seldavex.PowerTools.Server.Data.Models
 {
+    public interface ITableauGraphContentUrl
+    {
+        string ContentUrl { get; }
+        string Name { get; }
+    }
+}
+
+namespace Seldavex.PowerTools.Server.Data.Models
+{
     public interface ITableauSite : ITableauSiteGraphContentUrl, ITableauGraphContentUrl
     {
         long Id { get; }
@@ -658,7 +667,7 @@ namespace Seldavex.PowerTools.Server.Data.Models
 
 namespace Seldavex.PowerTools.Server.Data.Models
 {
-    public interface ITableauWorkbook : ITableauGraphContentUrl, ITableauSiteContent, ITableauContainerContent
+    public interface ITableauWorkbook : ITableauGraphContentUrl, ITableauSiteContent
     {
         long Id { get; }
         ITableauContainer Container { get; }

@@ -85,7 +85,7 @@ namespace Seldavex.PowerTools.Server.Data.Archive
         /// renaming a property renames its column. ProcessType, ProcessIndex and PtsProcessId are
         /// set on the row but are not emitted here.
         /// </summary>
-        public IEnumerable<(string key, object value)> GetRowData()
+        public IEnumerable<(string ColumnName, object Value)> GetRowData()
         {
             yield return (nameof(this.PtsJobId), this.PtsJobId);
             yield return (nameof(this.JobType), this.JobType);

@@ -64,7 +64,7 @@ namespace Seldavex.PowerTools.Server.Data.Archive
         /// renaming a property renames its column. The archive timestamp comes last, matching the
         /// background job row.
         /// </summary>
-        public IEnumerable<(string key, object value)> GetRowData()
+        public IEnumerable<(string ColumnName, object Value)> GetRowData()
         {
             yield return (nameof(this.PtsQueryExecutionId), this.PtsQueryExecutionId);
             yield return (nameof(this.StartTimestampUtc), this.StartTimestampUtc);

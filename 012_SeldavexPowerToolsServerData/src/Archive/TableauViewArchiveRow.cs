@@ -67,7 +67,7 @@ namespace Seldavex.PowerTools.Server.Data.Archive
 
         #endregion
 
-        public IEnumerable<(string Name, object Value)> GetRowData()
+        public IEnumerable<(string ColumnName, object Value)> GetRowData()
         {
             // Pairs are yielded in a fixed order: view, workbook, container, site, environment,
             // then the archive creation time last.

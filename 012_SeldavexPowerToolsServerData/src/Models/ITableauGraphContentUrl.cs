@@ -6,9 +6,6 @@ namespace Seldavex.PowerTools.Server.Data.Models
     /// Exposes the content url part for graph-structured content, titled as such to not conflict with ITableauGraph name.
     /// see <see cref="ITableauViewGraphContentUrl"/>
     /// </summary>
-    public interface ITableauGraphContentUrl : IGraphContentUrl
-    { }
-
     /// <summary>
     /// Builds display names for graph content, preferring Name, then ContentUrl, then a fixed
     /// fallback text.

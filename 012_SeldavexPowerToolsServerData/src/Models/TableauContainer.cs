@@ -4,6 +4,7 @@ using Seldavex.PowerTools.Data;
 using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Interfaces;
+using Seldavex.PowerTools.Server.Utility;
 using Seldavex.PowerTools.Server.WgServer.Interfaces;
 using Seldavex.PowerTools.Server.Data.Interfaces;
 using System;

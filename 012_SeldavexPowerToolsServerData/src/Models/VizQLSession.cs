@@ -8,7 +8,7 @@ using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Data.DataAnnotations;
 using Seldavex.PowerTools.Server.Interfaces;
 
-namespace Seldavex.PowerTools.Server.Data.Models
+namespace Seldavex.PowerTools.Server.Data.Models.ServerMonitoring
 {
     public class VizQLSession : Identifiable<long>, IInvalidatableArchivedModel
     {

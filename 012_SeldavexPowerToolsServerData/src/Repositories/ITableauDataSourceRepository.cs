@@ -47,7 +47,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories
         /// </summary>
         Task EnsureStubsExistWithTableauIdsAsync(
             int environmentId,
-            System.Collections.Generic.IEnumerable<(System.Guid TableauSitePublicId, int TableauSiteId, System.Guid WorkbookLuid, string WorkbookName)> workbooks,
+            System.Collections.Generic.IEnumerable<(System.Guid siteLuid, int tableauId, System.Guid tableauLuid, string contentUrl)> dataSources,
             CancellationToken cancel);
     }
 }

@@ -78,7 +78,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories
         /// </summary>
         Task EnsureStubsExistWithTableauIdsAsync(
             int environmentId,
-            System.Collections.Generic.IEnumerable<(int TableauSiteId, System.Guid SitePublicId, string SiteName)> sites,
+            System.Collections.Generic.IEnumerable<(int tableauId, System.Guid tableauLuid, string contentUrl)> sites,
             CancellationToken cancel);
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories
         /// <summary>
         /// The sort request is optional and defaults to null, so callers may omit it.
         /// </summary>
-        Task<TableauViewListQueryResult> GetSortableViewListAsync(TableauViewListQuery.SearchOptions options, int page, int pageSize, CancellationToken cancel, SortByFieldRequest sortRequest = null);
+        Task<TableauViewListQueryResult> GetSortableViewListAsync(TableauViewListQuery.SearchOptions options, int page, int pageSize, CancellationToken cancel, SortByFieldRequest sortRequest = default);
         /// <summary>
         /// Synchronous lookup of filter items for the given view ids.
         /// </summary>

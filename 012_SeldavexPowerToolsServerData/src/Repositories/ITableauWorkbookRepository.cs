@@ -36,11 +36,11 @@ namespace Seldavex.PowerTools.Server.Data.Repositories
         /// workbook.
         /// </summary>
         Task<StubUpsertResult> GetOrCreateStubIdAsync(long siteId, string contentUrl, CancellationToken cancel);
-        Task<TableauWorkbookListQueryResult> GetSortableWorkbookListAsync(TableauWorkbookListQuery.SearchOptions options, int page, int pageSize, CancellationToken cancel, SortByFieldRequest sortRequest = null);
+        Task<TableauWorkbookListQueryResult> GetSortableWorkbookListAsync(TableauWorkbookListQuery.SearchOptions options, int page, int pageSize, CancellationToken cancel, SortByFieldRequest sortRequest = default);
         /// <summary>
         /// Each tuple carries both the site id and site LUID alongside the workbook LUID, so stubs
         /// can be matched by Tableau identifiers.
         /// </summary>
-        Task EnsureStubsExistWithTableauIdsAsync(int environmentId, IEnumerable<(Guid id, int siteId, Guid siteLuid, string workbookLuid)> workbooks, CancellationToken cancel);
+        Task EnsureStubsExistWithTableauIdsAsync(int environmentId, IEnumerable<(Guid siteLuid, int tableauId, Guid tableauLuid, string contentUrl)> workbooks, CancellationToken cancel);
     } 
 }

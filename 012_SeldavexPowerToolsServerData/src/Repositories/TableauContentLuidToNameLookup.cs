@@ -2,6 +2,7 @@ using Microsoft.EntityFrameworkCore;
 using System.Collections.Immutable;
 using Seldavex.PowerTools.Linq;
 using Seldavex.PowerTools.Server.Common;
+using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Data.Models;
 
 namespace Seldavex.PowerTools.Server.Data.Repositories;

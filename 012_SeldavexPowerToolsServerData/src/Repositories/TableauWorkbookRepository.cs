@@ -96,7 +96,7 @@ WHERE {quoteHelper.QuoteColumn("SiteId")} IN (
             return await ExecuteQueryAsync(query, cancel);
         }
 
-        public async Task<TableauWorkbookListQueryResult> GetSortableWorkbookListAsync(TableauWorkbookListQuery.SearchOptions options, int page, int pageSize, CancellationToken cancel, SortByFieldRequest sortRequest = null)
+        public async Task<TableauWorkbookListQueryResult> GetSortableWorkbookListAsync(TableauWorkbookListQuery.SearchOptions options, int page, int pageSize, CancellationToken cancel, SortByFieldRequest sortRequest = default)
         {
             var query = new TableauWorkbookListQuery(
                 QueryHelper,

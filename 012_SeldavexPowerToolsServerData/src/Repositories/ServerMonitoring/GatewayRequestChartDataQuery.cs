@@ -12,7 +12,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
 /// Queries <see cref="Models.GatewayRequest"/>, grouped by the requested timestamp
 /// rounded up/down to ticks in a time window.
 /// </summary>
-public class GatewayRequestChartDataQuery : IDbQuery<GatewayRequestChartDataQueryResult>
+public partial class GatewayRequestChartDataQuery : IDbQuery<GatewayRequestChartDataQueryResult>
 {
     private const string PARAM_START = "start";
     private const string COL_TOTAL_REQUESTS = "TotalRequests";

@@ -57,7 +57,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
         /// <summary>
         /// The view id is optional and may be null; the sort request defaults to null.
         /// </summary>
-        Task<SessionDetailRequestInfoQueryResult> GetRequestInfoByVizQLSessionAsync(long vizQLSessionEntityId, long? viewId, int page, int pageSize, CancellationToken cancel, SortByFieldRequest sortRequest = null);
+        Task<SessionDetailRequestInfoQueryResult> GetRequestInfoByVizQLSessionAsync(long vizQLSessionEntityId, long? viewId, int page, int pageSize, CancellationToken cancel, SortByFieldRequest sortRequest = default);
 
         Task BulkDeleteByServerIdAsync(int serverId, CancellationToken cancellationToken);
         Task<IList<GatewayRequest>> GetByEnvironmentAndRequestIdAsync(int environmentId, string requestId, CancellationToken cancel, params Func<IQueryable<GatewayRequest>, IQueryable<GatewayRequest>>[] eagerLoading);

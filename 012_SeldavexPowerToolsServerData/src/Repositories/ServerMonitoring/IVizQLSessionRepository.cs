@@ -5,6 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Seldavex.PowerTools.Data;
 using Seldavex.PowerTools.Server.Data.Models;
+using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
 using Seldavex.PowerTools.Server.Data.Queries.Results;
 
 namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring

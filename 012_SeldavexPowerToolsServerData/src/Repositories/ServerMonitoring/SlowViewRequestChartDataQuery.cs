@@ -13,7 +13,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
     /// <summary>
     /// Query to retrieve data for SLOW VIEW REQUEST chart.
     /// </summary>  
-    public class SlowViewRequestChartDataQuery: IDbQuery<IDictionary<string, ITimeSeriesTickCollection>>
+    public partial class SlowViewRequestChartDataQuery: IDbQuery<IDictionary<string, ITimeSeriesTickCollection>>
     {
         public SlowViewRequestChartDataQuery(
             IQueryHelper helper,

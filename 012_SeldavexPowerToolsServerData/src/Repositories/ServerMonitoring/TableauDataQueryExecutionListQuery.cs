@@ -13,7 +13,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
     /// Reads one page of data query executions and notes whether more pages follow, by reading one
     /// row past the page size.
     /// </summary>
-    public class TableauDataQueryExecutionListQuery : IDbQuery<TableauDataQueryExecutionListQueryResult>
+    public partial class TableauDataQueryExecutionListQuery : IDbQuery<TableauDataQueryExecutionListQueryResult>
     {
         private readonly int _environmentId;
         private readonly IQueryHelper _helper;

@@ -159,7 +159,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
             });
         }
 
-        private async Task<int> BulkCascadeDelete(string tempTableName, int batchSize, ITransaction transaction, IProgress<ResultCountCommandProgress> vizqlSessionDeletionProgress, CancellationToken cancel)
+        private async Task<int> BulkCascadeDelete(string tempTableName, int batchSize, Seldavex.PowerTools.Data.ITransaction transaction, IProgress<ResultCountCommandProgress> vizqlSessionDeletionProgress, CancellationToken cancel)
         {
             // An empty name can only mean the setup step produced no temp table; failing here
             // stops the deletes from running against a missing table and aborting the transaction

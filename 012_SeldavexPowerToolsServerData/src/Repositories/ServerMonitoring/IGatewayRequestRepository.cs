@@ -4,17 +4,13 @@ using System.Collections.Immutable;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using AutoMapper;
 using Dapper.FluentMap;
 using Microsoft.Extensions.Logging;
 using NewRelic.Api.Agent;
 using Newtonsoft.Json;
 using Seldavex.PowerTools.Data;
-using Seldavex.PowerTools.Data.Configuration;
-using Seldavex.PowerTools.Data.Extensions;
 using Seldavex.PowerTools.Server.Common;
 using Seldavex.PowerTools.Server.Common.Models;
-using Seldavex.PowerTools.Server.Data.Configuration;
 using Seldavex.PowerTools.Server.Data.Models;
 using Seldavex.PowerTools.Server.Data.Queries;
 using Seldavex.PowerTools.Server.Data.Queries.Postgres;
@@ -61,7 +57,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
         /// <summary>
         /// The view id is optional and may be null; the sort request defaults to null.
         /// </summary>
-        Task<SessionDetailRequestInfoQueryResult> GetRequestInfoByVizQLSessionAsync(long vizQLSessionEntityId, long? viewId, int page, int pageSize, CancellationToken cancel, SortByFieldRequest sortRequest = null);
+        Task<SessionDetailRequestInfoQueryResult> GetRequestInfoByVizQLSessionAsync(long vizQLSessionEntityId, long? viewId, int page, int pageSize, CancellationToken cancel, SortByFieldRequest sortRequest = default);
 
         Task BulkDeleteByServerIdAsync(int serverId, CancellationToken cancellationToken);
         Task<IList<GatewayRequest>> GetByEnvironmentAndRequestIdAsync(int environmentId, string requestId, CancellationToken cancel, params Func<IQueryable<GatewayRequest>, IQueryable<GatewayRequest>>[] eagerLoading);

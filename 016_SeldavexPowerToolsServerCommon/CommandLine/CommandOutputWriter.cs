@@ -7,6 +7,7 @@ namespace Seldavex.PowerTools.Server.Common.CommandLine
 {
     /// <summary>
     /// Writes command output to the console (or the given writer) and logs every line.
+    /// A warning line sets the warning exit code, an error line the error exit code (<see cref="ExitCodes"/>).
     /// </summary>
     public class CommandOutputWriter : ICommandOutputWriter
     {
@@ -37,18 +38,21 @@ namespace Seldavex.PowerTools.Server.Common.CommandLine
         public void WriteWarningLine(string message, Exception ex = null)
         {
             _logger?.LogWarning(ex, message);
+            ExitCodes.SetWarning(quietMode: true);
             Out.WriteLine(WithException("WARNING: " + message, ex));
         }
 
         public void WriteErrorLine(string message, Exception ex = null)
         {
             _logger?.LogError(ex, message);
+            ExitCodes.SetError(quietMode: true);
             Error.WriteLine(WithException("ERROR: " + message, ex));
         }
 
         public void WriteStdoutErrorLine(string message)
         {
             _logger?.LogError(message);
+            ExitCodes.SetError(quietMode: true);
             Out.WriteLine("ERROR: " + message);
         }
 

@@ -1,0 +1,85 @@
+using Microsoft.Extensions.DependencyInjection;
+using Seldavex.PowerTools.Server.Common.Background;
+using Seldavex.PowerTools.Server.Common.Background.Processing;
+using Seldavex.PowerTools.Server.Common.Diagnostics.Logging;
+using Seldavex.PowerTools.Server.Common.Diagnostics.MetricAttributes;
+
+namespace Seldavex.PowerTools.Server.Common.Tests;
+
+[Collection(nameof(ExitCodeCollection))]
+public class BackgroundApplicationTests : IDisposable
+{
+    /// <summary>
+    /// Counts its runs; the third run stops the application.
+    /// </summary>
+    private sealed class HeartbeatTask : IBackgroundTask
+    {
+        private readonly Runs _runs;
+        private readonly IBackgroundApplicationLifetime _lifetime;
+
+        public HeartbeatTask(Runs runs, IBackgroundApplicationLifetime lifetime)
+        {
+            _runs = runs;
+            _lifetime = lifetime;
+        }
+
+        public Task ProcessAsync(IBackgroundTaskProcessingContext context, CancellationToken cancel)
+        {
+            if (Interlocked.Increment(ref _runs.Count) == 3)
+            {
+                _lifetime.StopApplication();
+            }
+            return Task.CompletedTask;
+        }
+    }
+
+    private sealed class Runs
+    {
+        public int Count;
+    }
+
+    private sealed class TestApplication : BackgroundApplication
+    {
+        public readonly Runs Runs = new Runs();
+        public Task Heartbeat;
+        public Task Waiter;
+
+        protected override string Title => "Test application";
+        protected override string LogSubDirectory => "background";
+
+        protected override void ConfigureServices(IServiceCollection services, IBootstrapLog bootstrapLog) => services.AddSingleton(Runs);
+
+        protected override Task StartBackgroundTasksAsync(IAppendOnlyBackgroundTaskListBuilder tasks)
+        {
+            Heartbeat = PeriodicTask<HeartbeatTask>.StartAsync(Services, TaskTypeValue.AgentHeartbeat,
+                new FixedTaskLoopDelay(TimeSpan.FromMilliseconds(20)), HighPriorityTaskScheduler, CancelToken);
+            Waiter = Task.Delay(Timeout.Infinite, CancelToken);
+            tasks.Add(Heartbeat);
+            tasks.Add(Waiter);
+            return Task.CompletedTask;
+        }
+    }
+
+    private readonly string _root = Directory.CreateTempSubdirectory("background-").FullName;
+
+    public void Dispose()
+    {
+        Environment.ExitCode = 0;
+        Directory.Delete(_root, true);
+    }
+
+    [Fact]
+    public async Task StartsItsTasksAndStopsThemWhenCancelled()
+    {
+        var app = new TestApplication();
+
+        await app.RunAsync(new[] { "--RootDirectory=" + _root }).WaitAsync(TimeSpan.FromSeconds(30));
+
+        Assert.Equal(3, app.Runs.Count);
+        Assert.True(app.Heartbeat.IsCompletedSuccessfully);
+        Assert.True(app.Waiter.IsCanceled);
+        Assert.Equal(0, Environment.ExitCode);
+        var log = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(_root, "logs", "background"))));
+        Assert.Contains("Test application stopped.", log);
+    }
+}

@@ -1,4 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging.Abstractions;
+using Seldavex.PowerTools.Server.Common.CommandLine;
 using Seldavex.PowerTools.Server.Common.Background;
 using Seldavex.PowerTools.Server.Common.Background.Processing;
 using Seldavex.PowerTools.Server.Common.Diagnostics.Logging;
@@ -43,11 +45,20 @@ public class BackgroundApplicationTests : IDisposable
         public readonly Runs Runs = new Runs();
         public Task Heartbeat;
         public Task Waiter;
+        public StringWriter CommandOutput;
 
         protected override string Title => "Test application";
         protected override string LogSubDirectory => "background";
 
-        protected override void ConfigureServices(IServiceCollection services, IBootstrapLog bootstrapLog) => services.AddSingleton(Runs);
+        protected override void ConfigureServices(IServiceCollection services, IBootstrapLog bootstrapLog)
+        {
+            services.AddSingleton(Runs);
+            if (CommandOutput != null)
+            {
+                services.AddSingleton<ICommandOutputWriter>(new CommandOutputWriter(NullLogger.Instance, CommandOutput));
+                services.AddSingleton<IAdminCommander>(sp => new CommandLineTests.Commander(sp));
+            }
+        }
 
         protected override Task StartBackgroundTasksAsync(IAppendOnlyBackgroundTaskListBuilder tasks)
         {
@@ -81,5 +92,16 @@ public class BackgroundApplicationTests : IDisposable
         Assert.Equal(0, Environment.ExitCode);
         var log = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(_root, "logs", "background"))));
         Assert.Contains("Test application stopped.", log);
+    }
+
+    [Fact]
+    public async Task RunsTheAdminCommandTheArgumentsNameInsteadOfItsTasks()
+    {
+        var app = new TestApplication { CommandOutput = new StringWriter() };
+
+        await app.RunAsync(new[] { "--RootDirectory=" + _root, "greet", "--name=admin" }).WaitAsync(TimeSpan.FromSeconds(30));
+
+        Assert.Equal("Hello admin", app.CommandOutput.ToString().Trim());
+        Assert.Null(app.Heartbeat);
     }
 }

@@ -17,7 +17,7 @@ public class ExitCodeCollection
 [Collection(nameof(ExitCodeCollection))]
 public class CommandLineTests : IDisposable
 {
-    private sealed class GreetCommand : BaseCommand
+    internal sealed class GreetCommand : BaseCommand
     {
         private string _name = "world";
 
@@ -52,7 +52,7 @@ public class CommandLineTests : IDisposable
         public override Task ExecuteAsync(CancellationToken cancel) => Task.CompletedTask;
     }
 
-    private sealed class Commander : BaseAdminCommander
+    internal sealed class Commander : BaseAdminCommander
     {
         public Commander(IServiceProvider services)
             : base(null, services, null, new FileSystem(), null, NullLoggerFactory.Instance, NoopMetricsLogger.Instance)

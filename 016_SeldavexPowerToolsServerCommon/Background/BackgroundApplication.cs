@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.DependencyInjection.Extensions;
+using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 using Seldavex.PowerTools.Configuration;
 using Seldavex.PowerTools.Server.Common.CommandLine;
@@ -14,10 +17,10 @@ namespace Seldavex.PowerTools.Server.Common.Background
     /// <summary>
     /// A process that runs background tasks until it is stopped, or runs one admin command.
     /// <see cref="RunAsync"/> reads the startup configuration, opens the bootstrap log in <c>&lt;log directory&gt;/&lt;LogSubDirectory&gt;</c>,
-    /// builds the services (<see cref="ConfigureServices"/>); when the arguments name an admin command (or the process runs in admin mode)
+    /// builds the services (<see cref="ConfigureServices"/>) and starts the registered hosted services (such as the message bus); when the arguments name an admin command (or the process runs in admin mode)
     /// it runs that command through <see cref="IAdminCommander"/> and ends. Otherwise it starts the tasks (<see cref="StartBackgroundTasksAsync"/>)
     /// and runs until cancelled: by Ctrl+C, by <see cref="CancelSource"/> (e.g. a shutdown message) or by <see cref="StopApplication"/>;
-    /// then it waits for the tasks to end.
+    /// then it waits for the tasks to end and stops the hosted services.
     /// </summary>
     public abstract class BackgroundApplication : IBackgroundApplicationLifetime
     {
@@ -123,9 +126,16 @@ namespace Seldavex.PowerTools.Server.Common.Background
                 CancelSource.Cancel();
             };
             Console.CancelKeyPress += onCancelKey;
+            var hostedServices = new List<IHostedService>();
             try
             {
                 var commander = await StartAsync().ConfigureAwait(false);
+                foreach (var hostedService in Services.GetServices<IHostedService>())
+                {
+                    await hostedService.StartAsync(CancelToken).ConfigureAwait(false);
+                    hostedServices.Add(hostedService);
+                }
+
                 if (commander != null && (HostingEnvironmentHelper.IsInPtsAdminMode() || commander.IsCommand(args)))
                 {
                     await commander.ExecuteAsync(args, CancelToken).ConfigureAwait(false);
@@ -158,6 +168,17 @@ namespace Seldavex.PowerTools.Server.Common.Background
             finally
             {
                 Console.CancelKeyPress -= onCancelKey;
+                foreach (var hostedService in Enumerable.Reverse(hostedServices))
+                {
+                    try
+                    {
+                        await hostedService.StopAsync(CancellationToken.None).ConfigureAwait(false);
+                    }
+                    catch (Exception ex)
+                    {
+                        Log?.LogError(ex, "Stopping {service} failed.", hostedService.GetType().Name);
+                    }
+                }
                 if (_highPriorityTaskScheduler.IsValueCreated)
                 {
                     _highPriorityTaskScheduler.Value.Dispose();

@@ -1,4 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging.Abstractions;
 using Seldavex.PowerTools.Server.Common.CommandLine;
 using Seldavex.PowerTools.Server.Common.Background;
@@ -40,9 +41,21 @@ public class BackgroundApplicationTests : IDisposable
         public int Count;
     }
 
+    /// <summary>
+    /// Stands for the message bus, which runs as a hosted service.
+    /// </summary>
+    private sealed class Bus : IHostedService
+    {
+        public bool Started, Stopped;
+
+        public Task StartAsync(CancellationToken cancel) => Task.FromResult(Started = true);
+        public Task StopAsync(CancellationToken cancel) => Task.FromResult(Stopped = true);
+    }
+
     private sealed class TestApplication : BackgroundApplication
     {
         public readonly Runs Runs = new Runs();
+        public readonly Bus Bus = new Bus();
         public Task Heartbeat;
         public Task Waiter;
         public StringWriter CommandOutput;
@@ -52,7 +65,7 @@ public class BackgroundApplicationTests : IDisposable
 
         protected override void ConfigureServices(IServiceCollection services, IBootstrapLog bootstrapLog)
         {
-            services.AddSingleton(Runs);
+            services.AddSingleton(Runs).AddSingleton<IHostedService>(Bus);
             if (CommandOutput != null)
             {
                 services.AddSingleton<ICommandOutputWriter>(new CommandOutputWriter(NullLogger.Instance, CommandOutput));
@@ -87,6 +100,7 @@ public class BackgroundApplicationTests : IDisposable
         await app.RunAsync(new[] { "--RootDirectory=" + _root }).WaitAsync(TimeSpan.FromSeconds(30));
 
         Assert.Equal(3, app.Runs.Count);
+        Assert.True(app.Bus.Started && app.Bus.Stopped);
         Assert.True(app.Heartbeat.IsCompletedSuccessfully);
         Assert.True(app.Waiter.IsCanceled);
         Assert.Equal(0, Environment.ExitCode);

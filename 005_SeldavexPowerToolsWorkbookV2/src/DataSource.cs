@@ -168,7 +168,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             // Connections are built lazily on each enumeration, so repeated calls create new
             // connection objects.
             IDataSourceConnection mainConnection = _connectionFactory.Create(new DataSourceConnectionContext(
-                new RawDataSourceConnection(topLevelConnFfsXmlSet), _fileResolver, this));
+                new RawDataSourceConnection(topLevelConnFfsXmlSet, null), _fileResolver, this));
 
             var federatedConnection = mainConnection as Connections.IFederatedConnection;
             // named connections are found for a federated connection like connections inherited from a DCO

@@ -16,7 +16,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
         IServerConnection,
         IServiceConnection,
         ISupportInitialSql,
-        ISchemaAsDatabaseConnection
+        ISchemaAsDatabaseConnection, IDatabaseConnection
     {
         private readonly ICustomSqlConnection _customSql;
         private readonly TableRelationHelper<SchemaPrefixConnectionRelation> _tables;

@@ -16,7 +16,7 @@ public sealed class TeradataConnection : DataSourceConnection
     , ISupportInitialSql
     , IServerConnection
     , IKerberosConnection
-    , ISchemaAsDatabaseConnection
+    , ISchemaAsDatabaseConnection, IDatabaseConnection
     , IEncryptedConnection
 {
     private readonly ICustomSqlConnection _customSql;

@@ -38,8 +38,7 @@ internal class AnnotationCollection : IAnnotationCollection
         return _rawWorksheets
             .SelectMany(ws => ws.Table)
             .SelectMany(t => t.Annotations)
-            .SelectMany(anns => anns.Annotation)
-            .IndexByMangledName<AnnotationsLocalType.AnnotationLocalType, AnnotationsLocalType>()
+            .IndexByMangledName(anns => anns.Annotation)
             .Select(a => _annotationFactory.Create(a, _renderer))
             .GetEnumerator();
     }

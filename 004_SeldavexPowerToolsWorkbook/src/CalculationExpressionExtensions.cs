@@ -22,7 +22,7 @@ namespace Seldavex.PowerTools.Workbook
                 return false;
             }
 
-            CalculationFormulaParser parser = new CalculationFormulaParser(exp, isQualified: false);
+            CalculationFormulaParser parser = new CalculationFormulaParser(exp, usesDisplayNames: false);
             while (parser.Read())
             {
                 // Only tokens the parser classes as functions count, so a field named USERNAME

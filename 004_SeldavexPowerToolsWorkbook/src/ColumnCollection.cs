@@ -26,7 +26,7 @@ namespace Seldavex.PowerTools.Workbook
 
             // We need to create collections for columns and groups
             // These may be represented as overloaded versions of the <column>element
-            foreach (IGrouping<string, Column> grp in _ffsXmlSet.SelectMany(xds=>xds.Column).GroupBy(cs => cs.Name.DefaultNonEmptyValue()))
+            foreach (IGrouping<string, Physical.Column> grp in _ffsXmlSet.SelectMany(xds=>xds.Column).GroupBy(cs => cs.Name.DefaultNonEmptyValue()))
             {
                 // Elements with the same name in different XML sets become one entry. Columns are
                 // added before groups, so a name lookup finds a column ahead of a group with that
@@ -108,7 +108,7 @@ namespace Seldavex.PowerTools.Workbook
                     {
                         // Iterates over a copy so that removing nodes does not disturb the
                         // enumeration.
-                        foreach (ColumnInstance ci in dslt.ColumnInstance.ToList())
+                        foreach (Physical.ColumnInstance ci in dslt.ColumnInstance.ToList())
                         {
                             if (ci.Column.NonEmptyAttributeValues().Any(c => colName.Equals(c, StringComparison.Ordinal)))
                             {
@@ -127,9 +127,9 @@ namespace Seldavex.PowerTools.Workbook
 
                     // An item may wrap column elements, group elements or both, and every wrapped
                     // element is removed.
-                    if (item is IFfsXmlWrapper<Column> ffsCol)
+                    if (item is IFfsXmlWrapper<Physical.Column> ffsCol)
                     {
-                        foreach (Column c in ffsCol.FfsXmlSet.ToList())
+                        foreach (Physical.Column c in ffsCol.FfsXmlSet.ToList())
                         {
                             c.Untyped.Remove();
                         }

@@ -38,7 +38,7 @@ namespace Seldavex.PowerTools.Workbook
         /// <exception cref="ArgumentNullException">
         /// A null or empty argument was passed.
         /// </exception>
-        private IEnumerable<DataSourceLocalType> FfsXmlSet
+        internal IEnumerable<DataSourceLocalType> FfsXmlSet
         {
             get { return _ffsXmlSet; }
             set
@@ -86,7 +86,7 @@ namespace Seldavex.PowerTools.Workbook
                     // All connection elements from every linked element are combined into one
                     // top-level connection, and the logical connections are derived from it
                     // afterwards.
-                    _topLevelConnection = ConnectionFactory.Default.CreateConnection(new RawDataSourceConnection(dataConnections));
+                    _topLevelConnection = ConnectionFactory.Default.CreateConnection(new RawDataSourceConnection(dataConnections, null));
                     // The OLAP flag is captured at load time; the dependency rewrite in
                     // FlushChanges is skipped for cube connections based on this value, not on the
                     // current connection type.
@@ -151,7 +151,7 @@ namespace Seldavex.PowerTools.Workbook
             // DataSource
             //
             var value = new DataSourceLocalType();
-            value.Version.SetSingleValue(TableauDocumentVersionHelper.GetSeldavexDocumentVersion(TableauDocumentVersionHelper.FromSeldavexProductVersion(version.Value)));
+            value.Version.SetSingleValue(TableauDocumentVersionHelper.GetTableauDocumentVersion(TableauDocumentVersionHelper.FromTableauProductVersion(version.Value)));
             value.Inline.SetSingleValue(true);
             value.Column = new[] { col };
             // The backing field is assigned directly instead of through FfsXmlSet, which would
@@ -193,7 +193,7 @@ namespace Seldavex.PowerTools.Workbook
             {
                 foreach (string version in xml.Version.NonEmptyAttributeValues())
                 {
-                    TableauDocumentVersion value = TableauDocumentVersionHelper.FromSeldavexDocumentVersion(version);
+                    TableauDocumentVersion value = TableauDocumentVersionHelper.FromTableauDocumentVersion(version);
                     if (value != default)
                     {
                         return value;

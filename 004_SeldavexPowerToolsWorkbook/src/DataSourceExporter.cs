@@ -130,7 +130,7 @@ namespace Seldavex.PowerTools.Workbook
             // root element in the output.
             var datasourceLocals = ((IFfsXmlWrapper<DataSourceLocalType>)ds).FfsXmlSet;
 
-            using (var xmlWriter = SeldavexFileHelpers.OpenXmlWriter(stream, checkEncoding: false))
+            using (var xmlWriter = SeldavexFileHelpers.OpenXmlWriter(stream, closeOutput: false))
             {
                 xmlWriter.WriteStartDocument();
                 xmlWriter.WriteWhitespace(Environment.NewLine);
@@ -231,7 +231,7 @@ namespace Seldavex.PowerTools.Workbook
         /// Writes the XML element text raw after the version comment, with no XML declaration.
         /// </summary>
         private void WriteTds(Stream stream, Physical.XDataSource ds) {
-            using (var xmlWriter = SeldavexFileHelpers.OpenXmlWriter(stream, checkEncoding: false))
+            using (var xmlWriter = SeldavexFileHelpers.OpenXmlWriter(stream, closeOutput: false))
             {
                 xmlWriter.WriteComment(WorkbookWriter.GetApiVersionComment());
                 xmlWriter.WriteWhitespace("\n");

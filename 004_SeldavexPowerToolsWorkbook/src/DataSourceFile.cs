@@ -14,8 +14,9 @@ namespace Seldavex.PowerTools.Workbook
     /// </summary>
     public sealed class DataSourceFile : IBufferChanges, IDisposable
     {
-        private DataSourceFile(DataSourceLocalType xml, IList<PackagedFile> packagedFiles)
+        private DataSourceFile(DataSourceLocalType xml, IList<PackagedFile> packagedFiles, FileVersionInfo versionInfo)
         {
+            Version = WorkbookVersion.FromFileVersionInfo(versionInfo, null);
             PackagedFiles = new PackagedFileCollection(packagedFiles);
             DataSource = new DataSource(new[] { xml });
             DataSource.SetFile(this);
@@ -23,6 +24,11 @@ namespace Seldavex.PowerTools.Workbook
         }
 
         public DataSource DataSource { get; }
+
+        /// <summary>The version the file was written by (its build comment and version attribute).</summary>
+        public ITableauFileVersion Version { get; }
+
+        public TableauFileLoadOptions LoadOptions { get; } = new TableauFileLoadOptions();
 
         public PackagedFileCollection PackagedFiles { get; }
 
@@ -95,7 +101,13 @@ namespace Seldavex.PowerTools.Workbook
                 throw new InvalidDataException("The file does not hold a data source.");
             }
 
-            return new DataSourceFile((DataSourceLocalType)root, packagedFiles);
+            FileVersionInfo versionInfo;
+            using (var reader = tdsDocument.ToString().OpenXmlReader())
+            {
+                versionInfo = reader.ParseDataSourceVersionInfo();
+            }
+
+            return new DataSourceFile((DataSourceLocalType)root, packagedFiles, versionInfo);
         }
 
         void IBufferChanges.FlushChanges()

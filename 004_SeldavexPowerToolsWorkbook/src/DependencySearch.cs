@@ -267,7 +267,7 @@ namespace Seldavex.PowerTools.Workbook
                 if (col is IFfsXmlWrapper<Physical.Column> columnWrapper)
                 {
                     foreach (var column in columnWrapper.FfsXmlSet)
-                        _commonUtil.SearchColumn(column);
+                        _commonUtil.SearchColumn(column, false);
                 }
 
                 if (col is IFfsXmlWrapper<Physical.Group> groupWrapper)

@@ -66,7 +66,7 @@ namespace Seldavex.PowerTools.Workbook
         /// <returns>
         /// Returns null if the derivation is none or not mapped
         /// </returns>
-        public static string GetDerivationCaptionPrefix(IEnumerable<ColumnInstance> columnInstanceFfsSet)
+        public static string GetDerivationCaptionPrefix(IEnumerable<Physical.ColumnInstance> columnInstanceFfsSet)
         {
             // The first instance with a known prefix wins; later instances are not looked at.
             if (columnInstanceFfsSet == null) return null;
@@ -86,7 +86,7 @@ namespace Seldavex.PowerTools.Workbook
         /// <returns>
         /// Returns null if the derivation is none or not mapped
         /// </returns>
-        public static string GetDerivationCaptionPrefix(ColumnInstance columnInstance)
+        public static string GetDerivationCaptionPrefix(Physical.ColumnInstance columnInstance)
         {
             if(columnInstance == null) return null;
 

@@ -26,7 +26,7 @@ namespace Seldavex.PowerTools.Workbook
 
             if (DocumentVersion.Length == 0 && ProductVersion != default(TableauProductVersion))
             {
-                DocumentVersion = TableauDocumentVersionHelper.FromSeldavexProductVersion(ProductVersion).GetSeldavexDocumentVersion();
+                DocumentVersion = TableauDocumentVersionHelper.FromTableauProductVersion(ProductVersion).GetTableauDocumentVersion();
             }
         }
 

@@ -25,7 +25,7 @@ namespace Seldavex.PowerTools.Workbook
 
         internal static Filter GetInstance(ColumnReferenceString fieldId, Worksheet worksheet)
         {
-            var (filterFfsXmlSet, encoding) = GetFilterXml(fieldId, worksheet);
+            var (filterFfsXmlSet, encoding) = GetFilterXml(fieldId, worksheet, hiddenData: false);
             // A field with no filter XML in the worksheet yields null rather than an empty filter.
             if (filterFfsXmlSet.IsNullOrEmpty()) return null;
 

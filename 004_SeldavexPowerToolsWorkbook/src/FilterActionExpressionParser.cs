@@ -160,7 +160,7 @@ namespace Seldavex.PowerTools.Workbook
 
             targetFqcn = Uri.UnescapeDataString(targetFqcn);
 
-            var columnId = new ColumnReferenceString(targetFqcn, isParameter: false);
+            var columnId = new ColumnReferenceString(targetFqcn, allowCaptionReference: false);
 
             string sourceFieldExpression = Uri.UnescapeDataString(
                 _expression.ToString(

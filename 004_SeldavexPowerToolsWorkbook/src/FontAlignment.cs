@@ -10,6 +10,8 @@ namespace Seldavex.PowerTools.Workbook
         [SeldavexValue("1")]
         Center,
         [SeldavexValue("2")]
-        Right
+        Right,
+        // the start of the line, as Left
+        Near = Left
     }
 }

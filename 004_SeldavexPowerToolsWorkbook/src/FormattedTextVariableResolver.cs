@@ -133,7 +133,7 @@ namespace Seldavex.PowerTools.Workbook
                     // Unknown tags may be a field reference, which needs a sheet to look up in the
                     // workbook.
                     var potentialFieldIdentifier =
-                        new ColumnReferenceString(item.Name, columnReferenceOnly: false);
+                        new ColumnReferenceString(item.Name, allowCaptionReference: false);
 
                     if (potentialFieldIdentifier.IsValid)
                     {

@@ -13,7 +13,7 @@ namespace Seldavex.PowerTools.Workbook
         internal static HiddenDataFilter GetInstance(ColumnReferenceString fieldId, Worksheet worksheet)
         {
             // First get the XML as is.
-            var (filterRuleFfsXml, encoding) = GetFilterXml(fieldId, worksheet, hideDataFilter: true);
+            var (filterRuleFfsXml, encoding) = GetFilterXml(fieldId, worksheet, hiddenData: true);
             // No matching hide-data XML means the worksheet has no such filter, so null is
             // returned instead of an empty filter.
             if (filterRuleFfsXml.IsNullOrEmpty())

@@ -12,7 +12,7 @@ namespace Seldavex.PowerTools.Workbook
     internal sealed class MapSourceXmlWrapperCollection : WorkbookFfsXmlWrapperCollection<MapSource, MapSourceLocalType>
     {
         public MapSourceXmlWrapperCollection(TableauFile workbook) :
-            base(workbook, includeWindows: true)
+            base(workbook, initialize: true)
         { }
 
         protected override IEnumerable<IList<MapSourceLocalType>> GetAllXmlCollections()

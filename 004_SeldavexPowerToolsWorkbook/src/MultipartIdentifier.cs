@@ -134,5 +134,15 @@ namespace Seldavex.PowerTools.Workbook
         {
             return StringComparer.Ordinal.GetHashCode(ToString());
         }
+
+        public static bool operator ==(MultipartIdentifier left, MultipartIdentifier right)
+        {
+            return ReferenceEquals(left, right) || (left is not null && left.Equals(right));
+        }
+
+        public static bool operator !=(MultipartIdentifier left, MultipartIdentifier right)
+        {
+            return !(left == right);
+        }
     }
 }

@@ -92,7 +92,7 @@ namespace Seldavex.PowerTools.Workbook
             // get written.
             var paneFormatters = this.GetFormatProviders().ToList();
 
-            StyleSaving.SetStyles(paneFormatters, _ffsXmlSet);
+            StyleSaving.SetStyles<LocalType, StylesheetStyle>(paneFormatters, _ffsXmlSet);
         }
     }
 }

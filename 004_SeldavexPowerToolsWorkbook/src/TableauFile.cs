@@ -535,7 +535,7 @@ namespace Seldavex.PowerTools.Workbook
 
         void IBufferChanges.FlushChanges()
         {
-            const string name = nameof(TableauFile) + "." + nameof(FlushChanges) + "()";
+            const string name = nameof(TableauFile) + "." + nameof(IBufferChanges.FlushChanges) + "()";
             Logger.Start(name);
 
             // Parameters, data sources and sheets are flushed in this order before shared views

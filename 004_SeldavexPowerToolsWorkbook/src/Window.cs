@@ -38,7 +38,7 @@ namespace Seldavex.PowerTools.Workbook
 
         #region XMLDocument properties
 
-        private IEnumerable<WindowLocalType> FfsXmlSet
+        internal IEnumerable<WindowLocalType> FfsXmlSet
         {
             get
             {

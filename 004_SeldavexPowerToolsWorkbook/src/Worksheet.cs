@@ -162,7 +162,8 @@ namespace Seldavex.PowerTools.Workbook
             var names = FfsXmlSet
                 .SelectMany(w => w.Table)
                 .SelectMany(t => t.View)
-                .SelectMany(v => v.MapsourceInfo ?? Enumerable.Empty<Physical.Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType.ViewLocalType.MapsourceInfoLocalType>())
+                .SelectMany(v => v.MapSources)
+                .SelectMany(ms => ms.MapSource)
                 .SelectMany(m => m.Name.NonEmptyAttributeValues())
                 .Distinct();
             return names.Select(n => Workbook.MapSources[n]).Where(m => m != null);

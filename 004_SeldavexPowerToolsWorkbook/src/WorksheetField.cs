@@ -88,7 +88,7 @@ namespace Seldavex.PowerTools.Workbook
             }
         }
 
-        internal IEnumerable<ColumnInstance> ColumnInstanceFfsXmlSet
+        internal IEnumerable<Physical.ColumnInstance> ColumnInstanceFfsXmlSet
         {
             get { return _ffsXmlSet; }
         }

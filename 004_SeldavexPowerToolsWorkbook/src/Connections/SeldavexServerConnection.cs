@@ -36,9 +36,9 @@ namespace Seldavex.PowerTools.Workbook.Connections
             // Only http and https map to a channel; any other scheme, including a relative URI,
             // throws before any field is written.
             if (string.Equals(server.Scheme, "http", StringComparison.OrdinalIgnoreCase))
-                SetRawEnum(c => c.Channel, TableauServerChannel.Http);
+                SetRawEnum<TableauServerChannel>(c => c.Channel, TableauServerChannel.Http);
             else if (string.Equals(server.Scheme, "https", StringComparison.OrdinalIgnoreCase))
-                SetRawEnum(c => c.Channel, TableauServerChannel.Https);
+                SetRawEnum<TableauServerChannel>(c => c.Channel, TableauServerChannel.Https);
             else
                 throw new ArgumentException("server must be an HTTP and HTTPS absolute URL", nameof(server));
 
@@ -76,7 +76,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
         public TableauServerChannel Channel
         {
             // A missing channel attribute reads as the enum default value.
-            get => GetRawEnum(c => c.Channel).GetValueOrDefault();
+            get => GetRawEnum<TableauServerChannel>(c => c.Channel).GetValueOrDefault();
             set
             {
                 var old = Channel;
@@ -110,7 +110,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
 
                 // The channel is written last so the clearing above is done before the new mode is
                 // in place.
-                SetRawEnum(c => c.Channel, @new);
+                SetRawEnum<TableauServerChannel>(c => c.Channel, @new);
             }
         }
 

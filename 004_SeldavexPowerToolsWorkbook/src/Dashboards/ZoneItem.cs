@@ -61,7 +61,7 @@ namespace Seldavex.PowerTools.Workbook.Dashboards
 
             // Child zones from every wrapped element are merged, so a child that appears in
             // several layouts is grouped by id into one item.
-            var childZones = ZoneFfsXmlSet.SelectMany(xz => xz.GetChildZones(addedOnly: false));
+            var childZones = ZoneFfsXmlSet.SelectMany(xz => xz.GetChildZones(recurse: false));
             Items.Load(childZones);
         }
 

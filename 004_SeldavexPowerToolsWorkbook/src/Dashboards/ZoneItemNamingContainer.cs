@@ -105,7 +105,7 @@ namespace Seldavex.PowerTools.Workbook.Dashboards
                 item.Save();
 
             var providers = GetFormatProviders().ToList();
-            StyleSaving.SetStyles(providers, _dashboardFfsXmlSet);
+            StyleSaving.SetStyles<Physical.Workbook.DashboardsLocalType.DashboardLocalType, Physical.StylesheetStyle>(providers, _dashboardFfsXmlSet);
         }
 
         IEnumerable<StyleFormatProvider> GetFormatProviders() =>

@@ -59,12 +59,23 @@ namespace Seldavex.PowerTools.Workbook.Formatting
             public TextAlignment Alignment { get; }
         }
 
-        /// <summary>The lines dividing the rows or the columns of the table.</summary>
-        public sealed class RowAndColumnDividerFormatting : Line
+        /// <summary>The lines dividing the rows or the columns of the table: the pane and the header dividers.</summary>
+        public sealed class RowAndColumnDividerFormatting : IStyleFormatProviderGroup
         {
             internal RowAndColumnDividerFormatting(StyleRuleFormatScope formatScope)
-                : base(StyleRuleElement.Table, formatScope)
             {
+                Pane = new Line(StyleRuleElement.Pane, formatScope);
+                Header = new Line(StyleRuleElement.Header, formatScope);
+            }
+
+            public Line Pane { get; }
+
+            public Line Header { get; }
+
+            IEnumerable<StyleFormatProvider> IStyleFormatProviderGroup.GetStyleFormatProviders()
+            {
+                yield return Pane;
+                yield return Header;
             }
         }
     }

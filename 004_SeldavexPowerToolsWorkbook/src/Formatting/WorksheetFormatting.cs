@@ -152,7 +152,7 @@ namespace Seldavex.PowerTools.Workbook.Formatting
             }
 
             // All providers are written into the tables of all worksheet elements together.
-            StyleSaving.SetStyles(GetStyleFormatProviders(), allTableStyles);
+            StyleSaving.SetStyles<TableauWorksheet.TableLocalType, StylesheetStyle>(GetStyleFormatProviders(), allTableStyles);
         }
 
         /// <summary>

@@ -304,7 +304,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             static UtilityMembersLocalType() {
                 localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
                 BuildElementDictionary();
-                contentModel = new UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.ContentModelEntity[] {
+                contentModel = new UnorderedSequenceContentModelEntity(new UnorderedSequenceItemContentModelEntity[] {
                             new UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("utility-member", ""), false)});
             }
             
@@ -415,7 +415,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 static ModelSpecificationLocalType() {
                     localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
                     BuildElementDictionary();
-                    contentModel = new UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.ContentModelEntity[] {
+                    contentModel = new UnorderedSequenceContentModelEntity(new UnorderedSequenceItemContentModelEntity[] {
                                 new UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("analysis-fields", ""), false)});
                 }
                 public ModelSpecificationLocalType() {
@@ -476,7 +476,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             static StatisticalModelLocalType() {
                 localElementDictionary = new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
                 BuildElementDictionary();
-                contentModel = new UnorderedSequenceContentModelEntity(new global::Xml.Schema.Linq.ContentModelEntity[] {
+                contentModel = new UnorderedSequenceContentModelEntity(new UnorderedSequenceItemContentModelEntity[] {
                             new UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("model-specification", ""), false),
                             new UnorderedSequenceItemContentModelEntity(System.Xml.Linq.XName.Get("model-summary", ""), false)});
             }

@@ -811,13 +811,13 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
 
             // The layout kinds each get their own list type, so a zone can hold several of each.
-            localElementDictionary.Add(XName.Get("stack-layout", ""), typeof(IList<StackLayoutType>));
+            localElementDictionary.Add(XName.Get("stack-layout", ""), typeof(IList<StackLayoutLocalType>));
 
-            localElementDictionary.Add(XName.Get("grid-layout", ""), typeof(IList<GridLayoutType>));
+            localElementDictionary.Add(XName.Get("grid-layout", ""), typeof(IList<GridLayoutLocalType>));
 
 
-            localElementDictionary.Add(XName.Get("group-layout", ""), typeof(IList<GroupLayoutType>));
-            localElementDictionary.Add(XName.Get("zone-style", ""), typeof(IList<ZoneStyle>));
+            localElementDictionary.Add(XName.Get("group-layout", ""), typeof(IList<GroupLayoutLocalType>));
+            localElementDictionary.Add(XName.Get("zone-style", ""), typeof(IList<ZoneStyleLocalType>));
         }
 
 

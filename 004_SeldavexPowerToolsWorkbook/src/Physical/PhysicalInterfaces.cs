@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Seldavex.PowerTools.Workbook.Connections;
 using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 
@@ -86,6 +87,17 @@ namespace Seldavex.PowerTools.Workbook.Physical
     {
         public partial class DataSourceLocalType
         {
+            [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
+            private static global::Xml.Schema.Linq.ContentModelEntity contentModel;
+
+            /// <summary>Every folder of the given folder lists.</summary>
+            private static IEnumerable<FieldFoldersCT.FolderLocalType> FlattenFolders(IEnumerable<FieldFoldersCT> folderLists)
+            {
+                return (folderLists ?? System.Linq.Enumerable.Empty<FieldFoldersCT>())
+                    .Where(f => f != null)
+                    .SelectMany(f => f.Folder);
+            }
+
             /// <summary>A data source root holds no resources of its own beyond its XML.</summary>
             public void Dispose()
             {

@@ -30,7 +30,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         {
             Workbook wb = el.FindParentWorkbook();
             return (wb != null ?
-                wb.GetSeldavexDocumentVersions().Max() : TableauDocumentVersionHelper.Latest);
+                wb.GetTableauDocumentVersions().Max() : TableauDocumentVersionHelper.Latest);
         }
 
         public static Workbook FindParentWorkbook(this XTypedElement el)

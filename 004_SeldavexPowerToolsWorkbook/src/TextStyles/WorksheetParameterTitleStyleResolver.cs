@@ -14,11 +14,11 @@ namespace Seldavex.PowerTools.Workbook.TextStyles
         private readonly Worksheet _worksheet;
 
         public WorksheetParameterTitleStyleResolver(Worksheet worksheet) =>
-            _worksheet = Guard.AgainstNull(worksheet);
+            _worksheet = Guard.AgainstNull(worksheet, nameof(worksheet));
 
         public IFormattedTextStyle Resolve(IFormattedTextStyle textStyle)
         {
-            Guard.AgainstNull(textStyle);
+            Guard.AgainstNull(textStyle, nameof(textStyle));
             // The style is evaluated on each read, so it follows later edits to the worksheet
             // formatting.
             return new Tableau81LiveTextStyle(_worksheet, textStyle);

@@ -14,11 +14,11 @@ namespace Seldavex.PowerTools.Workbook.TextStyles
         private readonly Worksheet _worksheet;
 
         public WorksheetTitleStyleResolver(Worksheet worksheet) =>
-            _worksheet = Guard.AgainstNull(worksheet);
+            _worksheet = Guard.AgainstNull(worksheet, nameof(worksheet));
 
         public IFormattedTextStyle Resolve(IFormattedTextStyle textStyle)
         {
-            Guard.AgainstNull(textStyle);
+            Guard.AgainstNull(textStyle, nameof(textStyle));
             // The returned style is live and reads the worksheet each time a property is read.
             return new LiveTextStyle(_worksheet, textStyle);
         }

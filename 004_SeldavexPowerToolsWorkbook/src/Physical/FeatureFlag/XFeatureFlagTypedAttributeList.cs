@@ -29,7 +29,8 @@ namespace Seldavex.PowerTools.Workbook.Physical.FeatureFlag
 
         public XAttribute Attribute { get; }
 
-        public XName Name => Attribute.Name;
+        /// <summary>The name the attribute is written with, feature-flag prefix included.</summary>
+        public XFeatureFlagName Name => new XFeatureFlagName(Attribute.Name);
 
         public T Value
         {
@@ -92,9 +93,31 @@ namespace Seldavex.PowerTools.Workbook.Physical.FeatureFlag
             }
         }
 
+        /// <summary>Writes this attribute, under its exact name, onto the target element.</summary>
+        public void CopyToElement(XTypedElement target)
+        {
+            target.Untyped.SetAttributeValue(Attribute.Name, Attribute.Value);
+        }
+
         public override string ToString()
         {
             return Attribute.Value;
+        }
+    }
+
+    /// <summary>The name of a feature-flagged attribute: the full name as written in the file.</summary>
+    public readonly struct XFeatureFlagName
+    {
+        public XFeatureFlagName(XName fullName)
+        {
+            FullName = fullName;
+        }
+
+        public XName FullName { get; }
+
+        public override string ToString()
+        {
+            return FullName.ToString();
         }
     }
 
@@ -158,7 +181,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.FeatureFlag
                 throw new ArgumentNullException(nameof(item));
             }
 
-            XName name = item.Name.MatchFeatureFlagName(_name) ? item.Name : _name;
+            XName name = item.Name.FullName.MatchFeatureFlagName(_name) ? item.Name.FullName : _name;
             XAttribute existing = _parent.Untyped.Attribute(name);
             if (existing != null)
             {
@@ -232,7 +255,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.FeatureFlag
         private IEnumerable<TAttribute> NonEmptyAttributes()
         {
             return this.Where(a => !string.IsNullOrEmpty(a.Attribute.Value))
-                .OrderBy(a => FeatureFlagNames.IsFeatureFlagged(a.Name) ? 1 : 0);
+                .OrderBy(a => FeatureFlagNames.IsFeatureFlagged(a.Name.FullName) ? 1 : 0);
         }
 
         /// <summary>The value of the plain attribute, or of the first flagged variant, that is not empty.</summary>

@@ -1914,7 +1914,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
                         // An empty column name with DataSourceOnly makes this match renames of the
                         // data source itself, never of one of its columns. Only the matching value
                         // in the name list is replaced.
-                        _search.DetectDataSource(new DataSourceReferenceString(xdsName, String.Empty), replacement => xds.Name.ReplaceValues(xdsName, replacement.DataSourceName), DataSourceColumnFoundMode.DataSourceOnly);
+                        _search.DetectDataSource(new DataSourceReferenceString(xdsName, String.Empty, false, null, false), replacement => xds.Name.ReplaceValues(xdsName, replacement.DataSourceName), DataSourceColumnFoundMode.DataSourceOnly);
                     }
 
                     if (xds.Connection != null)

@@ -26,7 +26,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
             _context = new DependencySearchResultContext();
             // Data sources are kept in terms of 9 because this search reports usages and does not
             // rewrite declarations.
-            _commonUtil = new CommonDependencySearchUtil(this, _context, preserveDataSourcesInTermsOf9: true);
+            _commonUtil = new CommonDependencySearchUtil(this, _context, searchDataSourceDependenciesColumns: true);
         }
 
         public DependencySearchOptions Options { get; set; }
@@ -102,7 +102,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
                         foreach (var (dsName, dataSources) in tuples)
                         {
                             using (_context.PushDataSources(dsName, dataSources))
-                                _commonUtil.SearchColumn(xc);
+                                _commonUtil.SearchColumn(xc, false);
                         }
                 }
                 foreach (var xds in Scope.DataSources)

@@ -163,10 +163,10 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
 
         sealed class Popper : IDisposable
         {
-            readonly Action _action;
+            readonly System.Action _action;
             bool _disposed;
 
-            public Popper(Action action)
+            public Popper(System.Action action)
                 => _action = action;
 
             /// <summary>

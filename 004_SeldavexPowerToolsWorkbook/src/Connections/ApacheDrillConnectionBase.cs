@@ -139,11 +139,11 @@ namespace Seldavex.PowerTools.Workbook.Connections
             {
                 // A missing or unparsable type falls back to the enum's default member rather than
                 // null.
-                return GetRawEnum(c => c.ConnectionType).GetValueOrDefault();
+                return GetRawEnum<ApacheDrillType>(c => c.ConnectionType).GetValueOrDefault();
             }
             set
             {
-                SetRawEnum(c => c.ConnectionType, value);
+                SetRawEnum<ApacheDrillType>(c => c.ConnectionType, value);
             }
         }
 

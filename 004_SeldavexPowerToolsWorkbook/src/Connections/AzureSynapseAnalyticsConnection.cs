@@ -45,7 +45,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
         {
             get
             {
-                return GetRawEnum(c => c.Authentication).GetValueOrDefault();
+                return GetRawEnum<AzureAuthenticationMode>(c => c.Authentication).GetValueOrDefault();
             }
             set
             {
@@ -57,7 +57,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
                 }
                 else
                 {
-                    SetRawEnum(c => c.Authentication, value);
+                    SetRawEnum<AzureAuthenticationMode>(c => c.Authentication, value);
                 }
             }
         }

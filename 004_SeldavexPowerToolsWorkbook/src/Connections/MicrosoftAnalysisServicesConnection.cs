@@ -22,13 +22,13 @@ namespace Seldavex.PowerTools.Workbook.Connections
 		/// </summary>
 		public MicrosoftAnalysisServicesAuthMode Authentication
 		{
-			get { return GetRawEnum(c => c.Authentication) ?? MicrosoftAnalysisServicesAuthMode.UsernamePassword; }
+			get { return GetRawEnum<MicrosoftAnalysisServicesAuthMode>(c => c.Authentication) ?? MicrosoftAnalysisServicesAuthMode.UsernamePassword; }
 			set
 			{
 				if (value == MicrosoftAnalysisServicesAuthMode.UsernamePassword)
-					SetRawEnum(c => c.Authentication, null);
+					SetRawEnum<MicrosoftAnalysisServicesAuthMode>(c => c.Authentication, null);
 				else
-					SetRawEnum(c => c.Authentication, value);
+					SetRawEnum<MicrosoftAnalysisServicesAuthMode>(c => c.Authentication, value);
 			}
 		}
 

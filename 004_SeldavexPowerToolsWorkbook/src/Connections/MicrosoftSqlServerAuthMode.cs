@@ -10,6 +10,8 @@ namespace Seldavex.PowerTools.Workbook.Connections
         [SeldavexValue("sqlserver")]
         SqlServer,
         [SeldavexValue("sspi")]
-        Sspi
+        Sspi,
+        // user name and password; written as no authentication attribute
+        UsernamePassword = Default
     }
 }

@@ -43,13 +43,13 @@ namespace Seldavex.PowerTools.Workbook.Connections
 		/// </summary>
 		public MicrosoftSqlServerAuthMode Authentication
 		{
-			get { return GetRawEnum(c => c.Authentication) ?? MicrosoftSqlServerAuthMode.UsernamePassword; }
+			get { return GetRawEnum<MicrosoftSqlServerAuthMode>(c => c.Authentication) ?? MicrosoftSqlServerAuthMode.UsernamePassword; }
 			set
 			{
 				if (value == MicrosoftSqlServerAuthMode.UsernamePassword)
-					SetRawEnum(c => c.Authentication, null);
+					SetRawEnum<MicrosoftSqlServerAuthMode>(c => c.Authentication, null);
 				else
-					SetRawEnum(c => c.Authentication, value);
+					SetRawEnum<MicrosoftSqlServerAuthMode>(c => c.Authentication, value);
 			}
 		}
 

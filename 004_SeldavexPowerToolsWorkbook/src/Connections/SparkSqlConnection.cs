@@ -77,7 +77,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
         {
             // When no connection type is stored, Spark Thrift Server is used.
             get => GetRawEnum<SparkSQLType>(c => c.ConnectionType) ?? SparkSQLType.SparkThriftServer;
-            set => SetRawEnum(c => c.ConnectionType, value);
+            set => SetRawEnum<SparkSQLType>(c => c.ConnectionType, value);
         }
 
         public SparkSQLTransport Transport

@@ -31,8 +31,8 @@ namespace Seldavex.PowerTools.Workbook.Connections
         /// </summary>
         public TeradataAuthMode Authentication
         {
-            get => GetRawEnum(c => c.Authentication).GetValueOrDefault();
-            set => SetRawEnum(c => c.Authentication, value);
+            get => GetRawEnum<TeradataAuthMode>(c => c.Authentication).GetValueOrDefault();
+            set => SetRawEnum<TeradataAuthMode>(c => c.Authentication, value);
         }
 
         /// <summary>
@@ -172,8 +172,8 @@ namespace Seldavex.PowerTools.Workbook.Connections
         public EncryptionMode EncryptionMode
         {
             // A missing encryption attribute reads as the enum default value.
-            get => GetRawEnum(c => c.EncryptionMode).GetValueOrDefault();
-            set => SetRawEnum(c => c.EncryptionMode, value);
+            get => GetRawEnum<EncryptionMode>(c => c.EncryptionMode).GetValueOrDefault();
+            set => SetRawEnum<EncryptionMode>(c => c.EncryptionMode, value);
         }
     }
 }

@@ -25,8 +25,8 @@ namespace Seldavex.PowerTools.Workbook.Connections
         public WebDataConnectorChannel Channel
         {
             // A missing channel attribute reads as the enum default value.
-            get => GetRawEnum(c => c.Channel).GetValueOrDefault();
-            set => SetRawEnum(c => c.Channel, value);
+            get => GetRawEnum<WebDataConnectorChannel>(c => c.Channel).GetValueOrDefault();
+            set => SetRawEnum<WebDataConnectorChannel>(c => c.Channel, value);
         }
     }
 }

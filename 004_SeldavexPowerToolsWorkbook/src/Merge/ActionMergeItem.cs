@@ -50,13 +50,13 @@ namespace Seldavex.PowerTools.Workbook.Merge
             if (target == null) {
                 return;
             }
-            var targetActions = target.FfsXmlSet;
+            var targetActions = ((IFfsXmlWrapper<Physical.Workbook.ActionsLocalType.ActionLocalType>)target).FfsXmlSet;
 
             foreach (var artifact in list) {
                 if (target == (Action)artifact.MergeObject) {
                     continue;
                 }
-                var mergeActions = ((Action)artifact.MergeObject).FfsXmlSet;
+                var mergeActions = ((IFfsXmlWrapper<Physical.Workbook.ActionsLocalType.ActionLocalType>)artifact.MergeObject).FfsXmlSet;
                 var areAllEqual  = true;
 
                 foreach (var xAction in mergeActions) {

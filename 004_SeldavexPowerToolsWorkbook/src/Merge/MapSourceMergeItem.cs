@@ -13,7 +13,7 @@ namespace Seldavex.PowerTools.Workbook.Merge
         {
             foreach (var source in this.GetAllArtifacts())
             {
-                if(source.MergeObject.IsInternal == true)
+                if(((MapSource)source.MergeObject).IsInternal == true)
                 {
                     return true;
                 }

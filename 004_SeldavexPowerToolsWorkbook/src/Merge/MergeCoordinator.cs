@@ -902,7 +902,7 @@ namespace Seldavex.PowerTools.Workbook.Merge
 				return sourceManifest == null && destinationManifest == null;
 
 			// The comparison ignores element order.
-			return XElementComparer.Unordered.Equals((XElement)sourceManifest, (XElement)destinationManifest);
+			return XElementComparer.Unordered.Equals(sourceManifest.Untyped, destinationManifest.Untyped);
 		}
 		#endregion
 

@@ -24,7 +24,7 @@ namespace Seldavex.PowerTools.Workbook.Validation
                         {
                             if (datasourceItem.Column != null)
                             {
-                                foreach (Column column in datasourceItem.Column)
+                                foreach (Physical.Column column in datasourceItem.Column)
                                 {
                                     // Empty attribute values are skipped and are never reported.
                                     foreach (string columnName in column.Name.NonEmptyAttributeValues())

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Seldavex.PowerTools.Utilities.Collections;
 using Seldavex.PowerTools.Workbook.Physical;
 
 #nullable enable

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Immutable;
 using System.Linq;
-using Seldavex.PowerTools.Utilities.Collections;
 using Seldavex.PowerTools.Workbook.Physical;
 
 #nullable enable

@@ -336,9 +336,19 @@ namespace Seldavex.PowerTools.Workbook.Physical.FeatureFlag
             return ContainsValue(value, EqualityComparer<TValue>.Default);
         }
 
+        /// <summary>
+        /// True when a variant holds the value (a null comparer compares by default equality); a null value
+        /// stands for "not set" and matches a list with no non-empty attribute.
+        /// </summary>
         public bool ContainsValue(TValue value, IEqualityComparer<TValue> comparer)
         {
-            return this.Any(a => comparer.Equals(a.Value, value));
+            if (value == null)
+            {
+                return !NonEmptyAttributes().Any();
+            }
+
+            comparer ??= EqualityComparer<TValue>.Default;
+            return this.Any(a => !string.IsNullOrEmpty(a.Attribute.Value) && comparer.Equals(a.Value, value));
         }
 
         /// <summary>Sets every variant holding the old value to the new one.</summary>

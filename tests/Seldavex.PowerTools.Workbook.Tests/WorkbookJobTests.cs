@@ -1,0 +1,175 @@
+using System.IO.Compression;
+using System.Linq;
+using System.Xml.Linq;
+using Seldavex.PowerTools.Workbook.Formatting;
+using Seldavex.PowerTools.Workbook.Merge;
+
+namespace Seldavex.PowerTools.Workbook.Tests;
+
+public class WorkbookJobTests : IDisposable
+{
+    private static readonly TableauFileLoadOptions Options = new TableauFileLoadOptions { AllowUnknownProductVersions = true };
+    private readonly string _dir = Directory.CreateTempSubdirectory("wb-tests").FullName;
+
+    private static string Data(string name) => Path.Combine(AppContext.BaseDirectory, "TestData", name);
+
+    private static TableauFile Sales() => TableauFile.Load(Data("Sales.twb"), Options);
+
+    private string Temp(string name) => Path.Combine(_dir, name);
+
+    public void Dispose() => Directory.Delete(_dir, true);
+
+    [Fact]
+    public void OpenTwbListsItsContent()
+    {
+        using var wb = Sales();
+        Assert.Equal(new[] { "textscan.orders", "textscan.targets" }, wb.DataSources.Select(d => d.Name));
+        Assert.Equal(new[] { "Sales by Region" }, wb.Worksheets.Select(w => w.Name));
+        Assert.Equal(new[] { "Overview" }, wb.Dashboards.Select(d => d.Name));
+        Assert.Equal(new[] { "Story 1" }, wb.Storyboards.Select(s => s.Name));
+        Assert.Equal(new[] { "Parameter 1" }, wb.Parameters.Select(p => p.Name));
+    }
+
+    [Fact]
+    public void OpenTwbxReadsThePackagedWorkbook()
+    {
+        var twbx = Temp("Sales.twbx");
+        using (var zip = ZipFile.Open(twbx, ZipArchiveMode.Create))
+        {
+            zip.CreateEntryFromFile(Data("Sales.twb"), "Sales.twb");
+            using var writer = new StreamWriter(zip.CreateEntry("Data/orders.csv").Open());
+            writer.Write("Region,Sales\nEast,10\n");
+        }
+
+        using var wb = TableauFile.Load(twbx, Options);
+        Assert.Equal(new[] { "Sales by Region" }, wb.Worksheets.Select(w => w.Name));
+        Assert.Contains(wb.PackagedFiles, f => f.Name == "Data/orders.csv");
+    }
+
+    [Fact]
+    public void SavedChangeReadsBack()
+    {
+        using (var wb = Sales())
+        {
+            wb.DataSources.FindByName("textscan.orders").Caption = "All Orders";
+            wb.Save(Temp("changed.twb"), new TableauFileSaveOptions { SkipValidation = true });
+        }
+
+        using var reread = TableauFile.Load(Temp("changed.twb"), Options);
+        Assert.Equal("All Orders", reread.DataSources.FindByName("textscan.orders").Caption);
+    }
+
+    [Fact]
+    public void CreatedWorkbookIsEmptyAndSaves()
+    {
+        using var wb = TableauFile.Create();
+        Assert.Empty(wb.Sheets);
+        Assert.Empty(wb.DataSources);
+        wb.Save(Temp("new.twb"));
+        Assert.Equal("workbook", XDocument.Load(Temp("new.twb")).Root!.Name.LocalName);
+    }
+
+    [Fact]
+    public void ReplaceAndRemoveDataSources()
+    {
+        using var wb = Sales();
+        var orders = wb.DataSources.FindByName("textscan.orders");
+        var targets = wb.DataSources.FindByName("textscan.targets");
+
+        wb.DataSources.Replace(orders, targets);
+        Assert.Contains("textscan.targets", wb.XFile.Workbook.ToString());
+        Assert.DoesNotContain("datasource='textscan.orders'", wb.XFile.Workbook.ToString());
+
+        Assert.True(wb.DataSources.Remove(orders));
+        Assert.Equal(new[] { "textscan.targets" }, wb.DataSources.Select(d => d.Name));
+    }
+
+    [Fact]
+    public void ExportedDataSourceImportsIntoAnotherWorkbook()
+    {
+        using (var wb = Sales())
+        {
+            wb.DataSources.FindByName("textscan.targets").Export(Temp("targets.tds"));
+        }
+
+        using var other = TableauFile.Create();
+        var imported = other.DataSources.Import(Temp("targets.tds"));
+        Assert.Equal("Targets", imported.Caption);
+        Assert.Contains(other.DataSources, d => d.Caption == "Targets");
+    }
+
+    [Fact]
+    public void MergeCopiesSheetsAndDetectsConflicts()
+    {
+        using var source = Sales();
+        using var destination = TableauFile.Create();
+        var merge = new MergeCoordinator(source, destination);
+        merge.MergeWorksheet(source, "Sales by Region");
+        Assert.False(merge.DetectConflicts());
+        merge.Execute();
+        Assert.True(destination.Worksheets.Contains("Sales by Region"));
+        Assert.NotNull(destination.DataSources.FindByName("textscan.orders"));
+
+        using var again = Sales();
+        var second = new MergeCoordinator(again, destination);
+        second.MergeWorksheet(again, "Sales by Region");
+        Assert.True(second.DetectConflicts());
+    }
+
+    [Fact]
+    public void RenamedFieldReferencesFollow()
+    {
+        using var wb = Sales();
+        var found = new List<string>();
+        var search = new DependencySearch();
+        search.Scope.AddWorkbook(wb);
+        search.ColumnFound += (s, e) =>
+        {
+            found.Add(e.ColumnName);
+            if (e.ColumnName == "[Sales]")
+            {
+                e.ReplacementColumnName = "[Revenue]";
+            }
+        };
+        search.Execute();
+
+        Assert.Contains("[Sales]", found);
+        var xml = wb.XFile.Workbook.ToString();
+        Assert.Contains("[Revenue] / 2", xml);
+        Assert.Contains("column='[Revenue]'", xml);
+    }
+
+    [Fact]
+    public void FormattingAndThemeReadAndChange()
+    {
+        using (var wb = Sales())
+        {
+            Assert.Equal(WorkbookTheme.Modern, wb.StyleTheme);
+            Assert.Equal("Arial", wb.Formatting.WorksheetFont.FontFamily);
+            wb.Formatting.WorksheetFont.FontSize = 12;
+            wb.StyleTheme = WorkbookTheme.Classic;
+            wb.Save(Temp("styled.twb"), new TableauFileSaveOptions { SkipValidation = true });
+        }
+
+        using var reread = TableauFile.Load(Temp("styled.twb"), Options);
+        Assert.Equal(WorkbookTheme.Classic, reread.StyleTheme);
+        Assert.Equal(12, reread.Formatting.WorksheetFont.FontSize);
+    }
+
+    [Fact]
+    public void ValidWorkbookPassesValidation()
+    {
+        using var wb = Sales();
+        Assert.True(wb.Validate());
+    }
+
+    [Fact]
+    public void BrokenWorkbookFailsValidation()
+    {
+        var xml = File.ReadAllText(Data("Sales.twb")).Replace("datasource='textscan.orders'", "datasource='textscan.missing'");
+        using var wb = TableauFile.Parse(xml, Options);
+        var errors = new List<string>();
+        Assert.False(wb.Validate(e => errors.Add(e.Result.Message)));
+        Assert.NotEmpty(errors);
+    }
+}

@@ -6,8 +6,9 @@ using System.Text;
 namespace Seldavex.PowerTools.Workbook
 {
     /// <summary>
-    /// A dotted name of one or more parts. Quoted parts are written in square brackets ("[ds].[col]", a "]"
-    /// inside a part doubled); text after the last bracket is the suffix. Unquoted input is one part.
+    /// A dotted name of one or more parts, each written in square brackets ("[ds].[col]", a "]" inside a part
+    /// doubled); a bare name is one part. A quoted reference is wrapped in double quotes and may be followed by a
+    /// suffix.
     /// </summary>
     internal sealed class MultipartIdentifier : IEquatable<MultipartIdentifier>
     {
@@ -54,9 +55,32 @@ namespace Seldavex.PowerTools.Workbook
                 return false;
             }
 
-            if (input[0] != '[')
+            bool quoted = input[0] == '"';
+            string body = input;
+            string suffix = null;
+            if (quoted)
             {
-                id = new MultipartIdentifier(false, null, new[] { new Part(input, null) });
+                int close = input.IndexOf('"', 1);
+                if (close < 0)
+                {
+                    return false;
+                }
+
+                body = input.Substring(1, close - 1);
+                if (close + 1 < input.Length)
+                {
+                    suffix = input.Substring(close + 1);
+                }
+            }
+
+            if (body.Length == 0)
+            {
+                return false;
+            }
+
+            if (body[0] != '[')
+            {
+                id = new MultipartIdentifier(quoted, suffix, new[] { new Part(body, null) });
                 return true;
             }
 
@@ -64,16 +88,16 @@ namespace Seldavex.PowerTools.Workbook
             int i = 0;
             while (true)
             {
-                // input[i] is '['
+                // body[i] is '['
                 i++;
                 var name = new StringBuilder();
                 bool closed = false;
-                while (i < input.Length)
+                while (i < body.Length)
                 {
-                    char c = input[i];
+                    char c = body[i];
                     if (c == ']')
                     {
-                        if (i + 1 < input.Length && input[i + 1] == ']')
+                        if (i + 1 < body.Length && body[i + 1] == ']')
                         {
                             name.Append(']');
                             i += 2;
@@ -96,7 +120,7 @@ namespace Seldavex.PowerTools.Workbook
 
                 parts.Add(new Part(name.ToString(), null));
 
-                if (i + 1 < input.Length && input[i] == '.' && input[i + 1] == '[')
+                if (i + 1 < body.Length && body[i] == '.' && body[i + 1] == '[')
                 {
                     i++;
                     continue;
@@ -105,19 +129,21 @@ namespace Seldavex.PowerTools.Workbook
                 break;
             }
 
-            string suffix = i < input.Length ? input.Substring(i) : null;
-            id = new MultipartIdentifier(true, suffix, parts.ToArray());
+            // anything but white space after the last part is not a reference
+            if (body.Substring(i).Trim().Length > 0)
+            {
+                return false;
+            }
+
+            id = new MultipartIdentifier(quoted, suffix, parts.ToArray());
             return true;
         }
 
+        /// <summary>The parts in square brackets joined by dots; a quoted reference is wrapped in double quotes, followed by its suffix.</summary>
         public override string ToString()
         {
-            if (!IsQuoted)
-            {
-                return string.Join(".", Parts.Select(p => p.Name + p.Suffix));
-            }
-
-            return string.Join(".", Parts.Select(p => "[" + p.Name.Replace("]", "]]", StringComparison.Ordinal) + "]" + p.Suffix)) + Suffix;
+            var body = string.Join(".", Parts.Select(p => "[" + p.Name.Replace("]", "]]", StringComparison.Ordinal) + "]" + p.Suffix));
+            return IsQuoted ? "\"" + body + "\"" + Suffix : body;
         }
 
         public bool Equals(MultipartIdentifier other)

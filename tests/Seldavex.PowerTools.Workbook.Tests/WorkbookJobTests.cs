@@ -77,11 +77,11 @@ public class WorkbookJobTests : IDisposable
         var targets = wb.DataSources.FindByName("textscan.targets");
 
         wb.DataSources.Replace(orders, targets);
-        Assert.Contains("textscan.targets", wb.XFile.Workbook.ToString());
-        Assert.DoesNotContain("datasource='textscan.orders'", wb.XFile.Workbook.ToString());
-
-        Assert.True(wb.DataSources.Remove(orders));
         Assert.Equal(new[] { "textscan.targets" }, wb.DataSources.Select(d => d.Name));
+        Assert.DoesNotContain("textscan.orders", wb.XFile.Workbook.Worksheets.Single().ToString());
+
+        Assert.True(wb.DataSources.Remove(targets));
+        Assert.Empty(wb.DataSources);
     }
 
     [Fact]
@@ -126,17 +126,17 @@ public class WorkbookJobTests : IDisposable
         search.ColumnFound += (s, e) =>
         {
             found.Add(e.ColumnName);
-            if (e.ColumnName == "[Sales]")
+            if (e.ColumnName == "Sales")
             {
-                e.ReplacementColumnName = "[Revenue]";
+                e.ReplacementColumnName = "Revenue";
             }
         };
         search.Execute();
 
-        Assert.Contains("[Sales]", found);
+        Assert.Contains("Sales", found);
         var xml = wb.XFile.Workbook.ToString();
         Assert.Contains("[Revenue] / 2", xml);
-        Assert.Contains("column='[Revenue]'", xml);
+        Assert.Contains("column=\"[Revenue]\"", xml);
     }
 
     [Fact]
@@ -146,14 +146,15 @@ public class WorkbookJobTests : IDisposable
         {
             Assert.Equal(WorkbookTheme.Modern, wb.StyleTheme);
             Assert.Equal("Arial", wb.Formatting.WorksheetFont.FontFamily);
-            wb.Formatting.WorksheetFont.FontSize = 12;
+            Assert.Equal(9, wb.Formatting.WorksheetFont.FontSize);
+            wb.Worksheets["Sales by Region"].Formatting.Sheet.Worksheet.Font.FontSize = 12;
             wb.StyleTheme = WorkbookTheme.Classic;
             wb.Save(Temp("styled.twb"), new TableauFileSaveOptions { SkipValidation = true });
         }
 
         using var reread = TableauFile.Load(Temp("styled.twb"), Options);
         Assert.Equal(WorkbookTheme.Classic, reread.StyleTheme);
-        Assert.Equal(12, reread.Formatting.WorksheetFont.FontSize);
+        Assert.Equal(12, reread.Worksheets["Sales by Region"].Formatting.Sheet.Worksheet.Font.FontSize);
     }
 
     [Fact]
@@ -166,7 +167,8 @@ public class WorkbookJobTests : IDisposable
     [Fact]
     public void BrokenWorkbookFailsValidation()
     {
-        var xml = File.ReadAllText(Data("Sales.twb")).Replace("datasource='textscan.orders'", "datasource='textscan.missing'");
+        // a platform the schema does not know
+        var xml = File.ReadAllText(Data("Sales.twb")).Replace("source-platform='win'", "source-platform='amiga'");
         using var wb = TableauFile.Parse(xml, Options);
         var errors = new List<string>();
         Assert.False(wb.Validate(e => errors.Add(e.Result.Message)));

@@ -1,0 +1,46 @@
+using System.Linq;
+using System.Xml.Linq;
+using Seldavex.PowerTools.Workbook.Physical;
+
+namespace Seldavex.PowerTools.Workbook.Tests;
+
+public class WorkbookRuleTests
+{
+    private static readonly TableauFileLoadOptions Options = new TableauFileLoadOptions { AllowUnknownProductVersions = true };
+
+    private static string SalesXml() => File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "TestData", "Sales.twb"));
+
+    [Fact]
+    public void FeatureFlaggedAttributeIsReadAndEveryVariantIsChanged()
+    {
+        var xml = SalesXml().Replace("caption='Targets'", "_.fcp.NewFlag.true...caption='Targets'");
+        using var wb = TableauFile.Parse(xml, Options);
+        var targets = wb.DataSources.FindByName("textscan.targets");
+        Assert.Equal("Targets", targets.Caption);
+
+        targets.Caption = "Goals";
+        var element = wb.XFile.Workbook.DataSources.Single().DataSource.Single(d => d.Name.ContainsValue("textscan.targets")).Untyped;
+        Assert.Equal("Goals", (string)element.Attribute("_.fcp.NewFlag.true...caption"));
+        Assert.Null(element.Attribute("caption"));
+    }
+
+    [Fact]
+    public void NewChildElementTakesItsSchemaPosition()
+    {
+        using var wb = TableauFile.Create();
+        wb.XFile.Workbook.Worksheets = new[] { new Physical.Workbook.WorksheetsLocalType() };
+        var names = wb.XFile.Workbook.Untyped.Elements().Select(e => e.Name.LocalName).ToList();
+        Assert.True(names.IndexOf("worksheets") < names.IndexOf("windows"));
+        Assert.True(names.IndexOf("datasources") < names.IndexOf("worksheets"));
+    }
+
+    [Fact]
+    public void ReferenceWithEscapedBracketRoundTripsAndBrokenOneIsInvalid()
+    {
+        var reference = new ColumnReferenceString("[a]]b].[Sales]");
+        Assert.Equal("a]b", reference.DataSourceName);
+        Assert.Equal("Sales", reference.ColumnName);
+        Assert.Equal("[a]]b].[Profit]", reference.ReplaceColumnName("Sales", "Profit").ToString());
+        Assert.False(new ColumnReferenceString("[Sales").IsValid);
+    }
+}

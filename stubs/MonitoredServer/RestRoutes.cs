@@ -168,7 +168,7 @@ namespace MonitoredServer
             {
                 Authorize(r);
                 var workbook = FindWorkbook(r);
-                foreach (var tag in (await r.BodyXmlAsync()).Descendants("tag").Select(x => (string)x.Attribute("label")))
+                foreach (var tag in (await r.BodyXmlAsync()).Descendants("tag").Select(x => ((string)x.Attribute("label")).Trim('"')))
                 {
                     if (!workbook.Tags.Contains(tag, StringComparer.OrdinalIgnoreCase)) workbook.Tags.Add(tag);
                 }

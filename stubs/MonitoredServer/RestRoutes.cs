@@ -284,7 +284,7 @@ namespace MonitoredServer
             {
                 Authorize(r);
                 var id = r.Id("scheduleId");
-                return PagedAsync(r, "extracts", Data.Tasks.Where(x => x.ScheduleId == id).Select(t => new XElement("extract", new XAttribute("id", t.Id), new XAttribute("priority", 50), new XAttribute("type", "RefreshExtract"),
+                return PagedAsync(r, "extracts", Data.Tasks.Where(x => x.ScheduleId == id).Select(t => new XElement("extract", new XAttribute("id", t.Id), new XAttribute("priority", 50), new XAttribute("type", "FullRefresh"),
                     t.WorkbookId != null ? new XElement("workbook", new XAttribute("id", t.WorkbookId)) : new XElement("datasource", new XAttribute("id", t.DataSourceId)))));
             });
             _host.Map("DELETE", Site + "/tasks/extractRefreshes/{taskId}", r => { Authorize(r); Remove(Data.Tasks, r.Id("taskId"), x => x.Id); return r.EmptyAsync(); });

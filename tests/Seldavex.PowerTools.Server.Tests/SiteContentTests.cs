@@ -1,0 +1,145 @@
+using MonitoredServer;
+using Seldavex.PowerTools.Server.Interfaces;
+using Seldavex.PowerTools.Server.Licensing;
+using Seldavex.PowerTools.Server.Rest.Interfaces;
+using static Seldavex.PowerTools.Server.Rest.Serialization.Schedules;
+
+namespace Seldavex.PowerTools.Server.Tests;
+
+[Collection("server")]
+public class SiteContentTests(ServerFixture server)
+{
+    private static readonly CancellationToken None = CancellationToken.None;
+
+    [Fact]
+    public async Task Data_sources_are_listed_downloaded_published_and_refreshed()
+    {
+        using var site = await server.SignInAsync();
+        var listed = await site.DataSources.ListAllPagesAsync(None);
+        var orders = listed.Data.Single(x => x.Name == "Orders");
+        var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".tds");
+        try
+        {
+            Assert.True((await site.DataSources.DownloadAsync(orders.Id, path, null, None)).Success);
+            Assert.Equal(server.Host.Data.DataSources.Single(x => x.Id == orders.Id).Content, File.ReadAllBytes(path));
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+
+        var published = await site.DataSources.PublishAsync(new MemoryStream(new byte[] { 1, 2, 3 }), new DataSourcePublishOptions { Name = "Returns", ProjectId = orders.Project.Id }, None);
+        var refreshed = await site.DataSources.RefreshExtractsAsync(orders.Id, None);
+
+        Assert.True(published.Success, published.Exception?.ToString());
+        Assert.Contains((await site.DataSources.ListAllPagesAsync(None)).Data, x => x.Name == "Returns");
+        Assert.True(refreshed.Success, refreshed.Exception?.ToString());
+        Assert.Equal(1, server.Host.Data.DataSources.Single(x => x.Id == orders.Id).RefreshCount);
+    }
+
+    [Fact]
+    public async Task Projects_are_created_listed_permitted_and_deleted()
+    {
+        using var site = await server.SignInAsync();
+
+        var created = await site.Projects.CreateAsync(null, "Archive", "Old content", null, None);
+        var group = (await site.Groups.ListAllPagesAsync(None)).Data.Single();
+        var grant = new Rest.Serialization.Permissions.GranteeType
+        {
+            Group = new Rest.Serialization.Permissions.GranteeType.GroupType { Id = group.Id },
+            Capabilities = new[] { new Rest.Serialization.Permissions.GranteeType.CapabilityType { Name = "Write", Mode = ModeType.Deny } },
+        };
+        var added = await site.Projects.AddPermissionsAsync(created.Data.Id, new IGrantee[] { grant }, None);
+        var permissions = await site.Projects.GetPermissionsAsync(created.Data.Id, None);
+        var listed = await site.Projects.ListAllPagesAsync(None);
+        var deleted = await site.Projects.DeleteAsync(created.Data.Id, None);
+
+        Assert.True(created.Success, created.Exception?.ToString());
+        Assert.True(added.Success, added.Exception?.ToString());
+        Assert.Equal(group.Id, Assert.Single(permissions.Data.Grantees).UserOrGroupId);
+        Assert.Contains(listed.Data, x => x.Name == "Archive");
+        Assert.True(deleted.Success);
+        Assert.DoesNotContain((await site.Projects.ListAllPagesAsync(None)).Data, x => x.Name == "Archive");
+    }
+
+    [Fact]
+    public async Task Users_are_created_listed_updated_and_deleted_and_groups_listed()
+    {
+        using var site = await server.SignInAsync();
+
+        var created = await site.Users.CreateAsync("analyst", SiteRole.Explorer, None);
+        var updated = await site.Users.UpdateAsync(created.Data.Id, new UserUpdateOptions { FullName = "An Analyst", SiteRole = SiteRole.Creator }, None);
+        var listed = await site.Users.ListAllPagesAsync(None);
+        var groups = await site.Groups.ListAllPagesAsync(None);
+        var deleted = await site.Users.DeleteAsync(created.Data.Id, None);
+
+        Assert.True(created.Success, created.Exception?.ToString());
+        Assert.Equal(SiteRole.Creator, updated.Data.SiteRole);
+        Assert.Equal(SiteRole.Creator, listed.Data.Single(x => x.Name == "analyst").SiteRole);
+        Assert.Equal("All Users", Assert.Single(groups.Data).Name);
+        Assert.True(deleted.Success);
+        Assert.DoesNotContain(server.Host.Data.Users, x => x.Name == "analyst");
+    }
+
+    [Fact]
+    public async Task A_schedule_is_created_listed_and_given_a_workbook_whose_refresh_is_listed()
+    {
+        using var site = await server.SignInAsync();
+        var schedule = new ScheduleType
+        {
+            Name = "Hourly refresh", Priority = 40, Type = ScheduleTypes.Extract, Frequency = ScheduleFrequencies.Hourly,
+            ExecutionOrder = ScheduleExecutionOrders.Serial, FrequencyDetails = new FrequencyDetailsType { Start = TimeSpan.FromHours(1) },
+        };
+        var workbook = server.Host.Data.Workbooks.First();
+
+        var created = await site.Schedules.CreateAsync(schedule, None);
+        var listed = await site.Schedules.ListAllPagesAsync(None);
+        var added = await site.Schedules.AddWorkbookToScheduleAsync(created.Data.Id, workbook.Id, None);
+        var refreshes = await site.Schedules.ListAllExtractRefreshPagesAsync(created.Data.Id, None);
+
+        Assert.True(created.Success, created.Exception?.ToString());
+        Assert.Contains(listed.Data, x => x.Name == "Hourly refresh" && x.Frequency == ScheduleFrequencies.Hourly);
+        Assert.True(added.Success, added.Exception?.ToString());
+        Assert.Equal(added.Data.Id, Assert.Single(refreshes.Data).Id);
+    }
+
+    [Fact]
+    public async Task A_subscription_is_created_and_listed()
+    {
+        using var site = await server.SignInAsync();
+        var options = new SubscriptionCreateOptions
+        {
+            Subject = "Daily sales", ContentType = "Workbook", ContentId = server.Host.Data.Workbooks.First().Id,
+            ScheduleId = server.Host.Data.Schedules.First().Id, UserId = site.CurrentUser.Id,
+        };
+
+        var created = await site.Subscriptions.CreateAsync(options, None);
+        var listed = await site.Subscriptions.ListPageForSiteAsync(None);
+
+        Assert.True(created.Success, created.Exception?.ToString());
+        Assert.Contains(listed.Data, x => x.Id == created.Data.Id && x.Subject == "Daily sales");
+    }
+
+    [Fact]
+    public async Task Content_migration_is_started()
+    {
+        using var site = await server.SignInAsync();
+
+        var result = await site.ContentMigration.InitiateContentMigrationAsync("", "target", "http://localhost", Guid.NewGuid().ToString(), "session", Array.Empty<Rest.Serialization.ContentMigration.ContentManifestEntries>(), None);
+
+        Assert.True(result.Success, result.Exception?.ToString());
+        Assert.Contains("target", server.Host.Data.Migrations.Last());
+    }
+
+    [Fact]
+    public async Task The_licence_is_refused()
+    {
+        using var site = await server.SignInAsync();
+        var product = new PowerToolsProductInfo(PowerToolsProduct.Server, "2023.1.0", new DateTime(2023, 3, 1, 0, 0, 0, DateTimeKind.Utc), LicenseState.LicensedServerMonitoring);
+
+        var license = await site.Licensing.GetPowerToolLicenseAsync(product, None);
+
+        Assert.True(license.Success, license.Exception?.ToString());
+        Assert.Equal(LicenseState.Unlicensed, license.Data.LicenseState);
+    }
+}

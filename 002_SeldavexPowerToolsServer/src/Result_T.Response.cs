@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Xml;
 using Seldavex.PowerTools.Server.Interfaces;
 
 #nullable disable
@@ -61,6 +63,16 @@ namespace Seldavex.PowerTools.Server
 
             try
             {
+                // Only an error document is read: the serializer cache keeps the root name of the
+                // first document per type, so other roots must not reach it.
+                using (var reader = XmlReader.Create(new StringReader(content), new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore }))
+                {
+                    if (reader.MoveToContent() != XmlNodeType.Element || reader.LocalName != "error")
+                    {
+                        return false;
+                    }
+                }
+
                 var parsed = content.FromXml<WgServer.Serialization.Error>();
                 if (parsed?.Code != null || parsed?.Message != null)
                 {

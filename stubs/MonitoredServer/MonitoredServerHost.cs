@@ -62,6 +62,10 @@ namespace MonitoredServer
                     {
                         await handler(request);
                     }
+                    catch (ResponseException ex) when (ex.Legacy)
+                    {
+                        await request.RawXmlAsync(ex.Status, new XElement("error", new XElement("code", ex.Code), new XElement("message", ex.Message)));
+                    }
                     catch (ResponseException ex)
                     {
                         await request.ErrorAsync(ex.Status, ex.Code, ex.Message);
@@ -83,11 +87,17 @@ namespace MonitoredServer
 
     internal sealed class ResponseException : Exception
     {
-        public ResponseException(int status, string code, string message) : base(message)
+        public ResponseException(int status, string code, string message, bool legacy = false) : base(message)
         {
             Status = status;
             Code = code;
+            Legacy = legacy;
         }
+
+        /// <summary>
+        /// The WgServer API answers errors as error/code/message elements, not in a tsResponse.
+        /// </summary>
+        public bool Legacy { get; }
 
         public int Status { get; }
 

@@ -14,8 +14,8 @@ namespace MonitoredServer
     internal sealed class WgRoutes
     {
         private const string SessionCookie = "workgroup_session_id";
-        private const string LoginPath = "/vizportal/api/clientxml/login";
-        private const string LogoutPath = "/vizportal/api/clientxml/logout";
+        private const string LoginPath = "/auth/login.xml";
+        private const string LogoutPath = "/auth/logout.xml";
         private readonly MonitoredServerHost _host;
         private readonly RSA _rsa = RSA.Create(2048);
         private readonly string _authenticityToken = Guid.NewGuid().ToString("N");
@@ -64,7 +64,7 @@ namespace MonitoredServer
             var id = SessionId(r);
             if (id == null || !Data.Sessions.TryGetValue(id, out var session))
             {
-                throw new ResponseException(401, "1", "Not signed in");
+                throw new ResponseException(401, "1", "Not signed in", legacy: true);
             }
 
             return session;
@@ -111,7 +111,7 @@ namespace MonitoredServer
             var form = await r.Http.Request.ReadFormAsync();
             if (form["authenticity_token"] != _authenticityToken)
             {
-                throw new ResponseException(403, "2", "Invalid authenticity token");
+                throw new ResponseException(403, "2", "Invalid authenticity token", legacy: true);
             }
 
             string password;
@@ -121,7 +121,7 @@ namespace MonitoredServer
             }
             catch (CryptographicException)
             {
-                throw new ResponseException(400, "3", "The password could not be decrypted");
+                throw new ResponseException(400, "3", "The password could not be decrypted", legacy: true);
             }
 
             var siteUrl = form["target_site"].ToString();
@@ -129,7 +129,7 @@ namespace MonitoredServer
             var user = Data.Users.FirstOrDefault(x => string.Equals(x.Name, form["username"].ToString(), StringComparison.OrdinalIgnoreCase) && x.Password == password);
             if (site == null || user == null)
             {
-                throw new ResponseException(401, "1", "Invalid username or password");
+                throw new ResponseException(401, "1", "Invalid username or password", legacy: true);
             }
 
             var sessionId = Guid.NewGuid().ToString("N");

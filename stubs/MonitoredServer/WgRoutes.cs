@@ -54,6 +54,7 @@ namespace MonitoredServer
                         new XElement("backgrounder", new XAttribute("worker", "localhost:8250"), new XAttribute("status", "Busy")),
                         new XElement("gateway", new XAttribute("worker", "localhost:80"), new XAttribute("status", "Active"))))));
             });
+            _host.Map("GET", "/vizportal/api/clientxml/workbooks", WorkbooksAsync);
             _host.Map("POST", "/vizportal/api/web/v1/{method}", WebApiAsync);
         }
 
@@ -85,7 +86,8 @@ namespace MonitoredServer
             return r.RawXmlAsync(200, new XElement("authinfo",
                 new XElement("api",
                     Api("LoginUrl", LoginPath), Api("LogoutUrl", LogoutPath),
-                    Api("ListSitesUrl", "/vizportal/api/clientxml/list/sites"), Api("SystemInfoUrl", "/admin/systeminfo.xml")),
+                    Api("ListSitesUrl", "/vizportal/api/clientxml/list/sites"), Api("SystemInfoUrl", "/admin/systeminfo.xml"),
+                    Api("WorkbooksUrl", "/vizportal/api/clientxml/workbooks")),
                 new XElement("exponent", Convert.ToHexString(parameters.Exponent)),
                 new XElement("modulus", Convert.ToHexString(parameters.Modulus)),
                 new XElement("authenticity_token", _authenticityToken),
@@ -138,6 +140,27 @@ namespace MonitoredServer
             r.Http.Response.Cookies.Append(SessionCookie, sessionId);
             r.Http.Response.Cookies.Append("XSRF-TOKEN", Guid.NewGuid().ToString("N"));
             await r.RawXmlAsync(200, new XElement("successful_login", UserXml(session)));
+        }
+
+        /// <summary>
+        /// The site's workbooks a page at a time (query page and page_size).
+        /// </summary>
+        private Task WorkbooksAsync(RequestContext r)
+        {
+            var session = Authorize(r);
+            var page = int.TryParse(r.Query("page"), out var number) ? number : 1;
+            var pageSize = int.TryParse(r.Query("page_size"), out var size) ? size : 100;
+            var workbooks = Data.Workbooks.Where(x => x.SiteId == session.SiteId).OrderBy(x => x.WgId).ToList();
+            return r.RawXmlAsync(200, new XElement("workbooks", new XAttribute("total_count", workbooks.Count), new XAttribute("page_size", pageSize), new XAttribute("page", page),
+                workbooks.Skip((page - 1) * pageSize).Take(pageSize).Select(w =>
+                {
+                    var project = Data.Projects.First(x => x.Id == w.ProjectId);
+                    return new XElement("workbook", new XElement("id", w.WgId), new XElement("workbook-luid", w.Id), new XElement("name", w.Name),
+                        new XElement("project", new XElement("id", project.WgId), new XElement("name", project.Name)),
+                        new XElement("repository-url", w.ContentUrl),
+                        new XElement("views", w.Views.Select(v => new XElement("view", new XElement("id", v.WgId), new XElement("name", v.Name),
+                            new XElement("repository-url", v.ContentUrl), new XElement("workbook-url", w.ContentUrl)))));
+                })));
         }
 
         private async Task WebApiAsync(RequestContext r)

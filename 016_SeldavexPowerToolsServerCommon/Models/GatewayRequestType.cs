@@ -3,7 +3,7 @@ namespace Seldavex.PowerTools.Server.Common.Models
     /// <summary>
     /// Kind of a request the monitored server's gateway handled; stored as a number (0 is stored as null).
     /// </summary>
-    public enum GatewayRequestType
+    public enum GatewayRequestType : byte
     {
         /// <summary>A request for a view (its loads are told apart by <see cref="ViewRequestType"/>).</summary>
         ViewRequest = 1,

@@ -4,7 +4,7 @@ namespace Seldavex.PowerTools.Server.Common.Models
     /// How the first load of a view compared with its baseline; stored as a number. A request not yet rated reads as
     /// <see cref="UnpopulatedWithView"/> (0), which list filters match together with unrated rows.
     /// </summary>
-    public enum InitialLoadRequestCategory
+    public enum InitialLoadRequestCategory : byte
     {
         UnpopulatedWithView = 0,
         Green = 1,

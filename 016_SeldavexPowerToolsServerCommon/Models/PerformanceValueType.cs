@@ -3,7 +3,7 @@ namespace Seldavex.PowerTools.Server.Common.Models
     /// <summary>
     /// What a performance reading measures; stored as a number and written by name in the agent's performance log.
     /// </summary>
-    public enum PerformanceValueType
+    public enum PerformanceValueType : byte
     {
         /// <summary>CPU use of the machine; its hardware index is the core number when it is per core.</summary>
         Cpu = 1,

@@ -29,7 +29,7 @@ namespace Seldavex.PowerTools.Server.Data.Archive
         /// <summary>
         /// Yields the row's column values as name and value pairs.
         /// </summary>
-        IEnumerable<(string, object)> GetRowData();
+        IEnumerable<(string ColumnName, object Value)> GetRowData();
     }
 }
 

@@ -36,4 +36,20 @@ public class SignInTests(ServerFixture server)
         Assert.Equal(System.Net.HttpStatusCode.Unauthorized, result.StatusCode);
         Assert.Equal("401001", Assert.IsType<SeldavexServerException>(result.Exception).Code);
     }
+
+    [Fact]
+    public async Task An_expired_session_is_signed_in_again_for_later_calls()
+    {
+        using var site = await server.SignInAsync();
+        server.Host.Data.Sessions.Clear();
+
+        var expired = await site.ListAllSitePagesAsync(None);
+        for (var i = 0; i < 50 && server.Host.Data.Sessions.IsEmpty; i++)
+        {
+            await Task.Delay(100);
+        }
+
+        Assert.Equal(System.Net.HttpStatusCode.Unauthorized, expired.StatusCode);
+        Assert.True((await site.ListAllSitePagesAsync(None)).Success);
+    }
 }

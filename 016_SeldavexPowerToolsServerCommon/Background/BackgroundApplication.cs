@@ -11,6 +11,8 @@ using Microsoft.Extensions.Logging;
 using Seldavex.PowerTools.Configuration;
 using Seldavex.PowerTools.Server.Common.CommandLine;
 using Seldavex.PowerTools.Server.Common.Diagnostics.Logging;
+using Seldavex.PowerTools.Server.Common.Messaging;
+using Seldavex.PowerTools.Server.Common.Messaging.Director;
 
 namespace Seldavex.PowerTools.Server.Common.Background
 {
@@ -18,7 +20,8 @@ namespace Seldavex.PowerTools.Server.Common.Background
     /// A process that runs background tasks until it is stopped, or runs one admin command.
     /// <see cref="RunAsync"/> reads the startup configuration, opens the bootstrap log in <c>&lt;log directory&gt;/&lt;LogSubDirectory&gt;</c>,
     /// builds the services (<see cref="ConfigureServices"/>) and starts the registered hosted services (such as the message bus); when the arguments name an admin command (or the process runs in admin mode)
-    /// it runs that command through <see cref="IAdminCommander"/> and ends. Otherwise it starts the tasks (<see cref="StartBackgroundTasksAsync"/>)
+    /// it runs that command through <see cref="IAdminCommander"/> and ends. Otherwise, when <see cref="StartupEnforceRunMode"/>, it asks the
+    /// central server for the system status and ends unless <see cref="EnforceRunModeAsync"/> says to continue; then it starts the tasks (<see cref="StartBackgroundTasksAsync"/>)
     /// and runs until cancelled: by Ctrl+C, by <see cref="CancelSource"/> (e.g. a shutdown message) or by <see cref="StopApplication"/>;
     /// then it waits for the tasks to end and stops the hosted services.
     /// </summary>
@@ -51,7 +54,7 @@ namespace Seldavex.PowerTools.Server.Common.Background
         protected abstract string LogSubDirectory { get; }
 
         /// <summary>
-        /// When true, the system status is checked (<c>EnforceRunModeAsync</c>) before the tasks start.
+        /// When true, the system status is checked (<see cref="EnforceRunModeAsync"/>) before the tasks start.
         /// </summary>
         protected virtual bool StartupEnforceRunMode { get; }
 
@@ -83,6 +86,40 @@ namespace Seldavex.PowerTools.Server.Common.Background
         protected abstract Task StartBackgroundTasksAsync(IAppendOnlyBackgroundTaskListBuilder tasks);
 
         public void StopApplication() => CancelSource.Cancel();
+
+        /// <summary>
+        /// Asks the central server for the system status; <see cref="PowerToolsServerStatusInfo.Unknown"/> without a message queue or an answer.
+        /// </summary>
+        protected virtual async Task<PowerToolsServerStatusInfo> GetSystemStatusAsync(CancellationToken cancel)
+        {
+            EnsureServicesInitialized();
+            var messageQueue = Services.GetService<IMessageQueueClient>();
+            if (messageQueue == null)
+            {
+                return PowerToolsServerStatusInfo.Unknown;
+            }
+            try
+            {
+                return await messageQueue.GetResponseAsync<PowerToolsServerStatusRequest, PowerToolsServerStatusInfo>(
+                        new PowerToolsServerStatusRequest(), SYSTEM_STATUS_RESPONSE_TIMEOUT, cancel).ConfigureAwait(false)
+                    ?? PowerToolsServerStatusInfo.Unknown;
+            }
+            catch (Exception ex) when (!cancel.IsCancellationRequested)
+            {
+                Log.LogWarning(ex, "The system status could not be read.");
+                return PowerToolsServerStatusInfo.Unknown;
+            }
+        }
+
+        /// <summary>
+        /// Continues when the central server is running in a working mode (master, worker or both); otherwise skips.
+        /// </summary>
+        protected virtual Task<BackgroundRunAction> EnforceRunModeAsync(PowerToolsServerStatusInfo serverStatusInfo)
+        {
+            var working = serverStatusInfo?.Status == PowerToolsServerStatus.Running
+                && serverStatusInfo.RunMode is PowerToolsServerRunMode.Master or PowerToolsServerRunMode.Worker or PowerToolsServerRunMode.Both;
+            return Task.FromResult(working ? BackgroundRunAction.Continue : BackgroundRunAction.SkipInvalidState);
+        }
 
         /// <summary>
         /// Builds the services once: the application's own registrations plus the startup configuration, the bootstrap log,
@@ -140,6 +177,16 @@ namespace Seldavex.PowerTools.Server.Common.Background
                 {
                     await commander.ExecuteAsync(args, CancelToken).ConfigureAwait(false);
                     return;
+                }
+
+                if (StartupEnforceRunMode)
+                {
+                    var status = await GetSystemStatusAsync(CancelToken).ConfigureAwait(false);
+                    if (await EnforceRunModeAsync(status).ConfigureAwait(false) != BackgroundRunAction.Continue)
+                    {
+                        Log.LogWarning("{title} starts no tasks: the system status is {status} in run mode {runMode}.", Title, status?.Status, status?.RunMode);
+                        return;
+                    }
                 }
 
                 var tasks = new BackgroundTaskListBuilder();

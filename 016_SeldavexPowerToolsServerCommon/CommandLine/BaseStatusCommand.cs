@@ -8,6 +8,8 @@ using System.Threading.Tasks;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Seldavex.PowerTools.Server.Common.Diagnostics;
+using Seldavex.PowerTools.Server.Common.Messaging;
+using Seldavex.PowerTools.Server.Common.Messaging.Director;
 using Seldavex.PowerTools.Server.Common.Service;
 
 namespace Seldavex.PowerTools.Server.Common.CommandLine
@@ -114,6 +116,76 @@ namespace Seldavex.PowerTools.Server.Common.CommandLine
                 catch (Exception ex) when (ex is HttpRequestException || (ex is TaskCanceledException && !cancel.IsCancellationRequested))
                 {
                     Output.WriteErrorLine($"Server URL {url} did not answer: {ex.Message}");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Checks that the message queue the settings name accepts a connection; false (after an error line) when it does not or the connection is turned off.
+        /// </summary>
+        protected async Task<bool> TestMessageQueueConnectionAsync(CancellationToken cancel)
+        {
+            var settings = Services.GetRequiredService<IRmtApplicationSettings>();
+            if (!settings.MessageQueue.Connect)
+            {
+                Output.WriteErrorLine("The message queue connection is turned off.");
+                return false;
+            }
+            var tester = Services.GetService<IMessageQueueConnectionTester>() ?? new MessageQueueConnectionTester(FileSystem, LoggerFactory);
+            if (!await tester.TestConnectionAsync(settings.MessageQueue, cancel).ConfigureAwait(false))
+            {
+                Output.WriteErrorLine("Could not connect to the message queue.");
+                return false;
+            }
+            Output.WriteLine("Connected to the message queue.");
+            return true;
+        }
+
+        /// <summary>
+        /// Asks the central server for the system status, writes it and hands the environments to <see cref="HandleEnvironmentStatusResult"/>.
+        /// </summary>
+        protected async Task TestPowerToolsSystemStatus(CancellationToken cancel)
+        {
+            PowerToolsServerStatusInfo status;
+            try
+            {
+                status = await Services.GetRequiredService<IMessageQueueClient>()
+                    .GetResponseAsync<PowerToolsServerStatusRequest, PowerToolsServerStatusInfo>(new PowerToolsServerStatusRequest(), SYSTEM_STATUS_RESPONSE_TIMEOUT, cancel)
+                    .ConfigureAwait(false);
+            }
+            catch (Exception ex) when (!cancel.IsCancellationRequested)
+            {
+                Output.WriteErrorLine("The RMT Server did not answer the status request.", ex);
+                return;
+            }
+            status ??= PowerToolsServerStatusInfo.Unknown;
+            var line = $"RMT Server status: {status.Status}, run mode: {status.RunMode}";
+            if (status.Status == PowerToolsServerStatus.Running)
+            {
+                Output.WriteLine(line);
+            }
+            else
+            {
+                Output.WriteErrorLine(line);
+            }
+            HandleEnvironmentStatusResult(status.Environments);
+        }
+
+        /// <summary>
+        /// Writes the status of each environment.
+        /// </summary>
+        protected virtual void HandleEnvironmentStatusResult(IEnumerable<PowerToolsServerEnvironmentStatusInfo> collection)
+        {
+            foreach (var environment in collection ?? Enumerable.Empty<PowerToolsServerEnvironmentStatusInfo>())
+            {
+                var line = $"Environment of agents {string.Join(", ", environment.AgentKeys ?? new List<Guid>())}: {environment.Status}";
+                if (environment.Status == PowerToolsServerEnvironmentStatus.Error)
+                {
+                    Output.WriteErrorLine(line);
+                }
+                else
+                {
+                    Output.WriteLine(line);
                 }
             }
         }

@@ -59,9 +59,11 @@ public class BackgroundApplicationTests : IDisposable
         public Task Heartbeat;
         public Task Waiter;
         public StringWriter CommandOutput;
+        public bool EnforceRunMode;
 
         protected override string Title => "Test application";
         protected override string LogSubDirectory => "background";
+        protected override bool StartupEnforceRunMode => EnforceRunMode;
 
         protected override void ConfigureServices(IServiceCollection services, IBootstrapLog bootstrapLog)
         {
@@ -117,5 +119,16 @@ public class BackgroundApplicationTests : IDisposable
 
         Assert.Equal("Hello admin", app.CommandOutput.ToString().Trim());
         Assert.Null(app.Heartbeat);
+    }
+
+    [Fact]
+    public async Task StartsNoTasksWithoutARunningSystemStatus()
+    {
+        var app = new TestApplication { EnforceRunMode = true };
+
+        await app.RunAsync(new[] { "--RootDirectory=" + _root }).WaitAsync(TimeSpan.FromSeconds(30));
+
+        Assert.Null(app.Heartbeat);
+        Assert.True(app.Bus.Stopped);
     }
 }

@@ -46,6 +46,9 @@ namespace Seldavex.PowerTools.Server.Common.Background
         /// </summary>
         protected virtual bool StartupRetryOnUnavailableDatabase { get; } = true;
 
+        /// <summary>
+        /// The console window title (on Windows) and the name in the logs.
+        /// </summary>
         protected abstract string Title { get; }
 
         /// <summary>
@@ -156,6 +159,10 @@ namespace Seldavex.PowerTools.Server.Common.Background
             StartupConfig = new PowerToolsStartupConfiguration(args);
             BootstrapLog = new BootstrapLog(Path.Combine(StartupConfig.LogDirectory, LogSubDirectory));
             BootstrapLog.LogInformation("Starting {title} (process {processId}).", Title, Environment.ProcessId);
+            if (OperatingSystem.IsWindows() && !Console.IsOutputRedirected)
+            {
+                Console.Title = Title;
+            }
 
             ConsoleCancelEventHandler onCancelKey = (_, e) =>
             {

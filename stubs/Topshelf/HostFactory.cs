@@ -40,7 +40,8 @@ namespace Topshelf
                     case "stop":
                         return RunServiceControl(config, "stop", $"\"{config.ServiceName}\"");
                     default:
-                        return RunInConsole(config);
+                        // Started by the service control manager: no console, run as a Windows service.
+                        return OperatingSystem.IsWindows() && !Environment.UserInteractive ? RunAsService(config) : RunInConsole(config);
                 }
             }
             catch (Exception ex)
@@ -62,6 +63,14 @@ namespace Topshelf
                 ERROR_SERVICE_DOES_NOT_EXIST => TopshelfExitCode.ServiceNotInstalled,
                 _ => TopshelfExitCode.AbnormalExit,
             };
+        }
+
+        private static TopshelfExitCode RunAsService(HostConfigurator config)
+        {
+            var service = config.Factory(new HostSettings(config.ServiceName, config.DisplayName, config.Description));
+            using var serviceBase = new HostedServiceBase(config, service);
+            System.ServiceProcess.ServiceBase.Run(serviceBase);
+            return serviceBase.ExitCode == 0 ? TopshelfExitCode.Ok : TopshelfExitCode.AbnormalExit;
         }
 
         /// <summary>

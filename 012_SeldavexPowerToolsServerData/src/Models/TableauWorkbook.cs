@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Microsoft.EntityFrameworkCore;
 using Seldavex.PowerTools.Data;
-using Seldavex.PowerTools.Guard;
 using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Data.DataAnnotations;
 
@@ -16,7 +15,7 @@ namespace Seldavex.PowerTools.Server.Data.Models
     /// Copy of a server workbook. Its Site must be loaded before reading, but Container may be
     /// null.
     /// </summary>
-    public class TableauWorkbook : Identifiable<long>, ITableauWorkbook, IInvalidatableArchivedModel, IOwnedByTableauUser
+    public class TableauWorkbook : Identifiable<long>, ITableauWorkbook, ITableauContainerContent, IInvalidatableArchivedModel, IOwnedByTableauUser
     {
         private TableauSite _site;
         private DateTime? _createdTimestampUtc;

@@ -16,13 +16,10 @@ using Seldavex.PowerTools.Server.Common;
 using Seldavex.PowerTools.Server.Common.Diagnostics;
 using Seldavex.PowerTools.Server.Common.Diagnostics.MetricAttributes;
 using Seldavex.PowerTools.Server.Common.Models;
-using Seldavex.PowerTools.Server.Common.Models.Tabadmin;
 using Seldavex.PowerTools.Server.Data.Models;
-using Seldavex.PowerTools.Server.Data.Models.Navigation;
 using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
 using Seldavex.PowerTools.Server.Data.Queries;
 using static Seldavex.PowerTools.Server.Data.Queries.TableauJobIdToLuidLookupQuery;
-using static Seldavex.PowerTools.Server.Data.Queries.UpsertQueryResult;
 
 namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
 {

@@ -2,63 +2,52 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Seldavex.PowerTools.Server.Common.Models;
 
 namespace Seldavex.PowerTools.Server.Common
 {
     /// <summary>
-    /// One tick per tick timestamp of the chart range: the tick given for that time, or the
-    /// default value where none is given.
+    /// Puts values on the ticks of a chart range; ticks without a value get the default value.
     /// </summary>
-    public class TimeSeriesTickCollection : ITimeSeriesTickCollection
+    public sealed class TimeSeriesTickCollection : ITimeSeriesTickCollection
     {
         private readonly IReadOnlyList<TimeSeriesTick> _ticks;
 
+        /// <param name="ticks">Values by time; a value whose time is not a tick of the range is dropped.</param>
         public TimeSeriesTickCollection(ChartDateRange chartRange, IEnumerable<TimeSeriesTick> ticks, decimal? defaultValue = null)
         {
             ChartRange = chartRange ?? throw new ArgumentNullException(nameof(chartRange));
-            var byTime = new Dictionary<DateTime, TimeSeriesTick>();
+            var valuesByTime = new Dictionary<DateTime, decimal?>();
             foreach (var tick in ticks ?? Enumerable.Empty<TimeSeriesTick>())
             {
-                byTime[tick.Time] = tick;
+                valuesByTime[tick.Time] = tick.Value;
             }
-
             _ticks = chartRange.TickTimestamps()
-                .Select(time => byTime.TryGetValue(time, out var tick) ? tick : new TimeSeriesTick(time, defaultValue))
+                .Select(time => new TimeSeriesTick(time, valuesByTime.TryGetValue(time, out var value) ? value : defaultValue))
                 .ToList();
         }
 
         public ChartDateRange ChartRange { get; }
 
-        public int Count => _ticks.Count;
-
-        public TimeSeriesTick this[int index] => _ticks[index];
-
         /// <summary>
-        /// Fits spans to the chart ticks: a tick takes the aggregate of the values of all spans
-        /// whose time range holds the tick timestamp.
+        /// Each tick gets the aggregate of the values of the spans that contain it, or the default value when none does.
         /// </summary>
         public static TimeSeriesTickCollection FromTickSpans(ChartDateRange chartRange, IEnumerable<TimeSeriesTickSpan> spans,
             Func<IEnumerable<decimal>, decimal> aggregate, decimal? defaultValue = null)
         {
-            var spanList = spans.Where(x => x.Value.HasValue).ToList();
+            var spanList = spans.Where(s => s.Value.HasValue).ToList();
             var ticks = chartRange.TickTimestamps()
-                .Select(time => new
-                {
-                    Time = time,
-                    Values = spanList.Where(x => x.TimeRange.Contains(time)).Select(x => x.Value.Value).ToList()
-                })
-                .Where(x => x.Values.Count > 0)
-                .Select(x => new TimeSeriesTick(x.Time, aggregate(x.Values)));
+                .Select(time => (time, values: spanList.Where(s => s.TimeRange.Contains(time)).Select(s => s.Value.Value).ToList()))
+                .Where(x => x.values.Count > 0)
+                .Select(x => new TimeSeriesTick(x.time, aggregate(x.values)));
             return new TimeSeriesTickCollection(chartRange, ticks, defaultValue);
         }
 
         /// <summary>
-        /// The aggregate of the ticks that have a value, or null when none has.
+        /// The aggregate of the ticks that have a value; null when none has.
         /// </summary>
         public static decimal? GetAggregateValue(IEnumerable<TimeSeriesTick> ticks, Func<IEnumerable<decimal>, decimal> aggregate)
         {
-            var values = (ticks ?? Enumerable.Empty<TimeSeriesTick>()).Where(x => x.Value.HasValue).Select(x => x.Value.Value).ToList();
+            var values = ticks.Where(t => t.Value.HasValue).Select(t => t.Value.Value).ToList();
             return values.Count == 0 ? null : aggregate(values);
         }
 

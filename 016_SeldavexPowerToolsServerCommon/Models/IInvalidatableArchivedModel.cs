@@ -3,7 +3,7 @@ using System;
 namespace Seldavex.PowerTools.Server.Common.Models
 {
     /// <summary>
-    /// A model whose archived copy becomes stale when the row changes after archiving.
+    /// A stored row whose archived copies are out of date from the given time.
     /// </summary>
     public interface IInvalidatableArchivedModel
     {

@@ -3,9 +3,9 @@ using System;
 namespace Seldavex.PowerTools.Server.Common
 {
     /// <summary>
-    /// A value that holds over a span of time (both ends included).
+    /// A value that holds over a time range, for every chart point the range contains.
     /// </summary>
-    public class TimeSeriesTickSpan
+    public sealed class TimeSeriesTickSpan
     {
         public TimeSeriesTickSpan(DateTime start, DateTime end, decimal? value)
         {

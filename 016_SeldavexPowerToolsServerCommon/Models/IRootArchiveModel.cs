@@ -3,7 +3,7 @@ using System;
 namespace Seldavex.PowerTools.Server.Common.Models
 {
     /// <summary>
-    /// A model selected for archiving by its own rows, stamped once archived.
+    /// A stored row that is archived on its own, recording when.
     /// </summary>
     public interface IRootArchiveModel
     {

@@ -1,7 +1,7 @@
 namespace Seldavex.PowerTools.Server.Common.Models
 {
     /// <summary>
-    /// Kind of content of the monitored server.
+    /// A kind of content on the monitored server.
     /// </summary>
     public enum TableauContentType
     {

@@ -1,12 +1,11 @@
 namespace Seldavex.PowerTools.Server.Common.Models
 {
     /// <summary>
-    /// Kind of view request; stored as a byte (012 "gatewayrequest"."ViewRequestType"). Ordered: chart
-    /// queries take "Load and above".
+    /// Kind of a request for a view; stored as a number (0 is stored as null) and compared by order: queries for
+    /// <see cref="Load"/> and above take initial loads too.
     /// </summary>
     public enum ViewRequestType : byte
     {
-        None = 0,
         Load = 1,
         InitialLoad = 2,
     }

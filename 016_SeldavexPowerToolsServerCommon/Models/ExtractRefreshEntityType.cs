@@ -1,11 +1,11 @@
 namespace Seldavex.PowerTools.Server.Common.Models
 {
     /// <summary>
-    /// The kind of content an extract refresh refreshes; stored as an int (012 "extractrefresh"."TableauEntityType").
+    /// What an extract refresh job refreshes; stored as a number.
     /// </summary>
     public enum ExtractRefreshEntityType
     {
-        Workbook = 0,
         Datasource = 1,
+        Workbook = 2,
     }
 }

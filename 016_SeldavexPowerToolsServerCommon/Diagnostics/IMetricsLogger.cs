@@ -1,5 +1,6 @@
 using System;
 using Seldavex.PowerTools.Server.Common.Diagnostics.MetricAttributes;
+using Seldavex.PowerTools.Server.Common.LogMonitoring;
 using Seldavex.PowerTools.Server.Common.Models;
 
 namespace Seldavex.PowerTools.Server.Common.Diagnostics
@@ -19,6 +20,16 @@ namespace Seldavex.PowerTools.Server.Common.Diagnostics
         void IncrementTotalVizQLSessionRowsInserted(VizQLSessionType sessionType, int count);
 
         void IncrementTotalVizQLLogParserLockSessionMisses();
+
+        /// <summary>
+        /// A pass over one log file begins.
+        /// </summary>
+        void RecordLogPollerStarted(LogGenerator generator, string fileName);
+
+        /// <summary>
+        /// A pass over a log file ended: how long it took, how much of that went to routing the messages, and what it read.
+        /// </summary>
+        void RecordLogPollerCompleted(LogGenerator generator, TimeSpan totalTime, TimeSpan routingTime, ulong totalBytesRead, ulong totalLinesRead);
 
         /// <summary>
         /// Names the current unit of work as one poll of the given performance collector.

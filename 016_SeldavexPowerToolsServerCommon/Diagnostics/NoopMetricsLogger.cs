@@ -1,5 +1,6 @@
 using System;
 using Seldavex.PowerTools.Server.Common.Diagnostics.MetricAttributes;
+using Seldavex.PowerTools.Server.Common.LogMonitoring;
 using Seldavex.PowerTools.Server.Common.Models;
 
 namespace Seldavex.PowerTools.Server.Common.Diagnostics
@@ -20,6 +21,10 @@ namespace Seldavex.PowerTools.Server.Common.Diagnostics
         public void IncrementTotalVizQLSessionRowsInserted(VizQLSessionType sessionType, int count) { }
 
         public void IncrementTotalVizQLLogParserLockSessionMisses() { }
+
+        public void RecordLogPollerStarted(LogGenerator generator, string fileName) { }
+
+        public void RecordLogPollerCompleted(LogGenerator generator, TimeSpan totalTime, TimeSpan routingTime, ulong totalBytesRead, ulong totalLinesRead) { }
 
         public void StartPollingTransaction(ProcessorTypeValue processorType) { }
 

@@ -6,6 +6,7 @@ using System.Security.Authentication;
 using MassTransit;
 using Microsoft.Extensions.Logging;
 using Seldavex.PowerTools.Configuration;
+using Seldavex.PowerTools.Server.Common.LogMonitoring;
 using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Common.Serialization;
 
@@ -79,6 +80,7 @@ namespace Seldavex.PowerTools.Server.Common.Messaging
             configurator.ConfigureJsonSerializerOptions(options =>
             {
                 options.Converters.Add(new InterfaceJsonConverter<INetworkAdapterInfo, NetworkAdapterInfo>());
+                options.Converters.Add(new InterfaceJsonConverter<ILogSource, LogSource>());
                 return options;
             });
         }

@@ -1,13 +1,19 @@
 using System;
 using System.Collections.Generic;
+using System.Text.Json.Serialization;
 using Seldavex.PowerTools.Server.Common.LogMonitoring;
 using Seldavex.PowerTools.Server.Common.Models;
 
 namespace Seldavex.PowerTools.Server.Common.Messaging.ServerMonitoring
 {
     /// <summary>
-    /// An entry of a backgrounder log about a job.
+    /// An entry of a backgrounder log about a job. Batches carry entries of every kind, so each is sent with its kind.
     /// </summary>
+    [JsonPolymorphic]
+    [JsonDerivedType(typeof(BackgroundJobStartLogMessage), nameof(BackgroundJobStartLogMessage))]
+    [JsonDerivedType(typeof(ExtractRefreshJobStartLogMessage), nameof(ExtractRefreshJobStartLogMessage))]
+    [JsonDerivedType(typeof(BackgroundJobStatusLogMessage), nameof(BackgroundJobStatusLogMessage))]
+    [JsonDerivedType(typeof(BackgroundJobFinishLogMessage), nameof(BackgroundJobFinishLogMessage))]
     public abstract class BackgroundJobLogMessage : LogMessage
     {
         protected BackgroundJobLogMessage()

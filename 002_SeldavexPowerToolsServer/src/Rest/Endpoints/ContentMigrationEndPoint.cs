@@ -33,7 +33,7 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
             string destinationServerUrl,
             string destinationSiteLuid,
             string sessionToken,
-            ContentMigration.ContentManifestEntries[] manifestEntries,
+            Rest.Serialization.ContentMigration.ContentManifestEntries[] manifestEntries,
             CancellationToken cancel)
         {
             #region Check required feature is supported on the server
@@ -50,9 +50,9 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
 
             #endregion
 
-            var body = new ContentMigration.InitiateContentMigrationRequest()
+            var body = new Rest.Serialization.ContentMigration.InitiateContentMigrationRequest()
             {
-                Manifest = new ContentMigration.ContentMigrationManifest()
+                Manifest = new Rest.Serialization.ContentMigration.ContentMigrationManifest()
                 {
                     SourceSiteUrlNamespace = sourceSiteUrlNamespace,
                     DestinationSiteUrlNamespace = destinationSiteUrlNamespace,

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using Seldavex.PowerTools.Server.Extensions;
 using Seldavex.PowerTools.Server.Features; 
 using Seldavex.PowerTools.Server.Interfaces;
-using Seldavex.PowerTools.Server.Interfaces.REST;
 using Seldavex.PowerTools.Server.Rest.Interfaces;
 using Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints;
 using Seldavex.PowerTools.Server.Rest.SortingFiltering;
@@ -40,9 +39,9 @@ internal class ProjectsEndpoint : RestApiSiteEndpoint, IProjectsEndpoint
 		if (publishSamples && !VerifyFeature<ProjectFeatures, IProject>(x => x.Projects, ProjectFeatures.PublishSamples, out failure))
 			return failure;
 
-		CreateRequest _fr = new CreateRequest
+		Projects.CreateRequest _fr = new Projects.CreateRequest
 		{
-			Project = new CreateRequest.ProjectType
+			Project = new Projects.CreateRequest.ProjectType
 			{
 				ParentProjectId = parentProjectId ?? Guid.Empty,
 				Name = name,

@@ -16,6 +16,7 @@ namespace Seldavex.PowerTools.Server.Common.LogMonitoring.VizQL
     [JsonDerivedType(typeof(DataServerSessionCreatedEntry), nameof(DataServerSessionCreatedEntry))]
     [JsonDerivedType(typeof(BeginUpdateSheetEntry), nameof(BeginUpdateSheetEntry))]
     [JsonDerivedType(typeof(BeginVqlServerHelpersEntry), nameof(BeginVqlServerHelpersEntry))]
+    [JsonDerivedType(typeof(ViewPreCommandEntry), nameof(ViewPreCommandEntry))]
     public abstract class BaseVizQLEntry : LogMessage
     {
         protected BaseVizQLEntry()

@@ -6,7 +6,6 @@ using System.Security.Authentication;
 using MassTransit;
 using Microsoft.Extensions.Logging;
 using Seldavex.PowerTools.Configuration;
-using Seldavex.PowerTools.Server.Common.LogMonitoring;
 using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Common.Serialization;
 
@@ -80,7 +79,6 @@ namespace Seldavex.PowerTools.Server.Common.Messaging
             configurator.ConfigureJsonSerializerOptions(options =>
             {
                 options.Converters.Add(new InterfaceJsonConverter<INetworkAdapterInfo, NetworkAdapterInfo>());
-                options.Converters.Add(new InterfaceJsonConverter<ILogSource, LogSource>());
                 return options;
             });
         }

@@ -6,6 +6,8 @@ using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
 using Seldavex.PowerTools.Configuration;
 using Seldavex.PowerTools.Security.Cryptography;
+using Seldavex.PowerTools.Server.Common.LogMonitoring;
+using Seldavex.PowerTools.Server.Common.LogMonitoring.VizQL;
 using Seldavex.PowerTools.Server.Common.Messaging;
 using Seldavex.PowerTools.Server.Configuration;
 
@@ -90,6 +92,22 @@ public class MessagingTests
 
         await consumer.Processor.Received.Task.WaitAsync(WAIT);
         Assert.Equal(agentKey.ToString(), consumer.Processor.AgentKey);
+        await StopAsync(consumer.Node, agent);
+    }
+
+    [Fact]
+    public async Task LogBatchKeepsEntryKindsAndSourcesOnTheWire()
+    {
+        var consumer = await StartAsync<VizQLBatchConsumer, VizQLBatchConsumerDefinition, BaseVizQLEntryBatch, VizQLBatchProcessor>(new VizQLBatchProcessor());
+        var agent = await StartAsync();
+        var entry = new LockSessionEntry(Guid.NewGuid(), new LogSource(LogGenerator.VizqlServer, "/logs/vizqlserver_1.txt", 1)) { TableauVizQLSessionId = _run };
+        entry.ParseAndSetContentUrls("/t/sales/Forecast/Overview");
+
+        await agent.Client.PublishManyAsync(new[] { new BaseVizQLEntryBatch(entry.AgentKey, new BaseVizQLEntry[] { entry }) });
+
+        var received = Assert.IsType<LockSessionEntry>(Assert.Single((await consumer.Processor.Received.Task.WaitAsync(WAIT)).Messages));
+        Assert.Equal(("sales", "Forecast", _run), (received.SiteContentUrl, received.WorkbookContentUrl, received.TableauVizQLSessionId));
+        Assert.Equal((LogGenerator.VizQLServer, "/logs/vizqlserver_1.txt", (uint?)1), (received.Source.Generator, received.Source.FileName, received.Source.TableauProcessIndex));
         await StopAsync(consumer.Node, agent);
     }
 
@@ -203,6 +221,27 @@ public class EchoProcessor : SingleMessageProcessor<EchoRequest>
         context.SetResponse(new EchoResponse { Text = message.Text + "!" });
         return Task.CompletedTask;
     }
+}
+
+public class VizQLBatchProcessor : ISingleMessageProcessor<BaseVizQLEntryBatch>
+{
+    public TaskCompletionSource<BaseVizQLEntryBatch> Received { get; } = new(TaskCreationOptions.RunContinuationsAsynchronously);
+
+    public Task ProcessAsync(BaseVizQLEntryBatch message, IMessageProcessingContext<BaseVizQLEntryBatch> context, CancellationToken cancel)
+    {
+        Received.TrySetResult(message);
+        return Task.CompletedTask;
+    }
+}
+
+public class VizQLBatchConsumer : MessageConsumer<VizQLBatchProcessor, BaseVizQLEntryBatch>
+{
+    public VizQLBatchConsumer(IServiceProvider serviceProvider) : base(serviceProvider) { }
+}
+
+public class VizQLBatchConsumerDefinition : MessageConsumerDefinition<VizQLBatchConsumer, BaseVizQLEntryBatch>
+{
+    public VizQLBatchConsumerDefinition(IServiceProvider serviceProvider) : base(serviceProvider, RmtBatchOptions.Single) { }
 }
 
 public class PingConsumer : MessageConsumer<PingProcessor, PingMessage>

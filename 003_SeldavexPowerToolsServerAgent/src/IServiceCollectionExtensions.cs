@@ -128,6 +128,7 @@ namespace Seldavex.PowerTools.Server.Agent
                     .AddSingleton<ITableauConfigReader, WorkgroupYamlConfigReader>()
                     .AddSingleton<ITableauServerEnvironmentVariables, TableauServerEnvironmentVariables>()
                     .AddSingleton<IFileHistorySerializerFactory, FileHistorySerializerFactory>()
+                    .AddSingleton<ITableauServerUrlParser, TableauServerUrlParser>()
                     .AddSingleton<ITableauServerLogEnvironmentFactory, TableauServerLogEnvironmentFactory>()
                     .AddSingleton<ITableauAgentEnvironmentBuilder, TableauAgentEnvironmentBuilder>()
                     .AddSingleton<ITableauAgentEnvironment>(

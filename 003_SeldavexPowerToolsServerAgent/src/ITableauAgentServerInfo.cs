@@ -32,7 +32,7 @@ namespace Seldavex.PowerTools.Server.Agent
         /// <summary>
         /// Gets the process definitions for processes that the agent should monitor
         /// </summary>
-        TableauProcessDefinitionCollection DefinedProcesses { get; }
+        SeldavexProcessDefinitionCollection DefinedProcesses { get; }
 
 
         /// <summary>

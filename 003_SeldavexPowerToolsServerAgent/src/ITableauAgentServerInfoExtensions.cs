@@ -15,7 +15,7 @@ namespace Seldavex.PowerTools.Server.Agent
         /// </summary>
         public static TableauProductVersion GetCurrentVersionOrLatest(this ITableauAgentServerInfo? info)
             => info is null
-               ? TableauProductVersionHelper.Latest
+               ? SeldavexProductVersionHelper.Latest
                : info.Version
             ;
 

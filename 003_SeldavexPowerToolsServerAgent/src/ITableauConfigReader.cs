@@ -12,7 +12,7 @@ namespace Seldavex.PowerTools.Server.Agent
     public interface ITableauConfigReader
     {
         /// <summary>Reads Tableau's configuration files to get the list of processes known to tableau</summary>
-        TableauProcessDefinitionCollection ReadDefinedProcesses(ITableauAgentServerInfo serverInfo);
+        SeldavexProcessDefinitionCollection ReadDefinedProcesses(ITableauAgentServerInfo serverInfo);
 
         /// <summary>Reads Tableau's configuration files to get the current product version of the machine.</summary>
         TableauProductVersion ReadVersion(string systemConfigDir);

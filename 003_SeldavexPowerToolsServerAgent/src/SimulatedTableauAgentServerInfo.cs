@@ -45,7 +45,7 @@ namespace Seldavex.PowerTools.Server.Agent
         /// <summary>
         /// Gets collection of Tableau processes that are defined to be run as part of Tableau Server.
         /// </summary>
-        public Processes.TableauProcessDefinitionCollection DefinedProcesses { get; }
+        public Processes.SeldavexProcessDefinitionCollection DefinedProcesses { get; }
 
         /// <summary>
         /// Gets Ids representing Standalone Gateways.
@@ -136,7 +136,7 @@ namespace Seldavex.PowerTools.Server.Agent
             Guard.AgainstNull(configReader, nameof(configReader));
 
             // With no version given, the simulation uses the latest known product version.
-            this.Version = version ?? TableauProductVersionHelper.Latest;
+            this.Version = version ?? SeldavexProductVersionHelper.Latest;
             // The simulation treats the log archive as both data and logs directory, so every path
             // below is derived from the archive.
             this.DataDirectory = this.LogsDirectory = logArchiveDir;

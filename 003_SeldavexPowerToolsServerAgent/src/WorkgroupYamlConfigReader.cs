@@ -21,7 +21,7 @@ namespace Seldavex.PowerTools.Server.Agent
     /// time zone, sign-in settings and standalone gateway ids. Every public read returns an empty
     /// or default result when the file is missing or empty.
     /// </summary>
-    public sealed class WorkgroupYamlConfigReader : ISeldavexConfigReader
+    public sealed class WorkgroupYamlConfigReader : ITableauConfigReader
     {
         private readonly ILogger _logger;
         private readonly Deserializer _yamlDeserializer;
@@ -39,53 +39,53 @@ namespace Seldavex.PowerTools.Server.Agent
         /// Services counted through a "worker&lt;N&gt;.&lt;name&gt;.procs" key, one definition per
         /// instance numbered from 0.
         /// </summary>
-        private static readonly SeldavexProcessType[] PROCS_SERVICES =
+        private static readonly TableauProcessType[] PROCS_SERVICES =
         {
-            SeldavexProcessType.CacheServer,
-            SeldavexProcessType.ApplicationServer,
-            SeldavexProcessType.DataServer,
-            SeldavexProcessType.VizqlServer,
-            SeldavexProcessType.Backgrounder,
-            SeldavexProcessType.Hyper,
-            SeldavexProcessType.VizDataService,
-            SeldavexProcessType.Interactive,
-            SeldavexProcessType.NonInteractive,
-            SeldavexProcessType.TdsService,
-            SeldavexProcessType.CollectionsService,
-            SeldavexProcessType.MetricsService,
-            SeldavexProcessType.StatsService,
-            SeldavexProcessType.FlowProcessor,
-            SeldavexProcessType.TdsNativeService,
-            SeldavexProcessType.AuthnService,
-            SeldavexProcessType.ActivationService,
-            SeldavexProcessType.SiteImportExport,
-            SeldavexProcessType.DatabaseMaintenance,
-            SeldavexProcessType.ClientFileService,
-            SeldavexProcessType.NlpService,
-            SeldavexProcessType.DataSourcePropertiesService,
-            SeldavexProcessType.AskDataService,
-            SeldavexProcessType.MetadataService,
-            SeldavexProcessType.ContentsService,
-            SeldavexProcessType.ResourceManager,
-            SeldavexProcessType.PublishingService,
-            SeldavexProcessType.UnifiedConsumerService,
+            TableauProcessType.CacheServer,
+            TableauProcessType.ApplicationServer,
+            TableauProcessType.DataServer,
+            TableauProcessType.VizqlServer,
+            TableauProcessType.Backgrounder,
+            TableauProcessType.Hyper,
+            TableauProcessType.VizDataService,
+            TableauProcessType.Interactive,
+            TableauProcessType.NonInteractive,
+            TableauProcessType.TdsService,
+            TableauProcessType.CollectionsService,
+            TableauProcessType.MetricsService,
+            TableauProcessType.StatsService,
+            TableauProcessType.FlowProcessor,
+            TableauProcessType.TdsNativeService,
+            TableauProcessType.AuthnService,
+            TableauProcessType.ActivationService,
+            TableauProcessType.SiteImportExport,
+            TableauProcessType.DatabaseMaintenance,
+            TableauProcessType.ClientFileService,
+            TableauProcessType.NlpService,
+            TableauProcessType.DataSourcePropertiesService,
+            TableauProcessType.AskDataService,
+            TableauProcessType.MetadataService,
+            TableauProcessType.ContentsService,
+            TableauProcessType.ResourceManager,
+            TableauProcessType.PublishingService,
+            TableauProcessType.UnifiedConsumerService,
         };
 
         /// <summary>
         /// Services counted through a "worker&lt;N&gt;.&lt;name&gt;.enabled" key, giving a single
         /// definition with instance 0 when the value is true.
         /// </summary>
-        private static readonly SeldavexProcessType[] ENABLED_SERVICES =
+        private static readonly TableauProcessType[] ENABLED_SERVICES =
         {
-            SeldavexProcessType.ElasticServer,
-            SeldavexProcessType.MessageBus,
-            SeldavexProcessType.ContentExploration,
-            SeldavexProcessType.TabAdminController,
-            SeldavexProcessType.ClusterController,
-            SeldavexProcessType.Gateway,
-            SeldavexProcessType.TabAdminAgent,
-            SeldavexProcessType.SearchServer,
-            SeldavexProcessType.IndexAndSearchServer,
+            TableauProcessType.ElasticServer,
+            TableauProcessType.MessageBus,
+            TableauProcessType.ContentExploration,
+            TableauProcessType.TabAdminController,
+            TableauProcessType.ClusterController,
+            TableauProcessType.Gateway,
+            TableauProcessType.TabAdminAgent,
+            TableauProcessType.SearchServer,
+            TableauProcessType.IndexAndSearchServer,
         };
 
         public WorkgroupYamlConfigReader(ILogger logger)
@@ -108,7 +108,7 @@ namespace Seldavex.PowerTools.Server.Agent
             return Directory.Exists(firstClusterDirectory) ? firstClusterDirectory : systemConfigDir;
         }
 
-        private Dictionary<string, object> LoadUntypedYaml(ISeldavexAgentServerInfo serverInfo)
+        private Dictionary<string, object> LoadUntypedYaml(ITableauAgentServerInfo serverInfo)
         {
             Guard.AgainstNull(serverInfo, nameof(serverInfo));
             return LoadUntypedYaml(serverInfo.SystemConfigDirectory);
@@ -228,24 +228,24 @@ namespace Seldavex.PowerTools.Server.Agent
             return bool.TryParse(str, out result);
         }
 
-        private SeldavexProductVersion GetVersion(Dictionary<string, object> untyped)
+        private TableauProductVersion GetVersion(Dictionary<string, object> untyped)
         {
             if (untyped == null)
             {
-                return SeldavexProductVersion.Unknown;
+                return TableauProductVersion.Unknown;
             }
 
             var version = GetString(untyped, VERSION_KEY);
             if (version == null)
             {
-                return SeldavexProductVersion.Unknown;
+                return TableauProductVersion.Unknown;
             }
 
             var productVersion = SeldavexProductVersionHelper.FromProductVersion(version);
 
             // An unrecognised short version combined with version.current "near" is read as the
             // latest known version.
-            if (productVersion == SeldavexProductVersion.Unknown && GetString(untyped, VERSION_CURRENT_KEY) == "near")
+            if (productVersion == TableauProductVersion.Unknown && GetString(untyped, VERSION_CURRENT_KEY) == "near")
             {
                 productVersion = SeldavexProductVersionHelper.Latest;
             }
@@ -267,13 +267,13 @@ namespace Seldavex.PowerTools.Server.Agent
             // The filestore is reported only when filestore.port exists, always as instance 0.
             if (filestoreEnabled && untypedYaml.ContainsKey(FILESTORE_KEY))
             {
-                procs.Add(new SeldavexProcessDefinition(SeldavexProcessType.Filestore, 0u));
+                procs.Add(new SeldavexProcessDefinition(TableauProcessType.Filestore, 0u));
             }
         }
 
         private void ReadDiscoveryProcess(
             Dictionary<string, object> untypedYaml,
-            SeldavexProcessType procType,
+            TableauProcessType procType,
             string processTypeKey,
             IList<SeldavexProcessDefinition> procs)
         {
@@ -300,7 +300,7 @@ namespace Seldavex.PowerTools.Server.Agent
 
         private void ReadProcsConfigProcess(
             Dictionary<string, object> untypedYaml,
-            SeldavexProcessType procType,
+            TableauProcessType procType,
             string processTypeKey,
             IList<SeldavexProcessDefinition> procs)
         {
@@ -323,7 +323,7 @@ namespace Seldavex.PowerTools.Server.Agent
 
         private void ReadEnabledConfigProcess(
             Dictionary<string, object> untypedYaml,
-            SeldavexProcessType procType,
+            TableauProcessType procType,
             string processTypeKey,
             IList<SeldavexProcessDefinition> procs)
         {
@@ -349,7 +349,7 @@ namespace Seldavex.PowerTools.Server.Agent
             var standaloneGatewayIds = ReadStandaloneGatewayIds(untypedYaml);
             for (uint instanceNumber = 0; instanceNumber < standaloneGatewayIds.Count; instanceNumber++)
             {
-                var procDef = new SeldavexProcessDefinition(SeldavexProcessType.ExternalProcess, instanceNumber);
+                var procDef = new SeldavexProcessDefinition(TableauProcessType.ExternalProcess, instanceNumber);
                 procs.Add(procDef);
             }
         }
@@ -390,7 +390,7 @@ namespace Seldavex.PowerTools.Server.Agent
         private void ReadProcessDefinitions(
             Dictionary<string, object> untypedYaml,
             int workerId,
-            SeldavexProductVersion version,
+            TableauProductVersion version,
             IList<SeldavexProcessDefinition> procs)
         {
             // Note: Filestore is parsed differently
@@ -406,31 +406,31 @@ namespace Seldavex.PowerTools.Server.Agent
             }
 
             // Zookeeper (all versions
-            ReadProcsConfigProcess(untypedYaml, SeldavexProcessType.Zookeeper, "zookeeper", procs);
+            ReadProcsConfigProcess(untypedYaml, TableauProcessType.Zookeeper, "zookeeper", procs);
 
             // FlowMinerva #86 service discovery
-            if (version <= SeldavexProductVersion.v20201)
+            if (version <= TableauProductVersion.v20201)
             {
-                ReadEnabledConfigProcess(untypedYaml, SeldavexProcessType.FlowQueryService, "flowqueryservice", procs);
+                ReadEnabledConfigProcess(untypedYaml, TableauProcessType.FlowQueryService, "flowqueryservice", procs);
             }
             else
             {
-                ReadEnabledConfigProcess(untypedYaml, SeldavexProcessType.Minerva, "flowminerva", procs);
+                ReadEnabledConfigProcess(untypedYaml, TableauProcessType.Minerva, "flowminerva", procs);
             }
 
             // Licensing service #105 service discovery
             // Was local.licenseservice.instances before 2020.2
-            if (version <= SeldavexProductVersion.v20201)
+            if (version <= TableauProductVersion.v20201)
             {
-                ReadDiscoveryProcess(untypedYaml, SeldavexProcessType.Licensing, "licenseservice", procs);
+                ReadDiscoveryProcess(untypedYaml, TableauProcessType.Licensing, "licenseservice", procs);
             }
             else
             {
-                ReadEnabledConfigProcess(untypedYaml, SeldavexProcessType.Licensing, "licenseservice", procs);
+                ReadEnabledConfigProcess(untypedYaml, TableauProcessType.Licensing, "licenseservice", procs);
             }
 
             // Postgres #90 service discovery
-            ReadDiscoveryProcess(untypedYaml, SeldavexProcessType.PostgreSql, "pgsql", procs);
+            ReadDiscoveryProcess(untypedYaml, TableauProcessType.PostgreSql, "pgsql", procs);
 
             // Filestore
             ReadFileStoreProcessDefinition(untypedYaml, workerId, procs);
@@ -439,12 +439,12 @@ namespace Seldavex.PowerTools.Server.Agent
             ReadExternalProcesses(untypedYaml, procs);
         }
 
-        public SeldavexProcessDefinitionCollection ReadDefinedProcesses(ISeldavexAgentServerInfo serverInfo)
+        public SeldavexProcessDefinitionCollection ReadDefinedProcesses(ITableauAgentServerInfo serverInfo)
         {
             var yaml = LoadUntypedYaml(serverInfo);
             if (yaml == null)
             {
-                return new SeldavexProcessDefinitionCollection(Array.Empty<ISeldavexProcessDefinition>());
+                return new SeldavexProcessDefinitionCollection(Array.Empty<ITableauProcessDefinition>());
             }
 
             var procs = new List<SeldavexProcessDefinition>();
@@ -452,16 +452,16 @@ namespace Seldavex.PowerTools.Server.Agent
             // only the filestore key uses this value.
             var workerId = GetInt(yaml, "worker_id");
             ReadProcessDefinitions(yaml, workerId, serverInfo.Version, procs);
-            return new SeldavexProcessDefinitionCollection(procs.Cast<ISeldavexProcessDefinition>().ToArray());
+            return new SeldavexProcessDefinitionCollection(procs.Cast<ITableauProcessDefinition>().ToArray());
         }
 
-        public SeldavexProductVersion ReadVersion(string systemConfigDir)
+        public TableauProductVersion ReadVersion(string systemConfigDir)
         {
             var yaml = LoadUntypedYaml(systemConfigDir);
             return GetVersion(yaml);
         }
 
-        public TimeZoneInfo ReadTimeZone(ISeldavexAgentServerInfo serverInfo)
+        public TimeZoneInfo ReadTimeZone(ITableauAgentServerInfo serverInfo)
         {
             Dictionary<string, object> yaml = LoadUntypedYaml(serverInfo);
             if (yaml == null)
@@ -489,7 +489,7 @@ namespace Seldavex.PowerTools.Server.Agent
             return null;
         }
 
-        public SeldavexServerAuthenticationConfiguration ReadAuthenticationConfiguration(ISeldavexAgentServerInfo serverInfo)
+        public TableauServerAuthenticationConfiguration ReadAuthenticationConfiguration(ITableauAgentServerInfo serverInfo)
         {
             SeldavexServerAuthenticationType authType = SeldavexServerAuthenticationType.Unknown;
             string defaultDomain = null;
@@ -523,10 +523,10 @@ namespace Seldavex.PowerTools.Server.Agent
                 defaultDomain = "local";
             }
 
-            return new SeldavexServerAuthenticationConfiguration(authType, defaultDomain);
+            return new TableauServerAuthenticationConfiguration(authType, defaultDomain);
         }
 
-        public IReadOnlyList<string> ReadStandaloneGatewayIds(ISeldavexAgentServerInfo serverInfo)
+        public IReadOnlyList<string> ReadStandaloneGatewayIds(ITableauAgentServerInfo serverInfo)
         {
             var yaml = LoadUntypedYaml(serverInfo);
             if (yaml == null)

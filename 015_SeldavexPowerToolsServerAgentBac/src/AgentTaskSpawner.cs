@@ -34,7 +34,7 @@ internal sealed class AgentTaskSpawner
     private readonly IServiceProvider _services;
     private readonly ISetupSettings _settings;
     private readonly IImportunateTaskRunner _taskRunner;
-    private readonly ISeldavexAgentEnvironment _environment;
+    private readonly ITableauAgentEnvironment _environment;
     private readonly IMessageQueueClient _messageQueue;
     private readonly ITypeFactory _typeFactory;
 
@@ -49,7 +49,7 @@ internal sealed class AgentTaskSpawner
         IServiceProvider services,
         ISetupSettings settings,
         IImportunateTaskRunner taskRunner,
-        ISeldavexAgentEnvironment environment,
+        ITableauAgentEnvironment environment,
         IMessageQueueClient messageQueue,
         ITypeFactory typeFactory)
     {
@@ -86,7 +86,7 @@ internal sealed class AgentTaskSpawner
     }
 
     private bool HasSeldavexServer =>
-        _environment.SeldavexServer != null;
+        _environment.TableauServer != null;
 
     /// <summary>
     /// Process and config watching need a server on this node, so an agent without one skips them
@@ -145,7 +145,7 @@ internal sealed class AgentTaskSpawner
     private bool CanStartHttpLogMonitoringTask =>
         !_settings.Background.DisabledTasks.HttpdLogMonitoring &&
         this.HasSeldavexServer &&
-        _environment?.SeldavexServer?.DefinedProcesses?.Gateway != null;
+        _environment?.TableauServer?.DefinedProcesses?.Gateway != null;
 
     private bool CanStartHyperLogMonitoringTask =>
         !_settings.Background.DisabledTasks.HyperLogMonitoring &&
@@ -172,7 +172,7 @@ internal sealed class AgentTaskSpawner
         var loggerFactory = _services.GetRequiredService<ILoggerFactory>();
         // The null-forgiving operator allows a null server; a later dereference without ?. would
         // then throw.
-        var serverCopy = _environment.SeldavexServer!;
+        var serverCopy = _environment.TableauServer!;
         var messageQueue = _services.GetRequiredService<IMessageQueueClient>();
         var metricsLogger = _services.GetRequiredService<IMetricsLogger>();
         var statusCache = _services.GetRequiredService<IPowerToolsAgentStatusCache>();

@@ -69,7 +69,7 @@ namespace Seldavex.PowerTools.Server.Agent.Configuration
 
                 // This cannot throw on Value, because a null version has already triggered the
                 // exception above.
-                _productVersion = TableauProductVersionHelper.FromDecimalVersion(productVersion.Value);
+                _productVersion = SeldavexProductVersionHelper.FromDecimalVersion(productVersion.Value);
                 _directories = _directoryInfoFactory.Create(appDir, dataDir);
             }
             else
@@ -120,7 +120,7 @@ namespace Seldavex.PowerTools.Server.Agent.Configuration
                 _productVersion = value;
                 // The version is stored in the container as a decimal. A null version clears the
                 // setting.
-                _parentContainer?.SetValue(Settings.ProductVersion, value == null ? null : (decimal?)TableauProductVersionHelper.GetProductVersionDecimal(value.Value));
+                _parentContainer?.SetValue(Settings.ProductVersion, value == null ? null : (decimal?)SeldavexProductVersionHelper.GetProductVersionDecimal(value.Value));
             }
         }
 

@@ -180,7 +180,7 @@ namespace Seldavex.PowerTools.Server.Agent.LogTracking
                     if (fileInfo.Length == history.LastReadEndPosition)
                     {
                         // No new content, stamp same start/end position to ensure we have something.
-                        IFileChunkInfo chunkInfo = new FileChunkInfo(true, fileInfo.Length, fileInfo.Length, FileHashAlgorithmFactory.EmptyHash, isLocked: false);
+                        IFileChunkInfo chunkInfo = new FileChunkInfo(true, fileInfo.Length, fileInfo.Length, FileHashAlgorithmFactory.EmptyHash, isFileLocked: false);
                         await RememberChunkAsync(fileInfo, chunkInfo);
 
                         _logger.LogTrace("{member}: Returning {pos}. No new content in file {fileName}.", nameof(GetStartPositionAsync), NO_NEW_CONTENT, fileInfo.FullName);

@@ -9,17 +9,17 @@ namespace Seldavex.PowerTools.Server.Agent.Processes
     /// Contains details of a running Seldavex process.
     /// </summary>
     public struct SeldavexProcessDefinition
-        : ISeldavexProcessDefinition, ISeldavexProcessKey, IComparable, IComparable<SeldavexProcessDefinition>
+        : ITableauProcessDefinition, ISeldavexProcessKey, IComparable, IComparable<SeldavexProcessDefinition>
     {
         /// <inheritdoc/>
-        public SeldavexProcessType Type { get; }
+        public TableauProcessType Type { get; }
 
         /// <inheritdoc/>
         public uint Index { get; }
 
         ///<param name="type">The type of Seldavex process.</param>
         ///<param name="index">The index (place in topology) of the process.</param>
-        public SeldavexProcessDefinition(SeldavexProcessType type, uint index)
+        public SeldavexProcessDefinition(TableauProcessType type, uint index)
         {
             Type = type;
             Index = index;
@@ -29,7 +29,7 @@ namespace Seldavex.PowerTools.Server.Agent.Processes
         public override bool Equals(object obj)
         {
             // Only a boxed SeldavexProcessDefinition can be equal. Another
-            // ISeldavexProcessDefinition implementation with the same Type and Index is not.
+            // ITableauProcessDefinition implementation with the same Type and Index is not.
             if(obj == null || !(obj is SeldavexProcessDefinition))
             {
                 return false;

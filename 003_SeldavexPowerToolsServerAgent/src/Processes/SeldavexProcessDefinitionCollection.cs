@@ -13,104 +13,104 @@ namespace Seldavex.PowerTools.Server.Agent.Processes
     public sealed class SeldavexProcessDefinitionCollection
     {
         ///<summary>
-        /// Returns all running Seldavex processes (<see cref="ISeldavexProcessDefinition"/>).
+        /// Returns all running Seldavex processes (<see cref="ITableauProcessDefinition"/>).
         ///</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> All { get; }
+        public ImmutableArray<ITableauProcessDefinition> All { get; }
 
         /// <summary>The Seldavex Gateway running on the node.</summary>
-        public ISeldavexProcessDefinition Gateway { get; }
+        public ITableauProcessDefinition Gateway { get; }
         /// <summary>The VizQL servers (VizQLServer) running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> VizQLServers { get; }
+        public ImmutableArray<ITableauProcessDefinition> VizQLServers { get; }
         /// <summary>The Application servers (ApplicationServer) running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> ApplicationServers { get; }
+        public ImmutableArray<ITableauProcessDefinition> ApplicationServers { get; }
         /// <summary>The Backgrounders (Backgrounder) running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> Backgrounders { get; }
+        public ImmutableArray<ITableauProcessDefinition> Backgrounders { get; }
         /// <summary>The Cache servers (CacheServer) running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> CacheServers { get; }
+        public ImmutableArray<ITableauProcessDefinition> CacheServers { get; }
         /// <summary>The Data servers (DataServer) running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> DataServers { get; }
+        public ImmutableArray<ITableauProcessDefinition> DataServers { get; }
         /// <summary>The Data engines (DataEngine) running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> DataEngines { get; }
+        public ImmutableArray<ITableauProcessDefinition> DataEngines { get; }
         /// <summary>The Hyper servers running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> Hypers { get; }
+        public ImmutableArray<ITableauProcessDefinition> Hypers { get; }
         /// <summary>The Interactive containers running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> InteractiveMicroserviceContainers { get; }
+        public ImmutableArray<ITableauProcessDefinition> InteractiveMicroserviceContainers { get; }
         /// <summary>The Non-interactive containers running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> NonInteractiveMicroserviceContainers { get; }
+        public ImmutableArray<ITableauProcessDefinition> NonInteractiveMicroserviceContainers { get; }
         /// <summary>The Prep Flow Authoring running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> PrepFlowAuthorings { get; }
+        public ImmutableArray<ITableauProcessDefinition> PrepFlowAuthorings { get; }
         /// <summary>The Metrics running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> Metrics { get; }
+        public ImmutableArray<ITableauProcessDefinition> Metrics { get; }
         /// <summary>The Data Source Properties Services running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> DataSourcePropertiesServices { get; }
+        public ImmutableArray<ITableauProcessDefinition> DataSourcePropertiesServices { get; }
 
         /// <summary>The File Store running on the node.</summary>
-        public ISeldavexProcessDefinition FileStore { get; }
+        public ITableauProcessDefinition FileStore { get; }
         /// <summary>The Repository running on the node.</summary>
-        public ISeldavexProcessDefinition Repository { get; }
+        public ITableauProcessDefinition Repository { get; }
         /// <summary>The Search and Browse running on the node.</summary>
-        public ISeldavexProcessDefinition SearchAndBrowse { get; }
+        public ITableauProcessDefinition SearchAndBrowse { get; }
         /// <summary>The Cluster Controller running on the node.</summary>
-        public ISeldavexProcessDefinition ClusterController { get; }
+        public ITableauProcessDefinition ClusterController { get; }
         /// <summary>The ZooKeeper service running on the node.</summary>
-        public ISeldavexProcessDefinition CoordinationService { get; }
+        public ITableauProcessDefinition CoordinationService { get; }
         /// <summary>The Prep Conductor running on the node.</summary>
-        public ISeldavexProcessDefinition PrepConductor { get; }
+        public ITableauProcessDefinition PrepConductor { get; }
         /// <summary>The Prep Flow Service running on the node.</summary>
-        public ISeldavexProcessDefinition PrepFlowService { get; }
+        public ITableauProcessDefinition PrepFlowService { get; }
         /// <summary>The Ask Data Service running on the node.</summary>
-        public ISeldavexProcessDefinition AskData { get; }
+        public ITableauProcessDefinition AskData { get; }
         /// <summary>The Elastic Server running on the node.</summary>
-        public ISeldavexProcessDefinition ElasticServer { get; }
+        public ITableauProcessDefinition ElasticServer { get; }
         /// <summary>The Messaging service running on the node.</summary>
-        public ISeldavexProcessDefinition Messaging { get; }
+        public ITableauProcessDefinition Messaging { get; }
         /// <summary>The Internal Data Source Properties Service running on the node.</summary>
-        public ISeldavexProcessDefinition InternalDataSourcePropertiesService { get; }
+        public ITableauProcessDefinition InternalDataSourcePropertiesService { get; }
         /// <summary>The TSM Controller running on the node.</summary>
-        public ISeldavexProcessDefinition TsmController { get; }
+        public ITableauProcessDefinition TsmController { get; }
         /// <summary>The License process running on the node.</summary>
-        public ISeldavexProcessDefinition License { get; }
+        public ITableauProcessDefinition License { get; }
         /// <summary>The Collection process running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> Collection { get; }
+        public ImmutableArray<ITableauProcessDefinition> Collection { get; }
         /// <summary>The Prep Minerva process running on the node.</summary>
-        public ISeldavexProcessDefinition PrepMinerva { get; }
+        public ITableauProcessDefinition PrepMinerva { get; }
         /// <summary>The Minerva process running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> Minerva { get; }
+        public ImmutableArray<ITableauProcessDefinition> Minerva { get; }
         /// <summary>The Published Connections process running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> PublishedConnections { get; }
+        public ImmutableArray<ITableauProcessDefinition> PublishedConnections { get; }
         /// <summary>The VizQL Data Profiling process running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> DataProfiling { get; }
+        public ImmutableArray<ITableauProcessDefinition> DataProfiling { get; }
         /// <summary>The Extract Service process running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> ExtractService { get; }
+        public ImmutableArray<ITableauProcessDefinition> ExtractService { get; }
         /// <summary>The Query Gateway process running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> QueryGateway { get; }
+        public ImmutableArray<ITableauProcessDefinition> QueryGateway { get; }
         /// <summary>The Query Policy process running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> QueryPolicy { get; }
+        public ImmutableArray<ITableauProcessDefinition> QueryPolicy { get; }
         /// <summary>The Webhooks process running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> Webhooks { get; }
+        public ImmutableArray<ITableauProcessDefinition> Webhooks { get; }
         /// <summary>The Analytics Extensions process running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> AnalyticsExtensions { get; }
+        public ImmutableArray<ITableauProcessDefinition> AnalyticsExtensions { get; }
         /// <summary>The Gateway process running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> ApiGateway { get; }
+        public ImmutableArray<ITableauProcessDefinition> ApiGateway { get; }
         /// <summary>The Authn process running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> AuthnService { get; }
+        public ImmutableArray<ITableauProcessDefinition> AuthnService { get; }
         /// <summary>The Content Exploration process running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> ContentExploration { get; }
+        public ImmutableArray<ITableauProcessDefinition> ContentExploration { get; }
         /// <summary>The Allegro process running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> Allegro { get; }
+        public ImmutableArray<ITableauProcessDefinition> Allegro { get; }
         /// <summary>The Index and Search process running on the node.</summary>
-        public ISeldavexProcessDefinition IndexAndSearchServer { get; }
+        public ITableauProcessDefinition IndexAndSearchServer { get; }
         /// <summary>The Stats Services process running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> StatsServices { get; }
+        public ImmutableArray<ITableauProcessDefinition> StatsServices { get; }
         /// <summary>The Activation process running on the node.</summary>
-        public ISeldavexProcessDefinition ActivationService { get; }
+        public ITableauProcessDefinition ActivationService { get; }
         /// <summary>The Standalone Gateways process running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> StandaloneGateways { get; }
+        public ImmutableArray<ITableauProcessDefinition> StandaloneGateways { get; }
         /// <summary>The Postgres Stores running on the node.</summary>
-        public ImmutableArray<ISeldavexProcessDefinition> NonRelationalStorage { get; }
+        public ImmutableArray<ITableauProcessDefinition> NonRelationalStorage { get; }
 
         ///<param name="procs">The defintion of each running process.</param>
-        public SeldavexProcessDefinitionCollection(params ISeldavexProcessDefinition[] procs)
+        public SeldavexProcessDefinitionCollection(params ITableauProcessDefinition[] procs)
         {
             // Sorts the caller's array in place by Type, then Index, through the elements'
             // IComparable. Every element must implement IComparable or Array.Sort throws
@@ -124,68 +124,68 @@ namespace Seldavex.PowerTools.Server.Agent.Processes
 
             // Multi-instance types keep every process of their type that was passed in, in Index
             // order.
-            VizQLServers = GetProcesses(procGroups, SeldavexProcessType.VizQLServer);
-            ApplicationServers = GetProcesses(procGroups, SeldavexProcessType.ApplicationServer);
-            Backgrounders = GetProcesses(procGroups, SeldavexProcessType.Backgrounder);
-            CacheServers = GetProcesses(procGroups, SeldavexProcessType.CacheServer);
-            DataEngines = GetProcesses(procGroups, SeldavexProcessType.DataEngine);
-            Hypers = GetProcesses(procGroups, SeldavexProcessType.Hyper);
-            DataServers = GetProcesses(procGroups, SeldavexProcessType.DataServer);
-            InteractiveMicroserviceContainers = GetProcesses(procGroups, SeldavexProcessType.InteractiveMicroserviceContainer);
-            NonInteractiveMicroserviceContainers = GetProcesses(procGroups, SeldavexProcessType.NonInteractiveMicroserviceContainer);
-            PrepFlowAuthorings = GetProcesses(procGroups, SeldavexProcessType.PrepFlowAuthoring);
-            Metrics = GetProcesses(procGroups, SeldavexProcessType.Metrics);
-            DataSourcePropertiesServices = GetProcesses(procGroups, SeldavexProcessType.DataSourcePropertiesService);
+            VizQLServers = GetProcesses(procGroups, TableauProcessType.VizQLServer);
+            ApplicationServers = GetProcesses(procGroups, TableauProcessType.ApplicationServer);
+            Backgrounders = GetProcesses(procGroups, TableauProcessType.Backgrounder);
+            CacheServers = GetProcesses(procGroups, TableauProcessType.CacheServer);
+            DataEngines = GetProcesses(procGroups, TableauProcessType.DataEngine);
+            Hypers = GetProcesses(procGroups, TableauProcessType.Hyper);
+            DataServers = GetProcesses(procGroups, TableauProcessType.DataServer);
+            InteractiveMicroserviceContainers = GetProcesses(procGroups, TableauProcessType.InteractiveMicroserviceContainer);
+            NonInteractiveMicroserviceContainers = GetProcesses(procGroups, TableauProcessType.NonInteractiveMicroserviceContainer);
+            PrepFlowAuthorings = GetProcesses(procGroups, TableauProcessType.PrepFlowAuthoring);
+            Metrics = GetProcesses(procGroups, TableauProcessType.Metrics);
+            DataSourcePropertiesServices = GetProcesses(procGroups, TableauProcessType.DataSourcePropertiesService);
 
             // Single-instance types keep only the first process, which after sorting is the one
             // with the lowest Index. Further processes of that type stay in All but appear in no
             // property. An absent type leaves the property null.
-            Gateway = GetProcesses(procGroups, SeldavexProcessType.Gateway).FirstOrDefault();
-            FileStore = GetProcesses(procGroups, SeldavexProcessType.FileStore).FirstOrDefault();
-            Repository = GetProcesses(procGroups, SeldavexProcessType.Repository).FirstOrDefault();
-            SearchAndBrowse = GetProcesses(procGroups, SeldavexProcessType.SearchAndBrowse).FirstOrDefault();
-            ClusterController = GetProcesses(procGroups, SeldavexProcessType.ClusterController).FirstOrDefault();
-            CoordinationService = GetProcesses(procGroups, SeldavexProcessType.CoordinationService).FirstOrDefault();
-            PrepConductor = GetProcesses(procGroups, SeldavexProcessType.PrepConductor).FirstOrDefault();
-            PrepFlowService = GetProcesses(procGroups, SeldavexProcessType.PrepFlowService).FirstOrDefault();
-            AskData = GetProcesses(procGroups, SeldavexProcessType.AskData).FirstOrDefault();
-            ElasticServer = GetProcesses(procGroups, SeldavexProcessType.ElasticServer).FirstOrDefault();
-            Messaging = GetProcesses(procGroups, SeldavexProcessType.Messaging).FirstOrDefault();
-            InternalDataSourcePropertiesService = GetProcesses(procGroups, SeldavexProcessType.InternalDataSourcePropertiesService).FirstOrDefault();
-            TsmController = GetProcesses(procGroups, SeldavexProcessType.TsmController).FirstOrDefault();
-            License = GetProcesses(procGroups, SeldavexProcessType.License).FirstOrDefault();
+            Gateway = GetProcesses(procGroups, TableauProcessType.Gateway).FirstOrDefault();
+            FileStore = GetProcesses(procGroups, TableauProcessType.FileStore).FirstOrDefault();
+            Repository = GetProcesses(procGroups, TableauProcessType.Repository).FirstOrDefault();
+            SearchAndBrowse = GetProcesses(procGroups, TableauProcessType.SearchAndBrowse).FirstOrDefault();
+            ClusterController = GetProcesses(procGroups, TableauProcessType.ClusterController).FirstOrDefault();
+            CoordinationService = GetProcesses(procGroups, TableauProcessType.CoordinationService).FirstOrDefault();
+            PrepConductor = GetProcesses(procGroups, TableauProcessType.PrepConductor).FirstOrDefault();
+            PrepFlowService = GetProcesses(procGroups, TableauProcessType.PrepFlowService).FirstOrDefault();
+            AskData = GetProcesses(procGroups, TableauProcessType.AskData).FirstOrDefault();
+            ElasticServer = GetProcesses(procGroups, TableauProcessType.ElasticServer).FirstOrDefault();
+            Messaging = GetProcesses(procGroups, TableauProcessType.Messaging).FirstOrDefault();
+            InternalDataSourcePropertiesService = GetProcesses(procGroups, TableauProcessType.InternalDataSourcePropertiesService).FirstOrDefault();
+            TsmController = GetProcesses(procGroups, TableauProcessType.TsmController).FirstOrDefault();
+            License = GetProcesses(procGroups, TableauProcessType.License).FirstOrDefault();
             // Collection, Minerva and the array properties below are multi-instance even though
             // they sit among single-instance ones. Whether a type is assigned as a whole array or
             // through FirstOrDefault decides whether extra processes of it are dropped.
-            Collection = GetProcesses(procGroups, SeldavexProcessType.Collection);
-            PrepMinerva = GetProcesses(procGroups, SeldavexProcessType.PrepMinerva).FirstOrDefault();
-            Minerva = GetProcesses(procGroups, SeldavexProcessType.Minerva);
-            PublishedConnections = GetProcesses(procGroups, SeldavexProcessType.PublishedConnections);
-            DataProfiling = GetProcesses(procGroups, SeldavexProcessType.DataProfiling);
-            ExtractService = GetProcesses(procGroups, SeldavexProcessType.ExtractService);
-            QueryGateway = GetProcesses(procGroups, SeldavexProcessType.QueryGateway);
-            QueryPolicy = GetProcesses(procGroups, SeldavexProcessType.QueryPolicy);
-            Webhooks = GetProcesses(procGroups, SeldavexProcessType.Webhooks);
-            AnalyticsExtensions = GetProcesses(procGroups, SeldavexProcessType.AnalyticsExtensions);
-            ApiGateway = GetProcesses(procGroups, SeldavexProcessType.ApiGateway);
-            AuthnService = GetProcesses(procGroups, SeldavexProcessType.AuthnService);
-            ContentExploration = GetProcesses(procGroups, SeldavexProcessType.ContentExploration);
-            Allegro = GetProcesses(procGroups, SeldavexProcessType.Allegro);
+            Collection = GetProcesses(procGroups, TableauProcessType.Collection);
+            PrepMinerva = GetProcesses(procGroups, TableauProcessType.PrepMinerva).FirstOrDefault();
+            Minerva = GetProcesses(procGroups, TableauProcessType.Minerva);
+            PublishedConnections = GetProcesses(procGroups, TableauProcessType.PublishedConnections);
+            DataProfiling = GetProcesses(procGroups, TableauProcessType.DataProfiling);
+            ExtractService = GetProcesses(procGroups, TableauProcessType.ExtractService);
+            QueryGateway = GetProcesses(procGroups, TableauProcessType.QueryGateway);
+            QueryPolicy = GetProcesses(procGroups, TableauProcessType.QueryPolicy);
+            Webhooks = GetProcesses(procGroups, TableauProcessType.Webhooks);
+            AnalyticsExtensions = GetProcesses(procGroups, TableauProcessType.AnalyticsExtensions);
+            ApiGateway = GetProcesses(procGroups, TableauProcessType.ApiGateway);
+            AuthnService = GetProcesses(procGroups, TableauProcessType.AuthnService);
+            ContentExploration = GetProcesses(procGroups, TableauProcessType.ContentExploration);
+            Allegro = GetProcesses(procGroups, TableauProcessType.Allegro);
             // IndexAndSearchServer and ActivationService are single-instance, as above, while the
             // neighbouring types keep all their processes.
-            IndexAndSearchServer = GetProcesses(procGroups, SeldavexProcessType.IndexAndSearchServer).FirstOrDefault();
-            StatsServices = GetProcesses(procGroups, SeldavexProcessType.StatsServices);
-            ActivationService = GetProcesses(procGroups, SeldavexProcessType.ActivationService).FirstOrDefault();
-            StandaloneGateways = GetProcesses(procGroups, SeldavexProcessType.StandaloneGateways);
-            NonRelationalStorage = GetProcesses(procGroups, SeldavexProcessType.NonRelationalStorage);
+            IndexAndSearchServer = GetProcesses(procGroups, TableauProcessType.IndexAndSearchServer).FirstOrDefault();
+            StatsServices = GetProcesses(procGroups, TableauProcessType.StatsServices);
+            ActivationService = GetProcesses(procGroups, TableauProcessType.ActivationService).FirstOrDefault();
+            StandaloneGateways = GetProcesses(procGroups, TableauProcessType.StandaloneGateways);
+            NonRelationalStorage = GetProcesses(procGroups, TableauProcessType.NonRelationalStorage);
         }
 
-        private ImmutableArray<ISeldavexProcessDefinition> GetProcesses(Dictionary<SeldavexProcessType, ImmutableArray<ISeldavexProcessDefinition>> groups, SeldavexProcessType t)
+        private ImmutableArray<ITableauProcessDefinition> GetProcesses(Dictionary<TableauProcessType, ImmutableArray<ITableauProcessDefinition>> groups, TableauProcessType t)
         {
             // A type absent from the input has no key. Returning Empty rather than a default
             // ImmutableArray keeps every array property usable, because a default ImmutableArray
             // throws on enumeration or Length.
-            return groups.ContainsKey(t) ? groups[t] : ImmutableArray<ISeldavexProcessDefinition>.Empty;
+            return groups.ContainsKey(t) ? groups[t] : ImmutableArray<ITableauProcessDefinition>.Empty;
         }
 
         /// <summary>
@@ -193,11 +193,11 @@ namespace Seldavex.PowerTools.Server.Agent.Processes
         /// type. The result has one element when the property is set, and is empty when it is null,
         /// never an array holding null.
         /// </summary>
-        private ImmutableArray<ISeldavexProcessDefinition> GetSingleOrNone(ISeldavexProcessDefinition proc)
+        private ImmutableArray<ITableauProcessDefinition> GetSingleOrNone(ITableauProcessDefinition proc)
         {
             return proc != null
                    ? ImmutableArray.Create(proc)
-                   : ImmutableArray<ISeldavexProcessDefinition>.Empty;
+                   : ImmutableArray<ITableauProcessDefinition>.Empty;
         }
 
         ///<summary>
@@ -206,104 +206,104 @@ namespace Seldavex.PowerTools.Server.Agent.Processes
         ///<param name="type">The expected process type.</param>
         ///<returns>The running processes of the expected type.</returns>
         ///<exception cref="ArgumentException">Thrown when the process type is not supported.</exception>
-        public ImmutableArray<ISeldavexProcessDefinition> GetProcessesForType(SeldavexProcessType type)
+        public ImmutableArray<ITableauProcessDefinition> GetProcessesForType(TableauProcessType type)
         {
-            // Each supported type maps to its property. A type added to SeldavexProcessType needs a
+            // Each supported type maps to its property. A type added to TableauProcessType needs a
             // property, an assignment in the constructor and a case here, or this method throws
             // for it.
             switch(type)
             {
-                case SeldavexProcessType.ApplicationServer:
+                case TableauProcessType.ApplicationServer:
                     return ApplicationServers;
-                case SeldavexProcessType.AskData:
+                case TableauProcessType.AskData:
                     // Single-instance types return at most one element, even when several
                     // processes of the type were passed to the constructor.
                     return GetSingleOrNone(AskData);
-                case SeldavexProcessType.Backgrounder:
+                case TableauProcessType.Backgrounder:
                     return Backgrounders;
-                case SeldavexProcessType.CacheServer:
+                case TableauProcessType.CacheServer:
                     return CacheServers;
-                case SeldavexProcessType.ClusterController:
+                case TableauProcessType.ClusterController:
                     return GetSingleOrNone(ClusterController);
-                case SeldavexProcessType.CoordinationService:
+                case TableauProcessType.CoordinationService:
                     return GetSingleOrNone(CoordinationService);
-                case SeldavexProcessType.DataEngine:
+                case TableauProcessType.DataEngine:
                     return DataEngines;
-                case SeldavexProcessType.DataSourcePropertiesService:
+                case TableauProcessType.DataSourcePropertiesService:
                     return DataSourcePropertiesServices;
-                case SeldavexProcessType.ElasticServer:
+                case TableauProcessType.ElasticServer:
                     return GetSingleOrNone(ElasticServer);
-                case SeldavexProcessType.DataServer:
+                case TableauProcessType.DataServer:
                     return DataServers;
-                case SeldavexProcessType.FileStore:
+                case TableauProcessType.FileStore:
                     return GetSingleOrNone(FileStore);
-                case SeldavexProcessType.Gateway:
+                case TableauProcessType.Gateway:
                     return GetSingleOrNone(Gateway);
-                case SeldavexProcessType.Hyper:
+                case TableauProcessType.Hyper:
                     return Hypers;
-                case SeldavexProcessType.InteractiveMicroserviceContainer:
+                case TableauProcessType.InteractiveMicroserviceContainer:
                     return InteractiveMicroserviceContainers;
-                case SeldavexProcessType.InternalDataSourcePropertiesService:
+                case TableauProcessType.InternalDataSourcePropertiesService:
                     return GetSingleOrNone(InternalDataSourcePropertiesService);
-                case SeldavexProcessType.License:
+                case TableauProcessType.License:
                     return GetSingleOrNone(License);
-                case SeldavexProcessType.Messaging:
+                case TableauProcessType.Messaging:
                     return GetSingleOrNone(Messaging);
-                case SeldavexProcessType.Metrics:
+                case TableauProcessType.Metrics:
                     return Metrics;
-                case SeldavexProcessType.NonInteractiveMicroserviceContainer:
+                case TableauProcessType.NonInteractiveMicroserviceContainer:
                     return NonInteractiveMicroserviceContainers;
-                case SeldavexProcessType.PrepConductor:
+                case TableauProcessType.PrepConductor:
                     return GetSingleOrNone(PrepConductor);
-                case SeldavexProcessType.PrepFlowAuthoring:
+                case TableauProcessType.PrepFlowAuthoring:
                     return PrepFlowAuthorings;
-                case SeldavexProcessType.PrepFlowService:
+                case TableauProcessType.PrepFlowService:
                     return GetSingleOrNone(PrepFlowService);
-                case SeldavexProcessType.Repository:
+                case TableauProcessType.Repository:
                     return GetSingleOrNone(Repository);
-                case SeldavexProcessType.SearchAndBrowse:
+                case TableauProcessType.SearchAndBrowse:
                     return GetSingleOrNone(SearchAndBrowse);
-                case SeldavexProcessType.TsmController:
+                case TableauProcessType.TsmController:
                     return GetSingleOrNone(TsmController);
-                case SeldavexProcessType.VizQLServer:
+                case TableauProcessType.VizQLServer:
                     return VizQLServers;
-                case SeldavexProcessType.Collection:
+                case TableauProcessType.Collection:
                     return Collection;
-                case SeldavexProcessType.PrepMinerva:
+                case TableauProcessType.PrepMinerva:
                     return GetSingleOrNone(PrepMinerva);
-                case SeldavexProcessType.Minerva:
+                case TableauProcessType.Minerva:
                     return Minerva;
-                case SeldavexProcessType.PublishedConnections:
+                case TableauProcessType.PublishedConnections:
                     return PublishedConnections;
-                case SeldavexProcessType.DataProfiling:
+                case TableauProcessType.DataProfiling:
                     return DataProfiling;
-                case SeldavexProcessType.ExtractService:
+                case TableauProcessType.ExtractService:
                     return ExtractService;
-                case SeldavexProcessType.QueryGateway:
+                case TableauProcessType.QueryGateway:
                     return QueryGateway;
-                case SeldavexProcessType.QueryPolicy:
+                case TableauProcessType.QueryPolicy:
                     return QueryPolicy;
-                case SeldavexProcessType.Webhooks:
+                case TableauProcessType.Webhooks:
                     return Webhooks;
-                case SeldavexProcessType.AnalyticsExtensions:
+                case TableauProcessType.AnalyticsExtensions:
                     return AnalyticsExtensions;
-                case SeldavexProcessType.ApiGateway:
+                case TableauProcessType.ApiGateway:
                     return ApiGateway;
-                case SeldavexProcessType.AuthnService:
+                case TableauProcessType.AuthnService:
                     return AuthnService;
-                case SeldavexProcessType.ContentExploration:
+                case TableauProcessType.ContentExploration:
                     return ContentExploration;
-                case SeldavexProcessType.Allegro:
+                case TableauProcessType.Allegro:
                     return Allegro;
-                case SeldavexProcessType.IndexAndSearchServer:
+                case TableauProcessType.IndexAndSearchServer:
                     return GetSingleOrNone(IndexAndSearchServer);
-                case SeldavexProcessType.StatsServices:
+                case TableauProcessType.StatsServices:
                     return StatsServices;
-                case SeldavexProcessType.ActivationService:
+                case TableauProcessType.ActivationService:
                     return GetSingleOrNone(ActivationService);
-                case SeldavexProcessType.StandaloneGateways:
+                case TableauProcessType.StandaloneGateways:
                     return StandaloneGateways;
-                case SeldavexProcessType.NonRelationalStorage:
+                case TableauProcessType.NonRelationalStorage:
                     return NonRelationalStorage;
                 // Reached for any type value without a case, including values cast from integers
                 // outside the declared members.

@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Server.Agent.SeldavexServer
     /// Holds the server's folder layout. The config, logs and extract folders are always derived
     /// from the data folder.
     /// </summary>
-    public abstract class BaseSeldavexServerDirectoryInfo : ISeldavexServerFullDirectoryInfo, ISeldavexServerBasicDirectoryInfo
+    public abstract class BaseSeldavexServerDirectoryInfo : ITableauServerFullDirectoryInfo, ITableauServerBasicDirectoryInfo
     {
         protected readonly IFileSystem FileSystem;
         protected readonly ILogger Logger;

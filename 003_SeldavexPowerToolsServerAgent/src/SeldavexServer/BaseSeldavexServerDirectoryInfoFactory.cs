@@ -9,13 +9,13 @@ namespace Seldavex.PowerTools.Server.Agent.SeldavexServer
     /// Builds directory info either from an app folder plus an optional data folder, or from an
     /// executable path.
     /// </summary>
-    public abstract class BaseSeldavexServerDirectoryInfoFactory : ISeldavexServerDirectoryInfoFactory
+    public abstract class BaseSeldavexServerDirectoryInfoFactory : ITableauServerDirectoryInfoFactory
     {
         protected readonly IFileSystem FileSystem;
         protected readonly ILogger Logger;
 
-        public abstract ISeldavexServerFullDirectoryInfo Create(string? appDir, string? dataDir);
-        public abstract ISeldavexServerFullDirectoryInfo Create(string? exePath);
+        public abstract ITableauServerFullDirectoryInfo Create(string? appDir, string? dataDir);
+        public abstract ITableauServerFullDirectoryInfo Create(string? exePath);
 
         protected BaseSeldavexServerDirectoryInfoFactory(IFileSystem fileSystem, ILogger logger)
         {

@@ -8,18 +8,18 @@ namespace Seldavex.PowerTools.Server.Agent.SeldavexServer
     /// <summary>
     /// Runs detection at most once per instance and returns the cached result on every later call.
     /// </summary>
-    public abstract class BaseSeldavexServerInstallFinder : ISeldavexServerInstallFinder
+    public abstract class BaseSeldavexServerInstallFinder : ITableauServerInstallFinder
     {
         protected readonly ILogger Logger;
         protected readonly IFileSystem FileSystem;
-        private readonly Lazy<ImmutableArray<SeldavexServerInstall>> _installCache;
+        private readonly Lazy<ImmutableArray<TableauServerInstall>> _installCache;
 
         protected BaseSeldavexServerInstallFinder(IFileSystem fileSystem, ILogger logger)
         {
             // Lazy uses its default thread-safe mode, so concurrent first calls run
             // DetectAllInstalls only once. If it throws, the exception is cached and thrown again
             // on every later call.
-            _installCache = new Lazy<ImmutableArray<SeldavexServerInstall>>(DetectAllInstalls);
+            _installCache = new Lazy<ImmutableArray<TableauServerInstall>>(DetectAllInstalls);
             FileSystem = Guard.AgainstNull(fileSystem, nameof(fileSystem));
             Logger = Guard.AgainstNull(logger, nameof(logger));
         }
@@ -27,9 +27,9 @@ namespace Seldavex.PowerTools.Server.Agent.SeldavexServer
         /// <summary>
         /// Finds all installed instances of the server.
         /// </summary>
-        protected abstract ImmutableArray<SeldavexServerInstall> DetectAllInstalls();
+        protected abstract ImmutableArray<TableauServerInstall> DetectAllInstalls();
 
-        public ImmutableArray<SeldavexServerInstall> FindInstalls()
+        public ImmutableArray<TableauServerInstall> FindInstalls()
         {
             return _installCache.Value;
         }

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Server.Agent.TableauServer
     /// Linux directory layout: the app directory is the executable's own folder, and the data
     /// directory comes from environment.bash.
     /// </summary>
-    public class LinuxTableauServerDirectoryInfo : BaseTableauServerDirectoryInfo
+    public class LinuxTableauServerDirectoryInfo : BaseSeldavexServerDirectoryInfo
     {
         private const string DATA_FOLDER_NAME = "data";
         private const string DEFAULT_TABSVC_NAME = "tabsvc";

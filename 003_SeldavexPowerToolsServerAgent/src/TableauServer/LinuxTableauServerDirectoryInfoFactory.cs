@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Server.Agent.TableauServer
     /// <summary>
     /// A base Tableau Server directory info factory for Linux, auto-detecting the data directory.
     /// </summary>
-    public class LinuxTableauServerDirectoryInfoFactory : BaseTableauServerDirectoryInfoFactory
+    public class LinuxTableauServerDirectoryInfoFactory : BaseSeldavexServerDirectoryInfoFactory
     {
         private readonly ILinuxEnvironmentBashConfiguration _linuxEnvironmentBashConfiguration;
 

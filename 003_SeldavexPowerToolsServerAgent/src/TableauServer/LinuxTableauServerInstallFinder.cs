@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Server.Agent.TableauServer
     /// <summary>
     /// A <see cref="ITableauServerInstallFinder"/> for Linux.
     /// </summary>
-    public class LinuxTableauServerInstallFinder : BaseTableauServerInstallFinder
+    public class LinuxTableauServerInstallFinder : BaseSeldavexServerInstallFinder
     {
         private readonly ITableauConfigReader _configReader;
         private readonly ITableauServerDirectoryInfoFactory _directoryInfoFactory;
@@ -63,7 +63,7 @@ namespace Seldavex.PowerTools.Server.Agent.TableauServer
                     if (version != TableauProductVersion.Unknown)
                     {
                         result = new TableauServerInstall(
-                            $"Tableau Server {TableauProductVersionHelper.GetProductVersionString(version)}", version, tabsvcPath);
+                            $"Tableau Server {SeldavexProductVersionHelper.GetProductVersionString(version)}", version, tabsvcPath);
                         this.Logger.LogDebug($"Tableau install detected from executable:\n{result}");
                     }
                     else

@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Server.Agent.TableauServer
     /// <summary>
     /// Represents the common Tableau Server directories.
     /// </summary>
-    public class WindowsTableauServerDirectoryInfo : BaseTableauServerDirectoryInfo
+    public class WindowsTableauServerDirectoryInfo : BaseSeldavexServerDirectoryInfo
     {
 
         private WindowsTableauServerDirectoryInfo(IFileSystem fileSystem, ILogger logger) : base(fileSystem, logger) { }

@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Server.Agent.TableauServer
     /// <summary>
     /// A base Tableau Server directory info factory for Windows, auto-detecting the data directory.
     /// </summary>
-    public class WindowsTableauServerDirectoryInfoFactory : BaseTableauServerDirectoryInfoFactory
+    public class WindowsTableauServerDirectoryInfoFactory : BaseSeldavexServerDirectoryInfoFactory
     {
         
         /// <summary>

@@ -18,7 +18,7 @@ namespace Seldavex.PowerTools.Server.Agent.TableauServer
     /// A <see cref="ITableauServerInstallFinder"/> for Windows.
     /// </summary>
     [SupportedOSPlatform("windows")]
-    public class WindowsTableauServerInstallFinder : BaseTableauServerInstallFinder
+    public class WindowsTableauServerInstallFinder : BaseSeldavexServerInstallFinder
     {
         /// <summary>
         /// Matches subkeys such as "Tableau Server 20231.23.0101.1200"; group 1 is the build
@@ -77,7 +77,7 @@ namespace Seldavex.PowerTools.Server.Agent.TableauServer
                 // Example: install dir "D:\Tableau" and build "20231.23.0101.1200" give
                 // "D:\Tableau\packages\tabsvc.20231.23.0101.1200\tabsvc.exe".
                 string tabsvcPath = Path.Combine(installDir, "packages", "tabsvc." + buildVersion, "tabsvc.exe");
-                TableauProductVersion version = TableauProductVersionHelper.FromBuildVersion(buildVersion);
+                TableauProductVersion version = SeldavexProductVersionHelper.FromBuildVersion(buildVersion);
 
                 if (version != TableauProductVersion.Unknown)
                 {
@@ -181,7 +181,7 @@ namespace Seldavex.PowerTools.Server.Agent.TableauServer
                         }
 
                         string buildVersion = match.Groups[1].Value;
-                        TableauProductVersion version = TableauProductVersionHelper.FromBuildVersion(buildVersion);
+                        TableauProductVersion version = SeldavexProductVersionHelper.FromBuildVersion(buildVersion);
 
                         if (version is TableauProductVersion.Unknown)
                         {
@@ -198,7 +198,7 @@ namespace Seldavex.PowerTools.Server.Agent.TableauServer
                         if (this.FileSystem.File.Exists(tabsvcPath))
                         {
                             result.Add(new TableauServerInstall(keyName, version, tabsvcPath));
-                            this.Logger.LogInformation($"Found registry entry and executable for Tableau Server {TableauProductVersionHelper.GetProductVersionString(version)} at \"{tabsvcPath}\".");
+                            this.Logger.LogInformation($"Found registry entry and executable for Tableau Server {SeldavexProductVersionHelper.GetProductVersionString(version)} at \"{tabsvcPath}\".");
                         }
                         else
                         {

@@ -59,7 +59,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.CommandLine
         )
         {
             var setupSettings = Services.GetRequiredService<ISetupSettings>();
-            var seldavexAgentEnvironmentBuilder = Services.GetRequiredService<ISeldavexAgentEnvironmentBuilder>();
+            var seldavexAgentEnvironmentBuilder = Services.GetRequiredService<ITableauAgentEnvironmentBuilder>();
             var mqRegistrationClient = Services.GetRequiredService<IAgentRegistrationMessageQueueClient>();
 
             // Create registration message queue client
@@ -128,7 +128,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.CommandLine
 
         private AgentRegistrationOptions SetupRegistrationOptions(
             ISetupSettings setupSettings,
-            ISeldavexAgentEnvironmentBuilder agentEnvironmentBuilder,
+            ITableauAgentEnvironmentBuilder agentEnvironmentBuilder,
             AgentBootstrapFile bootstrapFile
         )
         {
@@ -137,12 +137,12 @@ namespace Seldavex.PowerTools.Server.Agent.Background.CommandLine
                 var environment = agentEnvironmentBuilder.BuildAgentEnvironment();
                 // Without a local server the process list is empty, not null. Each process is sent
                 // with id 0; only its type and index come from the local environment.
-                var processes = environment.SeldavexServer?.DefinedProcesses.All
+                var processes = environment.TableauServer?.DefinedProcesses.All
                     .Select(x => new ProcessInstance(0, x.Type, x.Index))
                     .ToArray() ?? Array.Empty<ProcessInstance>();
                 // True only when at least one local process is a Controller. An empty list gives
                 // false.
-                var isInitialNode = processes.Any(proc => proc.ProcessType == SeldavexProcessType.Controller);
+                var isInitialNode = processes.Any(proc => proc.ProcessType == TableauProcessType.Controller);
 
                 var registration = new AgentRegistrationOptions
                 {

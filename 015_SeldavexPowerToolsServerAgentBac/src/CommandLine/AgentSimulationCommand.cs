@@ -142,8 +142,8 @@ internal class AgentSimulationCommand : BaseCommand
     {
         var settings = Services.GetRequiredService<ISetupSettings>();
         var ignoreTracker = Services.GetRequiredService<IFileIgnoreTracker>();
-        var seldavexServerUrlParser = Services.GetRequiredService<ISeldavexServerUrlParser>();
-        var configReader = Services.GetRequiredService<ISeldavexConfigReader>();
+        var seldavexServerUrlParser = Services.GetRequiredService<ITableauServerUrlParser>();
+        var configReader = Services.GetRequiredService<ITableauConfigReader>();
         var appEnv = Services.GetRequiredService<IRmtApplicationEnvironment>();
         var fileSystem = Services.GetRequiredService<IFileSystem>();
         var loggerFactory = Services.GetRequiredService<ILoggerFactory>();
@@ -156,7 +156,7 @@ internal class AgentSimulationCommand : BaseCommand
 
         var logReader = new NonHashingLogReader(Logger, NoopMetricsLogger.Instance, settings, ignoreTracker);
 
-        var environmentFactory = new SeldavexServerLogEnvironmentFactory(
+        var environmentFactory = new TableauServerLogEnvironmentFactory(
             settings,
             Logger,
             fileHistorySerializerFactory,
@@ -422,10 +422,10 @@ internal class AgentSimulationCommand : BaseCommand
             if (cancel.IsCancellationRequested) break;
 
             // Fails fast if an environment has no server, because the analyzer needs one.
-            Guard.AgainstNull(simEnv.AgentEnv.SeldavexServer, nameof(simEnv.AgentEnv.SeldavexServer));
+            Guard.AgainstNull(simEnv.AgentEnv.TableauServer, nameof(simEnv.AgentEnv.TableauServer));
 
             var agentSim = new AgentSimulationGraphAnalyzer(
-                simEnv.AgentEnv.SeldavexServer,
+                simEnv.AgentEnv.TableauServer,
                 options.LogReader,
                 Services.GetRequiredService<ILoggerFactory>(),
                 MetricsLogger,
@@ -570,7 +570,7 @@ internal class AgentSimulationCommand : BaseCommand
         // The topology must always be sent to each simulation's RabbitMQ vhost so that the background service,
         // user analytics, and any other feature that depends on it can function correctly.
         var processKeys = simEnvs
-            .SelectMany(e => e.AgentEnv.SeldavexServer!.DefinedProcesses.All)
+            .SelectMany(e => e.AgentEnv.TableauServer!.DefinedProcesses.All)
             .Select(p => new SeldavexProcessKey(p));
 
         var topologyUpdate = new NodeConfigurationUpdateMessage(options.AgentSettings.AgentKey, options.SeldavexVersion, processKeys);

@@ -78,7 +78,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.CommandLine
                 Output.WriteLine(s);
         }
 
-        internal void WriteTableauProcesses(TableauProcessDefinitionCollection serverDefinedProcesses)
+        internal void WriteTableauProcesses(SeldavexProcessDefinitionCollection serverDefinedProcesses)
         {
             this.Output.WriteLine("Found defined processes:");
 

@@ -106,8 +106,8 @@ namespace Seldavex.PowerTools.Server.Agent.Background.CommandLine
         {
             var agentSettings = Services.GetRequiredService<ISetupSettings>();
             var fileIgnoreTracker = Services.GetRequiredService<IFileIgnoreTracker>();
-            var serverUrlParser = Services.GetRequiredService<ISeldavexServerUrlParser>();
-            var seldavexConfigReader = Services.GetRequiredService<ISeldavexConfigReader>();
+            var serverUrlParser = Services.GetRequiredService<ITableauServerUrlParser>();
+            var seldavexConfigReader = Services.GetRequiredService<ITableauConfigReader>();
             var taskDelayer = Services.GetRequiredService<ITaskDelayer>();
             var transientErrorDetector = Services.GetRequiredService<ITransientErrorDetector>();
             var appEnvironment = Services.GetRequiredService<IRmtApplicationEnvironment>();
@@ -118,7 +118,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.CommandLine
             var fileHistorySerializer = _enableLogFileTracking ? Services.GetRequiredService<IFileHistorySerializerFactory>() : MemoryFileHistorySerializerFactory.Instance;
 
             var logReader = new NonHashingLogReader(Logger, NoopMetricsLogger.Instance, agentSettings, fileIgnoreTracker);
-            var envFactory = new SeldavexServerLogEnvironmentFactory(agentSettings, Logger, fileHistorySerializer, serverUrlParser, fileSystem, MetricsLogger);
+            var envFactory = new TableauServerLogEnvironmentFactory(agentSettings, Logger, fileHistorySerializer, serverUrlParser, fileSystem, MetricsLogger);
             startupOptions = new SimulationStartupOptions(appEnvironment, agentSettings, seldavexConfigReader, loggerFactory, MetricsLogger, logReader,
                 serverUrlParser, envFactory, transientErrorDetector, taskDelayer, fileSystem);
 

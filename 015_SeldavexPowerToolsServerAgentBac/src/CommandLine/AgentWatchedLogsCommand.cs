@@ -54,8 +54,8 @@ public class AgentWatchedLogsCommand : BaseCommand
 
     public override Task ExecuteAsync(CancellationToken cancel)
     {
-        var agentEnv = Services.GetRequiredService<ISeldavexAgentEnvironment>();
-        var seldavexServer = agentEnv.SeldavexServer;
+        var agentEnv = Services.GetRequiredService<ITableauAgentEnvironment>();
+        var seldavexServer = agentEnv.TableauServer;
         // Without a server installation the command reports an error and ends as a completed task
         // rather than throwing.
         if(seldavexServer==null)

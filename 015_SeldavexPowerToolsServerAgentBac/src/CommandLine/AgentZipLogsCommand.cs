@@ -29,12 +29,12 @@ public class AgentZipLogsCommand : BaseZipLogsCommand
 
     protected override Task AddStuffToZipAsync(ZipArchive zip, TempDirectory tempDir, CancellationToken cancel)
     {
-        var env = Services.GetRequiredService<ISeldavexAgentEnvironment>();
+        var env = Services.GetRequiredService<ITableauAgentEnvironment>();
         // Server logs and configuration files are added only when --seldavex is given. The agent's
         // own files still come from the base call at the end.
         if (_includeSeldavexLogs)
         {
-            var seldavexLogsDir = env.SeldavexServer?.LogsDirectory;
+            var seldavexLogsDir = env.TableauServer?.LogsDirectory;
             // A missing logs or config directory is skipped with a warning, and the other one is
             // still tried, so the zip is built either way.
             if (seldavexLogsDir == null)
@@ -42,7 +42,7 @@ public class AgentZipLogsCommand : BaseZipLogsCommand
             else
                 AddDirectoryOfFilesToZip(zip, seldavexLogsDir, new[] {".log",".txt"}, SearchOption.AllDirectories, @"seldavex\logs", true);
 
-            var seldavexConfigDir = env.SeldavexServer?.SystemConfigDirectory;
+            var seldavexConfigDir = env.TableauServer?.SystemConfigDirectory;
             if (seldavexConfigDir == null)
                 Output.WriteWarningLine("Seldavex config directory not found. Skipping Seldavex config files.");
             else

@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Performance
 	{
 		protected string DeviceFilter { get; }
 
-		public DiskWmiProcessor(ISeldavexAgentEnvironment agentEnvironment, IPerformanceLogSink perfLog, ILogger log)
+		public DiskWmiProcessor(ITableauAgentEnvironment agentEnvironment, IPerformanceLogSink perfLog, ILogger log)
 			: base(perfLog, log)
 		{
 			// The filter is resolved once at construction; on Linux this runs df and lsblk shell

@@ -16,7 +16,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Performance
 		/// </summary>
 		/// <param name="env"></param>
 		/// <returns></returns>
-		public static string GetSeldavexInstallDisk(this ISeldavexAgentEnvironment env, ILogger log, IExternalCommandRunner cmdRunner = null)
+		public static string GetSeldavexInstallDisk(this ITableauAgentEnvironment env, ILogger log, IExternalCommandRunner cmdRunner = null)
 		{
 			string device;
 
@@ -30,7 +30,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Performance
 				}
 				// The path is single-quoted for bash so spaces and quotes in it stay one df
 				// argument.
-				var dfArgument = $"-c \"df {QuoteForShell(env.SeldavexServer.DataDirectory)}\"";
+				var dfArgument = $"-c \"df {QuoteForShell(env.TableauServer.DataDirectory)}\"";
 				// Use output from this command to get filesystem the data is located on (e.g. /dev/sdb1)
 				string output = cmdRunner.RunCommand("/bin/bash", dfArgument, QUERY_TIMEOUT).Output;
 				string filesystem = ParseFilesystemFromDfOutput(output);
@@ -47,11 +47,11 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Performance
 				return ParseDeviceFromLsblkCommand(filesystem, output, log);
 			}
 
-			if (!string.IsNullOrEmpty(env?.SeldavexServer?.InstallDirectory))
+			if (!string.IsNullOrEmpty(env?.TableauServer?.InstallDirectory))
 			{
 				// Windows
 				// Grab the first character, which is the drive letter
-				device = env.SeldavexServer.InstallDirectory[0].ToString();
+				device = env.TableauServer.InstallDirectory[0].ToString();
 			}
 			else
 			{

@@ -29,7 +29,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Performance
         private readonly StringBuilder _sb;
         private bool disposed;
 
-        public PerformanceLogSink(ISeldavexAgentEnvironment agentEnv, ILogger appLog)
+        public PerformanceLogSink(ITableauAgentEnvironment agentEnv, ILogger appLog)
         {
             _sb = new StringBuilder();
             _appLog = appLog;

@@ -51,7 +51,7 @@ public class SeldavexProcessCache : ISeldavexProcessCache
     public bool TryGet(uint pid, [NotNullWhen(returnValue: true)] out ISeldavexProcessCacheItem? result) =>
         _itemsByPid.TryGetValue(pid, out result);
 
-    public ISeldavexProcessCacheItem Set(ISeldavexProcessDefinition definition, IProcess instance) =>
+    public ISeldavexProcessCacheItem Set(ITableauProcessDefinition definition, IProcess instance) =>
         Set(new SeldavexProcessCacheItem(definition, instance));
 
     /// <summary>
@@ -71,11 +71,11 @@ public class SeldavexProcessCache : ISeldavexProcessCache
 
 public readonly struct SeldavexProcessCacheItem : ISeldavexProcessCacheItem
 {
-    public ISeldavexProcessDefinition Definition { get; }
+    public ITableauProcessDefinition Definition { get; }
     public IProcess Instance { get; }
 
     public SeldavexProcessCacheItem(
-        ISeldavexProcessDefinition definition,
+        ITableauProcessDefinition definition,
         IProcess instance)
     {
         Definition = definition;
@@ -95,6 +95,6 @@ public readonly struct SeldavexProcessCacheItem : ISeldavexProcessCacheItem
             parentProcessId: Instance.ParentProcessId,
             name: Instance.Name,
             creationDate: Instance.CreationDate,
-            endDate: endTimestamp,
+            terminationDate: endTimestamp,
             commandLine: Instance.CommandLine), Definition.Type, Definition.Index);
 }

@@ -24,10 +24,10 @@ namespace Seldavex.PowerTools.Server.Agent.Background.ServerMonitoring
 		/// processes are null.
 		/// </summary>
 		public static bool TryGetSeldavexProcessByKey(
-			SeldavexProcessType seldavexProcessType,
+			TableauProcessType seldavexProcessType,
 			TsmProcess tsmProcess,
-			ISeldavexAgentServerInfo serverInfo,
-			out ISeldavexProcessDefinition matchingProcess)
+			ITableauAgentServerInfo serverInfo,
+			out ITableauProcessDefinition matchingProcess)
 		{
 			matchingProcess = null;
 			var tsmKey = new SeldavexProcessKey(seldavexProcessType, tsmProcess.Index);
@@ -54,7 +54,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.ServerMonitoring
 		/// Returns true when server info or its defined processes are missing, so every type is
 		/// ignored in that case.
 		/// </summary>
-		public static bool ShouldIgnoreSeldavexProcessType(SeldavexProcessType processType, ISeldavexAgentServerInfo serverInfo)
+		public static bool ShouldIgnoreSeldavexProcessType(TableauProcessType processType, ITableauAgentServerInfo serverInfo)
 		{
 			// Only types with at least one configured process are kept
 			if (serverInfo?.DefinedProcesses?.GetProcessesForType(processType).Any() == true)

@@ -20,7 +20,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.ServerMonitoring
 {
 	public class SeldavexProcessesCollector : ISeldavexProcessesCollector
 	{
-		private readonly ISeldavexAgentEnvironment _agentEnvironment;
+		private readonly ITableauAgentEnvironment _agentEnvironment;
 		private readonly IAgentSettings _agentSettings;
 		private readonly ILogger _log;
 		private readonly IMetricsLogger _metricsLogger;
@@ -33,7 +33,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.ServerMonitoring
 			IAgentSettings agentSettings,
 			ILogger log,
 			IMetricsLogger metricsLogger,
-			ISeldavexAgentEnvironment agentEnvironment,
+			ITableauAgentEnvironment agentEnvironment,
 			ITsmProcessCollector tsmProcessCollector,
 			ISeldavexProcessCache processCache)
 		{
@@ -54,7 +54,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.ServerMonitoring
 
 			// The null-conditional also covers a null environment, so a missing environment or
 			// server info yields an empty result rather than an exception.
-			var seldavexServerInfo = _agentEnvironment?.SeldavexServer;
+			var seldavexServerInfo = _agentEnvironment?.TableauServer;
 			if (seldavexServerInfo == null)
 			{
 				_log.LogTrace("No Seldavex Server installation found on agent startup.");
@@ -122,7 +122,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.ServerMonitoring
 					var processDetails = cacheItem.ToProcessDetails();
 					seldavexProcesses.Add(processDetails);
 					await SeldavexProcessHelper.PublishMessageAsync(processDetails, SeldavexProcessEventType.ProcessStarted, _agentSettings.AgentKey, _messageQueue, cancel);
-					_log.LogDebug($"Process ({processDetails.SeldavexProcessType.DisplayName()}[{processDetails.Index}]) with PID {processDetails.ProcessId} is running at {DateTime.Now} and started at {processDetails.CreationDate}.");
+					_log.LogDebug($"Process ({processDetails.TableauProcessType.DisplayName()}[{processDetails.Index}]) with PID {processDetails.ProcessId} is running at {DateTime.Now} and started at {processDetails.CreationDate}.");
 				}
 				else
 				{

@@ -24,12 +24,12 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation
         /// </summary>
         public IRmtApplicationEnvironment PowerToolsAppEnv { get; }
         public IAgentSettings AgentSettings { get; }
-        public ISeldavexConfigReader SeldavexConfigReader { get; }
-        public ISeldavexServerLogEnvironmentFactory SeldavexServerLogEnvironmentFactory { get; }
+        public ITableauConfigReader SeldavexConfigReader { get; }
+        public ITableauServerLogEnvironmentFactory TableauServerLogEnvironmentFactory { get; }
         public ILoggerFactory LoggerFactory { get; }
         public IMetricsLogger MetricsLogger { get; }
         public ILogReader LogReader { get; }
-        public ISeldavexServerUrlParser SeldavexServerUrlParser { get; }
+        public ITableauServerUrlParser SeldavexServerUrlParser { get; }
         public ITransientErrorDetector TransientErrorDetector { get; }
         public ITaskDelayer TaskDelayer { get; }
         public IFileSystem FileSystem { get; }
@@ -50,10 +50,10 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation
         public IFileHistorySerializerFactory FileHistorySerializerFactory { get; set; } = MemoryFileHistorySerializerFactory.Instance;
 
         public SimulationStartupOptions(IRmtApplicationEnvironment powerToolsAppEnv, IAgentSettings agentSettings,
-            ISeldavexConfigReader seldavexConfigReader, ILoggerFactory loggerFactory,
+            ITableauConfigReader seldavexConfigReader, ILoggerFactory loggerFactory,
             IMetricsLogger metricsLogger, ILogReader logReader,
-            ISeldavexServerUrlParser seldavexServerUrlParser,
-            ISeldavexServerLogEnvironmentFactory seldavexServerLogEnvironmentFactory,
+            ITableauServerUrlParser seldavexServerUrlParser,
+            ITableauServerLogEnvironmentFactory seldavexServerLogEnvironmentFactory,
             ITransientErrorDetector errorDetector,
             ITaskDelayer taskDelayer, IFileSystem fileSystem)
         {
@@ -66,7 +66,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation
             MetricsLogger = metricsLogger;
             LogReader = logReader;
             SeldavexServerUrlParser = seldavexServerUrlParser;
-            SeldavexServerLogEnvironmentFactory = seldavexServerLogEnvironmentFactory;
+            TableauServerLogEnvironmentFactory = seldavexServerLogEnvironmentFactory;
             TransientErrorDetector = errorDetector;
             TaskDelayer = taskDelayer;
             FileSystem = fileSystem;
@@ -74,7 +74,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation
             SourceAndOutputDirMapping = new Dictionary<string, string>();
         }
 
-        public SeldavexProductVersion SeldavexVersion { get; set; }
+        public TableauProductVersion SeldavexVersion { get; set; }
         /// <summary>
         /// Zero disables pacing in SimulationSpeedController, and negative values are rejected
         /// there.

@@ -20,13 +20,13 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Tasks
     /// </summary>
     public class ExtractFileSizesProcessor : SingleMessageProcessor<ExtractFileSizesRequest>, IExtractFileSizesProcessor
     {
-        private readonly ISeldavexAgentEnvironment _agentEnvironment;
+        private readonly ITableauAgentEnvironment _agentEnvironment;
 
         /// <summary>
         /// Constructor.
         /// </summary>
         /// <param name="services"></param>
-        public ExtractFileSizesProcessor(IServiceProvider services, ISeldavexAgentEnvironment agentEnvironment)
+        public ExtractFileSizesProcessor(IServiceProvider services, ITableauAgentEnvironment agentEnvironment)
             : base(services)
         {
             this._agentEnvironment = agentEnvironment;
@@ -124,8 +124,8 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Tasks
         /// <returns></returns>
         public override async Task ProcessAsync(ExtractFileSizesRequest message, IMessageProcessingContext<ExtractFileSizesRequest> context, CancellationToken cancel)
         {
-            var extractDir = this._agentEnvironment?.SeldavexServer?.ExtractDirectory;
-            var hasFileStoreProcess = this._agentEnvironment?.SeldavexServer?.DefinedProcesses?.FileStore != null;
+            var extractDir = this._agentEnvironment?.TableauServer?.ExtractDirectory;
+            var hasFileStoreProcess = this._agentEnvironment?.TableauServer?.DefinedProcesses?.FileStore != null;
             var ctx = new ExtractSearchContext(extractDir, hasFileStoreProcess);
             // The directory scan is blocking IO, so it runs on the thread pool; the token is
             // checked per file inside the scan.

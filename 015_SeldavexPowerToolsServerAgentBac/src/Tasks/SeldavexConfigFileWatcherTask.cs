@@ -21,10 +21,10 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Tasks
     [PublishesTo("NodeConfigurationUpdateProcessor")]
     public class SeldavexConfigFileWatcherTask : IBackgroundTask
     {
-        private readonly ISeldavexAgentEnvironment _environment;
-        private readonly ISeldavexConfigReader _configReader;
+        private readonly ITableauAgentEnvironment _environment;
+        private readonly ITableauConfigReader _configReader;
         private readonly IMessageQueueClient _messageQueue;
-        private readonly Configuration.IAgentSettings _agentSettings;
+        private readonly Agent.Configuration.IAgentSettings _agentSettings;
         private readonly IBackgroundApplicationLifetime _applicationLifetime;
         private readonly ILogger _log;
 
@@ -34,7 +34,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Tasks
         /// </summary>
         private static DateTime _lastModifiedTime = DateTime.MinValue;
 
-        public SeldavexConfigFileWatcherTask(ISeldavexAgentEnvironment environment, ISeldavexConfigReader configReader, IMessageQueueClient messageQueue, Configuration.IAgentSettings agentSettings, IBackgroundApplicationLifetime applicationLifetime, ILogger<SeldavexConfigFileWatcherTask> log)
+        public SeldavexConfigFileWatcherTask(ITableauAgentEnvironment environment, ITableauConfigReader configReader, IMessageQueueClient messageQueue, Agent.Configuration.IAgentSettings agentSettings, IBackgroundApplicationLifetime applicationLifetime, ILogger<SeldavexConfigFileWatcherTask> log)
         {
             this._environment = environment;
             this._configReader = configReader;
@@ -48,13 +48,13 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Tasks
         /// True when the product version changed (unless version is manually overridden in agent
         /// settings) or the process topology differs.
         /// </summary>
-        private bool IsRelevantConfigChange(ISeldavexAgentServerInfo old, SeldavexProductVersion newVersion, SeldavexProcessDefinitionCollection newProcs, ILogger log)
+        private bool IsRelevantConfigChange(ITableauAgentServerInfo old, TableauProductVersion newVersion, SeldavexProcessDefinitionCollection newProcs, ILogger log)
         {
             if (old.Version != newVersion)
             {
                 // With a manual override and a fixed product version, a version change alone never
                 // triggers a restart; the topology is still checked below.
-                if (_agentSettings.SeldavexServer.Override && _agentSettings.SeldavexServer.ProductVersion.HasValue)
+                if (_agentSettings.TableauServer.Override && _agentSettings.TableauServer.ProductVersion.HasValue)
                 {
                     log.LogDebug("Version change detected in Seldavex Server configuration but skipping restart due to manual config override - Current Version: {current}, New Version: {new}", old.Version, newVersion);
                 }
@@ -77,10 +77,10 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Tasks
         public async Task ProcessAsync(IBackgroundTaskProcessingContext ctx, CancellationToken cancel)
         {
             // Guard statements.
-            _ = Guard.AgainstNull(this._environment.SeldavexServer, nameof(this._environment.SeldavexServer));
+            _ = Guard.AgainstNull(this._environment.TableauServer, nameof(this._environment.TableauServer));
 
             // Path to file to watch is the Seldavex Server yml config directory.
-            string fileWatcherDir = this._environment.SeldavexServer.YamlConfigDirectory ?? string.Empty;
+            string fileWatcherDir = this._environment.TableauServer.YamlConfigDirectory ?? string.Empty;
 
             // File to watch.
             string fileToWatch = Path.Combine(fileWatcherDir, "workgroup.yml");
@@ -97,12 +97,12 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Tasks
             _lastModifiedTime = modTime;
 
             // Read the current version and defined processes.
-            var version = this._configReader.ReadVersion(this._environment.SeldavexServer.SystemConfigDirectory);
-            var procs = this._configReader.ReadDefinedProcesses(this._environment.SeldavexServer);
+            var version = this._configReader.ReadVersion(this._environment.TableauServer.SystemConfigDirectory);
+            var procs = this._configReader.ReadDefinedProcesses(this._environment.TableauServer);
 
             // Compares against the server info the agent started with, which stays the same until
             // restart.
-            if (!IsRelevantConfigChange(this._environment.SeldavexServer, version, procs, this._log))
+            if (!IsRelevantConfigChange(this._environment.TableauServer, version, procs, this._log))
             {
                 this._log.LogDebug(PTEventId.AgentSeldavexConfigIrrelevantChange, "Irrelevant Seldavex Server configuration change detected - agent will continue.");
                 return;

@@ -28,12 +28,12 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Tasks
         private readonly ILogger                       _log;
         private readonly ITsmProcessCollector          _tsmProcessCollector;
         private readonly ISeldavexProcessCache          _processCache;
-        private readonly ISeldavexAgentEnvironment      _agentEnvironment;
+        private readonly ITableauAgentEnvironment      _agentEnvironment;
         private readonly IMessageQueueClient           _messageQueue;
         private readonly IAgentSettings                _agentSettings;
 
 
-        public SeldavexProcessWatcherTask(ITsmProcessCollector tsmProcessCollector, ISeldavexProcessCache processCache, IAgentSettings agentSettings, ISeldavexAgentEnvironment agentEnvironment, IMessageQueueClient messageQueue, ILogger logger)
+        public SeldavexProcessWatcherTask(ITsmProcessCollector tsmProcessCollector, ISeldavexProcessCache processCache, IAgentSettings agentSettings, ITableauAgentEnvironment agentEnvironment, IMessageQueueClient messageQueue, ILogger logger)
         {
             _tsmProcessCollector = Guard.AgainstNull(tsmProcessCollector, nameof(tsmProcessCollector));
             _processCache        = Guard.AgainstNull(processCache, nameof(processCache));
@@ -143,7 +143,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Tasks
             var processEndDetails = processCacheItem.ProcessEnded(Clock.Default.UtcNow);
 
             await SeldavexProcessHelper.PublishMessageAsync(processEndDetails, SeldavexProcessEventType.Stopped, _agentSettings.AgentKey, _messageQueue, cancel);
-            _log.LogDebug($"Process ({processEndDetails.SeldavexProcessType.DisplayName()}[{processEndDetails.Index}]) with PID {processEndDetails.ProcessId} ended at {processEndDetails.TerminationDate}.");
+            _log.LogDebug($"Process ({processEndDetails.TableauProcessType.DisplayName()}[{processEndDetails.Index}]) with PID {processEndDetails.ProcessId} ended at {processEndDetails.TerminationDate}.");
 
             // Removal happens only after a successful publish; if publishing throws, the item
             // stays cached.
@@ -155,9 +155,9 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Tasks
         /// Returns null for ignored names, unknown types, types not on this server and processes
         /// not configured here; each case logs why.
         /// </summary>
-        private ISeldavexProcessDefinition LookupProcessDefinition(TsmProcess tsmProcess)
+        private ITableauProcessDefinition LookupProcessDefinition(TsmProcess tsmProcess)
         {
-            var seldavexServerInfo = _agentEnvironment?.SeldavexServer;
+            var seldavexServerInfo = _agentEnvironment?.TableauServer;
 
             if (tsmProcess.Name is null || SeldavexProcessHelper.IGNORED_SELDAVEX_PROCESSES.Contains(tsmProcess.Name))
             {
@@ -181,7 +181,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Tasks
             }
 
             // We've already ensured information in tsmProcess exists in above if() with GetSeldavexProcessType()
-            if (!SeldavexProcessHelper.TryGetSeldavexProcessByKey(seldavexProcessType.Value, tsmProcess, _agentEnvironment?.SeldavexServer, out var seldavexProcess))
+            if (!SeldavexProcessHelper.TryGetSeldavexProcessByKey(seldavexProcessType.Value, tsmProcess, _agentEnvironment?.TableauServer, out var seldavexProcess))
             {
                 _log.LogWarning(PTEventId.NotConfiguredSeldavexServiceFoundRunning, $"Found Process ({seldavexProcessType.DisplayName()}) with PID {tsmProcess.ProcessId} and TSM index {tsmProcess.Index} that is is not configured on this system.");
                 return null;
@@ -193,7 +193,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Tasks
         private async Task SendProcessStartMessageAsync(SeldavexProcessDetails details, CancellationToken cancel)
         {
            await SeldavexProcessHelper.PublishMessageAsync(details, SeldavexProcessEventType.Started, _agentSettings.AgentKey, _messageQueue, cancel);
-           _log.LogDebug($"Process ({details.SeldavexProcessType.DisplayName()}[{details.Index}]) with PID {details.ProcessId} started at {details.CreationDate}.");
+           _log.LogDebug($"Process ({details.TableauProcessType.DisplayName()}[{details.Index}]) with PID {details.ProcessId} started at {details.CreationDate}.");
         }
     }
 }

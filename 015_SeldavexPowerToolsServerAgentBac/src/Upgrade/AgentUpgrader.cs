@@ -36,7 +36,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Upgrade
         internal async Task UpgradeAsync(string productVersion, CancellationToken cancel)
         {
             // Throws if productVersion is not a parseable version string.
-            if (new Version(productVersion) >= SeldavexProductVersion.v2023_1.GetProductVersionObject())
+            if (new Version(productVersion) >= TableauProductVersion.v2023_1.GetProductVersionObject())
             {
                 await EnableTlsAsync(cancel);
             }

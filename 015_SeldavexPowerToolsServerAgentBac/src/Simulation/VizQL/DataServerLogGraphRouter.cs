@@ -20,7 +20,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation.VizQL
         protected override void AppendToGraph(SeldavexGraphInfo graph, BaseVizQLEntry msg)
         {
             // If site was specified and doesn't already exist in the graph, create it
-            if (!msg.SiteName.IsNullOrSeldavexEmpty())
+            if (!msg.SiteName.IsNullOrTableauEmpty())
                 graph.EnsureSiteWithName(msg.SiteName, null);
         }
     }

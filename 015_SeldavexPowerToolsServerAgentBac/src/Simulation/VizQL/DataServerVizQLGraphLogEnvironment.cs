@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation.VizQL
 {
     public class DataServerVizQLGraphLogEnvironment : DataServerVizQLAgentLogEnvironment
     {
-        public DataServerVizQLGraphLogEnvironment(ISeldavexAgentServerInfo serverInfo, IAgentSettings settings, IFileSystem fileSystem, ILogger logger, IMetricsLogger metricsLogger, IFileHistorySerializerFactory serializerFactory)
+        public DataServerVizQLGraphLogEnvironment(ITableauAgentServerInfo serverInfo, IAgentSettings settings, IFileSystem fileSystem, ILogger logger, IMetricsLogger metricsLogger, IFileHistorySerializerFactory serializerFactory)
             : base(serverInfo, settings, fileSystem, logger, metricsLogger, serializerFactory)
         {
         }

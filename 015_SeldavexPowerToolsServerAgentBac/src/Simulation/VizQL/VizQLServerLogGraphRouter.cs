@@ -48,7 +48,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation.VizQL
             }
 
             // If site was specified and doesn't already exist in the graph, create it
-            if (!msg.SiteName.IsNullOrSeldavexEmpty())
+            if (!msg.SiteName.IsNullOrTableauEmpty())
             {
                 // The site found from the content URL is passed along, so the name is presumably
                 // linked to that same site rather than a new one.
@@ -109,7 +109,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation.VizQL
                 {
                     site = graph.EnsureSite(lockSessionEntry.SiteContentUrl);
                 }
-                else if (!lockSessionEntry.SiteName.IsNullOrSeldavexEmpty())
+                else if (!lockSessionEntry.SiteName.IsNullOrTableauEmpty())
                 {
                     site = graph.EnsureSiteWithName(lockSessionEntry.SiteName, site);
                 }

@@ -20,7 +20,7 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.Backgrounder
         /// per environment instance.
         /// </summary>
         public BackgrounderAgentLogEnvironment(
-            ISeldavexAgentServerInfo serverInfo,
+            ITableauAgentServerInfo serverInfo,
             IAgentSettings settings,
             IFileSystem fileSystem,
             ILogger logger,
@@ -44,7 +44,7 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.Backgrounder
 
         #endregion
 
-        private readonly ISeldavexAgentServerInfo _serverInfo;
+        private readonly ITableauAgentServerInfo _serverInfo;
 
         private readonly Guid _agentKey;
 

@@ -15,9 +15,9 @@ using NewRelic.Api.Agent;
 /// </summary>
 public sealed class HttpdLogParser : ILogParser<HttpdLogEntry>
 {
-    private readonly ISeldavexServerUrlParser _urlParser;
+    private readonly ITableauServerUrlParser _urlParser;
 
-    public HttpdLogParser(IHttpdLogEntryParserFactory logEntryParserFactory, ISeldavexAgentServerInfo serverInfo, ISeldavexServerUrlParser urlParser)
+    public HttpdLogParser(IHttpdLogEntryParserFactory logEntryParserFactory, ITableauAgentServerInfo serverInfo, ITableauServerUrlParser urlParser)
     {
         this._logEntryParserFactory = logEntryParserFactory.AgainstNull(nameof(logEntryParserFactory));
         this._serverInfo = serverInfo.AgainstNull(nameof(serverInfo));
@@ -34,7 +34,7 @@ public sealed class HttpdLogParser : ILogParser<HttpdLogEntry>
         HttpdLogEntry httpdLogEntry = this._logEntryParserFactory.GetParser(this._serverInfo.Version).Parse(lines[0], logSource);
         // An entry with no request id is dropped, as is one whose URL the URL parser says to
         // ignore.
-        if (httpdLogEntry.SeldavexRequestId.IsNullOrSeldavexEmpty() ||
+        if (httpdLogEntry.SeldavexRequestId.IsNullOrTableauEmpty() ||
             this._urlParser.ShouldIgnoreUrl(httpdLogEntry.Url))
         {
             return ImmutableArray<HttpdLogEntry>.Empty;
@@ -44,7 +44,7 @@ public sealed class HttpdLogParser : ILogParser<HttpdLogEntry>
     }
 
     private readonly IHttpdLogEntryParserFactory _logEntryParserFactory;
-    private readonly ISeldavexAgentServerInfo _serverInfo;
+    private readonly ITableauAgentServerInfo _serverInfo;
 
     public bool IsStartOfMessage(string line)
     {

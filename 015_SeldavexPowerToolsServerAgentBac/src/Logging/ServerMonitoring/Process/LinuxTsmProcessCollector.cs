@@ -116,7 +116,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Logging.ServerMonitoring.P
             var linuxPidList = string.Join<uint>(',', processIds);
             var childPerfQuery = new LinuxPerformanceQuery<TsmProcess>(
                 string.Format(this.TSM_CHILD_PROCESS_QUERY, linuxPidList),
-                obj => ParseLinuxResult(obj), _performanceRetrieverFactory, _logger, logResultValue: false);
+                obj => ParseLinuxResult(obj), _performanceRetrieverFactory, _logger, resultsExpected: false);
             // Lines that do not parse as service processes are dropped, so their own children are
             // never searched.
             var childProcesses = childPerfQuery.Execute().ExceptNulls();

@@ -33,7 +33,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Logging.ServerMonitoring.P
         private readonly object _syncLock = new object();
         private IImmutableList<uint> _cachedProcessIds = ImmutableArray<uint>.Empty;
         private readonly ILogger _logger;
-        private readonly ISeldavexAgentEnvironment _seldavexAgentEnvironment;
+        private readonly ITableauAgentEnvironment _seldavexAgentEnvironment;
         private bool _cacheInitialized;
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Logging.ServerMonitoring.P
         /// </summary>
         private readonly ImmutableHashSet<string> _ignoredTsmChildProcessNames = new HashSet<string>(new[] { "tasklist.exe", "conhost.exe" }, StringComparer.OrdinalIgnoreCase).ToImmutableHashSet();
 
-        public WindowsTsmProcessCollector(IWmiObjectSearcherFactory wmiSearcherFactory, ISeldavexAgentEnvironment seldavexAgentEnvironment, ILogger logger)
+        public WindowsTsmProcessCollector(IWmiObjectSearcherFactory wmiSearcherFactory, ITableauAgentEnvironment seldavexAgentEnvironment, ILogger logger)
         {
             _wmiSearcherFactory = wmiSearcherFactory.AgainstNull(nameof(wmiSearcherFactory));
             _logger = logger.AgainstNull(nameof(logger));
@@ -93,11 +93,11 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Logging.ServerMonitoring.P
 
             // Trailing separators are trimmed and exactly one backslash is added, so "D:\data\"
             // and "D:\data" both yield "D:\data\".
-            var directoryInfo = _seldavexAgentEnvironment.SeldavexServer.DataDirectory.TrimEnd('/').TrimEnd('\\') + @"\";
+            var directoryInfo = _seldavexAgentEnvironment.TableauServer.DataDirectory.TrimEnd('/').TrimEnd('\\') + @"\";
             var escapedDirectoryInfo = ToSeparatorAgnostic(Regex.Escape(directoryInfo));
             // This path is not trimmed, so a data directory ending in a separator yields a doubled
             // separator here.
-            var servicesInfo = _seldavexAgentEnvironment.SeldavexServer.DataDirectory + @"\services\";
+            var servicesInfo = _seldavexAgentEnvironment.TableauServer.DataDirectory + @"\services\";
             var escapedServicesInfo = ToSeparatorAgnostic(Regex.Escape(servicesInfo));
 
             // The lookbehind stops a match from starting in the middle of a longer path. The match
@@ -141,7 +141,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Logging.ServerMonitoring.P
                 
                 if (!tsmProcesses.Any())
                 {
-                    _logger.LogWarning(PTEventId.NoSeldavexServiceFoundRunning, "No TSM processes were found running on this machine");
+                    _logger.LogWarning(PTEventId.NoTableauServiceFoundRunning, "No TSM processes were found running on this machine");
                 }
 
                 // update memory cache

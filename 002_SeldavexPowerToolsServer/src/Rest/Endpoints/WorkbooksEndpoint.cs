@@ -6,7 +6,6 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
-using Seldavex.PowerTools.Server.Exceptions;
 using Seldavex.PowerTools.Server.Extensions;
 using Seldavex.PowerTools.Server.Features;
 using Seldavex.PowerTools.Server.Interfaces;
@@ -266,7 +265,7 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
                 Endpoint = $"/{ENDPOINT}/{workbookId.ToUrlSegment()}/connections",
             };
 
-            var response = await HttpClient.ExecuteSiteRequestAsync<ConnectionsResponse>(request, cancel).ConfigureAwait(false);
+            var response = await HttpClient.ExecuteSiteRequestAsync<Workbooks.ConnectionsResponse>(request, cancel).ConfigureAwait(false);
 
             return response.Transform(x => x.Connections.Connection);
         }
@@ -545,7 +544,7 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
             object WorkbookMetadata(string uploadSessionId) => new
             {
                 uploadSessionId = uploadSessionId,
-                workbookType = (stream.IsCompressed() ? WorkbookType.twbx : WorkbookType.twb).ToString().ToLower(), // Setting the value to twbx for single twb file will report an error.
+                workbookType = (stream.IsCompressed() ? Server.Interfaces.WorkbookType.Twbx : Server.Interfaces.WorkbookType.Twb).ToString().ToLower(), // Setting the value to twbx for single twb file will report an error.
                 overwrite = options.Overwrite.ToString().ToLower()
             };
 
@@ -665,7 +664,7 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
                 Content = options.ToUpdateRequest()
             };
 
-            var response = await HttpClient.ExecuteSiteRequestAsync<ConnectionResponse>(
+            var response = await HttpClient.ExecuteSiteRequestAsync<Workbooks.ConnectionResponse>(
                                request, cancel)
                                .ConfigureAwait(false);
 
@@ -704,7 +703,7 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
                 Content = options.ToUpdateRequest()
             };
 
-            var response = await HttpClient.ExecuteSiteRequestAsync<ConnectionResponse>(
+            var response = await HttpClient.ExecuteSiteRequestAsync<Workbooks.ConnectionResponse>(
                                request, cancel)
                                .ConfigureAwait(false);
 

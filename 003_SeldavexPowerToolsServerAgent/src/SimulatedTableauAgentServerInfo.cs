@@ -18,6 +18,7 @@ using Seldavex.PowerTools.Server.Common;
 using Seldavex.PowerTools.Server.Common.Diagnostics;
 using Seldavex.PowerTools.Server.Common.LogMonitoring;
 using Seldavex.PowerTools.Versioning;
+using Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring;
 
 namespace Seldavex.PowerTools.Server.Agent
 {

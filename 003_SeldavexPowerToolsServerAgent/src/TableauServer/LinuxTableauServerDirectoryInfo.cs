@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Abstractions;
 using Microsoft.Extensions.Logging;
+using Seldavex.PowerTools.Server.Agent.SeldavexServer;
 
 namespace Seldavex.PowerTools.Server.Agent.TableauServer
 {

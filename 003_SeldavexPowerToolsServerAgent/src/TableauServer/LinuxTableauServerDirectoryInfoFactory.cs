@@ -1,4 +1,5 @@
 using Seldavex.PowerTools.Server.Common.Diagnostics.Logging;
+using Seldavex.PowerTools.Server.Agent.SeldavexServer;
 
 namespace Seldavex.PowerTools.Server.Agent.TableauServer
 {

@@ -4,6 +4,7 @@ using System.IO;
 using System.IO.Abstractions;
 using Microsoft.Extensions.Logging;
 using Seldavex.PowerTools.Configuration;
+using Seldavex.PowerTools.Server.Agent.SeldavexServer;
 
 namespace Seldavex.PowerTools.Server.Agent.TableauServer
 {

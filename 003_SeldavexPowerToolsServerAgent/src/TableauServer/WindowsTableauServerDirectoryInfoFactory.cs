@@ -1,5 +1,6 @@
 using System.IO.Abstractions;
 using Seldavex.PowerTools.Server.Common.Diagnostics.Logging;
+using Seldavex.PowerTools.Server.Agent.SeldavexServer;
 
 namespace Seldavex.PowerTools.Server.Agent.TableauServer
 {

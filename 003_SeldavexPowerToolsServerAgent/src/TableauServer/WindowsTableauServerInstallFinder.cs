@@ -1,3 +1,4 @@
+using Seldavex.PowerTools.Server.Agent.SeldavexServer;
 namespace Seldavex.PowerTools.Server.Agent.TableauServer
 {
     using Microsoft.Extensions.Logging;

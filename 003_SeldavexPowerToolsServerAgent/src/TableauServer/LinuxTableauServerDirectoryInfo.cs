@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Abstractions;
 using Microsoft.Extensions.Logging;
+using Seldavex.PowerTools.Server.Agent.SeldavexServer;
 
 namespace Seldavex.PowerTools.Server.Agent.TableauServer
 {
@@ -9,7 +10,7 @@ namespace Seldavex.PowerTools.Server.Agent.TableauServer
     /// Linux directory layout: the app directory is the executable's own folder, and the data
     /// directory comes from environment.bash.
     /// </summary>
-    public class LinuxTableauServerDirectoryInfo : BaseTableauServerDirectoryInfo
+    public class LinuxTableauServerDirectoryInfo : BaseSeldavexServerDirectoryInfo
     {
         private const string DATA_FOLDER_NAME = "data";
         private const string DEFAULT_TABSVC_NAME = "tabsvc";

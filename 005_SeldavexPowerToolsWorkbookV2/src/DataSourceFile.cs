@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Linq;
 using Seldavex.PowerTools.Globalization;
-using Seldavex.PowerTools.Helpers;
 using Seldavex.PowerTools.Workbook;
 using Seldavex.PowerTools.Workbook.Connections;
 using static Seldavex.PowerTools.Workbook.Physical.WorkbookDataSources;
@@ -405,10 +404,10 @@ namespace Seldavex.PowerTools.Workbook.V2
                     string bitString = null;
                     switch (firstServerConnection.Channel)
                     {
-                        case TableauServerChannel.Insecure:
+                        case TableauServerChannel.Http:
                             bitString = "http://" + firstServerConnection.Server;
                             break;
-                        case TableauServerChannel.Secure:
+                        case TableauServerChannel.Https:
                             bitString = "https://" + firstServerConnection.Server;
                             break;
                     }

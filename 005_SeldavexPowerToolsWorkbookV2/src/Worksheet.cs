@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
-using Seldavex.PowerTools.Workbook.Physical.Workbook;
-using Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType;
-using Seldavex.PowerTools.Workbook.Physical.Workbook.WorksheetsLocalType;
+using static Seldavex.PowerTools.Workbook.Physical.Workbook;
+using static Seldavex.PowerTools.Workbook.Physical.Workbook.WindowsLocalType;
+using static Seldavex.PowerTools.Workbook.Physical.Workbook.WorksheetsLocalType;
 
 namespace Seldavex.PowerTools.Workbook.V2
 {
@@ -37,7 +37,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             // The caption gets its own renderer bound to this sheet, while annotations and data
             // sources use the one passed in.
             Caption = new WorksheetCaption(RawWorksheets, new FormattedTextStringRenderer(workbook, this));
-            Annotations = new AnnotationCollection(RawWorksheets, renderer);
+            Annotations = new InternalObjectModel.AnnotationCollection(RawWorksheets, renderer);
             Analysis = new WorksheetAnalysis(RawWorksheets, _version.ProductVersion);
 
             // The shelves take the formula as a delegate, so each read sees the current XML rather

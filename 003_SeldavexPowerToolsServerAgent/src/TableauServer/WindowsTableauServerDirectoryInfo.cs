@@ -4,13 +4,14 @@ using System.IO;
 using System.IO.Abstractions;
 using Microsoft.Extensions.Logging;
 using Seldavex.PowerTools.Configuration;
+using Seldavex.PowerTools.Server.Agent.SeldavexServer;
 
 namespace Seldavex.PowerTools.Server.Agent.TableauServer
 {
     /// <summary>
     /// Represents the common Tableau Server directories.
     /// </summary>
-    public class WindowsTableauServerDirectoryInfo : BaseTableauServerDirectoryInfo
+    public class WindowsTableauServerDirectoryInfo : BaseSeldavexServerDirectoryInfo
     {
 
         private WindowsTableauServerDirectoryInfo(IFileSystem fileSystem, ILogger logger) : base(fileSystem, logger) { }

@@ -31,7 +31,7 @@ public sealed class TableauServerConnection : DataSourceConnection, IServerConne
     public TableauServerChannel Channel
     {
         // When no channel is stored, it is inferred from the port and server instead.
-        get => GetRawEnum(x => x.Channel) ?? GuessChannel();
+        get => GetRawEnum<TableauServerChannel>(x => x.Channel) ?? GuessChannel();
         set
         {
             string str = value.GetSeldavexValue();
@@ -228,7 +228,7 @@ public sealed class TableauServerConnection : DataSourceConnection, IServerConne
         {
             if (!string.IsNullOrEmpty(Server))
             {
-                return TableauServerChannel.HTTPS;
+                return TableauServerChannel.Https;
             }
             else
             {
@@ -239,11 +239,11 @@ public sealed class TableauServerConnection : DataSourceConnection, IServerConne
         {
             if (port.Value == 443)
             {
-                return TableauServerChannel.HTTPS;
+                return TableauServerChannel.Https;
             }
             else
             {
-                return TableauServerChannel.HTTP;
+                return TableauServerChannel.Http;
             }
         }
     }

@@ -6,6 +6,7 @@ using Microsoft.Extensions.Logging;
 using OpenTelemetry.Metrics;
 using Seldavex.PowerTools.Configuration;
 using Seldavex.PowerTools.Security.Cryptography;
+using Seldavex.PowerTools.Server.Common.CommandLine;
 using Seldavex.PowerTools.Server.Common.Diagnostics;
 using Seldavex.PowerTools.Server.Common.Diagnostics.Logging;
 using Seldavex.PowerTools.Server.Common.Service;
@@ -51,6 +52,7 @@ namespace Seldavex.PowerTools.Server.Common
             services.AddSingleton<IImportunateTaskRunner, ImportunateTaskRunner>();
             services.AddSingleton<ITypeFactory, TypeFactory>();
             services.AddSingleton<ITransientErrorDetector, TransientErrorDetector>();
+            services.AddSingleton<IExternalCommandRunner, ExternalCommandRunner>();
             services.AddSingleton<IMetricsLogger, MeterMetricsLogger>();
             // Exported over OTLP (OTEL_EXPORTER_OTLP_ENDPOINT, by default localhost) only when metrics are switched on at start.
             if (IsOtelMetricsEnabled(startupConfig, bootstrapLog))

@@ -137,7 +137,7 @@ namespace Seldavex.PowerTools.Mvc
                         // ListenAnyIP binds every interface, not only the host named in ServerUrl.
                         options.ListenAnyIP((int)httpsPort.Value, listenOptions =>
                         {
-                            SetListenProtocol(listenOptions, settings);
+                            SetListenProtocol(listenOptions, (IWebSettings)settings);
                             listenOptions.UseHttps(certificate);
                         });
                     });
@@ -155,7 +155,7 @@ namespace Seldavex.PowerTools.Mvc
                     options.AddServerHeader = false;
                     options.ListenAnyIP((int)httpPort.Value, listenOptions =>
                     {
-                        SetListenProtocol(listenOptions, settings);
+                        SetListenProtocol(listenOptions, (IWebSettings)settings);
                     });
                 });
             }

@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Mvc
 {
     public class SupportedVersionsSelectList : EnumSelectList
     {
-        public SupportedVersionsSelectList() : base(typeof(SeldavexProductVersion), GetUnsupportedProductVersions())
+        public SupportedVersionsSelectList() : base(typeof(TableauProductVersion), GetUnsupportedProductVersions())
         {
 
         }
@@ -18,8 +18,8 @@ namespace Seldavex.PowerTools.Mvc
         /// </summary>
         private static Enum[] GetUnsupportedProductVersions()
         {
-            return Enum.GetValues(typeof(SeldavexProductVersion))
-                .Cast<SeldavexProductVersion>()
+            return Enum.GetValues(typeof(TableauProductVersion))
+                .Cast<TableauProductVersion>()
                 .Where(x => x < SeldavexProductVersionHelper.Minimum || x > SeldavexProductVersionHelper.Latest)
                 .Cast<Enum>().ToArray();
         }

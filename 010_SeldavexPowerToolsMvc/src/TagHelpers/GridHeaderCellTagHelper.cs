@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Text.Json;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using Microsoft.AspNetCore.Mvc.TagHelpers;
@@ -30,7 +31,7 @@ namespace Seldavex.PowerTools.Mvc.TagHelpers
                 // Asc shows the descending icon.
                 if (SortField.IsActive)
                 {
-                    if (SortField.Direction == SortOrder.Asc)
+                    if (SortField.Direction == ListSortDirection.Ascending)
                     {
                         output.PostContent.AppendHtml(@"<span style=""padding-left: 0.25em;"" class=""glyphicon glyphicon-sort-by-attributes""></span>");
                     }

@@ -61,7 +61,7 @@ namespace Seldavex.PowerTools.Mvc.ViewModels
                 null;
 
             return new HttpsConfiguration(
-                existingSettings, dataProtection, existingSettings.Https)
+                (ISettingValueContainer)existingSettings, dataProtection, existingSettings.Https)
             {
                 Enforce = Enforce,
                 CertificateMode = CertificateMode,

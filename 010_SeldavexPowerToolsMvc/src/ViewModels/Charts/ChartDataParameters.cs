@@ -29,7 +29,7 @@ namespace Seldavex.PowerTools.Mvc.ViewModels.Charts
 			DashboardTimeFrame timeFrame,
 			DateTime? highlightStartTime = null,
 			DateTime? highlightEndTime = null
-			) : this(timeFrame.ChartRange, highlightStartTime, highlightEndTime)
+			) : this((DateRange)timeFrame.ChartRange, highlightStartTime, highlightEndTime)
 		{
 		}
 

@@ -38,6 +38,16 @@ namespace Seldavex.PowerTools.Mvc.ViewModels.Charts
 			this.YData = yData ?? new List<decimal?>();
 		}
 
+		public TimeDataSeries(string name, string color, IEnumerable<TimeSeriesTick> ticks)
+			: this(name, color, new List<DateTime>(), new List<decimal?>())
+		{
+			foreach (var tick in ticks)
+			{
+				this.XData.Add(tick.Time);
+				this.YData.Add(tick.Value);
+			}
+		}
+
 		public TimeDataSeries(SeriesInfo seriesInfo)
 			: this()
 		{

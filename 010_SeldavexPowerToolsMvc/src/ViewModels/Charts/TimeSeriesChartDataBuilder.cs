@@ -4,6 +4,7 @@ using System.Linq;
 using Seldavex.PowerTools.Globalization;
 using Seldavex.PowerTools.Server.Common;
 using Seldavex.PowerTools.Server.Common.Models;
+using TimeSeriesTick = Seldavex.PowerTools.Server.Common.TimeSeriesTick;
 
 namespace Seldavex.PowerTools.Mvc.ViewModels.Charts
 {

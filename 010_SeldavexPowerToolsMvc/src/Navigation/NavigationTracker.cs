@@ -1,0 +1,6 @@
+namespace Seldavex.PowerTools.Mvc.Navigation
+{
+    public class NavigationTracker : INavigationTracker
+    {
+    }
+}

@@ -1,15 +1,15 @@
 using Microsoft.EntityFrameworkCore;
 using System;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2021_1;
+namespace Seldavex.PowerTools.Repository.Tableau_2021_1;
 
 /// <summary>
 /// Maps the system_users table so tools can query the server's database. Each account belongs to
 /// one domain.
 /// </summary>
-internal class SeldavexDbContext : DbContext
+internal partial class TableauDbContext : DbContext
 {
-    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    private void OnModelCreating_Seldavex2(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<SystemUser>(entity =>
         {

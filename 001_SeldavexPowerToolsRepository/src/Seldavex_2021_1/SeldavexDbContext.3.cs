@@ -1,10 +1,10 @@
 using Microsoft.EntityFrameworkCore;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2021_1
+namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 {
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Seldavex3(ModelBuilder modelBuilder)
         {
             // Maps the tasks table. Column names, types and comments must match the existing
             // schema, because this model reads records that the server writes.

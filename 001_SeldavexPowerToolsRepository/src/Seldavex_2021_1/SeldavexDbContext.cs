@@ -1,11 +1,11 @@
 using Microsoft.EntityFrameworkCore;
 using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2021_1
+namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 {
-    internal partial class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Seldavex(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Container> (entity =>
             {

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 #nullable disable
-namespace Seldavex.PowerTools.Repository.Seldavex_2021_2
+namespace Seldavex.PowerTools.Repository.Tableau_2021_2
 {
     using Microsoft.EntityFrameworkCore;
     using Microsoft.EntityFrameworkCore.Metadata;
@@ -11,11 +11,11 @@ namespace Seldavex.PowerTools.Repository.Seldavex_2021_2
     /// model once per context type, so any change here changes the schema migrations compare
     /// against.
     /// </summary>
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>Override of 'OnModelCreating'.</summary>
         /// <param name="modelBuilder">The modelBuilder<see cref="ModelBuilder"/>.</param>
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Seldavex2(ModelBuilder modelBuilder)
         {
 
             modelBuilder.Entity<Container>(entity =>

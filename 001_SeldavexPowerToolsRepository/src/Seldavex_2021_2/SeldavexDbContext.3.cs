@@ -1,10 +1,10 @@
 using Microsoft.EntityFrameworkCore;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2021_2
+namespace Seldavex.PowerTools.Repository.Tableau_2021_2
 {
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-		protected override void OnModelCreating(ModelBuilder modelBuilder)
+		private void OnModelCreating_Seldavex3(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Datasource>(entity =>
             {

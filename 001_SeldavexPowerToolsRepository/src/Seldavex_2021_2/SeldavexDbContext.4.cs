@@ -2,16 +2,16 @@ using Microsoft.EntityFrameworkCore;
 
 #nullable disable
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2021_2
+namespace Seldavex.PowerTools.Repository.Tableau_2021_2
 {
-    internal partial class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// Maps the audit-event table onto HistoricalEvent; every table, column and index name must
         /// match the repository schema exactly, because the model is used to query an existing
         /// database rather than to define it.
         /// </summary>
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Seldavex4(ModelBuilder modelBuilder)
         {
             // Only a subset of the hist_* reference columns get an index; columns such as
             // hist_actor_user_id, hist_project_id and hist_view_id are mapped without one, so

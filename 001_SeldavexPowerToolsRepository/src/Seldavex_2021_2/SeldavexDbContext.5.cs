@@ -5,11 +5,11 @@ using NpgsqlTypes;
 using Seldavex.PowerTools.Data.EntityFramework;
 using Seldavex.PowerTools.Data.EntityFramework.Postgres;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2021_2
+namespace Seldavex.PowerTools.Repository.Tableau_2021_2
 {
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Seldavex5(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Schedule>(entity =>
             {

@@ -1,9 +1,9 @@
 using System;
 using Microsoft.EntityFrameworkCore;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2021_2
+namespace Seldavex.PowerTools.Repository.Tableau_2021_2
 {
-    partial class SeldavexDbContext : DbContext
+    partial class TableauDbContext : DbContext
     {
         private void ConfigureTasks(ModelBuilder modelBuilder)
         {

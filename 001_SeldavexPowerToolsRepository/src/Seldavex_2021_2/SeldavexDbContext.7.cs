@@ -1,16 +1,16 @@
 using Microsoft.EntityFrameworkCore;
 using System;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2021_2
+namespace Seldavex.PowerTools.Repository.Tableau_2021_2
 {
     /// <summary>
     /// Maps the repository database for querying; the model below mirrors an existing schema rather
     /// than defining a new one.
     /// </summary>
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         #region onModelCreating
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Seldavex7(ModelBuilder modelBuilder)
         {            
             modelBuilder.Entity<View>(entity =>
             {

@@ -5,11 +5,11 @@ using Microsoft.Extensions.Logging;
 using Npgsql;
 using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2021_2
+namespace Seldavex.PowerTools.Repository.Tableau_2021_2
 {
-internal class SeldavexDbContext : DbContext
+internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Seldavex(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<BackgroundJob>(entity =>
             {

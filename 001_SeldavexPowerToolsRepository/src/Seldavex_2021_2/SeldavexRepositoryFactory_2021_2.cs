@@ -2,29 +2,29 @@ using System;
 using Seldavex.PowerTools.Data.EntityFramework;
 using Seldavex.PowerTools.Repository;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2021_2
+namespace Seldavex.PowerTools.Repository.Tableau_2021_2
 {
     /// <summary>
     /// Session for this release, binding the shared session base to the release's own
-    /// SeldavexDbContext.
+    /// TableauDbContext.
     /// </summary>
-    class SeldavexSession : DbContextSession<SeldavexDbContext>
+    class TableauSession : DbContextSession<TableauDbContext>
     {
         /// <summary>
         /// Uses a context built by the caller, so its configuration and lifetime are set outside
         /// this class.
         /// </summary>
-        public SeldavexSession(Seldavex.PowerTools.Data.IDatabaseConnectionInfo connInfo, SeldavexDbContext context, Microsoft.Extensions.Logging.ILogger logger) : base(connInfo, context, logger)
+        public TableauSession(Seldavex.PowerTools.Data.IDatabaseConnectionInfo connInfo, TableauDbContext context, Microsoft.Extensions.Logging.ILogger logger) : base(connInfo, context, logger)
         {
 
         }
 
 
         /// <summary>
-        /// Builds a fresh SeldavexDbContext with its parameterless constructor, so each session made
+        /// Builds a fresh TableauDbContext with its parameterless constructor, so each session made
         /// this way holds its own context.
         /// </summary>
-        public SeldavexSession(Seldavex.PowerTools.Data.IDatabaseConnectionInfo connInfo, Microsoft.Extensions.Logging.ILogger logger) : base(connInfo, new SeldavexDbContext(), logger)
+        public TableauSession(Seldavex.PowerTools.Data.IDatabaseConnectionInfo connInfo, Microsoft.Extensions.Logging.ILogger logger) : base(connInfo, new TableauDbContext(), logger)
         {
 
         }
@@ -33,13 +33,13 @@ namespace Seldavex.PowerTools.Repository.Seldavex_2021_2
     /// <summary>
     /// Maps a requested repository interface to the concrete repository for this release.
     /// </summary>
-    class SeldavexRepositoryFactory : ISeldavexRepositoryFactory
+    class TableauRepositoryFactory : ITableauRepositoryFactory
     {
         /// <summary>
         /// Returns null when no known interface is assignable from the requested type, so callers
         /// must check for null before use.
         /// </summary>
-        public ISeldavexRepository GetRepoIfSupported(Type repositoryInterfaceType, IDbContextRepositoryArgs args)
+        public ITableauRepository GetRepoIfSupported(Type repositoryInterfaceType, IDbContextRepositoryArgs args)
         {
             // Tests run in this order and the first match wins; a type that derives from more than
             // one listed interface gets the earliest one, so reordering can change which

@@ -2,19 +2,19 @@ using Microsoft.EntityFrameworkCore;
 
 #nullable disable
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2021_3
+namespace Seldavex.PowerTools.Repository.Tableau_2021_3
 {
     /// <summary>
     /// Maps the repository's audit events. The model describes an existing schema, so table, column
     /// and index names must match it exactly.
     /// </summary>
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// HasComment and the index names only reach the database if this model is used to create
         /// or migrate the schema. For reads they only affect the model metadata.
         /// </summary>
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Seldavex2(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<HistoricalEvent>(entity =>
             {

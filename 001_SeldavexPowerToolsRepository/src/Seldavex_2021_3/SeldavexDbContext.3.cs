@@ -1,14 +1,14 @@
 using Microsoft.EntityFrameworkCore;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2021_3;
+namespace Seldavex.PowerTools.Repository.Tableau_2021_3;
 
-internal partial class SeldavexDbContext
+internal partial class TableauDbContext
 {
     /// <summary>
     /// Maps the schedules table as it exists in the repository; the names, comments and defaults
     /// here mirror the database and are not applied to existing rows by this context.
     /// </summary>
-    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    private void OnModelCreating_Seldavex3(ModelBuilder modelBuilder)
     {
         // Every column name is given explicitly because the database uses snake_case while the
         // entity uses PascalCase properties.

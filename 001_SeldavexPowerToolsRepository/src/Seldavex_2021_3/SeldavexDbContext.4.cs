@@ -1,15 +1,15 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2021_3
+namespace Seldavex.PowerTools.Repository.Tableau_2021_3
 {
-    internal partial class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// Partial method hook: it runs only if the generated context calls it, and it maps the
         /// system_users table with its indexes, column comments and defaults.
         /// </summary>
-        partial void CustomizeModel(ModelBuilder modelBuilder)
+        private void CustomizeModel_Seldavex4(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<SystemUser>(entity =>
             {

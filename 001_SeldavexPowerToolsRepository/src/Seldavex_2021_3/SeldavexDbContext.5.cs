@@ -7,9 +7,9 @@ using Seldavex.PowerTools.Data.EntityFramework;
 using Npgsql.EntityFrameworkCore.PostgreSQL.Scaffolding.Internal;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2021_3;
+namespace Seldavex.PowerTools.Repository.Tableau_2021_3;
 
-internal partial class SeldavexDbContext : DbContext
+internal partial class TableauDbContext : DbContext
 {
     private static void ConfigureUser(EntityTypeBuilder<User> entity)
     {

@@ -1,9 +1,9 @@
 using System;
 using Microsoft.EntityFrameworkCore;
 using Npgsql;
-namespace Seldavex.PowerTools.Repository.Seldavex_2021_3
+namespace Seldavex.PowerTools.Repository.Tableau_2021_3
 {
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// Maps the background_jobs table, with index names, filters and defaults matching the

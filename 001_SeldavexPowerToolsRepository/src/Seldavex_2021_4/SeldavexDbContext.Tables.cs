@@ -5,12 +5,12 @@ using Npgsql;
 using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
 
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2021_4
+namespace Seldavex.PowerTools.Repository.Tableau_2021_4
 {
     /// <summary>
     /// The mapping between database and actual objects
     /// </summary>
-    internal partial class SeldavexDbContext
+    internal partial class TableauDbContext
     {
         /// <summary>
         /// Called from the context's model setup; every table, index and column name given here

@@ -4,9 +4,9 @@ using Microsoft.EntityFrameworkCore.Metadata;
 using System;
 using Seldavex.PowerTools.Server;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2021_4
+namespace Seldavex.PowerTools.Repository.Tableau_2021_4
 {
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         [System.Serializable]
         private sealed class EntityConfigurations

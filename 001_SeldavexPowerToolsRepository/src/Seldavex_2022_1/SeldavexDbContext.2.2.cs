@@ -1,10 +1,10 @@
 using Microsoft.EntityFrameworkCore;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2022_1
+namespace Seldavex.PowerTools.Repository.Tableau_2022_1
 {
-partial class SeldavexDbContext
+partial class TableauDbContext
 {
-    partial void OnModelCreatingPartial(ModelBuilder modelBuilder)
+    private void OnModelCreatingPartial_Seldavex2_2(ModelBuilder modelBuilder)
     {
         // Maps SystemUser onto the existing system_users table; names, types and defaults here
         // must match the database, since queries are built from them rather than from the C#

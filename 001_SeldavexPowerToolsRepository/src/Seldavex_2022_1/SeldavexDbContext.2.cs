@@ -12,11 +12,11 @@ using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 #nullable disable
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2022_1
+namespace Seldavex.PowerTools.Repository.Tableau_2022_1
 {
-    internal partial class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        partial void OnModelDefaultCreating(ModelBuilder modelBuilder)
+        private void OnModelDefaultCreating_Seldavex2(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Datasource>(entity =>
             {

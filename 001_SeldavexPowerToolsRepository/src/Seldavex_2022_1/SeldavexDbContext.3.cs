@@ -1,13 +1,13 @@
 using Microsoft.EntityFrameworkCore;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2022_1;
+namespace Seldavex.PowerTools.Repository.Tableau_2022_1;
 
 /// <summary>
 /// DBContext when targeting Seldavex version 2022.1
 /// </summary>
-internal class SeldavexDbContext : DbContext
+internal partial class TableauDbContext : DbContext
 {
-    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    private void OnModelCreating_Seldavex3(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<Project>(entity =>
         {

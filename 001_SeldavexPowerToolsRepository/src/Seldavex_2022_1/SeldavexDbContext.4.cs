@@ -1,14 +1,14 @@
 using Microsoft.EntityFrameworkCore;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2022_1
+namespace Seldavex.PowerTools.Repository.Tableau_2022_1
 {
-    internal partial class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// Model setup is delegated entirely to the partial method, so every mapping for this
         /// context lives in the other half of the class.
         /// </summary>
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Seldavex4(ModelBuilder modelBuilder)
         {
             OnModelCreatingPartial(modelBuilder);
         }

@@ -1,14 +1,14 @@
 using Microsoft.EntityFrameworkCore;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2022_1
+namespace Seldavex.PowerTools.Repository.Tableau_2022_1
 {
-    internal partial class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// This is the part of model creation that covers the Task entity only; other entities are
         /// configured in their own partial methods.
         /// </summary>
-        partial void OnModelCreatingTaskPartial(ModelBuilder modelBuilder)
+        private void OnModelCreatingTaskPartial_SeldavexTask(ModelBuilder modelBuilder)
         {
             // This maps the tasks table: what a task runs on, which schedule and site it belongs
             // to, and its run statistics.

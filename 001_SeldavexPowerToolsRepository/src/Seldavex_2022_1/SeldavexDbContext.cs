@@ -6,9 +6,9 @@ using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2022_1
+namespace Seldavex.PowerTools.Repository.Tableau_2022_1
 {
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         [Serializable]
         private sealed class ModelConfiguration

@@ -3,12 +3,12 @@ using System.Linq;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2022_2
+namespace Seldavex.PowerTools.Repository.Tableau_2022_2
 {
     /// <summary>
     /// Maps the repository schema so administration tools can read server users through EF Core.
     /// </summary>
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// Configures the system_users table: column names, types, database defaults, indexes,

@@ -3,11 +3,11 @@ using Microsoft.EntityFrameworkCore;
 
 using Seldavex.PowerTools.Data;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2022_2
+namespace Seldavex.PowerTools.Repository.Tableau_2022_2
 {
-    internal partial class SeldavexDbContext : DbContext 
+    internal partial class TableauDbContext : DbContext 
     {
-        partial void OnModelCreatingImplementation(ModelBuilder modelBuilder)
+        private void OnModelCreatingImplementation_Seldavex3(ModelBuilder modelBuilder)
         {
             // Maps View onto the existing "views" table; every column, index and constraint name
             // here must match the database exactly, because EF Core generates SQL from these names

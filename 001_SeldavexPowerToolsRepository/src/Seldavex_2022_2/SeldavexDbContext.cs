@@ -2,15 +2,15 @@
 
 using Microsoft.EntityFrameworkCore;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2022_2
+namespace Seldavex.PowerTools.Repository.Tableau_2022_2
 {
-internal partial class SeldavexDbContext : DbContext
+internal partial class TableauDbContext : DbContext
 {
     /// <summary>
     /// Maps the Schedule entity onto the existing "schedules" table. Column names, types and
     /// defaults mirror that table, so a change here has to match the database rather than alter it.
     /// </summary>
-    partial void BeforeOnModelCreating(ModelBuilder modelBuilder)
+    private void BeforeOnModelCreating_Seldavex(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<Schedule>(entity =>
         {

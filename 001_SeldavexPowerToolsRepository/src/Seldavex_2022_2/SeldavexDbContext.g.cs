@@ -1,18 +1,18 @@
 #pragma warning disable CS1591, CS0108, CS1573, CS3021, CS8019, CS8618, CS8603, CS8604, CS8620
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2022_2
+namespace Seldavex.PowerTools.Repository.Tableau_2022_2
 {
     using System.Linq.Expressions;
 
     /// <summary>
-    /// A class which represents the SeldavexDbContext
+    /// A class which represents the TableauDbContext
     /// </summary>
-    internal partial class SeldavexDbContext : Microsoft.EntityFrameworkCore.DbContext
+    internal partial class TableauDbContext : Microsoft.EntityFrameworkCore.DbContext
     {
         
-        partial void OnModelCreatingPartial(Microsoft.EntityFrameworkCore.ModelBuilder modelBuilder)
+        private void OnModelCreatingPartial_Seldavexg(Microsoft.EntityFrameworkCore.ModelBuilder modelBuilder)
         {
-            modelBuilder.Entity<Seldavex.PowerTools.Repository.Seldavex_2022_2.Container>(entity =>
+            modelBuilder.Entity<Seldavex.PowerTools.Repository.Tableau_2022_2.Container>(entity =>
             {
                 entity.ToTable("containers", "container_service");
 
@@ -83,7 +83,7 @@ namespace Seldavex.PowerTools.Repository.Seldavex_2022_2
                     .HasComment(@"The last time any changes were made to this record.");
             });
             
-            modelBuilder.Entity<Seldavex.PowerTools.Repository.Seldavex_2022_2.ContainerContent>(entity =>
+            modelBuilder.Entity<Seldavex.PowerTools.Repository.Tableau_2022_2.ContainerContent>(entity =>
             {
                 entity.ToTable("container_contents", "container_service");
 

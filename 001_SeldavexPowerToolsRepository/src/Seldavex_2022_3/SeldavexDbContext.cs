@@ -4,14 +4,14 @@ using Microsoft.EntityFrameworkCore.Metadata;
 using System;
 using System.Linq;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2022_3
+namespace Seldavex.PowerTools.Repository.Tableau_2022_3
 {
     /// <summary>
     /// Maps to the Seldavex repository.
     /// </summary>
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Seldavex(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<BackgroundJob>(entity =>
             {

@@ -1,15 +1,15 @@
 #nullable disable
 using Microsoft.EntityFrameworkCore;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2022_4
+namespace Seldavex.PowerTools.Repository.Tableau_2022_4
 {
     /// <summary>
     /// Maps the schedules table of the metadata database; the model only describes columns,
     /// defaults, indexes and comments, and does not add schedule behaviour.
     /// </summary>
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Seldavex2(ModelBuilder modelBuilder)
         {
            modelBuilder.Entity<Schedule>(entity =>
             {

@@ -1,15 +1,15 @@
 using Microsoft.EntityFrameworkCore;
 using Seldavex.PowerTools.Data;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2022_4
+namespace Seldavex.PowerTools.Repository.Tableau_2022_4
 {
     /// <summary>
     /// Maps the users table of this repository schema; names, types and defaults here mirror the
     /// live database rather than define it.
     /// </summary>
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Seldavex3(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<User>(entity =>
             {

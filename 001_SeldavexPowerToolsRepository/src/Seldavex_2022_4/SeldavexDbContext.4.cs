@@ -1,9 +1,9 @@
 using System;
 using Microsoft.EntityFrameworkCore;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2022_4 
+namespace Seldavex.PowerTools.Repository.Tableau_2022_4 
 {
-    internal partial class SeldavexDbContext: DbContext
+    internal partial class TableauDbContext: DbContext
     {
         /// <summary>
         /// Maps the View entity onto the existing "views" table, including its indexes, defaults,

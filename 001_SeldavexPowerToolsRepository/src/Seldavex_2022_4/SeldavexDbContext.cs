@@ -1,14 +1,14 @@
 using Microsoft.EntityFrameworkCore;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2022_4;
+namespace Seldavex.PowerTools.Repository.Tableau_2022_4;
 
 /// <summary>
 /// Maps the container_service schema tables for containers and their contents.
 /// </summary>
-internal class SeldavexDbContext(DbContextOptions<SeldavexDbContext> options) : DbContext(options)
+internal partial class TableauDbContext : DbContext
 {
     ///<inheritdoc/>
-    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    private void OnModelCreating_Seldavex(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<Container>(entity =>
         {

@@ -1,16 +1,16 @@
 using System;
 using Microsoft.EntityFrameworkCore;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2023_1
+namespace Seldavex.PowerTools.Repository.Tableau_2023_1
 {
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// EF Core builds this model once per context type and caches it, so these mappings apply
         /// to every instance. They must match the existing database, because queries are generated
         /// from these names and nothing here checks them against the live schema.
         /// </summary>
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Seldavex2(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Datasource>(entity =>
             {

@@ -1,14 +1,14 @@
 using Microsoft.EntityFrameworkCore;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2023_1
+namespace Seldavex.PowerTools.Repository.Tableau_2023_1
 {
     /// <summary>
     /// EF Core context over the analytics server's internal tables, used to read server metadata;
     /// this file only configures how Project maps onto the existing "projects" table.
     /// </summary>
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Seldavex3(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Project>(entity =>
             {

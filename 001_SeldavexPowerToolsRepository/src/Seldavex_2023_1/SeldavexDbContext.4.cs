@@ -14,14 +14,14 @@ using Microsoft.Extensions.Logging;
 
 #endregion
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2023_1
+namespace Seldavex.PowerTools.Repository.Tableau_2023_1
 {
     /// <summary>
     /// Maps the server's internal tables; only the tasks table is configured in this model.
     /// </summary>
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Seldavex4(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Task>(entity =>
             {

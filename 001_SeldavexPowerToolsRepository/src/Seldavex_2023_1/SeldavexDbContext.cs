@@ -2,8 +2,8 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2023_1 {
-    internal class SeldavexDbContext : DbContext
+namespace Seldavex.PowerTools.Repository.Tableau_2023_1 {
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// Maps Container onto container_service.containers with its indexes, column names and

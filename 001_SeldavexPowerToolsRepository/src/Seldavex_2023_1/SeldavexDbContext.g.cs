@@ -4,11 +4,11 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata;
 using Npgsql.PostgresTypes;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2023_1
+namespace Seldavex.PowerTools.Repository.Tableau_2023_1
 {
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Seldavexg(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Site>(entity =>
             {

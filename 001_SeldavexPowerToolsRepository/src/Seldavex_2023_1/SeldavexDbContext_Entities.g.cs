@@ -4,9 +4,9 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata;
 using Npgsql.PostgresTypes;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2023_1
+namespace Seldavex.PowerTools.Repository.Tableau_2023_1
 {
-    public class Site
+    internal partial class Site
     {
         public virtual bool AdminInsightsCreationEnabled { get; set; }
         public virtual bool? AdminInsightsEnabled { get; set; }

@@ -2,15 +2,15 @@
 using System;
 using Microsoft.EntityFrameworkCore;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2023_2;
+namespace Seldavex.PowerTools.Repository.Tableau_2023_2;
 
-internal partial class SeldavexDbContext : DbContext
+internal partial class TableauDbContext : DbContext
 {
     /// <summary>
     /// This hook adds to the main model configuration. The HasComment texts become table and column
     /// comments in the database schema.
     /// </summary>
-    partial void OnModelCreatingPartial(ModelBuilder modelBuilder)
+    private void OnModelCreatingPartial_Seldavex2(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<HistSchedule>(entity =>
         {

@@ -1,18 +1,18 @@
 using Microsoft.EntityFrameworkCore;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2023_2;
+namespace Seldavex.PowerTools.Repository.Tableau_2023_2;
 
 /// <summary>
 /// Context for the 2023.2 schema of the internal database; the namespace ties the mapping to that
 /// schema version.
 /// </summary>
-internal class SeldavexDbContext : DbContext
+internal partial class TableauDbContext : DbContext
 {
     /// <summary>
     /// Builds the model for the historical event audit table only; the indexes and comments
     /// describe the existing schema for reading rather than defining new structure.
     /// </summary>
-    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    private void OnModelCreating_Seldavex3(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<HistoricalEvent>(entity =>
         {

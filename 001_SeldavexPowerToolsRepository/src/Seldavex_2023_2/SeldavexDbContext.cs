@@ -1,10 +1,10 @@
-namespace Seldavex.PowerTools.Repository.Seldavex_2023_2
+namespace Seldavex.PowerTools.Repository.Tableau_2023_2
 {
     using Microsoft.EntityFrameworkCore;
     using Seldavex.PowerTools.Data;
     using Seldavex.PowerTools.Server;
         
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         
         private void ConfigureContainerContent(ModelBuilder modelBuilder)

@@ -1,15 +1,15 @@
 using Microsoft.EntityFrameworkCore;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2023_3
+namespace Seldavex.PowerTools.Repository.Tableau_2023_3
 {
     /// <summary>
     /// Maps the historical_events audit table of the 2023.3 repository schema. The table, column
     /// and index names must match that schema exactly.
     /// </summary>
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
 
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Seldavex2(ModelBuilder modelBuilder)
         {
         
             // Only this entity is mapped, and no relationships to the hist_* tables are

@@ -3,11 +3,11 @@ using System.Linq;
 using System.Text.Json;
 using Microsoft.EntityFrameworkCore;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2023_3
+namespace Seldavex.PowerTools.Repository.Tableau_2023_3
 {
-    internal partial class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        partial void OnModelCreatingPartial(ModelBuilder modelBuilder)
+        private void OnModelCreatingPartial_Seldavex3(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<SystemUser>(entity =>
             {

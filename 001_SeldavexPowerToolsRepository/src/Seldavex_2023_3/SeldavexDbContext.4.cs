@@ -7,11 +7,11 @@ using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
 using Seldavex.PowerTools.Data.EntityFramework;
 using Seldavex.PowerTools.Data.EntityFramework.Postgres;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2023_3
+namespace Seldavex.PowerTools.Repository.Tableau_2023_3
 {
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Seldavex4(ModelBuilder modelBuilder)
         {
                         // The tasks table links background task types to schedules and,
                         // optionally, to a site and a single workbook or datasource.

@@ -1,11 +1,11 @@
 using System;
 using Microsoft.EntityFrameworkCore;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2023_3;
+namespace Seldavex.PowerTools.Repository.Tableau_2023_3;
 
-internal partial class SeldavexDbContext : DbContext
+internal partial class TableauDbContext : DbContext
 {
-    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    private void OnModelCreating_Seldavex5(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<Workbook>(entity =>
         {

@@ -1,11 +1,11 @@
 using System.Linq;
 using Microsoft.EntityFrameworkCore;
 
-namespace Seldavex.PowerTools.Repository.Seldavex_2023_3
+namespace Seldavex.PowerTools.Repository.Tableau_2023_3
 {
-    internal class SeldavexDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Seldavex(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<ContainerContent>(entity =>
             {

@@ -4,7 +4,7 @@ using System;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 {
-    public partial class HistSchedule
+    internal partial class HistSchedule
     {
         public int Id { get; set; }
         /// <summary>

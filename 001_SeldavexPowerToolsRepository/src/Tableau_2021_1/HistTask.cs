@@ -4,7 +4,7 @@ using System;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 {
-    public partial class HistTask
+    internal partial class HistTask
     {
         public int Id { get; set; }
         public int? Priority { get; set; }

@@ -7,13 +7,13 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1 {
 	/// Context for reading the analytics server's repository database through Entity Framework
 	/// Core.
 	/// </summary>
-	internal class TableauDbContext : DbContext {
+	internal partial class TableauDbContext : DbContext {
 
 		/// <summary>
 		/// Configures the model to match the existing repository schema: table and column names,
 		/// types, defaults, indexes and foreign keys.
 		/// </summary>
-		protected override void OnModelCreating(ModelBuilder builder) {
+		private void OnModelCreating_10(ModelBuilder builder) {
 
 			// Maps the views table of the repository, where each row is one sheet, dashboard or
 			// story in a workbook.

@@ -8,9 +8,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
     /// database. Every table, column, index and constraint name here must match that schema
     /// exactly, or queries will name objects that do not exist.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_11(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Workbook>(entity =>
             {

@@ -6,9 +6,9 @@ using Seldavex.PowerTools.Repository.Tableau_2021_1.Entities;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 {
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_2(ModelBuilder modelBuilder)
         {
             // Maps background_jobs for reading job history. The comments, indexes and defaults
             // describe the existing schema and only affect SQL that EF generates from the model,

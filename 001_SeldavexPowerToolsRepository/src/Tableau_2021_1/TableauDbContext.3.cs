@@ -12,27 +12,10 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1;
 internal partial class TableauDbContext : DbContext
 {
     /// <summary>
-    /// Parameterless constructor for derived contexts that configure options themselves.
-    /// </summary>
-    protected TableauDbContext()
-    {
-    }
-
-    /// <summary>
-    /// Main constructor used when options, including the PostgreSQL provider, come from dependency
-    /// injection.
-    /// </summary>
-    public TableauDbContext(DbContextOptions<TableauDbContext> options)
-        : base(options)
-    {
-    }
-
-
-    /// <summary>
     /// Configures the datasources table mapping; OnModelCreatingPartial runs last, so a partial
     /// implementation can override anything set here.
     /// </summary>
-    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    private void OnModelCreating_3(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<Datasource>(entity =>
         {

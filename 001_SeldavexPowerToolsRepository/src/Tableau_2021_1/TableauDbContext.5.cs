@@ -2,10 +2,10 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 {
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
 
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_5(ModelBuilder modelBuilder)
         {
             // Each Entity call maps one CLR type to one table; the lambda runs once while the
             // model is built, and every setting in it applies only to HistoricalEvent.

@@ -8,14 +8,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
     /// Maps the projects table of the server's repository database, including its self-referencing
     /// links for the project tree and for permission control.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        public TableauDbContext(DbContextOptions<TableauDbContext> options)
-            : base(options)
-        {
-        }
-
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_6(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Project>(entity =>
             {

@@ -7,9 +7,9 @@ using Seldavex.PowerTools.Repository.Tableau_2021_1;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 {
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_8(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Site>(entity =>
             {

@@ -6,9 +6,9 @@ using System.Collections.Immutable;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 {
-    class TableauDbContext : DbContext
+    partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_9(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<User>(entity =>
             {

@@ -3,7 +3,7 @@ using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 {
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         static void OnModelCreating_Domains(EntityTypeBuilder<Domain> entity)
         {

@@ -6,7 +6,7 @@ using Seldavex.PowerTools.Model;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 {
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// The parameterless constructor leaves configuration to OnConfiguring or design-time
@@ -45,23 +45,21 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
                 .HasPostgresExtension("uuid-ossp");
 
 
-            modelBuilder.Entity<BackgroundJob>(CoreTablesConfiguration.ConfigureBackgroundJob);
-            modelBuilder.Entity<Container>(CoreTablesConfiguration.ConfigureContainer);
-            modelBuilder.Entity<ContainerContent>(CoreTablesConfiguration.ConfigureContainerContent);
-            modelBuilder.Entity<Datasource>(CoreTablesConfiguration.ConfigureDatasource);
-            modelBuilder.Entity<Domain>(CoreTablesConfiguration.ConfigureDomain);
-            modelBuilder.Entity<Extract>(CoreTablesConfiguration.ConfigureExtract);
-            modelBuilder.Entity<HistSchedule>(CoreTablesConfiguration.ConfigureHistSchedule);
-            modelBuilder.Entity<HistTask>(CoreTablesConfiguration.ConfigureHistTask);
-            modelBuilder.Entity<HistoricalEvent>(CoreTablesConfiguration.ConfigureHistoricalEvent);
-            modelBuilder.Entity<Project>(CoreTablesConfiguration.ConfigureProject);
-            modelBuilder.Entity<Schedule>(CoreTablesConfiguration.ConfigureSchedule);
-            modelBuilder.Entity<Site>(CoreTablesConfiguration.ConfigureSite);
-            modelBuilder.Entity<SystemUser>(CoreTablesConfiguration.ConfigureSystemUser);
-            modelBuilder.Entity<Task>(CoreTablesConfiguration.ConfigureTask);
-            modelBuilder.Entity<User>(CoreTablesConfiguration.ConfigureUser);
-            modelBuilder.Entity<View>(CoreTablesConfiguration.ConfigureView);
-            modelBuilder.Entity<Workbook>(CoreTablesConfiguration.ConfigureWorkbook);
+            OnModelCreating_Seldavex2(modelBuilder);
+            OnModelCreating_Seldavex3(modelBuilder);
+            OnModelCreating_Seldavex(modelBuilder);
+            OnModelCreating_10(modelBuilder);
+            OnModelCreating_11(modelBuilder);
+            OnModelCreating_2(modelBuilder);
+            OnModelCreating_3(modelBuilder);
+            OnModelCreatingPartial_4(modelBuilder);
+            OnModelCreating_5(modelBuilder);
+            OnModelCreating_6(modelBuilder);
+            OnModelCreating_7(modelBuilder);
+            OnModelCreating_8(modelBuilder);
+            OnModelCreating_9(modelBuilder);
+            modelBuilder.Entity<Domain>(OnModelCreating_Domains);
+            modelBuilder.Entity<Extract>(OnModelCreating_Extracts);
 
             // Sequences without a schema argument land in the model's default schema; these ones
             // are pinned to "recommendations" and must keep that schema to line up with the

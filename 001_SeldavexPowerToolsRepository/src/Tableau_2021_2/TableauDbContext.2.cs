@@ -4,9 +4,9 @@ using Seldavex.PowerTools.Data.EntityFramework;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_2
 {
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_2(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<ContainerContent>(entity =>
             {

@@ -3,9 +3,9 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_2
 {
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_3(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Domain>(entity =>
             {

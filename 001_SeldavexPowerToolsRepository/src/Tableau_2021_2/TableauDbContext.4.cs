@@ -6,9 +6,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
     /// Maps only the 2021.2 history tables for schedules and tasks; column names and comments must
     /// match that repository schema exactly.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_4(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<HistSchedule>(entity =>
             {

@@ -4,7 +4,7 @@ using Microsoft.EntityFrameworkCore.Metadata.Builders;
 namespace Seldavex.PowerTools.Repository.Tableau_2021_2;
 
 // DbContext
-internal class TableauDbContext : DbContext
+internal partial class TableauDbContext : DbContext
 {
     // Configure DbSet Entities
     protected void ConfigureSystemUser(EntityTypeBuilder<SystemUser> entity)

@@ -6,9 +6,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
     /// <remarks>
     /// <para>THIS CLASS IS AUTO GENERATED</para>
     /// </remarks>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_6(ModelBuilder modelBuilder)
         {
 			// Maps User to the users table, fixing column names, comments and named indexes so the
 			// model matches the existing database schema.

@@ -10,13 +10,13 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
     /// defaults and comments are given explicitly so queries line up with the schema as it stands,
     /// not with what EF conventions would infer from the property names.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// Only the workbook mapping is configured here. Every index, default and relationship
         /// below describes the server's schema and is not a choice EF is free to make.
         /// </summary>
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_7(ModelBuilder modelBuilder)
         {
             // Entity, column, index and constraint names all match the server's snake_case names.
             // Renaming any of them here makes EF emit SQL that refers to objects that do not

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
     /// declared elsewhere in the partial model, this class only adds relationships, enums, the
     /// extension and sequences.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// With no options the context has no provider, so it only works if OnConfiguring is
@@ -42,192 +42,24 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
 
             // Every relationship below uses Restrict, so EF Core never cascades a delete; removing
             // a principal that still has dependents fails instead of removing them.
-            modelBuilder.Entity<BackgroundJob>(entity =>
-            {
-                entity.HasOne(d => d.Site)
-                    .WithMany(p => p.BackgroundJobs)
-                    .OnDelete(DeleteBehavior.Restrict);
-            });
+            OnModelCreating_Seldavex2(modelBuilder);
+            OnModelCreating_Seldavex3(modelBuilder);
+            OnModelCreating_Seldavex4(modelBuilder);
+            OnModelCreating_Seldavex5(modelBuilder);
+            ConfigureTasks(modelBuilder);
+            OnModelCreating_Seldavex7(modelBuilder);
+            OnModelCreating_Seldavex(modelBuilder);
+            OnModelCreating_2(modelBuilder);
+            OnModelCreating_3(modelBuilder);
+            OnModelCreating_4(modelBuilder);
+            modelBuilder.Entity<SystemUser>(ConfigureSystemUser);
+            OnModelCreating_6(modelBuilder);
+            OnModelCreating_7(modelBuilder);
+            OnModelCreating_2021_2_Generated(modelBuilder);
+            OnModelCreating_EF_Generated(modelBuilder);
 
             // Container has two links to User, so each needs its own inverse collection to keep EF
             // Core from pairing them wrongly.
-            modelBuilder.Entity<Container>(entity =>
-            {
-                entity.HasOne(d => d.CreatorUser)
-                    .WithMany(p => p.ContainerCreatorUsers)
-                    .OnDelete(DeleteBehavior.Restrict);
-
-                entity.HasOne(d => d.OwnerUser)
-                    .WithMany(p => p.ContainerOwnerUsers)
-                    .OnDelete(DeleteBehavior.Restrict);
-
-                entity.HasOne(d => d.Parent)
-                    .WithMany(p => p.ContainerParents)
-                    .OnDelete(DeleteBehavior.Restrict);
-
-                entity.HasOne(d => d.Project)
-                    .WithMany(p => p.ContainerProjects)
-                    .OnDelete(DeleteBehavior.Restrict);
-            });
-
-            modelBuilder.Entity<ContainerContent>(entity =>
-            {
-                entity.HasOne(d => d.Container)
-                    .WithMany(p => p.ContainerContents)
-                    .OnDelete(DeleteBehavior.Restrict);
-
-                entity.HasOne(d => d.Project)
-                    .WithMany(p => p.ContainerContents)
-                    .OnDelete(DeleteBehavior.Restrict);
-            });
-
-            modelBuilder.Entity<Datasource>(entity =>
-            {
-                entity.HasOne(d => d.Domain)
-                    .WithMany(p => p.Datasources)
-                    .OnDelete(DeleteBehavior.Restrict);
-
-                entity.HasOne(d => d.OwnerUser)
-                    .WithMany(p => p.Datasources)
-                    .OnDelete(DeleteBehavior.Restrict);
-
-                entity.HasOne(d => d.Project)
-                    .WithMany(p => p.DatasourceProjects)
-                    .OnDelete(DeleteBehavior.Restrict);
-            });
-
-            modelBuilder.Entity<Domain>(entity =>
-            {
-                entity.HasOne(d => d.CreatorUser)
-                    .WithMany(p => p.Domains)
-                    .OnDelete(DeleteBehavior.Restrict);
-            });
-
-            modelBuilder.Entity<Extract>(entity =>
-            {
-                entity.HasOne(d => d.Datasource)
-                    .WithMany(p => p.Extracts)
-                    .OnDelete(DeleteBehavior.Restrict);
-
-                // One-to-one: each Task has at most one Extract.
-                entity.HasOne(d => d.Task)
-                    .WithOne(p => p.Extract)
-                    .OnDelete(DeleteBehavior.Restrict);
-
-                entity.HasOne(d => d.Workbook)
-                    .WithMany(p => p.Extracts)
-                    .OnDelete(DeleteBehavior.Restrict);
-            });
-
-            modelBuilder.Entity<HistSchedule>(entity =>
-            {
-                entity.HasOne(d => d.Schedule)
-                    .WithMany(p => p.HistSchedules)
-                    .OnDelete(DeleteBehavior.Restrict);
-            });
-
-            modelBuilder.Entity<HistTask>(entity =>
-            {
-                entity.HasOne(d => d.Task)
-                    .WithMany(p => p.HistTasks)
-                    .OnDelete(DeleteBehavior.Restrict);
-            });
-
-            modelBuilder.Entity<HistoricalEvent>(entity =>
-            {
-                // Actor is a User, the one who performed the event.
-                entity.HasOne(d => d.Actor)
-                    .WithMany(p => p.HistoricalEvents)
-                    .OnDelete(DeleteBehavior.Restrict);
-
-                entity.HasOne(d => d.Site)
-                    .WithMany(p => p.HistoricalEvents)
-                    .OnDelete(DeleteBehavior.Restrict);
-
-                entity.HasOne(d => d.Workbook)
-                    .WithMany(p => p.HistoricalEvents)
-                    .OnDelete(DeleteBehavior.Restrict);
-            });
-
-            modelBuilder.Entity<Project>(entity =>
-            {
-                entity.HasOne(d => d.Owner)
-                    .WithMany(p => p.Projects)
-                    .OnDelete(DeleteBehavior.Restrict);
-            });
-
-            modelBuilder.Entity<Schedule>(entity =>
-            {
-                entity.HasOne(d => d.CreatorUser)
-                    .WithMany(p => p.Schedules)
-                    .OnDelete(DeleteBehavior.Restrict);
-            });
-
-            modelBuilder.Entity<Site>(entity =>
-            {
-                entity.HasOne(d => d.OwnerUser)
-                    .WithMany(p => p.Sites)
-                    .OnDelete(DeleteBehavior.Restrict);
-            });
-
-            modelBuilder.Entity<SystemUser>(entity =>
-            {
-                entity.HasOne(d => d.Domain)
-                    .WithMany(p => p.SystemUsers)
-                    .OnDelete(DeleteBehavior.Restrict);
-            });
-
-            modelBuilder.Entity<Task>(entity =>
-            {
-                entity.HasOne(d => d.Schedule)
-                    .WithMany(p => p.Tasks)
-                    .OnDelete(DeleteBehavior.Restrict);
-            });
-
-            modelBuilder.Entity<User>(entity =>
-            {
-                entity.HasOne(d => d.Domain)
-                    .WithMany(p => p.Users)
-                    .OnDelete(DeleteBehavior.Restrict);
-
-                // System is the SystemUser this site-level User belongs to, paired with
-                // SystemUsers' Users collection.
-                entity.HasOne(d => d.System)
-                    .WithMany(p => p.Users)
-                    .OnDelete(DeleteBehavior.Restrict);
-
-                entity.HasOne(d => d.Site)
-                    .WithMany(p => p.Users)
-                    .OnDelete(DeleteBehavior.Restrict);
-            });
-
-            modelBuilder.Entity<View>(entity =>
-            {
-                entity.HasOne(d => d.Workbook)
-                    .WithMany(p => p.Views)
-                    .OnDelete(DeleteBehavior.Restrict);
-            });
-
-            modelBuilder.Entity<Workbook>(entity =>
-            {
-                // This foreign key is composite: Workbook's Container and Project columns together
-                // point at one Container row, separate from the single-column Project link below.
-                entity.HasOne(d => d.ContainerProjectNavigation)
-                    .WithMany(p => p.Workbooks)
-                    .HasForeignKey(d => new { d.Container, d.Project })
-                    .OnDelete(DeleteBehavior.Restrict);
-
-                entity.HasOne(d => d.OwnerUser)
-                    .WithMany(p => p.Workbooks)
-                    .OnDelete(DeleteBehavior.Restrict);
-
-                // Project is configured twice on Workbook, through the composite key above and
-                // directly here, so it feeds both navigations.
-                entity.HasOne(d => d.Project)
-                    .WithMany(p => p.WorkbookProjects)
-                    .OnDelete(DeleteBehavior.Restrict);
-            });
-
             // Sequences with a second argument live in the recommendations schema; those without
             // it use the default schema.
             modelBuilder.HasSequence("connection_fields_id_seq", "recommendations");

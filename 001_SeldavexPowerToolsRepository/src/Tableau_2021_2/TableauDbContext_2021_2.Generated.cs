@@ -5,9 +5,9 @@ using System.Collections.Immutable;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_2
 {
-	internal class TableauDbContext : DbContext
+	internal partial class TableauDbContext : DbContext
 	{
-		protected override void OnModelCreating(ModelBuilder modelBuilder)
+		private void OnModelCreating_2021_2_Generated(ModelBuilder modelBuilder)
 		{
             // Runs before the model is built so the Npgsql setup is in place first.
             TableauModelCreation.NpgsqlSetup();

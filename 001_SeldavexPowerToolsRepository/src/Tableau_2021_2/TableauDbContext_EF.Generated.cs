@@ -7,12 +7,12 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2 {
     /// names, types and limits must match the live schema, or queries fail at run time rather than
     /// at build time.
     /// </summary>
-    internal class TableauDbContext : DbContext {
+    internal partial class TableauDbContext : DbContext {
 		/// <summary>
 		/// Entity Framework builds this model once per context type and caches it, so changes here
 		/// take effect only in a new process.
 		/// </summary>
-		protected override void OnModelCreating(ModelBuilder modelBuilder)
+		private void OnModelCreating_EF_Generated(ModelBuilder modelBuilder)
 		{
 			modelBuilder.Entity<Site>(entity =>
 			{

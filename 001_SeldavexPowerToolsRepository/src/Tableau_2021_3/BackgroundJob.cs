@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_3
     /// <summary>
     /// Entity for a background job row in the 2021.3 schema.
     /// </summary>
-    internal class BackgroundJob
+    internal partial class BackgroundJob
     {
         public BackgroundJob()
         {

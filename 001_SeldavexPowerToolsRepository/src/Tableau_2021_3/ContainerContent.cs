@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_3
     /// <summary>
     /// Entity for a container content row in the 2021.3 schema.
     /// </summary>
-    internal class ContainerContent
+    internal partial class ContainerContent
     {
         public ContainerContent()
         {

@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_3
     /// <summary>
     /// Entity for an extract row in the 2021.3 schema.
     /// </summary>
-    internal class Extract
+    internal partial class Extract
     {
         public Extract()
         {

@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_3
     /// <summary>
     /// Entity for a schedule history row in the 2021.3 schema.
     /// </summary>
-    internal class HistSchedule
+    internal partial class HistSchedule
     {
         public HistSchedule()
         {

@@ -8,13 +8,13 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_3 {
     /// index, constraint and column names must match the existing database exactly, because queries
     /// are built from these names.
     /// </summary>
-    internal class TableauDbContext : DbContext {
+    internal partial class TableauDbContext : DbContext {
 
         /// <summary>
         /// All configuration lives in this method. Entity Framework Core runs it once to build the
         /// model that the context then caches.
         /// </summary>
-        protected override void OnModelCreating(ModelBuilder modelBuilder) {
+        private void OnModelCreating_2(ModelBuilder modelBuilder) {
 
             // Maps the datasources table. The Fluent API calls below take precedence over any
             // attributes on the Datasource class.

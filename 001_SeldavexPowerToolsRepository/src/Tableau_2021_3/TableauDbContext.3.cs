@@ -14,7 +14,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_3
         /// constraint names must match the database exactly, because EF Core builds its SQL from
         /// them.
         /// </summary>
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_3(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<HistSchedule>(entity =>
             {

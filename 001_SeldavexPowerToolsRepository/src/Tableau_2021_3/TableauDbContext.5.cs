@@ -8,13 +8,13 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_3;
 /// index, length and default here has to match the existing database, because the mapping describes
 /// that schema rather than creating it.
 /// </summary>
-internal class TableauDbContext : DbContext
+internal partial class TableauDbContext : DbContext
 {
     /// <summary>
     /// Runs once, when the model is first built. Column names are given explicitly because the
     /// properties are PascalCase and the columns are snake_case.
     /// </summary>
-    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    private void OnModelCreating_5(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<Site>(entity =>
         {

@@ -4,9 +4,9 @@ using Npgsql;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_3
 {
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_6(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Task>(entity =>
              {

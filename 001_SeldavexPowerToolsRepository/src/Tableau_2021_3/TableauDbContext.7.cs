@@ -5,9 +5,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_3;
 /// <summary>
 /// This context only maps metadata from this server schema and defines no tables of its own.
 /// </summary>
-internal class TableauDbContext : DbContext
+internal partial class TableauDbContext : DbContext
 {
-     protected override void OnModelCreating(ModelBuilder modelBuilder)
+     private void OnModelCreating_7(ModelBuilder modelBuilder)
      {
          // This model maps an existing server schema. Index and column names must match the live
          // table.

@@ -11,7 +11,7 @@ using Microsoft.EntityFrameworkCore.Metadata.Builders;
 /// constraint names below must match the existing schema exactly, because the tool only reads
 /// tables that the server itself created.
 /// </summary>
-internal class TableauDbContext : DbContext
+internal partial class TableauDbContext : DbContext
 {
     /// <summary>
     /// Maps the workbooks table. Every HasComment string mirrors the server's own column comment

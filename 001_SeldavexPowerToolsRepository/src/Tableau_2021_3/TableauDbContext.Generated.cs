@@ -6,9 +6,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_3
     /// Maps the server's internal PostgreSQL tables; every table, column, index and constraint name
     /// here must match the existing schema exactly, since EF Core builds its SQL from these names.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Generated(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Domain>(entity =>
             {

@@ -4,9 +4,41 @@ using Seldavex.PowerTools.Data.EntityFramework;
 using Seldavex.PowerTools.Data.EntityFramework.Postgres;
 namespace Seldavex.PowerTools.Repository.Tableau_2021_3
 {
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
+        public TableauDbContext()
+        {
+        }
+
+        public TableauDbContext(DbContextOptions options)
+            : base(options)
+        {
+        }
+
+        public TableauDbContext(DbContextOptions<TableauDbContext> options)
+            : base(options)
+        {
+        }
+
         protected override void OnModelCreating(ModelBuilder modelBuilder)
+        {
+            OnModelCreating_Seldavex2(modelBuilder);
+            OnModelCreating_Seldavex3(modelBuilder);
+            CustomizeModel_Seldavex4(modelBuilder);
+            modelBuilder.Entity<User>(ConfigureUser);
+            modelBuilder.Entity<BackgroundJob>(ConfigureBackgroundJob);
+            OnModelCreating_2(modelBuilder);
+            OnModelCreating_3(modelBuilder);
+            OnModelCreatingPartial(modelBuilder);
+            OnModelCreating_5(modelBuilder);
+            OnModelCreating_6(modelBuilder);
+            OnModelCreating_7(modelBuilder);
+            modelBuilder.Entity<Workbook>(ConfigureWorkbook);
+            OnModelCreating_Generated(modelBuilder);
+            OnModelCreating_Main(modelBuilder);
+        }
+
+        private void OnModelCreating_Main(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Container>(entity =>
             {

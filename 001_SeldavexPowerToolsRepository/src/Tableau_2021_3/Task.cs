@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_3
     /// <summary>
     /// Entity for a task row in the 2021.3 schema.
     /// </summary>
-    internal class Task
+    internal partial class Task
     {
         public Task()
         {

@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_3
     /// <summary>
     /// Entity for a view row in the 2021.3 schema.
     /// </summary>
-    internal class View
+    internal partial class View
     {
         public View()
         {

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
     /// <summary>
     /// Entity for background job rows; has no collections to initialise.
     /// </summary>
-    internal class BackgroundJob
+    internal partial class BackgroundJob
     {
         public BackgroundJob()
         {

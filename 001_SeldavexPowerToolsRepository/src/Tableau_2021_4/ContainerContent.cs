@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
     /// <summary>
     /// Entity for container content rows; constructor sets nothing.
     /// </summary>
-    internal class ContainerContent
+    internal partial class ContainerContent
     {
         public ContainerContent()
         {

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
     /// <summary>
     /// Entity for extract rows; no collections to initialise.
     /// </summary>
-    internal class Extract
+    internal partial class Extract
     {
         public Extract()
         {

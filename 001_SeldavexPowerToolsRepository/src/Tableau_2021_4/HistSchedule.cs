@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
     /// <summary>
     /// Entity for hist schedule rows; constructor sets nothing.
     /// </summary>
-    internal class HistSchedule
+    internal partial class HistSchedule
     {
         public HistSchedule()
         {

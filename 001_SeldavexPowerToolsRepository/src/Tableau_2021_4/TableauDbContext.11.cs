@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
     using Microsoft.EntityFrameworkCore.Metadata;
     using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// Only the entity mapping for the users table; each row ties one system user to one site.

@@ -5,7 +5,7 @@ using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_4
 {
-    internal class TableauDbContext : Microsoft.EntityFrameworkCore.DbContext
+    internal partial class TableauDbContext : Microsoft.EntityFrameworkCore.DbContext
     {
         private sealed class ViewEntityConfiguration
         {

@@ -6,7 +6,7 @@ using Seldavex.PowerTools.Server.Data;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_4
 {
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// Maps the existing workbooks table as it stands; names, lengths and defaults mirror the

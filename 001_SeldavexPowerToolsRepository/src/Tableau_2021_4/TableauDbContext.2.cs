@@ -13,8 +13,8 @@ using Seldavex.PowerTools.Data.EntityFramework;
 #nullable disable
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_4 {
-    internal class TableauDbContext : DbContext {
-        protected override void OnModelCreating( ModelBuilder modelBuilder ) {
+    internal partial class TableauDbContext : DbContext {
+        private void OnModelCreating_2( ModelBuilder modelBuilder ) {
             modelBuilder.Entity<BackgroundJob>( entity => {
                 // The pair (luid, site_id) is unique. Under PostgreSQL's default unique rules,
                 // rows whose site_id is null are never treated as equal, so the same luid can

@@ -9,16 +9,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
     /// The namespace ties this model to one server release. Other releases can change columns or
     /// defaults, so this context should only be used against a repository from that release.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        /// <summary>
-        /// The parameterless constructor lets the context be created directly with new.
-        /// </summary>
-        public TableauDbContext()
-        {
-        }
-
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_3(ModelBuilder modelBuilder)
         {
             // Column names, lengths and defaults mirror the server's existing schema. This mapping
             // describes that schema and is not meant to create or alter it.

@@ -6,9 +6,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
     /// Maps the repository's history tables so past schedule and task states can be read; names and
     /// comments follow the existing database schema.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_5(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<HistSchedule>(entity =>
             {

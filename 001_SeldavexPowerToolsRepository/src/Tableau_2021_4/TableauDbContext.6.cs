@@ -5,9 +5,9 @@ using Seldavex.PowerTools.Data.EntityFramework.Postgres;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_4
 {
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_6(ModelBuilder modelBuilder)
         {
             // All names given here (table, columns, indexes) must match the existing repository
             // schema exactly, since this model reads a database it does not own; a renamed string

@@ -6,9 +6,9 @@ using Npgsql;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_4
 {
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-		protected override void OnModelCreating(ModelBuilder modelBuilder)
+		private void OnModelCreating_7(ModelBuilder modelBuilder)
 		{
 			modelBuilder.Entity<Project>(entity =>
 			{

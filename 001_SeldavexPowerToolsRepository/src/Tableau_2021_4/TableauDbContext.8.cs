@@ -7,9 +7,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
     /// EF Core context over the repository database; only the schedules table is mapped here, so
     /// tasks can be read against their timing and visibility settings.
     /// </summary>
-    class TableauDbContext : DbContext
+    partial class TableauDbContext : DbContext
     {
-            protected override void OnModelCreating(ModelBuilder modelBuilder)
+            private void OnModelCreating_8(ModelBuilder modelBuilder)
             {
             modelBuilder.Entity<Schedule>(entity =>
             {

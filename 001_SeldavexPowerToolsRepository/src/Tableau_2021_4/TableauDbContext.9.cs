@@ -14,14 +14,14 @@ using Seldavex.PowerTools.Versioning.V2;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_4
 {
-    class TableauDbContext : DbContext
+    partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// Describes the system_users table as it exists in the repository, giving column names,
         /// types, database defaults, indexes and documentation comments, so queries read existing
         /// accounts without reshaping them.
         /// </summary>
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_9(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<SystemUser>(entity =>
             {

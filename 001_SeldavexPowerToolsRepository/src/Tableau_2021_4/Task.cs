@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
     /// Entity for task rows; it shares its name with System.Threading.Tasks.Task, so qualify it
     /// where both are in scope.
     /// </summary>
-    internal class Task
+    internal partial class Task
     {
         public Task()
         {

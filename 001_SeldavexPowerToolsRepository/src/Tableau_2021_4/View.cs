@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
     /// <summary>
     /// Entity for view rows; constructor sets nothing.
     /// </summary>
-    internal class View
+    internal partial class View
     {
         public View()
         {

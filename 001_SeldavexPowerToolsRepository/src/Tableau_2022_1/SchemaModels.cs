@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
     /// <summary>
     /// <para>A set of background jobs that are currently scheduled.</para>
     /// </summary>
-    internal class BackgroundJob
+    internal partial class BackgroundJob
     {
         public BackgroundJob() {}
     }
@@ -29,7 +29,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
     /// No collections to set up; the empty constructor keeps a parameterless one for Entity
     /// Framework.
     /// </summary>
-    internal class ContainerContent {
+    internal partial class ContainerContent {
         public ContainerContent() {}
     }
 
@@ -52,7 +52,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
         }
     }
 
-    internal class Extract
+    internal partial class Extract
     {
         public Extract() {}
     }
@@ -64,7 +64,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
     /// <summary>
     /// <para>Records schedules that were run or executed, along with timing information and success or failure details.</para>
     /// </summary>
-    internal class HistSchedule
+    internal partial class HistSchedule
     {
         public HistSchedule() {}
     }
@@ -136,7 +136,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
     /// <summary>
     /// <para>Stores tasks.</para>
     /// </summary>
-    internal class Task
+    internal partial class Task
     {
         public Task() {}
     }
@@ -164,7 +164,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
     /// <summary>
     /// <para>A collection of views and their metadata.</para>
     /// </summary>
-    internal class View
+    internal partial class View
     {
         public View() {}
     }

@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
         /// Partial hook on the context: maps the two history tables, which keep snapshots of
         /// schedules and tasks as they were when an event was recorded.
         /// </summary>
-        partial void OnModelCreatingExtra (ModelBuilder modelBuilder)
+        private void OnModelCreatingExtra_3(ModelBuilder modelBuilder)
         {
 			modelBuilder.Entity<HistSchedule> (entity =>
 			{

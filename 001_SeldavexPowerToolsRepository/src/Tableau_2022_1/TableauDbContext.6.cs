@@ -14,14 +14,14 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
   /// This context maps the sites table of one server metadata version, so it belongs only in the
   /// namespace for that version. A schema that differs needs its own copy of this mapping.
   /// </summary>
-  internal class TableauDbContext : DbContext
+  internal partial class TableauDbContext : DbContext
   {
     /// <summary>
     /// Only the Site entity is configured. Every table and column name here has to match the
     /// server's metadata schema exactly, because EF Core builds its SQL from these names and a
     /// mismatch only shows up as a runtime query error.
     /// </summary>
-    protected override void OnModelCreating(ModelBuilder modelBuilder) => modelBuilder.Entity<Site>(entity =>
+    private void OnModelCreating_6(ModelBuilder modelBuilder) => modelBuilder.Entity<Site>(entity =>
     {
       entity.ToTable("sites");
 

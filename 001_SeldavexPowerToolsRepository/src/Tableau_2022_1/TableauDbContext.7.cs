@@ -5,9 +5,9 @@ using Seldavex.PowerTools.Repository.Tableau_2022_1.Models;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2022_1;
 
-internal class TableauDbContext : DbContext
+internal partial class TableauDbContext : DbContext
 {
-    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    private void OnModelCreating_7(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<User>(entity =>
         {

@@ -10,14 +10,14 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1;
 /// <summary>
 /// The database context corresponding to the Postgres database supporting a Tableau Server instance.
 /// </summary>
-class TableauDbContext : DbContext {
+partial class TableauDbContext : DbContext {
   public virtual DbSet<View> View { get; set; }
 
   /// <summary>
   /// Maps the existing repository schema; the names, column types and defaults here must match the
   /// server's tables, because nothing in this model creates them.
   /// </summary>
-  protected override void OnModelCreating(ModelBuilder modelBuilder) {
+  private void OnModelCreating_8(ModelBuilder modelBuilder) {
     // Every index, column and comment name below is quoted literally, so a rename in the database
     // needs the matching string here changed too.
     modelBuilder.Entity<View>(entity => {

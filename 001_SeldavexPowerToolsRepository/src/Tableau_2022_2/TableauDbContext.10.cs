@@ -8,22 +8,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_2
     /// Maps the users table of one repository schema; column names, defaults and comments must stay
     /// in step with that database.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        /// <summary>
-        /// Parameterless constructor leaves the provider unconfigured; it needs options from
-        /// elsewhere before any query runs.
-        /// </summary>
-        public TableauDbContext()
-        {
-        }
-
-        public TableauDbContext(DbContextOptions<TableauDbContext> options)
-            : base(options)
-        {
-        }
-
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_10(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<User>(entity =>
             {

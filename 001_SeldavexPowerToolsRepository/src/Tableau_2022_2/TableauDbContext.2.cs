@@ -8,25 +8,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_2
     /// Maps the background_jobs table, with its indexes, column comments and link to sites, so the
     /// toolkit can read job records.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        /// <summary>
-        /// The parameterless constructor leaves the options to be supplied some other way.
-        /// </summary>
-        public TableauDbContext()
-        {
-        }
-
-        /// <summary>
-        /// Uses the options built by the caller, such as the connection and provider.
-        /// </summary>
-        public TableauDbContext(DbContextOptions<TableauDbContext> options)
-            : base(options)
-        {
-        }
-
-
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_2(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<BackgroundJob>(entity =>
             {

@@ -3,13 +3,13 @@ using System;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2022_2
 {
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// Builds the model only for datasources; the user, project and site entities appear here
         /// through their navigation collections.
         /// </summary>
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_3(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Datasource>(entity =>
             {

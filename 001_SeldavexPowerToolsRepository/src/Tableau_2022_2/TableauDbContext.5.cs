@@ -12,7 +12,7 @@ internal partial class TableauDbContext : DbContext
   /// Table, column and constraint names here must match the repository schema exactly, because the
   /// model maps onto existing tables.
   /// </summary>
-  private partial void OnModelCreatingTableauSchemaDbSets(ModelBuilder modelBuilder)
+  private void OnModelCreatingTableauSchemaDbSets_5(ModelBuilder modelBuilder)
   {
     //hist_schedules
     modelBuilder.Entity<HistSchedule>(entity =>

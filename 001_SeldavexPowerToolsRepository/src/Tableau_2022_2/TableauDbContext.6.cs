@@ -11,9 +11,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_2
     /// Maps the repository schema for this server version. The table and column names are fixed by
     /// the existing database, so this mapping describes that schema and does not define a new one.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_6(ModelBuilder modelBuilder)
         {
             // Only the historical_events table is mapped here. Its reference columns are mapped as
             // plain values with no navigation relationships, so no foreign key constraints are

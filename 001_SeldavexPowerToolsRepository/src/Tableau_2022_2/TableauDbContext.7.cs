@@ -7,9 +7,9 @@ using Seldavex.PowerTools.Server.Data;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2022_2
 {
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_7(ModelBuilder modelBuilder)
         {
 
             // Maps Project onto the repository's projects table, keeping its column, index and

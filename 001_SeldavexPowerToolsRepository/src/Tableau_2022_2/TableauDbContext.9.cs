@@ -10,11 +10,11 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_2
     /// Maps only the tasks table of the repository database; the entity configuration below must
     /// match the live schema, since queries are built from these names.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         public virtual DbSet<Task> Tasks { get; set; }
 
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_9(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Task>(entity =>
             {

@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_2
     /// Maps the repository schema of one server release; entities are registered explicitly, so a
     /// table is queryable only if its type appears in OnModelCreating.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// Parameterless constructor leaves configuration to OnConfiguring or design-time tooling;
@@ -40,39 +40,20 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_2
                 .HasPostgresExtension("unaccent")
                 .HasPostgresExtension("uuid-ossp");
 
-            modelBuilder.Entity<BackgroundJob>();
-
-            modelBuilder.Entity<Container>();
-
-            modelBuilder.Entity<ContainerContent>();
-
-            modelBuilder.Entity<Datasource>();
-
-            modelBuilder.Entity<Domain>();
-
-            modelBuilder.Entity<Extract>();
-
-            modelBuilder.Entity<HistSchedule>();
-
-            modelBuilder.Entity<HistTask>();
-
-            modelBuilder.Entity<HistoricalEvent>();
-
-            modelBuilder.Entity<Project>();
-
-            modelBuilder.Entity<Schedule>();
-
-            modelBuilder.Entity<Site>();
-
-            modelBuilder.Entity<SystemUser>();
-
-            modelBuilder.Entity<Task>();
-
-            modelBuilder.Entity<User>();
-
-            modelBuilder.Entity<View>();
-
-            modelBuilder.Entity<Workbook>();
+            modelBuilder.Entity<SystemUser>(ConfigureSystemUser);
+            OnModelCreatingImplementation_Seldavex3(modelBuilder);
+            BeforeOnModelCreating_Seldavex(modelBuilder);
+            OnModelCreatingPartial_Seldavexg(modelBuilder);
+            OnModelCreating_10(modelBuilder);
+            OnModelCreating22(modelBuilder);
+            OnModelCreating_2(modelBuilder);
+            OnModelCreating_3(modelBuilder);
+            OnModelCreatingPartial_4(modelBuilder);
+            OnModelCreatingTableauSchemaDbSets_5(modelBuilder);
+            OnModelCreating_6(modelBuilder);
+            OnModelCreating_7(modelBuilder);
+            OnModelCreatingPartial_8(modelBuilder);
+            OnModelCreating_9(modelBuilder);
 
             // Sequences other than nlp_lenses_name_unique_sequence live in the recommendations
             // schema; omitting the schema argument would target the default schema instead.

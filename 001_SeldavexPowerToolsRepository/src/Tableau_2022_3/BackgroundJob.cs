@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3
 	/// <summary>
 	/// Entity for a background job row in this schema version.
 	/// </summary>
-	internal class BackgroundJob
+	internal partial class BackgroundJob
 	{
 		public BackgroundJob()
 		{

@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3
 	/// <summary>
 	/// Entity for a container content row in this schema version.
 	/// </summary>
-	internal class ContainerContent
+	internal partial class ContainerContent
 	{
 		public ContainerContent()
 		{

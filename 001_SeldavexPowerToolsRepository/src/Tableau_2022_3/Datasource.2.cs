@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3;
 /// <summary>
 /// Records all Published datasources on server.
 /// </summary>
-public partial class Datasource
+internal partial class Datasource
 {
     /// <summary>
     /// Primary key for the record.

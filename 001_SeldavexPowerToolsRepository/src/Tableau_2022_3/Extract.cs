@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3
 	/// <summary>
 	/// Entity for an extract row in this schema version.
 	/// </summary>
-	internal class Extract
+	internal partial class Extract
     {
         public Extract()
         {

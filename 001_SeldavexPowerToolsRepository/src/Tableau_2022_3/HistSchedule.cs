@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3
 	/// <summary>
 	/// Entity for a hist schedule row in this schema version.
 	/// </summary>
-	internal class HistSchedule
+	internal partial class HistSchedule
 	{
 		public HistSchedule()
 		{

@@ -7,8 +7,8 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3;
 /// Maps the history tables of the repository database; only table, column, comment and relationship
 /// settings are declared, with no data logic.
 /// </summary>
-internal class TableauDbContext : DbContext {
-  protected override void OnModelCreating(ModelBuilder modelBuilder) {
+internal partial class TableauDbContext : DbContext {
+  private void OnModelCreating_3(ModelBuilder modelBuilder) {
     modelBuilder.Entity<HistSchedule>(entity => {
       entity.ToTable("hist_schedules");
 

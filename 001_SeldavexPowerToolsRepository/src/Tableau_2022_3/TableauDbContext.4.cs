@@ -4,9 +4,9 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2022_3
 {
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_4(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<HistoricalEvent>(entity =>
             {

@@ -5,7 +5,7 @@ using Microsoft.EntityFrameworkCore.Metadata;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2022_3
 {
-    internal class TableauDbContext : Microsoft.EntityFrameworkCore.DbContext
+    internal partial class TableauDbContext : Microsoft.EntityFrameworkCore.DbContext
     {
         
 
@@ -13,7 +13,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3
         /// Maps the projects table with its comments, indexes, defaults and links to owner, site,
         /// parent and controlling project.
         /// </summary>
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_5(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Project>(entity =>
             {

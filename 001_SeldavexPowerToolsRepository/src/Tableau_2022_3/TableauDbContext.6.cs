@@ -6,9 +6,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3
 	/// Maps one release's repository schema; names, lengths and column types must match that
 	/// release's tables or queries against the live database fail.
 	/// </summary>
-	internal class TableauDbContext : DbContext
+	internal partial class TableauDbContext : DbContext
 	{
-		protected override void OnModelCreating(ModelBuilder modelBuilder)
+		private void OnModelCreating_6(ModelBuilder modelBuilder)
 		{
 			modelBuilder.Entity<SystemUser>(entity =>
 			{

@@ -3,9 +3,9 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2022_3;
 
-internal class TableauDbContext : DbContext
+internal partial class TableauDbContext : DbContext
 {
-    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    private void OnModelCreating_7(ModelBuilder modelBuilder)
     {
         // Maps the Task entity to the tasks table, which joins a schedule or site to the
         // background work it runs.

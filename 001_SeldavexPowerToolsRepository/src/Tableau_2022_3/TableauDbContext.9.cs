@@ -1,12 +1,12 @@
 namespace Seldavex.PowerTools.Repository.Tableau_2022_3
 {
-    internal class TableauDbContext : Microsoft.EntityFrameworkCore.DbContext
+    internal partial class TableauDbContext : Microsoft.EntityFrameworkCore.DbContext
     {
         /// <summary>
         /// Every entity, index, column name, default and foreign key must match the repository
         /// schema exactly, because queries are built from this model.
         /// </summary>
-        protected override void OnModelCreating(Microsoft.EntityFrameworkCore.ModelBuilder modelBuilder)
+        private void OnModelCreating_9(Microsoft.EntityFrameworkCore.ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Workbook>(entity =>
             {

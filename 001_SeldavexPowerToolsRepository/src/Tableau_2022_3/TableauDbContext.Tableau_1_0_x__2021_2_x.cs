@@ -6,7 +6,7 @@ using Microsoft.EntityFrameworkCore.ValueGeneration;
 #pragma warning disable 1591
 namespace Seldavex.PowerTools.Repository.Tableau_2022_3
 {
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         internal void ConfigureContainer(EntityTypeBuilder<Container> entity)
         {

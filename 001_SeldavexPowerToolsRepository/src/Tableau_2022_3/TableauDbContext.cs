@@ -5,13 +5,46 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3;
 
 internal partial class TableauDbContext : DbContext
 {
+    public TableauDbContext()
+    {
+    }
+
+    public TableauDbContext(DbContextOptions options)
+        : base(options)
+    {
+    }
+
+    public TableauDbContext(DbContextOptions<TableauDbContext> options)
+        : base(options)
+    {
+    }
+
+    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    {
+        OnModelCreating_Seldavex(modelBuilder);
+        OnModelCreatingPartial_2(modelBuilder);
+        OnModelCreating_3(modelBuilder);
+        OnModelCreating_4(modelBuilder);
+        OnModelCreating_5(modelBuilder);
+        OnModelCreating_6(modelBuilder);
+        OnModelCreating_7(modelBuilder);
+        OnModelCreating_8(modelBuilder);
+        OnModelCreating_9(modelBuilder);
+        modelBuilder.Entity<Site>(add_site_v2022_2_1_virtual_connection_default_custom_Generated);
+        modelBuilder.Entity<Container>(ConfigureContainer);
+        modelBuilder.Entity<ContainerContent>(ConfigureContainerContent);
+        OnModelCustomizing_View(modelBuilder);
+        OnModelCreating_Main(modelBuilder);
+        OnModelCreatingPartial_g(modelBuilder);
+    }
+
     /// <summary>
     /// Maps Datasource onto the existing datasources table, keeping the repository's own index and
     /// constraint names and column comments. This model describes the schema that already exists;
     /// it does not design it, so names and filters must match the database exactly for queries to
     /// line up.
     /// </summary>
-    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    private void OnModelCreating_Main(ModelBuilder modelBuilder)
     {
         // Every column is mapped by explicit snake_case name because the C# property names are
         // PascalCase and the default convention would not match the repository's column names.

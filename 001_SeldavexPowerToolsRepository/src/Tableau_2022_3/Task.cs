@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3
 	/// <summary>
 	/// Entity for a task row in this schema version.
 	/// </summary>
-	internal class Task
+	internal partial class Task
     {
         public Task()
         {

@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3
 	/// <summary>
 	/// Entity for a view row in this schema version.
 	/// </summary>
-	internal class View
+	internal partial class View
 	{
         public View()
         {

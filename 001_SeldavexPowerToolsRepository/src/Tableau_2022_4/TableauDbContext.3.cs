@@ -11,14 +11,14 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_4
     /// <summary>
     /// A DbContext capable of reading 2022.4 versions of the Tableau repository.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// The model has to match the 2022.4 repository schema exactly, because every table,
         /// column, index and constraint name here is sent to the live database as written; a
         /// renamed column fails at query time, not at startup.
         /// </summary>
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_3(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Datasource>(entity =>
             {

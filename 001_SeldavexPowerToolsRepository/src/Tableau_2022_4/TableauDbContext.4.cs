@@ -5,13 +5,13 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_4
     /// <summary>
     /// The Tableau Database Context
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// Develop Model
         /// </summary>
         /// <param name="modelBuilder">Model Builder</param>
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_4(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Domain>(entity =>
             {

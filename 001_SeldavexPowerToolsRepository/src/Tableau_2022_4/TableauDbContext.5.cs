@@ -8,13 +8,13 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_4;
 /// event table is mapped here; it is intended for reading, not for defining or migrating that
 /// schema.
 /// </summary>
-internal class TableauDbContext : DbContext
+internal partial class TableauDbContext : DbContext
 {
     /// <summary>
     /// Every name passed below must match the live PostgreSQL catalog exactly, because queries are
     /// built from these strings. A mismatch shows up as an error at query time, not at startup.
     /// </summary>
-    protected override void OnModelCreating(Microsoft.EntityFrameworkCore.ModelBuilder modelBuilder)
+    private void OnModelCreating_5(Microsoft.EntityFrameworkCore.ModelBuilder modelBuilder)
     {
         // The HasComment texts mirror the table and column descriptions. They have no effect on
         // queries and only matter if a schema is generated from this model.

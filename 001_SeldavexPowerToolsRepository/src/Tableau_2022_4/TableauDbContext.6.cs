@@ -7,7 +7,7 @@ using Seldavex.PowerTools.Server.Repository.Tableau_2022_4.Common;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2022_4 {
 	internal partial class TableauDbContext : DbContext {
-		partial void OnProjectModelCreating(ModelBuilder b) {
+		private void OnProjectModelCreating_6(ModelBuilder b) {
 			b.Entity<Project>(entity => {
 				entity.ToTable("projects");
 				entity.HasComment("Each row of the table corresponds to a project on Tableau Server.");

@@ -12,14 +12,14 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_4
     /// Internal EF Core context for one repository schema layout. The namespace ties it to that
     /// layout, so mappings here describe those column names, defaults and limits only.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// Declares the sites table only. Column defaults, NOT NULL flags, lengths and comments
         /// here describe the existing schema and are what EF Core uses when building INSERT
         /// statements.
         /// </summary>
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_7(ModelBuilder modelBuilder)
         {
             // One row per site. Required properties map to NOT NULL columns, and properties
             // without IsRequired may be read back as null.

@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_4;
 
 internal partial class TableauDbContext : DbContext
 {
-    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    private void OnModelCreating_8(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<SystemUser>(entity =>
         {

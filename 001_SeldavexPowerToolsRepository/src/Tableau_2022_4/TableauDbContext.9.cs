@@ -12,10 +12,10 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_4
     /// configured here, so names and comments must match the existing PostgreSQL table rather than
     /// define a new one.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <inheritdoc />
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_9(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Task>(entity =>
             {

@@ -3,7 +3,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
     /// <summary>
     /// Entity for one item inside a container.
     /// </summary>
-    internal class ContainerContent
+    internal partial class ContainerContent
     {
         public ContainerContent()
         {

@@ -3,7 +3,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
     /// <summary>
     /// Entity for an extract row.
     /// </summary>
-    internal class Extract
+    internal partial class Extract
     {
         public Extract()
         {

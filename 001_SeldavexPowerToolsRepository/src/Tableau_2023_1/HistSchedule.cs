@@ -1,6 +1,6 @@
 namespace Seldavex.PowerTools.Repository.Tableau_2023_1
 {
-    internal class HistSchedule
+    internal partial class HistSchedule
     {
         /// <summary>
         /// Entity for a schedule history row.

@@ -3,9 +3,9 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2023_1;
 
-internal class TableauDbContext : DbContext
+internal partial class TableauDbContext : DbContext
 {
-    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    private void OnModelCreating_10(ModelBuilder modelBuilder)
     {
         // Maps the views table, which has one row per sheet, dashboard or story in a published
         // workbook.

@@ -10,9 +10,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
     /// Model for the server's internal metadata database, covering the workbooks table and its
     /// links to users, projects and sites.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_11(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Workbook>(entity =>
             {

@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
     /// <summary>
     /// A database context to interact with Tableau Server's Database in a specific version
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         private void AddEntityConfiguration(Microsoft.EntityFrameworkCore.Metadata.Builders.EntityTypeBuilder<Tableau_2023_1.ContainerContent> entity)
         {

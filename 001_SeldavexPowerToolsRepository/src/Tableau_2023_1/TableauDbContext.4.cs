@@ -14,7 +14,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1 {
         /// </summary>
         public virtual DbSet<Extract> Extracts { get; set; } = null!;
 
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_4(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Domain>(entity =>
             {

@@ -8,9 +8,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
     /// Maps the repository tables of the server's PostgreSQL database. The column names, types and
     /// defaults here must match the existing schema, because this context only reads from it.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_7(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Schedule>(entity =>
             {

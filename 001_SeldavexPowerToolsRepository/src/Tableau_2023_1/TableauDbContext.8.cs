@@ -8,9 +8,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
     /// existing schema, so renaming them here would make a generated migration drop and recreate
     /// objects the server owns.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating( ModelBuilder modelBuilder )
+        private void OnModelCreating_8( ModelBuilder modelBuilder )
         {
             modelBuilder.Entity<SystemUser>(entity =>
             {

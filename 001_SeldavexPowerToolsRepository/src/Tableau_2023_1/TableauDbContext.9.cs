@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
 	/// Model of the site-membership schema; the mapping has to match the existing tables, because
 	/// other tooling reads user data through it.
 	/// </summary>
-	internal class TableauDbContext : DbContext
+	internal partial class TableauDbContext : DbContext
 	{
 		private void OnModelCreatingPartial(ModelBuilder modelBuilder)
 		{

@@ -2,7 +2,7 @@ using System.Threading.Tasks;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2023_1
 {
-    internal class Task
+    internal partial class Task
     {
         /// <summary>
         /// Entity for a task row. It shares its name with System.Threading.Tasks.Task, which is

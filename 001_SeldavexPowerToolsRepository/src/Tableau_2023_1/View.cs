@@ -1,6 +1,6 @@
 namespace Seldavex.PowerTools.Repository.Tableau_2023_1
 {
-    internal class View
+    internal partial class View
     {
         /// <summary>
         /// Entity for a view row.

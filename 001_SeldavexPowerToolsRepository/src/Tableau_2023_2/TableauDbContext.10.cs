@@ -9,9 +9,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2;
 /// column, index and constraint names must match the existing database exactly, because this model
 /// reads that schema rather than defining it.
 /// </summary>
-internal class TableauDbContext : DbContext
+internal partial class TableauDbContext : DbContext
 {
-protected override void OnModelCreating(ModelBuilder modelBuilder)
+private void OnModelCreating_10(ModelBuilder modelBuilder)
 {
     // Columns with HasDefaultValueSql count as store-generated. On insert, a property still at its
     // CLR default (0, false or null) is left out of the INSERT and the database default fills it,

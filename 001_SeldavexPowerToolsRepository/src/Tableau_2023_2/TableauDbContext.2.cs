@@ -10,15 +10,13 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
     /// Maps the background_jobs table so the model matches the repository schema's names, defaults,
     /// length limits and indexes.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        public TableauDbContext(DbContextOptions<TableauDbContext> options) : base(options) { }
-
         /// <summary>
         /// Filtered indexes here depend on the progress convention and on overflow; changing either
         /// column's meaning means changing the filters too.
         /// </summary>
-        protected override void OnModelCreating(ModelBuilder builder)
+        private void OnModelCreating_2(ModelBuilder builder)
         {
             #region Entities
 

@@ -6,9 +6,9 @@ using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2023_2;
 
-internal class TableauDbContext : DbContext
+internal partial class TableauDbContext : DbContext
 {
-    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    private void OnModelCreating_3(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<Container>(entity =>
         {

@@ -8,9 +8,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
     /// <summary>
     /// Model for the 2023.2 repository layout; its names and defaults follow that schema.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_4(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Datasource>(entity =>
             {

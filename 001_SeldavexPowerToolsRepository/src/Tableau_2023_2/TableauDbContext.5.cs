@@ -7,11 +7,11 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
     /// Maps repository tables to entities; table, column, index and constraint names must match the
     /// existing schema exactly.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         #region <<Methods>> OnModelCreating()
 
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_5(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Domain>(entity =>
             {

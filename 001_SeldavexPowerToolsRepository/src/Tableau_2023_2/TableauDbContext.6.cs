@@ -6,9 +6,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
     /// Maps the projects table for reading; names and comments mirror the existing schema rather
     /// than defining a new one.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_6(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Project>(entity =>
             {

@@ -9,13 +9,13 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
   /// defaults here describe the existing database and must match it exactly, or queries will fail
   /// at run time.
   /// </summary>
-  internal class TableauDbContext : DbContext
+  internal partial class TableauDbContext : DbContext
   {
     /// <summary>
     /// Only configures mapping and metadata. HasComment, HasMaxLength and the defaults shape the
     /// model and generated DDL, but they do not validate values when entities are saved.
     /// </summary>
-    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    private void OnModelCreating_7(ModelBuilder modelBuilder)
     {
       // Every property mapping below sets its snake_case column name explicitly, so renaming a C#
       // property does not change the column it reads.

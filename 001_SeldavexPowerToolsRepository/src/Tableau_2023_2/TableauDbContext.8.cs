@@ -7,9 +7,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
     /// Entity Framework Core model of the server's system_users table. It only maps existing
     /// columns, types, defaults, comments and indexes.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_8(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<SystemUser>(entity =>
             {

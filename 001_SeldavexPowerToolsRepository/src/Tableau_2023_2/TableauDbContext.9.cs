@@ -8,14 +8,10 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2023_2
 {
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         private string? _connectionString;
         private string? _schema;
-
-        public TableauDbContext()
-        {
-        }
 
         public TableauDbContext(string connectionString)
         {
@@ -26,11 +22,6 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
         {
             _connectionString = connectionString;
             _schema = schema;
-        }
-
-        public TableauDbContext(DbContextOptions<TableauDbContext> options)
-            : base(options)
-        {
         }
 
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
@@ -45,7 +36,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
             }
         }
 
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_9(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Task>(entity =>
             {

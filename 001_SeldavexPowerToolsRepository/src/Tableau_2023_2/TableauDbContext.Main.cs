@@ -7,13 +7,13 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
     //
     // DBContext for accessing the repository database.
     //
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// Maps the repository schema as it exists; the names, types and defaults here must match
         /// the live database, since this context reads and does not create it.
         /// </summary>
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_Main(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<User>(entity =>
             {

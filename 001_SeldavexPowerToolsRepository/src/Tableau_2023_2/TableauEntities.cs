@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2023_2
 {
-    internal class BackgroundJob
+    internal partial class BackgroundJob
     {
         /// <summary>
         /// Entities with no collections still have a public parameterless constructor, which EF
@@ -27,7 +27,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
 
 namespace Seldavex.PowerTools.Repository.Tableau_2023_2
 {
-    internal class ContainerContent
+    internal partial class ContainerContent
     {
         public ContainerContent()
         {
@@ -59,7 +59,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
 
 namespace Seldavex.PowerTools.Repository.Tableau_2023_2
 {
-    internal class Extract
+    internal partial class Extract
     {
         public Extract()
         {
@@ -79,7 +79,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
 
 namespace Seldavex.PowerTools.Repository.Tableau_2023_2
 {
-    internal class HistSchedule
+    internal partial class HistSchedule
     {
         public HistSchedule()
         {
@@ -159,7 +159,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
 
 namespace Seldavex.PowerTools.Repository.Tableau_2023_2
 {
-    internal class Task
+    internal partial class Task
     {
         public Task()
         {
@@ -187,7 +187,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
 
 namespace Seldavex.PowerTools.Repository.Tableau_2023_2
 {
-    internal class View
+    internal partial class View
     {
         public View()
         {

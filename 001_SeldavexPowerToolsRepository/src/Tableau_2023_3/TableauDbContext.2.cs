@@ -12,9 +12,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_3
 	/// defaults here must match the live schema exactly, or generated SQL and migrations will
 	/// diverge from it.
 	/// </summary>
-	internal class TableauDbContext : DbContext
+	internal partial class TableauDbContext : DbContext
 	{ 
-		protected override void OnModelCreating(ModelBuilder modelBuilder)
+		private void OnModelCreating_2(ModelBuilder modelBuilder)
 		{
 			modelBuilder.Entity<BackgroundJob>(entity =>
 			{

@@ -5,9 +5,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_3
     /// <summary>
     /// Database context for the Tableau Server repository database.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_3(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Container>(entity =>
             {

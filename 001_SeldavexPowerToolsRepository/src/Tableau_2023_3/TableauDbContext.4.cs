@@ -13,9 +13,9 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_3
     /// Maps the server's internal tables for one release. Column names, defaults and index names
     /// must match that schema exactly.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_4(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Datasource>(entity =>
             {

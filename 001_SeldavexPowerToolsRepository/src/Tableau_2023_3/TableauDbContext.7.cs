@@ -7,26 +7,13 @@ using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2023_3;
 
-internal class TableauDbContext : DbContext
+internal partial class TableauDbContext : DbContext
 {
-    public TableauDbContext(DbContextOptions<TableauDbContext> options)
-        : base(options)
-    {
-    }
-
-    /// <summary>
-    /// This constructor passes no options, so a database provider must be configured some other way
-    /// before the context can query.
-    /// </summary>
-    public TableauDbContext()
-    {
-    }
-
     /// <summary>
     /// This maps only the schedules table. Column names, defaults and comments must match the
     /// repository schema, or queries will fail at run time.
     /// </summary>
-    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    private void OnModelCreating_7(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<Schedule>(entity =>
         {

@@ -14,7 +14,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_3
     /// server release so that each release can keep its own column set. Columns that release lacks
     /// or adds must be changed here, or queries name columns that do not exist.
     /// </summary>
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
         /// <summary>
         /// Every call below only describes the schema to Entity Framework Core. Comments, default
@@ -22,7 +22,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_3
         /// this model. When rows are read, only the table name, column names and column types
         /// decide what SQL is emitted and how values are mapped.
         /// </summary>
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_8(ModelBuilder modelBuilder)
         {
             // Whatever Site declares maps through this block. A Site property with no Property
             // call here still maps by convention, to a column named after the property, and that

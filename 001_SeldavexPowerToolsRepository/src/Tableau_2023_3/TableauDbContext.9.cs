@@ -20,7 +20,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_3 {
         /// </summary>
         partial void OnModelBuildingPartial( ModelBuilder modelBuilder );
 
-        protected override void OnModelCreating( ModelBuilder modelBuilder ) {
+        private void OnModelCreating_9( ModelBuilder modelBuilder ) {
 
             // entity
             modelBuilder.Entity<User>( entity => {        

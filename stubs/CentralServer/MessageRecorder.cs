@@ -41,7 +41,7 @@ namespace CentralServer
             }
 
             var entries = (body as JsonObject)?["messages"] is JsonArray messages ? $": {messages.Count} entries" : string.Empty;
-            _logger.LogInformation("{type} from agent {agentKey}{entries}", typeof(TMessage).Name, agentKey, entries);
+            _logger.LogInformation("{type} from agent {agentKey}{entries}", typeof(TMessage).Name, agentKey ?? "(not named)", entries);
         }
 
         private static JsonNode ReadBody<TMessage>(TMessage message, ConsumeContext<TMessage> context) where TMessage : class

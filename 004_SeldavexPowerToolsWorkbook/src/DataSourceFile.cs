@@ -14,8 +14,9 @@ namespace Seldavex.PowerTools.Workbook
     /// </summary>
     public sealed class DataSourceFile : IBufferChanges, IDisposable
     {
-        private DataSourceFile(DataSourceLocalType xml, IList<PackagedFile> packagedFiles, FileVersionInfo versionInfo)
+        private DataSourceFile(DataSourceLocalType xml, IList<PackagedFile> packagedFiles, FileVersionInfo versionInfo, DataSourceFileLoadOptions loadOptions)
         {
+            LoadOptions = loadOptions;
             Version = WorkbookVersion.FromFileVersionInfo(versionInfo, null);
             PackagedFiles = new PackagedFileCollection(packagedFiles);
             DataSource = new DataSource(new[] { xml });
@@ -28,7 +29,14 @@ namespace Seldavex.PowerTools.Workbook
         /// <summary>The version the file was written by (its build comment and version attribute).</summary>
         public ITableauFileVersion Version { get; }
 
-        public TableauFileLoadOptions LoadOptions { get; } = new TableauFileLoadOptions();
+        public DataSourceFileLoadOptions LoadOptions { get; }
+
+        /// <summary>
+        /// Packaged files need the .tdsx zip; otherwise the format the file was loaded from, or .tds.
+        /// </summary>
+        public DataSourceFileFormat PreferredSaveFormat => PackagedFiles.Count > 0
+            ? DataSourceFileFormat.Tdsx
+            : LoadOptions.FileFormat ?? DataSourceFileFormat.Tds;
 
         public PackagedFileCollection PackagedFiles { get; }
 
@@ -107,7 +115,12 @@ namespace Seldavex.PowerTools.Workbook
                 versionInfo = reader.ParseDataSourceVersionInfo();
             }
 
-            return new DataSourceFile((DataSourceLocalType)root, packagedFiles, versionInfo);
+            var loadOptions = new DataSourceFileLoadOptions
+            {
+                FileFormat = isZipFile ? DataSourceFileFormat.Tdsx : DataSourceFileFormat.Tds,
+                PackagedFileMode = packagedFileLoading
+            };
+            return new DataSourceFile((DataSourceLocalType)root, packagedFiles, versionInfo, loadOptions);
         }
 
         void IBufferChanges.FlushChanges()

@@ -1,5 +1,8 @@
+using System.Collections.Generic;
 using System.IO.Compression;
+using System.Xml.Linq;
 using Seldavex.PowerTools.Workbook.Physical;
+using Seldavex.PowerTools.Workbook.Physical.FeatureFlag;
 
 namespace Seldavex.PowerTools.Workbook;
 
@@ -14,4 +17,13 @@ public interface ISeldavexFileRootElement
     /// interface alone.
     /// </summary>
     void Dispose();
+
+    /// <summary>The root's XML element (the typed wrapper's <c>Untyped</c>).</summary>
+    XElement Untyped { get; }
+
+    /// <summary>The document format version attribute ("version").</summary>
+    XFeatureFlagTypedAttributeList<string> Version { get; }
+
+    /// <summary>The document-format-change-manifest children.</summary>
+    IList<DocumentManifest> DocumentFormatChangeManifest { get; }
 }

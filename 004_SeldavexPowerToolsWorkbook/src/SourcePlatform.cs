@@ -8,6 +8,9 @@ namespace Seldavex.PowerTools.Workbook
         [SeldavexValue("win")]
         Windows,
         [SeldavexValue("mac")]
-        Mac
+        Mac,
+        // no stored value: the file names no platform we know
+        [SeldavexValue(null)]
+        Unknown
     }
 }

@@ -29,6 +29,11 @@ namespace Seldavex.PowerTools.Workbook
         /// Used for worksheets and also for storyboards.
         /// </summary> 
         [SeldavexValue("worksheet")]
-        Worksheet
+        Worksheet,
+        /// <summary>
+        /// Used for story windows.
+        /// </summary>
+        [SeldavexValue("story")]
+        Story
     }
 }

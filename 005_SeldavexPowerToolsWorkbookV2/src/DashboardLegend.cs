@@ -102,7 +102,7 @@ namespace Seldavex.PowerTools.Workbook.V2
     /// </summary>
     internal class DashboardLegendFormattedText : DashboardStyleFormattedText<IDashboardLegend>
     {
-        private static readonly string _legendTitleTextElementName = StyleRuleElement.LegendInner.GetSeldavexValue();
+        private static readonly string _legendTitleTextElementName = StyleRuleElement.LegendTitleText.GetSeldavexValue();
 
         public DashboardLegendFormattedText(
             IFormattedTextStringRenderer renderer,
@@ -114,7 +114,7 @@ namespace Seldavex.PowerTools.Workbook.V2
 
         protected override StyleRuleElement StyleElement
         {
-            get { return StyleRuleElement.LegendInner; }
+            get { return StyleRuleElement.LegendTitleText; }
         }
 
         protected override StyleRuleFormatAttr StyleAttribute

@@ -19,6 +19,9 @@ namespace Seldavex.PowerTools.Workbook.Connections
         /// The SSL variant is a separate mode, not a flag on UsernamePassword.
         /// </summary>
         [Display(Name = "Username and Password (SSL)"), SeldavexValue("4")]
-        UsernamePasswordSsl
+        UsernamePasswordSsl,
+        // no stored value: setting it removes the attribute
+        [SeldavexValue(null)]
+        Invalid
     }
 }

@@ -11,6 +11,10 @@ namespace Seldavex.PowerTools.Workbook.Connections
         SqlServer,
         [SeldavexValue("sspi")]
         Sspi,
+        [SeldavexValue("kerberos-ccache")]
+        KerberosCredentialCache,
+        [SeldavexValue("kerberos-ccache-username-password")]
+        KerberosCredentialCacheWithUsernamePasswordAuth,
         // user name and password; written as no authentication attribute
         UsernamePassword = Default
     }

@@ -81,6 +81,8 @@ namespace Seldavex.PowerTools.Workbook.Formatting
         Worksheet,
         [SeldavexValue("zeroline")]
         ZeroLine,
+        [SeldavexValue("zone")]
+        Zone,
     }
 
     /// <summary>The formatted attribute of a style-rule format (its "attr" attribute).</summary>
@@ -116,6 +118,12 @@ namespace Seldavex.PowerTools.Workbook.Formatting
         FontStyle,
         [SeldavexValue("font-weight")]
         FontWeight,
+        [SeldavexValue("legend-color-title")]
+        LegendColorTitle,
+        [SeldavexValue("legend-shape-title")]
+        LegendShapeTitle,
+        [SeldavexValue("legend-size-title")]
+        LegendSizeTitle,
         [SeldavexValue("line-end")]
         LineEnd,
         [SeldavexValue("line-end-size")]
@@ -158,6 +166,8 @@ namespace Seldavex.PowerTools.Workbook.Formatting
         VerticalAlign,
         [SeldavexValue("wrap")]
         Wrap,
+        [SeldavexValue("zone-title")]
+        ZoneTitle,
     }
 
     /// <summary>Rows or columns a format applies to; None writes no scope.</summary>

@@ -69,7 +69,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// read from the source-build attribute, or null.
         /// </summary>
         internal static string? GetBuildVersion<T>(this T el)
-            where T : XTypedElement, ISeldavexFileRootElement
+            where T : ISeldavexFileRootElement
         {
             // Keeps the last parsed source-build value so it can be returned as the fallback even
             // if it failed validation.

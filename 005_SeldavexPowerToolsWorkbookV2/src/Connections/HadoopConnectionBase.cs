@@ -174,7 +174,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
         {
             // An absent or unreadable connection type is reported as Standard, so reading never
             // yields null even before a type is written.
-            get => GetRawEnum<HadoopType>(x => x.ConnectionType) ?? HadoopType.Standard;
+            get => GetRawEnum<HadoopType>(x => x.ConnectionType) ?? HadoopType.HiveServer;
             set => SetRawEnum<HadoopType>(x => x.ConnectionType, value);
         }
     }

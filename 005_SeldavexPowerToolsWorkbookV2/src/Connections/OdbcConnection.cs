@@ -56,7 +56,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
                 // Table qualifiers must be renamed before the stored schema changes, because the
                 // old value is read from Schema here; reversing the order would match the new name
                 // and rename nothing. Matching ignores case.
-                _tables.ReplaceQualifier(RelationParts.Middle, Schema, value, StringComparison.OrdinalIgnoreCase);
+                _tables.ReplaceQualifier(RelationParts.SchemaPrefix, Schema, value, StringComparison.OrdinalIgnoreCase);
                 SetRawString(x => x.Schema, value);
             }
         }

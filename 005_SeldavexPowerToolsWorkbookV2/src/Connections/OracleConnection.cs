@@ -54,7 +54,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
                 // Qualifiers are renamed using the current schema before it is overwritten;
                 // reading Schema after the set would find no old name to replace. Comparison
                 // ignores case.
-                _tables.ReplaceQualifier(RelationParts.Middle, Schema, value, StringComparison.OrdinalIgnoreCase);
+                _tables.ReplaceQualifier(RelationParts.SchemaPrefix, Schema, value, StringComparison.OrdinalIgnoreCase);
                 SetRawString(x => x.Schema, value);
             }
         }

@@ -49,7 +49,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
                 // Table qualifiers in the Database position that match the old schema, ignoring
                 // case, are rewritten to the new value. This must run before the attribute is
                 // overwritten, while Schema still returns the old value.
-                _tables.ReplaceQualifier(RelationParts.Database, Schema, value, StringComparison.OrdinalIgnoreCase);
+                _tables.ReplaceQualifier(RelationParts.SchemaPrefix, Schema, value, StringComparison.OrdinalIgnoreCase);
                 SetRawString(c => c.Schema, value);
             }
         }

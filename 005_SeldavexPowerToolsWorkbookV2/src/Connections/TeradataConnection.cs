@@ -69,7 +69,7 @@ public sealed class TeradataConnection : DataSourceConnection
         {
             // Table qualifiers are rewritten from the old schema to the new one before the schema
             // is stored, because the old value is still read from Schema. Matching ignores case.
-            _tables.ReplaceQualifier(RelationParts.Schema, Schema, value, StringComparison.OrdinalIgnoreCase);
+            _tables.ReplaceQualifier(RelationParts.SchemaPrefix, Schema, value, StringComparison.OrdinalIgnoreCase);
             SetRawString(c => c.Schema, value);
         }
     }

@@ -74,7 +74,7 @@ namespace Seldavex.PowerTools.Workbook.V2.Connections
             {
                 // Schema matching ignores case, so "Sales" and "SALES" are treated as the same
                 // qualifier.
-                _tables.ReplaceQualifier(RelationParts.Schema, Schema, value, StringComparison.OrdinalIgnoreCase);
+                _tables.ReplaceQualifier(RelationParts.SchemaPrefix, Schema, value, StringComparison.OrdinalIgnoreCase);
                 SetRawString(c => c.Schema, value);
             }
         }

@@ -546,6 +546,8 @@ namespace Seldavex.PowerTools.Workbook
                 ((IBufferChanges)this.Parameters).FlushChanges();
                 ((IBufferChanges)this.DataSources).FlushChanges();
                 ((IBufferChanges)this.Sheets).FlushChanges();
+                if (_formatting.IsValueCreated)
+                    ((WorkbookFormatting)_formatting.Value).Save();
 
                 //Remove shared views that have no child elements.
                 var sharedViews = XFile.Workbook.SharedViews.ToList();

@@ -148,6 +148,7 @@ public class WorkbookJobTests : IDisposable
             Assert.Equal("Arial", wb.Formatting.WorksheetFont.FontFamily);
             Assert.Equal(9, wb.Formatting.WorksheetFont.FontSize);
             wb.Worksheets["Sales by Region"].Formatting.Sheet.Worksheet.Font.FontSize = 12;
+            wb.Formatting.WorksheetFont.FontSize = 10;
             wb.StyleTheme = WorkbookTheme.Classic;
             wb.Save(Temp("styled.twb"), new TableauFileSaveOptions { SkipValidation = true });
         }
@@ -155,6 +156,7 @@ public class WorkbookJobTests : IDisposable
         using var reread = TableauFile.Load(Temp("styled.twb"), Options);
         Assert.Equal(WorkbookTheme.Classic, reread.StyleTheme);
         Assert.Equal(12, reread.Worksheets["Sales by Region"].Formatting.Sheet.Worksheet.Font.FontSize);
+        Assert.Equal(10, reread.Formatting.WorksheetFont.FontSize);
     }
 
     [Fact]

@@ -38,5 +38,39 @@ namespace Seldavex.PowerTools.Workbook.V2.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void DataSourceFileReadsItsBuildFromTheBuildComment()
+        {
+            using var file = DataSourceFile.Load(Path.Combine(AppContext.BaseDirectory, "TestData", "sample.tds"), new DataSourceFileLoadOptions { AllowUnknownProductVersions = true });
+
+            Assert.Equal("20231.23.0310.1044", file.Version.BuildVersion);
+            Assert.Equal("18.1", file.Version.DocumentVersion);
+        }
+
+        [Fact]
+        public void PackagedDataSourceSavesAsTdsxWithItsDataFile()
+        {
+            var source = new MemoryStream();
+            using (var zip = new ZipArchive(source, ZipArchiveMode.Create, true))
+            {
+                zip.CreateEntryFromFile(Path.Combine(AppContext.BaseDirectory, "TestData", "sample.tds"), "orders.tds");
+                using var writer = new StreamWriter(zip.CreateEntry("Data/orders.csv").Open());
+                writer.Write("Region,Sales\nNorth,1\n");
+            }
+            source.Position = 0;
+
+            var target = new MemoryStream();
+            using (var file = DataSourceFile.Load(source, new DataSourceFileLoadOptions { AllowUnknownProductVersions = true }))
+            {
+                Assert.Equal(DataSourceFileFormat.Tdsx, file.GetPreferredFormat());
+                file.Save(target);
+            }
+
+            target.Position = 0;
+            using var saved = new ZipArchive(target, ZipArchiveMode.Read);
+            Assert.Contains(saved.Entries, e => e.FullName == "Data/orders.csv");
+            Assert.Single(saved.Entries, e => e.FullName.EndsWith(".tds"));
+        }
     }
 }

@@ -12,7 +12,7 @@ namespace Seldavex.PowerTools.Server.Data
         /// matching parameters to the command. Empty or null input gives an empty string, which
         /// callers must handle before adding WHERE or AND.
         /// </summary>
-        public static string SearchClauseForTableauUserColumns(this IQueryHelper queryHelper, IDbCommand command, string searchValue,
+        public static string SearchClauseForTableauUserColumns(this IQueryHelper queryHelper, System.Data.Common.DbCommand command, string searchValue,
             string tableName, string domainColumnName, string usernameColumnName)
         {
             var splitNameResult = SeldavexUserNameSearchInputSplitter.Split(searchValue ?? string.Empty);
@@ -72,12 +72,12 @@ namespace Seldavex.PowerTools.Server.Data
         public static string FloorToTickTimestamp(this IQueryHelper query, string tableName, string columnName, string tickAnchorDateParameterName, ChartDateRange chartRange)
         {
             // The tick interval is passed in seconds; for example a 15-minute tick gives 900.
-            return query.FloorToTickTimestamp(tableName, columnName, tickAnchorDateParameterName, chartRange.TickInterval.TotalMinutes * 60);
+            return query.FloorToTickTimestamp(tableName, columnName, tickAnchorDateParameterName, (int)(chartRange.TickInterval.TotalMinutes * 60));
         }
 
         public static string RoundToTickTimestamp(this IQueryHelper query, string tableName, string columnName, string tickAnchorDateParameterName, ChartDateRange chartRange)
         {
-            return query.RoundToTickTimestamp(tableName, columnName, tickAnchorDateParameterName, chartRange.TickInterval.TotalMinutes * 60);
+            return query.RoundToTickTimestamp(tableName, columnName, tickAnchorDateParameterName, (int)(chartRange.TickInterval.TotalMinutes * 60));
         }
         
         /// <summary>

@@ -27,16 +27,16 @@ namespace Seldavex.PowerTools.Server.Data
                 case IncidentType.Memory:
                 case IncidentType.DiskSpace:
                 case IncidentType.Network:
-                case IncidentType.DiskQueue: return IncidentCategory.ResourceUsage;
+                case IncidentType.DiskQueue: return IncidentCategory.Hardware;
                 // Every agent state problem is grouped under agent status.
                 case IncidentType.AgentDown:
                 case IncidentType.AgentUnlicensed:
                 case IncidentType.AgentIncompatible:
-                case IncidentType.AgentFailedToUpdateMessageQueueCredentials: return IncidentCategory.AgentStatus;
-                case IncidentType.EnvironmentDown: return IncidentCategory.EnvironmentStatus;
+                case IncidentType.AgentFailedToUpdateMessageQueueCredentials: return IncidentCategory.AgentDown;
+                case IncidentType.EnvironmentDown: return IncidentCategory.EnvironmentDown;
                 case IncidentType.HyperSpooling: return IncidentCategory.HyperSpooling;
-                case IncidentType.RepositoryConnectionFailed: return IncidentCategory.RepositoryStatus;
-                case IncidentType.ProcessDown: return IncidentCategory.ProcessStatus;
+                case IncidentType.RepositoryConnectionFailed: return IncidentCategory.EnvironmentConfiguration;
+                case IncidentType.ProcessDown: return IncidentCategory.Process;
                 default:
                     return null;
             }

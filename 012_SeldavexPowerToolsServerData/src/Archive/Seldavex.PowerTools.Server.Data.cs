@@ -233,8 +233,8 @@ namespace Seldavex.PowerTools.Server.Data.Interfaces
     /// </summary>
     public interface IDbEntityManualChangeTracker
     {
-        void MarkPropertyModified<TEntity, TProperty>(TEntity entity, Expression<Func<TEntity, TProperty>> propertyExpression, bool isModified) where TEntity : class;
-        void MarkReferenceModified<TEntity, TProperty>(TEntity entity, Expression<Func<TEntity, TProperty>> propertyExpression, bool isModified) where TEntity : class where TProperty : class;
+        void MarkPropertyModified<TEntity, TProperty>(TEntity entity, Expression<Func<TEntity, TProperty>> propertyExpression, bool isModified = true) where TEntity : class;
+        void MarkReferenceModified<TEntity, TProperty>(TEntity entity, Expression<Func<TEntity, TProperty>> propertyExpression, bool isModified = true) where TEntity : class where TProperty : class;
     }
 }
 
@@ -773,8 +773,8 @@ namespace Seldavex.PowerTools.Server.Data
         /// Builds a LIKE match; wildcardBefore and wildcardAfter add a leading or trailing
         /// wildcard.
         /// </summary>
-        string LikeLiteral(string matchExpression, string textExpression, bool wildcardBefore, bool wildcardAfter);
-        string LikeLiteralInsensitive(string matchExpression, string textExpression, bool wildcardBefore, bool wildcardAfter);
+        string LikeLiteral(string matchExpression, string textExpression, bool wildcardBefore = true, bool wildcardAfter = true);
+        string LikeLiteralInsensitive(string matchExpression, string textExpression, bool wildcardBefore = true, bool wildcardAfter = true);
         string CteWithRecursiveKeyword();
         string ConcatWithSeparator(string separator, params string[] args);
         string Backslash();
@@ -876,7 +876,7 @@ namespace Seldavex.PowerTools.Server.Data.Queries
     public interface IQueryFactory
     {
         IRunnable TempRequestViewUpsert(IEnumerable<Repositories.ServerMonitoring.TempRequestViewUpsert> newViews);
-        IRunnable<Models.ServerMonitoring.VizQLSession[]> VizqlSessionUpsert(IEnumerable<Repositories.ServerMonitoring.VizQLSessionRepository.VizqlSessionUpsertStub> stubs);
+        IRunnable<Models.VizQLSession[]> VizqlSessionUpsert(IEnumerable<Repositories.ServerMonitoring.VizQLSessionRepository.VizqlSessionUpsertStub> stubs);
         IRunnable<Models.ServerMonitoring.TableauDataQuery[]> TableauDataQueryGetOrInsert(IEnumerable<Repositories.ServerMonitoring.TableauDataQueryUpsert> newQueries);
         IRunnable<Results.DataQueryExecutionStatsQueryResult> DataQueryExecutionStatsByQueryId(long dataQueryId);
         DbCommand UpdateAggregationQuery(DbCommand cmd, IEnumerable<long> ids);

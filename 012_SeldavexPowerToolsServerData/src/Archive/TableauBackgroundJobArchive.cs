@@ -4,6 +4,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Microsoft.EntityFrameworkCore;
 using Seldavex.PowerTools.Server.Common;
 using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Data.Models;
@@ -175,13 +176,14 @@ namespace Seldavex.PowerTools.Server.Data.Archive
             // matches. Ordering by id makes each batch of at most maxResults deterministic, and
             // since archived jobs drop out of the filter, repeated runs walk forward through the
             // backlog.
-            var results = await this.DbSession.GetAsync(cfg =>
-                (from job in cfg.GetEntitySetExpression<TableauBackgroundJob>()
-                 let refresh = cfg.GetEntitySetExpression<ExtractRefresh>().DefaultIfEmpty().SingleOrDefault(x => x.Id == job.ExtractRefreshId)
-                 where job.EndTimestampUtc <= createdBeforeUtc && job.ArchivedTimestampUtc == null
-                 orderby job.Id
-                 select new { Job = job, ExtractRefresh = refresh })
-                    .Take(maxResults));
+            var jobs = await this._dbSession.Context.Set<TableauBackgroundJob>()
+                .Include(job => job.Environment).Include(job => job.Site).Include(job => job.ExtractRefresh)
+                .Include(job => job.TableauProcess).ThenInclude(process => process.Server)
+                .Where(job => job.EndTimestampUtc <= createdBeforeUtc && job.ArchivedTimestampUtc == null)
+                .OrderBy(job => job.Id)
+                .Take(maxResults)
+                .ToListAsync(cancellationToken);
+            var results = jobs.Select(job => new { Job = job, ExtractRefresh = job.ExtractRefresh });
 
 	       // Rows are built in memory after the query runs, so the null-conditional navigation
 	       // below is evaluated by C#, not translated to SQL. A job with no extract refresh leaves

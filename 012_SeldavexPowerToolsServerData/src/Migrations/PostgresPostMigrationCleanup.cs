@@ -34,7 +34,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations
                     }
 
                     return Task.CompletedTask;
-                });
+                }, cancel);
             }
 
             // Runs after the session is disposed, so its returned connection is discarded too and

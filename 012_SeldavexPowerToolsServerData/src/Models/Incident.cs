@@ -14,7 +14,7 @@ namespace Seldavex.PowerTools.Server.Data.Models
     /// <summary>
     /// An incident entry
     /// </summary>
-    public class Incident : Identifiable<long>, IInvalidatableArchivedModel
+    public class Incident : Identifiable<long>, IInvalidatableArchivedModel, IRootArchiveModel
     {
         /// <summary>
         /// Sort keys pair a member selector with the string key a caller uses to pick the sort; the

@@ -20,7 +20,7 @@ namespace Seldavex.PowerTools.Server.Data.Models
     /// Project or personal space on a site. Updates come from freshly scraped copies and are
     /// recorded field by field through a manual change tracker rather than by replacing the entity.
     /// </summary>
-    public class TableauContainer : Identifiable<long>, ITableauContainer, IInvalidatableArchivedModel, IOwnedByTableauUser
+    public partial class TableauContainer : Identifiable<long>, ITableauContainer, IInvalidatableArchivedModel, IOwnedByTableauUser
     {
         private TableauSite _site;
         private ICollection<TableauWorkbook> _workbooks;

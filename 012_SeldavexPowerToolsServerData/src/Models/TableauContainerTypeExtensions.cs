@@ -34,7 +34,7 @@ namespace Seldavex.PowerTools.Server.Data.Models
         {
             switch (t)
             {
-                case LocationType.ProjectV1:
+                case LocationType.Project:
                     return TableauContainerType.Project;
                 case LocationType.PersonalSpace:
                     return TableauContainerType.PersonalSpace;

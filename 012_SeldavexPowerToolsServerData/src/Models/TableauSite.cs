@@ -13,7 +13,7 @@ namespace Seldavex.PowerTools.Server.Data.Models
     /// Copy of a server site. Re-reading the server updates it in place through the manual change
     /// tracker rather than replacing the row.
     /// </summary>
-    public class TableauSite : Identifiable<long>, ITableauSite, ITableauSiteGraphContentUrl, IInvalidatableArchivedModel
+    public partial class TableauSite : Identifiable<long>, ITableauSite, ITableauSiteGraphContentUrl, IInvalidatableArchivedModel
     {
         private ServerEnvironment _environment;
         private ICollection<TableauContainer> _containers;

@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Server.Data.Models
         /// </summary>
         public static TableauUsername? GetLinkedTableauUsername(this ILinkedToTableauUser model)
         {
-            return Common.Models.TableauUsernameExtensions.TryToGetTableauUsername(model.TableauUsername, model.TableauUserDomain);
+            return Seldavex.PowerTools.Server.Interfaces.TableauUsernameExtensions.TryToGetTableauUsername(model.TableauUsername, model.TableauUserDomain);
         }
 
         /// <summary>
@@ -25,7 +25,7 @@ namespace Seldavex.PowerTools.Server.Data.Models
 
         public static TableauUsername? GetOwnerTableauUsername(this IOwnedByTableauUser model)
         {
-            return Common.Models.TableauUsernameExtensions.TryToGetTableauUsername(model.OwnerUsername, model.OwnerUserDomain);
+            return Seldavex.PowerTools.Server.Interfaces.TableauUsernameExtensions.TryToGetTableauUsername(model.OwnerUsername, model.OwnerUserDomain);
         }
 
         public static void SetOwnerUsernameAndDomain(this IOwnedByTableauUser model, string username, string domain)

@@ -16,7 +16,7 @@ namespace Seldavex.PowerTools.Server.Data.Models
     /// <summary>
     /// Copy of a server view. Keeps the full content URL together with its last path segment.
     /// </summary>
-    public class TableauView : Identifiable<long>, ITableauView, ITableauViewGraphContentUrl, IInvalidatableArchivedModel, IRootArchiveModel
+    public partial class TableauView : Identifiable<long>, ITableauView, ITableauViewGraphContentUrl, IInvalidatableArchivedModel, IRootArchiveModel
     {
         private string _contentUrl;
         private TableauWorkbook _workbook;

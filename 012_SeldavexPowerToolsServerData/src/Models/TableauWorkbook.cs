@@ -15,7 +15,7 @@ namespace Seldavex.PowerTools.Server.Data.Models
     /// Copy of a server workbook. Its Site must be loaded before reading, but Container may be
     /// null.
     /// </summary>
-    public class TableauWorkbook : Identifiable<long>, ITableauWorkbook, ITableauContainerContent, IInvalidatableArchivedModel, IOwnedByTableauUser
+    public partial class TableauWorkbook : Identifiable<long>, ITableauWorkbook, ITableauContainerContent, IInvalidatableArchivedModel, IOwnedByTableauUser
     {
         private TableauSite _site;
         private DateTime? _createdTimestampUtc;

@@ -6,11 +6,12 @@ using Seldavex.PowerTools.Data;
 using Seldavex.PowerTools.Server.Common;
 using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Data.DataAnnotations;
+using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
 using Seldavex.PowerTools.Server.Interfaces;
 
-namespace Seldavex.PowerTools.Server.Data.Models.ServerMonitoring
+namespace Seldavex.PowerTools.Server.Data.Models
 {
-    public class VizQLSession : Identifiable<long>, IInvalidatableArchivedModel
+    public partial class VizQLSession : Identifiable<long>, IInvalidatableArchivedModel
     {
         public override long Id { get; set; }
 

@@ -62,8 +62,8 @@ del as (
     where {_qh.QuoteColumn("Id")} in (select unnest({_qh.QuoteColumn("Id")}) from rows)
 )
 select
-    {_qh.QuoteColumnWithPrefix(nameof(ServerMonitoring.TableauSite), nameof(ServerMonitoring.TableauSite.EnvironmentId))},
-    {_qh.QuoteColumnWithPrefix(nameof(ServerMonitoring.TableauSite), nameof(ServerMonitoring.TableauSite.Id))} as {_qh.QuoteColumn(nameof(ServerMonitoring.ExtractHealthJournalContentGroup.SiteId))},
+    {_qh.QuoteColumnWithPrefix(nameof(Models.TableauSite), nameof(Models.TableauSite.EnvironmentId))},
+    {_qh.QuoteColumnWithPrefix(nameof(Models.TableauSite), nameof(Models.TableauSite.Id))} as {_qh.QuoteColumn(nameof(ServerMonitoring.ExtractHealthJournalContentGroup.SiteId))},
     {_qh.QuotedColumnListWithPrefix("rows", 
                 new[] { "WorkbookId", "DataSourceId", "MinEffectiveAt", "MinInsertedAt" })}
 from rows
@@ -71,9 +71,9 @@ left join {_qh.QuoteTable("TableauWorkbook")} on {_qh.QuoteColumnWithPrefix("Tab
 left join {_qh.QuoteTable("TableauDataSource")} on {_qh.QuoteColumnWithPrefix("TableauDataSource", "Id")} = {_qh.QuoteColumnWithPrefix("rows", "DataSourceId")}
 join {_qh.QuoteTable("TableauSite")} on {_qh.QuoteColumnWithPrefix("TableauSite", "Id")} = coalesce(
         {_qh.QuoteColumnWithPrefix("TableauWorkbook", "SiteId")},
-        {_qh.QuoteColumnWithPrefix("TableauDataSource", nameof(ServerMonitoring.TableauDataSource.TableauSiteId))}
+        {_qh.QuoteColumnWithPrefix("TableauDataSource", nameof(Models.TableauDataSource.TableauSiteId))}
     )
-order by {_qh.QuoteColumnWithPrefix(nameof(ServerMonitoring.TableauSite), nameof(ServerMonitoring.TableauSite.EnvironmentId))};
+order by {_qh.QuoteColumnWithPrefix(nameof(Models.TableauSite), nameof(Models.TableauSite.EnvironmentId))};
 ";
         }
 
@@ -87,14 +87,14 @@ order by {_qh.QuoteColumnWithPrefix(nameof(ServerMonitoring.TableauSite), nameof
             while (reader.Read())
             {
                 gs.Add(new ServerMonitoring.ExtractHealthJournalContentGroup(
-                    environmentId: reader.GetInt32(nameof(ServerMonitoring.TableauSite.EnvironmentId)),
-                    siteId: reader.GetInt64(nameof(ServerMonitoring.ExtractHealthJournalContentGroup.SiteId)),
-                    tableauContentId: ServerMonitoring.TableauContentId.FromWorkbookOrDataSourceId(
+                    EnvironmentId: reader.GetInt32(nameof(Models.TableauSite.EnvironmentId)),
+                    SiteId: reader.GetInt64(nameof(ServerMonitoring.ExtractHealthJournalContentGroup.SiteId)),
+                    ContentId: ServerMonitoring.TableauContentId.FromWorkbookOrDataSourceId(
                         reader.GetNullableInt64("WorkbookId"),
                         reader.GetNullableInt64("DataSourceId")
                     ),
-                    minEffectiveAt: reader.GetDateTimeUtc("MinEffectiveAt"),
-                    minInsertedAt: reader.GetDateTimeUtc("MinInsertedAt")
+                    MinEffectiveAt: reader.GetDateTimeUtc("MinEffectiveAt"),
+                    MinInsertedAt: reader.GetDateTimeUtc("MinInsertedAt")
                 ));
             }
             return gs.ToImmutableList();

@@ -26,7 +26,7 @@ public class ExtractRefreshSummaryRepository : ManualQueryDbContextRepository<Ex
         cmd.CommandText = "call rebuild_extractrefreshsummary()";
         cmd.CommandTimeout = timeoutSeconds;
 
-        await Session.ExecuteNonQueryAsync(cmd);
+        await Session.ExecuteNonQueryAsync(cmd, CancellationToken.None);
     }
     
 }

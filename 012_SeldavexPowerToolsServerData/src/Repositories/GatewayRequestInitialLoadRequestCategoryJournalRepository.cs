@@ -8,6 +8,7 @@ using Npgsql;
 using Seldavex.PowerTools.Data;
 using Seldavex.PowerTools.Data.EntityFramework;
 using Seldavex.PowerTools.Server.Common.Diagnostics;
+using Seldavex.PowerTools.Server.Common.Diagnostics.MetricAttributes;
 using Seldavex.PowerTools.Server.Data.Models;
 
 public class GatewayRequestInitialLoadRequestCategoryJournalRepository : ManualQueryDbContextRepository<GatewayRequestInitialLoadRequestCategoryJournal, long>, IGatewayRequestInitialLoadRequestCategoryJournalRepository
@@ -49,7 +50,7 @@ public class GatewayRequestInitialLoadRequestCategoryJournalRepository : ManualQ
                 foreach (var newLatency in newLatencies)
                 {
                     // Each returned interval is recorded as its own metric value.
-                    _metricsLogger.RecordDelta(MetricAttributes.DeltaType.V_InitialSession_RequestCategory_Latency, newLatency);
+                    _metricsLogger.RecordDelta(DeltaTypeValue.V_InitialSession_RequestCategory_Latency, newLatency);
                 }
             }
         }

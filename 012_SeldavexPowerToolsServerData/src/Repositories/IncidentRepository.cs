@@ -53,8 +53,8 @@ namespace Seldavex.PowerTools.Server.Data.Repositories
             /// </summary>
             public ISortableField<Incident> StartTimestampUtc { get; } = new SortableField<Incident, DateTime>(
                 Incident.StartTimestampUtcSorter,
-                isDefaultSort: true,
-                defaultSortDirection: ListSortDirection.Descending);
+                isActive: true,
+                direction: ListSortDirection.Descending);
 
             public ISortableField<Incident> Duration { get; } = new SortableField<Incident, TimeSpan?>(Incident.DurationSorter);
             public ISortableField<Incident> Type { get; } = new SortableField<Incident, IncidentType>(Incident.TypeSorter);

@@ -41,12 +41,12 @@ namespace Seldavex.PowerTools.Server.Data.Repositories
                 // of removing every old row at once.
                 cmd.CommandText = query.BatchDelete(
                     nameof(ServerHealthAggregation),
-                    BatchSize: 10000,
-                    WhereClause:
+                    count: 10000,
+                    conditionSql:
                     $@"
 WHERE {query.QuoteColumn(nameof(ServerHealthAggregation.StartTimeUTC))} < @limitTimestamp
 ",
-                    OrderByClause: $@"{nameof(ServerHealthAggregation.Id)}"
+                    idColumn: $@"{nameof(ServerHealthAggregation.Id)}"
                     );
 
                 // Rows whose StartTimeUTC is earlier than this value are removed; rows exactly at

@@ -284,11 +284,11 @@ namespace Seldavex.PowerTools.Server.Data.Repositories
             public SortableFields(TableauContainerListViewQuery query)
             {
                 this.Name = new SortableField<TableauContainerListViewQueryResult.ContainerViewLoadListItem, string>(TableauContainerListViewQueryResult.ContainerViewLoadListItem.NameSorter, false,
-                    ListSortDirection.Ascending, null, defaultSortingSql: query._sortableContainerNameSql);
+                    ListSortDirection.Ascending, null, sqlExpression: query._sortableContainerNameSql);
 
 
                 this.SiteName = new SortableField<TableauContainerListViewQueryResult.ContainerViewLoadListItem, string>(TableauContainerListViewQueryResult.ContainerViewLoadListItem.SiteNameSorter, false,
-                    ListSortDirection.Ascending, null, defaultSortingSql: query._sortableSiteNameSql);
+                    ListSortDirection.Ascending, null, sqlExpression: query._sortableSiteNameSql);
 
 
                 // Count fields sort descending by default and use COALESCE so containers with null

@@ -142,7 +142,7 @@ update_stubs_with_only_content_url as (
 )
 
 insert into {QueryHelper.QuoteTable("TableauDataSource")} ({QueryHelper.QuotedColumnList(new[] { "TableauSiteId", "TableauDataSourceId", "TableauDataSourceLuid", "ContentUrl", "IsDeleted" })})
-select {QueryHelper.QuoteColumnWithPrefix("s", nameof(IIdEntity<int>.Id))},
+select {QueryHelper.QuoteColumnWithPrefix("s", nameof(Seldavex.PowerTools.Data.IIdentifiable<int>.Id))},
        i.tableau_id,
        i.tableau_luid,
        i.content_url,
@@ -153,7 +153,7 @@ join {QueryHelper.QuoteTable("TableauSite")} s
   and i.site_luid = {QueryHelper.QuoteColumnWithPrefix("s", nameof(TableauSite.TableauSiteLuid))}
 where not exists (select 1
                     from update_stubs_with_only_content_url
-                   where {QueryHelper.QuoteColumn("TableauSiteId")} = {QueryHelper.QuoteColumnWithPrefix("s", nameof(IIdEntity<int>.Id))}
+                   where {QueryHelper.QuoteColumn("TableauSiteId")} = {QueryHelper.QuoteColumnWithPrefix("s", nameof(Seldavex.PowerTools.Data.IIdentifiable<int>.Id))}
                      and {QueryHelper.QuoteColumn("TableauDataSourceLuid")} = i.tableau_luid)
 on conflict({QueryHelper.QuotedColumnList(new[] { "TableauSiteId", "TableauDataSourceLuid" })})
 do update set

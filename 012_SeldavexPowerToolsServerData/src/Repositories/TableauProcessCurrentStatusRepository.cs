@@ -16,7 +16,7 @@ public class TableauProcessCurrentStatusRepository : DbContextRepository<Tableau
         // Statuses with no server are always excluded, because the filter needs the server to read
         // the environment ID. The server is always eager-loaded in addition to whatever the caller
         // requests.
-        return await BuildQuery(eagerLoading, q => q.Include(s => s.Server))
+        return await BuildQuery(eagerLoading.Append(q => q.Include(s => s.Server)).ToArray())
             .Where(s => s.Server != null && s.Server.ServerEnvironmentId == serverEnvironmentId)
             .ToListAsync();
     }

@@ -74,7 +74,7 @@ WHERE {helper.QuoteColumn(nameof(TableauProcessStatusHistory.ChangedAt))} < @tim
         [ItemNotNull]
         public async Task<IList<TableauProcessStatusHistory>> GetByEnvironmentAsync(int serverEnvironmentId, params System.Func<IQueryable<TableauProcessStatusHistory>, IQueryable<TableauProcessStatusHistory>>[] eagerLoading)
         {
-            return await BuildQuery(eagerLoading, q => q.Include(s => s.Server))
+            return await BuildQuery(eagerLoading.Append(q => q.Include(s => s.Server)).ToArray())
                 .Where(s => s.Server != null && s.Server.ServerEnvironmentId == serverEnvironmentId)
                 .ToListAsync();
         }

@@ -26,12 +26,12 @@ namespace Seldavex.PowerTools.Server.Data.Repositories
 
       public SortableFields(TableauSiteListViewQuery query)
       {
-        Name = new SortableField<TableauSiteListViewQueryResult.SiteViewLoadListItem, string>(TableauSiteListViewQueryResult.SiteViewLoadListItem.NameSorter, false, ListSortDirection.Ascending, sqlAlias: query._sortableSiteNameSql);
+        Name = new SortableField<TableauSiteListViewQueryResult.SiteViewLoadListItem, string>(TableauSiteListViewQueryResult.SiteViewLoadListItem.NameSorter, false, ListSortDirection.Ascending, sqlExpression: query._sortableSiteNameSql);
         // The counts come from left joins and are null for a site with none, so COALESCE makes
         // those sort as 0.
-        NumberOfWorkbooks = new SortableField<TableauSiteListViewQueryResult.SiteViewLoadListItem, long>(TableauSiteListViewQueryResult.SiteViewLoadListItem.WorkbookSorter, false, ListSortDirection.Descending, sqlAlias: "COALESCE(" + query._sortableWbCountSql + ",0)");
-        NumberOfProjects = new SortableField<TableauSiteListViewQueryResult.SiteViewLoadListItem, long>(TableauSiteListViewQueryResult.SiteViewLoadListItem.ProjectCountSorter, false, ListSortDirection.Descending, sqlAlias: "COALESCE(" + query._sortableProjectCountSql + ",0)");
-        NumberOfSessions = new SortableField<TableauSiteListViewQueryResult.SiteViewLoadListItem, long>(TableauSiteListViewQueryResult.SiteViewLoadListItem.SessionCountSorter, false, ListSortDirection.Descending, sqlAlias: "COALESCE(" + query._sortableVizQLSessionCountSql + ",0)");
+        NumberOfWorkbooks = new SortableField<TableauSiteListViewQueryResult.SiteViewLoadListItem, long>(TableauSiteListViewQueryResult.SiteViewLoadListItem.WorkbookSorter, false, ListSortDirection.Descending, sqlExpression: "COALESCE(" + query._sortableWbCountSql + ",0)");
+        NumberOfProjects = new SortableField<TableauSiteListViewQueryResult.SiteViewLoadListItem, long>(TableauSiteListViewQueryResult.SiteViewLoadListItem.ProjectCountSorter, false, ListSortDirection.Descending, sqlExpression: "COALESCE(" + query._sortableProjectCountSql + ",0)");
+        NumberOfSessions = new SortableField<TableauSiteListViewQueryResult.SiteViewLoadListItem, long>(TableauSiteListViewQueryResult.SiteViewLoadListItem.SessionCountSorter, false, ListSortDirection.Descending, sqlExpression: "COALESCE(" + query._sortableVizQLSessionCountSql + ",0)");
       }
 
       protected override IEnumerable<ISortableField> GetAllFields()
@@ -91,7 +91,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories
       }
 
       // Only containers of the project type are counted as projects.
-      cmd.AddParameter("projectContainerType", (byte)TableauProject.ContainerTableType);
+      cmd.AddParameter("projectContainerType", (byte)TableauContainerType.Project);
 
       string siteNameCriteria = string.Empty;
       if (!string.IsNullOrWhiteSpace(_siteName))

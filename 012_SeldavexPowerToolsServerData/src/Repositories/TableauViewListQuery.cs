@@ -20,13 +20,13 @@ namespace Seldavex.PowerTools.Server.Data.Repositories
             /// </summary>
             public SortableFields(TableauViewListQuery query)
             {
-                Name = new SortableField<ViewListItem, String>(ViewListItem.NameSorter, false, ListSortDirection.Ascending, sqlStatement: query._sortableViewNameSql);
-                WorkbookName = new SortableField<ViewListItem, String>(ViewListItem.WorkbookSorter, false, ListSortDirection.Ascending, sqlStatement: query._sortableWorkbookNameSql);
-                SiteName = new SortableField<ViewListItem, string>(ViewListItem.SiteSorter, false, ListSortDirection.Ascending, sqlStatement: query._sortableSiteNameSql);
-                ContainerName = new SortableField<ViewListItem, string>(ViewListItem.ContainerSorter, false, ListSortDirection.Ascending, sqlStatement: query._sortableContainerNameSql);
+                Name = new SortableField<ViewListItem, String>(ViewListItem.NameSorter, false, ListSortDirection.Ascending, sqlExpression: query._sortableViewNameSql);
+                WorkbookName = new SortableField<ViewListItem, String>(ViewListItem.WorkbookSorter, false, ListSortDirection.Ascending, sqlExpression: query._sortableWorkbookNameSql);
+                SiteName = new SortableField<ViewListItem, string>(ViewListItem.SiteSorter, false, ListSortDirection.Ascending, sqlExpression: query._sortableSiteNameSql);
+                ContainerName = new SortableField<ViewListItem, string>(ViewListItem.ContainerSorter, false, ListSortDirection.Ascending, sqlExpression: query._sortableContainerNameSql);
                 // Views with no sessions have no row in sess. COALESCE makes them sort as 0 rather
                 // than as NULL.
-                NumberOfSessions = new SortableField<ViewListItem, long>(ViewListItem.SessionCountSorter, false, ListSortDirection.Descending, sqlStatement: "COALESCE(" + query._sortableVizQLSessionCountSql + ",0)");
+                NumberOfSessions = new SortableField<ViewListItem, long>(ViewListItem.SessionCountSorter, false, ListSortDirection.Descending, sqlExpression: "COALESCE(" + query._sortableVizQLSessionCountSql + ",0)");
             }
 
             public ISortableField<ViewListItem> Name { get; }
@@ -139,7 +139,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories
             {
                 // Matches a case-insensitive pattern against the view name, or against the view's
                 // URL segment when the name is null.
-                viewNameWhere = $"AND {_helper.LikeLiteralInsensitive($"COALESCE({_helper.QuotedColumnListWithPrefix(TableauView.TableName, TableauView.NameColumnName, TableauView.ContentUrlViewSegmentColumnName)})", "@viewName", literalMightHaveUppercase: true, literalMightHaveLowercase: true)}";
+                viewNameWhere = $"AND {_helper.LikeLiteralInsensitive($"COALESCE({_helper.QuotedColumnListWithPrefix(TableauView.TableName, TableauView.NameColumnName, TableauView.ContentUrlViewSegmentColumnName)})", "@viewName", wildcardBefore: true, wildcardAfter: true)}";
                 cmd.AddParameter("viewName", _options.ViewName);
             }
 

@@ -91,7 +91,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories
                 // The search matches the workbook name, or the content URL when the name is null,
                 // as a case-insensitive substring.
                 var concatenatedSearchField = $"COALESCE({_helper.QuotedColumnListWithPrefix("workbook", nameof(TableauWorkbook.Name), nameof(TableauWorkbook.ContentUrl))})";
-                whereWorkbookName = $"AND {this._helper.LikeLiteralInsensitive(concatenatedSearchField, "@workbookName", anyCharBefore: true, anyCharAfter: true)}";
+                whereWorkbookName = $"AND {this._helper.LikeLiteralInsensitive(concatenatedSearchField, "@workbookName", wildcardBefore: true, wildcardAfter: true)}";
                 cmd.AddParameter("workbookName", _options.WorkbookName);
             }
 
@@ -223,21 +223,21 @@ left join {sessionStats} on {sessionStats}.workbookid = workbooks.workbookid
             {
                 Name = new SortableField<TableauWorkbookListQueryResult.WorkbookListItem, string>(
                     TableauWorkbookListQueryResult.WorkbookListItem.NameSorter, 
-                    descending: false,
+                    isActive: false,
                     direction: ListSortDirection.Ascending,
-                    sqlOrderBy: query._sortableWorkbookNameSql
+                    sqlExpression: query._sortableWorkbookNameSql
                 );
                 SiteName = new SortableField<TableauWorkbookListQueryResult.WorkbookListItem, string>(
                     TableauWorkbookListQueryResult.WorkbookListItem.SiteSorter, 
-                    descending: false,
+                    isActive: false,
                     direction: ListSortDirection.Ascending,
-                    sqlOrderBy: query._sortableSiteNameSql
+                    sqlExpression: query._sortableSiteNameSql
                 );
                 ContainerName = new SortableField<TableauWorkbookListQueryResult.WorkbookListItem, string>(
                     TableauWorkbookListQueryResult.WorkbookListItem.ContainerSorter,
-                    descending: false,
+                    isActive: false,
                     direction: ListSortDirection.Ascending,
-                    sqlOrderBy: query._sortableContainerNameSql
+                    sqlExpression: query._sortableContainerNameSql
                 );
             }
 

@@ -66,7 +66,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories
                 // Deletes at most 1000 rows per statement, and the command is repeated until a run
                 // removes nothing, so no single statement locks the whole set.
                 cmd.CommandText = quoteHelper.BatchDelete(
-                    table: $"{nameof(TableauWorkbook)}", batchSize: 1000,
+                    tableName: $"{nameof(TableauWorkbook)}", count: 1000,
                     $@"
 WHERE {quoteHelper.QuoteColumn("SiteId")} IN (
     SELECT {quoteHelper.QuoteColumn("Id")}

@@ -32,7 +32,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories
                 cmd.CommandText = bulkCommand;
                 // Expressed in seconds; long rebuilds need a value large enough to finish.
                 cmd.CommandTimeout = timeoutSeconds;
-                await Session.ExecuteNonQueryAsync(cmd);
+                await Session.ExecuteNonQueryAsync(cmd, CancellationToken.None);
             }
         }
     }

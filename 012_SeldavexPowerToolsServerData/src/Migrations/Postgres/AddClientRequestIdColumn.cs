@@ -4,8 +4,6 @@ using Seldavex.PowerTools.Server.Data.Postgres;
 
 namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
 {
-    [DbContext(typeof(PostgresMasterServiceDbContext))]
-    [Migration("20221129154249_AddClientRequestIdColumn")]
     public partial class AddClientRequestIdColumn : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Seldavex.PowerTools.Server.Data.Postgres;
 using Seldavex.PowerTools.Server.Data;
+using Seldavex.PowerTools.Server.Common.Models;
 
 namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
 {

@@ -12,8 +12,6 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
     /// Remove indexes that are no longer needed now that we have multi-column unique indexes.
     /// Add functions to support batch upserting schedule history and task history.
     /// </summary>
-    [DbContext(typeof(PostgresMasterServiceDbContext))]
-    [Migration("20220607192038_AddUpsertsForTasksAndSchedules")]
     public partial class AddUpsertsForTasksAndSchedules2 : Migration
     {
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using Microsoft.EntityFrameworkCore;
 using Seldavex.PowerTools.Server.Data.Migrations.Postgres;
 using Seldavex.PowerTools.Server.Data.Models;
 using Seldavex.PowerTools.Server.Data.Postgres;

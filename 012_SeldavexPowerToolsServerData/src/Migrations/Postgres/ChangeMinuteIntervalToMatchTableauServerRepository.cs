@@ -5,8 +5,6 @@ using Seldavex.PowerTools.Server.Data.Postgres;
 
 namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
 {
-    [DbContext(typeof(PostgresMasterServiceDbContext))]
-    [Migration("20220728155024_ChangeMinuteIntervalToMatchTableauServerRepository")]
     public partial class ChangeMinuteIntervalToMatchTableauServerRepository : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

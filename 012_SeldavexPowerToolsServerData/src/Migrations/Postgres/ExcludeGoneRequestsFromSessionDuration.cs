@@ -9,8 +9,6 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
     /// Aggregation procedure changes so we don't count the gone requests for the total session time
     /// </summary>
     /// <inheritdoc />
-    [DbContext(typeof(PostgresMasterServiceDbContext))]
-    [Migration("20220620194944_ExcludeGoneRequestsFromSessionDuration")]
     public partial class ExcludeGoneRequestsFromSessionDuration : Migration
     {
         /// <inheritdoc />

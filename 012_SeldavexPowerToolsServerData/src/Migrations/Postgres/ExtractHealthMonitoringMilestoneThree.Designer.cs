@@ -10,8 +10,6 @@ using Seldavex.PowerTools.Server.Data.Postgres;
 
 namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
 {
-    [DbContext(typeof(PostgresMasterServiceDbContext))]
-    [Migration("20220809164050_ExtractHealthMonitoringMilestoneThree")]
     public partial class ExtractHealthMonitoringMilestoneThree : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

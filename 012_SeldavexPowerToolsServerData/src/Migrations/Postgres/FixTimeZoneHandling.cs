@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
 {
     [DbContext(typeof(PostgresMasterServiceDbContext))]
     [Migration("20220315133041_FixTimeZoneHandling")]
-    public class FixTimeZoneHandling : Migration
+    public partial class FixTimeZoneHandling : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {

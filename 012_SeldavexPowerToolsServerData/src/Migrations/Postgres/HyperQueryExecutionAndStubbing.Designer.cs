@@ -9,8 +9,6 @@ using Seldavex.PowerTools.Server.Data.Postgres;
 
 namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
 {
-    [DbContext(typeof(PostgresMasterServiceDbContext))]
-    [Migration("20220103182858_HyperQueryExecutionAndStubbing")]
     public partial class HyperQueryExecutionAndStubbing : Migration
     {
         /// <inheritdoc />

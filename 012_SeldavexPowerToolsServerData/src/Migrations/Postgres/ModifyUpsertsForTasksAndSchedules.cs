@@ -6,8 +6,6 @@ using Seldavex.PowerTools.Server.Data.Postgres;
 
 namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
 {
-    [DbContext(typeof(PostgresMasterServiceDbContext))]
-    [Migration("20220628194114_ModifyUpsertsForTasksAndSchedules")]
     public partial class ModifyUpsertsForTasksAndSchedules : Migration
     {
         /// <summary>

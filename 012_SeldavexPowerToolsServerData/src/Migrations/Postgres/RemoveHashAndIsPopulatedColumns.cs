@@ -7,8 +7,6 @@ using Seldavex.PowerTools.Server.Data.Postgres;
 
 namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
 {
-    [DbContext(typeof(PostgresMasterServiceDbContext))]
-    [Migration("20210115180405_RemoveHashAndIsPopulatedColumns")]
     public partial class RemoveHashAndIsPopulatedColumns : Migration
     {
         /// <summary>

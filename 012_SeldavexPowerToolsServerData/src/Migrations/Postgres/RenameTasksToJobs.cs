@@ -8,8 +8,6 @@ using Seldavex.PowerTools.Server.Data.Postgres;
 
 namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres;
 
-[DbContext(typeof(PostgresMasterServiceDbContext))]
-[Migration("20220323142601_RenameTasksToJobs")]
 public partial class RenameTasksToJobs : Migration
 {
     /// <summary>

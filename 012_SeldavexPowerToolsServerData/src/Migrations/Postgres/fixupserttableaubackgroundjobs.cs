@@ -4,8 +4,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
 {
-    [DbContext(typeof(Seldavex.PowerTools.Server.Data.Postgres.PostgresMasterServiceDbContext))]
-    [Migration("20220715172410_fixupserttableaubackgroundjobs")]
     public partial class fixupserttableaubackgroundjobs : Migration
     {
         /// <summary>

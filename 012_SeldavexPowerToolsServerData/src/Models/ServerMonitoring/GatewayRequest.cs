@@ -13,7 +13,7 @@ namespace Seldavex.PowerTools.Server.Data.Models.ServerMonitoring
     /// <summary>
     /// Type that represents a gateway request archived in a Tableau environment's repository
     /// </summary>
-    public class GatewayRequest : Identifiable<long>, ITableauRequestId, IInvalidatableArchivedModel, IRootArchiveModel, ILinkedToTableauUser
+    public partial class GatewayRequest : Identifiable<long>, ITableauRequestId, IInvalidatableArchivedModel, IRootArchiveModel, ILinkedToTableauUser
     {
         /// <summary>
         /// Backing fields let the timestamp accessors normalise the DateTime kind to UTC on both

@@ -5,6 +5,7 @@ using Npgsql;
 using static Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring.VizQLSessionRepository;
 using Microsoft.EntityFrameworkCore;
 using System.Linq;
+using Seldavex.PowerTools.Server.Data.Models;
 using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
 
 namespace Seldavex.PowerTools.Server.Data.Queries.Postgres

@@ -51,22 +51,22 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
                 }
 
                 Duration = new SortableField<TableauBackgroundJob, TimeSpan?>(TableauBackgroundJob.DurationSorter,
-                    defaultDirection: ListSortDirection.Descending, sqlSortExpression: query._durationSql);
+                    direction: ListSortDirection.Descending, sqlExpression: query._durationSql);
                 Name = new SortableField<TableauBackgroundJob, string>(TableauBackgroundJob.NameSorter,
-                    sqlSortExpression: query._nameSql);
+                    sqlExpression: query._nameSql);
                 Status = new SortableField<TableauBackgroundJob, TableauBackgroundJobStatus>(TableauBackgroundJob.StatusSorter,
-                    sqlSortExpression: query._statusSql);
+                    sqlExpression: query._statusSql);
                 Type = new SortableField<TableauBackgroundJob, TableauBackgroundJobType>(TableauBackgroundJob.TypeSorter,
-                    sqlSortExpression: query._typeSql);
+                    sqlExpression: query._typeSql);
                 // Site has no in-memory key here (it returns an empty string), so it only sorts
                 // meaningfully through the SQL expression.
                 Site = new SortableField<TableauBackgroundJob, string>(
-                    new SorterKey<TableauBackgroundJob, string>(x => string.Empty, "site"), sqlSortExpression: query._siteNameSql);
+                    new SorterKey<TableauBackgroundJob, string>(x => string.Empty, "site"), sqlExpression: query._siteNameSql);
                 StartTimestampUtc = new SortableField<TableauBackgroundJob, DateTime?>(TableauBackgroundJob.StartTimestampUtcSorter,
-                    isPrimarySecondaryField: true, sqlSortExpression: query._startTimestampSql, defaultDirection: ListSortDirection.Descending);
-                TableauJobId = new SortableField<TableauBackgroundJob, int?>(TableauBackgroundJob.TableauJobIdSorter, sqlSortExpression: query._tableauJobIdSql);
+                    isActive: true, sqlExpression: query._startTimestampSql, direction: ListSortDirection.Descending);
+                TableauJobId = new SortableField<TableauBackgroundJob, int?>(TableauBackgroundJob.TableauJobIdSorter, sqlExpression: query._tableauJobIdSql);
                 CreatedAtUtc = new SortableField<TableauBackgroundJob, DateTime?>(TableauBackgroundJob.CreatedAtUtcSorter,
-                     sqlSortExpression: query._createdAtSql, defaultDirection: ListSortDirection.Descending);
+                     sqlExpression: query._createdAtSql, direction: ListSortDirection.Descending);
             }
 
             public ISortableField<TableauBackgroundJob> Name { get; }

@@ -10,6 +10,7 @@ using Seldavex.PowerTools.Data.EntityFramework;
 using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
 using NewRelic.Api.Agent;
 using Npgsql;
+using Seldavex.PowerTools.Server.Data.Models;
 
 namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
 {

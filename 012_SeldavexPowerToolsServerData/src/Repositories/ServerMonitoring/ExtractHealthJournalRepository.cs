@@ -102,11 +102,11 @@ select distinct on ({QueryHelper.QuoteColumn("WorkbookId")}, {QueryHelper.QuoteC
         end
 from {QueryHelper.QuoteTable("ExtractHealthByContent")}
 where {QueryHelper.QuoteColumn("EndedAt")} is null
-  and (({QueryHelper.QuoteColumn("State")} <> {(int)ExtractHealthState.Yellow}
-        and {QueryHelper.QuoteColumn("State")} <> {(int)ExtractHealthState.Red}
+  and (({QueryHelper.QuoteColumn("State")} <> {(int)ExtractHealthThresholdState.Yellow}
+        and {QueryHelper.QuoteColumn("State")} <> {(int)ExtractHealthThresholdState.Red}
         and {QueryHelper.QuoteColumn("YellowAt")} <= @currentHour
         and {QueryHelper.QuoteColumn("YellowAt")} >= @oldestHour)
-       or ({QueryHelper.QuoteColumn("State")} <> {(int)ExtractHealthState.Red}
+       or ({QueryHelper.QuoteColumn("State")} <> {(int)ExtractHealthThresholdState.Red}
         and {QueryHelper.QuoteColumn("RedAt")} <= @currentHour
         and {QueryHelper.QuoteColumn("RedAt")} >= @oldestHour))
 ";

@@ -58,7 +58,7 @@ public class ExtractHealthThresholdRepository : ManualQueryDbContextRepository<E
       $@"                               FROM {QueryHelper.QuoteTable("ExtractHealthThreshold")} " +
       $@"                           ORDER BY {QueryHelper.QuoteColumn("EnvironmentId")}, " +
       $@"                                    {QueryHelper.QuoteColumn("InsertedAt")} DESC)  ",
-      columnName: "Id", prefix: "t");
+      idColumn: "Id", tableAlias: "t");
     // Must match the @retentionThreshold name used inside the WHERE text.
     cmd.AddParameter("retentionThreshold", olderThan);
     var result = await ExecuteResultCountCommandUntilZeroResultsAsync(cmd, progress, cancel);

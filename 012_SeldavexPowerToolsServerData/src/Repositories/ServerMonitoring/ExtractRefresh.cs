@@ -104,7 +104,7 @@ with prior_success as (
            max(COALESCE({_qh.QuoteColumnWithPrefix("j", "CreatedAt")},{_qh.QuoteColumnWithPrefix("j", "StartTimestampUtc")})) as ""CreatedAt""
     from {_qh.QuoteTable("TableauBackgroundJob")} j
     join {_qh.QuoteTable("ExtractRefresh")} er on {_qh.QuoteColumnWithPrefix("j", "Id")} = {_qh.QuoteColumnWithPrefix("er", "JobId")}
-    where {_qh.QuoteColumnWithPrefix("j", "Status")} = {(int)BackgroundJobStatus.Success}
+    where {_qh.QuoteColumnWithPrefix("j", "Status")} = {(int)TableauBackgroundJobStatus.Finished}
       and COALESCE({_qh.QuoteColumnWithPrefix("j", "CreatedAt")},{_qh.QuoteColumnWithPrefix("j", "StartTimestampUtc")}) < @startingat
       and ({_qh.QuoteColumnWithPrefix("er", "WorkbookId")} = any(@workbookIds)
            or {_qh.QuoteColumnWithPrefix("er", "DataSourceId")} = any(@dataSourceIds))
@@ -130,7 +130,7 @@ select {_qh.QuotedColumnListWithPrefix("er", "WorkbookId", "DataSourceId")},
        COALESCE({_qh.QuoteColumnWithPrefix("j", "CreatedAt")},{_qh.QuoteColumnWithPrefix("j", "StartTimestampUtc")})
 from {_qh.QuoteTable("TableauBackgroundJob")} j
 join {_qh.QuoteTable("ExtractRefresh")} er on {_qh.QuoteColumnWithPrefix("j", "Id")} = {_qh.QuoteColumnWithPrefix("er", "JobId")}
-where {_qh.QuoteColumnWithPrefix("j", "Status")} = {(int)BackgroundJobStatus.Success}
+where {_qh.QuoteColumnWithPrefix("j", "Status")} = {(int)TableauBackgroundJobStatus.Finished}
   and COALESCE({_qh.QuoteColumnWithPrefix("j", "CreatedAt")},{_qh.QuoteColumnWithPrefix("j", "StartTimestampUtc")}) >= @startingat
   and ({_qh.QuoteColumnWithPrefix("er", "WorkbookId")} = any(@workbookIds)
        or {_qh.QuoteColumnWithPrefix("er", "DataSourceId")} = any(@dataSourceIds))

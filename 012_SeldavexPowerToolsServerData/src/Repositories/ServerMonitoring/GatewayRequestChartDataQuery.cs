@@ -160,7 +160,7 @@ public partial class GatewayRequestChartDataQuery : IDbQuery<GatewayRequestChart
     {
         if (reader == null) throw new ArgumentNullException(nameof(reader));
 
-        var result = new GatewayRequestChartDataQueryResult(_timeWindow, _histogramRanges, _incidentThresholds);
+        var result = new GatewayRequestChartDataQueryResult((DateRange)_timeWindow, _histogramRanges, _incidentThresholds);
 
         long totalRequests = 0;
         TimeSpan totalDuration = TimeSpan.Zero;

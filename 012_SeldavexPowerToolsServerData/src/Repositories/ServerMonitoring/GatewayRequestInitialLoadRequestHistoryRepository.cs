@@ -101,6 +101,6 @@ WHERE {helper.QuoteColumn(nameof(GatewayRequestInitialLoadRequestHistory.ViewId)
         // many views are passed.
         cmd.AddParameter("ids_to_delete", ids.ToArray());
         
-        return await ExecuteResultCountCommandUntilZeroResultsAsync(cmd, cancellationToken: cancel);
+        return await ExecuteResultCountCommandUntilZeroResultsAsync(cmd, cancel: cancel);
     }
 }

@@ -192,7 +192,7 @@ ORDER BY {_helper.QuotedColumnList("TimestampUtc", "ServerId")}
 
             // The result is given the same process type set so its per-type series line up with
             // the columns read below.
-            var result = new PerformanceValueChartDataQueryResult(_timeWindow, ProcessTypes);
+            var result = new PerformanceValueChartDataQueryResult((DateRange)_timeWindow, ProcessTypes);
 
             var valueStatsBuilder = new ScalarValueRangeStatsBuilder();
 

@@ -170,42 +170,42 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
 
                 Username = new SortableField<GatewayRequest, string>(
                     GatewayRequest.TableauUsernameSorter,
-                    selectSql: null,
-                    whereSql: query._usernameSql
+                    alias: null,
+                    sqlExpression: query._usernameSql
                 );
 
                 WorkbookName = new SortableField<TableauWorkbook, string>(
                     TableauWorkbook.NameSorter,
-                    selectSql: null,
-                    whereSql: query._workbookSql
+                    alias: null,
+                    sqlExpression: query._workbookSql
                 );
 
                 LocationName = new SortableField<TableauContainer, string>(
                     TableauContainer.NameSorter,
-                    selectSql: null,
-                    whereSql: query._locationSql
+                    alias: null,
+                    sqlExpression: query._locationSql
                 );
 
                 SiteName = new SortableField<TableauSite, string>(
                     TableauSite.NameSorter,
-                    selectSql: null,
-                    whereSql: query._siteSql
+                    alias: null,
+                    sqlExpression: query._siteSql
                 );
 
                 // Row count and duration start out descending, so the largest or slowest queries
                 // come first.
                 ResultCount = new SortableField<TableauDataQueryExecution, long>(
                     TableauDataQueryExecution.ResultCountSorter,
-                    selectSql: null,
-                    whereSql: query._resultCountSql,
-                    sortDirection: ListSortDirection.Descending
+                    alias: null,
+                    sqlExpression: query._resultCountSql,
+                    direction: ListSortDirection.Descending
                 );
 
                 Duration = new SortableField<TableauDataQueryExecution, TimeSpan>(
                     TableauDataQueryExecution.DurationSorter,
-                    selectSql: null,
-                    whereSql: query._durationSql,
-                    sortDirection: ListSortDirection.Descending
+                    alias: null,
+                    sqlExpression: query._durationSql,
+                    direction: ListSortDirection.Descending
                 );
             }
 

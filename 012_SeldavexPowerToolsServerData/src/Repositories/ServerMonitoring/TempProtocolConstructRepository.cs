@@ -42,7 +42,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
                 cmd.CommandType = System.Data.CommandType.Text;
                 // Deletes at most 1000 rows per statement; the command is re-run until a pass
                 // removes nothing, and the summed count is returned.
-                cmd.CommandText = q.BatchDelete(tableName: nameof(TempProtocolConstruct), batchSize: 1000, where: $@"
+                cmd.CommandText = q.BatchDelete(tableName: nameof(TempProtocolConstruct), count: 1000, conditionSql: $@"
 WHERE {q.QuoteColumn("CreatedTimestampUtc")} < @{nameof(olderThan)}");
                 cmd.AddParameter(nameof(olderThan), olderThan);
                 return await ExecuteResultCountCommandUntilZeroResultsAsync(cmd, cancellationToken);
@@ -58,7 +58,7 @@ WHERE {q.QuoteColumn("CreatedTimestampUtc")} < @{nameof(olderThan)}");
                 cmd.CommandType = System.Data.CommandType.Text;
                 // serverId is an int written straight into the SQL text, so no parameter is added
                 // for it.
-                cmd.CommandText = q.BatchDelete(tableName: nameof(TempProtocolConstruct), batchSize: 1000, where: $@"
+                cmd.CommandText = q.BatchDelete(tableName: nameof(TempProtocolConstruct), count: 1000, conditionSql: $@"
 WHERE {q.QuoteColumn("ServerId")} = {serverId}");
                 return await ExecuteResultCountCommandUntilZeroResultsAsync(cmd, cancellationToken);
             }

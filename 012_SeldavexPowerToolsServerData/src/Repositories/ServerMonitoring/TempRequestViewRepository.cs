@@ -14,6 +14,7 @@ using System.Linq;
 using Seldavex.PowerTools.Server.Data.Queries;
 using Npgsql;
 using NewRelic.Api.Agent;
+using Seldavex.PowerTools.Server.Data.Models;
 
 namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
 {
@@ -122,7 +123,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
                 cmd.CommandType = System.Data.CommandType.Text;
                 // Deleted 1000 rows at a time until a pass removes none; the returned count covers
                 // only this age-based delete, not the used-row delete.
-                cmd.CommandText = q.BatchDelete(tableName: nameof(TempRequestView), batchSize: 1000, where: $@"
+                cmd.CommandText = q.BatchDelete(tableName: nameof(TempRequestView), count: 1000, conditionSql: $@"
 WHERE {q.QuoteColumn("CreatedTimestampUtc")} < @{nameof(olderThan)}
 ");
                 cmd.AddParameter(nameof(olderThan), olderThan);
@@ -140,7 +141,7 @@ WHERE {q.QuoteColumn("CreatedTimestampUtc")} < @{nameof(olderThan)}
             using (var cmd = CreateBulkCommand())
             {
                 cmd.CommandType = System.Data.CommandType.Text;
-                cmd.CommandText = q.BatchDelete(tableName: nameof(TempRequestView), batchSize: 1000, where: $@"
+                cmd.CommandText = q.BatchDelete(tableName: nameof(TempRequestView), count: 1000, conditionSql: $@"
 WHERE {q.QuoteColumn("ServerEnvironmentId")} = @envId
 ");
                 cmd.AddParameter("envId", environmentId);
@@ -156,8 +157,8 @@ WHERE {q.QuoteColumn("ServerEnvironmentId")} = @envId
                 cmd.CommandType = System.Data.CommandType.Text;
                 cmd.CommandText = q.BatchDelete(
                     tableName: nameof(TempRequestView),
-                    batchSize: 1000,
-                    where: $@"
+                    count: 1000,
+                    conditionSql: $@"
 WHERE {q.QuoteColumn("IsUsed")} = {q.True()}
 ");
                 await ExecuteResultCountCommandUntilZeroResultsAsync(cmd, cancel);
@@ -196,7 +197,7 @@ WHERE {q.QuoteColumn("IsUsed")} = {q.True()}
             _batchSize = batchSize;
             // TableauRequestId uses the helper's collation so the join against gateway requests
             // compares strings the same way as the base table.
-            _createBatchTableClause = _helper.CreateTableVariable(variableName: "requestViewBatch",
+            _createBatchTableClause = _helper.CreateTableVariable(name: "requestViewBatch",
                 new Dictionary<string, string>
                     {
                         { nameof(TempRequestView.Id), "bigint"},
@@ -204,7 +205,7 @@ WHERE {q.QuoteColumn("IsUsed")} = {q.True()}
                         { nameof(TempRequestView.ServerEnvironmentId), "int" },
                     },
             out _batchTableVariableName);
-            _createJoinTableClause = _helper.CreateTableVariable(variableName: "requestViews",
+            _createJoinTableClause = _helper.CreateTableVariable(name: "requestViews",
                 new Dictionary<string, string>
                     {
                         { GATEWAY_REQUEST_ID, "bigint"},
@@ -304,7 +305,7 @@ SELECT {_helper.CountAsBigint("*")} AS c, MIN({_helper.QuoteColumn(nameof(TempRe
             _batchSize = batchSize;
             // The string columns carry the helper's collation so the name and URL joins compare
             // consistently.
-            _createBatchTableClause = _helper.CreateTableVariable(variableName: "requestViewBatch",
+            _createBatchTableClause = _helper.CreateTableVariable(name: "requestViewBatch",
                 new Dictionary<string, string>
                     {
                         { nameof(TempRequestView.Id), "bigint"},
@@ -317,7 +318,7 @@ SELECT {_helper.CountAsBigint("*")} AS c, MIN({_helper.QuoteColumn(nameof(TempRe
                         { nameof(TempRequestView.ViewName), "varchar(256) "+ _helper.CollateClause()},
                     },
             out _batchTableVariableName);
-            _createJoinTableClause = _helper.CreateTableVariable(variableName: "requestViews",
+            _createJoinTableClause = _helper.CreateTableVariable(name: "requestViews",
                 new Dictionary<string, string>
                     {
                         { TEMP_REQUEST_VIEW_ID, "bigint"},

@@ -85,7 +85,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
                 SiteName = new SortableField<TableauSite, string>(TableauSite.NameSorter, false, ListSortDirection.Ascending, null, query._sortableSiteNameSql);
                 // Usernames sort with nulls last regardless of direction, so requests without a
                 // user do not crowd the top of a descending list.
-                TableauUsername = new SortableField<GatewayRequest, string>(GatewayRequest.TableauUsernameSorter, false, ListSortDirection.Ascending, null, query._sortableUsernameSql, nullsCustomSortClause: "NULLS LAST");
+                TableauUsername = new SortableField<GatewayRequest, string>(GatewayRequest.TableauUsernameSorter, false, ListSortDirection.Ascending, null, query._sortableUsernameSql, sqlExpressionSuffix: "NULLS LAST");
                 // Start time is the default sort, newest first.
                 StartTimestampUtc = new SortableField<GatewayRequest, DateTime?>(GatewayRequest.StartTimestampUtcSorter, true, ListSortDirection.Descending, null, query._startTimestampSql);
                 Duration = new SortableField<GatewayRequest, TimeSpan>(GatewayRequest.DurationSorter, false, ListSortDirection.Descending, null, query._sortableDurationSql);
@@ -372,7 +372,7 @@ ORDER BY {_sortFields.GetSqlOrderByClause()}, {_helper.QuoteColumnWithPrefix("R"
                 var sitePopulated = reader.GetBoolean(COL_SITE_POPULATED);
                 var seldavexUsername = reader.GetString(GatewayRequest.TableauUsernameColumnName);
                 var seldavexUserDomain = reader.GetString(GatewayRequest.TableauUserDomainColumnName);
-                var username = TableauUsernameExtensions.TryToGetTableauUsername(seldavexUsername,seldavexUserDomain);
+                var username = Seldavex.PowerTools.Server.Interfaces.TableauUsernameExtensions.TryToGetTableauUsername(seldavexUsername,seldavexUserDomain);
 
                 var site = new ListQueryTableauSite(siteId, siteName, siteUrl, sitePopulated, _options.EnvironmentId);
                 // A container object is only built when the workbook has one; otherwise the

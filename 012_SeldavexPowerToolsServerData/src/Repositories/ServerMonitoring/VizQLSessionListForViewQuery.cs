@@ -88,7 +88,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
             _sortFields.ApplySortRequest(sortRequest);
 
             /* Tweak null ordering of RequestCount to follow its sort direction. */
-            _sortFields.RequestCount.SqlExpressionSuffix = _sortFields.RequestCount.Direction == System.ComponentModel.ListSortDirection.Ascending
+            ((SortableField<VizQLSession, int>)_sortFields.RequestCount).SqlExpressionSuffix = _sortFields.RequestCount.Direction == System.ComponentModel.ListSortDirection.Ascending
                 ? "NULLS FIRST" : "NULLS LAST";
         }
 
@@ -353,14 +353,14 @@ AND {_helper.QuoteColumnWithPrefix("SM", "StartTimestampUtc")} >= @start
                     TableauWorkbook.NameSorter,
                     false,
                     ListSortDirection.Ascending,
-                    sqlProjectionExpression: query._sortableWorkbookNameSql
+                    sqlExpression: query._sortableWorkbookNameSql
                 );
 
                 InitialLoadUsername = new SortableField<VizQLSessionSummary, string>(
                             VizQLSessionSummary.TableauUsernameSorter,
                             false,
                             ListSortDirection.Ascending,
-                            sqlProjectionExpression: query._sortableUsernameSql,
+                            sqlExpression: query._sortableUsernameSql,
                             sqlExpressionSuffix: "NULLS LAST"
                         );
 
@@ -368,14 +368,14 @@ AND {_helper.QuoteColumnWithPrefix("SM", "StartTimestampUtc")} >= @start
                             VizQLSession.VizQLSessionIdSorter,
                             false,
                             ListSortDirection.Ascending,
-                            sqlProjectionExpression: query._sortableVizQLSessionIdSql
+                            sqlExpression: query._sortableVizQLSessionIdSql
                         );
 
                 Type = new SortableField<VizQLSession, VizQLSessionType>(
                             VizQLSession.TypeSorter,
                             false,
                             ListSortDirection.Ascending,
-                            sqlProjectionExpression: query._sortableTypeSql
+                            sqlExpression: query._sortableTypeSql
                         );
 
                 // Count, duration and timestamp fields default to descending so the biggest or
@@ -384,7 +384,7 @@ AND {_helper.QuoteColumnWithPrefix("SM", "StartTimestampUtc")} >= @start
                             VizQLSession.RequestCountSorter,
                             false,
                             ListSortDirection.Descending,
-                            sqlProjectionExpression: query._sortableRequestCountSql,
+                            sqlExpression: query._sortableRequestCountSql,
                             sqlExpressionSuffix: "NULLS LAST"
                         );
 
@@ -392,8 +392,8 @@ AND {_helper.QuoteColumnWithPrefix("SM", "StartTimestampUtc")} >= @start
                             GatewayRequest.DurationSorter,
                             false,
                             ListSortDirection.Descending,
-                            name: "longest-request",
-                            sqlProjectionExpression: query._sortableLongestRequestDurationSql,
+                            alias: "longest-request",
+                            sqlExpression: query._sortableLongestRequestDurationSql,
                             sqlExpressionSuffix: "NULLS LAST"
                         );
 
@@ -401,14 +401,14 @@ AND {_helper.QuoteColumnWithPrefix("SM", "StartTimestampUtc")} >= @start
                             GatewayRequest.DurationSorter,
                             false,
                             ListSortDirection.Descending,
-                            sqlProjectionExpression: query._sortableSessionDurationSql
+                            sqlExpression: query._sortableSessionDurationSql
                         );
 
                 LastRequestStartTimestampUtc = new SortableField<GatewayRequest, DateTime?>(
                             GatewayRequest.StartTimestampUtcSorter,
                             true,
                             ListSortDirection.Descending,
-                            sqlProjectionExpression: query._sortableLastRequestStartTimestampUtc,
+                            sqlExpression: query._sortableLastRequestStartTimestampUtc,
                             sqlExpressionSuffix: "NULLS LAST"
                         );
             }

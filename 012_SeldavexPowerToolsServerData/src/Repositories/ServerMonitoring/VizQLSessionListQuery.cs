@@ -89,14 +89,14 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
             _sortFields = new SortableFields(this);
             _sortFields.ApplySortRequest(sortRequest);
 
-            ((ISortableField)_sortFields.RequestCount).SqlExpressionSuffix = ((ISortableField)_sortFields.RequestCount).Direction == ListSortDirection.Ascending
+            ((SortableField<VizQLSession, int>)_sortFields.RequestCount).SqlExpressionSuffix = ((ISortableField)_sortFields.RequestCount).Direction == ListSortDirection.Ascending
                 ? "NULLS FIRST"
                 : "NULLS LAST";
         }
 
         public void SetupDbCommand(DbCommand cmd, IDatabaseType dbType) => SetupIDbCommand(cmd, dbType);
 
-        public void SetupIDbCommand(IDbCommand cmd, IDatabaseType dbType)
+        public void SetupIDbCommand(DbCommand cmd, IDatabaseType dbType)
         {
             if (cmd == null) throw new ArgumentNullException(nameof(cmd));
             cmd.CommandType = CommandType.Text;
@@ -140,7 +140,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
                 // Both the parameter and the column are upper-cased, so the match ignores case.
                 // The LIKE condition is wrapped on both sides, which makes it a substring match.
                 cmd.AddParameter("vizqlSessionId", _options.VizQLSessionId.ToUpperInvariant());
-                vizQLSessionIdClause = $"AND {_helper.LikeLiteral(_helper.ToUpper(_helper.QuoteColumnWithPrefix("V", "VizQLSessionId")), "@vizqlSessionId", appendCondition: true, prependCondition: true)}";
+                vizQLSessionIdClause = $"AND {_helper.LikeLiteral(_helper.ToUpper(_helper.QuoteColumnWithPrefix("V", "VizQLSessionId")), "@vizqlSessionId", wildcardAfter: true, wildcardBefore: true)}";
             }
 
             var siteClause = string.Empty;
@@ -376,50 +376,50 @@ $@"
 
                 WorkbookName = new SortableField<TableauWorkbook, string>(
                     TableauWorkbook.NameSorter,
-                    makeDefault: false,
-                    defaultDirection: ListSortDirection.Ascending,
-                    errorName: null,
+                    isActive: false,
+                    direction: ListSortDirection.Ascending,
+                    alias: null,
                     sqlExpression: query._sortableWorkbookNameSql,
                     sqlExpressionSuffix: null);
 
                 InitialLoadUsername = new SortableField<VizQLSessionSummary, string>(
                     VizQLSessionSummary.TableauUsernameSorter,
-                    makeDefault: false,
-                    defaultDirection: ListSortDirection.Ascending,
-                    errorName: null,
+                    isActive: false,
+                    direction: ListSortDirection.Ascending,
+                    alias: null,
                     sqlExpression: query._sortableUsernameSql,
                     sqlExpressionSuffix: "NULLS LAST");
 
                 VizQLSessionId = new SortableField<VizQLSession, string>(
                     VizQLSession.VizQLSessionIdSorter,
-                    makeDefault: false,
-                    defaultDirection: ListSortDirection.Ascending,
-                    errorName: null,
+                    isActive: false,
+                    direction: ListSortDirection.Ascending,
+                    alias: null,
                     sqlExpression: query._sortableVizQLSessionIdSql,
                     sqlExpressionSuffix: null);
 
                 Type = new SortableField<VizQLSession, VizQLSessionType>(
                     VizQLSession.TypeSorter,
-                    makeDefault: false,
-                    defaultDirection: ListSortDirection.Ascending,
-                    errorName: null,
+                    isActive: false,
+                    direction: ListSortDirection.Ascending,
+                    alias: null,
                     sqlExpression: query._sortableTypeSql,
                     sqlExpressionSuffix: null);
 
                 RequestCount = new SortableField<VizQLSession, int>(
                     VizQLSession.RequestCountSorter,
-                    makeDefault: false,
-                    defaultDirection: ListSortDirection.Descending,
-                    errorName: null,
+                    isActive: false,
+                    direction: ListSortDirection.Descending,
+                    alias: null,
                     sqlExpression: query._sortableRequestCountSql,
                     sqlExpressionSuffix: "NULLS LAST");
 
                 // errorName is set only for this field; the others pass null.
                 LongestRequestDuration = new SortableField<GatewayRequest, TimeSpan>(
                     GatewayRequest.DurationSorter,
-                    makeDefault: false,
-                    defaultDirection: ListSortDirection.Descending,
-                    errorName: "longest-request",
+                    isActive: false,
+                    direction: ListSortDirection.Descending,
+                    alias: "longest-request",
                     sqlExpression: query._sortableLongestRequestDurationSql,
                     sqlExpressionSuffix: "NULLS LAST");
 
@@ -427,17 +427,17 @@ $@"
                 // expression distinguishes it from LongestRequestDuration.
                 SessionDuration = new SortableField<GatewayRequest, TimeSpan>(
                     GatewayRequest.DurationSorter,
-                    makeDefault: false,
-                    defaultDirection: ListSortDirection.Descending,
-                    errorName: null,
+                    isActive: false,
+                    direction: ListSortDirection.Descending,
+                    alias: null,
                     sqlExpression: query._sortableSessionDurationSql,
                     sqlExpressionSuffix: null);
 
                 LastRequestStartTimestampUtc = new SortableField<GatewayRequest, DateTime?>(
                     GatewayRequest.StartTimestampUtcSorter,
-                    makeDefault: true,
-                    defaultDirection: ListSortDirection.Descending,
-                    errorName: null,
+                    isActive: true,
+                    direction: ListSortDirection.Descending,
+                    alias: null,
                     sqlExpression: query._sortableLastRequestStartTimestampUtc,
                     sqlExpressionSuffix: "NULLS LAST");
             }

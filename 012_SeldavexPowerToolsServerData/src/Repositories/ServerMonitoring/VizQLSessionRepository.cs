@@ -12,6 +12,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
     using Seldavex.PowerTools.Server.Common;
     using Seldavex.PowerTools.Server.Common.Diagnostics;
     using Seldavex.PowerTools.Server.Common.Models;
+    using Seldavex.PowerTools.Server.Data.Models;
     using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
     using Seldavex.PowerTools.Server.Data.Queries;
     using Seldavex.PowerTools.Server.Data.Queries.Results;

@@ -1,12 +1,13 @@
 using System.IO.Abstractions;
 using Seldavex.PowerTools.Server.Common.Diagnostics.Logging;
+using Seldavex.PowerTools.Server.Agent.SeldavexServer;
 
 namespace Seldavex.PowerTools.Server.Agent.TableauServer
 {
     /// <summary>
     /// A base Tableau Server directory info factory for Windows, auto-detecting the data directory.
     /// </summary>
-    public class WindowsTableauServerDirectoryInfoFactory : BaseTableauServerDirectoryInfoFactory
+    public class WindowsTableauServerDirectoryInfoFactory : BaseSeldavexServerDirectoryInfoFactory
     {
         
         /// <summary>

@@ -5,7 +5,7 @@ using Seldavex.PowerTools.Server.Common.Messaging.Director;
 namespace Seldavex.PowerTools.Server.Common.Diagnostics
 {
     /// <summary>
-    /// Events of the common server code for event listeners and tracing tools (dotnet-trace).
+    /// Events of the shared server code for event tracing (<c>dotnet-trace</c>, <c>dotnet-counters</c>, ETW).
     /// </summary>
     [EventSource(Name = "Seldavex-PowerTools-Rmt-Common")]
     public sealed class SeldavexRmtCommonEventSource : EventSource
@@ -16,15 +16,12 @@ namespace Seldavex.PowerTools.Server.Common.Diagnostics
         {
         }
 
-        /// <summary>
-        /// The server application answered a status request.
-        /// </summary>
-        [Event(1029, Level = EventLevel.Verbose)]
+        [Event(1, Level = EventLevel.Informational, Message = "System status response: status {0}, run mode {1}")]
         public void PowerToolsServerSystemStatusResponse(PowerToolsServerStatus status, PowerToolsServerRunMode runMode)
         {
             if (IsEnabled())
             {
-                WriteEvent(1029, (int)status, (int)runMode);
+                WriteEvent(1, (int)status, (int)runMode);
             }
         }
     }

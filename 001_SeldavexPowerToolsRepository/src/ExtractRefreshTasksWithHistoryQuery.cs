@@ -20,7 +20,7 @@ namespace Seldavex.PowerTools.Repository
     /// <remarks>
     /// This is used for reading tableau repository directly, which means, the task ids here corresponding to the id in the PowerTool db - tasks table.
     /// </remarks>
-    public class ExtractRefreshTasksWithHistoryQuery
+    public class ExtractRefreshTasksWithHistoryQuery : IDbQuery<List<ExtractRefreshTasksWithHistoryQuery.Task>>
     {
         /// <summary>
         /// Filled once per process with the server's text values for the extract refresh job types,
@@ -33,7 +33,7 @@ namespace Seldavex.PowerTools.Repository
             // turn into a string since npgsql does not handle c# enum. 
             // npgsql ef core provider is capable of handling enumerable. so this is flexible and can support any types.
             _taskTypes = TableauBackgroundJobTypeGroups.RefreshExtract.Select(x =>
-                x.GetCorrespondingTableauBackgroundTaskType().GetTableauValue()).ToArray();
+                x.GetCorrespondingTableauBackgroundTaskType().GetSeldavexValue()).ToArray();
         }
 
         /// <summary>

@@ -11,14 +11,6 @@ namespace Seldavex.PowerTools.Repository
     using Microsoft.EntityFrameworkCore;
     using Server.Data.Models;
 
-    /// <summary>
-    /// Repository of the projects stored in the server's metadata database, exposed as containers.
-    /// </summary>
-    interface IProjectRepository : ITableauRepository
-    {
-        Task<IList<TableauContainer>> GetTableauProjectsBySiteAsync(string siteUrlNamespace, CancellationToken cancellationToken = default);
-    }
-
     abstract class ProjectRepository<TProject, TBackgroundJob, TDatasource, TDomain, TExtract, THistSchedule, TSchedule, TSite, TSystemUser, TTask, TUser, TView, TWorkbook> : DbContextRepository<TProject>, IProjectRepository
         where TProject : class, IProject<TProject, TBackgroundJob, TDatasource, TDomain, TExtract, THistSchedule, TSchedule, TSite, TSystemUser, TTask, TUser, TView, TWorkbook>, new()
         where TBackgroundJob : class, IBackgroundJob<TBackgroundJob, TDatasource, TDomain, TExtract, THistSchedule, TProject, TSchedule, TSite, TSystemUser, TTask, TUser, TView, TWorkbook>

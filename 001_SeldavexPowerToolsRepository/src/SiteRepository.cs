@@ -46,18 +46,18 @@ namespace Seldavex.PowerTools.Repository
         }
 
         /// <inheritdoc />
-        public async Task<IList<SeldavexSite>> GetSeldavexSitesAsync(CancellationToken cancellationToken = default)
+        public async Task<IList<TableauSite>> GetTableauSitesAsync(CancellationToken cancellationToken = default)
         {
             // The Select projection is translated by Entity Framework Core, so only these four
             // columns are read and no site entities are tracked. The entity's UrlNamespace becomes
             // the ContentUrl. When there are no site rows the result is an empty list, never null.
             var sites = await this.BuildQuery()
-                .Select(x => new SeldavexSite
+                .Select(x => new TableauSite
                 {
                     Name = x.Name,
                     ContentUrl = x.UrlNamespace,
-                    SeldavexSiteId = x.Id,
-                    SeldavexSiteLuid = x.Luid
+                    TableauSiteId = x.Id,
+                    TableauSiteLuid = x.Luid
                 }).ToListAsync(cancellationToken);
 
             // The list is fully materialized before returning, so callers can enumerate it after

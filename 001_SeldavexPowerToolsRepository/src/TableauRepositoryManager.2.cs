@@ -9,8 +9,19 @@ namespace Seldavex.PowerTools.Repository
 {
     public partial class TableauRepositoryManager : ITableauRepositoryManager, IDisposable
     {
+        private readonly System.Collections.Concurrent.ConcurrentDictionary<DbConnectionSettings, IDbContextRepositoryArgs> _dbContextRepositoryArgsCollection;
+
         private partial class DbConnectionSettings
         {
+            public string Database { get; }
+            public string Server { get; }
+            public int? Port { get; }
+            public string Username { get; }
+            public string Password { get; }
+            public TableauProductVersion TableauVersion { get; }
+            public TlsConnectionMode TlsConnectionMode { get; }
+            public string TlsCertificateThumbprint { get; }
+
             /// <summary>
             /// Private so instances are built through FromEnvironment, which checks the required
             /// fields for null first.

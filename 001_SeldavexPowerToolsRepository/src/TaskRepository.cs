@@ -40,11 +40,11 @@ namespace Seldavex.PowerTools.Repository
         }
 
         /// <inheritdoc />
-        public Task LoadTaskLuidMapAsync(IList<SeldavexTaskIdToLuidMapItem> items, CancellationToken cancel)
+        public Task LoadTaskLuidMapAsync(IList<TableauTaskIdToLuidMapItem> items, CancellationToken cancel)
         {
             // The items list is handed to the query as it is. This method adds no empty, null or
             // duplicate checks.
-            SeldavexTaskIdToLuidLookupRepositoryQuery query = new(items);
+            TableauTaskIdToLuidLookupRepositoryQuery query = new(items);
             // The task is returned without being awaited. Any exception from the query surfaces
             // only when the caller awaits it, and this method frame does not appear in the trace.
             return this.ExecuteQueryAsync(query, cancel);

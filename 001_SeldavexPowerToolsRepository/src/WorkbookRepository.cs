@@ -40,14 +40,14 @@ internal abstract class WorkbookRepository<TWorkbook, TBackgroundJob, TDatasourc
 		// true for any other. The query uses the flag to pick which project table to read.
 		var query = new TableauWorkbooksAndViewsWithContainersBySiteQuery(siteUrlNamespace, siteContentContainerCache)
 		{
-			UseProjectContentsTable = this is not Tableau_2021_1.DatasourceRepository &&
-			                          this is not Tableau_2021_2.DatasourceRepository &&
-			                          this is not Tableau_2021_3.DatasourceRepository &&
-			                          this is not Tableau_2021_4.DatasourceRepository &&
-			                          this is not Tableau_2022_1.DatasourceRepository &&
-			                          this is not Tableau_2022_2.DatasourceRepository &&
-			                          this is not Tableau_2022_3.DatasourceRepository &&
-			                          this is not Tableau_2022_4.DatasourceRepository
+			UseProjectContentsTable = this is not Tableau_2021_1.WorkbookRepository &&
+			                          this is not Tableau_2021_2.WorkbookRepository &&
+			                          this is not Tableau_2021_3.WorkbookRepository &&
+			                          this is not Tableau_2021_4.WorkbookRepository &&
+			                          this is not Tableau_2022_1.WorkbookRepository &&
+			                          this is not Tableau_2022_2.WorkbookRepository &&
+			                          this is not Tableau_2022_3.WorkbookRepository &&
+			                          this is not Tableau_2022_4.WorkbookRepository
 		};
 		// The query runs to completion before the list is built. An empty result gives an empty
 		// immutable list rather than null.

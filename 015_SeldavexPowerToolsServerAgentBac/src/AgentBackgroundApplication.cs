@@ -31,6 +31,8 @@ using Seldavex.PowerTools.Server.Common.Service;
 using Seldavex.PowerTools.Server.Agent.Background.CommandLine;
 using Seldavex.PowerTools.Server.Agent.Background.Logging.ServerMonitoring.Process;
 using Seldavex.PowerTools.Server.Agent.Background.Processes;
+using Seldavex.PowerTools.Server.Agent.Background.Tasks;
+using Seldavex.PowerTools.Server.Agent.Background.Upgrade;
 using Seldavex.PowerTools.Server.Agent.Service;
 using Seldavex.PowerTools.Mvc;
 using System.IO.Abstractions;
@@ -61,6 +63,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background
             }
 
             services.AddAgentServices(this.StartupConfig, s => s.BackgroundLogLevel, LogSubDirectory, bootstrapLog);
+            services.AddSingleton<IMessageQueueAuthenticationValidator, MessageQueueAuthenticationValidator>();
             // Builds a temporary provider from the registrations so far to read settings and
             // loggers needed while wiring the message queue; singletons resolved here are separate
             // from those in the final container.
@@ -89,6 +92,10 @@ namespace Seldavex.PowerTools.Server.Agent.Background
                         busConfig.SetupShutdownHandler(ShutdownQueues.BuildAgentShutdownExchangeName(config.AgentKey), queueKey, this.CancelSource, logger);
                     });
             }
+            else
+            {
+                services.AddSingleton<IMessageQueueClient>(NoopMessageQueueClient.Instance);
+            }
 
             services.AddScoped<IServiceDescriptionFactory, ServiceDescriptionFactory>();
             services.AddSingleton<IAdminCommander, AgentAdminCommander>();
@@ -108,6 +115,10 @@ namespace Seldavex.PowerTools.Server.Agent.Background
             services.AddSingleton<PerformanceTaskSpawner>();
             services.AddSingleton<IPerformanceAgentLogEnvironment, PerformanceAgentLogEnvironment>();
             services.AddSingleton<ISeldavexProcessCache, SeldavexProcessCache>();
+            services.AddScoped<IDisconnectMasterProcessor, DisconnectMasterProcessor>();
+            services.AddScoped<IExtractFileSizesProcessor, ExtractFileSizesProcessor>();
+            services.AddScoped<IUpdateMessageQueueConnectionProcessor, UpdateMessageQueueConnectionProcessor>();
+            services.AddSingleton<IAgentUpgrader, AgentUpgrader>();
 
             services.AddTransient<AgentTaskSpawner>();
 

@@ -12,6 +12,7 @@ using Seldavex.PowerTools.Server.Agent.Background.ServerMonitoring;
 using Seldavex.PowerTools.Server.Agent.Background.Tasks;
 using Seldavex.PowerTools.Server.Agent.Configuration;
 using Seldavex.PowerTools.Server.Agent.LogMonitoring;
+using Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring;
 using Seldavex.PowerTools.Server.Common;
 using Seldavex.PowerTools.Server.Common.Background;
 using Seldavex.PowerTools.Server.Common.Background.Processing;
@@ -22,6 +23,7 @@ using Seldavex.PowerTools.Server.Common.LogMonitoring.VizQL;
 using Seldavex.PowerTools.Server.Common.Messaging;
 using Seldavex.PowerTools.Server.Common.Messaging.ServerMonitoring;
 using static Seldavex.PowerTools.Guard;
+using MetricAttributes = Seldavex.PowerTools.Server.Common.Diagnostics.MetricAttributes;
 
 namespace Seldavex.PowerTools.Server.Agent.Background;
 
@@ -53,12 +55,12 @@ internal sealed class AgentTaskSpawner
         IMessageQueueClient messageQueue,
         ITypeFactory typeFactory)
     {
-        _services = AgainstNull(services, nameof(services));
-        _settings = AgainstNull(settings, nameof(settings));
-        _taskRunner = AgainstNull(taskRunner, nameof(taskRunner));
-        _environment = AgainstNull(environment, nameof(environment));
-        _messageQueue = AgainstNull(messageQueue, nameof(messageQueue));
-        _typeFactory = AgainstNull(typeFactory, nameof(typeFactory));
+        _services = Guard.AgainstNull(services, nameof(services));
+        _settings = Guard.AgainstNull(settings, nameof(settings));
+        _taskRunner = Guard.AgainstNull(taskRunner, nameof(taskRunner));
+        _environment = Guard.AgainstNull(environment, nameof(environment));
+        _messageQueue = Guard.AgainstNull(messageQueue, nameof(messageQueue));
+        _typeFactory = Guard.AgainstNull(typeFactory, nameof(typeFactory));
     }
 
     private bool CanStartAgentHeartbeatTask =>
@@ -239,7 +241,7 @@ internal sealed class AgentTaskSpawner
         {
             // Both VizQL paths use the same entry type, so one loop serves both; null entries in
             // the array are skipped.
-            var unitPaths = new[] { serverCopy.VizQLServerLogs, serverCopy.DataServerVizQLLogs };
+            var unitPaths = new IAgentLogEnvironment<BaseVizQLEntry, BaseVizQLEntryBatch>[] { serverCopy.VizQLServerLogs, serverCopy.DataServerVizQLLogs };
             foreach (var path in unitPaths)
             {
                 if (path is not null)

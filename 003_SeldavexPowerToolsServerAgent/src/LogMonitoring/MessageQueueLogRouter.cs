@@ -142,7 +142,7 @@ namespace Seldavex.PowerTools.Server.Agent.LogMonitoring
     /// </summary>
     private static bool CanRetryException(Exception exception) =>
       exception is AlreadyClosedException ||
-      exception is MessageNotConfirmedException ||
+      exception is MessageNotAcknowledgedException ||
       exception.IsRabbitMQMessageReturnedException();
   }
 }

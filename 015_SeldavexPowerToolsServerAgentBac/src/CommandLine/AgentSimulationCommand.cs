@@ -174,7 +174,7 @@ internal class AgentSimulationCommand : BaseCommand
             logReader,
             seldavexServerUrlParser,
             environmentFactory,
-            transientErrorDetector: Services.GetRequiredService<ITransientErrorDetector>(),
+            errorDetector: Services.GetRequiredService<ITransientErrorDetector>(),
             taskDelayer: Services.GetRequiredService<ITaskDelayer>(),
             fileSystem: fileSystem);
 
@@ -202,7 +202,7 @@ internal class AgentSimulationCommand : BaseCommand
             {
                 Logger.LogInformation("Detected node sub-directories: {nodes}", nodeDirs.Select(Path.GetFileName));
 
-                if (_nonInteractive || PromptYesNo($"Use these directories as the --{SELDAVEX_LOGS_DIR_ARG_NAME}?", defaultYesKeyPress: true))
+                if (_nonInteractive || PromptYesNo($"Use these directories as the --{SELDAVEX_LOGS_DIR_ARG_NAME}?", defaultValue: true))
                 {
                     tabLogDirs.Clear();
                     tabLogDirs.AddRange(nodeDirs);
@@ -647,7 +647,7 @@ internal class AgentSimulationCommand : BaseCommand
         
         PrintStartJobSummary(startupOptions, startTime);
 
-        if (!_nonInteractive && !PromptYesNo("Start?", defaultYesKeyPress: true)) return;
+        if (!_nonInteractive && !PromptYesNo("Start?", defaultValue: true)) return;
 
         // Overriding configuration to simulate faster log reads
         settings.Background = new AgentBackgroundConfiguration(settings, settings.Background)

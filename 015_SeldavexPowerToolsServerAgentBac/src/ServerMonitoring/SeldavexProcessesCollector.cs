@@ -122,7 +122,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.ServerMonitoring
 					var processDetails = cacheItem.ToProcessDetails();
 					seldavexProcesses.Add(processDetails);
 					await SeldavexProcessHelper.PublishMessageAsync(processDetails, SeldavexProcessEventType.ProcessStarted, _agentSettings.AgentKey, _messageQueue, cancel);
-					_log.LogDebug($"Process ({processDetails.TableauProcessType.DisplayName()}[{processDetails.Index}]) with PID {processDetails.ProcessId} is running at {DateTime.Now} and started at {processDetails.CreationDate}.");
+					_log.LogDebug($"Process ({processDetails.SeldavexProcessType.DisplayName()}[{processDetails.Index}]) with PID {processDetails.ProcessId} is running at {DateTime.Now} and started at {processDetails.CreationDate}.");
 				}
 				else
 				{

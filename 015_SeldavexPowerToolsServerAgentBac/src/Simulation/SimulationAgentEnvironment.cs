@@ -81,7 +81,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation
             var tableauServer = Guard.AgainstNull(agentEnv.TableauServer, nameof(agentEnv.TableauServer));
             _logger = startupOptions.LoggerFactory.CreateLogger<SimulationAgentEnvironment>();
 
-            _httpdLogEnv = new HttpdAgentLogEnvironment(tableauServer, StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, fsSerFactory, startupOptions.TableauServerUrlParser);
+            _httpdLogEnv = new HttpdAgentLogEnvironment(tableauServer, StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, fsSerFactory, startupOptions.SeldavexServerUrlParser);
             _hyperLogEnv = new HyperAgentLogEnvironment(tableauServer, StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, fsSerFactory);
             _appServerLogEnv = new TableauApplicationServerAgentLogEnvironment(tableauServer, StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, fsSerFactory);
             _backgrounderLogEnv = new BackgrounderAgentLogEnvironment(tableauServer, StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, fsSerFactory);
@@ -284,16 +284,16 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation
                 var tracker = new InMemoryLogFileTracker();
                 // Batch size and publish delay are taken from the speed controller once, when the
                 // poller is created. Later changes to the controller do not reach this poller.
-                var poller = new LogPoller<TLogMessage>(StartupOptions.AgentSettings, messageQueue, tracker, logEnv.Router, _logger)
+                // Messages go to the queue (or, when trimming, to files) through the simulation router,
+                // which releases them in time order at the playback speed.
+                ILogRouter<TLogMessage> router = new MessageQueueLogRouter<TLogMessage, TLogMessageBatch>(messageQueue, StartupOptions.TaskDelayer,
+                    StartupOptions.LoggerFactory.CreateLogger<MessageQueueLogRouter<TLogMessage, TLogMessageBatch>>(), logEnv.CreateBatches, logEnv.Filter);
+                if (_fileOutputDirectory != null)
                 {
-                    MaxBatchSize = _speedController.CurrentMaxBatchSize,
-                    PublishMessageBatchDelay = _speedController.CurrentPublishDelay,
-                    MinPollIntervalForTracking = TimeSpan.Zero,
-                };
-
-                // The coordinator gets the poller before any file is polled, so it can adjust it
-                // while files are in flight.
-                _coordinator.RegisterPoller(logEnv.LogGenerator, poller);
+                    router = new TrimmedLogRouter<TLogMessage>(router) { OutputRootDirectoryPath = _fileOutputDirectory, SourceDirectoryPath = TableauLogDir };
+                }
+                var poller = new LogPoller<TLogMessage>(logEnv.CreateParser(), new SimulationLogRouter<TLogMessage>(_coordinator, router, _speedController, _progress),
+                    StartupOptions.LogReader, _logger, StartupOptions.MetricsLogger, StartupOptions.AgentSettings);
 
                 var fileLevelTasks = new List<Task<PollFileResult>>();
                 foreach (var logSource in _sources[logEnv.LogGenerator].Select(x => x.LogSource))
@@ -361,11 +361,11 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation
             string trimmedLogOutputDir = null)
         {
             var list = new List<SimulationAgentEnvironment>();
-            for (var i = 0; i < options.TableauLogDirs.Count; i++)
+            for (var i = 0; i < options.SeldavexLogDirs.Count; i++)
             {
-                var logPath = options.TableauLogDirs[i];
+                var logPath = options.SeldavexLogDirs[i];
                 var perfLogPath = options.PerfLogDirs.Count > i ? options.PerfLogDirs[i] : null;
-                ITableauAgentEnvironment agentEnv = new TableauAgentSimulationEnvironmentBuilder(options.PowerToolsAppEnv, options.TableauConfigReader, options.TableauServerLogEnvironmentFactory, options.TableauVersion, logPath!).BuildAgentEnvironment();
+                ITableauAgentEnvironment agentEnv = new TableauAgentSimulationEnvironmentBuilder(options.PowerToolsAppEnv, options.SeldavexConfigReader, options.TableauServerLogEnvironmentFactory, options.SeldavexVersion, logPath!).BuildAgentEnvironment();
 
                 // When a trimmed output directory is requested, every log path must appear in
                 // SourceAndOutputDirMapping, or the indexer throws KeyNotFoundException.

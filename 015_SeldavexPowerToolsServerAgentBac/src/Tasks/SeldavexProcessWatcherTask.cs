@@ -143,7 +143,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Tasks
             var processEndDetails = processCacheItem.ProcessEnded(Clock.Default.UtcNow);
 
             await SeldavexProcessHelper.PublishMessageAsync(processEndDetails, SeldavexProcessEventType.Stopped, _agentSettings.AgentKey, _messageQueue, cancel);
-            _log.LogDebug($"Process ({processEndDetails.TableauProcessType.DisplayName()}[{processEndDetails.Index}]) with PID {processEndDetails.ProcessId} ended at {processEndDetails.TerminationDate}.");
+            _log.LogDebug($"Process ({processEndDetails.SeldavexProcessType.DisplayName()}[{processEndDetails.Index}]) with PID {processEndDetails.ProcessId} ended at {processEndDetails.TerminationDate}.");
 
             // Removal happens only after a successful publish; if publishing throws, the item
             // stays cached.
@@ -193,7 +193,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Tasks
         private async Task SendProcessStartMessageAsync(SeldavexProcessDetails details, CancellationToken cancel)
         {
            await SeldavexProcessHelper.PublishMessageAsync(details, SeldavexProcessEventType.Started, _agentSettings.AgentKey, _messageQueue, cancel);
-           _log.LogDebug($"Process ({details.TableauProcessType.DisplayName()}[{details.Index}]) with PID {details.ProcessId} started at {details.CreationDate}.");
+           _log.LogDebug($"Process ({details.SeldavexProcessType.DisplayName()}[{details.Index}]) with PID {details.ProcessId} started at {details.CreationDate}.");
         }
     }
 }

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation.VizQL
 {
     internal class DataServerLogGraphRouter : BaseLogGraphRouter<BaseVizQLEntry>
     {
-        public DataServerLogGraphRouter(ILogger log, SeldavexGraphInfo graph)
+        public DataServerLogGraphRouter(ILogger log, TableauGraphInfo graph)
             : base(graph, log)
         {
         }
@@ -17,7 +17,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation.VizQL
         /// Data server entries contribute only sites, matched by name. Entries with a null or empty
         /// site name leave the graph unchanged.
         /// </summary>
-        protected override void AppendToGraph(SeldavexGraphInfo graph, BaseVizQLEntry msg)
+        protected override void AppendToGraph(TableauGraphInfo graph, BaseVizQLEntry msg)
         {
             // If site was specified and doesn't already exist in the graph, create it
             if (!msg.SiteName.IsNullOrTableauEmpty())

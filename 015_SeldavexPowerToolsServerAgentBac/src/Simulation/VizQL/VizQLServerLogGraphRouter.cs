@@ -15,7 +15,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation.VizQL
         /// </summary>
         private readonly Dictionary<string, LockSessionEntry> _latestLockSessionEntriesByRequestId;
 
-        public VizQLServerLogGraphRouter(ILogger log, SeldavexGraphInfo graph)
+        public VizQLServerLogGraphRouter(ILogger log, TableauGraphInfo graph)
             : base(graph, log)
         {
             _latestLockSessionEntriesByRequestId = new Dictionary<string, LockSessionEntry>();
@@ -26,7 +26,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation.VizQL
         /// the lock-session entry recorded earlier under the same request id, so entries must
         /// arrive in order.
         /// </summary>
-        protected override void AppendToGraph(SeldavexGraphInfo graph, BaseVizQLEntry msg)
+        protected override void AppendToGraph(TableauGraphInfo graph, BaseVizQLEntry msg)
         {
             SeldavexSiteInfo site = null;
             SeldavexWorkbookInfo workbookInfo = null;
@@ -94,7 +94,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation.VizQL
         /// Returns null and the given site unchanged when the request id is null or unseen. A site
         /// already passed in is never replaced; the content URL is preferred over the site name.
         /// </summary>
-        private (LockSessionEntry, SeldavexSiteInfo) GetLockSessionEntryAndEnsureSite(SeldavexSiteInfo site, string seldavexRequestId, SeldavexGraphInfo graph)
+        private (LockSessionEntry, SeldavexSiteInfo) GetLockSessionEntryAndEnsureSite(SeldavexSiteInfo site, string seldavexRequestId, TableauGraphInfo graph)
         {
             if (seldavexRequestId == null || !_latestLockSessionEntriesByRequestId.ContainsKey(seldavexRequestId))
             {

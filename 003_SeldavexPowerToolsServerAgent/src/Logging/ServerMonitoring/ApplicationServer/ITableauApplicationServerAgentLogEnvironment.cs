@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.ApplicationS
     /// <summary>
     /// The application server's (vizportal) request logs.
     /// </summary>
-    public interface ITableauApplicationServerAgentLogEnvironment : IAgentLogEnvironment<TableauRequest, TableauRequestBatch>
+    public interface ITableauApplicationServerAgentLogEnvironment : IAgentLogEnvironment<UserRequestEntry, UserRequestEntryBatch>
     {
     }
 }

@@ -195,7 +195,7 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.ApplicationS
                 return null;
             }
 
-            var tableauUsername = username.ToTableauUsername(_serverInfo.Authentication.DefaultDomain);
+            TableauUsername? tableauUsername = username.ToTableauUsername(_serverInfo.Authentication.DefaultDomain);
 
             if (tableauUsername == null)
             {

@@ -22,7 +22,7 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.Backgrounder
             var items = arguments.Trim('[', ']', '"', ' ').Split(',').Select(x => x.Trim()).ToArray();
             if (items.Length < 2
                 || !Enum.TryParse(items[0], true, out ExtractRefreshEntityType entityType)
-                || !long.TryParse(items[1], NumberStyles.Integer, CultureInfo.InvariantCulture, out var entityId))
+                || !int.TryParse(items[1], NumberStyles.Integer, CultureInfo.InvariantCulture, out var entityId))
             {
                 return null;
             }

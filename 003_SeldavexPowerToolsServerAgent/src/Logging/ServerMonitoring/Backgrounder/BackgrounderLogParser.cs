@@ -338,8 +338,8 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.Backgrounder
             // Only the two extract-refresh kinds get the subclass, which carries parsed refresh
             // arguments. The comparison uses the Tableau string form of each enum value.
             var message =
-                jobType == TableauBackgroundJobType.ExtractRefresh.GetTableauValue() ||
-                jobType == TableauBackgroundJobType.SubscriptionExtractRefresh.GetTableauValue()
+                jobType == TableauBackgroundJobType.ExtractRefresh.GetSeldavexValue() ||
+                jobType == TableauBackgroundJobType.SubscriptionExtractRefresh.GetSeldavexValue()
                     ? SetCommonValues(new ExtractRefreshJobStartLogMessage(_agentKey, logSource, common.ContextJobLuid),
                         common)
                     : SetCommonValues(new BackgroundJobStartLogMessage(_agentKey, logSource, common.ContextJobLuid),
@@ -439,7 +439,7 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.Backgrounder
                 {
                     // Both an absent value and "null" become an empty string, which parses to the
                     // None status.
-                    message.JobStatus = (MapNullStringToNull(keyValue.Value) ?? string.Empty).ParseTableauValue(TableauBackgroundJobLoggingStatus.None);
+                    message.JobStatus = (MapNullStringToNull(keyValue.Value) ?? string.Empty).ParseSeldavexValue(TableauBackgroundJobLoggingStatus.None);
                 }
                 else if (comparer.Equals(keyValue.Key, "exceptionClass"))
                 {

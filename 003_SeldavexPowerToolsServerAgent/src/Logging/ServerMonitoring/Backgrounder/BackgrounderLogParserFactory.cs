@@ -2,6 +2,7 @@ using Microsoft.Extensions.Logging;
 using System;
 using Seldavex.PowerTools.Server.Agent.LogMonitoring;
 using Seldavex.PowerTools.Server.Common.Messaging.ServerMonitoring;
+using Seldavex.PowerTools.Server.Common.LogMonitoring;
 
 namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.Backgrounder
 {

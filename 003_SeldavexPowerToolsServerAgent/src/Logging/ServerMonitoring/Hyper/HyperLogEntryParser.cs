@@ -5,6 +5,7 @@ using Newtonsoft.Json.Linq;
 using Seldavex.PowerTools.Server.Common;
 using Seldavex.PowerTools.Server.Common.LogMonitoring;
 using Seldavex.PowerTools.Server.Common.LogMonitoring.Hyper;
+using Seldavex.PowerTools.Versioning;
 
 namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.Hyper
 {

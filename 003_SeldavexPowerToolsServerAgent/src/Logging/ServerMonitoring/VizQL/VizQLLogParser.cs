@@ -15,6 +15,7 @@ using Seldavex.PowerTools.Server.Common.Diagnostics;
 using Seldavex.PowerTools.Server.Common.LogMonitoring;
 using Seldavex.PowerTools.Server.Common.LogMonitoring.VizQL;
 using Seldavex.PowerTools.Server.Common.Models;
+using Seldavex.PowerTools.Server.Interfaces;
 
 namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.VizQL
 {

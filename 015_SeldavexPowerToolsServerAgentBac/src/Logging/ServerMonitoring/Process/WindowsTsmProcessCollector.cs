@@ -161,7 +161,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Logging.ServerMonitoring.P
         /// Returns the flag and list as one snapshot taken under the lock. When the flag is false,
         /// the empty list means "not yet scanned", not "nothing running".
         /// </summary>
-        public (bool cacheInitialized, IImmutableList<uint> cachedProcessIds) GetCachedProcessIds()
+        public (bool Initialized, IImmutableList<uint> ProcessIds) GetCachedProcessIds()
         {
             lock (_syncLock)
             {

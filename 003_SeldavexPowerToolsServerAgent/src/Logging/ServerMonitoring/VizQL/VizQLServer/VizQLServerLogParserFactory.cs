@@ -5,6 +5,7 @@ using Seldavex.PowerTools.Server.Agent.LogTracking;
 using Seldavex.PowerTools.Server.Common;
 using Seldavex.PowerTools.Server.Common.Diagnostics;
 using Seldavex.PowerTools.Server.Common.LogMonitoring.VizQL;
+using Seldavex.PowerTools.Server.Common.LogMonitoring;
 
 namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.VizQL.VizQLServer
 {

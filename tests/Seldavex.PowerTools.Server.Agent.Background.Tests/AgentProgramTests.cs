@@ -1,0 +1,171 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace Seldavex.PowerTools.Server.Agent.Background.Tests;
+
+[CollectionDefinition(nameof(AgentProgramCollection), DisableParallelization = true)]
+public class AgentProgramCollection
+{
+}
+
+/// <summary>
+/// Runs the agent program's admin commands as its users do, on a configuration, log and data folder of the test's own,
+/// with the monitored server's install in stubs/MonitoredServerInstall.
+/// </summary>
+[Collection(nameof(AgentProgramCollection))]
+public sealed class AgentProgramTests : IDisposable
+{
+    private static readonly string[] DIRECTORY_VARIABLES = { "PTS_RootDirectory", "PTS_ConfigurationDirectory", "PTS_LogDirectory", "PTS_DataDirectory" };
+
+    private readonly string _root = Directory.CreateTempSubdirectory("agent-").FullName;
+    private readonly string _serverInstall = FindServerInstall();
+    private readonly string _originalDirectory = Environment.CurrentDirectory;
+
+    public AgentProgramTests()
+    {
+        foreach (var variable in DIRECTORY_VARIABLES)
+        {
+            var folder = Path.Combine(_root, variable.Substring(4));
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable(variable, folder);
+        }
+
+        File.WriteAllText(Path.Combine(_root, "ConfigurationDirectory", "config.json"),
+            "{ \"agent\": { \"tableauServer\": { \"override\": true, \"productVersion\": 2023.1, " +
+            $"\"applicationDirectory\": \"{Path.Combine(_serverInstall, "packages", "bin")}\", \"dataDirectory\": \"{Path.Combine(_serverInstall, "data", "tabsvc")}\" }} }} }}");
+        Environment.CurrentDirectory = _root;
+        Environment.ExitCode = 0;
+    }
+
+    public void Dispose()
+    {
+        Environment.CurrentDirectory = _originalDirectory;
+        Environment.ExitCode = 0;
+        foreach (var variable in DIRECTORY_VARIABLES)
+        {
+            Environment.SetEnvironmentVariable(variable, null);
+        }
+        Directory.Delete(_root, true);
+    }
+
+    private string LogDirectory => Path.Combine(_root, "LogDirectory", "background");
+
+    private static string FindServerInstall()
+    {
+        for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
+        {
+            var candidate = Path.Combine(dir.FullName, "stubs", "MonitoredServerInstall");
+            if (Directory.Exists(candidate))
+            {
+                return candidate;
+            }
+        }
+        throw new DirectoryNotFoundException("stubs/MonitoredServerInstall");
+    }
+
+    private static async Task<(string Output, int ExitCode)> RunAsync(params string[] args)
+    {
+        var output = new StringWriter();
+        var (stdout, stderr) = (Console.Out, Console.Error);
+        Console.SetOut(output);
+        Console.SetError(output);
+        try
+        {
+            await Program.Main(args);
+        }
+        finally
+        {
+            Console.SetOut(stdout);
+            Console.SetError(stderr);
+        }
+        var exitCode = Environment.ExitCode;
+        Environment.ExitCode = 0;
+        return (output.ToString(), exitCode);
+    }
+
+    [Fact]
+    public async Task Help_lists_the_commands()
+    {
+        var (output, exitCode) = await RunAsync("help");
+
+        Assert.Equal(0, exitCode);
+        foreach (var command in new[] { "zip-logs", "cleanup", "status", "get-config", "set-config", "register", "agent-setup", "deregister", "service-setup", "rotate-mq-certificate" })
+        {
+            Assert.Contains(command, output);
+        }
+    }
+
+    [Fact]
+    public async Task Set_config_changes_a_setting_that_get_config_then_prints()
+    {
+        Assert.Contains("logging:retentionDays = 30", (await RunAsync("get-config")).Output);
+
+        Assert.Equal(0, (await RunAsync("set-config", "--key=logging:retentionDays", "--value=12")).ExitCode);
+
+        Assert.Contains("logging:retentionDays = 12", (await RunAsync("get-config")).Output);
+    }
+
+    [Fact]
+    public async Task Set_config_refuses_an_unknown_key()
+    {
+        var (output, exitCode) = await RunAsync("set-config", "--key=no:such:key", "--value=1");
+
+        Assert.NotEqual(0, exitCode);
+        Assert.Contains("no:such:key", output);
+        Assert.DoesNotContain("\"such\"", File.ReadAllText(Path.Combine(_root, "ConfigurationDirectory", "config.json")));
+    }
+
+    [Fact]
+    public async Task Zip_logs_writes_the_agent_logs_and_with_the_option_the_servers()
+    {
+        await RunAsync("zip-logs", "--seldavex");
+
+        var zipFile = Directory.GetFiles(_root, "logs-*.zip").Single();
+        using var zip = ZipFile.OpenRead(zipFile);
+        var entries = zip.Entries.Select(e => e.FullName.Replace('\\', '/')).ToList();
+        Assert.Contains(entries, e => e.StartsWith("logs/") && e.EndsWith(".log"));
+        Assert.Contains(entries, e => e.EndsWith("httpd/access.2026_12_13_00_00_00.log"));
+        Assert.Contains(entries, e => e.EndsWith("workgroup.yml"));
+    }
+
+    [Fact]
+    public async Task Cleanup_deletes_log_files_older_than_the_retention_period()
+    {
+        Directory.CreateDirectory(LogDirectory);
+        var oldLog = Path.Combine(LogDirectory, "old.log");
+        var newLog = Path.Combine(LogDirectory, "new.log");
+        File.WriteAllText(oldLog, "old");
+        File.WriteAllText(newLog, "new");
+        File.SetLastWriteTimeUtc(oldLog, DateTime.UtcNow.AddDays(-31));
+
+        await RunAsync("cleanup");
+
+        Assert.False(File.Exists(oldLog));
+        Assert.True(File.Exists(newLog));
+    }
+
+    [Fact]
+    public async Task Watched_logs_lists_the_servers_log_files()
+    {
+        var (output, _) = await RunAsync("watched-logs");
+
+        Assert.Contains(" W " + Path.Combine(_serverInstall, "data", "tabsvc", "logs", "httpd", "access.2026_12_13_00_00_00.log"), output);
+        Assert.Contains("vizportal_node1-0.log", output);
+        Assert.Contains("backgrounder_node1-0.log", output);
+        Assert.Contains("nativeapi_vizqlserver_1-0_2026_12_13_00_00_00.txt", output);
+    }
+
+    [Fact]
+    public async Task Status_reports_the_servers_processes_and_what_is_not_configured()
+    {
+        var (output, exitCode) = await RunAsync("status");
+
+        Assert.Contains("Gateway", output);
+        Assert.Contains("Vizql Server", output);
+        Assert.Contains("No server URL is configured", output);
+        Assert.NotEqual(0, exitCode);
+    }
+}

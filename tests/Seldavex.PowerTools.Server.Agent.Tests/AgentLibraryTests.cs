@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Microsoft.Extensions.Logging.Abstractions;
+using Seldavex.PowerTools.Server.Agent.LogTracking;
+using Seldavex.PowerTools.Server.Common.Diagnostics;
+
+namespace Seldavex.PowerTools.Server.Agent.Tests;
+
+public class AgentLibraryTests
+{
+    [Fact]
+    public async Task Read_positions_saved_to_the_tracking_journal_survive_a_restart()
+    {
+        var dir = Directory.CreateTempSubdirectory("tracking-").FullName;
+        try
+        {
+            var file = Path.Combine(dir, "httpd.json");
+            var history = new FileHistory("/logs/access.log", new DateTime(2026, 12, 13, 0, 0, 0, DateTimeKind.Utc), new FileChunkInfo(true, 0, 42, "hash"));
+            using (var serializer = new JournaledJsonFileHistorySerializer(file, NullLogger.Instance, NoopMetricsLogger.Instance))
+            {
+                await serializer.GetAndLockAsync(CancellationToken.None);
+                await serializer.SaveAndReleaseAsync(new[] { history },
+                    new[] { LogFileTrackerOperation.AddChunk(history.FileName, history.LastWriteTimeUtc, history.ChunksRead[0]) }, CancellationToken.None);
+            }
+
+            using var restarted = new JournaledJsonFileHistorySerializer(file, NullLogger.Instance, NoopMetricsLogger.Instance);
+            var data = await restarted.GetAndLockAsync(CancellationToken.None);
+
+            var read = Assert.Single(data.History);
+            Assert.Equal("/logs/access.log", read.FileName);
+            Assert.Equal(42, read.LastReadEndPosition);
+        }
+        finally
+        {
+            Directory.Delete(dir, true);
+        }
+    }
+
+    [Theory]
+    [InlineData("/t/Sales/views/Superstore/Overview?:embed=y", "Sales", "Superstore", "Overview")]
+    [InlineData("/vizql/w/Superstore/v/Overview/bootstrapSession/sessions/ABC", "", "Superstore", "Overview")]
+    [InlineData("https://server.example/#/site/Sales/views/Superstore/Overview", "Sales", "Superstore", "Overview")]
+    public void Request_urls_name_site_workbook_and_view(string url, string site, string workbook, string view)
+    {
+        var info = new TableauServerUrlParser().ParseRequestInfo(url);
+
+        Assert.Equal(site, info.SiteUrlNamespace);
+        Assert.Equal(workbook, info.WorkbookContentUrl);
+        Assert.Equal(view, info.ChildViewName);
+        Assert.Equal($"{workbook}/sheets/{view}", info.FullViewContentUrl);
+    }
+
+    [Fact]
+    public void Static_resources_are_ignored_and_views_are_not()
+    {
+        var parser = new TableauServerUrlParser();
+
+        Assert.True(parser.ShouldIgnoreUrl("/vizql/v_2023/javascripts/main.js?x=1"));
+        Assert.False(parser.ShouldIgnoreUrl("/views/Superstore/Overview"));
+    }
+}

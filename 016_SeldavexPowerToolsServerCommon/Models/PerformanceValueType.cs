@@ -13,5 +13,15 @@ namespace Seldavex.PowerTools.Server.Common.Models
         Network = 3,
         /// <summary>Network use of one stored network adapter.</summary>
         ServerNetworkAdapter = 4,
+        /// <summary>Memory use of the machine.</summary>
+        Memory = 5,
+        /// <summary>Use of a disk; its hardware name is the device.</summary>
+        DiskUsage = 6,
+        /// <summary>Queue length of a disk; its hardware name is the device.</summary>
+        DiskQueueLength = 7,
+        /// <summary>CPU use of one monitored server process.</summary>
+        ProcessCpu = 8,
+        /// <summary>Memory use of one monitored server process.</summary>
+        ProcessMemory = 9,
     }
 }

@@ -37,7 +37,18 @@ namespace Seldavex.PowerTools.Server.Common.Messaging.ServerMonitoring
         /// <summary>
         /// The job type <see cref="ContextJobTypeString"/> names; <see cref="TableauBackgroundJobType.None"/> when it names none.
         /// </summary>
-        public TableauBackgroundJobType ContextJobType => (ContextJobTypeString ?? string.Empty).ParseSeldavexValue(TableauBackgroundJobType.None);
+        public TableauBackgroundJobType ContextJobType
+        {
+            get => (ContextJobTypeString ?? string.Empty).ParseSeldavexValue(TableauBackgroundJobType.None);
+            // Setting the type the string already names keeps the string as the log wrote it.
+            set
+            {
+                if (value != ContextJobType)
+                {
+                    ContextJobTypeString = value.GetSeldavexValue();
+                }
+            }
+        }
     }
 
     public class BackgroundJobStartLogMessage : BackgroundJobLogMessage
@@ -127,6 +138,13 @@ namespace Seldavex.PowerTools.Server.Common.Messaging.ServerMonitoring
         public string ExceptionErrorCategory { get; set; }
 
         public string ExceptionErrorStatusCode { get; set; }
+
+        public bool? Succeeded { get; set; }
+
+        /// <summary>
+        /// The job type the status entry names (from 2020.1); <see cref="TableauBackgroundJobType.None"/> when it names none.
+        /// </summary>
+        public TableauBackgroundJobType StatusJobType { get; set; }
     }
 
     public class BackgroundJobFinishLogMessage : BackgroundJobLogMessage

@@ -168,4 +168,13 @@ public sealed class AgentProgramTests : IDisposable
         Assert.Contains("No server URL is configured", output);
         Assert.NotEqual(0, exitCode);
     }
+
+    [Fact]
+    public async Task Register_refuses_a_bootstrap_file_that_is_not_there()
+    {
+        var (output, exitCode) = await RunAsync("register", "--bootstrap-file=" + Path.Combine(_root, "missing.json"), "--username=admin", "--password=pw");
+
+        Assert.Contains("Bootstrap file not found", output);
+        Assert.NotEqual(0, exitCode);
+    }
 }

@@ -14,6 +14,7 @@ using Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.VizQL.VizQLServe
 using Seldavex.PowerTools.Server.Agent.TableauServer;
 using Seldavex.PowerTools.Server.Common;
 using Seldavex.PowerTools.Server.Common.Diagnostics.Logging;
+using Seldavex.PowerTools.Server.Common.Messaging.Agent.Registration;
 using Seldavex.PowerTools.Server.Common.Processing;
 using Seldavex.PowerTools.Server.Common.Processing.StatusChanges;
 using Seldavex.PowerTools.Server.Common.Service;
@@ -139,6 +140,7 @@ namespace Seldavex.PowerTools.Server.Agent
                     .AddSingleton<IPowerToolsAgentStatusCache, StaticPowerToolsAgentStatusCache>()
                     .AddSingleton<IPowerToolsServerStatusCache>(p => p.GetRequiredService<IPowerToolsAgentStatusCache>())
                     .AddSingleton<IMasterRegistrationApiFactory, MasterRegistrationApiFactory>()
+                    .AddSingleton<IAgentRegistrationMessageQueueClient, AgentRegistrationMessageQueueClient>()
                 ;
 
             return services;

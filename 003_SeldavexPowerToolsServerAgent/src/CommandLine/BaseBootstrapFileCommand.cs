@@ -144,7 +144,8 @@ namespace Seldavex.PowerTools.Server.Common.CommandLine
         /// </summary>
         protected bool RunRmtRestart(CancellationToken cancel)
         {
-            var factory = Services.GetRequiredService<IServiceDescriptionFactory>();
+            using var scope = Services.CreateScope();
+            var factory = scope.ServiceProvider.GetRequiredService<IServiceDescriptionFactory>();
             if (OperatingSystem.IsWindows())
             {
                 var controller = Services.GetService<IServiceController>();

@@ -8,13 +8,7 @@ using System.Threading.Tasks;
 using NpgsqlTypes;
 using Seldavex.PowerTools.Data.EntityFramework;
 using Microsoft.EntityFrameworkCore;
-using Seldavex.PowerTools.Server.Data.Entities;
 using Seldavex.PowerTools.Server.Data.Models;
-using Seldavex.PowerTools.Server.Data.Models.API;
-using Seldavex.PowerTools.Server.Data.Models.DTO;
-using Seldavex.PowerTools.Server.Data.Models.PowerTools;
-using Seldavex.PowerTools.Server.Data.Models.PowerTools.Workbook;
-using Seldavex.PowerTools.Server.Data.Utils;
 
 #pragma warning disable IDE0130
 namespace Seldavex.PowerTools.Repository;

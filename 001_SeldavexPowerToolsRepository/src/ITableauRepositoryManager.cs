@@ -11,7 +11,6 @@ using Seldavex.PowerTools.Data.EntityFramework;
 using Seldavex.PowerTools.Data.EntityFramework.Postgres;
 using Seldavex.PowerTools.Repository;
 using Seldavex.PowerTools.Server.Data.Models;
-using Seldavex.PowerTools.Server.Data.Models.Postgres;
 using Seldavex.PowerTools.Security.Cryptography;
 using Seldavex.PowerTools.Versioning;
 using System.Diagnostics.CodeAnalysis;

@@ -11,7 +11,6 @@ namespace Seldavex.PowerTools.Repository
 
     using Seldavex.PowerTools.Data;
     using Seldavex.PowerTools.Data.EntityFramework;
-    using Seldavex.PowerTools.Logging;
     using Seldavex.PowerTools.Server.Data.Models;
     using Seldavex.PowerTools.Versioning;
 

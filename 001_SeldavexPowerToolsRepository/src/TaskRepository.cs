@@ -10,7 +10,6 @@ namespace Seldavex.PowerTools.Repository
     using Seldavex.PowerTools.Collections.Generic;
     using Seldavex.PowerTools.Data;
     using Seldavex.PowerTools.Data.EntityFramework;
-    using Seldavex.PowerTools.Logging;
     using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
     using Seldavex.PowerTools.Versioning;
 

@@ -193,7 +193,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 	/// Each repository below only closes the shared generic base over this release's entity types
 	/// and adds the release's interface; all query logic sits in the base.
 	/// </summary>
-	class ContainerContentRepository : Seldavex.PowerTools.Repository.ContainerContentRepository<ContainerContent, Container>, Seldavex.PowerTools.Repository.Tableau_2021_1.IContainerContentRepository
+	class ContainerContentRepository : Seldavex.PowerTools.Repository.ContainerContentRepository<ContainerContent, Container>, Seldavex.PowerTools.Repository.IContainerContentRepository
 	{
 		public ContainerContentRepository(IDbContextRepositoryArgs args)
 			: base(args)
@@ -201,7 +201,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 		}
 	}
 
-	class ContainerRepository : Seldavex.PowerTools.Repository.ContainerRepository<Container, ContainerContent>, Seldavex.PowerTools.Repository.Tableau_2021_1.IContainerRepository
+	class ContainerRepository : Seldavex.PowerTools.Repository.ContainerRepository<Container, ContainerContent>, Seldavex.PowerTools.Repository.IContainerRepository
 	{
 		public ContainerRepository(IDbContextRepositoryArgs args)
 			: base(args)
@@ -214,7 +214,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 	/// base class; an argument in the wrong position either fails to compile or binds the wrong
 	/// entity to a slot.
 	/// </summary>
-	class BackgroundJobRepository : Seldavex.PowerTools.Repository.BackgroundJobRepository<BackgroundJob, Datasource, Domain, Extract, HistSchedule, Project, Schedule, Site, SystemUser, Task, User, View, Workbook>, Seldavex.PowerTools.Repository.Tableau_2021_1.IBackgroundJobRepository
+	class BackgroundJobRepository : Seldavex.PowerTools.Repository.BackgroundJobRepository<BackgroundJob, Datasource, Domain, Extract, HistSchedule, Project, Schedule, Site, SystemUser, Task, User, View, Workbook>, Seldavex.PowerTools.Repository.IBackgroundJobRepository
 	{
 		public BackgroundJobRepository(IDbContextRepositoryArgs args)
 			: base(args)
@@ -226,7 +226,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 	/// Historical tasks need only their own entity type, unlike most repositories, which take the
 	/// full set of entity types.
 	/// </summary>
-	class HistTaskRepository : Seldavex.PowerTools.Repository.HistTaskRepository<HistTask>, Seldavex.PowerTools.Repository.Tableau_2021_1.IHistTaskRepository
+	class HistTaskRepository : Seldavex.PowerTools.Repository.HistTaskRepository<HistTask>, Seldavex.PowerTools.Repository.IHistTaskRepository
 	{
 		public HistTaskRepository(IDbContextRepositoryArgs args)
 			: base(args)
@@ -234,7 +234,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 		}
 	}
 
-	class HistScheduleRepository : Seldavex.PowerTools.Repository.HistScheduleRepository<HistSchedule, BackgroundJob, Datasource, Domain, Extract, Project, Schedule, Site, SystemUser, Task, User, View, Workbook>, Seldavex.PowerTools.Repository.Tableau_2021_1.IHistScheduleRepository
+	class HistScheduleRepository : Seldavex.PowerTools.Repository.HistScheduleRepository<HistSchedule, BackgroundJob, Datasource, Domain, Extract, Project, Schedule, Site, SystemUser, Task, User, View, Workbook>, Seldavex.PowerTools.Repository.IHistScheduleRepository
 	{
 		public HistScheduleRepository(IDbContextRepositoryArgs args)
 			: base(args)
@@ -242,7 +242,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 		}
 	}
 
-	class ScheduleRepository : Seldavex.PowerTools.Repository.ScheduleRepository<Schedule, BackgroundJob, Datasource, Domain, Extract, HistSchedule, Project, Site, SystemUser, Task, User, View, Workbook>, Seldavex.PowerTools.Repository.Tableau_2021_1.IScheduleRepository
+	class ScheduleRepository : Seldavex.PowerTools.Repository.ScheduleRepository<Schedule, BackgroundJob, Datasource, Domain, Extract, HistSchedule, Project, Site, SystemUser, Task, User, View, Workbook>, Seldavex.PowerTools.Repository.IScheduleRepository
 	{
 		public ScheduleRepository(IDbContextRepositoryArgs args)
 			: base(args)
@@ -250,7 +250,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 		}
 	}
 
-	class UserRepository : Seldavex.PowerTools.Repository.UserRepository<User, BackgroundJob, Datasource, Domain, Extract, HistSchedule, Project, Schedule, Site, SystemUser, Task, View, Workbook>, Seldavex.PowerTools.Repository.Tableau_2021_1.IUserRepository
+	class UserRepository : Seldavex.PowerTools.Repository.UserRepository<User, BackgroundJob, Datasource, Domain, Extract, HistSchedule, Project, Schedule, Site, SystemUser, Task, View, Workbook>, Seldavex.PowerTools.Repository.IUserRepository
 	{
 		public UserRepository(IDbContextRepositoryArgs args)
 			: base(args)
@@ -258,7 +258,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 		}
 	}
 
-	class ExtractRepository : Seldavex.PowerTools.Repository.ExtractRepository<Extract, BackgroundJob, Datasource, Domain, HistSchedule, Project, Schedule, Site, SystemUser, Task, User, View, Workbook>, Seldavex.PowerTools.Repository.Tableau_2021_1.IExtractRepository
+	class ExtractRepository : Seldavex.PowerTools.Repository.ExtractRepository<Extract, BackgroundJob, Datasource, Domain, HistSchedule, Project, Schedule, Site, SystemUser, Task, User, View, Workbook>, Seldavex.PowerTools.Repository.IExtractRepository
 	{
 		public ExtractRepository(IDbContextRepositoryArgs args)
 			: base(args)
@@ -266,7 +266,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 		}
 	}
 
-	class TaskRepository : Seldavex.PowerTools.Repository.TaskRepository<Task, BackgroundJob, Datasource, Domain, Extract, HistSchedule, Project, Schedule, Site, SystemUser, User, View, Workbook>, Seldavex.PowerTools.Repository.Tableau_2021_1.ITaskRepository
+	class TaskRepository : Seldavex.PowerTools.Repository.TaskRepository<Task, BackgroundJob, Datasource, Domain, Extract, HistSchedule, Project, Schedule, Site, SystemUser, User, View, Workbook>, Seldavex.PowerTools.Repository.ITaskRepository
 	{
 		public TaskRepository(IDbContextRepositoryArgs args)
 			: base(args)
@@ -274,7 +274,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 		}
 	}
 
-	class DomainRepository : Seldavex.PowerTools.Repository.DomainRepository<Domain, BackgroundJob, Datasource, Extract, HistSchedule, Project, Schedule, Site, SystemUser, Task, User, View, Workbook>, Seldavex.PowerTools.Repository.Tableau_2021_1.IDomainRepository
+	class DomainRepository : Seldavex.PowerTools.Repository.DomainRepository<Domain, BackgroundJob, Datasource, Extract, HistSchedule, Project, Schedule, Site, SystemUser, Task, User, View, Workbook>, Seldavex.PowerTools.Repository.IDomainRepository
 	{
 		public DomainRepository(IDbContextRepositoryArgs args)
 			: base(args)
@@ -282,7 +282,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 		}
 	}
 
-	class SystemUserRepository : Seldavex.PowerTools.Repository.SystemUserRepository<SystemUser, BackgroundJob, Datasource, Domain, Extract, HistSchedule, Project, Schedule, Site, Task, User, View, Workbook>, Seldavex.PowerTools.Repository.Tableau_2021_1.ISystemUserRepository
+	class SystemUserRepository : Seldavex.PowerTools.Repository.SystemUserRepository<SystemUser, BackgroundJob, Datasource, Domain, Extract, HistSchedule, Project, Schedule, Site, Task, User, View, Workbook>, Seldavex.PowerTools.Repository.ISystemUserRepository
 	{
 		public SystemUserRepository(IDbContextRepositoryArgs args)
 			: base(args)
@@ -290,7 +290,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 		}
 	}
 
-	class SiteRepository : Seldavex.PowerTools.Repository.SiteRepository<Site, BackgroundJob, Datasource, Domain, Extract, HistSchedule, Project, Schedule, SystemUser, Task, User, View, Workbook>, Seldavex.PowerTools.Repository.Tableau_2021_1.ISiteRepository
+	class SiteRepository : Seldavex.PowerTools.Repository.SiteRepository<Site, BackgroundJob, Datasource, Domain, Extract, HistSchedule, Project, Schedule, SystemUser, Task, User, View, Workbook>, Seldavex.PowerTools.Repository.ISiteRepository
 	{
 		public SiteRepository(IDbContextRepositoryArgs args)
 			: base(args)
@@ -298,7 +298,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 		}
 	}
 
-	class DatasourceRepository : Seldavex.PowerTools.Repository.DatasourceRepository<Datasource, BackgroundJob, Domain, Extract, HistSchedule, Project, Schedule, Site, SystemUser, Task, User, View, Workbook>, Seldavex.PowerTools.Repository.Tableau_2021_1.IDatasourceRepository
+	class DatasourceRepository : Seldavex.PowerTools.Repository.DatasourceRepository<Datasource, BackgroundJob, Domain, Extract, HistSchedule, Project, Schedule, Site, SystemUser, Task, User, View, Workbook>, Seldavex.PowerTools.Repository.IDatasourceRepository
 	{
 		public DatasourceRepository(IDbContextRepositoryArgs args)
 			: base(args)
@@ -306,7 +306,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 		}
 	}
 
-	class ViewRepository : Seldavex.PowerTools.Repository.ViewRepository<View, BackgroundJob, Datasource, Domain, Extract, HistSchedule, Project, Schedule, Site, SystemUser, Task, User, Workbook>, Seldavex.PowerTools.Repository.Tableau_2021_1.IViewRepository
+	class ViewRepository : Seldavex.PowerTools.Repository.ViewRepository<View, BackgroundJob, Datasource, Domain, Extract, HistSchedule, Project, Schedule, Site, SystemUser, Task, User, Workbook>, Seldavex.PowerTools.Repository.IViewRepository
 	{
 		public ViewRepository(IDbContextRepositoryArgs args)
 			: base(args)
@@ -317,7 +317,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 	/// <summary>
 	/// Like the task history repository, this one is closed over its own entity type alone.
 	/// </summary>
-	class HistoricalEventRepository : Seldavex.PowerTools.Repository.HistoricalEventRepository<HistoricalEvent>, Seldavex.PowerTools.Repository.Tableau_2021_1.IHistoricalEventRepository
+	class HistoricalEventRepository : Seldavex.PowerTools.Repository.HistoricalEventRepository<HistoricalEvent>, Seldavex.PowerTools.Repository.IHistoricalEventRepository
 	{
 		public HistoricalEventRepository(IDbContextRepositoryArgs args)
 			: base(args)
@@ -325,7 +325,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 		}
 	}
 
-	class WorkbookRepository : Seldavex.PowerTools.Repository.WorkbookRepository<Workbook, BackgroundJob, Datasource, Domain, Extract, HistSchedule, Project, Schedule, Site, SystemUser, Task, User, View>, Seldavex.PowerTools.Repository.Tableau_2021_1.IWorkbookRepository
+	class WorkbookRepository : Seldavex.PowerTools.Repository.WorkbookRepository<Workbook, BackgroundJob, Datasource, Domain, Extract, HistSchedule, Project, Schedule, Site, SystemUser, Task, User, View>, Seldavex.PowerTools.Repository.IWorkbookRepository
 	{
 		public WorkbookRepository(IDbContextRepositoryArgs args)
 			: base(args)
@@ -337,7 +337,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 	/// Here Project is the primary entity, so it moves to the front and leaves the list of other
 	/// entity types.
 	/// </summary>
-	class ProjectRepository : Seldavex.PowerTools.Repository.ProjectRepository<Project, BackgroundJob, Datasource, Domain, Extract, HistSchedule, Schedule, Site, SystemUser, Task, User, View, Workbook>, Seldavex.PowerTools.Repository.Tableau_2021_1.IProjectRepository
+	class ProjectRepository : Seldavex.PowerTools.Repository.ProjectRepository<Project, BackgroundJob, Datasource, Domain, Extract, HistSchedule, Schedule, Site, SystemUser, Task, User, View, Workbook>, Seldavex.PowerTools.Repository.IProjectRepository
     {
 		public ProjectRepository(IDbContextRepositoryArgs args)
 			: base(args)

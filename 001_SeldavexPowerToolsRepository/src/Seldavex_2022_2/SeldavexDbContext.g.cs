@@ -1,5 +1,7 @@
 #pragma warning disable CS1591, CS0108, CS1573, CS3021, CS8019, CS8618, CS8603, CS8604, CS8620
 
+using Microsoft.EntityFrameworkCore;
+
 namespace Seldavex.PowerTools.Repository.Tableau_2022_2
 {
     using System.Linq.Expressions;

@@ -2,7 +2,6 @@
 using Seldavex.PowerTools.Data.EntityFramework;
 using Microsoft.EntityFrameworkCore;
 using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
-using Seldavex.PowerTools.Repository.Tableau_2021_1.Entities;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 {

@@ -1,7 +1,6 @@
 using System.Data.Common;
 using Seldavex.PowerTools.Data;
 using Seldavex.PowerTools.Data.EntityFramework;
-using Seldavex.PowerTools.Repository.Tableau_2021_1.Models;
 using Seldavex.PowerTools.Versioning;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_1

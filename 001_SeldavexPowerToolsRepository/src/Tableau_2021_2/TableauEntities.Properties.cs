@@ -501,46 +501,46 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
         public int Id { get; set; }
         public int? AssetKeyId { get; set; }
         public string Checksum { get; set; }
-        public string ContentVersion { get; set; }
+        public int? ContentVersion { get; set; }
         public DateTime? CreatedAt { get; set; }
-        public string DataEngineExtracts { get; set; }
+        public bool DataEngineExtracts { get; set; }
         public string DataId { get; set; }
-        public string DefaultViewIndex { get; set; }
+        public int? DefaultViewIndex { get; set; }
         public string Description { get; set; }
-        public string DisplayTabs { get; set; }
+        public bool DisplayTabs { get; set; }
         public string DocumentVersion { get; set; }
         public string Embedded { get; set; }
-        public string ExtractCreationPending { get; set; }
-        public string ExtractEncryptionState { get; set; }
-        public string ExtractStorageFormat { get; set; }
+        public short? ExtractCreationPending { get; set; }
+        public short? ExtractEncryptionState { get; set; }
+        public short? ExtractStorageFormat { get; set; }
         public DateTime? ExtractsIncrementedAt { get; set; }
         public DateTime? ExtractsRefreshedAt { get; set; }
         public DateTime? FirstPublishedAt { get; set; }
-        public string IncrementableExtracts { get; set; }
-        public bool? IsDeleted { get; set; }
+        public bool IncrementableExtracts { get; set; }
+        public bool IsDeleted { get; set; }
         public bool? IsPrivate { get; set; }
         public DateTime? LastPublishedAt { get; set; }
         public int? LockVersion { get; set; }
         public Guid Luid { get; set; }
-        public int? ModifiedByUserId { get; set; }
+        public int ModifiedByUserId { get; set; }
         public string Name { get; set; }
         public int OwnerId { get; set; }
         public int? ParentWorkbookId { get; set; }
         public string PrimaryContentUrl { get; set; }
         public int? ProjectId { get; set; }
-        public string PublishedAllSheets { get; set; }
+        public bool PublishedAllSheets { get; set; }
         public string ReducedDataId { get; set; }
-        public string RefreshableExtracts { get; set; }
-        public int? RepositoryDataId { get; set; }
-        public int? RepositoryExtractDataId { get; set; }
+        public bool RefreshableExtracts { get; set; }
+        public long? RepositoryDataId { get; set; }
+        public long? RepositoryExtractDataId { get; set; }
         public string RepositoryUrl { get; set; }
         public string Revision { get; set; }
         public string ShareDescription { get; set; }
-        public bool ShowToolbar { get; set; }
+        public bool? ShowToolbar { get; set; }
         public int SiteId { get; set; }
-        public int? Size { get; set; }
+        public long? Size { get; set; }
         public string State { get; set; }
-        public string ThumbUser { get; set; }
+        public int? ThumbUser { get; set; }
         public DateTime? UpdatedAt { get; set; }
         public string Version { get; set; }
         public int? ViewCount { get; set; }

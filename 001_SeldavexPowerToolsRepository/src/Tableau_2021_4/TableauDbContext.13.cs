@@ -1,7 +1,6 @@
 using System;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata;
-using Seldavex.PowerTools.Repository.Common;
 using Seldavex.PowerTools.Server.Data;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_4

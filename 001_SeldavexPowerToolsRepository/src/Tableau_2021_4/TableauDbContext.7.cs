@@ -1,7 +1,6 @@
 using Microsoft.Extensions.Logging;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Storage;
-using Seldavex.PowerTools.Common;
 using Npgsql;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_4

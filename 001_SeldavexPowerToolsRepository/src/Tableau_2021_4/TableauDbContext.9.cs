@@ -10,7 +10,6 @@ using System.Linq;
 
 using Seldavex.PowerTools.Configuration;
 using Seldavex.PowerTools.Data;
-using Seldavex.PowerTools.Versioning.V2;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_4
 {

@@ -47,41 +47,29 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
 
     partial class Container : IContainer<Container, ContainerContent>
     {
-        [NotMapped]
         public int Id { get; set; }
-        [NotMapped]
-        public Guid Luid { get; set; }
-        [NotMapped]
-        public string Name { get; set; }
-        [NotMapped]
-        public Guid SiteLuid { get; set; }
-        [NotMapped]
-        public Guid OwnerLuid { get; set; }
-        [NotMapped]
-        public string Description { get; set; }
-        [NotMapped]
         public string ContainerType { get; set; }
-        [NotMapped]
         public DateTime CreatedAt { get; set; }
-        [NotMapped]
+        public string Description { get; set; }
+        public Guid Luid { get; set; }
+        public string Name { get; set; }
+        public Guid OwnerLuid { get; set; }
+        public Guid SiteLuid { get; set; }
+        public int? StorageQuota { get; set; }
         public DateTime UpdatedAt { get; set; }
         public virtual ICollection<ContainerContent> ContainerContents { get; set; }
     }
 
     partial class ContainerContent : IContainerContent<ContainerContent, Container>
     {
-        [NotMapped]
         public int Id { get; set; }
-        [NotMapped]
-        public Guid ContentLuid { get; set; }
-        [NotMapped]
-        public string ContentType { get; set; }
-        [NotMapped]
         public Guid ContainerLuid { get; set; }
-        [NotMapped]
-        public Guid SiteLuid { get; set; }
-        [NotMapped]
+        public Guid ContentLuid { get; set; }
+        public string ContentType { get; set; }
         public string Name { get; set; }
+        public bool RequiresNameUniqueness { get; set; }
+        public Guid SiteLuid { get; set; }
+        public string SizeInBytes { get; set; }
         public virtual Container ContainerLu { get; set; }
     }
 

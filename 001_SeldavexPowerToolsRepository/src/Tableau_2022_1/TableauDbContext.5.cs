@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore;
-using Seldavex.PowerTools.Repository.Tableau_2022_1.Models;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2022_1
 {

@@ -1,7 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata;
 using NpgsqlTypes;
-using Seldavex.PowerTools.Repository.Tableau_2022_1.Models;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2022_1;
 

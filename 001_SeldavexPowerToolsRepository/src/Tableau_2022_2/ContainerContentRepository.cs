@@ -1,3 +1,4 @@
+using Seldavex.PowerTools.Data.EntityFramework;
 namespace Seldavex.PowerTools.Repository.Tableau_2022_2
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
-using Seldavex.PowerTools.Server.Common.Postgres;
 using System;
 #nullable disable
 namespace Seldavex.PowerTools.Repository.Tableau_2022_2;

@@ -1,8 +1,6 @@
 using System;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
-using Seldavex.PowerTools.Server.Repository;
-using Seldavex.PowerTools.Server.Repository.EntityFramework;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2022_2;
 

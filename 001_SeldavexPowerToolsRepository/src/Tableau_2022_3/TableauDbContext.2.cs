@@ -3,7 +3,6 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using Seldavex.PowerTools.Data.EntityFramework;
-using Seldavex.PowerTools.RepositoryModel.Tableau_2022_3;
 
 #nullable disable
 

@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore;
-using Seldavex.PowerTools.Repository.Tableau_2022_3.Model;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2022_3;
 

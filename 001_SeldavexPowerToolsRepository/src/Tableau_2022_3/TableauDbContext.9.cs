@@ -1,3 +1,5 @@
+using Microsoft.EntityFrameworkCore;
+
 namespace Seldavex.PowerTools.Repository.Tableau_2022_3
 {
     internal partial class TableauDbContext : Microsoft.EntityFrameworkCore.DbContext

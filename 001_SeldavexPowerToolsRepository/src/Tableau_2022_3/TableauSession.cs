@@ -1,3 +1,6 @@
+using Seldavex.PowerTools.Data.EntityFramework;
+using Seldavex.PowerTools.Data;
+using Microsoft.Extensions.Logging;
 namespace Seldavex.PowerTools.Repository.Tableau_2022_3
 {
     /// <summary>

@@ -3,7 +3,6 @@ using System.Data.Common;
 using Seldavex.PowerTools.Data;
 using Seldavex.PowerTools.Repository.Tableau_2022_4;
 using Seldavex.PowerTools.Server.Data;
-using Seldavex.PowerTools.Server.Repository.Tableau_2022_4.Common;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2022_4 {
 	internal partial class TableauDbContext : DbContext {

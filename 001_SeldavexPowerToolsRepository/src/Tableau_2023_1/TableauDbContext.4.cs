@@ -135,7 +135,5 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1 {
             // override anything set above without that configuration being applied again over it.
             OnModelCreatingPartial(modelBuilder);
         }
-
-        partial void OnModelCreatingPartial(ModelBuilder modelBuilder);
     }
 }

@@ -1,6 +1,5 @@
 using Microsoft.EntityFrameworkCore;
 
-using Seldavex.PowerTools.Server.Data.EF;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2023_1
 {

@@ -1,4 +1,3 @@
-using Seldavex.PowerTools.Repository.Tableau_2023_1.Models;
 using Microsoft.EntityFrameworkCore;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2023_1
@@ -60,7 +59,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
             modelBuilder.Entity<HistoricalEvent>(SetupHistoricalEvents_Ef);
             OnModelCreating_7(modelBuilder);
             OnModelCreating_8(modelBuilder);
-            OnModelCreatingPartial(modelBuilder);
+            OnModelCreatingPartial_9(modelBuilder);
 
             // These sequences are declared for the model only, and no entity in this context draws
             // ids from them here.

@@ -360,36 +360,21 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
 
     partial class User : IUser<User, BackgroundJob, Datasource, Domain, Extract, HistSchedule, Project, Schedule, Site, SystemUser, Task, View, Workbook>
     {
-        [NotMapped]
         public int Id { get; set; }
-        [NotMapped]
-        public DateTime? LoginAt { get; set; }
-        [NotMapped]
-        public string Nonce { get; set; }
-        [NotMapped]
-        public int? RowLimit { get; set; }
-        [NotMapped]
-        public int? StorageLimit { get; set; }
-        [NotMapped]
         public DateTime? CreatedAt { get; set; }
-        [NotMapped]
         public bool? ExtractsRequired { get; set; }
-        [NotMapped]
-        public DateTime? UpdatedAt { get; set; }
-        [NotMapped]
-        public int? RawDataSuppressorTristate { get; set; }
-        [NotMapped]
-        public int SiteId { get; set; }
-        [NotMapped]
-        public int SystemUserId { get; set; }
-        [NotMapped]
-        public bool? SystemAdminAuto { get; set; }
-        [NotMapped]
-        public Guid Luid { get; set; }
-        [NotMapped]
         public int? LockVersion { get; set; }
-        [NotMapped]
+        public DateTime? LoginAt { get; set; }
+        public Guid Luid { get; set; }
+        public string Nonce { get; set; }
+        public int? RawDataSuppressorTristate { get; set; }
+        public int? RowLimit { get; set; }
+        public int SiteId { get; set; }
         public int? SiteRoleId { get; set; }
+        public int? StorageLimit { get; set; }
+        public bool? SystemAdminAuto { get; set; }
+        public int SystemUserId { get; set; }
+        public DateTime? UpdatedAt { get; set; }
         public virtual ICollection<Datasource> DatasourceModifiedByUsers { get; set; }
         public virtual ICollection<Datasource> DatasourceOwners { get; set; }
         public virtual ICollection<Project> Projects { get; set; }

@@ -1,7 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Linq;
-using Seldavex.PowerTools.Repository.Common;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2023_3
 {

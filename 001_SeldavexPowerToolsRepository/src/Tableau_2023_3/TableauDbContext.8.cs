@@ -3,7 +3,6 @@ using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
-using Seldavex.PowerTools.Repository.Extensions;
 using Seldavex.PowerTools.Server;
 using Seldavex.PowerTools.Versioning;
 

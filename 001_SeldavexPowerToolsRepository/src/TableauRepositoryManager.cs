@@ -4,6 +4,7 @@ using Microsoft.Extensions.Logging;
 using Seldavex.PowerTools.Configuration;
 using Seldavex.PowerTools.Data;
 using Seldavex.PowerTools.Data.EntityFramework;
+using Seldavex.PowerTools.Data.EntityFramework.Postgres;
 using Seldavex.PowerTools.Security.Cryptography;
 using Seldavex.PowerTools.Server.Data.Models;
 using Seldavex.PowerTools.Server.Data.Repositories;

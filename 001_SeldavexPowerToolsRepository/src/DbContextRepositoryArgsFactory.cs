@@ -29,7 +29,8 @@ namespace Seldavex.PowerTools.Repository
                 TableauProductVersion.v2021p3 => new Tableau_2021_3.TableauSession(connInfo, new Tableau_2021_3.TableauDbContext(dbContextOptions), _log),
                 TableauProductVersion.v2021p4 => new Tableau_2021_4.TableauSession(connInfo, new Tableau_2021_4.TableauDbContext(dbContextOptions), _log),
                 TableauProductVersion.v2022p1 => new Tableau_2022_1.TableauSession(connInfo, new Tableau_2022_1.TableauDbContext(dbContextOptions), _log),
-                TableauProductVersion.v2022p2 => new Tableau_2022_2.TableauSession(connInfo, new Tableau_2022_2.TableauDbContext(dbContextOptions), _log),
+                // The 2022.2 repository factory hands out the 2022.1 repositories, which read the 2022.1 model.
+                TableauProductVersion.v2022p2 => new Tableau_2022_1.TableauSession(connInfo, new Tableau_2022_1.TableauDbContext(dbContextOptions), _log),
                 TableauProductVersion.v2022p3 => new Tableau_2022_3.TableauSession(connInfo, new Tableau_2022_3.TableauDbContext(dbContextOptions), _log),
                 TableauProductVersion.v2022p4 => new Tableau_2022_4.TableauSession(connInfo, new Tableau_2022_4.TableauDbContext(dbContextOptions), _log),
                 TableauProductVersion.v2023p1 => new Tableau_2023_1.TableauSession(connInfo, new Tableau_2023_1.TableauDbContext(dbContextOptions), _log),

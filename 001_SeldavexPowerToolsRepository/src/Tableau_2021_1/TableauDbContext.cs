@@ -32,8 +32,8 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 
 
         /// <summary>
-        /// Only the model is described here; what each table maps to lives in
-        /// CoreTablesConfiguration, so a column change belongs there, not in this method.
+        /// Only the model is described here; what each table maps to lives in the
+        /// per-entity pieces of this class, so a column change belongs there, not in this method.
         /// </summary>
         protected override void OnModelCreating(ModelBuilder modelBuilder)
         {

@@ -14,7 +14,7 @@ namespace Seldavex.PowerTools.Repository;
 /// Maps background job ids to luids. Each item is sent with its list position so the result rows
 /// can be written back to the right item.
 /// </summary>
-public class TableauJobIdToLuidLookupRepositoryQuery : IDbQuery<IList<TableauJobIdToLuidMapItem>>
+public partial class TableauJobIdToLuidLookupRepositoryQuery : IDbQuery<IList<TableauJobIdToLuidMapItem>>
 {
     /// <summary>
     /// We expected this to be a small number (loosely restricted to 1000?)

@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Repository;
 /// <summary>
 /// Maps task ids to luids, keeping only tasks that existed by each item's hint time.
 /// </summary>
-public class TableauTaskIdToLuidLookupRepositoryQuery : IDbQuery<IList<TableauTaskIdToLuidMapItem>>
+public partial class TableauTaskIdToLuidLookupRepositoryQuery : IDbQuery<IList<TableauTaskIdToLuidMapItem>>
 {
     /// <summary>
     /// We expected this to be a small number (loosely restricted to 1000?)

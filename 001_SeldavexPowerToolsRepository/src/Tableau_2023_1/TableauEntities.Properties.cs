@@ -1,7 +1,6 @@
 // Properties of the entity classes, from the columns the context maps and the members the entity interfaces expose.
 using System;
 using System.Collections.Generic;
-using System.ComponentModel.DataAnnotations.Schema;
 
 #nullable disable
 

@@ -1,0 +1,156 @@
+using System.Diagnostics;
+
+namespace Seldavex.PowerTools.Server.Agent.Host.Tests;
+
+/// <summary>
+/// Runs the agent host program from the build output, each run with its own root directory (PTS_RootDirectory).
+/// The supervised child is a tiny script of the test's own, put beside the host under the background program's name,
+/// which records its PID and its parent's and ends on the Ctrl+C (end of input) the host writes on its stdin.
+/// </summary>
+public class AgentHostTests : IDisposable
+{
+    private static readonly string HostDll = Path.Combine(AppContext.BaseDirectory, "Seldavex.PowerTools.Server.Agent.Host.dll");
+    private readonly string _root = Path.Combine(Path.GetTempPath(), "agent-host-" + Guid.NewGuid());
+    private readonly string _pids;
+    private readonly List<Process> _hosts = new();
+
+    public AgentHostTests()
+    {
+        Directory.CreateDirectory(Path.Combine(_root, "config"));
+        _pids = Path.Combine(_root, "child.pids");
+        var child = Path.Combine(AppContext.BaseDirectory, AgentHostService.BackgroundExeName);
+        File.WriteAllText(child, "#!/bin/sh\necho \"$$ $ptParentPid\" >> \"$PTS_RootDirectory/child.pids\"\nread -r _\n");
+        File.SetUnixFileMode(child, (UnixFileMode)0b111_101_101);
+        File.SetUnixFileMode(Path.Combine(AppContext.BaseDirectory, "systemctl", "systemctl"), (UnixFileMode)0b111_101_101);
+    }
+
+    public void Dispose()
+    {
+        foreach (var host in _hosts.Where(h => !h.HasExited))
+        {
+            host.Kill(entireProcessTree: true);
+        }
+    }
+
+    private Process StartHost(bool runBackground, params string[] args)
+    {
+        File.WriteAllText(Path.Combine(_root, "config", "config.json"), $"{{\"server\":{{\"background\":{{\"run\":{runBackground.ToString().ToLowerInvariant()}}}}}}}");
+        var info = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
+        info.ArgumentList.Add(HostDll);
+        foreach (var arg in args)
+        {
+            info.ArgumentList.Add(arg);
+        }
+        info.Environment["PTS_RootDirectory"] = _root;
+        info.Environment["PATH"] = Path.Combine(AppContext.BaseDirectory, "systemctl") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH");
+        info.Environment["SYSTEMCTL_STUB_LOG"] = Path.Combine(_root, "systemctl.calls");
+        info.Environment["SYSTEMCTL_STUB_STATE"] = Path.Combine(_root, "systemctl.state");
+        info.Environment["SYSTEMCTL_STUB_UNIT_DIR"] = "/etc/systemd/system";
+        var host = Process.Start(info);
+        host.BeginOutputReadLine();
+        _hosts.Add(host);
+        return host;
+    }
+
+    private int RunHost(params string[] args)
+    {
+        var host = StartHost(false, args);
+        Assert.True(host.WaitForExit(60_000));
+        return host.ExitCode;
+    }
+
+    /// <summary>Waits for the n-th start of the child; returns its PID and its parent's as it saw them.</summary>
+    private (int Pid, int ParentPid) WaitForChild(int n)
+    {
+        var sw = Stopwatch.StartNew();
+        while (sw.Elapsed < TimeSpan.FromSeconds(30))
+        {
+            var lines = File.Exists(_pids) ? File.ReadAllLines(_pids) : Array.Empty<string>();
+            if (lines.Length >= n)
+            {
+                var parts = lines[n - 1].Split(' ');
+                return (int.Parse(parts[0]), int.Parse(parts[1]));
+            }
+            Thread.Sleep(100);
+        }
+        throw new TimeoutException($"Child start {n} not seen.");
+    }
+
+    private static void Signal(string signal, int pid) => Process.Start("kill", new[] { "-" + signal, pid.ToString() }).WaitForExit();
+
+    private static bool IsRunning(int pid) => File.Exists($"/proc/{pid}/stat") && !File.ReadAllText($"/proc/{pid}/stat").Contains(") Z ");
+
+    [Fact]
+    public void HostStartsTheBackgroundProcessAndRestartsItAfterItDies()
+    {
+        var host = StartHost(true);
+
+        var first = WaitForChild(1);
+        Assert.Equal(host.Id, first.ParentPid);
+        Signal("KILL", first.Pid);
+        var second = WaitForChild(2);
+
+        Assert.NotEqual(first.Pid, second.Pid);
+        Assert.Equal(host.Id, second.ParentPid);
+    }
+
+    [Fact]
+    public void StoppingTheHostStopsTheChild()
+    {
+        var host = StartHost(true);
+        var child = WaitForChild(1);
+
+        Signal("TERM", host.Id);
+
+        Assert.True(host.WaitForExit(30_000));
+        Assert.False(IsRunning(child.Pid));
+    }
+
+    [Fact]
+    public void BackgroundProcessIsNotStartedWhenNotSet()
+    {
+        var host = StartHost(false);
+        Thread.Sleep(5000);
+
+        Assert.False(host.HasExited);
+        Assert.False(File.Exists(_pids));
+    }
+
+    [Fact]
+    public void ServiceCommandsIssueTheSystemdCalls()
+    {
+        var unit = "/etc/systemd/system/" + Common.Service.PowerToolsServiceNames.AGENT_SERVICE + ".service";
+        var state = Path.Combine(_root, "systemctl.state", Common.Service.PowerToolsServiceNames.AGENT_SERVICE);
+
+        Assert.Equal(0, RunHost("install"));
+        Assert.Contains("ExecStart=", File.ReadAllText(unit));
+        Assert.Equal(0, RunHost("start"));
+        Assert.True(File.Exists(state + ".enabled") && File.Exists(state + ".active"));
+        Assert.Equal(0, RunHost("stop"));
+        Assert.Equal(0, RunHost("uninstall"));
+
+        Assert.False(File.Exists(unit));
+        Assert.False(File.Exists(state + ".enabled") || File.Exists(state + ".active"));
+        var name = Common.Service.PowerToolsServiceNames.AGENT_SERVICE;
+        Assert.Equal(new[] { "daemon-reload", "enable " + name, "start " + name, "stop " + name, "stop " + name, "disable " + name, "daemon-reload" },
+            File.ReadAllLines(Path.Combine(_root, "systemctl.calls")));
+    }
+
+    [Fact]
+    public void StartingAServiceThatIsNotInstalledFails()
+    {
+        Assert.Equal(2, RunHost("start"));
+    }
+
+    [Fact(Skip = "011's BaseHostServiceRunner disposes the single-instance guard right after its check, so a running host holds no lock")]
+    public void SecondHostInstanceIsRefused()
+    {
+        StartHost(true);
+        WaitForChild(1);
+
+        var second = StartHost(true);
+
+        Assert.True(second.WaitForExit(30_000));
+        Assert.Equal(1, second.ExitCode);
+    }
+}

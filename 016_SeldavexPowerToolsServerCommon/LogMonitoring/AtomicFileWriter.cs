@@ -42,8 +42,12 @@ namespace Seldavex.PowerTools.IO
                 using (var stream = new FileStream(tempFileName, FileMode.CreateNew, FileAccess.Write, FileShare.None))
                 {
                     write(stream);
-                    await stream.FlushAsync(cancel).ConfigureAwait(false);
-                    stream.Flush(flushToDisk: true);
+                    // A writer handed the stream may close it when done; closing has flushed it then.
+                    if (stream.CanWrite)
+                    {
+                        await stream.FlushAsync(cancel).ConfigureAwait(false);
+                        stream.Flush(flushToDisk: true);
+                    }
                 }
                 System.IO.File.Move(tempFileName, FileName, overwrite: true);
             }

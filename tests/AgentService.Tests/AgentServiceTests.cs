@@ -1,0 +1,155 @@
+using System.Diagnostics;
+using System.Text.Json.Nodes;
+
+namespace AgentService.Tests;
+
+/// <summary>
+/// Runs the agent service (015 with no command) as a process against the central server stand-in on queues of this run, on a
+/// temporary copy of stubs/MonitoredServerInstall and temporary configuration, log and data folders.
+/// </summary>
+public sealed class AgentServiceTests : IDisposable
+{
+    private static readonly TimeSpan WAIT = TimeSpan.FromSeconds(60);
+    private readonly string _dir = Directory.CreateTempSubdirectory("agent-service-").FullName;
+    private readonly Guid _agentKey = Guid.NewGuid();
+    private readonly List<Process> _processes = new();
+    private Process _agent;
+    private int _agentStarts;
+
+    public AgentServiceTests()
+    {
+        var install = Path.Combine(_dir, "install");
+        CopyDirectory(FindServerInstall(), install);
+        Directory.CreateDirectory(Path.Combine(_dir, "config"));
+        File.WriteAllText(Path.Combine(_dir, "config", "config.json"), $$"""
+            { "agent": { "key": "{{_agentKey}}", "background": { "logParsing": { "pollWaitTime": 1000 } },
+                "tableauServer": { "override": true, "productVersion": 2023.1, "applicationDirectory": "{{install}}/packages/bin", "dataDirectory": "{{install}}/data/tabsvc" } },
+              "mq": { "server": "localhost", "username": "guest", "password": "guest" }, "server": { "background": { "run": true } } }
+            """);
+        File.WriteAllText(Path.Combine(_dir, "agents.json"), $$"""[ { "Id": 1, "AgentKey": "{{_agentKey}}", "Name": "test", "EnvironmentId": 1 } ]""");
+        var central = Start("CentralServer.dll", "listen", "--record", Path.Combine(_dir, "messages.jsonl"));
+        Assert.StartsWith("Central server stand-in listening", central.StandardOutput.ReadLineAsync().WaitAsync(WAIT).Result);
+    }
+
+    [Fact]
+    public async Task LogLinesArriveParsedAndARestartSendsNoLineTwice()
+    {
+        await StartAgentAsync();
+        AppendLine("vizportal/vizportal_node1-0.log", "2026-12-13 11:00:00.000 +0000 (Default,admin,,Zfirst,) catalina-exec-1 : INFO  com.example.RequestLogger - request");
+        await WaitForRecordAsync(x => x.ToJsonString().Contains("\"Zfirst\""));
+        await StopAgentAsync();
+
+        await StartAgentAsync();
+        AppendLine("vizportal/vizportal_node1-0.log", "2026-12-13 11:01:00.000 +0000 (Default,admin,,Zsecond,) catalina-exec-1 : INFO  com.example.RequestLogger - request");
+        await WaitForRecordAsync(x => x.ToJsonString().Contains("\"Zsecond\""));
+
+        Assert.Single(Records(), x => x.ToJsonString().Contains("\"Zfirst\""));
+    }
+
+    [Fact]
+    public async Task AShutdownRequestEndsTheService()
+    {
+        await StartAgentAsync();
+
+        await StopAgentAsync();
+
+        Assert.True(_agent.HasExited);
+    }
+
+    private async Task StartAgentAsync()
+    {
+        _agent = Start("Seldavex.PowerTools.Server.Agent.Background.dll");
+        var starts = ++_agentStarts;
+        await WaitForRecordAsync(x => Records().Count(y => (string)y["type"] == "BackgroundStatusRequest") >= starts);
+        // The log watchers wait for the central server to report the agent's environment green.
+        Assert.Equal(0, await Send("status", "--environment-status=Green"));
+    }
+
+    private async Task StopAgentAsync()
+    {
+        Assert.Equal(0, await Send("shutdown"));
+        await _agent.WaitForExitAsync().WaitAsync(WAIT);
+    }
+
+    private async Task<int> Send(params string[] request)
+    {
+        var send = Start("CentralServer.dll", new[] { "send" }.Concat(request).Append($"--agent={_agentKey}").ToArray());
+        await send.WaitForExitAsync().WaitAsync(WAIT);
+        return send.ExitCode;
+    }
+
+    private void AppendLine(string log, string line) => File.AppendAllText(Path.Combine(_dir, "install", "data", "tabsvc", "logs", log), line + "\n");
+
+    private List<JsonNode> Records()
+    {
+        var path = Path.Combine(_dir, "messages.jsonl");
+        using var reader = new StreamReader(new FileStream(path, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite));
+        return reader.ReadToEnd().Split('\n', StringSplitOptions.RemoveEmptyEntries).Select(x => JsonNode.Parse(x))
+            .Where(x => (string)x["agentKey"] == _agentKey.ToString()).ToList();
+    }
+
+    private async Task<JsonNode> WaitForRecordAsync(Func<JsonNode, bool> match)
+    {
+        var until = DateTime.UtcNow + WAIT;
+        while (DateTime.UtcNow < until)
+        {
+            var record = Records().FirstOrDefault(match);
+            if (record != null)
+            {
+                return record;
+            }
+            await Task.Delay(250);
+        }
+        throw new TimeoutException("Not recorded.");
+    }
+
+    private Process Start(string dll, params string[] args)
+    {
+        var start = new ProcessStartInfo("dotnet", new[] { Path.Combine(AppContext.BaseDirectory, dll) }.Concat(args))
+        {
+            RedirectStandardOutput = true,
+            WorkingDirectory = _dir,
+        };
+        start.Environment["PTS_ConfigurationDirectory"] = Path.Combine(_dir, "config");
+        start.Environment["PTS_LogDirectory"] = Path.Combine(_dir, "logs");
+        start.Environment["PTS_DataDirectory"] = Path.Combine(_dir, "data");
+        start.Environment["CENTRAL_SERVER_INSTANCE"] = Path.GetFileName(_dir);
+        start.Environment["CENTRAL_SERVER_AGENTS"] = Path.Combine(_dir, "agents.json");
+        var process = Process.Start(start);
+        _processes.Add(process);
+        return process;
+    }
+
+    private static void CopyDirectory(string from, string to)
+    {
+        foreach (var file in Directory.EnumerateFiles(from, "*", SearchOption.AllDirectories))
+        {
+            var target = Path.Combine(to, Path.GetRelativePath(from, file));
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            File.Copy(file, target);
+        }
+    }
+
+    private static string FindServerInstall()
+    {
+        for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
+        {
+            var candidate = Path.Combine(dir.FullName, "stubs", "MonitoredServerInstall");
+            if (Directory.Exists(candidate))
+            {
+                return candidate;
+            }
+        }
+        throw new DirectoryNotFoundException("stubs/MonitoredServerInstall");
+    }
+
+    public void Dispose()
+    {
+        foreach (var process in _processes.Where(x => !x.HasExited))
+        {
+            process.Kill(true);
+            process.WaitForExit();
+        }
+        Directory.Delete(_dir, true);
+    }
+}

@@ -32,7 +32,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Performance.DiskQueueLengt
     /// <summary>Reads queue lengths with <c>iostat -dx</c>: the device and its <c>aqu-sz</c>, the last column but one.</summary>
     public sealed class LinuxDiskQueueLengthCollector : LinuxCollector<DiskQueueLengthSnapshot>
     {
-        public const string QUERY = "iostat -dx";
+        public const string QUERY = "-c \"iostat -dx\"";
 
         public LinuxDiskQueueLengthCollector(IDiskQueueLengthProcessor processor, ILinuxPerformanceRetrieverFactory retrieverFactory, IClock clock, ILogger<LinuxDiskQueueLengthCollector> logger, IMetricsLogger metricsLogger)
             : base(processor, retrieverFactory, clock, logger, metricsLogger, QUERY)

@@ -32,7 +32,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Performance.DiskUsage
     /// <summary>Reads disk space with <c>df</c>: Filesystem, 1K-blocks, Used, Available.</summary>
     public sealed class LinuxDiskUsageCollector : LinuxCollector<DiskUsageSnapshot>
     {
-        public const string QUERY = "df -k";
+        public const string QUERY = "-c \"df -k\"";
 
         public LinuxDiskUsageCollector(IDiskUsageProcessor processor, ILinuxPerformanceRetrieverFactory retrieverFactory, IClock clock, ILogger<LinuxDiskUsageCollector> logger, IMetricsLogger metricsLogger)
             : base(processor, retrieverFactory, clock, logger, metricsLogger, QUERY)

@@ -42,7 +42,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Performance.ProcessPerform
     /// <summary>Reads processes with <c>top</c> in batch mode: PID, RES (KB, or with a m/g/t suffix) and %CPU columns.</summary>
     public sealed class LinuxProcessPerformanceCollector : LinuxCollector<ProcessPerformanceSnapshot>
     {
-        public const string QUERY = "top -b -n 1";
+        public const string QUERY = "-c \"top -b -n 1\"";
 
         public LinuxProcessPerformanceCollector(IProcessPerformanceProcessor processor, ILinuxPerformanceRetrieverFactory retrieverFactory, IClock clock, ILogger<LinuxProcessPerformanceCollector> logger, IMetricsLogger metricsLogger)
             : base(processor, retrieverFactory, clock, logger, metricsLogger, QUERY)

@@ -36,7 +36,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Performance.SystemCpu
     /// <summary>Reads CPU use with <c>mpstat</c>: busy = 100 - idle, for all CPUs and each one.</summary>
     public sealed class LinuxSystemCpuCollector : LinuxCollector<SystemCpuSnapshot>
     {
-        public const string QUERY = "mpstat -P ALL 1 1";
+        public const string QUERY = "-c \"mpstat -P ALL 1 1\"";
 
         public LinuxSystemCpuCollector(ISystemCpuProcessor processor, ILinuxPerformanceRetrieverFactory retrieverFactory, IClock clock, ILogger<LinuxSystemCpuCollector> logger, IMetricsLogger metricsLogger)
             : base(processor, retrieverFactory, clock, logger, metricsLogger, QUERY)

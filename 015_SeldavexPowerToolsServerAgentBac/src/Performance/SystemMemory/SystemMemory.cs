@@ -30,7 +30,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Performance.SystemMemory
     /// <summary>Reads memory with <c>free --kilo</c>: the total and available columns of its <c>Mem:</c> line.</summary>
     public sealed class LinuxSystemMemoryCollector : LinuxCollector<SystemMemorySnapshot>
     {
-        public const string QUERY = "free --kilo";
+        public const string QUERY = "-c \"free --kilo\"";
 
         public LinuxSystemMemoryCollector(ISystemMemoryProcessor processor, ILinuxPerformanceRetrieverFactory retrieverFactory, IClock clock, ILogger<LinuxSystemMemoryCollector> logger, IMetricsLogger metricsLogger)
             : base(processor, retrieverFactory, clock, logger, metricsLogger, QUERY)

@@ -56,26 +56,52 @@ public sealed class AgentServiceTests : IDisposable
         Assert.True(_agent.HasExited);
     }
 
+    [Fact]
+    public async Task PerformanceSamplesAndSystemSpecsArrive()
+    {
+        await StartAgentAsync();
+
+        var samples = await WaitForRecordAsync(x => (string)x["type"] == "PerformanceLogMessageBatch");
+        await WaitForRecordAsync(x => (string)x["type"] == "SystemSpecsMessage");
+
+        Assert.NotEmpty(samples["message"]["messages"].AsArray());
+    }
+
+    [Fact]
+    public async Task AnExtractFileSizesRequestGetsItsAnswer()
+    {
+        var extract = Path.Combine(_dir, "install", "data", "tabsvc", "dataengine", "extract", "0a1b2c3d-0000-4000-8000-000000000001");
+        Directory.CreateDirectory(extract);
+        File.WriteAllBytes(Path.Combine(extract, "data.hyper"), new byte[4096]);
+        await StartAgentAsync();
+
+        var (exitCode, output) = await SendAsync("extract-file-sizes");
+
+        Assert.Equal(0, exitCode);
+        Assert.Contains("0a1b2c3d-0000-4000-8000-000000000001\t4 KB", output);
+    }
+
     private async Task StartAgentAsync()
     {
         _agent = Start("Seldavex.PowerTools.Server.Agent.Background.dll");
         var starts = ++_agentStarts;
         await WaitForRecordAsync(x => Records().Count(y => (string)y["type"] == "BackgroundStatusRequest") >= starts);
         // The log watchers wait for the central server to report the agent's environment green.
-        Assert.Equal(0, await Send("status", "--environment-status=Green"));
+        Assert.Equal(0, (await SendAsync("status", "--environment-status=Green")).ExitCode);
     }
 
     private async Task StopAgentAsync()
     {
-        Assert.Equal(0, await Send("shutdown"));
+        Assert.Equal(0, (await SendAsync("shutdown")).ExitCode);
         await _agent.WaitForExitAsync().WaitAsync(WAIT);
     }
 
-    private async Task<int> Send(params string[] request)
+    private async Task<(int ExitCode, string Output)> SendAsync(params string[] request)
     {
         var send = Start("CentralServer.dll", new[] { "send" }.Concat(request).Append($"--agent={_agentKey}").ToArray());
+        var output = await send.StandardOutput.ReadToEndAsync().WaitAsync(WAIT);
         await send.WaitForExitAsync().WaitAsync(WAIT);
-        return send.ExitCode;
+        return (send.ExitCode, output);
     }
 
     private void AppendLine(string log, string line) => File.AppendAllText(Path.Combine(_dir, "install", "data", "tabsvc", "logs", log), line + "\n");

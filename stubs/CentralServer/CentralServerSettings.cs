@@ -50,6 +50,20 @@ namespace CentralServer
         public Guid AgentKey { get; set; }
 
         /// <summary>
+        /// The port of the web part on 127.0.0.1 (sign-in and bootstrap-token check); 0 serves none.
+        /// </summary>
+        public int HttpPort { get; set; } = int.TryParse(Env("HTTP_PORT"), out var httpPort) ? httpPort : 0;
+
+        /// <summary>
+        /// The bootstrap token the web part accepts (the one in the bootstrap files it hands out); none when empty.
+        /// </summary>
+        public string BootstrapToken { get; set; } = Env("BOOTSTRAP_TOKEN");
+
+        public string AdminUsername { get; set; } = Env("ADMIN_USER") ?? "admin";
+
+        public string AdminPassword { get; set; } = Env("ADMIN_PASSWORD") ?? "admin";
+
+        /// <summary>
         /// Routing key of the agent process a shutdown is sent to.
         /// </summary>
         public string ProcessQueueKey { get; set; } = RmtEntryExecutable.Background.GetQueueKey();
@@ -78,6 +92,10 @@ namespace CentralServer
                 { "background-status=", v => settings.BackgroundStatus = Enum.Parse<MasterBackgroundStatus>(v, true) },
                 { "environment-status=", v => settings.EnvironmentStatus = Enum.Parse<PowerToolsServerEnvironmentStatus>(v, true) },
                 { "instance=", v => settings.Instance = v },
+                { "http-port=", v => settings.HttpPort = int.Parse(v) },
+                { "bootstrap-token=", v => settings.BootstrapToken = v },
+                { "admin-user=", v => settings.AdminUsername = v },
+                { "admin-password=", v => settings.AdminPassword = v },
                 { "agent=", v => settings.AgentKey = Guid.Parse(v) },
                 { "process=", v => settings.ProcessQueueKey = v },
                 { "tls", v => settings.EnableTls = v != null },

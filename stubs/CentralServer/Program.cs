@@ -1,6 +1,7 @@
 // Stands in for the project's central server, which commands agents: answers and records what agents send over RabbitMQ, and
 // sends agents its requests.
 //   dotnet run --project stubs/CentralServer -- [listen] [--record FILE] [--agents FILE] [--background-status Running|Enabled] [--instance NAME]
+//     [--http-port PORT --bootstrap-token TOKEN [--admin-user NAME --admin-password PASSWORD]]   (web part for register, on 127.0.0.1)
 //   dotnet run --project stubs/CentralServer -- send disconnect|extract-file-sizes|update-mq|status|shutdown --agent KEY [...]
 // Connection: --mq-server --mq-port --mq-vhost --mq-user --mq-password (or CENTRAL_SERVER_MQ_*), localhost:5672 guest/guest by default.
 using System.IO.Abstractions;
@@ -67,6 +68,8 @@ namespace CentralServer
             });
 
             await provider.GetRequiredService<IMessageQueueClient>().StartAsync(CancellationToken.None);
+            using var webApi = settings.HttpPort > 0 ? new RegistrationWebApi(settings, loggerFactory.CreateLogger<RegistrationWebApi>()) : null;
+            webApi?.Start();
             Console.WriteLine($"Central server stand-in listening on {settings.MqServer}:{settings.MqPort}; recording to {Path.GetFullPath(settings.RecordFile)}, agents in {Path.GetFullPath(settings.AgentsFile)}.");
             await stop.Task;
             await provider.GetRequiredService<IBusControl>().StopAsync();

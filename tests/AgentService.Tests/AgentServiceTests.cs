@@ -15,6 +15,7 @@ public sealed class AgentServiceTests : IDisposable
     private readonly List<Process> _processes = new();
     private Process _agent;
     private int _agentStarts;
+    private readonly int _httpPort = FreePort();
 
     public AgentServiceTests()
     {
@@ -27,7 +28,7 @@ public sealed class AgentServiceTests : IDisposable
               "mq": { "server": "localhost", "username": "guest", "password": "guest" }, "server": { "background": { "run": true } } }
             """);
         File.WriteAllText(Path.Combine(_dir, "agents.json"), $$"""[ { "Id": 1, "AgentKey": "{{_agentKey}}", "Name": "test", "EnvironmentId": 1 } ]""");
-        var central = Start("CentralServer.dll", "listen", "--record", Path.Combine(_dir, "messages.jsonl"));
+        var central = Start("CentralServer.dll", "listen", "--record", Path.Combine(_dir, "messages.jsonl"), $"--http-port={_httpPort}", "--bootstrap-token=token-1");
         Assert.StartsWith("Central server stand-in listening", central.StandardOutput.ReadLineAsync().WaitAsync(WAIT).Result);
     }
 
@@ -79,6 +80,32 @@ public sealed class AgentServiceTests : IDisposable
 
         Assert.Equal(0, exitCode);
         Assert.Contains("0a1b2c3d-0000-4000-8000-000000000001\t4 KB", output);
+    }
+
+    [Fact]
+    public async Task RegisterAndDeregisterChangeTheAgentsConfiguration()
+    {
+        var config = Path.Combine(_dir, "config", "config.json");
+        var agentOnly = new JsonObject { ["agent"] = JsonNode.Parse(File.ReadAllText(config))["agent"].DeepClone() };
+        File.WriteAllText(config, agentOnly.ToJsonString());
+        var bootstrapFile = Path.Combine(_dir, "bootstrap.json");
+        File.WriteAllText(bootstrapFile, $$"""{ "MasterUrl": "http://127.0.0.1:{{_httpPort}}/", "EnvironmentId": 1, "EnvironmentName": "Test", "MessageQueueBootstrapToken": "token-1" }""");
+
+        await RunAgentCommandAsync("register", $"--bootstrap-file={bootstrapFile}", "--username=admin", "--password=admin", "--server-name=node1");
+        var registered = JsonNode.Parse(File.ReadAllText(config));
+        await RunAgentCommandAsync("deregister", "--confirm");
+        var deregistered = JsonNode.Parse(File.ReadAllText(config));
+
+        Assert.Equal((true, "localhost"), ((bool)registered["server"]["background"]["run"], (string)registered["mq"]["server"]));
+        Assert.Equal((false, null), ((bool)deregistered["server"]["background"]["run"], (string)deregistered["mq"]["server"]));
+    }
+
+    private async Task RunAgentCommandAsync(params string[] command)
+    {
+        var process = Start("Seldavex.PowerTools.Server.Agent.Background.dll", command);
+        await process.StandardOutput.ReadToEndAsync().WaitAsync(WAIT);
+        await process.WaitForExitAsync().WaitAsync(WAIT);
+        Assert.Equal(0, process.ExitCode);
     }
 
     private async Task StartAgentAsync()
@@ -154,6 +181,15 @@ public sealed class AgentServiceTests : IDisposable
             Directory.CreateDirectory(Path.GetDirectoryName(target));
             File.Copy(file, target);
         }
+    }
+
+    private static int FreePort()
+    {
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
     }
 
     private static string FindServerInstall()

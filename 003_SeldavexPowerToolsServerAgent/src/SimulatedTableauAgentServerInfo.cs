@@ -196,10 +196,13 @@ namespace Seldavex.PowerTools.Server.Agent
                 case LogGenerator.Hyper: return GetPackageLogDirectory("hyper");
                 // Both backgrounder generators read the same backgrounder package folder.
                 case LogGenerator.Backgrounder:
-                case LogGenerator.BackgrounderTableauServer: return GetPackageLogDirectory("backgrounder");
+                case LogGenerator.BackgrounderTableauServer:
+                case LogGenerator.BackgrounderVizql: return GetPackageLogDirectory("backgrounder");
                 case LogGenerator.DataServer: return GetPackageLogDirectory("dataserver");
                 case LogGenerator.VizQLServer: return GetPackageLogDirectory("vizqlserver");
                 case LogGenerator.ClusterController: return GetPackageLogDirectory("clustercontroller");
+                // Standalone gateway folders (gateway_<id>) sit in the export folder itself, as on a server.
+                case LogGenerator.StandaloneGateway: return this.LogsDirectory;
                 default:
                     // Any other generator has no simulated folder and raises an ArgumentException.
                     throw new ArgumentException($"Simulation log directory generation for log generator {logGenerator} not supported.");

@@ -52,7 +52,12 @@ namespace CentralServer
             services.AddScoped<CredentialsUpdateProcessor>();
             services.AddScoped<GraphInfoProcessor>();
             services.AddScoped<NodeConfigurationUpdateProcessor>();
-            services.AddMessageQueue(settings.ToMessageQueueConfiguration(), new MessageQueueAuthenticationValidator(null), new FileSystem(), loggerFactory);
+            services.AddMessageQueue(settings.ToMessageQueueConfiguration(), new MessageQueueAuthenticationValidator(null), new FileSystem(), loggerFactory,
+                (bus, _, _) => bus.ConfigureJsonSerializerOptions(options =>
+                {
+                    options.Converters.Insert(0, new EmptyKeyDictionaryJsonConverterFactory());
+                    return options;
+                }));
 
             await using var provider = services.BuildServiceProvider();
             var stop = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);

@@ -14,6 +14,7 @@ public sealed class AgentServiceTests : IDisposable
     private readonly Guid _agentKey = Guid.NewGuid();
     private readonly List<Process> _processes = new();
     private Process _agent;
+    private Process _central;
     private int _agentStarts;
     private readonly int _httpPort = FreePort();
 
@@ -28,8 +29,13 @@ public sealed class AgentServiceTests : IDisposable
               "mq": { "server": "localhost", "username": "guest", "password": "guest" }, "server": { "background": { "run": true } } }
             """);
         File.WriteAllText(Path.Combine(_dir, "agents.json"), $$"""[ { "Id": 1, "AgentKey": "{{_agentKey}}", "Name": "test", "EnvironmentId": 1 } ]""");
-        var central = Start("CentralServer.dll", "listen", "--record", Path.Combine(_dir, "messages.jsonl"), $"--http-port={_httpPort}", "--bootstrap-token=token-1");
-        Assert.StartsWith("Central server stand-in listening", central.StandardOutput.ReadLineAsync().WaitAsync(WAIT).Result);
+        StartCentral();
+    }
+
+    private void StartCentral(params string[] options)
+    {
+        _central = Start("CentralServer.dll", new[] { "listen", "--record", Path.Combine(_dir, "messages.jsonl"), $"--http-port={_httpPort}", "--bootstrap-token=token-1" }.Concat(options).ToArray());
+        Assert.StartsWith("Central server stand-in listening", _central.StandardOutput.ReadLineAsync().WaitAsync(WAIT).Result);
     }
 
     [Fact]
@@ -98,6 +104,19 @@ public sealed class AgentServiceTests : IDisposable
 
         Assert.Equal((true, "localhost"), ((bool)registered["server"]["background"]["run"], (string)registered["mq"]["server"]));
         Assert.Equal((false, null), ((bool)deregistered["server"]["background"]["run"], (string)deregistered["mq"]["server"]));
+    }
+
+    [Fact]
+    public async Task SimulationReplaysALogExport()
+    {
+        _central.Kill();
+        await _central.WaitForExitAsync();
+        StartCentral("--background-status=Enabled");
+
+        await RunAgentCommandAsync("simulation", "--version=2023.1", $"--seldavex-logs-dir={Path.Combine(_dir, "install", "export")}", "--non-interactive");
+
+        await WaitForRecordAsync(x => (string)x["type"] == "UserRequestEntryBatch" && x.ToJsonString().Contains("\"Zabc123\""));
+        await WaitForRecordAsync(x => (string)x["type"] == "HttpdLogEntryBatch");
     }
 
     private async Task RunAgentCommandAsync(params string[] command)

@@ -89,6 +89,29 @@ public sealed class AgentServiceTests : IDisposable
     }
 
     [Fact]
+    public async Task AMessageQueueUpdateIsTestedSavedAndEndsTheService()
+    {
+        await StartAgentAsync();
+
+        var (exitCode, _) = await SendAsync("update-mq");
+
+        Assert.Equal(0, exitCode);
+        await _agent.WaitForExitAsync().WaitAsync(WAIT);
+    }
+
+    [Fact]
+    public async Task ADisconnectRequestClearsTheCentralServerSettings()
+    {
+        await StartAgentAsync();
+
+        var (exitCode, _) = await SendAsync("disconnect");
+
+        Assert.Equal(0, exitCode);
+        var config = JsonNode.Parse(File.ReadAllText(Path.Combine(_dir, "config", "config.json")));
+        Assert.Equal((false, null), ((bool)config["server"]["background"]["run"], (string)config["mq"]["server"]));
+    }
+
+    [Fact]
     public async Task RegisterAndDeregisterChangeTheAgentsConfiguration()
     {
         var config = Path.Combine(_dir, "config", "config.json");

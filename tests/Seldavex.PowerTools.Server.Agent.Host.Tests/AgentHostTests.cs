@@ -3,13 +3,15 @@ using System.Diagnostics;
 namespace Seldavex.PowerTools.Server.Agent.Host.Tests;
 
 /// <summary>
-/// Runs the agent host program from the build output, each run with its own root directory (PTS_RootDirectory).
-/// The supervised child is a tiny script of the test's own, put beside the host under the background program's name,
-/// which records its PID and its parent's and ends on the Ctrl+C (end of input) the host writes on its stdin.
+/// Runs the agent host program from the build output, beside it the agent background program (015), each run with its
+/// own root directory (PTS_RootDirectory). Where a test needs a child that lives until stopped, it runs a copy of the output
+/// whose background program is a tiny script, which records its PID and its parent's and ends on the Ctrl+C (end of input)
+/// the host writes on its stdin.
 /// </summary>
 public class AgentHostTests : IDisposable
 {
-    private static readonly string HostDll = Path.Combine(AppContext.BaseDirectory, "Seldavex.PowerTools.Server.Agent.Host.dll");
+    private const string HOST_DLL = "Seldavex.PowerTools.Server.Agent.Host.dll";
+    private static readonly Lazy<string> TinyChildInstall = new(CopyWithTinyChild);
     private readonly string _root = Path.Combine(Path.GetTempPath(), "agent-host-" + Guid.NewGuid());
     private readonly string _pids;
     private readonly List<Process> _hosts = new();
@@ -18,9 +20,6 @@ public class AgentHostTests : IDisposable
     {
         Directory.CreateDirectory(Path.Combine(_root, "config"));
         _pids = Path.Combine(_root, "child.pids");
-        var child = Path.Combine(AppContext.BaseDirectory, AgentHostService.BackgroundExeName);
-        File.WriteAllText(child, "#!/bin/sh\necho \"$$ $ptParentPid\" >> \"$PTS_RootDirectory/child.pids\"\nread -r _\n");
-        File.SetUnixFileMode(child, (UnixFileMode)0b111_101_101);
         File.SetUnixFileMode(Path.Combine(AppContext.BaseDirectory, "systemctl", "systemctl"), (UnixFileMode)0b111_101_101);
     }
 
@@ -29,14 +28,37 @@ public class AgentHostTests : IDisposable
         foreach (var host in _hosts.Where(h => !h.HasExited))
         {
             host.Kill(entireProcessTree: true);
+            host.WaitForExit();
         }
+        Directory.Delete(_root, recursive: true);
     }
 
-    private Process StartHost(bool runBackground, params string[] args)
+    private static string CopyWithTinyChild()
+    {
+        var dir = Path.Combine(Path.GetTempPath(), "agent-host-install");
+        if (Directory.Exists(dir))
+        {
+            Directory.Delete(dir, recursive: true);
+        }
+        foreach (var file in Directory.GetFiles(AppContext.BaseDirectory, "*", SearchOption.AllDirectories))
+        {
+            var target = Path.Combine(dir, Path.GetRelativePath(AppContext.BaseDirectory, file));
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            File.Copy(file, target);
+        }
+        var child = Path.Combine(dir, AgentHostService.BackgroundExeName);
+        File.WriteAllText(child, "#!/bin/sh\necho \"$$ $ptParentPid\" >> \"$PTS_RootDirectory/child.pids\"\nread -r _\n");
+        File.SetUnixFileMode(child, (UnixFileMode)0b111_101_101);
+        return dir;
+    }
+
+    private Process StartHost(bool runBackground, params string[] args) => StartHost(AppContext.BaseDirectory, runBackground, args);
+
+    private Process StartHost(string dir, bool runBackground, params string[] args)
     {
         File.WriteAllText(Path.Combine(_root, "config", "config.json"), $"{{\"server\":{{\"background\":{{\"run\":{runBackground.ToString().ToLowerInvariant()}}}}}}}");
         var info = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
-        info.ArgumentList.Add(HostDll);
+        info.ArgumentList.Add(Path.Combine(dir, HOST_DLL));
         foreach (var arg in args)
         {
             info.ArgumentList.Add(arg);
@@ -80,10 +102,34 @@ public class AgentHostTests : IDisposable
 
     private static bool IsRunning(int pid) => File.Exists($"/proc/{pid}/stat") && !File.ReadAllText($"/proc/{pid}/stat").Contains(") Z ");
 
+    /// <summary>
+    /// Without a message queue the background program finds no system status, starts no tasks and ends; the host starts it again.
+    /// </summary>
     [Fact]
-    public void HostStartsTheBackgroundProcessAndRestartsItAfterItDies()
+    public void HostStartsTheBackgroundProcessAndRestartsItAfterItEnds()
     {
         var host = StartHost(true);
+        var log = Path.Combine(_root, "logs", "background");
+        var starts = Array.Empty<string>();
+
+        var sw = Stopwatch.StartNew();
+        while (starts.Length < 2 && sw.Elapsed < TimeSpan.FromSeconds(60))
+        {
+            Thread.Sleep(200);
+            starts = Directory.Exists(log)
+                ? Directory.GetFiles(log, "bootstrap-*.log").SelectMany(f => File.ReadAllLines(f)).Where(l => l.Contains("Starting Agent")).ToArray()
+                : starts;
+        }
+
+        Assert.True(starts.Length >= 2);
+        Assert.NotEqual(starts[0][starts[0].IndexOf("(process")..], starts[1][starts[1].IndexOf("(process")..]);
+        Assert.False(host.HasExited);
+    }
+
+    [Fact]
+    public void HostRestartsAKilledChildAfterBackOff()
+    {
+        var host = StartHost(TinyChildInstall.Value, true);
 
         var first = WaitForChild(1);
         Assert.Equal(host.Id, first.ParentPid);
@@ -97,7 +143,7 @@ public class AgentHostTests : IDisposable
     [Fact]
     public void StoppingTheHostStopsTheChild()
     {
-        var host = StartHost(true);
+        var host = StartHost(TinyChildInstall.Value, true);
         var child = WaitForChild(1);
 
         Signal("TERM", host.Id);
@@ -113,7 +159,7 @@ public class AgentHostTests : IDisposable
         Thread.Sleep(5000);
 
         Assert.False(host.HasExited);
-        Assert.False(File.Exists(_pids));
+        Assert.False(Directory.Exists(Path.Combine(_root, "logs", "background")));
     }
 
     [Fact]
@@ -145,10 +191,10 @@ public class AgentHostTests : IDisposable
     [Fact(Skip = "011's BaseHostServiceRunner disposes the single-instance guard right after its check, so a running host holds no lock")]
     public void SecondHostInstanceIsRefused()
     {
-        StartHost(true);
+        StartHost(TinyChildInstall.Value, true);
         WaitForChild(1);
 
-        var second = StartHost(true);
+        var second = StartHost(TinyChildInstall.Value, true);
 
         Assert.True(second.WaitForExit(30_000));
         Assert.Equal(1, second.ExitCode);

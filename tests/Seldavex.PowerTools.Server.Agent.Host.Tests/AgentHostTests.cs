@@ -133,9 +133,12 @@ public class AgentHostTests : IDisposable
 
         var first = WaitForChild(1);
         Assert.Equal(host.Id, first.ParentPid);
+        var killed = Stopwatch.StartNew();
         Signal("KILL", first.Pid);
         var second = WaitForChild(2);
 
+        // A child that ended with an error is started again after a back-off of 2 s.
+        Assert.True(killed.Elapsed >= TimeSpan.FromSeconds(1.5));
         Assert.NotEqual(first.Pid, second.Pid);
         Assert.Equal(host.Id, second.ParentPid);
     }

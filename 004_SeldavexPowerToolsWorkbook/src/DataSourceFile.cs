@@ -14,8 +14,10 @@ namespace Seldavex.PowerTools.Workbook
     /// </summary>
     public sealed class DataSourceFile : IBufferChanges, IDisposable
     {
-        private DataSourceFile(DataSourceLocalType xml, IList<PackagedFile> packagedFiles)
+        private DataSourceFile(DataSourceLocalType xml, IList<PackagedFile> packagedFiles, FileVersionInfo versionInfo, DataSourceFileLoadOptions loadOptions)
         {
+            LoadOptions = loadOptions;
+            Version = WorkbookVersion.FromFileVersionInfo(versionInfo, null);
             PackagedFiles = new PackagedFileCollection(packagedFiles);
             DataSource = new DataSource(new[] { xml });
             DataSource.SetFile(this);
@@ -23,6 +25,18 @@ namespace Seldavex.PowerTools.Workbook
         }
 
         public DataSource DataSource { get; }
+
+        /// <summary>The version the file was written by (its build comment and version attribute).</summary>
+        public ITableauFileVersion Version { get; }
+
+        public DataSourceFileLoadOptions LoadOptions { get; }
+
+        /// <summary>
+        /// Packaged files need the .tdsx zip; otherwise the format the file was loaded from, or .tds.
+        /// </summary>
+        public DataSourceFileFormat PreferredSaveFormat => PackagedFiles.Count > 0
+            ? DataSourceFileFormat.Tdsx
+            : LoadOptions.FileFormat ?? DataSourceFileFormat.Tds;
 
         public PackagedFileCollection PackagedFiles { get; }
 
@@ -95,7 +109,18 @@ namespace Seldavex.PowerTools.Workbook
                 throw new InvalidDataException("The file does not hold a data source.");
             }
 
-            return new DataSourceFile((DataSourceLocalType)root, packagedFiles);
+            FileVersionInfo versionInfo;
+            using (var reader = tdsDocument.ToString().OpenXmlReader())
+            {
+                versionInfo = reader.ParseDataSourceVersionInfo();
+            }
+
+            var loadOptions = new DataSourceFileLoadOptions
+            {
+                FileFormat = isZipFile ? DataSourceFileFormat.Tdsx : DataSourceFileFormat.Tds,
+                PackagedFileMode = packagedFileLoading
+            };
+            return new DataSourceFile((DataSourceLocalType)root, packagedFiles, versionInfo, loadOptions);
         }
 
         void IBufferChanges.FlushChanges()

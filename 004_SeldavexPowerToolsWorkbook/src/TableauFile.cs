@@ -535,7 +535,7 @@ namespace Seldavex.PowerTools.Workbook
 
         void IBufferChanges.FlushChanges()
         {
-            const string name = nameof(TableauFile) + "." + nameof(FlushChanges) + "()";
+            const string name = nameof(TableauFile) + "." + nameof(IBufferChanges.FlushChanges) + "()";
             Logger.Start(name);
 
             // Parameters, data sources and sheets are flushed in this order before shared views
@@ -546,6 +546,8 @@ namespace Seldavex.PowerTools.Workbook
                 ((IBufferChanges)this.Parameters).FlushChanges();
                 ((IBufferChanges)this.DataSources).FlushChanges();
                 ((IBufferChanges)this.Sheets).FlushChanges();
+                if (_formatting.IsValueCreated)
+                    ((WorkbookFormatting)_formatting.Value).Save();
 
                 //Remove shared views that have no child elements.
                 var sharedViews = XFile.Workbook.SharedViews.ToList();

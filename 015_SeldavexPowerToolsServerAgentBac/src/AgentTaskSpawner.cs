@@ -12,6 +12,7 @@ using Seldavex.PowerTools.Server.Agent.Background.ServerMonitoring;
 using Seldavex.PowerTools.Server.Agent.Background.Tasks;
 using Seldavex.PowerTools.Server.Agent.Configuration;
 using Seldavex.PowerTools.Server.Agent.LogMonitoring;
+using Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring;
 using Seldavex.PowerTools.Server.Common;
 using Seldavex.PowerTools.Server.Common.Background;
 using Seldavex.PowerTools.Server.Common.Background.Processing;
@@ -22,6 +23,7 @@ using Seldavex.PowerTools.Server.Common.LogMonitoring.VizQL;
 using Seldavex.PowerTools.Server.Common.Messaging;
 using Seldavex.PowerTools.Server.Common.Messaging.ServerMonitoring;
 using static Seldavex.PowerTools.Guard;
+using MetricAttributes = Seldavex.PowerTools.Server.Common.Diagnostics.MetricAttributes;
 
 namespace Seldavex.PowerTools.Server.Agent.Background;
 
@@ -34,7 +36,7 @@ internal sealed class AgentTaskSpawner
     private readonly IServiceProvider _services;
     private readonly ISetupSettings _settings;
     private readonly IImportunateTaskRunner _taskRunner;
-    private readonly ISeldavexAgentEnvironment _environment;
+    private readonly ITableauAgentEnvironment _environment;
     private readonly IMessageQueueClient _messageQueue;
     private readonly ITypeFactory _typeFactory;
 
@@ -49,16 +51,16 @@ internal sealed class AgentTaskSpawner
         IServiceProvider services,
         ISetupSettings settings,
         IImportunateTaskRunner taskRunner,
-        ISeldavexAgentEnvironment environment,
+        ITableauAgentEnvironment environment,
         IMessageQueueClient messageQueue,
         ITypeFactory typeFactory)
     {
-        _services = AgainstNull(services, nameof(services));
-        _settings = AgainstNull(settings, nameof(settings));
-        _taskRunner = AgainstNull(taskRunner, nameof(taskRunner));
-        _environment = AgainstNull(environment, nameof(environment));
-        _messageQueue = AgainstNull(messageQueue, nameof(messageQueue));
-        _typeFactory = AgainstNull(typeFactory, nameof(typeFactory));
+        _services = Guard.AgainstNull(services, nameof(services));
+        _settings = Guard.AgainstNull(settings, nameof(settings));
+        _taskRunner = Guard.AgainstNull(taskRunner, nameof(taskRunner));
+        _environment = Guard.AgainstNull(environment, nameof(environment));
+        _messageQueue = Guard.AgainstNull(messageQueue, nameof(messageQueue));
+        _typeFactory = Guard.AgainstNull(typeFactory, nameof(typeFactory));
     }
 
     private bool CanStartAgentHeartbeatTask =>
@@ -86,7 +88,7 @@ internal sealed class AgentTaskSpawner
     }
 
     private bool HasSeldavexServer =>
-        _environment.SeldavexServer != null;
+        _environment.TableauServer != null;
 
     /// <summary>
     /// Process and config watching need a server on this node, so an agent without one skips them
@@ -145,7 +147,7 @@ internal sealed class AgentTaskSpawner
     private bool CanStartHttpLogMonitoringTask =>
         !_settings.Background.DisabledTasks.HttpdLogMonitoring &&
         this.HasSeldavexServer &&
-        _environment?.SeldavexServer?.DefinedProcesses?.Gateway != null;
+        _environment?.TableauServer?.DefinedProcesses?.Gateway != null;
 
     private bool CanStartHyperLogMonitoringTask =>
         !_settings.Background.DisabledTasks.HyperLogMonitoring &&
@@ -172,7 +174,7 @@ internal sealed class AgentTaskSpawner
         var loggerFactory = _services.GetRequiredService<ILoggerFactory>();
         // The null-forgiving operator allows a null server; a later dereference without ?. would
         // then throw.
-        var serverCopy = _environment.SeldavexServer!;
+        var serverCopy = _environment.TableauServer!;
         var messageQueue = _services.GetRequiredService<IMessageQueueClient>();
         var metricsLogger = _services.GetRequiredService<IMetricsLogger>();
         var statusCache = _services.GetRequiredService<IPowerToolsAgentStatusCache>();
@@ -239,7 +241,7 @@ internal sealed class AgentTaskSpawner
         {
             // Both VizQL paths use the same entry type, so one loop serves both; null entries in
             // the array are skipped.
-            var unitPaths = new[] { serverCopy.VizQLServerLogs, serverCopy.DataServerVizQLLogs };
+            var unitPaths = new IAgentLogEnvironment<BaseVizQLEntry, BaseVizQLEntryBatch>[] { serverCopy.VizQLServerLogs, serverCopy.DataServerVizQLLogs };
             foreach (var path in unitPaths)
             {
                 if (path is not null)

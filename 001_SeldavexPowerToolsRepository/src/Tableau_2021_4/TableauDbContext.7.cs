@@ -1,14 +1,13 @@
 using Microsoft.Extensions.Logging;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Storage;
-using Seldavex.PowerTools.Common;
 using Npgsql;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_4
 {
-    internal class TableauDbContext : DbContext
+    internal partial class TableauDbContext : DbContext
     {
-		protected override void OnModelCreating(ModelBuilder modelBuilder)
+		private void OnModelCreating_7(ModelBuilder modelBuilder)
 		{
 			modelBuilder.Entity<Project>(entity =>
 			{

@@ -1,13 +1,12 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata;
 using NpgsqlTypes;
-using Seldavex.PowerTools.Repository.Tableau_2022_1.Models;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2022_1;
 
-internal class TableauDbContext : DbContext
+internal partial class TableauDbContext : DbContext
 {
-    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    private void OnModelCreating_7(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<User>(entity =>
         {

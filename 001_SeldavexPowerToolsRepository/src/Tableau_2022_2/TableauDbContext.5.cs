@@ -1,8 +1,6 @@
 using System;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
-using Seldavex.PowerTools.Server.Repository;
-using Seldavex.PowerTools.Server.Repository.EntityFramework;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2022_2;
 
@@ -12,7 +10,7 @@ internal partial class TableauDbContext : DbContext
   /// Table, column and constraint names here must match the repository schema exactly, because the
   /// model maps onto existing tables.
   /// </summary>
-  private partial void OnModelCreatingTableauSchemaDbSets(ModelBuilder modelBuilder)
+  private void OnModelCreatingTableauSchemaDbSets_5(ModelBuilder modelBuilder)
   {
     //hist_schedules
     modelBuilder.Entity<HistSchedule>(entity =>

@@ -3,11 +3,10 @@ using System.Data.Common;
 using Seldavex.PowerTools.Data;
 using Seldavex.PowerTools.Repository.Tableau_2022_4;
 using Seldavex.PowerTools.Server.Data;
-using Seldavex.PowerTools.Server.Repository.Tableau_2022_4.Common;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2022_4 {
 	internal partial class TableauDbContext : DbContext {
-		partial void OnProjectModelCreating(ModelBuilder b) {
+		private void OnProjectModelCreating_6(ModelBuilder b) {
 			b.Entity<Project>(entity => {
 				entity.ToTable("projects");
 				entity.HasComment("Each row of the table corresponds to a project on Tableau Server.");

@@ -14,7 +14,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1 {
         /// </summary>
         public virtual DbSet<Extract> Extracts { get; set; } = null!;
 
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void OnModelCreating_4(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Domain>(entity =>
             {
@@ -135,7 +135,5 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1 {
             // override anything set above without that configuration being applied again over it.
             OnModelCreatingPartial(modelBuilder);
         }
-
-        partial void OnModelCreatingPartial(ModelBuilder modelBuilder);
     }
 }

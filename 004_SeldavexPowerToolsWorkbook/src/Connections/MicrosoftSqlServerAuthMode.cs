@@ -10,6 +10,12 @@ namespace Seldavex.PowerTools.Workbook.Connections
         [SeldavexValue("sqlserver")]
         SqlServer,
         [SeldavexValue("sspi")]
-        Sspi
+        Sspi,
+        [SeldavexValue("kerberos-ccache")]
+        KerberosCredentialCache,
+        [SeldavexValue("kerberos-ccache-username-password")]
+        KerberosCredentialCacheWithUsernamePasswordAuth,
+        // user name and password; written as no authentication attribute
+        UsernamePassword = Default
     }
 }

@@ -28,12 +28,12 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Tasks
         private readonly ILogger                       _log;
         private readonly ITsmProcessCollector          _tsmProcessCollector;
         private readonly ISeldavexProcessCache          _processCache;
-        private readonly ISeldavexAgentEnvironment      _agentEnvironment;
+        private readonly ITableauAgentEnvironment      _agentEnvironment;
         private readonly IMessageQueueClient           _messageQueue;
         private readonly IAgentSettings                _agentSettings;
 
 
-        public SeldavexProcessWatcherTask(ITsmProcessCollector tsmProcessCollector, ISeldavexProcessCache processCache, IAgentSettings agentSettings, ISeldavexAgentEnvironment agentEnvironment, IMessageQueueClient messageQueue, ILogger logger)
+        public SeldavexProcessWatcherTask(ITsmProcessCollector tsmProcessCollector, ISeldavexProcessCache processCache, IAgentSettings agentSettings, ITableauAgentEnvironment agentEnvironment, IMessageQueueClient messageQueue, ILogger logger)
         {
             _tsmProcessCollector = Guard.AgainstNull(tsmProcessCollector, nameof(tsmProcessCollector));
             _processCache        = Guard.AgainstNull(processCache, nameof(processCache));
@@ -155,9 +155,9 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Tasks
         /// Returns null for ignored names, unknown types, types not on this server and processes
         /// not configured here; each case logs why.
         /// </summary>
-        private ISeldavexProcessDefinition LookupProcessDefinition(TsmProcess tsmProcess)
+        private ITableauProcessDefinition LookupProcessDefinition(TsmProcess tsmProcess)
         {
-            var seldavexServerInfo = _agentEnvironment?.SeldavexServer;
+            var seldavexServerInfo = _agentEnvironment?.TableauServer;
 
             if (tsmProcess.Name is null || SeldavexProcessHelper.IGNORED_SELDAVEX_PROCESSES.Contains(tsmProcess.Name))
             {
@@ -181,7 +181,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Tasks
             }
 
             // We've already ensured information in tsmProcess exists in above if() with GetSeldavexProcessType()
-            if (!SeldavexProcessHelper.TryGetSeldavexProcessByKey(seldavexProcessType.Value, tsmProcess, _agentEnvironment?.SeldavexServer, out var seldavexProcess))
+            if (!SeldavexProcessHelper.TryGetSeldavexProcessByKey(seldavexProcessType.Value, tsmProcess, _agentEnvironment?.TableauServer, out var seldavexProcess))
             {
                 _log.LogWarning(PTEventId.NotConfiguredSeldavexServiceFoundRunning, $"Found Process ({seldavexProcessType.DisplayName()}) with PID {tsmProcess.ProcessId} and TSM index {tsmProcess.Index} that is is not configured on this system.");
                 return null;

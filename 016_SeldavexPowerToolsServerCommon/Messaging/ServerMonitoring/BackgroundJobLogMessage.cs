@@ -1,13 +1,19 @@
 using System;
 using System.Collections.Generic;
+using System.Text.Json.Serialization;
 using Seldavex.PowerTools.Server.Common.LogMonitoring;
 using Seldavex.PowerTools.Server.Common.Models;
 
 namespace Seldavex.PowerTools.Server.Common.Messaging.ServerMonitoring
 {
     /// <summary>
-    /// An entry of a backgrounder log about a job.
+    /// An entry of a backgrounder log about a job. Batches carry entries of every kind, so each is sent with its kind.
     /// </summary>
+    [JsonPolymorphic]
+    [JsonDerivedType(typeof(BackgroundJobStartLogMessage), nameof(BackgroundJobStartLogMessage))]
+    [JsonDerivedType(typeof(ExtractRefreshJobStartLogMessage), nameof(ExtractRefreshJobStartLogMessage))]
+    [JsonDerivedType(typeof(BackgroundJobStatusLogMessage), nameof(BackgroundJobStatusLogMessage))]
+    [JsonDerivedType(typeof(BackgroundJobFinishLogMessage), nameof(BackgroundJobFinishLogMessage))]
     public abstract class BackgroundJobLogMessage : LogMessage
     {
         protected BackgroundJobLogMessage()
@@ -31,7 +37,18 @@ namespace Seldavex.PowerTools.Server.Common.Messaging.ServerMonitoring
         /// <summary>
         /// The job type <see cref="ContextJobTypeString"/> names; <see cref="TableauBackgroundJobType.None"/> when it names none.
         /// </summary>
-        public TableauBackgroundJobType ContextJobType => (ContextJobTypeString ?? string.Empty).ParseSeldavexValue(TableauBackgroundJobType.None);
+        public TableauBackgroundJobType ContextJobType
+        {
+            get => (ContextJobTypeString ?? string.Empty).ParseSeldavexValue(TableauBackgroundJobType.None);
+            // Setting the type the string already names keeps the string as the log wrote it.
+            set
+            {
+                if (value != ContextJobType)
+                {
+                    ContextJobTypeString = value.GetSeldavexValue();
+                }
+            }
+        }
     }
 
     public class BackgroundJobStartLogMessage : BackgroundJobLogMessage
@@ -121,6 +138,13 @@ namespace Seldavex.PowerTools.Server.Common.Messaging.ServerMonitoring
         public string ExceptionErrorCategory { get; set; }
 
         public string ExceptionErrorStatusCode { get; set; }
+
+        public bool? Succeeded { get; set; }
+
+        /// <summary>
+        /// The job type the status entry names (from 2020.1); <see cref="TableauBackgroundJobType.None"/> when it names none.
+        /// </summary>
+        public TableauBackgroundJobType StatusJobType { get; set; }
     }
 
     public class BackgroundJobFinishLogMessage : BackgroundJobLogMessage

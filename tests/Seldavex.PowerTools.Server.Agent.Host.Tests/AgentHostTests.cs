@@ -191,7 +191,7 @@ public class AgentHostTests : IDisposable
         Assert.Equal(2, RunHost("start"));
     }
 
-    [Fact(Skip = "011's BaseHostServiceRunner disposes the single-instance guard right after its check, so a running host holds no lock")]
+    [Fact]
     public void SecondHostInstanceIsRefused()
     {
         StartHost(TinyChildInstall.Value, true);

@@ -63,6 +63,7 @@ namespace Seldavex.PowerTools.Server.Common.Host.Service
         private readonly IHostApplicationLifetime _lifetime;
         private readonly Commands.IHostCommandProcessor _commandProcessor;
         private readonly ISingleInstanceAppGuard _singleInstanceGuard;
+        private IDisposable _instanceGuard;
         private readonly Common.CommandLine.ICommandOutputWriter _output;
         private readonly IServiceDescriptionFactory _serviceDescriptionFactory;
         private readonly ILogger _logger;
@@ -125,9 +126,8 @@ namespace Seldavex.PowerTools.Server.Common.Host.Service
                         // This will not check match install/uninstall arguments or kill the existing instance.
                         !HostingEnvironmentHelper.DisableSingleInstanceCheck())
                     {
-                        // The guard is held only for this check; disposing it at the end of the
-                        // using block releases it before the service runs.
-                        using (_singleInstanceGuard.TryBegin(out bool isInstanceRunning))
+                        // The guard is held while the service runs, so a second instance is refused.
+                        _instanceGuard = _singleInstanceGuard.TryBegin(out bool isInstanceRunning);
                         {
                             // When this flag is false, the run is refused: a warning exit code is
                             // set and the host is stopped without starting the service.

@@ -170,6 +170,23 @@ namespace Seldavex.PowerTools.Server.Common.Background
                 CancelSource.Cancel();
             };
             Console.CancelKeyPress += onCancelKey;
+            if (HostingEnvironmentHelper.GetParentProcessId() != null && Console.IsInputRedirected)
+            {
+                // A hosting parent process stops its child by writing Ctrl+C to the child's input.
+                _ = Task.Run(() =>
+                {
+                    int c;
+                    while ((c = Console.In.Read()) >= 0)
+                    {
+                        if (c == '\x3')
+                        {
+                            CancelSource.Cancel();
+                            return;
+                        }
+                    }
+                });
+            }
+
             var hostedServices = new List<IHostedService>();
             try
             {

@@ -72,10 +72,44 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
 
             // ReworkAggregationTables copies QueryId and ReturnedRows out of this table and drops this index.
             migrationBuilder.Sql("create index ix_tableaudataqueryexecutionjournalentry_executionid on tableaudataqueryexecutionjournalentry (\"ExecutionId\");");
+
+            // Every inserted request is journalled. HyperQueryExecutionAndStubbing drops and recreates this trigger by name and
+            // ReworkAggregationTables replaces the function; the body is the oldest one ReworkAggregationTables' Down restores
+            // (PL/pgSQL resolves "ViewId", which AddRequestAggregationsToViews renames WorkbookId to next, when the trigger runs).
+            migrationBuilder.Sql(@"
+CREATE OR REPLACE FUNCTION public.gatewayrequest_journal_increment()
+    RETURNS trigger
+    LANGUAGE 'plpgsql'
+    COST 1
+    VOLATILE NOT LEAKPROOF
+AS $BODY$
+
+BEGIN
+
+insert into gatewayrequestjournalentry(""ViewId"", ""GatewayRequestId"", ""Action"", ""Duration"", ""InsertedAtUtc"")  values
+(
+    new.""TableauViewId"",
+    new.""Id"",
+    1,
+    new.""Duration"" * '1 millisecond'::interval,
+    current_timestamp at time zone 'utc'
+);
+
+return new;
+
+END
+$BODY$;
+
+CREATE TRIGGER trg_gatewayrequest_increment_journal
+    AFTER INSERT
+    ON public.gatewayrequest
+    FOR EACH ROW
+    EXECUTE FUNCTION public.gatewayrequest_journal_increment();");
         }
 
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.Sql("DROP TRIGGER trg_gatewayrequest_increment_journal ON gatewayrequest; DROP FUNCTION gatewayrequest_journal_increment();");
         }
     }
 }

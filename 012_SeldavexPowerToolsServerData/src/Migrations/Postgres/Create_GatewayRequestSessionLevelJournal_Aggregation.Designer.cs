@@ -163,7 +163,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                     RequestDurationSum = table.Column<decimal>(nullable: false),
                     LongestRequestDuration = table.Column<decimal>(nullable: false),
                     LatestRequestStartTimestampUtc = table.Column<DateTime>(nullable: false),
-                    InsertedAtUtc = table.Column<DateTime>(
+                    UpdatedAtUtc = table.Column<DateTime>(
                         defaultValueSql: "now() at time zone 'utc'",
                         nullable: false)
                 },

@@ -27,10 +27,11 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 table: "extractrefresh",
                 newName: "WorkbookId");
 
-            migrationBuilder.RenameIndex(
-                name: "IX_extractrefresh_SiteId",
+            // IndexCleanup dropped IX_extractrefresh_SiteId, so the workbook index is created rather than renamed.
+            migrationBuilder.CreateIndex(
+                name: "IX_extractrefresh_WorkbookId",
                 table: "extractrefresh",
-                newName: "IX_extractrefresh_WorkbookId");
+                column: "WorkbookId");
 
             migrationBuilder.AddColumn<DateTime>(
                 name: "CreatedAt",

@@ -188,6 +188,139 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 column: "TaskId",
                 principalTable: "tableautask",
                 principalColumn: "Id");
+
+            // The job stub gains the attributes this migration's Down drops, and the upsert reads them; the body is the one
+            // RenameTableauRequestIdToTableauJobLuid's Down restores.
+            migrationBuilder.Sql("alter type \"tableaubackgroundjobupsertstub\" add attribute \"SiteId\" bigint, add attribute \"TableauJobLuid\" uuid, add attribute \"TaskId\" uuid, add attribute \"CreatedAt\" timestamp with time zone, add attribute \"ExceptionClass\" text, add attribute \"ExceptionLogSite\" text, add attribute \"ExceptionCategory\" text, add attribute \"ExceptionStatusCode\" text;");
+            migrationBuilder.Sql(@"CREATE OR REPLACE FUNCTION public.upserttableaubackgroundjobs(
+             	stubs tableaubackgroundjobupsertstub[])
+                 RETURNS SETOF tableaubackgroundjob
+                 LANGUAGE 'sql'
+                 COST 100
+                 VOLATILE PARALLEL UNSAFE
+                 ROWS 1000
+             AS $BODY$
+
+             -- Use CTE to create a consistant order in which we obtain locks.
+             WITH ordered_stubs AS
+             (
+             	SELECT *
+             	FROM UNNEST(stubs)
+             	ORDER BY ""EnvironmentId"", ""TableauRequestId""
+             )
+             -- Upsert Statement - try to INSERT, ON CONFLICT we UPDATE, without no-op UPDATEs to reduce long-term cleanup needs.
+             INSERT INTO tableaubackgroundjob
+             (
+             	""EnvironmentId"",
+             	""TableauRequestId"",
+             	""EndTimestampUtc"",
+             	""ErrorMessage"",
+             	""StartTimestampUtc"",
+             	""Status"",
+             	""TableauJobId"",
+             	""Name"",
+             	""Type"",
+             	""TableauProcessId"",
+                 ""SiteId"",
+                 ""TableauJobLuid"",
+                 ""TaskId"",
+                 ""CreatedAt"",
+                 ""ExceptionClass"",
+                 ""ExceptionLogSite"",
+                 ""ExceptionCategory"",
+                 ""ExceptionStatusCode""
+             )
+             SELECT
+             	s.""EnvironmentId"",
+             	s.""TableauRequestId"",
+             	s.""EndTimestampUtc"",
+             	s.""ErrorMessage"",
+             	s.""StartTimestampUtc"",
+             	COALESCE(s.""Status"", 0),
+             	s.""TableauJobId"",
+             	s.""Name"",
+             	COALESCE(s.""Type"", 0),
+             	s.""TableauProcessId"",
+                 s.""SiteId"",
+                 s.""TableauJobLuid"",
+                 s.""TaskId"",
+                 s.""CreatedAt"",
+                 s.""ExceptionClass"",
+                 s.""ExceptionLogSite"",
+                 s.""ExceptionCategory"",
+                 s.""ExceptionStatusCode""
+             FROM ordered_stubs AS s
+             ON CONFLICT(""EnvironmentId"", ""TableauRequestId"")
+             	DO UPDATE
+             	SET
+             		""EndTimestampUtc"" = COALESCE(EXCLUDED.""EndTimestampUtc"", tableaubackgroundjob.""EndTimestampUtc""),
+             		""ErrorMessage"" = COALESCE(EXCLUDED.""ErrorMessage"", tableaubackgroundjob.""ErrorMessage""),
+             		""StartTimestampUtc"" = COALESCE(EXCLUDED.""StartTimestampUtc"", tableaubackgroundjob.""StartTimestampUtc""),
+             		-- Only allow status to overwrite to a more 'final' status to prevent data incorrectness with out-of-order start/end entries.
+             		""Status"" = CASE
+             			WHEN EXCLUDED.""Status"" > tableaubackgroundjob.""Status""
+             				THEN EXCLUDED.""Status""
+             				ELSE tableaubackgroundjob.""Status""
+             			END,
+             		""TableauJobId"" = COALESCE(EXCLUDED.""TableauJobId"", tableaubackgroundjob.""TableauJobId""),
+             		""Name"" = COALESCE(EXCLUDED.""Name"", tableaubackgroundjob.""Name""),
+             		""Type"" = COALESCE(EXCLUDED.""Type"", tableaubackgroundjob.""Type""),
+             		""TableauProcessId"" = COALESCE(EXCLUDED.""TableauProcessId"", tableaubackgroundjob.""TableauProcessId""),
+                     ""SiteId"" = COALESCE(EXCLUDED.""SiteId"", tableaubackgroundjob.""SiteId""),
+                     ""TableauJobLuid"" = COALESCE(EXCLUDED.""TableauJobLuid"", tableaubackgroundjob.""TableauJobLuid""),
+                     ""TaskId"" = COALESCE(EXCLUDED.""TaskId"", tableaubackgroundjob.""TaskId""),
+                     ""CreatedAt"" = COALESCE(EXCLUDED.""CreatedAt"", tableaubackgroundjob.""CreatedAt""),
+                     ""ExceptionClass"" = COALESCE(EXCLUDED.""ExceptionClass"", tableaubackgroundjob.""ExceptionClass""),
+                     ""ExceptionLogSite"" = COALESCE(EXCLUDED.""ExceptionLogSite"", tableaubackgroundjob.""ExceptionLogSite""),
+                     ""ExceptionCategory"" = COALESCE(EXCLUDED.""ExceptionCategory"", tableaubackgroundjob.""ExceptionCategory""),
+                     ""ExceptionStatusCode"" = COALESCE(EXCLUDED.""ExceptionStatusCode"", tableaubackgroundjob.""ExceptionStatusCode"")
+             	WHERE
+             	(
+             		tableaubackgroundjob.""EndTimestampUtc"",
+             		tableaubackgroundjob.""ErrorMessage"",
+             		tableaubackgroundjob.""StartTimestampUtc"",
+             		tableaubackgroundjob.""Status"",
+             		tableaubackgroundjob.""TableauJobId"",
+             		tableaubackgroundjob.""Name"",
+             		tableaubackgroundjob.""Type"",
+             		tableaubackgroundjob.""TableauProcessId"",
+                     tableaubackgroundjob.""SiteId"",
+                     tableaubackgroundjob.""TableauJobLuid"",
+                     tableaubackgroundjob.""TaskId"",
+                     tableaubackgroundjob.""CreatedAt"",
+                     tableaubackgroundjob.""ExceptionClass"",
+                     tableaubackgroundjob.""ExceptionLogSite"",
+                     tableaubackgroundjob.""ExceptionCategory"",
+                     tableaubackgroundjob.""ExceptionStatusCode""
+             	)
+             	IS DISTINCT FROM
+             	(
+             		COALESCE(EXCLUDED.""EndTimestampUtc"", tableaubackgroundjob.""EndTimestampUtc""),
+             		COALESCE(EXCLUDED.""ErrorMessage"", tableaubackgroundjob.""ErrorMessage""),
+             		COALESCE(EXCLUDED.""StartTimestampUtc"", tableaubackgroundjob.""StartTimestampUtc""),
+             		COALESCE(EXCLUDED.""Status"", tableaubackgroundjob.""Status""),
+             		COALESCE(EXCLUDED.""TableauJobId"", tableaubackgroundjob.""TableauJobId""),
+             		COALESCE(EXCLUDED.""Name"", tableaubackgroundjob.""Name""),
+             		COALESCE(EXCLUDED.""Type"", tableaubackgroundjob.""Type""),
+             		COALESCE(EXCLUDED.""TableauProcessId"", tableaubackgroundjob.""TableauProcessId""),
+                     COALESCE(EXCLUDED.""SiteId"", tableaubackgroundjob.""SiteId""),
+                     COALESCE(EXCLUDED.""TableauJobLuid"", tableaubackgroundjob.""TableauJobLuid""),
+                     COALESCE(EXCLUDED.""TaskId"", tableaubackgroundjob.""TaskId""),
+                     COALESCE(EXCLUDED.""CreatedAt"", tableaubackgroundjob.""CreatedAt""),
+                     COALESCE(EXCLUDED.""ExceptionClass"", tableaubackgroundjob.""ExceptionClass""),
+                     COALESCE(EXCLUDED.""ExceptionLogSite"", tableaubackgroundjob.""ExceptionLogSite""),
+                     COALESCE(EXCLUDED.""ExceptionCategory"", tableaubackgroundjob.""ExceptionCategory""),
+                     COALESCE(EXCLUDED.""ExceptionStatusCode"", tableaubackgroundjob.""ExceptionStatusCode"")
+             	);
+
+             -- Return upserted records.
+             SELECT
+             	job.*
+             FROM tableaubackgroundjob AS job,
+             UNNEST(stubs) AS st
+             WHERE job.""EnvironmentId"" = st.""EnvironmentId"" AND job.""TableauRequestId"" = st.""TableauRequestId"";
+
+             $BODY$;", suppressTransaction: false);
         }
     }
 }

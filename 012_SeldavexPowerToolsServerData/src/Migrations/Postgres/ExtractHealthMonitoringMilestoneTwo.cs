@@ -105,7 +105,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                     Id = table.Column<Guid>(type: "uuid", nullable: false, defaultValueSql: "gen_random_uuid()"),
                     FrequencyValue = table.Column<int>(type: "integer", nullable: false),
                     ScheduleFrequency = table.Column<int>(type: "integer", nullable: false),
-                    EnvironmentId = table.Column<Guid>(type: "uuid", nullable: false),
+                    EnvironmentId = table.Column<int>(type: "integer", nullable: false),
                     TableauScheduleLuid = table.Column<DateTime>(type: "timestamp with time zone", nullable: false),
                     TableauScheduleKey = table.Column<DateTime>(type: "timestamp with time zone", nullable: false),
                     IsDeleted = table.Column<bool>(type: "boolean", nullable: false, defaultValue: false),

@@ -2,7 +2,8 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Seldavex.PowerTools.Server.Data.Tests;
 
-public class MigrationTests : IClassFixture<ServerDatabase>
+[Collection(nameof(ServerDatabase))]
+public class MigrationTests
 {
     private readonly ServerDatabase _db;
 

@@ -58,3 +58,9 @@ public sealed class ServerDatabase : IDisposable
         context.Database.EnsureDeleted();
     }
 }
+
+/// <summary>One migrated database shared by all test classes of this project.</summary>
+[CollectionDefinition(nameof(ServerDatabase))]
+public class ServerDatabaseCollection : ICollectionFixture<ServerDatabase>
+{
+}

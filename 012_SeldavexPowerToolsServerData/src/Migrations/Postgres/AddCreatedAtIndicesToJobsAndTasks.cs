@@ -15,16 +15,16 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
         {
             // Index names must match the ones dropped in Down, or rolling back fails.
             migrationBuilder.CreateIndex(
-                name: "IX_seldavextask_CreatedAt",
-                table: "seldavextask",
+                name: "IX_tableautask_CreatedAt",
+                table: "tableautask",
                 column: "CreatedAt",
                 unique: false);
 
             // Non-unique because many rows can share a CreatedAt value; an index on this column
             // speeds up time-based lookups and ordering on the background job table.
             migrationBuilder.CreateIndex(
-                name: "IX_seldavexbackgroundjob_CreatedAt",
-                table: "seldavexbackgroundjob",
+                name: "IX_tableaubackgroundjob_CreatedAt",
+                table: "tableaubackgroundjob",
                 column: "CreatedAt",
                 unique: false);
         }
@@ -35,12 +35,12 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
         protected override void Down(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.DropIndex(
-                name: "IX_seldavextask_CreatedAt",
-                table: "seldavextask");
+                name: "IX_tableautask_CreatedAt",
+                table: "tableautask");
 
             migrationBuilder.DropIndex(
-                name: "IX_seldavexbackgroundjob_CreatedAt",
-                table: "seldavexbackgroundjob");
+                name: "IX_tableaubackgroundjob_CreatedAt",
+                table: "tableaubackgroundjob");
         }
     }
 }

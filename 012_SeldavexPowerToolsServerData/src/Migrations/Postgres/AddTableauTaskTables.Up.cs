@@ -91,10 +91,10 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 name: "tableautask",
                 columns: table => new
                 {
-                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    Id = table.Column<Guid>(type: "uuid", nullable: false, defaultValueSql: "gen_random_uuid()"),
                     EnvironmentId = table.Column<int>(type: "integer", nullable: false),
                     SiteId = table.Column<long>(type: "bigint", nullable: true),
-                    InsertedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false),
+                    InsertedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false, defaultValueSql: "now()"),
                     TableauTaskId = table.Column<int>(type: "integer", nullable: false)
                 },
                 constraints: table =>
@@ -117,9 +117,9 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 name: "tableautaskhistory",
                 columns: table => new
                 {
-                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    Id = table.Column<Guid>(type: "uuid", nullable: false, defaultValueSql: "gen_random_uuid()"),
                     TaskId = table.Column<Guid>(type: "uuid", nullable: true),
-                    InsertedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false)
+                    InsertedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false, defaultValueSql: "now()")
                 },
                 constraints: table =>
                 {

@@ -37,8 +37,8 @@ BEGIN
         SELECT g.""VizQLSessionId""                  AS ""VizQLSessionId"",
                SUM(g.""Duration"")                   AS duration,
                COUNT(*)                            AS count,
-               MAX(g.""SeldavexUsername"")            AS seldavexusername,
-               MAX(g.""SeldavexUserDomain"")          AS seldavexuserdomain,
+               MAX(g.""TableauUsername"")            AS tableauusername,
+               MAX(g.""TableauUserDomain"")          AS tableauuserdomain,
                MAX(g.""EndTimestampUtc"")            AS maxendtime,
                MIN(g.""StartTimestampUtc"")          AS minstarttime,
                MAX(g.""StartTimestampUtc"")          AS maxstarttime,
@@ -59,8 +59,8 @@ BEGIN
                                    ""RequestCount"",
                                    ""LatestRequestStartTimestampUtc"",
                                    ""LongestRequestDuration"",
-                                   ""SeldavexUsername"",
-                                   ""SeldavexUserDomain"",
+                                   ""TableauUsername"",
+                                   ""TableauUserDomain"",
                                    ""StartTimestampUtc"",
                                    ""EndTimestampUtc"",
                                    ""WorstInitialLoadCategory"")
@@ -72,8 +72,8 @@ BEGIN
            count,
            maxstarttime,
            maxduration,
-           seldavexusername,
-           seldavexuserdomain,
+           tableauusername,
+           tableauuserdomain,
            minstarttime,
            maxendtime,
            coalesce(worstinitialload, 0)
@@ -100,7 +100,7 @@ $$
 BEGIN
 
     insert into gatewayrequestviewleveljournal(""ViewId"", ""GatewayRequestId"", ""Action"", ""Duration"")
-    values(new.""SeldavexViewId"",
+    values(new.""TableauViewId"",
             new.""Id"",
             1,
             new.""Duration"" * '1 millisecond'::interval);
@@ -108,15 +108,15 @@ BEGIN
     -- Journal requests to the session, as long as it is not HTTP GONE
     if (new.""VizQLSessionId"" is not null AND (new.""ResponseCode"" is null OR new.""ResponseCode"" != 410))
     THEN
-        insert into gatewayrequestsessionleveljournal(""VizQLSessionId"", ""GatewayRequestId"", ""RequestDuration"", ""StartTimestampUtc"", ""Action"", ""EndTimestampUtc"", ""SeldavexUsername"", ""SeldavexUserDomain"")
+        insert into gatewayrequestsessionleveljournal(""VizQLSessionId"", ""GatewayRequestId"", ""RequestDuration"", ""StartTimestampUtc"", ""Action"", ""EndTimestampUtc"", ""TableauUsername"", ""TableauUserDomain"")
         values(new.""VizQLSessionId"",
                 new.""Id"",
                 new.""Duration"" * '1 millisecond'::interval,
                 new.""StartTimestampUtc"",
                 1,
                 new.""EndTimestampUtc"",
-                new.""SeldavexUsername"",
-                new.""SeldavexUserDomain"");
+                new.""TableauUsername"",
+                new.""TableauUserDomain"");
     END IF;
     return new;
 
@@ -151,8 +151,8 @@ BEGIN
            ""RequestDuration"",
            ""GatewayRequestId"",
            ""InsertedAtUtc"",
-           ""SeldavexUsername"",
-           ""SeldavexUserDomain"",
+           ""TableauUsername"",
+           ""TableauUserDomain"",
            ""StartTimestampUtc"",
            ""EndTimestampUtc"",
            ""WorstInitialLoadCategory""
@@ -165,8 +165,8 @@ BEGIN
         SELECT vs.""Id""                                          AS ""VizQLSessionId"",
                SUM(g.""Duration"")                                AS requestDuration,
                COUNT(*)                                         AS requestCount,
-               MAX(g.""SeldavexUsername"")                         AS seldavexusername,
-               MAX(g.""SeldavexUserDomain"")                       AS seldavexuserdomain,
+               MAX(g.""TableauUsername"")                         AS tableauusername,
+               MAX(g.""TableauUserDomain"")                       AS tableauuserdomain,
                MAX(g.""EndTimestampUtc"")                         AS latestEndTimestampUtc,
                MIN(g.""StartTimestampUtc"")                       AS earliestStartTimestampUtc,
                MAX(g.""StartTimestampUtc"")                       AS latestRequestStartTimestampUtc,
@@ -191,8 +191,8 @@ BEGIN
                     EXTRACT(EPOCH FROM (SUM(COALESCE(v.""RequestDuration"", INTERVAL '0 SEC')))) * 1000
                                                                             AS requestDuration,
                     COUNT(DISTINCT ""GatewayRequestId"")                      AS requestCount,
-                    MAX(""SeldavexUsername"")                                  AS seldavexusername,
-                    MAX(""SeldavexUserDomain"")                                AS seldavexuserdomain,
+                    MAX(""TableauUsername"")                                  AS tableauusername,
+                    MAX(""TableauUserDomain"")                                AS tableauuserdomain,
                     MAX(""EndTimestampUtc"")                                  AS latestEndTimestampUtc,
                     MIN(""StartTimestampUtc"")                                AS earliestStartTimestampUtc,
                     MAX(""StartTimestampUtc"")                                AS latestRequestStartTimestampUtc,
@@ -208,8 +208,8 @@ BEGIN
                                    ""RequestCount"",
                                    ""LatestRequestStartTimestampUtc"",
                                    ""LongestRequestDuration"",
-                                   ""SeldavexUsername"",
-                                   ""SeldavexUserDomain"",
+                                   ""TableauUsername"",
+                                   ""TableauUserDomain"",
                                    ""StartTimestampUtc"",
                                    ""EndTimestampUtc"",
                                    ""SessionDuration"",
@@ -219,8 +219,8 @@ BEGIN
            requestCount,
            latestRequestStartTimestampUtc,
            longestRequestDuration,
-           seldavexusername,
-           seldavexuserdomain,
+           tableauusername,
+           tableauuserdomain,
            earliestStartTimestampUtc,
            latestEndTimestampUtc,
            COALESCE(EXTRACT('epoch' FROM latestEndTimestampUtc) - EXTRACT('epoch' FROM earliestStartTimestampUtc), 0) *
@@ -234,8 +234,8 @@ BEGIN
             ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""StartTimestampUtc"", excluded.""StartTimestampUtc""),
             ""LongestRequestDuration""         = GREATEST(vs.""LongestRequestDuration"",
                                                         excluded.""LongestRequestDuration""),
-            ""SeldavexUsername""                = GREATEST(vs.""SeldavexUsername"", excluded.""SeldavexUsername""),
-            ""SeldavexUserDomain""              = GREATEST(vs.""SeldavexUserDomain"", excluded.""SeldavexUserDomain""),
+            ""TableauUsername""                = GREATEST(vs.""TableauUsername"", excluded.""TableauUsername""),
+            ""TableauUserDomain""              = GREATEST(vs.""TableauUserDomain"", excluded.""TableauUserDomain""),
             ""StartTimestampUtc""              = LEAST(vs.""StartTimestampUtc"", excluded.""StartTimestampUtc""),
             ""EndTimestampUtc""                = GREATEST(vs.""EndTimestampUtc"", excluded.""EndTimestampUtc""),
             ""SessionDuration""                =
@@ -255,8 +255,8 @@ BEGIN
                                    ""RequestCount"",
                                    ""LatestRequestStartTimestampUtc"",
                                    ""LongestRequestDuration"",
-                                   ""SeldavexUsername"",
-                                   ""SeldavexUserDomain"",
+                                   ""TableauUsername"",
+                                   ""TableauUserDomain"",
                                    ""StartTimestampUtc"",
                                    ""EndTimestampUtc"",
                                    ""SessionDuration"",
@@ -266,8 +266,8 @@ BEGIN
            requestCount,
            latestRequestStartTimestampUtc,
            longestRequestDuration,
-           seldavexusername,
-           seldavexuserdomain,
+           tableauusername,
+           tableauuserdomain,
            earliestStartTimestampUtc,
            latestEndTimestampUtc,
            COALESCE(EXTRACT('epoch' FROM latestEndTimestampUtc) - EXTRACT('epoch' FROM earliestStartTimestampUtc), 0) *
@@ -280,8 +280,8 @@ BEGIN
             ""RequestCount""                   = excluded.""RequestCount"",
             ""LatestRequestStartTimestampUtc"" = excluded.""StartTimestampUtc"",
             ""LongestRequestDuration""         = excluded.""LongestRequestDuration"",
-            ""SeldavexUsername""                = excluded.""SeldavexUsername"",
-            ""SeldavexUserDomain""              = excluded.""SeldavexUserDomain"",
+            ""TableauUsername""                = excluded.""TableauUsername"",
+            ""TableauUserDomain""              = excluded.""TableauUserDomain"",
             ""StartTimestampUtc""              = excluded.""StartTimestampUtc"",
             ""EndTimestampUtc""                = excluded.""EndTimestampUtc"",
             ""SessionDuration""                =
@@ -318,8 +318,8 @@ BEGIN
         SELECT g.""VizQLSessionId""                  AS ""VizQLSessionId"",
                SUM(g.""Duration"")                   AS duration,
                COUNT(*)                            AS count,
-               MAX(g.""SeldavexUsername"")            AS seldavexusername,
-               MAX(g.""SeldavexUserDomain"")          AS seldavexuserdomain,
+               MAX(g.""TableauUsername"")            AS tableauusername,
+               MAX(g.""TableauUserDomain"")          AS tableauuserdomain,
                MAX(g.""EndTimestampUtc"")            AS maxendtime,
                MIN(g.""StartTimestampUtc"")          AS minstarttime,
                MAX(g.""StartTimestampUtc"")          AS maxstarttime,
@@ -339,8 +339,8 @@ BEGIN
                                    ""RequestCount"",
                                    ""LatestRequestStartTimestampUtc"",
                                    ""LongestRequestDuration"",
-                                   ""SeldavexUsername"",
-                                   ""SeldavexUserDomain"",
+                                   ""TableauUsername"",
+                                   ""TableauUserDomain"",
                                    ""StartTimestampUtc"",
                                    ""EndTimestampUtc"",
                                    ""WorstInitialLoadCategory"")
@@ -352,8 +352,8 @@ BEGIN
            count,
            maxstarttime,
            maxduration,
-           seldavexusername,
-           seldavexuserdomain,
+           tableauusername,
+           tableauuserdomain,
            minstarttime,
            maxendtime,
            coalesce(worstinitialload, 0)
@@ -374,21 +374,21 @@ $$
 BEGIN
 
     insert into gatewayrequestviewleveljournal(""ViewId"", ""GatewayRequestId"", ""Action"", ""Duration"")
-    values(new.""SeldavexViewId"",
+    values(new.""TableauViewId"",
             new.""Id"",
             1,
             new.""Duration"" * '1 millisecond'::interval);
             if (new.""VizQLSessionId"" is not null)
     THEN
-        insert into gatewayrequestsessionleveljournal(""VizQLSessionId"", ""GatewayRequestId"", ""RequestDuration"", ""StartTimestampUtc"", ""Action"", ""EndTimestampUtc"", ""SeldavexUsername"", ""SeldavexUserDomain"")
+        insert into gatewayrequestsessionleveljournal(""VizQLSessionId"", ""GatewayRequestId"", ""RequestDuration"", ""StartTimestampUtc"", ""Action"", ""EndTimestampUtc"", ""TableauUsername"", ""TableauUserDomain"")
         values(new.""VizQLSessionId"",
                 new.""Id"",
                 new.""Duration"" * '1 millisecond'::interval,
                 new.""StartTimestampUtc"",
                 1,
                 new.""EndTimestampUtc"",
-                new.""SeldavexUsername"",
-                new.""SeldavexUserDomain"");
+                new.""TableauUsername"",
+                new.""TableauUserDomain"");
             END IF;
             return new;
 
@@ -414,8 +414,8 @@ BEGIN
            ""RequestDuration"",
            ""GatewayRequestId"",
            ""InsertedAtUtc"",
-           ""SeldavexUsername"",
-           ""SeldavexUserDomain"",
+           ""TableauUsername"",
+           ""TableauUserDomain"",
            ""StartTimestampUtc"",
            ""EndTimestampUtc"",
            ""WorstInitialLoadCategory""
@@ -428,8 +428,8 @@ BEGIN
         SELECT vs.""Id""                                          AS ""VizQLSessionId"",
                SUM(g.""Duration"")                                AS requestDuration,
                COUNT(*)                                         AS requestCount,
-               MAX(g.""SeldavexUsername"")                         AS seldavexusername,
-               MAX(g.""SeldavexUserDomain"")                       AS seldavexuserdomain,
+               MAX(g.""TableauUsername"")                         AS tableauusername,
+               MAX(g.""TableauUserDomain"")                       AS tableauuserdomain,
                MAX(g.""EndTimestampUtc"")                         AS latestEndTimestampUtc,
                MIN(g.""StartTimestampUtc"")                       AS earliestStartTimestampUtc,
                MAX(g.""StartTimestampUtc"")                       AS latestRequestStartTimestampUtc,
@@ -453,8 +453,8 @@ BEGIN
                     EXTRACT(EPOCH FROM (SUM(COALESCE(v.""RequestDuration"", INTERVAL '0 SEC')))) * 1000
                                                                             AS requestDuration,
                     COUNT(DISTINCT ""GatewayRequestId"")                      AS requestCount,
-                    MAX(""SeldavexUsername"")                                  AS seldavexusername,
-                    MAX(""SeldavexUserDomain"")                                AS seldavexuserdomain,
+                    MAX(""TableauUsername"")                                  AS tableauusername,
+                    MAX(""TableauUserDomain"")                                AS tableauuserdomain,
                     MAX(""EndTimestampUtc"")                                  AS latestEndTimestampUtc,
                     MIN(""StartTimestampUtc"")                                AS earliestStartTimestampUtc,
                     MAX(""StartTimestampUtc"")                                AS latestRequestStartTimestampUtc,
@@ -470,8 +470,8 @@ BEGIN
                                    ""RequestCount"",
                                    ""LatestRequestStartTimestampUtc"",
                                    ""LongestRequestDuration"",
-                                   ""SeldavexUsername"",
-                                   ""SeldavexUserDomain"",
+                                   ""TableauUsername"",
+                                   ""TableauUserDomain"",
                                    ""StartTimestampUtc"",
                                    ""EndTimestampUtc"",
                                    ""SessionDuration"",
@@ -481,8 +481,8 @@ BEGIN
            requestCount,
            latestRequestStartTimestampUtc,
            longestRequestDuration,
-           seldavexusername,
-           seldavexuserdomain,
+           tableauusername,
+           tableauuserdomain,
            earliestStartTimestampUtc,
            latestEndTimestampUtc,
            COALESCE(EXTRACT('epoch' FROM latestEndTimestampUtc) - EXTRACT('epoch' FROM earliestStartTimestampUtc), 0) *
@@ -496,8 +496,8 @@ BEGIN
             ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""StartTimestampUtc"", excluded.""StartTimestampUtc""),
             ""LongestRequestDuration""         = GREATEST(vs.""LongestRequestDuration"",
                                                         excluded.""LongestRequestDuration""),
-            ""SeldavexUsername""                = GREATEST(vs.""SeldavexUsername"", excluded.""SeldavexUsername""),
-            ""SeldavexUserDomain""              = GREATEST(vs.""SeldavexUserDomain"", excluded.""SeldavexUserDomain""),
+            ""TableauUsername""                = GREATEST(vs.""TableauUsername"", excluded.""TableauUsername""),
+            ""TableauUserDomain""              = GREATEST(vs.""TableauUserDomain"", excluded.""TableauUserDomain""),
             ""StartTimestampUtc""              = LEAST(vs.""StartTimestampUtc"", excluded.""StartTimestampUtc""),
             ""EndTimestampUtc""                = GREATEST(vs.""EndTimestampUtc"", excluded.""EndTimestampUtc""),
             ""SessionDuration""                =
@@ -517,8 +517,8 @@ BEGIN
                                    ""RequestCount"",
                                    ""LatestRequestStartTimestampUtc"",
                                    ""LongestRequestDuration"",
-                                   ""SeldavexUsername"",
-                                   ""SeldavexUserDomain"",
+                                   ""TableauUsername"",
+                                   ""TableauUserDomain"",
                                    ""StartTimestampUtc"",
                                    ""EndTimestampUtc"",
                                    ""SessionDuration"",
@@ -528,8 +528,8 @@ BEGIN
            requestCount,
            latestRequestStartTimestampUtc,
            longestRequestDuration,
-           seldavexusername,
-           seldavexuserdomain,
+           tableauusername,
+           tableauuserdomain,
            earliestStartTimestampUtc,
            latestEndTimestampUtc,
            COALESCE(EXTRACT('epoch' FROM latestEndTimestampUtc) - EXTRACT('epoch' FROM earliestStartTimestampUtc), 0) *
@@ -542,8 +542,8 @@ BEGIN
             ""RequestCount""                   = excluded.""RequestCount"",
             ""LatestRequestStartTimestampUtc"" = excluded.""StartTimestampUtc"",
             ""LongestRequestDuration""         = excluded.""LongestRequestDuration"",
-            ""SeldavexUsername""                = excluded.""SeldavexUsername"",
-            ""SeldavexUserDomain""              = excluded.""SeldavexUserDomain"",
+            ""TableauUsername""                = excluded.""TableauUsername"",
+            ""TableauUserDomain""              = excluded.""TableauUserDomain"",
             ""StartTimestampUtc""              = excluded.""StartTimestampUtc"",
             ""EndTimestampUtc""                = excluded.""EndTimestampUtc"",
             ""SessionDuration""                =

@@ -31,14 +31,14 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                     // supply an Id.
                     table.PrimaryKey("PK_extractrefreshsummary", x => x.Id);
                     table.ForeignKey(
-                        name: "FK_extractrefreshsummary_seldavexdatasource_DataSourceId",
+                        name: "FK_extractrefreshsummary_tableaudatasource_DataSourceId",
                         column: x => x.DataSourceId,
-                        principalTable: "seldavexdatasource",
+                        principalTable: "tableaudatasource",
                         principalColumn: "Id");
                     table.ForeignKey(
-                        name: "FK_extractrefreshsummary_seldavexworkbook_WorkbookId",
+                        name: "FK_extractrefreshsummary_tableauworkbook_WorkbookId",
                         column: x => x.WorkbookId,
-                        principalTable: "seldavexworkbook",
+                        principalTable: "tableauworkbook",
                         principalColumn: "Id");
                 });
 
@@ -71,7 +71,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
             // Pending changes waiting to be applied to extractrefreshsummary. Action 1 adds
             // Duration and one to the count. Action 2 removes them.
             migrationBuilder.CreateTable(
-                name: "seldavexbackgroundjobextractrefreshleveljournal",
+                name: "tableaubackgroundjobextractrefreshleveljournal",
                 columns: table => new
                 {
                     Id = table.Column<Guid>(type: "uuid", nullable: false, defaultValueSql: "gen_random_uuid()"),
@@ -84,78 +84,78 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 },
                 constraints: table =>
                 {
-                    table.PrimaryKey("PK_seldavexbackgroundjobextractrefreshleveljournal", x => x.Id);
+                    table.PrimaryKey("PK_tableaubackgroundjobextractrefreshleveljournal", x => x.Id);
                 });
 
             // This has the same single-owner rule as the summary, so every entry groups under
             // exactly one workbook or data source.
             migrationBuilder.AddCheckConstraint(
-                name: "CHK_seldavexbackgroundjobextractrefreshleveljournal",
-                table: "seldavexbackgroundjobextractrefreshleveljournal",
+                name: "CHK_tableaubackgroundjobextractrefreshleveljournal",
+                table: "tableaubackgroundjobextractrefreshleveljournal",
                 sql: "num_nonnulls(\"WorkbookId\", \"DataSourceId\") = 1",
                 schema: "public");
 
             migrationBuilder.CreateIndex(
-                name: "IX_seldavexbackgroundjobextractrefreshleveljournal_DataSourceId",
-                table: "seldavexbackgroundjobextractrefreshleveljournal",
+                name: "IX_tableaubackgroundjobextractrefreshleveljournal_DataSourceId",
+                table: "tableaubackgroundjobextractrefreshleveljournal",
                 column: "DataSourceId");
 
             // Finds the journal entries for a given job.
             migrationBuilder.CreateIndex(
-                name: "IX_seldavexbackgroundjobextractrefreshleveljournal_SeldavexBackg~",
-                table: "seldavexbackgroundjobextractrefreshleveljournal",
+                name: "IX_tableaubackgroundjobextractrefreshleveljournal_TableauBackg~",
+                table: "tableaubackgroundjobextractrefreshleveljournal",
                 column: "JobId");
 
             migrationBuilder.CreateIndex(
-                name: "IX_seldavexbackgroundjobextractrefreshleveljournal_WorkbookId",
-                table: "seldavexbackgroundjobextractrefreshleveljournal",
+                name: "IX_tableaubackgroundjobextractrefreshleveljournal_WorkbookId",
+                table: "tableaubackgroundjobextractrefreshleveljournal",
                 column: "WorkbookId");
 
             // Doing the insert all in a function, in stead of a query building expression tree by hand
             migrationBuilder.Sql(@"
-CREATE OR REPLACE FUNCTION public.seldavexbackgroundjobextractrefreshleveljournal_updatejournal() RETURNS trigger LANGUAGE 'plpgsql' AS
+CREATE OR REPLACE FUNCTION public.tableaubackgroundjobextractrefreshleveljournal_updatejournal() RETURNS trigger LANGUAGE 'plpgsql' AS
 $BODY$
     BEGIN
 
-        /* Deletes are triggered from the ExtractRefresh table and join to SeldavexBackgroundJob to get 'Duration' */
+        /* Deletes are triggered from the ExtractRefresh table and join to TableauBackgroundJob to get 'Duration' */
         IF (TG_OP = 'INSERT' AND TG_TABLE_NAME = 'extractrefresh') THEN
-           INSERT INTO seldavexbackgroundjobextractrefreshleveljournal (""WorkbookId"", ""DataSourceId"", ""JobId"", ""Duration"", ""Action"")
+           INSERT INTO tableaubackgroundjobextractrefreshleveljournal (""WorkbookId"", ""DataSourceId"", ""JobId"", ""Duration"", ""Action"")
              SELECT NEW.""WorkbookId"",
                     NEW.""DataSourceId"",
                     NEW.""JobId"", 
                     tbj.""Duration"" * '1 millisecond'::interval, 
                     1 /* Increment */ AS ""Action"" 
-               FROM SeldavexBackgroundJob tbj               
+               FROM TableauBackgroundJob tbj               
               WHERE tbj.""StartTimestampUtc"" IS NOT NULL
                 AND tbj.""EndTimestampUtc"" IS NOT NULL                 
                 AND tbj.""Id"" = NEW.""JobId"";           
 
-        /* Deletes are triggered from the ExtractRefresh table and join to SeldavexBackgroundJob to get 'Duration' */ 
+        /* Deletes are triggered from the ExtractRefresh table and join to TableauBackgroundJob to get 'Duration' */ 
         ELSEIF (TG_OP = 'DELETE' AND TG_TABLE_NAME = 'extractrefresh') THEN            
-           INSERT INTO seldavexbackgroundjobextractrefreshleveljournal (""WorkbookId"", ""DataSourceId"", ""JobId"", ""Duration"", ""Action"")
+           INSERT INTO tableaubackgroundjobextractrefreshleveljournal (""WorkbookId"", ""DataSourceId"", ""JobId"", ""Duration"", ""Action"")
              SELECT OLD.""WorkbookId"",
                     OLD.""DataSourceId"",                    
                     OLD.""JobId"", 
                     tbj.""Duration"" * '1 millisecond'::interval, 
                     2 /* Decrement */ AS ""Action"" 
-               FROM seldavexbackgroundjob tbj
+               FROM tableaubackgroundjob tbj
               WHERE tbj.""Id"" = OLD.""JobId""
                 AND tbj.""StartTimestampUtc"" IS NOT NULL
                 AND tbj.""EndTimestampUtc"" IS NOT NULL;
 
-        /* Updates are triggered from the SeldavexBackgroundJob table, only matter when the duration is impacted, and join
+        /* Updates are triggered from the TableauBackgroundJob table, only matter when the duration is impacted, and join
            to the ExtractRefresh table to get the content information */ 
-        ELSEIF (TG_OP = 'UPDATE' AND TG_TABLE_NAME = 'seldavexbackgroundjob') AND             
+        ELSEIF (TG_OP = 'UPDATE' AND TG_TABLE_NAME = 'tableaubackgroundjob') AND             
                 (OLD.""Duration"" is distinct from NEW.""Duration"") THEN
 
-             INSERT INTO seldavexbackgroundjobextractrefreshleveljournal (""WorkbookId"", ""DataSourceId"", ""JobId"", ""Duration"", ""Action"")
+             INSERT INTO tableaubackgroundjobextractrefreshleveljournal (""WorkbookId"", ""DataSourceId"", ""JobId"", ""Duration"", ""Action"")
              SELECT er.""WorkbookId"", er.""DataSourceId"", er.""JobId"", NEW.""Duration"" * '1 millisecond'::interval, 1 /* Increment */ AS ""Action"" 
                FROM extractrefresh er 
               WHERE NEW.""StartTimestampUtc"" IS NOT NULL
                 AND NEW.""EndTimestampUtc"" IS NOT NULL  
                 AND er.""JobId"" = NEW.""Id"";                 
 
-             INSERT INTO seldavexbackgroundjobextractrefreshleveljournal (""WorkbookId"", ""DataSourceId"", ""JobId"", ""Duration"", ""Action"")
+             INSERT INTO tableaubackgroundjobextractrefreshleveljournal (""WorkbookId"", ""DataSourceId"", ""JobId"", ""Duration"", ""Action"")
              SELECT er.""WorkbookId"", er.""DataSourceId"", er.""JobId"", OLD.""Duration"" * '1 millisecond'::interval, 2 /* Decrement */ AS ""Action"" 
                FROM extractrefresh er 
               WHERE OLD.""StartTimestampUtc"" IS NOT NULL
@@ -173,14 +173,14 @@ $BODY$;
             // end timestamp is null, so unfinished jobs are never counted. The function returns
             // NULL, which is allowed because it only runs as an AFTER trigger.
             migrationBuilder.Sql(@"CREATE TRIGGER trg_extractrefresh_extractjournalaftertrigger AFTER INSERT OR DELETE ON public.extractrefresh
-    FOR EACH ROW EXECUTE FUNCTION seldavexbackgroundjobextractrefreshleveljournal_updatejournal();");
+    FOR EACH ROW EXECUTE FUNCTION tableaubackgroundjobextractrefreshleveljournal_updatejournal();");
             
             // A job update journals only when Duration changes. It writes a decrement for the old
             // value and an increment for the new one, so applying both leaves the net change. Each
             // side is skipped if that row version lacks start or end timestamps. A job that
             // finishes therefore produces only an increment.
-            migrationBuilder.Sql(@"CREATE TRIGGER trg_seldavexbackgroundjob_extractjournalaftertrigger AFTER UPDATE ON public.seldavexbackgroundjob
-    FOR EACH ROW EXECUTE FUNCTION seldavexbackgroundjobextractrefreshleveljournal_updatejournal();");
+            migrationBuilder.Sql(@"CREATE TRIGGER trg_tableaubackgroundjob_extractjournalaftertrigger AFTER UPDATE ON public.tableaubackgroundjob
+    FOR EACH ROW EXECUTE FUNCTION tableaubackgroundjobextractrefreshleveljournal_updatejournal();");
 
             // Recomputes every summary row from scratch from extractrefresh joined to its job. In
             // the same statement it empties the journal, because the fresh totals already include
@@ -202,11 +202,11 @@ BEGIN
                AVG(tbj.""Duration"") AS DurationAverage,
                COUNT(1)              AS DurationCount
         FROM ExtractRefresh er
-        INNER JOIN SeldavexBackgroundJob tbj on tbj.""Id"" = er.""JobId""
+        INNER JOIN TableauBackgroundJob tbj on tbj.""Id"" = er.""JobId""
         GROUP BY er.""WorkbookId"", er.""DataSourceId""
     ),
      clear_journal_table AS (
-         DELETE FROM seldavexbackgroundjobextractrefreshleveljournal WHERE TRUE
+         DELETE FROM tableaubackgroundjobextractrefreshleveljournal WHERE TRUE
      )
     INSERT
     INTO extractrefreshsummary AS ers(""WorkbookId"",
@@ -249,10 +249,10 @@ CREATE TEMP TABLE valuestoagg as
              ""Action"",
              ""Duration"",                             
              ""InsertedAt""
-      FROM seldavexbackgroundjobextractrefreshleveljournal j;    
+      FROM tableaubackgroundjobextractrefreshleveljournal j;    
 
 WITH deleted as (
-    DELETE FROM seldavexbackgroundjobextractrefreshleveljournal j
+    DELETE FROM tableaubackgroundjobextractrefreshleveljournal j
         WHERE j.""Id"" IN (SELECT ""Id"" FROM valuestoagg)
 ),
 totalsincrement AS (

@@ -103,14 +103,14 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 columns: table => new
                 {
                     Id = table.Column<Guid>(type: "uuid", nullable: false, defaultValueSql: "gen_random_uuid()"),
-                    FrequencyValue = table.Column<int>(type: "integer", nullable: false),
-                    ScheduleFrequency = table.Column<int>(type: "integer", nullable: false),
                     EnvironmentId = table.Column<int>(type: "integer", nullable: false),
-                    TableauScheduleLuid = table.Column<DateTime>(type: "timestamp with time zone", nullable: false),
-                    TableauScheduleKey = table.Column<DateTime>(type: "timestamp with time zone", nullable: false),
+                    TableauScheduleId = table.Column<int>(type: "integer", nullable: false),
+                    TableauScheduleLuid = table.Column<Guid>(type: "uuid", nullable: false),
                     IsDeleted = table.Column<bool>(type: "boolean", nullable: false, defaultValue: false),
+                    DeletedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: true),
                     UpdatedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: true),
-                    CreatedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false, defaultValueSql: "now()")
+                    CreatedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false, defaultValueSql: "now()"),
+                    InsertedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false, defaultValueSql: "now()")
                 },
                 constraints: table =>
                 {
@@ -131,17 +131,17 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 {
                     Id = table.Column<Guid>(type: "uuid", nullable: false, defaultValueSql: "gen_random_uuid()"),
                     ScheduleId = table.Column<Guid>(type: "uuid", nullable: false),
-                    StartTime = table.Column<DateTime>(type: "timestamp with time zone", nullable: false),
-                    HasError = table.Column<string>(type: "text", nullable: false),
+                    Name = table.Column<string>(type: "text", nullable: false),
                     State = table.Column<int>(type: "integer", nullable: false, defaultValue: 0),
-                    FrequencyValue = table.Column<int>(type: "integer", nullable: false, defaultValue: 0),
-                    TableauScheduleLuid = table.Column<int>(type: "integer", nullable: false, defaultValue: 0),
-                    FrequencyValueTimeUnits = table.Column<int>(type: "integer", nullable: false, defaultValue: 0),
-                    FrequencyValueIntervals = table.Column<int>(type: "integer", nullable: false, defaultValue: 0),
-                    TaskCount = table.Column<int>(type: "integer", nullable: false, defaultValue: 0),
-                    FailedTaskCount = table.Column<int>(type: "integer", nullable: false, defaultValue: 0),
-                    EndTime = table.Column<DateTime>(type: "timestamp with time zone", nullable: true),
-                    CreatedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false, defaultValueSql: "now()")
+                    ScheduleType = table.Column<int>(type: "integer", nullable: false, defaultValue: 0),
+                    DayOfWeekMask = table.Column<int>(type: "integer", nullable: false, defaultValue: 0),
+                    DayOfMonthMask = table.Column<int>(type: "integer", nullable: false, defaultValue: 0),
+                    StartAtMinute = table.Column<int>(type: "integer", nullable: false, defaultValue: 0),
+                    MinuteInterval = table.Column<int>(type: "integer", nullable: false, defaultValue: 0),
+                    EndAtMinute = table.Column<int>(type: "integer", nullable: false, defaultValue: 0),
+                    EndScheduleAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: true),
+                    CreatedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false, defaultValueSql: "now()"),
+                    InsertedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false, defaultValueSql: "now()")
                 },
                 constraints: table =>
                 {

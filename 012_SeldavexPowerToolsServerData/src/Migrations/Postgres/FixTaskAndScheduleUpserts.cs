@@ -16,15 +16,15 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
         protected override void Up(MigrationBuilder migrationBuilder)
         {
             // Replaces the schedule upsert function. Records whose LUID is null and cannot be
-            // resolved from an existing seldavexschedule row are dropped, since the table's
-            // conflict key is (EnvironmentId, SeldavexScheduleLuid). All CTEs run against one
+            // resolved from an existing tableauschedule row are dropped, since the table's
+            // conflict key is (EnvironmentId, TableauScheduleLuid). All CTEs run against one
             // snapshot, so relevant_schedules unions the rows returned by the insert with rows
-            // read from seldavexschedule: rows the insert skipped because nothing changed are not
+            // read from tableauschedule: rows the insert skipped because nothing changed are not
             // returned by it, yet still need history. Rows the insert created or updated are not
             // visible to the later reads, which is why both the schedule and history steps union
             // their returning output with a plain select.
-            migrationBuilder.Sql(@"CREATE OR REPLACE FUNCTION public.upsertseldavexschedulehistory(records seldavexschedulehistoryupsertrecord[])
-    RETURNS SETOF seldavexschedulehistory
+            migrationBuilder.Sql(@"CREATE OR REPLACE FUNCTION public.upserttableauschedulehistory(records tableauschedulehistoryupsertrecord[])
+    RETURNS SETOF tableauschedulehistory
     LANGUAGE 'sql'
     COST 100
     VOLATILE PARALLEL UNSAFE
@@ -34,11 +34,11 @@ AS $BODY$
 with ordered_records as (
     select distinct
         r.""EnvironmentId"",
-        r.""SeldavexScheduleId"",
+        r.""TableauScheduleId"",
 
         -- LUID may not be known for schedules that no longer exist on Seldavex Server since
         -- the LUID is not stored in the hist_schedules table.
-        COALESCE(r.""SeldavexScheduleLuid"", fallback.""SeldavexScheduleLuid"") as ""SeldavexScheduleLuid"",
+        COALESCE(r.""TableauScheduleLuid"", fallback.""TableauScheduleLuid"") as ""TableauScheduleLuid"",
 
         r.""ScheduleCreatedAt"",
         r.""ScheduleUpdatedAt"",
@@ -57,13 +57,13 @@ with ordered_records as (
     left join lateral
     (
         select *
-        from seldavexschedule s
+        from tableauschedule s
         where
               -- Short circuit the lateral join when we already know the LUID.
-              r.""SeldavexScheduleLuid"" is null
+              r.""TableauScheduleLuid"" is null
 
           and r.""EnvironmentId"" = s.""EnvironmentId""
-          and r.""SeldavexScheduleId"" = s.""SeldavexScheduleId""
+          and r.""TableauScheduleId"" = s.""TableauScheduleId""
 
           -- Integer IDs may be reused/duplicated in certain cases so
           -- we use a timestamp filter to help guarantee we match the correct ID.
@@ -77,15 +77,15 @@ with ordered_records as (
     -- Ignore upsert records for schedules that have been deleted on Seldavex Server
     -- and were unknown to RMT prior to their deletion. Since the schedule LUID is unknown
     -- we don't have enough information to store the schedule history in RMT.
-    where COALESCE(r.""SeldavexScheduleLuid"", fallback.""SeldavexScheduleLuid"") is not null
-    order by r.""EnvironmentId"", COALESCE(r.""SeldavexScheduleLuid"", fallback.""SeldavexScheduleLuid"")
+    where COALESCE(r.""TableauScheduleLuid"", fallback.""TableauScheduleLuid"") is not null
+    order by r.""EnvironmentId"", COALESCE(r.""TableauScheduleLuid"", fallback.""TableauScheduleLuid"")
 ),
 upsert_schedules as (
-    insert into seldavexschedule
+    insert into tableauschedule
     (
         ""EnvironmentId"",
-        ""SeldavexScheduleId"",
-        ""SeldavexScheduleLuid"",
+        ""TableauScheduleId"",
+        ""TableauScheduleLuid"",
         ""CreatedAt"",
         ""UpdatedAt"",
         ""IsDeleted"",
@@ -93,36 +93,36 @@ upsert_schedules as (
     )
     select
         ""EnvironmentId"",
-        max(""SeldavexScheduleId""),
-        ""SeldavexScheduleLuid"",
+        max(""TableauScheduleId""),
+        ""TableauScheduleLuid"",
         min(""ScheduleCreatedAt""),
         max(""ScheduleUpdatedAt""),
         bool_and(""IsDeleted""),
         case when bool_and(""IsDeleted"") then now() else null end
     from ordered_records
-    group by ""EnvironmentId"", ""SeldavexScheduleLuid""
-    on conflict (""EnvironmentId"", ""SeldavexScheduleLuid"")
+    group by ""EnvironmentId"", ""TableauScheduleLuid""
+    on conflict (""EnvironmentId"", ""TableauScheduleLuid"")
     do update set
-        ""SeldavexScheduleId"" = COALESCE(EXCLUDED.""SeldavexScheduleId"", seldavexschedule.""SeldavexScheduleId""),
-        ""CreatedAt"" = COALESCE(EXCLUDED.""CreatedAt"", seldavexschedule.""CreatedAt""),
-        ""UpdatedAt"" = COALESCE(EXCLUDED.""UpdatedAt"", seldavexschedule.""UpdatedAt""),
+        ""TableauScheduleId"" = COALESCE(EXCLUDED.""TableauScheduleId"", tableauschedule.""TableauScheduleId""),
+        ""CreatedAt"" = COALESCE(EXCLUDED.""CreatedAt"", tableauschedule.""CreatedAt""),
+        ""UpdatedAt"" = COALESCE(EXCLUDED.""UpdatedAt"", tableauschedule.""UpdatedAt""),
         ""IsDeleted"" = EXCLUDED.""IsDeleted"",
         ""DeletedAt"" = case when EXCLUDED.""IsDeleted"" = false then null
                         -- maintain the previous deletion timestamp if it was already marked as deleted
-                        when seldavexschedule.""IsDeleted"" = true then seldavexschedule.""DeletedAt""
+                        when tableauschedule.""IsDeleted"" = true then tableauschedule.""DeletedAt""
                         else EXCLUDED.""DeletedAt"" end
     where
     (
-        seldavexschedule.""SeldavexScheduleId"",
-        seldavexschedule.""CreatedAt"",
-        seldavexschedule.""UpdatedAt"",
-        seldavexschedule.""IsDeleted""
+        tableauschedule.""TableauScheduleId"",
+        tableauschedule.""CreatedAt"",
+        tableauschedule.""UpdatedAt"",
+        tableauschedule.""IsDeleted""
     )
     is distinct from
     (
-        COALESCE(EXCLUDED.""SeldavexScheduleId"", seldavexschedule.""SeldavexScheduleId""),
-        COALESCE(EXCLUDED.""CreatedAt"", seldavexschedule.""CreatedAt""),
-        COALESCE(EXCLUDED.""UpdatedAt"", seldavexschedule.""UpdatedAt""),
+        COALESCE(EXCLUDED.""TableauScheduleId"", tableauschedule.""TableauScheduleId""),
+        COALESCE(EXCLUDED.""CreatedAt"", tableauschedule.""CreatedAt""),
+        COALESCE(EXCLUDED.""UpdatedAt"", tableauschedule.""UpdatedAt""),
         EXCLUDED.""IsDeleted""
     ) returning *
 ),
@@ -130,12 +130,12 @@ relevant_schedules as (
     select * from upsert_schedules
     union
     select s.*
-    from seldavexschedule s
-    join ordered_records r on s.""EnvironmentId"" = r.""EnvironmentId"" and s.""SeldavexScheduleLuid"" = r.""SeldavexScheduleLuid""
+    from tableauschedule s
+    join ordered_records r on s.""EnvironmentId"" = r.""EnvironmentId"" and s.""TableauScheduleLuid"" = r.""TableauScheduleLuid""
     where s.""Id"" not in (select ""Id"" from upsert_schedules)
 ),
 upsert_history as (
-    insert into seldavexschedulehistory
+    insert into tableauschedulehistory
     (
         ""ScheduleId"",
         ""CreatedAt"",
@@ -162,40 +162,40 @@ upsert_history as (
         r.""EndAtMinute"",
         r.""EndScheduleAt""
     from ordered_records r
-    join relevant_schedules s on s.""EnvironmentId"" = r.""EnvironmentId"" and s.""SeldavexScheduleLuid"" = r.""SeldavexScheduleLuid""
+    join relevant_schedules s on s.""EnvironmentId"" = r.""EnvironmentId"" and s.""TableauScheduleLuid"" = r.""TableauScheduleLuid""
     on conflict (""ScheduleId"", ""CreatedAt"")
     do update set
-        ""Name"" = COALESCE(EXCLUDED.""Name"", seldavexschedulehistory.""Name""),
-        ""State"" = COALESCE(EXCLUDED.""State"", seldavexschedulehistory.""State""),
-        ""ScheduleType"" = COALESCE(EXCLUDED.""ScheduleType"", seldavexschedulehistory.""ScheduleType""),
-        ""DayOfWeekMask"" = COALESCE(EXCLUDED.""DayOfWeekMask"", seldavexschedulehistory.""DayOfWeekMask""),
-        ""DayOfMonthMask"" = COALESCE(EXCLUDED.""DayOfMonthMask"", seldavexschedulehistory.""DayOfMonthMask""),
-        ""StartAtMinute"" = COALESCE(EXCLUDED.""StartAtMinute"", seldavexschedulehistory.""StartAtMinute""),
-        ""MinuteInterval"" = COALESCE(EXCLUDED.""MinuteInterval"", seldavexschedulehistory.""MinuteInterval""),
-        ""EndAtMinute"" = COALESCE(EXCLUDED.""EndAtMinute"", seldavexschedulehistory.""EndAtMinute""),
+        ""Name"" = COALESCE(EXCLUDED.""Name"", tableauschedulehistory.""Name""),
+        ""State"" = COALESCE(EXCLUDED.""State"", tableauschedulehistory.""State""),
+        ""ScheduleType"" = COALESCE(EXCLUDED.""ScheduleType"", tableauschedulehistory.""ScheduleType""),
+        ""DayOfWeekMask"" = COALESCE(EXCLUDED.""DayOfWeekMask"", tableauschedulehistory.""DayOfWeekMask""),
+        ""DayOfMonthMask"" = COALESCE(EXCLUDED.""DayOfMonthMask"", tableauschedulehistory.""DayOfMonthMask""),
+        ""StartAtMinute"" = COALESCE(EXCLUDED.""StartAtMinute"", tableauschedulehistory.""StartAtMinute""),
+        ""MinuteInterval"" = COALESCE(EXCLUDED.""MinuteInterval"", tableauschedulehistory.""MinuteInterval""),
+        ""EndAtMinute"" = COALESCE(EXCLUDED.""EndAtMinute"", tableauschedulehistory.""EndAtMinute""),
         ""EndScheduleAt"" = EXCLUDED.""EndScheduleAt""
     where
     (
-        seldavexschedulehistory.""Name"",
-        seldavexschedulehistory.""State"",
-        seldavexschedulehistory.""ScheduleType"",
-        seldavexschedulehistory.""DayOfWeekMask"",
-        seldavexschedulehistory.""DayOfMonthMask"",
-        seldavexschedulehistory.""StartAtMinute"",
-        seldavexschedulehistory.""MinuteInterval"",
-        seldavexschedulehistory.""EndAtMinute"",
-        seldavexschedulehistory.""EndScheduleAt""
+        tableauschedulehistory.""Name"",
+        tableauschedulehistory.""State"",
+        tableauschedulehistory.""ScheduleType"",
+        tableauschedulehistory.""DayOfWeekMask"",
+        tableauschedulehistory.""DayOfMonthMask"",
+        tableauschedulehistory.""StartAtMinute"",
+        tableauschedulehistory.""MinuteInterval"",
+        tableauschedulehistory.""EndAtMinute"",
+        tableauschedulehistory.""EndScheduleAt""
     )
     is distinct from
     (
-        COALESCE(EXCLUDED.""Name"", seldavexschedulehistory.""Name""),
-        COALESCE(EXCLUDED.""State"", seldavexschedulehistory.""State""),
-        COALESCE(EXCLUDED.""ScheduleType"", seldavexschedulehistory.""ScheduleType""),
-        COALESCE(EXCLUDED.""DayOfWeekMask"", seldavexschedulehistory.""DayOfWeekMask""),
-        COALESCE(EXCLUDED.""DayOfMonthMask"", seldavexschedulehistory.""DayOfMonthMask""),
-        COALESCE(EXCLUDED.""StartAtMinute"", seldavexschedulehistory.""StartAtMinute""),
-        COALESCE(EXCLUDED.""MinuteInterval"", seldavexschedulehistory.""MinuteInterval""),
-        COALESCE(EXCLUDED.""EndAtMinute"", seldavexschedulehistory.""EndAtMinute""),
+        COALESCE(EXCLUDED.""Name"", tableauschedulehistory.""Name""),
+        COALESCE(EXCLUDED.""State"", tableauschedulehistory.""State""),
+        COALESCE(EXCLUDED.""ScheduleType"", tableauschedulehistory.""ScheduleType""),
+        COALESCE(EXCLUDED.""DayOfWeekMask"", tableauschedulehistory.""DayOfWeekMask""),
+        COALESCE(EXCLUDED.""DayOfMonthMask"", tableauschedulehistory.""DayOfMonthMask""),
+        COALESCE(EXCLUDED.""StartAtMinute"", tableauschedulehistory.""StartAtMinute""),
+        COALESCE(EXCLUDED.""MinuteInterval"", tableauschedulehistory.""MinuteInterval""),
+        COALESCE(EXCLUDED.""EndAtMinute"", tableauschedulehistory.""EndAtMinute""),
         EXCLUDED.""EndScheduleAt""
     ) returning *
 )
@@ -205,22 +205,22 @@ select distinct sh2.*
 from (
        select * from upsert_history
        union
-       select * from seldavexschedulehistory sh
+       select * from tableauschedulehistory sh
        where sh.""Id"" not in (select ""Id"" from upsert_history)) sh2
 join relevant_schedules s on sh2.""ScheduleId"" = s.""Id""
-join ordered_records r on r.""EnvironmentId"" = s.""EnvironmentId"" and r.""SeldavexScheduleLuid"" = s.""SeldavexScheduleLuid""
+join ordered_records r on r.""EnvironmentId"" = s.""EnvironmentId"" and r.""TableauScheduleLuid"" = s.""TableauScheduleLuid""
 order by sh2.""Id"", sh2.""CreatedAt"";
 
 $BODY$;");
 
             // Replaces the task upsert function. It follows the same pattern as the schedule
-            // function: a task LUID is resolved from the newest seldavextask row with the same
+            // function: a task LUID is resolved from the newest tableautask row with the same
             // integer ID created no later than TaskCreatedAt. Records that stay without a LUID are
             // dropped. Site, workbook and data source IDs are looked up by LUID and are never
             // created here, so an unknown LUID leaves the ID null. On conflict, a null keeps the
             // stored value.
-            migrationBuilder.Sql(@"CREATE OR REPLACE FUNCTION public.upsertseldavextaskhistory(records seldavextaskhistoryupsertrecord[])
-    RETURNS SETOF seldavextaskhistory
+            migrationBuilder.Sql(@"CREATE OR REPLACE FUNCTION public.upserttableautaskhistory(records tableautaskhistoryupsertrecord[])
+    RETURNS SETOF tableautaskhistory
     LANGUAGE 'sql'
     COST 100
     VOLATILE PARALLEL UNSAFE
@@ -228,15 +228,15 @@ $BODY$;");
 AS $BODY$
 
 with schedule_id_map as (
-    select r.""SeldavexScheduleId"", fallback.""Id"" as ""ScheduleId"", r.""EnvironmentId""
-    from (select distinct ""SeldavexScheduleId"", ""EnvironmentId"", ""HistoryCreatedAt"" from unnest(records) where ""SeldavexScheduleId"" is not null and ""SeldavexScheduleLuid"" is null) r
+    select r.""TableauScheduleId"", fallback.""Id"" as ""ScheduleId"", r.""EnvironmentId""
+    from (select distinct ""TableauScheduleId"", ""EnvironmentId"", ""HistoryCreatedAt"" from unnest(records) where ""TableauScheduleId"" is not null and ""TableauScheduleLuid"" is null) r
     join lateral
     (
         select *
-        from seldavexschedule s
+        from tableauschedule s
         where
               r.""EnvironmentId"" = s.""EnvironmentId""
-          and r.""SeldavexScheduleId"" = s.""SeldavexScheduleId""
+          and r.""TableauScheduleId"" = s.""TableauScheduleId""
 
           -- Integer IDs may be reused/duplicated in certain cases so
           -- we use a timestamp filter to help guarantee we match the correct ID.
@@ -250,16 +250,16 @@ with schedule_id_map as (
 ordered_records as (
     select distinct
         r.""EnvironmentId"",
-        r.""SeldavexTaskId"",
+        r.""TableauTaskId"",
 
         -- LUID may not be known for tasks that no longer exist on Seldavex Server since
         -- the LUID is not stored in the hist_tasks table.
-        COALESCE(r.""SeldavexTaskLuid"", fallback.""SeldavexTaskLuid"") as ""SeldavexTaskLuid"",
+        COALESCE(r.""TableauTaskLuid"", fallback.""TableauTaskLuid"") as ""TableauTaskLuid"",
 
         r.""TaskCreatedAt"",
         r.""TaskUpdatedAt"",
         r.""HistoryCreatedAt"",
-        r.""SeldavexScheduleLuid"",
+        r.""TableauScheduleLuid"",
         st.""Id"" as ""SiteId"",
         wb.""Id"" as ""WorkbookId"",
         ds.""Id"" as ""DataSourceId"",
@@ -270,13 +270,13 @@ ordered_records as (
     left join lateral
     (
         select *
-        from seldavextask t
+        from tableautask t
         where
               -- Short circuit the lateral join when we already know the LUID.
-              r.""SeldavexTaskLuid"" is null
+              r.""TableauTaskLuid"" is null
 
           and r.""EnvironmentId"" = t.""EnvironmentId""
-          and r.""SeldavexTaskId"" = t.""SeldavexTaskId""
+          and r.""TableauTaskId"" = t.""TableauTaskId""
 
           -- Integer IDs may be reused/duplicated in certain cases so
           -- we use a timestamp filter to help guarantee we match the correct ID.
@@ -289,29 +289,29 @@ ordered_records as (
 
     -- Site, workbook, and data source will not be stubbed if they don't exist.
     -- Caller is expected to have already handled ensuring a stub exists for the LUIDs being passed in.
-    left join seldavexsite st on st.""SeldavexSiteLuid"" = r.""SeldavexSiteLuid"" and st.""EnvironmentId"" = r.""EnvironmentId""
-    left join seldavexworkbook wb on wb.""SeldavexWorkbookLuid"" = r.""SeldavexWorkbookLuid"" and wb.""SiteId"" = st.""Id""
-    left join seldavexdatasource ds on ds.""SeldavexDataSourceLuid"" = r.""SeldavexDataSourceLuid"" and ds.""SeldavexSiteId"" = st.""Id""
+    left join tableausite st on st.""TableauSiteLuid"" = r.""TableauSiteLuid"" and st.""EnvironmentId"" = r.""EnvironmentId""
+    left join tableauworkbook wb on wb.""TableauWorkbookLuid"" = r.""TableauWorkbookLuid"" and wb.""SiteId"" = st.""Id""
+    left join tableaudatasource ds on ds.""TableauDataSourceLuid"" = r.""TableauDataSourceLuid"" and ds.""TableauSiteId"" = st.""Id""
 
     -- Schedule will not be stubbed if it doesn't exist.
     -- Caller is expected to have already handled ensuring the schedule exists.
     -- Fallback JOIN supports matching on the Seldavex Schedule integer ID when the LUID was not specified by the caller.
-    left join schedule_id_map schedule_fallback on r.""SeldavexScheduleLuid"" is null and r.""SeldavexScheduleId"" = schedule_fallback.""SeldavexScheduleId"" and r.""EnvironmentId"" = schedule_fallback.""EnvironmentId""
+    left join schedule_id_map schedule_fallback on r.""TableauScheduleLuid"" is null and r.""TableauScheduleId"" = schedule_fallback.""TableauScheduleId"" and r.""EnvironmentId"" = schedule_fallback.""EnvironmentId""
 
     -- Schedule JOIN based on the LUID will be preferred when the LUID is available.
-    left join seldavexschedule s on s.""SeldavexScheduleLuid"" = r.""SeldavexScheduleLuid"" and s.""EnvironmentId"" = r.""EnvironmentId""
+    left join tableauschedule s on s.""TableauScheduleLuid"" = r.""TableauScheduleLuid"" and s.""EnvironmentId"" = r.""EnvironmentId""
 
     -- Ignore upsert records for tasks that have been deleted on Seldavex Server
     -- and were unknown to RMT prior to their deletion.
-    where COALESCE(r.""SeldavexTaskLuid"", fallback.""SeldavexTaskLuid"") is not null
-    order by ""EnvironmentId"", COALESCE(r.""SeldavexTaskLuid"", fallback.""SeldavexTaskLuid"")
+    where COALESCE(r.""TableauTaskLuid"", fallback.""TableauTaskLuid"") is not null
+    order by ""EnvironmentId"", COALESCE(r.""TableauTaskLuid"", fallback.""TableauTaskLuid"")
 ),
 upsert_tasks as (
-    insert into seldavextask
+    insert into tableautask
     (
         ""EnvironmentId"",
-        ""SeldavexTaskId"",
-        ""SeldavexTaskLuid"",
+        ""TableauTaskId"",
+        ""TableauTaskLuid"",
         ""SiteId"",
         ""WorkbookId"",
         ""DataSourceId"",
@@ -322,8 +322,8 @@ upsert_tasks as (
     )
     select
         ""EnvironmentId"",
-        max(""SeldavexTaskId""),
-        ""SeldavexTaskLuid"",
+        max(""TableauTaskId""),
+        ""TableauTaskLuid"",
         max(""SiteId""),
         max(""WorkbookId""),
         max(""DataSourceId""),
@@ -332,38 +332,38 @@ upsert_tasks as (
         bool_and(""IsDeleted""),
         case when bool_and(""IsDeleted"") then now() else null end
     from ordered_records
-    group by ""EnvironmentId"", ""SeldavexTaskLuid""
-    on conflict (""EnvironmentId"", ""SeldavexTaskLuid"")
+    group by ""EnvironmentId"", ""TableauTaskLuid""
+    on conflict (""EnvironmentId"", ""TableauTaskLuid"")
     do update set
-        ""SeldavexTaskId"" = COALESCE(EXCLUDED.""SeldavexTaskId"", seldavextask.""SeldavexTaskId""),
-        ""SiteId"" = COALESCE(EXCLUDED.""SiteId"", seldavextask.""SiteId""),
-        ""WorkbookId"" = COALESCE(EXCLUDED.""WorkbookId"", seldavextask.""WorkbookId""),
-        ""DataSourceId"" = COALESCE(EXCLUDED.""DataSourceId"", seldavextask.""DataSourceId""),
-        ""CreatedAt"" = COALESCE(EXCLUDED.""CreatedAt"", seldavextask.""CreatedAt""),
-        ""UpdatedAt"" = COALESCE(EXCLUDED.""UpdatedAt"", seldavextask.""UpdatedAt""),
+        ""TableauTaskId"" = COALESCE(EXCLUDED.""TableauTaskId"", tableautask.""TableauTaskId""),
+        ""SiteId"" = COALESCE(EXCLUDED.""SiteId"", tableautask.""SiteId""),
+        ""WorkbookId"" = COALESCE(EXCLUDED.""WorkbookId"", tableautask.""WorkbookId""),
+        ""DataSourceId"" = COALESCE(EXCLUDED.""DataSourceId"", tableautask.""DataSourceId""),
+        ""CreatedAt"" = COALESCE(EXCLUDED.""CreatedAt"", tableautask.""CreatedAt""),
+        ""UpdatedAt"" = COALESCE(EXCLUDED.""UpdatedAt"", tableautask.""UpdatedAt""),
         ""IsDeleted"" = EXCLUDED.""IsDeleted"",
         ""DeletedAt"" = case when EXCLUDED.""IsDeleted"" = false then null
                         -- maintain the previous deletion timestamp if it was already marked as deleted
-                        when seldavextask.""IsDeleted"" = true then seldavextask.""DeletedAt""
+                        when tableautask.""IsDeleted"" = true then tableautask.""DeletedAt""
                         else EXCLUDED.""DeletedAt"" end
     where
     (
-        seldavextask.""SeldavexTaskId"",
-        seldavextask.""SiteId"",
-        seldavextask.""WorkbookId"",
-        seldavextask.""DataSourceId"",
-        seldavextask.""CreatedAt"",
-        seldavextask.""UpdatedAt"",
-        seldavextask.""IsDeleted""
+        tableautask.""TableauTaskId"",
+        tableautask.""SiteId"",
+        tableautask.""WorkbookId"",
+        tableautask.""DataSourceId"",
+        tableautask.""CreatedAt"",
+        tableautask.""UpdatedAt"",
+        tableautask.""IsDeleted""
     )
     is distinct from
     (
-        COALESCE(EXCLUDED.""SeldavexTaskId"", seldavextask.""SeldavexTaskId""),
-        COALESCE(EXCLUDED.""SiteId"", seldavextask.""SiteId""),
-        COALESCE(EXCLUDED.""WorkbookId"", seldavextask.""WorkbookId""),
-        COALESCE(EXCLUDED.""DataSourceId"", seldavextask.""DataSourceId""),
-        COALESCE(EXCLUDED.""CreatedAt"", seldavextask.""CreatedAt""),
-        COALESCE(EXCLUDED.""UpdatedAt"", seldavextask.""UpdatedAt""),
+        COALESCE(EXCLUDED.""TableauTaskId"", tableautask.""TableauTaskId""),
+        COALESCE(EXCLUDED.""SiteId"", tableautask.""SiteId""),
+        COALESCE(EXCLUDED.""WorkbookId"", tableautask.""WorkbookId""),
+        COALESCE(EXCLUDED.""DataSourceId"", tableautask.""DataSourceId""),
+        COALESCE(EXCLUDED.""CreatedAt"", tableautask.""CreatedAt""),
+        COALESCE(EXCLUDED.""UpdatedAt"", tableautask.""UpdatedAt""),
         EXCLUDED.""IsDeleted""
     ) returning *
 ),
@@ -371,12 +371,12 @@ relevant_tasks as (
     select * from upsert_tasks
     union
     select t.*
-    from seldavextask t
-    join ordered_records r on t.""EnvironmentId"" = r.""EnvironmentId"" and t.""SeldavexTaskLuid"" = r.""SeldavexTaskLuid""
+    from tableautask t
+    join ordered_records r on t.""EnvironmentId"" = r.""EnvironmentId"" and t.""TableauTaskLuid"" = r.""TableauTaskLuid""
     where t.""Id"" not in (select ""Id"" from upsert_tasks)
 ),
 upsert_history as (
-    insert into seldavextaskhistory
+    insert into tableautaskhistory
     (
         ""TaskId"",
         ""CreatedAt"",
@@ -389,21 +389,21 @@ upsert_history as (
         r.""State"",
         s.""Id""
     from ordered_records r
-    join relevant_tasks t on t.""EnvironmentId"" = r.""EnvironmentId"" and t.""SeldavexTaskLuid"" = r.""SeldavexTaskLuid""
-    join seldavexschedule s on s.""EnvironmentId"" = r.""EnvironmentId"" and s.""SeldavexScheduleLuid"" = r.""SeldavexScheduleLuid""
+    join relevant_tasks t on t.""EnvironmentId"" = r.""EnvironmentId"" and t.""TableauTaskLuid"" = r.""TableauTaskLuid""
+    join tableauschedule s on s.""EnvironmentId"" = r.""EnvironmentId"" and s.""TableauScheduleLuid"" = r.""TableauScheduleLuid""
     on conflict (""TaskId"", ""CreatedAt"")
     do update set
-        ""State"" = COALESCE(EXCLUDED.""State"", seldavextaskhistory.""State""),
-        ""ScheduleId"" = COALESCE(EXCLUDED.""ScheduleId"", seldavextaskhistory.""ScheduleId"")
+        ""State"" = COALESCE(EXCLUDED.""State"", tableautaskhistory.""State""),
+        ""ScheduleId"" = COALESCE(EXCLUDED.""ScheduleId"", tableautaskhistory.""ScheduleId"")
     where
     (
-        seldavextaskhistory.""State"",
-        seldavextaskhistory.""ScheduleId""
+        tableautaskhistory.""State"",
+        tableautaskhistory.""ScheduleId""
     )
     is distinct from
     (
-        COALESCE(EXCLUDED.""State"", seldavextaskhistory.""State""),
-        COALESCE(EXCLUDED.""ScheduleId"", seldavextaskhistory.""ScheduleId"")
+        COALESCE(EXCLUDED.""State"", tableautaskhistory.""State""),
+        COALESCE(EXCLUDED.""ScheduleId"", tableautaskhistory.""ScheduleId"")
     ) returning *
 )
 -- return all history rows for tasks we modified (not just the history rows we upserted)
@@ -412,10 +412,10 @@ select distinct th2.*
 from (
         select * from upsert_history
         union
-        select * from seldavextaskhistory th
+        select * from tableautaskhistory th
         where th.""Id"" not in (select ""Id"" from upsert_history)) th2
 join relevant_tasks t on th2.""TaskId"" = t.""Id""
-join ordered_records r on r.""EnvironmentId"" = t.""EnvironmentId"" and r.""SeldavexTaskLuid"" = t.""SeldavexTaskLuid""
+join ordered_records r on r.""EnvironmentId"" = t.""EnvironmentId"" and r.""TableauTaskLuid"" = t.""TableauTaskLuid""
 order by th2.""Id"", th2.""CreatedAt""
 
 $BODY$;");

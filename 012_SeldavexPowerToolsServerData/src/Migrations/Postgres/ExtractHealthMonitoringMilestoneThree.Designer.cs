@@ -147,6 +147,9 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 sql: "num_nonnulls(\"WorkbookId\", \"DataSourceId\") = 1",
                 schema: "public");
 
+            // Equality on bigint inside a gist exclusion constraint needs the btree_gist operator classes.
+            migrationBuilder.Sql("CREATE EXTENSION IF NOT EXISTS btree_gist;");
+
             // Added manually because EF Core doesn't support exclusion constraints
             migrationBuilder.Sql("alter table extracthealthbycontent\r\n                                   add constraint CHK_extracthealthbycontent_overlapping_times\r\n                                   exclude using gist (coalesce(\"WorkbookId\",0) with =, coalesce(\"DataSourceId\",0) with =, tstzrange(\"StartedAt\", \"EndedAt\") with &&);");
 

@@ -23,7 +23,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                     DurationSum = table.Column<decimal>(type: "numeric", nullable: false, defaultValue: 0m),
                     DurationCount = table.Column<long>(type: "bigint", nullable: false, defaultValue: 0L),
                     DurationAverage = table.Column<decimal>(type: "numeric", nullable: false, defaultValue: 0m),
-                    InsertedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false, defaultValueSql: "now()")
+                    UpdatedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false, defaultValueSql: "now()")
                 },
                 constraints: table =>
                 {

@@ -25,7 +25,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                         RedMultiplier = table.Column<int>(type: "integer", nullable: false, defaultValue: 8),
                         RedHours = table.Column<int>(type: "integer", nullable: false, defaultValue: 24),
                         IsUserSpecified = table.Column<bool>(type: "boolean", nullable: false, defaultValue: false),
-                        CreatedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false, defaultValueSql: "now()")
+                        InsertedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false, defaultValueSql: "now()")
                     },
                     constraints: table =>
                     {
@@ -51,7 +51,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                     WorkbookId = table.Column<long>(type: "bigint", nullable: true),
                     DataSourceId = table.Column<long>(type: "bigint", nullable: true),
                     EffectiveAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false),
-                    CreatedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false, defaultValueSql: "now()")
+                    InsertedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false, defaultValueSql: "now()")
                 },
                 constraints: table =>
                 {
@@ -92,12 +92,12 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                         WorkbookId = table.Column<long>(type: "bigint", nullable: true),
                         DataSourceId = table.Column<long>(type: "bigint", nullable: true),
                         ThresholdId = table.Column<Guid>(type: "uuid", nullable: false),
-                        ComputedHealth = table.Column<int>(type: "integer", nullable: false, defaultValue: 0),
+                        State = table.Column<int>(type: "integer", nullable: false, defaultValue: 0),
                         StartedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false),
                         EndedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: true),
-                        UpdatedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: true),
-                        LastRefreshedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: true),
-                        CreatedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false, defaultValueSql: "now()")
+                        YellowAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: true),
+                        RedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: true),
+                        InsertedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false, defaultValueSql: "now()")
                     },
                     constraints: table =>
                     {
@@ -168,7 +168,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                     TotalRed = table.Column<int>(type: "integer", nullable: false, defaultValue: 0),
                     TotalBlack = table.Column<int>(type: "integer", nullable: false, defaultValue: 0),
                     UpdatedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false, defaultValueSql: "now()"),
-                    CreatedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false, defaultValueSql: "now()")
+                    InsertedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false, defaultValueSql: "now()")
                 },
                 constraints: table =>
                 {

@@ -1,4 +1,7 @@
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace Seldavex.PowerTools.Server.Data.Tests;
 
@@ -25,5 +28,20 @@ public class MigrationTests
 
         using var context = _db.NewContext();
         Assert.Empty(context.Database.GetPendingMigrations());
+    }
+
+    [Fact]
+    public void Migrated_tables_have_every_column_of_the_model_snapshot()
+    {
+        using var context = _db.NewContext();
+        var snapshot = context.GetService<IMigrationsAssembly>().ModelSnapshot!.Model;
+        var model = context.GetService<IModelRuntimeInitializer>().Initialize(snapshot is IMutableModel m ? m.FinalizeModel() : snapshot);
+        var tables = _db.Names("select table_name from information_schema.tables where table_schema = 'public'");
+        var columns = _db.Names("select table_name || '.' || column_name from information_schema.columns where table_schema = 'public'");
+
+        var missing = model.GetRelationalModel().Tables.Where(t => tables.Contains(t.Name))
+            .SelectMany(t => t.Columns.Select(c => t.Name + "." + c.Name)).Except(columns);
+
+        Assert.Empty(missing);
     }
 }

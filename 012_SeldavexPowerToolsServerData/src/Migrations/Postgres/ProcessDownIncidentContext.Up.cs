@@ -35,12 +35,14 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                         name: "FK_processdownincidentcontext_incident_IncidentId",
                         column: x => x.IncidentId,
                         principalTable: "incident",
-                        principalColumn: "Id");
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
                     table.ForeignKey(
                         name: "FK_processdownincidentcontext_tableauprocessstatushistory_Tabl~",
                         column: x => x.TableauProcessStatusHistoryId,
                         principalTable: "tableauprocessstatushistory",
-                        principalColumn: "Id");
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
                 });
 
             migrationBuilder.CreateIndex(

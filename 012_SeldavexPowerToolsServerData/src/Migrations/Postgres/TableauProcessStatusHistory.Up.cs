@@ -35,7 +35,8 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                         name: "FK_tableauprocessstatushistory_server_ServerId",
                         column: x => x.ServerId,
                         principalTable: "server",
-                        principalColumn: "Id");
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
                 });
 
             migrationBuilder.CreateIndex(

@@ -106,7 +106,8 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                             name: "FK_extracthealthbycontent_extracthealththreshold_ThresholdId",
                             column: x => x.ThresholdId,
                             principalTable: "extracthealththreshold",
-                            principalColumn: "Id");
+                            principalColumn: "Id",
+                            onDelete: ReferentialAction.Cascade);
                         table.ForeignKey(
                             name: "FK_extracthealthbycontent_tableaudatasource_DataSourceId",
                             column: x => x.DataSourceId,

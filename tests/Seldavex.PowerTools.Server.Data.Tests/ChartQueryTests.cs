@@ -1,0 +1,63 @@
+using Microsoft.Extensions.Logging.Abstractions;
+using Seldavex.PowerTools.Server.Common;
+using Seldavex.PowerTools.Server.Common.Models;
+using Seldavex.PowerTools.Server.Data.Models;
+using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
+using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
+
+namespace Seldavex.PowerTools.Server.Data.Tests;
+
+[Collection(nameof(ServerDatabase))]
+public class ChartQueryTests
+{
+    private static readonly DateTime T0 = new(2024, 3, 1, 10, 0, 0, DateTimeKind.Utc);
+    private static readonly ChartDateRange Hour = new(T0, T0.AddHours(1));
+    private readonly ServerDatabase _db;
+
+    public ChartQueryTests(ServerDatabase db) => _db = db;
+
+    private static void Value(MasterServiceSession s, Models.Server server, int seconds, decimal percentage, TableauProcess? process = null, int? core = null) =>
+        s.Context.Add(new PerformanceValue { Server = server, Type = PerformanceValueType.Cpu, TimestampUtc = T0.AddSeconds(seconds), Percentage = percentage, TableauProcess = process, CpuCoreNumber = core });
+
+    private static PerformanceValueRepository Repo(MasterServiceSession s) =>
+        new(Seed.Args(s), PostgresQueryHelper.Instance, NullLogger<PerformanceValueRepository>.Instance);
+
+    [Fact]
+    public async Task Environment_cpu_chart_averages_server_values_per_tick()
+    {
+        using var s = _db.NewSession();
+        var env = await Seed.EnvironmentAsync(s);
+        var server = await Seed.ServerAsync(s, env.Id);
+        Value(s, server, 5, 50);
+        Value(s, server, 20, 70);
+        Value(s, server, 290, 30);
+        Value(s, server, 20, 99, core: 0);
+        await s.SaveChangesAsync(CancellationToken.None);
+
+        var chart = await Repo(s).GetChartDataAsync(env.Id, null, Hour, PerformanceValueType.Cpu, null!, 2, CancellationToken.None);
+
+        Assert.Equal(new[] { (T0, 60m), (T0.AddMinutes(5), 30m) },
+            chart.ValuesOverTime.Select(x => (x.Timestamp, x.Percentage!.Value)));
+    }
+
+    [Fact]
+    public async Task Server_chart_with_process_types_keeps_one_series_per_type()
+    {
+        using var s = _db.NewSession();
+        var env = await Seed.EnvironmentAsync(s);
+        var server = await Seed.ServerAsync(s, env.Id);
+        var vizql = new TableauProcess { Server = server, Type = TableauProcessType.VizQLServer };
+        var backgrounder = new TableauProcess { Server = server, Type = TableauProcessType.Backgrounder };
+        Value(s, server, 0, 10, vizql);
+        Value(s, server, 0, 30, backgrounder);
+        Value(s, server, 0, 90);
+        await s.SaveChangesAsync(CancellationToken.None);
+
+        var chart = await Repo(s).GetChartDataAsync(null, server.Id, Hour, PerformanceValueType.Cpu, null!, 2, CancellationToken.None,
+            new HashSet<TableauProcessType> { TableauProcessType.VizQLServer, TableauProcessType.Backgrounder });
+
+        Assert.Equal(20m, Assert.Single(chart.ValuesOverTime).Percentage);
+        Assert.Equal(10m, Assert.Single(chart.ValuesOverTimeByProcessType[TableauProcessType.VizQLServer]).Percentage);
+        Assert.Equal(30m, Assert.Single(chart.ValuesOverTimeByProcessType[TableauProcessType.Backgrounder]).Percentage);
+    }
+}

@@ -1,0 +1,58 @@
+using System.ComponentModel;
+using Seldavex.PowerTools.Data;
+using Seldavex.PowerTools.Server.Data.Models;
+using Seldavex.PowerTools.Server.Data.Repositories;
+
+namespace Seldavex.PowerTools.Server.Data.Tests;
+
+[Collection(nameof(ServerDatabase))]
+public class ListQueryTests
+{
+    private readonly ServerDatabase _db;
+
+    public ListQueryTests(ServerDatabase db) => _db = db;
+
+    private static TableauSite Site(MasterServiceSession s, int envId, string? name, string contentUrl, int workbooks, bool deleted = false)
+    {
+        var site = new TableauSite { EnvironmentId = envId, Name = name!, ContentUrl = contentUrl, IsDeleted = deleted };
+        s.Context.Add(site);
+        for (var i = 0; i < workbooks; i++) s.Context.Add(new TableauWorkbook { Site = site, Name = "wb" + i, ContentUrl = "wb" + i });
+        return site;
+    }
+
+    [Fact]
+    public async Task Sites_are_listed_with_their_counts_sorted_and_paged()
+    {
+        using var s = _db.NewSession();
+        var env = await Seed.EnvironmentAsync(s);
+        var alpha = Site(s, env.Id, "alpha", "alpha", 2);
+        s.Context.Add(new TableauContainer { Site = alpha, Type = TableauContainerType.Project, Name = "p" });
+        Site(s, env.Id, "beta", "beta", 1);
+        Site(s, env.Id, "gone", "gone", 3, deleted: true);
+        await s.SaveChangesAsync(CancellationToken.None);
+
+        var result = (await new TableauSiteRepository(Seed.Args(s), PostgresQueryHelper.Instance).GetSortableSiteListAsync(
+            env.Id, null!, 1, 1, CancellationToken.None, new SortByFieldRequest("WorkbookCount", ListSortDirection.Descending))).Results;
+
+        var item = Assert.Single(result.List);
+        Assert.Equal(("alpha", 2L, 1L, 0L), (item.SiteName, item.NumberOfWorkbooks, item.NumberOfProjects, item.NumberOfSessions));
+        Assert.False(result.IsLastPage);
+    }
+
+    [Fact]
+    public async Task Sites_without_a_name_are_shown_and_found_by_content_url_or_as_the_default_site()
+    {
+        using var s = _db.NewSession();
+        var env = await Seed.EnvironmentAsync(s);
+        Site(s, env.Id, null, "", 0);
+        Site(s, env.Id, null, "Sales", 0);
+        await s.SaveChangesAsync(CancellationToken.None);
+        var sites = new TableauSiteRepository(Seed.Args(s), PostgresQueryHelper.Instance);
+
+        var all = (await sites.GetSortableSiteListAsync(env.Id, null!, 1, 10, CancellationToken.None, new SortByFieldRequest("site", ListSortDirection.Ascending))).Results;
+        var found = (await sites.GetSortableSiteListAsync(env.Id, "sal", 1, 10, CancellationToken.None)).Results;
+
+        Assert.Equal(new[] { "Default", "Sales" }, all.List.Select(x => x.SiteName));
+        Assert.Equal("Sales", Assert.Single(found.List).SiteName);
+    }
+}

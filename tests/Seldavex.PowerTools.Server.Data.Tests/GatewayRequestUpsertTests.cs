@@ -1,0 +1,60 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Logging.Abstractions;
+using Seldavex.PowerTools.Data.EntityFramework;
+using Seldavex.PowerTools.Server.Data.Queries.Postgres;
+using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
+
+namespace Seldavex.PowerTools.Server.Data.Tests;
+
+[Collection(nameof(ServerDatabase))]
+public class GatewayRequestUpsertTests
+{
+    private readonly ServerDatabase _db;
+
+    public GatewayRequestUpsertTests(ServerDatabase db) => _db = db;
+
+    [Fact]
+    public async Task Upserting_a_request_twice_updates_the_one_row()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var repo = new GatewayRequestRepository(s.Args, s.Helper, s.Factory, null, null);
+        var start = new DateTime(2024, 1, 2, 3, 4, 5, DateTimeKind.Utc);
+
+        var first = await repo.UpsertDetachedAsync(new[] { new GatewayRequestUpsertStub(envId, "req-1") { StartTimestampUtc = start, Url = "/views/a" } }, default);
+        var second = await repo.UpsertDetachedAsync(new[] { new GatewayRequestUpsertStub(envId, "req-1") { EndTimestampUtc = start.AddSeconds(2), ResponseCode = 200 } }, default);
+
+        var row = Assert.Single(second);
+        Assert.Equal(Assert.Single(first).Id, row.Id);
+        Assert.Equal("/views/a", row.Url);
+        Assert.Equal(200, row.ResponseCode);
+        Assert.Equal(start.AddSeconds(2), row.EndTimestampUtc);
+        Assert.Equal(1, await s.Session.Context.Set<Models.ServerMonitoring.GatewayRequest>().CountAsync(r => r.EnvironmentId == envId));
+    }
+}
+
+/// <summary>A session on the test database with what the raw-SQL repositories are built from.</summary>
+internal sealed class SqlSession : IDisposable
+{
+    public SqlSession(ServerDatabase db)
+    {
+        Session = db.NewSession();
+        Args = new DbContextRepositoryArgs<MasterServiceSession>(Session, NullLogger.Instance);
+        Factory = new PostgresQueryFactory(Session.Context, Helper);
+    }
+
+    public MasterServiceSession Session { get; }
+    public IDbContextRepositoryArgs Args { get; }
+    public IQueryHelper Helper => PostgresQueryHelper.Instance;
+    public PostgresQueryFactory Factory { get; }
+
+    /// <summary>Adds an environment row and returns its id.</summary>
+    public int NewEnvironment()
+    {
+        var id = Guid.NewGuid().ToString("N");
+        return Session.Context.Database.SqlQuery<int>($@"insert into serverenvironment (""Identifier"", ""Name"", ""GatewayUrl"", ""CurrentTableauVersion"")
+            values ({id[..16]}, {id}, 'http://localhost', 0) returning ""Id""").AsEnumerable().Single();
+    }
+
+    public void Dispose() => Session.Dispose();
+}

@@ -1,0 +1,34 @@
+using Seldavex.PowerTools.Server.Common.Diagnostics;
+using Seldavex.PowerTools.Server.Common.Models;
+using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
+using Stub = Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring.VizQLSessionRepository.VizqlSessionUpsertStub;
+
+namespace Seldavex.PowerTools.Server.Data.Tests;
+
+[Collection(nameof(ServerDatabase))]
+public class VizQLSessionUpsertTests
+{
+    private readonly ServerDatabase _db;
+
+    public VizQLSessionUpsertTests(ServerDatabase db) => _db = db;
+
+    [Fact]
+    public async Task Upserting_sessions_links_children_to_parents_and_keeps_one_row_per_session()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var repo = new VizQLSessionRepository(s.Args, s.Helper, s.Factory, NoopMetricsLogger.Instance, Clock.Default);
+
+        var first = await repo.UpsertAndGetStubIdAsync(new[]
+        {
+            new Stub(envId, "PARENT-1", VizQLSessionType.ViewServer),
+            new Stub(envId, "CHILD-1", null, parentVizqlSessionId: "PARENT-1"),
+        }, default);
+        var parent = first.Single(x => x.VizQLSessionId == "PARENT-1");
+        Assert.Equal(parent.Id, first.Single(x => x.VizQLSessionId == "CHILD-1").ParentVizQLSessionId);
+
+        var again = Assert.Single(await repo.UpsertAndGetStubIdAsync(new[] { new Stub(envId, "parent-1", null) }, default));
+        Assert.Equal(parent.Id, again.Id);
+        Assert.Equal(VizQLSessionType.ViewServer, again.Type);
+    }
+}

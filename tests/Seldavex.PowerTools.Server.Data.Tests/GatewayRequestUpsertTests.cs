@@ -1,6 +1,8 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging.Abstractions;
 using Seldavex.PowerTools.Data.EntityFramework;
+using Seldavex.PowerTools.Server.Common.Diagnostics;
+using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Data.Queries.Postgres;
 using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
 
@@ -55,6 +57,12 @@ internal sealed class SqlSession : IDisposable
         return Session.Context.Database.SqlQuery<int>($@"insert into serverenvironment (""Identifier"", ""Name"", ""GatewayUrl"", ""CurrentTableauVersion"")
             values ({id[..16]}, {id}, 'http://localhost', 0) returning ""Id""").AsEnumerable().Single();
     }
+
+    /// <summary>Adds a VizQL session through its repository and returns its id.</summary>
+    public async Task<long> NewSessionAsync(int envId, string sessionId) =>
+        (await new VizQLSessionRepository(Args, Helper, Factory, NoopMetricsLogger.Instance, Clock.Default)
+            .UpsertAndGetStubIdAsync(new[] { new VizQLSessionRepository.VizqlSessionUpsertStub(envId, sessionId, VizQLSessionType.ViewServer) }, default))
+        .Single().Id;
 
     public void Dispose() => Session.Dispose();
 }

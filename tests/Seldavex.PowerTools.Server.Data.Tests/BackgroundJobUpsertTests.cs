@@ -1,0 +1,44 @@
+using Microsoft.Extensions.Logging.Abstractions;
+using Seldavex.PowerTools.Server.Common.Diagnostics;
+using Seldavex.PowerTools.Server.Common.Models;
+using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
+using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
+
+namespace Seldavex.PowerTools.Server.Data.Tests;
+
+[Collection(nameof(ServerDatabase))]
+public class BackgroundJobUpsertTests
+{
+    private readonly ServerDatabase _db;
+
+    public BackgroundJobUpsertTests(ServerDatabase db) => _db = db;
+
+    [Fact]
+    public async Task Upserting_a_job_twice_updates_the_one_row()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var repo = new TableauBackgroundJobRepository(NullLogger.Instance, NoopMetricsLogger.Instance, s.Args, s.Helper, s.Factory);
+        var luid = Guid.NewGuid();
+        var start = new DateTime(2024, 1, 2, 3, 4, 5, DateTimeKind.Utc);
+
+        var first = Assert.Single(await repo.UpsertDetachedAsync(new[]
+        {
+            new TableauBackgroundJobUpsertStub(envId, luid)
+            {
+                Name = "Refresh Sales", Type = (int)TableauBackgroundJobType.ExtractRefresh,
+                Status = (int)TableauBackgroundJobStatus.Running, StartTimestampUtc = start,
+            },
+        }, default));
+        var second = Assert.Single(await repo.UpsertDetachedAsync(new[]
+        {
+            new TableauBackgroundJobUpsertStub(envId, luid) { Status = (int)TableauBackgroundJobStatus.Finished, EndTimestampUtc = start.AddMinutes(1) },
+        }, default));
+
+        Assert.Equal(first.Id, second.Id);
+        Assert.Equal("Refresh Sales", second.Name);
+        Assert.Equal(TableauBackgroundJobType.ExtractRefresh, second.Type);
+        Assert.Equal(TableauBackgroundJobStatus.Finished, second.Status);
+        Assert.Equal(start.AddMinutes(1), second.EndTimestampUtc);
+    }
+}

@@ -1,0 +1,41 @@
+using Microsoft.EntityFrameworkCore;
+using Seldavex.PowerTools.Server.Common.Diagnostics;
+using Seldavex.PowerTools.Server.Common.Models;
+using Seldavex.PowerTools.Server.Data.Models;
+using Seldavex.PowerTools.Server.Data.Repositories;
+using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
+
+namespace Seldavex.PowerTools.Server.Data.Tests;
+
+[Collection(nameof(ServerDatabase))]
+public class JournalAggregationTests
+{
+    private readonly ServerDatabase _db;
+
+    public JournalAggregationTests(ServerDatabase db) => _db = db;
+
+    [Fact]
+    public async Task Journal_entries_of_a_session_aggregate_into_its_summary_and_are_removed()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var sessionId = await s.NewSessionAsync(envId, "S-1");
+        var requests = new GatewayRequestRepository(s.Args, s.Helper, s.Factory, null, null);
+        var t0 = new DateTime(2024, 1, 2, 3, 4, 5, DateTimeKind.Utc);
+        await requests.UpsertDetachedAsync(new[]
+        {
+            new GatewayRequestUpsertStub(envId, "r1") { StartTimestampUtc = t0, EndTimestampUtc = t0.AddSeconds(2), VizQLSessionId = sessionId, TableauUsername = "alice" },
+            new GatewayRequestUpsertStub(envId, "r2") { StartTimestampUtc = t0.AddSeconds(5), EndTimestampUtc = t0.AddSeconds(6), VizQLSessionId = sessionId },
+        }, default);
+
+        await new GatewayRequestSessionLevelJournalRepository(s.Args, s.Helper, NoopMetricsLogger.Instance)
+            .AggregateAndDeleteProcessedEntriesAsync(TimeSpan.FromMinutes(1), default);
+
+        var summary = await s.Session.Context.Set<VizQLSessionSummary>().AsNoTracking().SingleAsync(x => x.Id == sessionId);
+        Assert.Equal(2, summary.RequestCount);
+        Assert.Equal(3000m, summary.RequestDurationSum);
+        Assert.Equal(6000m, summary.SessionDuration);
+        Assert.Equal("alice", summary.TableauUsername);
+        Assert.False(await s.Session.Context.Set<GatewayRequestSessionLevelJournal>().AnyAsync(j => j.VizQLSessionId == sessionId));
+    }
+}

@@ -1,0 +1,34 @@
+using Seldavex.PowerTools.Server.Data.Archive;
+using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
+
+namespace Seldavex.PowerTools.Server.Data.Tests;
+
+[Collection(nameof(ServerDatabase))]
+public class ArchiveTests
+{
+    private static readonly DateTime Cutoff = new(2023, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+    private readonly ServerDatabase _db;
+
+    public ArchiveTests(ServerDatabase db) => _db = db;
+
+    [Fact]
+    public async Task Requests_older_than_the_date_are_selected_once_and_not_again_after_confirming()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        await new GatewayRequestRepository(s.Args, s.Helper, s.Factory, null, null).UpsertDetachedAsync(new[]
+        {
+            new GatewayRequestUpsertStub(envId, "old") { StartTimestampUtc = Cutoff.AddDays(-2), EndTimestampUtc = Cutoff.AddDays(-1), Url = "/views/old" },
+            new GatewayRequestUpsertStub(envId, "new") { StartTimestampUtc = Cutoff.AddDays(1), EndTimestampUtc = Cutoff.AddDays(2) },
+        }, default);
+        var selector = new GatewayRequestArchiveSelector(s.Session, Clock.Default, s.Helper);
+
+        var result = await selector.SelectDataAsync(Cutoff, default);
+        var row = Assert.Single(result.Rows.Cast<GatewayRequestArchiveRow>(), r => r.PtsEnvironmentId == envId);
+        Assert.Equal(("old", "/views/old"), (row.TableauRequestId, row.RequestUrl));
+        await result.ConfirmArchivedAsync(default);
+
+        var again = await selector.SelectDataAsync(Cutoff, default);
+        Assert.DoesNotContain(again.Rows.Cast<GatewayRequestArchiveRow>(), r => r.PtsEnvironmentId == envId);
+    }
+}

@@ -40,4 +40,20 @@ public class CleanupTests
         Assert.Equal("new", await ctx.Set<GatewayRequest>().Where(r => r.EnvironmentId == envId).Select(r => r.TableauRequestId).SingleAsync());
         Assert.Equal(newJob, await ctx.Set<TableauBackgroundJob>().Where(j => j.EnvironmentId == envId).Select(j => j.TableauJobLuid).SingleAsync());
     }
+
+    [Fact]
+    public async Task Stored_query_texts_are_kept_once_and_purged_when_no_execution_refers_to_them()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var repo = new TableauDataQueryRepository(s.Args, s.Helper, s.Factory);
+        var upsert = new TableauDataQueryUpsert { EnvironmentId = envId, QueryText = "SELECT 1", DataSourceAttributes = "{}", ProtocolAttributes = "{}" };
+
+        var first = Assert.Single(await repo.GetOrInsertAsync(new[] { upsert }, default));
+        Assert.Equal(first.Id, Assert.Single(await repo.GetOrInsertAsync(new[] { upsert }, default)).Id);
+
+        Assert.Equal(0, await repo.BulkDeleteForRequestsOlderThanAsync(DateTime.UtcNow.AddDays(-1), null, 60, default));
+        Assert.True(await repo.BulkDeleteForRequestsOlderThanAsync(DateTime.UtcNow.AddMinutes(1), null, 60, default) >= 1);
+        Assert.Null(await repo.GetByIdAsync(first.Id, default));
+    }
 }

@@ -31,4 +31,24 @@ public class ArchiveTests
         var again = await selector.SelectDataAsync(Cutoff, default);
         Assert.DoesNotContain(again.Rows.Cast<GatewayRequestArchiveRow>(), r => r.PtsEnvironmentId == envId);
     }
+
+    [Fact]
+    public async Task An_archived_request_is_selected_again_when_its_environment_changes()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        await new GatewayRequestRepository(s.Args, s.Helper, s.Factory, null, null).UpsertDetachedAsync(new[]
+        {
+            new GatewayRequestUpsertStub(envId, "old") { StartTimestampUtc = Cutoff.AddDays(-2), EndTimestampUtc = Cutoff.AddDays(-1) },
+        }, default);
+        var selector = new GatewayRequestArchiveSelector(s.Session, Clock.Default, s.Helper);
+        await (await selector.SelectDataAsync(Cutoff, default)).ConfirmArchivedAsync(default);
+
+        var env = await s.Session.Context.Set<Models.ServerEnvironment>().FindAsync(envId);
+        env!.Name = "Renamed";
+        await s.Session.Context.SaveChangesAsync();
+
+        var again = await selector.SelectDataAsync(Cutoff, default);
+        Assert.Equal("Renamed", Assert.Single(again.Rows.Cast<GatewayRequestArchiveRow>(), r => r.PtsEnvironmentId == envId).EnvironmentName);
+    }
 }

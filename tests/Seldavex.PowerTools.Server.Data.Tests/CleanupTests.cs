@@ -15,14 +15,16 @@ public class CleanupTests
     public CleanupTests(ServerDatabase db) => _db = db;
 
     [Fact]
-    public async Task Requests_and_jobs_that_ended_before_the_date_are_deleted_and_newer_ones_kept()
+    public async Task Requests_and_jobs_that_ended_before_the_date_are_deleted_and_newer_or_session_requests_kept()
     {
         using var s = new SqlSession(_db);
         var envId = s.NewEnvironment();
         var requests = new GatewayRequestRepository(s.Args, s.Helper, s.Factory, null, null);
         var jobs = new TableauBackgroundJobRepository(NullLogger.Instance, NoopMetricsLogger.Instance, s.Args, s.Helper, s.Factory);
+        var sessionId = await s.NewSessionAsync(envId, "cleanup-session");
         await requests.UpsertDetachedAsync(new[]
         {
+            new GatewayRequestUpsertStub(envId, "old-in-session") { StartTimestampUtc = Cutoff.AddDays(-2), EndTimestampUtc = Cutoff.AddDays(-1), VizQLSessionId = sessionId },
             new GatewayRequestUpsertStub(envId, "old") { StartTimestampUtc = Cutoff.AddDays(-2), EndTimestampUtc = Cutoff.AddDays(-1) },
             new GatewayRequestUpsertStub(envId, "new") { StartTimestampUtc = Cutoff.AddDays(1), EndTimestampUtc = Cutoff.AddDays(2) },
         }, default);
@@ -37,7 +39,7 @@ public class CleanupTests
         Assert.True(await jobs.BulkDeleteOlderThanAsync(Cutoff, null, 60, default) >= 1);
 
         var ctx = s.Session.Context;
-        Assert.Equal("new", await ctx.Set<GatewayRequest>().Where(r => r.EnvironmentId == envId).Select(r => r.TableauRequestId).SingleAsync());
+        Assert.Equal(new[] { "new", "old-in-session" }, await ctx.Set<GatewayRequest>().Where(r => r.EnvironmentId == envId).Select(r => r.TableauRequestId).OrderBy(x => x).ToListAsync());
         Assert.Equal(newJob, await ctx.Set<TableauBackgroundJob>().Where(j => j.EnvironmentId == envId).Select(j => j.TableauJobLuid).SingleAsync());
     }
 

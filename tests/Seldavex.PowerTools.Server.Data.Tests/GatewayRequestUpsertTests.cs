@@ -33,6 +33,22 @@ public class GatewayRequestUpsertTests
         Assert.Equal(start.AddSeconds(2), row.EndTimestampUtc);
         Assert.Equal(1, await s.Session.Context.Set<Models.ServerMonitoring.GatewayRequest>().CountAsync(r => r.EnvironmentId == envId));
     }
+
+    [Fact]
+    public async Task A_stub_without_start_updates_the_duplicate_nearest_its_hint_or_else_the_latest()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var repo = new GatewayRequestRepository(s.Args, s.Helper, s.Factory, null, null);
+        var t0 = new DateTime(2024, 1, 2, 3, 0, 0, DateTimeKind.Utc);
+        await repo.UpsertDetachedAsync(new[] { new GatewayRequestUpsertStub(envId, "dup") { StartTimestampUtc = t0 } }, default);
+        await repo.UpsertDetachedAsync(new[] { new GatewayRequestUpsertStub(envId, "dup") { StartTimestampUtc = t0.AddHours(1) } }, default);
+
+        await repo.UpsertDetachedAsync(new[] { new GatewayRequestUpsertStub(envId, "dup", t0.AddMinutes(1)) { ResponseCode = 500 } }, default);
+        var rows = await repo.UpsertDetachedAsync(new[] { new GatewayRequestUpsertStub(envId, "dup") { ResponseCode = 404 } }, default);
+
+        Assert.Equal(new int?[] { 500, 404 }, rows.OrderBy(r => r.StartTimestampUtc).Select(r => r.ResponseCode));
+    }
 }
 
 /// <summary>A session on the test database with what the raw-SQL repositories are built from.</summary>

@@ -6,7 +6,10 @@ namespace Seldavex.PowerTools.Server.Data.Tests;
 [Collection(nameof(ServerDatabase))]
 public class TaskHistoryUpsertTests
 {
+    private static readonly DateTime T0 = new(2024, 1, 1, 0, 0, 0, DateTimeKind.Utc);
     private readonly ServerDatabase _db;
+    private readonly Guid _scheduleLuid = Guid.NewGuid();
+    private readonly Guid _taskLuid = Guid.NewGuid();
 
     public TaskHistoryUpsertTests(ServerDatabase db) => _db = db;
 
@@ -15,31 +18,51 @@ public class TaskHistoryUpsertTests
     {
         using var s = new SqlSession(_db);
         var envId = s.NewEnvironment();
-        var schedules = new TableauScheduleHistoryRepository(s.Args, s.Helper, s.Factory);
         var tasks = new TableauTaskHistoryRepository(s.Args, s.Helper, s.Factory);
-        var t0 = new DateTime(2024, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-        var scheduleLuid = Guid.NewGuid();
-        var taskLuid = Guid.NewGuid();
 
-        var schedule = Assert.Single(await schedules.UpsertAsync(new[]
-        {
-            new TableauScheduleHistoryUpsertRecord
-            {
-                EnvironmentId = envId, TableauScheduleId = 5, TableauScheduleLuid = scheduleLuid, ScheduleCreatedAt = t0, ScheduleUpdatedAt = t0,
-                HistoryCreatedAt = t0, Name = "Nightly", ScheduleType = (int)TableauScheduleType.Daily, DayOfWeekMask = TableauScheduleHistory.EVERY_DAY_OF_WEEK_MASK,
-            },
-        }, default));
-        TableauTaskHistoryUpsertRecord TaskAt(DateTime at, TableauTaskState state) => new()
-        {
-            EnvironmentId = envId, TableauTaskId = 9, TableauTaskLuid = taskLuid, TaskCreatedAt = t0, TaskUpdatedAt = at,
-            HistoryCreatedAt = at, State = (int)state, TableauScheduleLuid = scheduleLuid,
-        };
-        var first = Assert.Single(await tasks.UpsertAsync(new[] { TaskAt(t0, TableauTaskState.Active) }, default));
-        await tasks.UpsertAsync(new[] { TaskAt(t0.AddDays(1), TableauTaskState.Suspended) }, default);
+        var schedule = await UpsertScheduleAsync(s, envId);
+        var first = Assert.Single(await tasks.UpsertAsync(new[] { TaskAt(envId, T0, TableauTaskState.Active) }, default));
+        await tasks.UpsertAsync(new[] { TaskAt(envId, T0.AddDays(1), TableauTaskState.Suspended) }, default);
 
         Assert.Equal("Nightly", schedule.Name);
         Assert.Equal(schedule.ScheduleId, first.ScheduleId);
         var history = (await tasks.GetChronologicalByTaskIdAsync(new[] { first.TaskId }, default))[first.TaskId];
         Assert.Equal(new[] { TableauTaskState.Active, TableauTaskState.Suspended }, history.Select(h => h.State));
     }
+
+    [Fact]
+    public async Task A_record_without_luid_goes_to_the_known_task_of_its_id_and_is_dropped_when_none_is_known()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var tasks = new TableauTaskHistoryRepository(s.Args, s.Helper, s.Factory);
+        await UpsertScheduleAsync(s, envId);
+        var known = Assert.Single(await tasks.UpsertAsync(new[] { TaskAt(envId, T0, TableauTaskState.Active) }, default));
+
+        var byId = TaskAt(envId, T0.AddDays(1), TableauTaskState.Disabled);
+        byId.TableauTaskLuid = null;
+        var unknown = TaskAt(envId, T0.AddDays(1), TableauTaskState.Active);
+        (unknown.TableauTaskLuid, unknown.TableauTaskId) = (null, 77);
+
+        var stored = await tasks.UpsertAsync(new[] { byId, unknown }, default);
+
+        Assert.All(stored, h => Assert.Equal(known.TaskId, h.TaskId));
+        Assert.Contains(stored, h => h.State == TableauTaskState.Disabled);
+    }
+
+    private async Task<TableauScheduleHistory> UpsertScheduleAsync(SqlSession s, int envId) =>
+        Assert.Single(await new TableauScheduleHistoryRepository(s.Args, s.Helper, s.Factory).UpsertAsync(new[]
+        {
+            new TableauScheduleHistoryUpsertRecord
+            {
+                EnvironmentId = envId, TableauScheduleId = 5, TableauScheduleLuid = _scheduleLuid, ScheduleCreatedAt = T0, ScheduleUpdatedAt = T0,
+                HistoryCreatedAt = T0, Name = "Nightly", ScheduleType = (int)TableauScheduleType.Daily, DayOfWeekMask = TableauScheduleHistory.EVERY_DAY_OF_WEEK_MASK,
+            },
+        }, default));
+
+    private TableauTaskHistoryUpsertRecord TaskAt(int envId, DateTime at, TableauTaskState state) => new()
+    {
+        EnvironmentId = envId, TableauTaskId = 9, TableauTaskLuid = _taskLuid, TaskCreatedAt = T0, TaskUpdatedAt = at,
+        HistoryCreatedAt = at, State = (int)state, TableauScheduleLuid = _scheduleLuid,
+    };
 }

@@ -11,6 +11,7 @@ namespace Seldavex.PowerTools.Server.Common.Models
 
         public int Cores { get; set; }
 
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped] // the servers database keeps no such column
         public int LogicalCores { get; set; }
 
         /// <summary>

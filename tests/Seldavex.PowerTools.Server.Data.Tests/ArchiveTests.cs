@@ -51,4 +51,14 @@ public class ArchiveTests
         var again = await selector.SelectDataAsync(Cutoff, default);
         Assert.Equal("Renamed", Assert.Single(again.Rows.Cast<GatewayRequestArchiveRow>(), r => r.PtsEnvironmentId == envId).EnvironmentName);
     }
+
+    [Fact]
+    public async Task Confirming_an_empty_selection_marks_nothing()
+    {
+        using var s = new SqlSession(_db);
+        var result = await new GatewayRequestArchiveSelector(s.Session, Clock.Default, s.Helper).SelectDataAsync(DateTime.MinValue, default);
+
+        Assert.Equal(0, result.RowCount);
+        await result.ConfirmArchivedAsync(default);
+    }
 }

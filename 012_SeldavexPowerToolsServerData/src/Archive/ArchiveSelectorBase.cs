@@ -77,6 +77,12 @@ public abstract class ArchiveSelectorBase : IArchiveDataSelector
                 }
             }));
 
+        // An empty selection has nothing to mark (an empty WHERE would not parse).
+        if (whereClause.Length == 0)
+        {
+            return;
+        }
+
         using var cmd = _dbSession.CreateCommand();
 
         cmd.CommandType = System.Data.CommandType.Text;

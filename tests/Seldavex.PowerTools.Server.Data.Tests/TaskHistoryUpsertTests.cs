@@ -1,3 +1,6 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Logging.Abstractions;
+using Seldavex.PowerTools.Server.Common.Diagnostics;
 using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
 using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
 
@@ -48,6 +51,25 @@ public class TaskHistoryUpsertTests
 
         Assert.All(stored, h => Assert.Equal(known.TaskId, h.TaskId));
         Assert.Contains(stored, h => h.State == TableauTaskState.Disabled);
+    }
+
+    [Fact]
+    public async Task A_job_is_linked_to_the_task_and_schedule_history_in_force_when_it_was_created()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var tasks = new TableauTaskHistoryRepository(s.Args, s.Helper, s.Factory);
+        var schedule = await UpsertScheduleAsync(s, envId);
+        var before = Assert.Single(await tasks.UpsertAsync(new[] { TaskAt(envId, T0.AddHours(1), TableauTaskState.Active) }, default));
+        await tasks.UpsertAsync(new[] { TaskAt(envId, T0.AddDays(2), TableauTaskState.Suspended) }, default);
+        var jobs = new TableauBackgroundJobRepository(NullLogger.Instance, NoopMetricsLogger.Instance, s.Args, s.Helper, s.Factory);
+        var job = Assert.Single(await jobs.UpsertDetachedAsync(new[] { new TableauBackgroundJobUpsertStub(envId, Guid.NewGuid()) { TaskId = before.TaskId, CreatedAt = T0.AddDays(1) } }, default));
+
+        await jobs.UpdateUnconfirmedJobTaskAndScheduleHistoryAsync(envId, default);
+
+        var linked = await s.Session.Context.Set<TableauBackgroundJob>().AsNoTracking().SingleAsync(j => j.Id == job.Id);
+        Assert.Equal((before.Id, schedule.Id), (linked.TaskHistoryId, linked.ScheduleHistoryId));
+        Assert.NotNull(linked.HistoryConfirmedAt);
     }
 
     private async Task<TableauScheduleHistory> UpsertScheduleAsync(SqlSession s, int envId) =>

@@ -105,10 +105,124 @@ CREATE TRIGGER trg_gatewayrequest_increment_journal
     ON public.gatewayrequest
     FOR EACH ROW
     EXECUTE FUNCTION public.gatewayrequest_journal_increment();");
+
+            // Every deleted request, and every inserted or deleted query execution, is journalled too: ReworkAggregationTables,
+            // FixIncorrectTableNames, TableauDataQueryExecutionOnDeleteTriggerLogic and FixGatewayRequestJournalDecrement only
+            // replace these functions. The bodies are the oldest ones ReworkAggregationTables' Down restores; the deletes are
+            // journalled before the row goes, so the request's executions and the execution's request are still there to read.
+            migrationBuilder.Sql(@"
+CREATE OR REPLACE FUNCTION public.gatewayrequest_journal_decrement()
+    RETURNS trigger
+    LANGUAGE 'plpgsql'
+    COST 1
+    VOLATILE NOT LEAKPROOF
+AS $BODY$
+
+BEGIN
+
+INSERT INTO gatewayrequestjournalentry(""ViewId"", ""GatewayRequestId"", ""Action"", ""Duration"", ""InsertedAtUtc"")
+values(
+	    old.""TableauViewId"",
+        old.""Id"",
+        2,
+        old.""Duration"" * '1 millisecond'::interval,
+        current_timestamp at time zone 'utc'
+    );
+
+insert into
+   tableaudataqueryexecutionjournalentry( ""ViewId"", ""Action"", ""Duration"", ""InsertedAtUtc"", ""ExecutionId"")
+select old.""TableauViewId"", 2, ex.""Duration"" * '1 millisecond'::interval, current_timestamp at time zone 'utc', ex.""Id""
+from tableaudataqueryexecution ex
+where ex.""GatewayRequestId"" = old.""Id"";
+
+return old;
+
+END
+$BODY$;
+
+CREATE OR REPLACE FUNCTION public.queryexecution_journal_increment()
+    RETURNS trigger
+    LANGUAGE 'plpgsql'
+    COST 1
+    VOLATILE NOT LEAKPROOF
+AS $BODY$
+
+DECLARE reqviewid bigint := null;
+BEGIN
+
+reqviewid := (
+   select
+      r.""TableauViewId"" as vid
+   from gatewayrequest r
+   where new.""GatewayRequestId"" = r.""Id""
+);
+
+insert into
+   tableaudataqueryexecutionjournalentry( ""ViewId"", ""Action"", ""Duration"", ""InsertedAtUtc"", ""ExecutionId"", ""ReturnedRows"", ""QueryId"")
+values
+   (
+      reqviewid, 1,
+      (
+         select new.""Duration"" * '1 millisecond'::interval
+      ),
+      (
+         select current_timestamp at time zone 'utc'
+      ),
+      new.""Id"",
+      new.""ResultCount"",
+      new.""QueryId""
+  );
+
+return new;
+
+END
+$BODY$;
+
+CREATE OR REPLACE FUNCTION public.queryexecution_journal_decrement()
+    RETURNS trigger
+    LANGUAGE 'plpgsql'
+    COST 1
+    VOLATILE NOT LEAKPROOF
+AS $BODY$
+
+BEGIN
+
+insert into
+   tableaudataqueryexecutionjournalentry( ""ViewId"", ""Action"", ""Duration"", ""InsertedAtUtc"", ""ExecutionId"", ""ReturnedRows"", ""QueryId"")
+select r.""TableauViewId"", 2, old.""Duration"" * '1 millisecond'::interval, current_timestamp at time zone 'utc', old.""Id"", old.""ResultCount"", old.""QueryId""
+from gatewayrequest r
+where old.""GatewayRequestId"" = r.""Id""
+and r.""TableauViewId"" is not null;
+
+return old;
+
+END
+$BODY$;
+
+CREATE TRIGGER trg_gatewayrequest_decrement_journal
+    BEFORE DELETE
+    ON public.gatewayrequest
+    FOR EACH ROW
+    EXECUTE FUNCTION public.gatewayrequest_journal_decrement();
+
+CREATE TRIGGER trg_tableaudataqueryexecution_increment_journal
+    AFTER INSERT
+    ON public.tableaudataqueryexecution
+    FOR EACH ROW
+    EXECUTE FUNCTION public.queryexecution_journal_increment();
+
+CREATE TRIGGER trg_tableaudataqueryexecution_decrement_journal
+    BEFORE DELETE
+    ON public.tableaudataqueryexecution
+    FOR EACH ROW
+    EXECUTE FUNCTION public.queryexecution_journal_decrement();");
         }
 
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.Sql("DROP TRIGGER trg_tableaudataqueryexecution_decrement_journal ON tableaudataqueryexecution; DROP FUNCTION queryexecution_journal_decrement();");
+            migrationBuilder.Sql("DROP TRIGGER trg_tableaudataqueryexecution_increment_journal ON tableaudataqueryexecution; DROP FUNCTION queryexecution_journal_increment();");
+            migrationBuilder.Sql("DROP TRIGGER trg_gatewayrequest_decrement_journal ON gatewayrequest; DROP FUNCTION gatewayrequest_journal_decrement();");
             migrationBuilder.Sql("DROP TRIGGER trg_gatewayrequest_increment_journal ON gatewayrequest; DROP FUNCTION gatewayrequest_journal_increment();");
         }
     }

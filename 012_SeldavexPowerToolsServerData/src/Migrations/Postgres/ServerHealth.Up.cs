@@ -187,6 +187,35 @@ CREATE TRIGGER trg_gatewayrequest_initialloadrequest_categoryjournal
 EXECUTE PROCEDURE public.gatewayrequest_gatewayrequest_initialloadrequestcategoryjournal();
 ", suppressTransaction: false);
 
+            // The category of a request in a session is journalled for its session summary's worst category (Down drops this
+            // trigger; ServerHealthFixSessionNullException replaces the function and its Down restores this body).
+            migrationBuilder.Sql(@"
+CREATE OR REPLACE FUNCTION public.gatewayrequest_initialloadrequestcategory_sessionsummary()
+    RETURNS trigger
+    LANGUAGE 'plpgsql'
+    COST 1
+    VOLATILE NOT LEAKPROOF
+AS
+$BODY$
+BEGIN
+
+    INSERT INTO gatewayrequestsessionleveljournal(""VizQLSessionId"", ""WorstInitialLoadCategory"", ""GatewayRequestId"", ""Action"")
+    VALUES (new.""VizQLSessionId"",
+            new.""InitialLoadRequestCategory"",
+            new.""Id"",
+            1);
+
+    RETURN new;
+END
+$BODY$;
+
+CREATE TRIGGER trg_gatewayrequest_initialloadrequestcategory_sessionsummary
+    AFTER INSERT OR UPDATE OF ""InitialLoadRequestCategory"" ON public.gatewayrequest
+    FOR EACH ROW
+    WHEN (NEW.""InitialLoadRequestCategory"" IS NOT NULL AND NEW.""VizQLSessionId"" IS NOT NULL)
+EXECUTE PROCEDURE public.gatewayrequest_initialloadrequestcategory_sessionsummary();
+", suppressTransaction: false);
+
             // Every initial view load of a view keeps its duration in the history the baselines are computed from.
             migrationBuilder.Sql(@"
 ALTER TABLE public.gatewayrequestinitialloadrequesthistory

@@ -72,4 +72,39 @@ public class ServerDeleterTests
         Assert.Equal(new[] { keptId }, await c.Set<TempBeginQuery>().Where(x => x.ServerId == serverId || x.ServerId == keptId).Select(x => x.ServerId).ToListAsync());
         Assert.Equal(new[] { keptId }, await c.Set<TempHardwareTriggerState>().Where(x => x.ServerId == serverId || x.ServerId == keptId).Select(x => x.ServerId).ToListAsync());
     }
+
+    [Fact]
+    public async Task Deleting_an_environment_removes_its_servers_content_and_tasks()
+    {
+        int envId;
+        using (var s = _db.NewSession())
+        {
+            var env = await Seed.EnvironmentAsync(s);
+            await Seed.ServerAsync(s, env.Id);
+            var site = new TableauSite { EnvironmentId = env.Id, Name = "s", ContentUrl = "s" };
+            s.Context.Add(new TableauWorkbook { Site = site, Container = new TableauContainer { Site = site, Name = "p" }, Name = "w", ContentUrl = "w" });
+            var task = new TableauTask { Id = Guid.NewGuid(), EnvironmentId = env.Id, TableauTaskId = 1 };
+            var schedule = new TableauSchedule { Id = Guid.NewGuid(), EnvironmentId = env.Id, TableauScheduleLuid = Guid.NewGuid() };
+            s.Context.Add(new TableauTaskHistory { Id = Guid.NewGuid(), Task = task, Schedule = schedule });
+            await s.SaveChangesAsync(CancellationToken.None);
+            envId = env.Id;
+        }
+
+        using (var s = _db.NewSession())
+        {
+            var (a, q) = (Seed.Args(s), PostgresQueryHelper.Instance);
+            var f = new PostgresQueryFactory(s.Context, q);
+            await new ServerEnvironmentDeleter(Deleter(s), new ServerEnvironmentRepository(a), new TempRequestViewRepository(a, q, f),
+                new VizQLSessionRepository(a, q, f, NoopMetricsLogger.Instance, Clock.Default), new DailyAggregateRepository(a, q),
+                new TableauDataQueryRepository(a, q, f), new TableauDataSourceRepository(a, q), new TableauViewRepository(a, q),
+                new TableauWorkbookRepository(a, q), new TableauContainerRepository(a, q), new TableauSiteRepository(a, q),
+                new IncidentRepository(a, q), new TableauTaskRepository(a, q), new TableauScheduleRepository(a, q),
+                NullLoggerFactory.Instance).DeleteAsync(envId, CancellationToken.None);
+        }
+
+        using var read = _db.NewSession();
+        Assert.False(await read.Context.Set<ServerEnvironment>().AnyAsync(x => x.Id == envId));
+        Assert.False(await read.Context.Set<TableauSite>().AnyAsync(x => x.EnvironmentId == envId));
+        Assert.False(await read.Context.Set<TableauTask>().AnyAsync(x => x.EnvironmentId == envId));
+    }
 }

@@ -73,7 +73,7 @@ WHERE {quoteHelper.QuoteColumn("SiteId")} IN (
     FROM {quoteHelper.QuoteTable($"{nameof(TableauSite)}")}
     WHERE {quoteHelper.QuoteColumn($"{nameof(TableauSite.EnvironmentId)}")} = @envId
 )
-", quoteHelper.QuoteColumn(nameof(TableauSite.Id))
+", nameof(TableauSite.Id)
                 );
                 cmd.AddParameter("envId", environmentId);
                 

@@ -23,7 +23,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                     ServerId = table.Column<int>(type: "integer", nullable: false),
                     ChangedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false),
                     CurrentState = table.Column<byte>(type: "smallint", nullable: false),
-                    InsertedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false),
+                    InsertedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false, defaultValueSql: "now()"),
                     Port = table.Column<long>(type: "bigint", nullable: false),
                     PreviousState = table.Column<byte>(type: "smallint", nullable: false),
                     Type = table.Column<short>(type: "smallint", nullable: false)

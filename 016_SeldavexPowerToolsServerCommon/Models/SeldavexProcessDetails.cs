@@ -17,6 +17,7 @@ namespace Seldavex.PowerTools.Server.Common.Models
         /// <summary>
         /// For deserialization of messages that carry the details.
         /// </summary>
+        [System.Text.Json.Serialization.JsonConstructor]
         public SeldavexProcessDetails(uint processId, uint parentProcessId, string name, DateTime creationDate, DateTime? terminationDate, string commandLine,
             TableauProcessType seldavexProcessType, uint index)
             : base(processId, parentProcessId, name, creationDate, terminationDate, commandLine)

@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.Text.Json.Nodes;
+using Seldavex.PowerTools.Server.Common.Messaging.ServerMonitoring;
 
 namespace AgentService.Tests;
 
@@ -21,7 +22,7 @@ public sealed class AgentServiceTests : IDisposable
     public AgentServiceTests()
     {
         var install = Path.Combine(_dir, "install");
-        CopyDirectory(FindServerInstall(), install);
+        CopyDirectory(FindStub("MonitoredServerInstall"), install);
         Directory.CreateDirectory(Path.Combine(_dir, "config"));
         File.WriteAllText(Path.Combine(_dir, "config", "config.json"), $$"""
             { "agent": { "key": "{{_agentKey}}", "background": { "logParsing": { "pollWaitTime": 1000 } },
@@ -51,6 +52,43 @@ public sealed class AgentServiceTests : IDisposable
         await WaitForRecordAsync(x => x.ToJsonString().Contains("\"Zsecond\""));
 
         Assert.Single(Records(), x => x.ToJsonString().Contains("\"Zfirst\""));
+    }
+
+    [Fact]
+    public async Task AServerProcessStoppedAndStartedAgainGivesStopAndStartEvents()
+    {
+        _processes.Add(Process.Start(Path.Combine(_dir, "install", "bin", "systemd")));
+        await StartAgentAsync();
+        var listed = await WaitForRecordAsync(x => IsProcessEvent(x, SeldavexProcessEventType.ProcessStarted, "vizqlserver"));
+        var pid = (int)listed["message"]["processDetails"]["processId"];
+
+        Process.GetProcessById(pid).Kill();
+
+        // The watcher compares the processes once a minute.
+        await WaitForRecordAsync(x => IsProcessEvent(x, SeldavexProcessEventType.Stopped, "vizqlserver") && (int)x["message"]["processDetails"]["processId"] == pid, TimeSpan.FromSeconds(90));
+        await WaitForRecordAsync(x => IsProcessEvent(x, SeldavexProcessEventType.Started, "vizqlserver"));
+    }
+
+    [Fact]
+    public async Task AChangedTopologyInWorkgroupYmlIsPublishedAndEndsTheService()
+    {
+        await StartAgentAsync();
+        var workgroupYml = Path.Combine(_dir, "install", "data", "tabsvc", "config", "workgroup.yml");
+        File.WriteAllText(workgroupYml, File.ReadAllText(workgroupYml).Replace("worker0.vizqlserver.procs: 1", "worker0.vizqlserver.procs: 2"));
+
+        // The watcher reads the file's time once a minute.
+        var update = await WaitForRecordAsync(x => (string)x["type"] == "NodeConfigurationUpdateMessage", TimeSpan.FromSeconds(90));
+        await _agent.WaitForExitAsync().WaitAsync(WAIT);
+
+        Assert.Contains("\"index\":1", update["message"].ToJsonString());
+    }
+
+    [Fact]
+    public async Task TheHeartbeatArrives()
+    {
+        await StartAgentAsync();
+
+        await WaitForRecordAsync(x => (string)x["type"] == "AgentHeartbeat");
     }
 
     [Fact]
@@ -117,16 +155,34 @@ public sealed class AgentServiceTests : IDisposable
         var config = Path.Combine(_dir, "config", "config.json");
         var agentOnly = new JsonObject { ["agent"] = JsonNode.Parse(File.ReadAllText(config))["agent"].DeepClone() };
         File.WriteAllText(config, agentOnly.ToJsonString());
-        var bootstrapFile = Path.Combine(_dir, "bootstrap.json");
-        File.WriteAllText(bootstrapFile, $$"""{ "MasterUrl": "http://127.0.0.1:{{_httpPort}}/", "EnvironmentId": 1, "EnvironmentName": "Test", "MessageQueueBootstrapToken": "token-1" }""");
 
-        await RunAgentCommandAsync("register", $"--bootstrap-file={bootstrapFile}", "--username=admin", "--password=admin", "--server-name=node1");
+        Assert.Equal(0, (await RunAgentCommandAsync("register", $"--bootstrap-file={WriteBootstrapFile()}", "--username=admin", "--password=admin", "--server-name=node1")).ExitCode);
         var registered = JsonNode.Parse(File.ReadAllText(config));
-        await RunAgentCommandAsync("deregister", "--confirm");
+        Assert.Equal(0, (await RunAgentCommandAsync("deregister", "--confirm")).ExitCode);
         var deregistered = JsonNode.Parse(File.ReadAllText(config));
 
         Assert.Equal((true, "localhost"), ((bool)registered["server"]["background"]["run"], (string)registered["mq"]["server"]));
         Assert.Equal((false, null), ((bool)deregistered["server"]["background"]["run"], (string)deregistered["mq"]["server"]));
+    }
+
+    [Fact]
+    public async Task RotatingTheQueueCertificateTellsTheCentralServerAndRestartsTheService()
+    {
+        var (exitCode, output) = await RunAgentCommandAsync("rotate-mq-certificate", $"--bootstrap-file={WriteBootstrapFile()}", "--username=admin", "--password=admin", "--confirm-restart");
+
+        Assert.Equal(0, exitCode);
+        await WaitForRecordAsync(x => (string)x["type"] == "AgentMessageQueueCredentialsUpdateRequest");
+        Assert.Contains("Message queue certificate rotation succeeded.", output);
+        Assert.Contains("start ", File.ReadAllText(Path.Combine(_dir, "systemctl.calls")));
+    }
+
+    [Fact]
+    public async Task StatusChecksTheQueueAndAsksTheCentralServer()
+    {
+        var (_, output) = await RunAgentCommandAsync("status");
+
+        Assert.Contains("Connected to the message queue.", output);
+        Assert.Contains("RMT Server status: Running", output);
     }
 
     [Fact]
@@ -136,18 +192,22 @@ public sealed class AgentServiceTests : IDisposable
         await _central.WaitForExitAsync();
         StartCentral("--background-status=Enabled");
 
-        await RunAgentCommandAsync("simulation", "--version=2023.1", $"--seldavex-logs-dir={Path.Combine(_dir, "install", "export")}", "--non-interactive");
+        Assert.Equal(0, (await RunAgentCommandAsync("simulation", "--version=2023.1", $"--seldavex-logs-dir={Path.Combine(_dir, "install", "export")}", "--non-interactive")).ExitCode);
 
         await WaitForRecordAsync(x => (string)x["type"] == "UserRequestEntryBatch" && x.ToJsonString().Contains("\"Zabc123\""));
         await WaitForRecordAsync(x => (string)x["type"] == "HttpdLogEntryBatch");
     }
 
-    private async Task RunAgentCommandAsync(params string[] command)
+    private static bool IsProcessEvent(JsonNode record, SeldavexProcessEventType eventType, string service) =>
+        (string)record["type"] == "SeldavexProcessMessage" && (int)record["message"]["eventType"] == (int)eventType
+        && record["message"]["processDetails"]["commandLine"].ToString().Contains($"/services/{service}_");
+
+    private async Task<(int ExitCode, string Output)> RunAgentCommandAsync(params string[] command)
     {
         var process = Start("Seldavex.PowerTools.Server.Agent.Background.dll", command);
-        await process.StandardOutput.ReadToEndAsync().WaitAsync(WAIT);
+        var output = await process.StandardOutput.ReadToEndAsync().WaitAsync(WAIT);
         await process.WaitForExitAsync().WaitAsync(WAIT);
-        Assert.Equal(0, process.ExitCode);
+        return (process.ExitCode, output);
     }
 
     private async Task StartAgentAsync()
@@ -173,6 +233,13 @@ public sealed class AgentServiceTests : IDisposable
         return (send.ExitCode, output);
     }
 
+    private string WriteBootstrapFile()
+    {
+        var bootstrapFile = Path.Combine(_dir, "bootstrap.json");
+        File.WriteAllText(bootstrapFile, $$"""{ "MasterUrl": "http://127.0.0.1:{{_httpPort}}/", "EnvironmentId": 1, "EnvironmentName": "Test", "MessageQueueBootstrapToken": "token-1" }""");
+        return bootstrapFile;
+    }
+
     private void AppendLine(string log, string line) => File.AppendAllText(Path.Combine(_dir, "install", "data", "tabsvc", "logs", log), line + "\n");
 
     private List<JsonNode> Records()
@@ -183,9 +250,9 @@ public sealed class AgentServiceTests : IDisposable
             .Where(x => (string)x["agentKey"] == _agentKey.ToString()).ToList();
     }
 
-    private async Task<JsonNode> WaitForRecordAsync(Func<JsonNode, bool> match)
+    private async Task<JsonNode> WaitForRecordAsync(Func<JsonNode, bool> match, TimeSpan? wait = null)
     {
-        var until = DateTime.UtcNow + WAIT;
+        var until = DateTime.UtcNow + (wait ?? WAIT);
         while (DateTime.UtcNow < until)
         {
             var record = Records().FirstOrDefault(match);
@@ -210,6 +277,10 @@ public sealed class AgentServiceTests : IDisposable
         start.Environment["PTS_DataDirectory"] = Path.Combine(_dir, "data");
         start.Environment["CENTRAL_SERVER_INSTANCE"] = Path.GetFileName(_dir);
         start.Environment["CENTRAL_SERVER_AGENTS"] = Path.Combine(_dir, "agents.json");
+        start.Environment["PTS_ServerEnvironmentBash"] = Path.Combine(_dir, "install", "environment.bash");
+        start.Environment["PATH"] = FindStub("systemctl") + ":" + Environment.GetEnvironmentVariable("PATH");
+        start.Environment["SYSTEMCTL_STUB_LOG"] = Path.Combine(_dir, "systemctl.calls");
+        start.Environment["SYSTEMCTL_STUB_STATE"] = Path.Combine(_dir, "systemctl.state");
         var process = Process.Start(start);
         _processes.Add(process);
         return process;
@@ -234,17 +305,17 @@ public sealed class AgentServiceTests : IDisposable
         return port;
     }
 
-    private static string FindServerInstall()
+    private static string FindStub(string name)
     {
         for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
         {
-            var candidate = Path.Combine(dir.FullName, "stubs", "MonitoredServerInstall");
+            var candidate = Path.Combine(dir.FullName, "stubs", name);
             if (Directory.Exists(candidate))
             {
                 return candidate;
             }
         }
-        throw new DirectoryNotFoundException("stubs/MonitoredServerInstall");
+        throw new DirectoryNotFoundException("stubs/" + name);
     }
 
     public void Dispose()

@@ -17,7 +17,8 @@ namespace Seldavex.PowerTools.Server.Agent.TableauServer
     {
         private const string _defaultTableauInstall = "/opt/tableau/tableau_server/";
         
-        private const string _tableauEnvironmentPath = "/etc/opt/tableau/tableau_server/environment.bash";
+        // PTS_ServerEnvironmentBash names another file (e.g. that of a stand-in install); the server's own file otherwise.
+        private static readonly string _tableauEnvironmentPath = Seldavex.PowerTools.Configuration.EnvironmentVariableConfig.GetString("ServerEnvironmentBash") ?? "/etc/opt/tableau/tableau_server/environment.bash";
         private const string _rmtEnvironmentPath = "/etc/opt/tableau/tabrmt/agent/environment.bash";
 
         private const string _installDirKey = "TABLEAU_SERVER_INSTALL_DIR";

@@ -57,7 +57,7 @@ public sealed class AgentServiceTests : IDisposable
     [Fact]
     public async Task AServerProcessStoppedAndStartedAgainGivesStopAndStartEvents()
     {
-        _processes.Add(Process.Start(Path.Combine(_dir, "install", "bin", "systemd")));
+        _processes.Add(Process.Start(Path.Combine(_dir, "install", "systemd")));
         await StartAgentAsync();
         var listed = await WaitForRecordAsync(x => IsProcessEvent(x, SeldavexProcessEventType.ProcessStarted, "vizqlserver"));
         var pid = (int)listed["message"]["processDetails"]["processId"];

@@ -60,7 +60,18 @@ namespace CentralServer
         {
         }
 
-        protected override void Answer(PowerToolsServerStatusRequest message, IMessageProcessingContext<PowerToolsServerStatusRequest> context) => context.SetResponse(Agents.BuildStatus(Settings.EnvironmentStatus));
+        /// <summary>
+        /// A central of a named instance shares the broker with those of other instances: an agent it does not know is left to its own central.
+        /// </summary>
+        protected override void Answer(PowerToolsServerStatusRequest message, IMessageProcessingContext<PowerToolsServerStatusRequest> context)
+        {
+            var agentKey = context.ContextLookup.GetConsumeContext(message).Headers.Get<string>(AgentMessageFilter.AGENT_KEY_HEADER);
+            if (!string.IsNullOrEmpty(Settings.Instance) && Guid.TryParse(agentKey, out var key) && Agents.GetAll().All(x => x.AgentKey != key))
+            {
+                return;
+            }
+            context.SetResponse(Agents.BuildStatus(Settings.EnvironmentStatus));
+        }
     }
 
     public class AgentRegistrationProcessor : RecordingProcessor<AgentRegistrationOptions>

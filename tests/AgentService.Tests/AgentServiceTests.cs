@@ -5,40 +5,16 @@ using Seldavex.PowerTools.Server.Common.Messaging.ServerMonitoring;
 namespace AgentService.Tests;
 
 /// <summary>
-/// Runs the agent service (015 with no command) as a process against the central server stand-in on queues of this run, on a
-/// temporary copy of stubs/MonitoredServerInstall and temporary configuration, log and data folders.
+/// Every agent takes the central server's requests from the same queues, so these run one at a time, after the watcher tests.
 /// </summary>
-public sealed class AgentServiceTests : IDisposable
+[CollectionDefinition(nameof(AgentServiceTests), DisableParallelization = true)]
+public sealed class AgentServiceCollection
 {
-    private static readonly TimeSpan WAIT = TimeSpan.FromSeconds(60);
-    private readonly string _dir = Directory.CreateTempSubdirectory("agent-service-").FullName;
-    private readonly Guid _agentKey = Guid.NewGuid();
-    private readonly List<Process> _processes = new();
-    private Process _agent;
-    private Process _central;
-    private int _agentStarts;
-    private readonly int _httpPort = FreePort();
+}
 
-    public AgentServiceTests()
-    {
-        var install = Path.Combine(_dir, "install");
-        CopyDirectory(FindStub("MonitoredServerInstall"), install);
-        Directory.CreateDirectory(Path.Combine(_dir, "config"));
-        File.WriteAllText(Path.Combine(_dir, "config", "config.json"), $$"""
-            { "agent": { "key": "{{_agentKey}}", "background": { "logParsing": { "pollWaitTime": 1000 } },
-                "tableauServer": { "override": true, "productVersion": 2023.1, "applicationDirectory": "{{install}}/packages/bin", "dataDirectory": "{{install}}/data/tabsvc" } },
-              "mq": { "server": "localhost", "username": "guest", "password": "guest" }, "server": { "background": { "run": true } } }
-            """);
-        File.WriteAllText(Path.Combine(_dir, "agents.json"), $$"""[ { "Id": 1, "AgentKey": "{{_agentKey}}", "Name": "test", "EnvironmentId": 1 } ]""");
-        StartCentral();
-    }
-
-    private void StartCentral(params string[] options)
-    {
-        _central = Start("CentralServer.dll", new[] { "listen", "--record", Path.Combine(_dir, "messages.jsonl"), $"--http-port={_httpPort}", "--bootstrap-token=token-1" }.Concat(options).ToArray());
-        Assert.StartsWith("Central server stand-in listening", _central.StandardOutput.ReadLineAsync().WaitAsync(WAIT).Result);
-    }
-
+[Collection(nameof(AgentServiceTests))]
+public sealed class AgentServiceTests : AgentServiceTestBase
+{
     [Fact]
     public async Task LogLinesArriveParsedAndARestartSendsNoLineTwice()
     {
@@ -52,35 +28,6 @@ public sealed class AgentServiceTests : IDisposable
         await WaitForRecordAsync(x => x.ToJsonString().Contains("\"Zsecond\""));
 
         Assert.Single(Records(), x => x.ToJsonString().Contains("\"Zfirst\""));
-    }
-
-    [Fact]
-    public async Task AServerProcessStoppedAndStartedAgainGivesStopAndStartEvents()
-    {
-        _processes.Add(Process.Start(Path.Combine(_dir, "install", "systemd")));
-        await StartAgentAsync();
-        var listed = await WaitForRecordAsync(x => IsProcessEvent(x, SeldavexProcessEventType.ProcessStarted, "vizqlserver"));
-        var pid = (int)listed["message"]["processDetails"]["processId"];
-
-        Process.GetProcessById(pid).Kill();
-
-        // The watcher compares the processes once a minute.
-        await WaitForRecordAsync(x => IsProcessEvent(x, SeldavexProcessEventType.Stopped, "vizqlserver") && (int)x["message"]["processDetails"]["processId"] == pid, TimeSpan.FromSeconds(90));
-        await WaitForRecordAsync(x => IsProcessEvent(x, SeldavexProcessEventType.Started, "vizqlserver"));
-    }
-
-    [Fact]
-    public async Task AChangedTopologyInWorkgroupYmlIsPublishedAndEndsTheService()
-    {
-        await StartAgentAsync();
-        var workgroupYml = Path.Combine(_dir, "install", "data", "tabsvc", "config", "workgroup.yml");
-        File.WriteAllText(workgroupYml, File.ReadAllText(workgroupYml).Replace("worker0.vizqlserver.procs: 1", "worker0.vizqlserver.procs: 2"));
-
-        // The watcher reads the file's time once a minute.
-        var update = await WaitForRecordAsync(x => (string)x["type"] == "NodeConfigurationUpdateMessage", TimeSpan.FromSeconds(90));
-        await _agent.WaitForExitAsync().WaitAsync(WAIT);
-
-        Assert.Contains("\"index\":1", update["message"].ToJsonString());
     }
 
     [Fact]
@@ -197,12 +144,89 @@ public sealed class AgentServiceTests : IDisposable
         await WaitForRecordAsync(x => (string)x["type"] == "UserRequestEntryBatch" && x.ToJsonString().Contains("\"Zabc123\""));
         await WaitForRecordAsync(x => (string)x["type"] == "HttpdLogEntryBatch");
     }
+}
 
-    private static bool IsProcessEvent(JsonNode record, SeldavexProcessEventType eventType, string service) =>
+/// <summary>
+/// The process watcher compares the server's processes once a minute; this runs beside the configuration watcher's test.
+/// </summary>
+public sealed class ProcessWatcherTests : AgentServiceTestBase
+{
+    [Fact]
+    public async Task AServerProcessStoppedAndStartedAgainGivesStopAndStartEvents()
+    {
+        _processes.Add(Process.Start(Path.Combine(_dir, "install", "systemd")));
+        await StartAgentAsync();
+        var listed = await WaitForRecordAsync(x => IsProcessEvent(x, SeldavexProcessEventType.ProcessStarted, "vizqlserver"));
+        var pid = (int)listed["message"]["processDetails"]["processId"];
+
+        Process.GetProcessById(pid).Kill();
+
+        // The watcher compares the processes once a minute.
+        await WaitForRecordAsync(x => IsProcessEvent(x, SeldavexProcessEventType.Stopped, "vizqlserver") && (int)x["message"]["processDetails"]["processId"] == pid, TimeSpan.FromSeconds(90));
+        await WaitForRecordAsync(x => IsProcessEvent(x, SeldavexProcessEventType.Started, "vizqlserver"));
+    }
+}
+
+/// <summary>
+/// The configuration watcher reads workgroup.yml's time once a minute; this runs beside the process watcher's test.
+/// </summary>
+public sealed class ConfigFileWatcherTests : AgentServiceTestBase
+{
+    [Fact]
+    public async Task AChangedTopologyInWorkgroupYmlIsPublishedAndEndsTheService()
+    {
+        await StartAgentAsync();
+        var workgroupYml = Path.Combine(_dir, "install", "data", "tabsvc", "config", "workgroup.yml");
+        File.WriteAllText(workgroupYml, File.ReadAllText(workgroupYml).Replace("worker0.vizqlserver.procs: 1", "worker0.vizqlserver.procs: 2"));
+
+        // The watcher reads the file's time once a minute.
+        var update = await WaitForRecordAsync(x => (string)x["type"] == "NodeConfigurationUpdateMessage", TimeSpan.FromSeconds(90));
+        await _agent.WaitForExitAsync().WaitAsync(WAIT);
+
+        Assert.Contains("\"index\":1", update["message"].ToJsonString());
+    }
+}
+
+/// <summary>
+/// Runs the agent service (015 with no command) as a process against the central server stand-in on queues of this run, on a
+/// temporary copy of stubs/MonitoredServerInstall and temporary configuration, log and data folders.
+/// </summary>
+public abstract class AgentServiceTestBase : IDisposable
+{
+    protected static readonly TimeSpan WAIT = TimeSpan.FromSeconds(60);
+    protected readonly string _dir = Directory.CreateTempSubdirectory("agent-service-").FullName;
+    protected readonly Guid _agentKey = Guid.NewGuid();
+    protected readonly List<Process> _processes = new();
+    protected Process _agent;
+    protected Process _central;
+    protected int _agentStarts;
+    protected readonly int _httpPort = FreePort();
+
+    protected AgentServiceTestBase()
+    {
+        var install = Path.Combine(_dir, "install");
+        CopyDirectory(FindStub("MonitoredServerInstall"), install);
+        Directory.CreateDirectory(Path.Combine(_dir, "config"));
+        File.WriteAllText(Path.Combine(_dir, "config", "config.json"), $$"""
+            { "agent": { "key": "{{_agentKey}}", "background": { "logParsing": { "pollWaitTime": 1000 } },
+                "tableauServer": { "override": true, "productVersion": 2023.1, "applicationDirectory": "{{install}}/packages/bin", "dataDirectory": "{{install}}/data/tabsvc" } },
+              "mq": { "server": "localhost", "username": "guest", "password": "guest" }, "server": { "background": { "run": true } } }
+            """);
+        File.WriteAllText(Path.Combine(_dir, "agents.json"), $$"""[ { "Id": 1, "AgentKey": "{{_agentKey}}", "Name": "test", "EnvironmentId": 1 } ]""");
+        StartCentral();
+    }
+
+    protected void StartCentral(params string[] options)
+    {
+        _central = Start("CentralServer.dll", new[] { "listen", "--record", Path.Combine(_dir, "messages.jsonl"), $"--http-port={_httpPort}", "--bootstrap-token=token-1" }.Concat(options).ToArray());
+        Assert.StartsWith("Central server stand-in listening", _central.StandardOutput.ReadLineAsync().WaitAsync(WAIT).Result);
+    }
+
+    protected static bool IsProcessEvent(JsonNode record, SeldavexProcessEventType eventType, string service) =>
         (string)record["type"] == "SeldavexProcessMessage" && (int)record["message"]["eventType"] == (int)eventType
         && record["message"]["processDetails"]["commandLine"].ToString().Contains($"/services/{service}_");
 
-    private async Task<(int ExitCode, string Output)> RunAgentCommandAsync(params string[] command)
+    protected async Task<(int ExitCode, string Output)> RunAgentCommandAsync(params string[] command)
     {
         var process = Start("Seldavex.PowerTools.Server.Agent.Background.dll", command);
         var output = await process.StandardOutput.ReadToEndAsync().WaitAsync(WAIT);
@@ -210,7 +234,7 @@ public sealed class AgentServiceTests : IDisposable
         return (process.ExitCode, output);
     }
 
-    private async Task StartAgentAsync()
+    protected async Task StartAgentAsync()
     {
         _agent = Start("Seldavex.PowerTools.Server.Agent.Background.dll");
         var starts = ++_agentStarts;
@@ -219,13 +243,13 @@ public sealed class AgentServiceTests : IDisposable
         Assert.Equal(0, (await SendAsync("status", "--environment-status=Green")).ExitCode);
     }
 
-    private async Task StopAgentAsync()
+    protected async Task StopAgentAsync()
     {
         Assert.Equal(0, (await SendAsync("shutdown")).ExitCode);
         await _agent.WaitForExitAsync().WaitAsync(WAIT);
     }
 
-    private async Task<(int ExitCode, string Output)> SendAsync(params string[] request)
+    protected async Task<(int ExitCode, string Output)> SendAsync(params string[] request)
     {
         var send = Start("CentralServer.dll", new[] { "send" }.Concat(request).Append($"--agent={_agentKey}").ToArray());
         var output = await send.StandardOutput.ReadToEndAsync().WaitAsync(WAIT);
@@ -233,16 +257,16 @@ public sealed class AgentServiceTests : IDisposable
         return (send.ExitCode, output);
     }
 
-    private string WriteBootstrapFile()
+    protected string WriteBootstrapFile()
     {
         var bootstrapFile = Path.Combine(_dir, "bootstrap.json");
         File.WriteAllText(bootstrapFile, $$"""{ "MasterUrl": "http://127.0.0.1:{{_httpPort}}/", "EnvironmentId": 1, "EnvironmentName": "Test", "MessageQueueBootstrapToken": "token-1" }""");
         return bootstrapFile;
     }
 
-    private void AppendLine(string log, string line) => File.AppendAllText(Path.Combine(_dir, "install", "data", "tabsvc", "logs", log), line + "\n");
+    protected void AppendLine(string log, string line) => File.AppendAllText(Path.Combine(_dir, "install", "data", "tabsvc", "logs", log), line + "\n");
 
-    private List<JsonNode> Records()
+    protected List<JsonNode> Records()
     {
         var path = Path.Combine(_dir, "messages.jsonl");
         using var reader = new StreamReader(new FileStream(path, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite));
@@ -250,7 +274,7 @@ public sealed class AgentServiceTests : IDisposable
             .Where(x => (string)x["agentKey"] == _agentKey.ToString()).ToList();
     }
 
-    private async Task<JsonNode> WaitForRecordAsync(Func<JsonNode, bool> match, TimeSpan? wait = null)
+    protected async Task<JsonNode> WaitForRecordAsync(Func<JsonNode, bool> match, TimeSpan? wait = null)
     {
         var until = DateTime.UtcNow + (wait ?? WAIT);
         while (DateTime.UtcNow < until)
@@ -265,7 +289,7 @@ public sealed class AgentServiceTests : IDisposable
         throw new TimeoutException("Not recorded.");
     }
 
-    private Process Start(string dll, params string[] args)
+    protected Process Start(string dll, params string[] args)
     {
         var start = new ProcessStartInfo("dotnet", new[] { Path.Combine(AppContext.BaseDirectory, dll) }.Concat(args))
         {
@@ -286,7 +310,7 @@ public sealed class AgentServiceTests : IDisposable
         return process;
     }
 
-    private static void CopyDirectory(string from, string to)
+    protected static void CopyDirectory(string from, string to)
     {
         foreach (var file in Directory.EnumerateFiles(from, "*", SearchOption.AllDirectories))
         {
@@ -296,7 +320,7 @@ public sealed class AgentServiceTests : IDisposable
         }
     }
 
-    private static int FreePort()
+    protected static int FreePort()
     {
         var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
         listener.Start();
@@ -305,7 +329,7 @@ public sealed class AgentServiceTests : IDisposable
         return port;
     }
 
-    private static string FindStub(string name)
+    protected static string FindStub(string name)
     {
         for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
         {

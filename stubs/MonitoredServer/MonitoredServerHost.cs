@@ -24,6 +24,11 @@ namespace MonitoredServer
 
         public string BaseUrl { get; }
 
+        /// <summary>
+        /// Cancelled when the web host is told to stop (Ctrl+C or SIGTERM).
+        /// </summary>
+        public System.Threading.CancellationToken Stopping => _app.Lifetime.ApplicationStopping;
+
         private MonitoredServerHost(int port)
         {
             var builder = WebApplication.CreateSlimBuilder();

@@ -1,7 +1,6 @@
 // Stand-in for the monitored server (REST API and the older WgServer API): entry point.
 // Usage: dotnet run --project stubs/MonitoredServer -- --port 8085   (or env MONITORED_SERVER_PORT)
 using System;
-using System.Threading;
 
 namespace MonitoredServer
 {
@@ -22,10 +21,9 @@ namespace MonitoredServer
 
             using var host = MonitoredServerHost.Start(port);
             Console.WriteLine($"Monitored server stand-in listening on {host.BaseUrl}");
-            using var stop = new ManualResetEventSlim();
-            Console.CancelKeyPress += (_, e) => { e.Cancel = true; stop.Set(); };
-            AppDomain.CurrentDomain.ProcessExit += (_, _) => stop.Set();
-            stop.Wait();
+
+            // The web host takes Ctrl+C and SIGTERM itself and then stops.
+            host.Stopping.WaitHandle.WaitOne();
         }
     }
 }

@@ -113,7 +113,7 @@ namespace MonitoredServer
                 var project = new Project
                 {
                     SiteId = session.SiteId, Name = (string)body.Attribute("name"), Description = (string)body.Attribute("description"),
-                    ParentId = string.IsNullOrEmpty(parent) ? null : Guid.Parse(parent), WgId = Data.NextWgId(),
+                    ParentId = string.IsNullOrEmpty(parent) ? null : Guid.Parse(parent), WgId = Data.NextWgId(), OwnerId = session.UserId,
                 };
                 lock (Data.Lock)
                 {
@@ -139,6 +139,23 @@ namespace MonitoredServer
             _host.Map("DELETE", Site + "/projects/{projectId}", r => { Authorize(r); Remove(Data.Projects, r.Id("projectId"), x => x.Id); return r.EmptyAsync(); });
             _host.Map("GET", Site + "/projects/{projectId}/permissions", r => { Authorize(r); var p = Find(Data.Projects, r.Id("projectId"), x => x.Id); return r.XmlAsync(200, PermissionsXml("project", p.Id, p.Permissions)); });
             _host.Map("PUT", Site + "/projects/{projectId}/permissions", async r => { Authorize(r); var p = Find(Data.Projects, r.Id("projectId"), x => x.Id); AddGrants(p.Permissions, await r.BodyXmlAsync()); await r.XmlAsync(200, PermissionsXml("project", p.Id, p.Permissions)); });
+            _host.Map("GET", Site + "/projects/{projectId}/default-permissions/{kind}", r => { Authorize(r); var (p, grants) = DefaultGrants(r); return r.XmlAsync(200, PermissionsXml("project", p.Id, grants)); });
+            _host.Map("PUT", Site + "/projects/{projectId}/default-permissions/{kind}", async r => { Authorize(r); var (p, grants) = DefaultGrants(r); AddGrants(grants, await r.BodyXmlAsync()); await r.XmlAsync(200, PermissionsXml("project", p.Id, grants)); });
+            _host.Map("DELETE", Site + "/projects/{projectId}/default-permissions/{kind}/{granteeKind}/{granteeId}/{capability}/{mode}", r =>
+            {
+                Authorize(r);
+                var (_, grants) = DefaultGrants(r);
+                var granteeId = r.Id("granteeId");
+                lock (grants)
+                {
+                    var grant = grants.FirstOrDefault(x => x.GranteeId == granteeId);
+                    var removed = grant?.Capabilities.RemoveAll(c => string.Equals(c.Name, r["capability"], StringComparison.OrdinalIgnoreCase) && string.Equals(c.Mode, r["mode"], StringComparison.OrdinalIgnoreCase)) ?? 0;
+                    if (removed == 0) throw new ResponseException(404, "404000", $"The grantee {granteeId} has no {r["capability"]} {r["mode"]} capability");
+                    if (grant.Capabilities.Count == 0) grants.Remove(grant);
+                }
+
+                return r.EmptyAsync();
+            });
 
             // Workbooks and views.
             _host.Map("GET", Site + "/workbooks", r => { var s = Authorize(r); return PagedAsync(r, "workbooks", Data.Workbooks.Where(x => x.SiteId == s.SiteId).Select(WorkbookXml)); });
@@ -164,17 +181,7 @@ namespace MonitoredServer
             _host.Map("GET", Site + "/workbooks/{workbookId}/connections", r => { Authorize(r); return r.XmlAsync(200, new XElement("connections", FindWorkbook(r).Connections.Select(ConnectionXml))); });
             _host.Map("GET", Site + "/workbooks/{workbookId}/permissions", r => { Authorize(r); var w = FindWorkbook(r); return r.XmlAsync(200, PermissionsXml("workbook", w.Id, w.Permissions)); });
             _host.Map("PUT", Site + "/workbooks/{workbookId}/permissions", async r => { Authorize(r); var w = FindWorkbook(r); AddGrants(w.Permissions, await r.BodyXmlAsync()); await r.XmlAsync(200, PermissionsXml("workbook", w.Id, w.Permissions)); });
-            _host.Map("PUT", Site + "/workbooks/{workbookId}/tags", async r =>
-            {
-                Authorize(r);
-                var workbook = FindWorkbook(r);
-                foreach (var tag in (await r.BodyXmlAsync()).Descendants("tag").Select(x => ((string)x.Attribute("label")).Trim('"')))
-                {
-                    if (!workbook.Tags.Contains(tag, StringComparer.OrdinalIgnoreCase)) workbook.Tags.Add(tag);
-                }
-
-                await r.XmlAsync(200, new XElement("tags", workbook.Tags.Select(t => new XElement("tag", new XAttribute("label", t)))));
-            });
+            _host.Map("PUT", Site + "/workbooks/{workbookId}/tags", async r => { Authorize(r); await AddTagsAsync(r, FindWorkbook(r).Tags); });
             _host.Map("DELETE", Site + "/workbooks/{workbookId}/tags/{tag}", r => { Authorize(r); FindWorkbook(r).Tags.RemoveAll(x => string.Equals(x, r["tag"], StringComparison.OrdinalIgnoreCase)); return r.EmptyAsync(); });
             _host.Map("GET", Site + "/workbooks/{workbookId}/content", r => { Authorize(r); return r.BytesAsync(FindWorkbook(r).Content, "application/octet-stream"); });
             _host.Map("GET", Site + "/workbooks/{workbookId}/previewImage", r => { Authorize(r); return r.BytesAsync(Image(FindWorkbook(r).Name), "image/png"); });
@@ -190,7 +197,34 @@ namespace MonitoredServer
             // Data sources.
             _host.Map("GET", Site + "/datasources", r => { var s = Authorize(r); return PagedAsync(r, "datasources", Data.DataSources.Where(x => x.SiteId == s.SiteId).Select(DataSourceXml)); });
             _host.Map("GET", Site + "/datasources/{dataSourceId}", r => { Authorize(r); return r.XmlAsync(200, DataSourceXml(FindDataSource(r))); });
+            _host.Map("PUT", Site + "/datasources/{dataSourceId}", async r =>
+            {
+                Authorize(r);
+                var dataSource = FindDataSource(r);
+                var body = (await r.BodyXmlAsync()).Element("datasource");
+                var project = (string)body.Element("project")?.Attribute("id");
+                if (project != null) dataSource.ProjectId = Find(Data.Projects, Guid.Parse(project), x => x.Id).Id;
+                var owner = (string)body.Element("owner")?.Attribute("id");
+                if (owner != null) dataSource.OwnerId = Find(Data.Users, Guid.Parse(owner), x => x.Id).Id;
+                dataSource.UpdatedAt = DateTime.UtcNow;
+                await r.XmlAsync(200, DataSourceXml(dataSource));
+            });
             _host.Map("GET", Site + "/datasources/{dataSourceId}/content", r => { Authorize(r); return r.BytesAsync(FindDataSource(r).Content, "application/octet-stream"); });
+            _host.Map("GET", Site + "/datasources/{dataSourceId}/connections", r => { Authorize(r); return r.XmlAsync(200, new XElement("connections", FindDataSource(r).Connections.Select(ConnectionXml))); });
+            _host.Map("PUT", Site + "/datasources/{dataSourceId}/connections/{connectionId}", async r =>
+            {
+                Authorize(r);
+                var connection = Find(FindDataSource(r).Connections, r.Id("connectionId"), x => x.Id);
+                var body = (await r.BodyXmlAsync()).Element("connection");
+                connection.ServerAddress = (string)body.Attribute("serverAddress") ?? connection.ServerAddress;
+                connection.ServerPort = (string)body.Attribute("serverPort") ?? connection.ServerPort;
+                connection.UserName = (string)body.Attribute("userName") ?? connection.UserName;
+                await r.XmlAsync(200, ConnectionXml(connection));
+            });
+            _host.Map("GET", Site + "/datasources/{dataSourceId}/permissions", r => { Authorize(r); var d = FindDataSource(r); return r.XmlAsync(200, PermissionsXml("datasource", d.Id, d.Permissions)); });
+            _host.Map("PUT", Site + "/datasources/{dataSourceId}/permissions", async r => { Authorize(r); var d = FindDataSource(r); AddGrants(d.Permissions, await r.BodyXmlAsync()); await r.XmlAsync(200, PermissionsXml("datasource", d.Id, d.Permissions)); });
+            _host.Map("PUT", Site + "/datasources/{dataSourceId}/tags", async r => { Authorize(r); await AddTagsAsync(r, FindDataSource(r).Tags); });
+            _host.Map("DELETE", Site + "/datasources/{dataSourceId}/tags/{tag}", r => { Authorize(r); FindDataSource(r).Tags.RemoveAll(x => string.Equals(x, r["tag"], StringComparison.OrdinalIgnoreCase)); return r.EmptyAsync(); });
             _host.Map("POST", Site + "/datasources/{dataSourceId}/refresh", r =>
             {
                 Authorize(r);
@@ -221,7 +255,7 @@ namespace MonitoredServer
             _host.Map("POST", Site + "/workbooks", async r =>
             {
                 var session = Authorize(r);
-                var (payload, content) = await CommitAsync(r);
+                var (payload, content, uploadId) = await CommitAsync(r);
                 var element = payload.Element("workbook");
                 var name = (string)element.Attribute("name");
                 var projectId = Guid.Parse((string)element.Element("project").Attribute("id"));
@@ -246,20 +280,36 @@ namespace MonitoredServer
                     Data.Workbooks.Add(workbook);
                 }
 
+                Data.Uploads.TryRemove(uploadId, out _);
                 await r.XmlAsync(201, WorkbookXml(workbook));
             });
             _host.Map("POST", Site + "/datasources", async r =>
             {
                 var session = Authorize(r);
-                var (payload, content) = await CommitAsync(r);
+                var (payload, content, uploadId) = await CommitAsync(r);
                 var element = payload.Element("datasource");
+                var name = (string)element.Attribute("name");
+                var projectId = Guid.Parse((string)element.Element("project").Attribute("id"));
+                Find(Data.Projects, projectId, x => x.Id);
                 var dataSource = new DataSource
                 {
-                    SiteId = session.SiteId, Name = (string)element.Attribute("name"), ContentUrl = ((string)element.Attribute("name")).Replace(" ", ""), Type = "excel-direct",
-                    ProjectId = Guid.Parse((string)element.Element("project").Attribute("id")), OwnerId = session.UserId,
+                    SiteId = session.SiteId, Name = name, ContentUrl = name.Replace(" ", ""), Type = "excel-direct",
+                    ProjectId = projectId, OwnerId = session.UserId,
                     CreatedAt = DateTime.UtcNow, UpdatedAt = DateTime.UtcNow, WgId = Data.NextWgId(), Content = content,
                 };
-                lock (Data.Lock) Data.DataSources.Add(dataSource);
+                lock (Data.Lock)
+                {
+                    var existing = Data.DataSources.FirstOrDefault(x => x.ProjectId == projectId && string.Equals(x.Name, name, StringComparison.OrdinalIgnoreCase));
+                    if (existing != null && !string.Equals(r.Query("overwrite"), "true", StringComparison.OrdinalIgnoreCase))
+                    {
+                        throw new ResponseException(409, "409004", "A data source with this name already exists in the project");
+                    }
+
+                    if (existing != null) Data.DataSources.Remove(existing);
+                    Data.DataSources.Add(dataSource);
+                }
+
+                Data.Uploads.TryRemove(uploadId, out _);
                 await r.XmlAsync(201, DataSourceXml(dataSource));
             });
 
@@ -277,6 +327,26 @@ namespace MonitoredServer
                 };
                 lock (Data.Lock) Data.Schedules.Add(schedule);
                 await r.XmlAsync(201, ScheduleXml(schedule));
+            });
+            _host.Map("PUT", Api + "/schedules/{scheduleId}", async r =>
+            {
+                Authorize(r);
+                var schedule = Find(Data.Schedules, r.Id("scheduleId"), x => x.Id);
+                var body = (await r.BodyXmlAsync()).Element("schedule");
+                schedule.Name = (string)body.Attribute("name") ?? schedule.Name;
+                schedule.Frequency = (string)body.Attribute("frequency") ?? schedule.Frequency;
+                schedule.Priority = (int?)body.Attribute("priority") ?? schedule.Priority;
+                schedule.ExecutionOrder = (string)body.Attribute("executionOrder") ?? schedule.ExecutionOrder;
+                schedule.Start = (string)body.Element("frequencyDetails")?.Attribute("start") ?? schedule.Start;
+                await r.XmlAsync(200, ScheduleXml(schedule));
+            });
+            _host.Map("DELETE", Api + "/schedules/{scheduleId}", r =>
+            {
+                Authorize(r);
+                var id = r.Id("scheduleId");
+                Remove(Data.Schedules, id, x => x.Id);
+                lock (Data.Tasks) Data.Tasks.RemoveAll(x => x.ScheduleId == id);
+                return r.EmptyAsync();
             });
             _host.Map("PUT", Site + "/schedules/{scheduleId}/workbooks", async r => await AddTaskAsync(r, "workbook"));
             _host.Map("PUT", Site + "/schedules/{scheduleId}/datasources", async r => await AddTaskAsync(r, "datasource"));
@@ -302,6 +372,7 @@ namespace MonitoredServer
                 lock (Data.Lock) Data.Subscriptions.Add(subscription);
                 await r.XmlAsync(201, SubscriptionXml(subscription));
             });
+            _host.Map("GET", Site + "/subscriptions/{subscriptionId}", r => { Authorize(r); return r.XmlAsync(200, SubscriptionXml(Find(Data.Subscriptions, r.Id("subscriptionId"), x => x.Id))); });
             _host.Map("DELETE", Site + "/subscriptions/{subscriptionId}", r => { Authorize(r); Remove(Data.Subscriptions, r.Id("subscriptionId"), x => x.Id); return r.EmptyAsync(); });
             _host.Map("POST", Site + "/contentmigration/initiatecontentmigration", async r =>
             {
@@ -382,6 +453,39 @@ namespace MonitoredServer
 
         private DataSource FindDataSource(RequestContext r) => Find(Data.DataSources, r.Id("dataSourceId"), x => x.Id);
 
+        /// <summary>
+        /// The project's default permissions for the content kind of the path.
+        /// </summary>
+        private (Project Project, List<Grant> Grants) DefaultGrants(RequestContext r)
+        {
+            var project = Find(Data.Projects, r.Id("projectId"), x => x.Id);
+            lock (project.DefaultPermissions)
+            {
+                if (!project.DefaultPermissions.TryGetValue(r["kind"], out var grants))
+                {
+                    project.DefaultPermissions[r["kind"]] = grants = new List<Grant>();
+                }
+
+                return (project, grants);
+            }
+        }
+
+        /// <summary>
+        /// Adds the request's tag labels (sent in quotes) that the content lacks and answers with all its tags.
+        /// </summary>
+        private static async Task AddTagsAsync(RequestContext r, List<string> tags)
+        {
+            foreach (var tag in (await r.BodyXmlAsync()).Descendants("tag").Select(x => ((string)x.Attribute("label")).Trim('"')))
+            {
+                lock (tags)
+                {
+                    if (!tags.Contains(tag, StringComparer.OrdinalIgnoreCase)) tags.Add(tag);
+                }
+            }
+
+            await r.XmlAsync(200, new XElement("tags", tags.Select(t => new XElement("tag", new XAttribute("label", t)))));
+        }
+
         private async Task AddTaskAsync(RequestContext r, string kind)
         {
             Authorize(r);
@@ -394,12 +498,13 @@ namespace MonitoredServer
         }
 
         /// <summary>
-        /// The commit of a publish: the upload session's bytes and the request_payload part.
+        /// The commit of a publish: the upload session's bytes and the request_payload part. The
+        /// session stays until the commit succeeds, so a refused commit can be sent again.
         /// </summary>
-        private async Task<(XElement Payload, byte[] Content)> CommitAsync(RequestContext r)
+        private async Task<(XElement Payload, byte[] Content, string UploadId)> CommitAsync(RequestContext r)
         {
             var uploadId = r.Query("uploadSessionId");
-            if (uploadId == null || !Data.Uploads.TryRemove(uploadId, out var upload))
+            if (uploadId == null || !Data.Uploads.TryGetValue(uploadId, out var upload))
             {
                 throw new ResponseException(404, "404003", "Unknown upload session");
             }
@@ -410,7 +515,7 @@ namespace MonitoredServer
                 if (name == "request_payload") payload = RequestContext.StripNamespaces(XElement.Parse(Encoding.UTF8.GetString(bytes)));
             }
 
-            return (payload ?? throw new ResponseException(400, "400000", "The request_payload part is missing"), upload.ToArray());
+            return (payload ?? throw new ResponseException(400, "400000", "The request_payload part is missing"), upload.ToArray(), uploadId);
         }
 
         private static async IAsyncEnumerable<(string Name, byte[] Bytes)> ReadPartsAsync(RequestContext r)
@@ -549,7 +654,7 @@ namespace MonitoredServer
             new XElement("project", new XAttribute("id", project.Id), new XAttribute("name", project.Name), new XAttribute("description", project.Description ?? ""),
                 project.ParentId != null ? new XAttribute("parentProjectId", project.ParentId) : null,
                 new XAttribute("contentPermissions", "ManagedByOwner"),
-                new XElement("owner", new XAttribute("id", Data.Users[0].Id)));
+                new XElement("owner", new XAttribute("id", project.OwnerId)));
 
         private XElement WorkbookXml(Workbook workbook)
         {

@@ -38,10 +38,10 @@ namespace MonitoredServer
             Sites.Add(site);
             Users.Add(new User { SiteId = site.Id, Name = AdminName, Password = AdminPassword, SiteRole = "ServerAdministrator", WgId = NextWgId() });
             Users.Add(new User { SiteId = site.Id, Name = "viewer", Password = "viewer-password", SiteRole = "Viewer", WgId = NextWgId() });
-            Groups.Add(new Group { SiteId = site.Id, Name = "All Users" });
-            var project = new Project { SiteId = site.Id, Name = "Default", Description = "The default project", WgId = NextWgId() };
-            Projects.Add(project);
+            Groups.Add(new Group { SiteId = site.Id, Name = "All Users", WgId = NextWgId() });
             var admin = Users[0];
+            var project = new Project { SiteId = site.Id, Name = "Default", Description = "The default project", WgId = NextWgId(), OwnerId = admin.Id };
+            Projects.Add(project);
             var created = new DateTime(2023, 1, 10, 8, 0, 0, DateTimeKind.Utc);
             foreach (var (name, tags, days) in new[] { ("Sales", "finance", 0), ("Operations", "ops", 3), ("Regional", "finance", 1), ("Forecast", "plan", 2), ("Inventory", "ops", 4) })
             {
@@ -58,11 +58,13 @@ namespace MonitoredServer
                 Workbooks.Add(workbook);
             }
 
-            DataSources.Add(new DataSource
+            var orders = new DataSource
             {
                 SiteId = site.Id, Name = "Orders", ContentUrl = "Orders", Type = "postgres", ProjectId = project.Id, OwnerId = admin.Id,
                 CreatedAt = created, UpdatedAt = created, WgId = NextWgId(), Content = System.Text.Encoding.UTF8.GetBytes("<datasource name='Orders'/>"),
-            });
+            };
+            orders.Connections.Add(new Connection { Type = "postgres", ServerAddress = "localhost", ServerPort = "5432", UserName = "reader" });
+            DataSources.Add(orders);
             Schedules.Add(new Schedule { Name = "Nightly", Type = "Extract", Frequency = "Daily", Priority = 50, ExecutionOrder = "Parallel", Start = "02:00:00" });
         }
 
@@ -103,6 +105,7 @@ namespace MonitoredServer
         public Guid Id { get; } = Guid.NewGuid();
         public Guid SiteId { get; set; }
         public string Name { get; set; }
+        public int WgId { get; set; }
     }
 
     public sealed class Grant
@@ -120,7 +123,13 @@ namespace MonitoredServer
         public string Description { get; set; }
         public Guid? ParentId { get; set; }
         public int WgId { get; set; }
+        public Guid OwnerId { get; set; }
         public List<Grant> Permissions { get; } = new();
+
+        /// <summary>
+        /// The default permissions of the project's content, by content kind ("workbooks", "datasources", ...).
+        /// </summary>
+        public Dictionary<string, List<Grant>> DefaultPermissions { get; } = new(StringComparer.OrdinalIgnoreCase);
     }
 
     public sealed class View
@@ -173,6 +182,8 @@ namespace MonitoredServer
         public int WgId { get; set; }
         public byte[] Content { get; set; }
         public List<string> Tags { get; } = new();
+        public List<Connection> Connections { get; } = new();
+        public List<Grant> Permissions { get; } = new();
         public int RefreshCount { get; set; }
     }
 

@@ -38,6 +38,37 @@ public class SiteContentTests(ServerFixture server)
     }
 
     [Fact]
+    public async Task A_data_source_connection_is_updated_tagged_permitted_and_given_a_new_owner()
+    {
+        using var site = await server.SignInAsync();
+        var orders = server.Host.Data.DataSources.Single(x => x.Name == "Orders");
+        var viewer = server.Host.Data.Users.Single(x => x.Name == "viewer");
+        var group = (await site.Groups.ListAllPagesAsync(None)).Data.Single();
+        var grant = new Rest.Serialization.Permissions.GranteeType
+        {
+            Group = new Rest.Serialization.Permissions.GranteeType.GroupType { Id = group.Id },
+            Capabilities = new[] { new Rest.Serialization.Permissions.GranteeType.CapabilityType { Name = "Connect", Mode = ModeType.Allow } },
+        };
+
+        var connection = Assert.Single((await site.DataSources.GetConnectionsAsync(orders.Id, None)).Data);
+        var updated = await site.DataSources.UpdateConnectionAsync(orders.Id, connection.Id, new ConnectionOptions { ServerAddress = "db.local", ServerPort = "5433" }, None);
+        var tags = await site.DataSources.AddTagsAsync(orders.Id, new[] { "sales", "audited" }, None);
+        var untagged = await site.DataSources.DeleteTagAsync(orders.Id, "sales", None);
+        var added = await site.DataSources.AddPermissionsAsync(orders.Id, new IGrantee[] { grant }, None);
+        var permissions = await site.DataSources.GetPermissionsAsync(orders.Id, None);
+        var owned = await site.DataSources.UpdateAsync(orders.Id, new DataSourceUpdateOptions { NewOwnerId = viewer.Id }, None);
+
+        Assert.Equal("db.local", updated.Data.ServerAddress);
+        Assert.Equal("5433", Assert.Single((await site.DataSources.GetConnectionsAsync(orders.Id, None)).Data).ServerPort);
+        Assert.Equal(2, tags.Data.Length);
+        Assert.True(untagged.Success, untagged.Exception?.ToString());
+        Assert.Equal(new[] { "audited" }, (await site.DataSources.GetAsync(orders.Id, None)).Data.Tags);
+        Assert.True(added.Success, added.Exception?.ToString());
+        Assert.Equal(group.Id, Assert.Single(permissions.Data.Grantees).UserOrGroupId);
+        Assert.Equal(viewer.Id, owned.Data.OwnerId);
+    }
+
+    [Fact]
     public async Task Projects_are_created_listed_permitted_and_deleted()
     {
         using var site = await server.SignInAsync();
@@ -60,6 +91,28 @@ public class SiteContentTests(ServerFixture server)
         Assert.Contains(listed.Data, x => x.Name == "Archive");
         Assert.True(deleted.Success);
         Assert.DoesNotContain((await site.Projects.ListAllPagesAsync(None)).Data, x => x.Name == "Archive");
+    }
+
+    [Fact]
+    public async Task A_project_s_default_workbook_permissions_are_added_read_and_deleted()
+    {
+        using var site = await server.SignInAsync();
+        var project = (await site.Projects.CreateAsync(null, "Templates", null, null, None)).Data;
+        var group = (await site.Groups.ListAllPagesAsync(None)).Data.Single();
+        var grant = new Rest.Serialization.Permissions.GranteeType
+        {
+            Group = new Rest.Serialization.Permissions.GranteeType.GroupType { Id = group.Id },
+            Capabilities = new[] { new Rest.Serialization.Permissions.GranteeType.CapabilityType { Name = "Read", Mode = ModeType.Allow } },
+        };
+
+        var added = await site.Projects.AddWorkbookPermissionsAsync(project.Id, new IGrantee[] { grant }, None);
+        var read = await site.Projects.GetWorkbookPermissionsAsync(project.Id, None);
+        var deleted = await site.Projects.DeleteWorkbookPermissionsAsync(project.Id, new IGrantee[] { grant }, None);
+
+        Assert.True(added.Success, added.Exception?.ToString());
+        Assert.Equal(group.Id, Assert.Single(read.Data.Grantees).UserOrGroupId);
+        Assert.True(deleted.Success, deleted.Exception?.ToString());
+        Assert.Empty((await site.Projects.GetWorkbookPermissionsAsync(project.Id, None)).Data.Grantees);
     }
 
     [Fact]
@@ -104,7 +157,27 @@ public class SiteContentTests(ServerFixture server)
     }
 
     [Fact]
-    public async Task A_subscription_is_created_and_listed()
+    public async Task A_schedule_is_read_and_deleted()
+    {
+        using var site = await server.SignInAsync();
+        var schedule = new ScheduleType
+        {
+            Name = "Morning refresh", Priority = 20, Type = ScheduleTypes.Extract, Frequency = ScheduleFrequencies.Hourly,
+            ExecutionOrder = ScheduleExecutionOrders.Parallel, FrequencyDetails = new FrequencyDetailsType { Start = TimeSpan.FromHours(6) },
+        };
+        var created = (await site.Schedules.CreateAsync(schedule, None)).Data;
+
+        var read = await site.Schedules.GetAsync(created.Id, None);
+        var deleted = await site.Schedules.DeleteAsync(created.Id, None);
+
+        Assert.True(read.Success, read.Exception?.ToString());
+        Assert.Equal(("Morning refresh", 20), (read.Data.Name, read.Data.Priority));
+        Assert.True(deleted.Success, deleted.Exception?.ToString());
+        Assert.DoesNotContain((await site.Schedules.ListAllPagesAsync(None)).Data, x => x.Id == created.Id);
+    }
+
+    [Fact]
+    public async Task A_subscription_is_created_listed_and_read()
     {
         using var site = await server.SignInAsync();
         var options = new SubscriptionCreateOptions
@@ -115,9 +188,11 @@ public class SiteContentTests(ServerFixture server)
 
         var created = await site.Subscriptions.CreateAsync(options, None);
         var listed = await site.Subscriptions.ListPageForSiteAsync(None);
+        var read = await site.Subscriptions.GetAsync(created.Data.Id, None);
 
         Assert.True(created.Success, created.Exception?.ToString());
         Assert.Contains(listed.Data, x => x.Id == created.Data.Id && x.Subject == "Daily sales");
+        Assert.Equal("Daily sales", read.Data.Subject);
     }
 
     [Fact]

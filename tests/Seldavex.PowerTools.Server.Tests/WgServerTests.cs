@@ -28,6 +28,61 @@ public class WgServerTests(ServerFixture server)
     }
 
     [Fact]
+    public async Task WgServer_data_sources_are_listed_read_permitted_and_refreshed()
+    {
+        using var rest = await server.SignInAsync();
+        var project = (await rest.Projects.ListAllPagesAsync(None)).Data.First(x => x.Name == "Default");
+        var options = new Rest.Interfaces.DataSourcePublishOptions { Name = "Shipments", ProjectId = project.Id };
+        var published = (await rest.DataSources.PublishAsync(new MemoryStream(new byte[] { 4, 5 }), options, None)).Data;
+        var group = (await rest.Groups.ListAllPagesAsync(None)).Data.Single();
+        var grant = new Rest.Serialization.Permissions.GranteeType
+        {
+            Group = new Rest.Serialization.Permissions.GranteeType.GroupType { Id = group.Id },
+            Capabilities = new[] { new Rest.Serialization.Permissions.GranteeType.CapabilityType { Name = "Read", Mode = Interfaces.ModeType.Allow } },
+        };
+        await rest.DataSources.AddPermissionsAsync(published.Id, new Rest.Interfaces.IGrantee[] { grant }, None);
+        var connection = await server.ConnectAsync();
+        using var site = (await connection.WgServerApi.SignInAsync("", ServerData.AdminName, ServerData.AdminPassword, None)).AssertSiteConnection();
+
+        var listed = await site.DataSources.ListAllPagesAsync(None);
+        var read = await site.DataSources.GetAsync(published.ContentUrl, None);
+        var permissions = await site.DataSources.Permissions(published.ContentUrl, None);
+        var refreshed = await site.DataSources.RefreshExtractsByNameAsync("Default", "Shipments", ExtractRefreshType.FullRefresh, None);
+
+        Assert.Equal(server.Host.Data.DataSources.Count, listed.Data.Length);
+        Assert.Equal(published.Id, read.Data.Luid);
+        var grantee = Assert.Single(permissions.Data.Permissions.DataSources.DataSource.Grantees);
+        Assert.Equal(group.Name, grantee.Name);
+        Assert.Equal(Interfaces.Capability.Read, Assert.Single(grantee.Capabilities).Type);
+        Assert.True(refreshed.Success, refreshed.Exception?.ToString());
+        Assert.Equal(1, server.Host.Data.DataSources.Single(x => x.Id == published.Id).RefreshCount);
+    }
+
+    [Fact]
+    public async Task WgServer_lists_views_projects_and_tags_and_sets_a_project_owner()
+    {
+        using var rest = await server.SignInAsync();
+        var handover = (await rest.Projects.CreateAsync(null, "Handover", null, null, None)).Data;
+        await rest.Projects.CreateAsync(handover.Id, "Handover 2024", null, null, None);
+        var viewer = server.Host.Data.Users.Single(x => x.Name == "viewer");
+        var connection = await server.ConnectAsync();
+        using var site = (await connection.WgServerApi.SignInAsync("", ServerData.AdminName, ServerData.AdminPassword, None)).AssertSiteConnection();
+
+        var views = await site.Views.ListAllPagesAsync(None);
+        var projects = await new WgProjectLister(site).ListAllAsync(None);
+        var project = await site.Projects.GetAsync("Handover", None);
+        var owned = await site.Projects.SetProjectsOwner(project.Data.Id, viewer.WgId, None);
+        var tags = await site.Tags.GetListAsync(None);
+
+        Assert.Equal(server.Host.Data.Workbooks.Sum(x => x.Views.Count), views.Data.Length);
+        Assert.Equal(server.Host.Data.Projects.Count, projects.Data.Length);
+        Assert.Equal(1, project.Data.ChildProjectCount);
+        Assert.True(owned.Success, owned.Exception?.ToString());
+        Assert.Equal(viewer.Id, server.Host.Data.Projects.Single(x => x.Id == handover.Id).OwnerId);
+        Assert.Contains("finance", tags.Data);
+    }
+
+    [Fact]
     public async Task WgServer_sign_in_with_a_wrong_password_fails_with_the_server_code()
     {
         var connection = await server.ConnectAsync();

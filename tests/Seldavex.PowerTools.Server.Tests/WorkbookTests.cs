@@ -106,6 +106,18 @@ public class WorkbookTests(ServerFixture server)
     }
 
     [Fact]
+    public async Task A_refused_publish_reports_the_server_s_refusal()
+    {
+        using var site = await server.SignInAsync();
+        var project = (await site.Projects.ListAllPagesAsync(None)).Data.First(x => x.Name == "Default");
+
+        var refused = await site.Workbooks.PublishAsync(new MemoryStream(new byte[] { 1 }), new WorkbookPublishOptions { Name = "Sales", ProjectId = project.Id }, None);
+
+        Assert.Equal(System.Net.HttpStatusCode.Conflict, refused.StatusCode);
+        Assert.Equal("409004", Assert.IsType<SeldavexServerException>(refused.Exception).Code);
+    }
+
+    [Fact]
     public async Task Views_are_listed_with_a_preview_image()
     {
         using var site = await server.SignInAsync();

@@ -41,8 +41,8 @@ namespace Seldavex.PowerTools.Workbook
         private bool _isInitialized = false;
 
         /// <summary>
-        /// May return null when no XML collection exists yet; EnsureXmlCollections then creates
-        /// one.
+        /// May return null or an empty sequence when no XML collection exists yet;
+        /// EnsureXmlCollections then creates one.
         /// </summary>
         protected abstract IEnumerable<IList<TXmlItem>> GetAllXmlCollections();
 
@@ -113,7 +113,7 @@ namespace Seldavex.PowerTools.Workbook
             // adds no empty XML container.
             var xmlCollections = GetAllXmlCollections();
 
-            if (xmlCollections == null)
+            if (xmlCollections == null || !xmlCollections.Any())
             {
                 InitializeXmlCollection();
                 xmlCollections = GetAllXmlCollections();

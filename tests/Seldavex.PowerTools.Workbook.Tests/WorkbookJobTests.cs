@@ -117,6 +117,24 @@ public class WorkbookJobTests : IDisposable
     }
 
     [Fact]
+    public void SheetsMergedIntoNewWorkbookAreSaved()
+    {
+        using (var source = Sales())
+        using (var destination = TableauFile.Create())
+        {
+            var merge = new MergeCoordinator(source, destination);
+            merge.MergeWorksheet(source, "Sales by Region");
+            merge.MergeDashboard(source, "Overview");
+            merge.Execute();
+            destination.Save(Temp("merged.twb"));
+        }
+
+        using var reread = TableauFile.Load(Temp("merged.twb"), Options);
+        Assert.Equal(new[] { "Sales by Region" }, reread.Worksheets.Select(w => w.Name));
+        Assert.Equal(new[] { "Overview" }, reread.Dashboards.Select(d => d.Name));
+    }
+
+    [Fact]
     public void RenamedFieldReferencesFollow()
     {
         using var wb = Sales();

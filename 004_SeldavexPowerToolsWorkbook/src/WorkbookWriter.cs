@@ -183,7 +183,7 @@ namespace Seldavex.PowerTools.Workbook
 
             if (!options.SkipValidation)
             {
-                Validate(clone);
+                Validate(clone, packagedFiles, fileFormat);
             }
 
             switch (fileFormat)
@@ -219,10 +219,23 @@ namespace Seldavex.PowerTools.Workbook
         {
             var clone = (Physical.Workbook)xfile.Workbook.Clone();
             ProcessWorkbook(clone);
-            Validate(clone);
+            Validate(clone, xfile.PackagedFiles.ToList(), xfile.PreferredSaveFormat);
         }
 
-        private void Validate(Physical.Workbook workbook)
+        /// <summary>
+        /// The workbook rules joined to the schema check; each runs only where its ShouldRun
+        /// allows.
+        /// </summary>
+        private static readonly TableauValidationRule[] Rules =
+        {
+            new ColumnNameFormat(),
+            new WorksheetDataSourceHasCorrespondingWorkbookDataSource(),
+            new DataSourceDependencyHasCorrespondingWorkbookDataSource(),
+            new WindowMissingDashboardOrWorksheetRule(),
+            new ObsoleteWindowClassRule(),
+        };
+
+        private void Validate(Physical.Workbook workbook, List<PackagedFile> packagedFiles, TableauFileFormat saveFormat)
         {
             // Versions below the minimum skip validation entirely and never throw.
             if ((int)ProductVersion < (int)SeldavexProductVersionHelper.Minimum)
@@ -237,7 +250,10 @@ namespace Seldavex.PowerTools.Workbook
 
             // Every result is raised and logged even after the first error, so handlers see all of
             // them; only the first non-ignored error becomes the inner exception.
-            foreach (var result in global::Seldavex.PowerTools.Workbook.Validation.WorkbookValidator.Validate(workbook, ProductVersion))
+            var results = global::Seldavex.PowerTools.Workbook.Validation.WorkbookValidator.Validate(workbook, ProductVersion)
+                .Concat(Rules.Where(rule => rule.ShouldRun(ProductVersion, saveFormat))
+                    .SelectMany(rule => rule.Validate(ProductVersion, workbook, packagedFiles)));
+            foreach (var result in results)
             {
                 // Ignore applies based on Error level. No need to handle differently for errors vs warnings for now.
                 bool ignore = TriggerValidationErrorEvent(result);

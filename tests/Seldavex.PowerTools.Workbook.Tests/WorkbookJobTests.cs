@@ -3,6 +3,7 @@ using System.Linq;
 using System.Xml.Linq;
 using Seldavex.PowerTools.Workbook.Formatting;
 using Seldavex.PowerTools.Workbook.Merge;
+using Seldavex.PowerTools.Workbook.Validation;
 
 namespace Seldavex.PowerTools.Workbook.Tests;
 
@@ -193,5 +194,16 @@ public class WorkbookJobTests : IDisposable
         var errors = new List<string>();
         Assert.False(wb.Validate(e => errors.Add(e.Result.Message)));
         Assert.NotEmpty(errors);
+    }
+
+    [Fact]
+    public void WorksheetOnMissingDataSourceFailsValidation()
+    {
+        var xml = File.ReadAllText(Data("Sales.twb")).Replace("<datasource caption='Orders' name='textscan.orders' />", "<datasource name='textscan.gone' />");
+        using var wb = TableauFile.Parse(xml, Options);
+        var errors = new List<string>();
+        Assert.False(wb.Validate(e => errors.Add(e.Result.Message)));
+        Assert.Contains("/workbook/worksheets/worksheet/table/view/datasources/datasource doesn't have a corresponding /workbook/datasources/datasource. Worksheet: Sales by Region, Missing Data Source: textscan.gone", errors);
+        Assert.Throws<TableauValidationException>(() => wb.Save(Temp("broken.twb")));
     }
 }

@@ -32,7 +32,7 @@ namespace Seldavex.PowerTools.Workbook.Validation
                     // dependency is reported.
                     if (foundDependency.Count() < 1 && !datasourceDependency.Untyped.IsEmpty)
                     {
-                        yield return Error(string.Format("/workbook/worksheets/worksheet/table/view/datasource-dependencies doesn't have a corresponding /workbook/datasources/datasource. Worksheet: {0}, Missing Data Source: {1}", worksheet.Name, datasourceDependency.DataSource));
+                        yield return Error(string.Format("/workbook/worksheets/worksheet/table/view/datasource-dependencies doesn't have a corresponding /workbook/datasources/datasource. Worksheet: {0}, Missing Data Source: {1}", worksheet.Name.DefaultNonEmptyValue(), datasourceDependency.DataSource.DefaultNonEmptyValue()));
                     }
                 }
             }

@@ -41,7 +41,7 @@ namespace Seldavex.PowerTools.Workbook.Validation
                                 // A reference with several names passes if any one of them is
                                 // found among the workbook's data sources.
                                 if (dsMatches.Count() < 1)
-                                    yield return Error("/workbook/worksheets/worksheet/table/view/datasources/datasource doesn't have a corresponding /workbook/datasources/datasource. Worksheet: " + ws.Name + ", Missing Data Source: " + dsLoc.Name);
+                                    yield return Error("/workbook/worksheets/worksheet/table/view/datasources/datasource doesn't have a corresponding /workbook/datasources/datasource. Worksheet: " + ws.Name.DefaultNonEmptyValue() + ", Missing Data Source: " + dsLoc.Name.DefaultNonEmptyValue());
                             }
                         }
                     }

@@ -17,21 +17,21 @@ namespace Seldavex.PowerTools.Workbook
             // Every entry below dereferences tableauFile, so reject null before touching anything.
             if (tableauFile == null) throw new ArgumentNullException("tableauFile");
 
-            // Clears the workbook base and its repository location; both are set to null, not to
-            // empty strings.
+            // Clears the workbook base and removes its repository locations. The lists are cleared
+            // rather than set to null, since a null assignment drops only a list already read.
             tableauFile.XFile.Workbook.Base                  = null;
-            tableauFile.XFile.Workbook.RepositoryLocation   = null;
+            tableauFile.XFile.Workbook.RepositoryLocation.Clear();
 
             // Worksheets and dashboards carry their own repository locations, so each is cleared
             // separately from the workbook.
             foreach (Physical.Workbook.WorksheetsLocalType.WorksheetLocalType worksheet in tableauFile.XFile.Workbook.GetWorksheets())
             {
-                worksheet.RepositoryLocation               = null;
+                worksheet.RepositoryLocation.Clear();
             }
 
             foreach (Physical.Workbook.DashboardsLocalType.DashboardLocalType dashboard in tableauFile.XFile.Workbook.GetDashboards())
             {
-                dashboard.RepositoryLocation               = null;
+                dashboard.RepositoryLocation.Clear();
             }
         }
 	}

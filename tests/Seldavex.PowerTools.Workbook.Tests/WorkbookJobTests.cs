@@ -206,4 +206,21 @@ public class WorkbookJobTests : IDisposable
         Assert.Contains("/workbook/worksheets/worksheet/table/view/datasources/datasource doesn't have a corresponding /workbook/datasources/datasource. Worksheet: Sales by Region, Missing Data Source: textscan.gone", errors);
         Assert.Throws<TableauValidationException>(() => wb.Save(Temp("broken.twb")));
     }
+
+    [Fact]
+    public void SanitizedWorkbookKeepsNoRepositoryLocation()
+    {
+        var xml = File.ReadAllText(Data("Sales.twb"))
+            .Replace("<preferences />", "<repository-location id='Sales' path='/workbooks' revision='1.0' /><preferences />")
+            .Replace("<worksheet name='Sales by Region'>", "<worksheet name='Sales by Region'><repository-location id='SalesbyRegion' path='/workbooks/Sales' revision='' />")
+            .Replace("<dashboard name='Overview'>", "<dashboard name='Overview'><repository-location id='Overview' path='/workbooks/Sales' revision='' />");
+        using (var wb = TableauFile.Parse(xml, Options))
+        {
+            TableauServerSanitizer.Sanitize(wb);
+            wb.Save(Temp("sanitized.twb"));
+        }
+
+        using var reread = TableauFile.Load(Temp("sanitized.twb"), Options);
+        Assert.DoesNotContain("repository-location", reread.XFile.Workbook.ToString());
+    }
 }

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Xml.Linq;
 using Seldavex.PowerTools.Workbook.Formatting;
 using Seldavex.PowerTools.Workbook.Merge;
+using Seldavex.PowerTools.Workbook.Validation;
 
 namespace Seldavex.PowerTools.Workbook.Tests;
 
@@ -117,6 +118,24 @@ public class WorkbookJobTests : IDisposable
     }
 
     [Fact]
+    public void SheetsMergedIntoNewWorkbookAreSaved()
+    {
+        using (var source = Sales())
+        using (var destination = TableauFile.Create())
+        {
+            var merge = new MergeCoordinator(source, destination);
+            merge.MergeWorksheet(source, "Sales by Region");
+            merge.MergeDashboard(source, "Overview");
+            merge.Execute();
+            destination.Save(Temp("merged.twb"));
+        }
+
+        using var reread = TableauFile.Load(Temp("merged.twb"), Options);
+        Assert.Equal(new[] { "Sales by Region" }, reread.Worksheets.Select(w => w.Name));
+        Assert.Equal(new[] { "Overview" }, reread.Dashboards.Select(d => d.Name));
+    }
+
+    [Fact]
     public void RenamedFieldReferencesFollow()
     {
         using var wb = Sales();
@@ -175,5 +194,33 @@ public class WorkbookJobTests : IDisposable
         var errors = new List<string>();
         Assert.False(wb.Validate(e => errors.Add(e.Result.Message)));
         Assert.NotEmpty(errors);
+    }
+
+    [Fact]
+    public void WorksheetOnMissingDataSourceFailsValidation()
+    {
+        var xml = File.ReadAllText(Data("Sales.twb")).Replace("<datasource caption='Orders' name='textscan.orders' />", "<datasource name='textscan.gone' />");
+        using var wb = TableauFile.Parse(xml, Options);
+        var errors = new List<string>();
+        Assert.False(wb.Validate(e => errors.Add(e.Result.Message)));
+        Assert.Contains("/workbook/worksheets/worksheet/table/view/datasources/datasource doesn't have a corresponding /workbook/datasources/datasource. Worksheet: Sales by Region, Missing Data Source: textscan.gone", errors);
+        Assert.Throws<TableauValidationException>(() => wb.Save(Temp("broken.twb")));
+    }
+
+    [Fact]
+    public void SanitizedWorkbookKeepsNoRepositoryLocation()
+    {
+        var xml = File.ReadAllText(Data("Sales.twb"))
+            .Replace("<preferences />", "<repository-location id='Sales' path='/workbooks' revision='1.0' /><preferences />")
+            .Replace("<worksheet name='Sales by Region'>", "<worksheet name='Sales by Region'><repository-location id='SalesbyRegion' path='/workbooks/Sales' revision='' />")
+            .Replace("<dashboard name='Overview'>", "<dashboard name='Overview'><repository-location id='Overview' path='/workbooks/Sales' revision='' />");
+        using (var wb = TableauFile.Parse(xml, Options))
+        {
+            TableauServerSanitizer.Sanitize(wb);
+            wb.Save(Temp("sanitized.twb"));
+        }
+
+        using var reread = TableauFile.Load(Temp("sanitized.twb"), Options);
+        Assert.DoesNotContain("repository-location", reread.XFile.Workbook.ToString());
     }
 }

@@ -7,7 +7,11 @@ namespace Seldavex.PowerTools;
 /// as lower bound or <see cref="TimeSpan.MaxValue"/> as upper bound leaves that side open.
 /// </summary>
 public readonly record struct TimeSpanRange(TimeSpan LowerBound, TimeSpan UpperBound, TimeSpanRangeType Type = TimeSpanRangeType.Inclusive)
+    : IComparable<TimeSpanRange>
 {
+    /// <summary>Orders ranges by lower bound, then upper bound, as <see cref="TimeSpanRangeComparer.Default"/>.</summary>
+    public int CompareTo(TimeSpanRange other) => TimeSpanRangeComparer.Default.Compare(this, other);
+
     /// <summary>True when the lower bound itself belongs to the range.</summary>
     public bool LowerBoundIncluded => Type == TimeSpanRangeType.Inclusive || Type == TimeSpanRangeType.InclusiveStart;
 

@@ -60,4 +60,23 @@ public class ChartQueryTests
         Assert.Equal(10m, Assert.Single(chart.ValuesOverTimeByProcessType[TableauProcessType.VizQLServer]).Percentage);
         Assert.Equal(30m, Assert.Single(chart.ValuesOverTimeByProcessType[TableauProcessType.Backgrounder]).Percentage);
     }
+
+    [Fact]
+    public async Task View_load_chart_by_environment_counts_requests_per_histogram_range()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var repo = new GatewayRequestRepository(s.Args, s.Helper, s.Factory, null!, null!);
+        await repo.UpsertDetachedAsync(new[] { 1, 2, 8 }.Select(seconds => new GatewayRequestUpsertStub(envId, "load-" + seconds)
+        {
+            StartTimestampUtc = T0, EndTimestampUtc = T0.AddSeconds(seconds),
+            RequestType = (byte)GatewayRequestType.ViewLoad, ViewRequestType = (byte)ViewRequestType.Load,
+        }).ToList(), CancellationToken.None);
+        var fast = new TimeSpanRange(TimeSpan.Zero, TimeSpan.FromSeconds(5), TimeSpanRangeType.InclusiveStart);
+        var slow = new TimeSpanRange(TimeSpan.FromSeconds(5), TimeSpan.FromMinutes(1));
+
+        var chart = await repo.GetViewLoadChartDataByEnvironmentAsync(envId, Hour, new[] { slow, fast }, Array.Empty<TimeSpan>(), null, CancellationToken.None);
+
+        Assert.Equal(new[] { (fast, 2L), (slow, 1L) }, chart.TotalRequestsOverHistogramRange.Select(x => (x.DurationRange, x.TotalRequests)));
+    }
 }

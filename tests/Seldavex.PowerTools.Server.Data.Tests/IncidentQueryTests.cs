@@ -1,8 +1,10 @@
 using System.ComponentModel;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Logging.Abstractions;
 using Seldavex.PowerTools.Data;
 using Seldavex.PowerTools.Server.Data.Models;
 using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
+using Seldavex.PowerTools.Server.Data.Queries.Postgres;
 using Seldavex.PowerTools.Server.Data.Repositories;
 
 namespace Seldavex.PowerTools.Server.Data.Tests;
@@ -84,5 +86,24 @@ public class IncidentQueryTests
 
         Assert.Equal((incident.Id, IncidentType.ProcessDown, (DateTime?)null), (item.IncidentId, item.Type, item.EndTimestampUtc));
         Assert.Null(item.FailedExtractRefresh);
+    }
+
+    [Fact]
+    public async Task Process_status_history_rows_are_inserted_and_read_back()
+    {
+        using var s = _db.NewSession();
+        var env = await Seed.EnvironmentAsync(s);
+        var server = await Seed.ServerAsync(s, env.Id);
+        var repo = new TableauProcessStatusHistoryRepository(Seed.Args(s),
+            new CopyInserter<TableauProcessStatusHistory>(s, NullLogger<CopyInserter<TableauProcessStatusHistory>>.Instance), PostgresQueryHelper.Instance);
+
+        var inserted = await repo.InsertAsync(new[] { 8000u, 8001u }.Select(port => new TableauProcessStatusHistory
+        {
+            ServerId = server.Id, Type = TableauProcessType.VizQLServer, Port = port,
+            PreviousState = TableauProcessStatus.Active, CurrentState = TableauProcessStatus.Down, ChangedAt = Day0,
+        }).ToList(), CancellationToken.None);
+
+        Assert.Equal(2, inserted.Select(x => x.Id).Distinct().Count(id => id != Guid.Empty));
+        Assert.Equal(new uint[] { 8000, 8001 }, (await repo.GetByEnvironmentAsync(env.Id)).Select(x => x.Port).Order());
     }
 }

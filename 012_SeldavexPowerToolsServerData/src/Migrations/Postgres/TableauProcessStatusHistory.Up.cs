@@ -19,7 +19,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 name: "tableauprocessstatushistory",
                 columns: table => new
                 {
-                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    Id = table.Column<Guid>(type: "uuid", nullable: false, defaultValueSql: "gen_random_uuid()"),
                     ServerId = table.Column<int>(type: "integer", nullable: false),
                     ChangedAt = table.Column<DateTime>(type: "timestamp with time zone", nullable: false),
                     CurrentState = table.Column<byte>(type: "smallint", nullable: false),

@@ -64,11 +64,7 @@ namespace Seldavex.PowerTools.Server.Common.CommandLine
             _commands.Add(command);
         }
 
-        public bool IsCommand(string[] args)
-        {
-            var word = CommandWord(args, out _);
-            return word != null && (string.Equals(word, HELP_COMMAND, StringComparison.OrdinalIgnoreCase) || FindCommand(word) != null);
-        }
+        public bool IsCommand(string[] args) => CommandWord(args, out _) != null;
 
         public async Task<int> ExecuteAsync(string[] args, CancellationToken cancel)
         {

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Server.Common.CommandLine
     public interface IAdminCommander
     {
         /// <summary>
-        /// True when the first argument names a command (or asks for help).
+        /// True when the arguments hold a command word (not an option): a command, <c>help</c>, or an unknown word the commander refuses.
         /// </summary>
         bool IsCommand(string[] args);
 

@@ -99,6 +99,24 @@ public sealed class AgentProgramTests : IDisposable
     }
 
     [Fact]
+    public async Task An_unknown_command_is_refused_and_the_service_does_not_start()
+    {
+        var (output, exitCode) = await RunAsync("frobnicate");
+
+        Assert.NotEqual(0, exitCode);
+        Assert.Contains("Unknown command 'frobnicate'", output);
+        Assert.DoesNotContain("task", File.ReadAllText(Directory.GetFiles(LogDirectory, "background-*.log").Single()));
+    }
+
+    [Fact]
+    public async Task Agent_setup_saves_the_https_choice()
+    {
+        Assert.Equal(0, (await RunAsync("agent-setup", "--url=https://localhost:5443", "--enforce-https=true")).ExitCode);
+
+        Assert.Contains("server:https:enforce = True", (await RunAsync("get-config")).Output);
+    }
+
+    [Fact]
     public async Task Set_config_changes_a_setting_that_get_config_then_prints()
     {
         Assert.Contains("logging:retentionDays = 30", (await RunAsync("get-config")).Output);

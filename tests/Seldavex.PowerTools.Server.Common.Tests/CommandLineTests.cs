@@ -100,7 +100,7 @@ public class CommandLineTests : IDisposable
     [Fact]
     public async Task RefusesAnUnknownCommand()
     {
-        Assert.False(_commander.IsCommand(new[] { "greeet" }));
+        Assert.True(_commander.IsCommand(new[] { "greeet" }));
         Assert.Equal(ExitCodes.ERROR, await _commander.ExecuteAsync(new[] { "greeet" }, CancellationToken.None));
         Assert.Contains("ERROR: Unknown command 'greeet'.", _output.ToString());
     }

@@ -62,10 +62,11 @@ namespace Seldavex.PowerTools.Server.Agent.Configuration
             _startupConfig = startupConfig;
             _dataProtection = dataProtection;
 
-            // Both sections are bound to this container so that changes to them persist with the
+            // The sections are bound to this container so that changes to them persist with the
             // rest of the settings.
             _mq = new MessageQueueClientConfiguration(this, _startupConfig, dataProtection);
             _metrics = new MetricsConfiguration(this);
+            _https = new HttpsConfiguration(this, dataProtection);
         }
 
         public int Version
@@ -162,11 +163,7 @@ namespace Seldavex.PowerTools.Server.Agent.Configuration
             set => _metrics = new MetricsConfiguration(this, value);
         }
 
-        /// <summary>
-        /// This starts unbound to the container. Only an assignment through the setter binds it so
-        /// that it writes to the store.
-        /// </summary>
-        private HttpsConfiguration _https = new HttpsConfiguration();
+        private HttpsConfiguration _https;
 
         public IHttpsConfiguration Https
         {

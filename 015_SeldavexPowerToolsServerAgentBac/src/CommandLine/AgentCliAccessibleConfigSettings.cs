@@ -22,6 +22,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.CommandLine
         {
             return new ISetting[] {
                         SetupSettings.Settings.RunWebProcess,
+                        ((HttpsConfiguration)settings.Https).Settings.Enforce,
                         settings.MessageQueue.Settings.Username,
                         settings.MessageQueue.Settings.Password,
                         settings.MessageQueue.Settings.Server,

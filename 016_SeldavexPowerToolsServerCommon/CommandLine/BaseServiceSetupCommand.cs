@@ -71,14 +71,14 @@ namespace Seldavex.PowerTools.Server.Common.CommandLine
                 return Task.CompletedTask;
             }
 
-            var serviceManager = Services.GetService<WindowsServiceManager>();
+            using var scope = Services.CreateScope();
+            var service = scope.ServiceProvider.GetRequiredService<IServiceDescriptionFactory>().GetWindowsHostService();
+            var serviceManager = service.ServiceManager;
             if (serviceManager == null)
             {
                 Output.WriteErrorLine("This application cannot manage its Windows service.");
                 return Task.CompletedTask;
             }
-            using var scope = Services.CreateScope();
-            var service = scope.ServiceProvider.GetRequiredService<IServiceDescriptionFactory>().GetWindowsHostService();
             var user = new WindowsServiceUser(UserType, service.Name, _username, _password);
             if (serviceManager.Install(service, user, false, cancel, Output))
             {

@@ -126,8 +126,16 @@ public sealed class AgentServiceTests : AgentServiceTestBase
     [Fact]
     public async Task StatusChecksTheQueueAndAsksTheCentralServer()
     {
+        foreach (var verb in new[] { "enable", "start" })
+        {
+            var systemctl = new ProcessStartInfo(Path.Combine(FindStub("systemctl"), "systemctl"), new[] { verb, "seldavex-rmt-agent" });
+            systemctl.Environment["SYSTEMCTL_STUB_LOG"] = Path.Combine(_dir, "systemctl.calls");
+            systemctl.Environment["SYSTEMCTL_STUB_STATE"] = Path.Combine(_dir, "systemctl.state");
+            Process.Start(systemctl).WaitForExit();
+        }
         var (_, output) = await RunAgentCommandAsync("status");
 
+        Assert.Contains("The seldavex-rmt-agent service is running.", output);
         Assert.Contains("Connected to the message queue.", output);
         Assert.Contains("RMT Server status: Running", output);
     }

@@ -11,7 +11,7 @@ using Seldavex.PowerTools.Server.Common.Security;
 namespace MvcExample
 {
     /// <summary>
-    /// The application settings, read from settings.json in the configuration directory; without
+    /// The application settings, read from config.json in the configuration directory; without
     /// a message queue server set the web server never learns the system status.
     /// </summary>
     public sealed class ExampleSettings : RootSettingValueContainer, IRmtApplicationSettings, IWebSettings

@@ -3,7 +3,7 @@ using Seldavex.PowerTools.Mvc;
 namespace MvcExample
 {
     /// <summary>
-    /// The part's web host: settings and logs under App_Data, listening on http://127.0.0.1:5917.
+    /// The part's web host: settings and logs under App_Data, listening on the port of "urls" (5917) through ConfigureWebServer.
     /// </summary>
     public class Program : WebApplication<Startup>
     {

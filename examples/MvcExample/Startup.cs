@@ -1,10 +1,13 @@
+using System.IO.Abstractions;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
 using Seldavex.PowerTools.Configuration;
 using Seldavex.PowerTools.Mvc;
 using Seldavex.PowerTools.Server.Common;
+using Seldavex.PowerTools.Server.Common.Messaging;
 
 namespace MvcExample
 {
@@ -31,9 +34,16 @@ namespace MvcExample
             services.AddSingleton(PowerToolsStartupConfiguration.Get());
             services.AddSingleton<ITaskDelayer, TaskDelayer>();
             services.AddSingleton<RequestLog>();
+            services.AddSingleton<IFileSystem, FileSystem>();
             services.AddPowerToolsMvcServices(_environment, _settings, requireAuthenticatedUser: false);
-            // ConfigureWebServer would add this too, but it listens on every interface.
-            services.AddResponseCompression();
+            services.ConfigureWebServer(_settings);
+
+            // As the agent does: the queue client the status retriever asks, only when the settings name a queue.
+            if (_settings.MessageQueue.Connect)
+            {
+                var loggerFactory = services.BuildServiceProvider().GetRequiredService<ILoggerFactory>();
+                services.AddMessageQueue(_settings.MessageQueue, new MessageQueueAuthenticationValidator(PowerToolsStartupConfiguration.Get()), new FileSystem(), loggerFactory);
+            }
         }
 
         public void Configure(IApplicationBuilder app)

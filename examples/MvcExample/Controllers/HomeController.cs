@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.WebUtilities;
 using Newtonsoft.Json;
 using Seldavex.PowerTools.Data;
 using Seldavex.PowerTools.Mvc;
@@ -66,6 +67,16 @@ namespace MvcExample.Controllers
             chart.Series.Add(new TimeDataSeries("Requests", "#1f77b4", ticks));
             chart.Summary.Add(new ChartSummaryData("max", TimeSeriesTickCollection.GetAggregateValue(ticks, x => x.Max()), "requests"));
             return Content(chart.ToJson().ToString(Formatting.None), "application/json");
+        }
+
+        /// <summary>
+        /// Where the error handling sends errors (status code pages as /error?status=404, exceptions as /error): the code and a line of text.
+        /// </summary>
+        [Route("error")]
+        public IActionResult Error(int status = 500)
+        {
+            Response.StatusCode = status;
+            return Content($"{status} {ReasonPhrases.GetReasonPhrase(status)}: the request could not be served.");
         }
 
         [HttpGet("status/{state}")]

@@ -4,7 +4,9 @@ using Seldavex.PowerTools.Server.Data.Models;
 using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
 using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
 using Seldavex.PowerTools.Server.Interfaces;
-using static Seldavex.PowerTools.Repository.Tests.RepositoryDatabase;
+using Seldavex.PowerTools.Stubs.Repository;
+using Seldavex.PowerTools.Versioning;
+using static Seldavex.PowerTools.Stubs.Repository.RepositoryDatabase;
 
 namespace Seldavex.PowerTools.Repository.Tests;
 
@@ -166,4 +168,14 @@ public class RepositoryVersionTests : IClassFixture<Repository2021p4>
         // Before 2023.1 the data source's own project column places it.
         Assert.Equal("Finance", dataSource.Container.Name);
     }
+}
+
+public sealed class Repository2023p1 : RepositoryDatabase
+{
+    public Repository2023p1() : base(TableauProductVersion.v2023p1, "Tableau_2023_1") { }
+}
+
+public sealed class Repository2021p4 : RepositoryDatabase
+{
+    public Repository2021p4() : base(TableauProductVersion.v2021p4, "Tableau_2021_4") { }
 }

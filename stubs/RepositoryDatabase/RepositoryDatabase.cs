@@ -1,22 +1,26 @@
+// Stands in for the monitored server's own PostgreSQL repository database, which 001 reads: one version's tables from 001's
+// model, the two functions and the projects_contents table its raw SQL reads, and a few rows, on the local PostgreSQL.
 using System.Collections.Immutable;
 using System.Reflection;
 using System.Security.Cryptography;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging.Abstractions;
 using Npgsql;
+using Seldavex.PowerTools.Repository;
 using Seldavex.PowerTools.Security.Cryptography;
 using Seldavex.PowerTools.Server.Data.Models;
 using Seldavex.PowerTools.Server.Data.Repositories;
 using Seldavex.PowerTools.Versioning;
+using IUserRepository = Seldavex.PowerTools.Repository.IUserRepository;
 
-namespace Seldavex.PowerTools.Repository.Tests;
+namespace Seldavex.PowerTools.Stubs.Repository;
 
 /// <summary>
 /// A stand-in for the monitored server's repository: a fresh local PostgreSQL database with one
 /// version's model schema (from 001's own context), the objects raw SQL reads that no model
-/// defines, and a few rows. Dropped after the test class.
+/// defines, and a few rows. Named by <paramref name="name"/> or uniquely; Dispose drops it.
 /// </summary>
-public abstract class RepositoryDatabase : IDisposable
+public class RepositoryDatabase : IDisposable
 {
     public const string Server = "localhost", Password = "postgres";
 
@@ -25,15 +29,16 @@ public abstract class RepositoryDatabase : IDisposable
         JobLuid = Guid.NewGuid(), TaskLuid = Guid.NewGuid(), ScheduleLuid = Guid.NewGuid();
     public static readonly DateTime At = new(2024, 3, 1, 12, 0, 0);
 
-    private readonly string _name = "pt_repo_test_" + Guid.NewGuid().ToString("N");
+    private readonly string _name;
     private readonly string _ns;
 
     public IDataProtection DataProtection { get; } = new AesDataProtection(RandomNumberGenerator.GetBytes(32));
     public ServerEnvironment Environment { get; }
     public TableauRepositoryManager Manager { get; }
 
-    protected RepositoryDatabase(TableauProductVersion version, string versionNamespace)
+    public RepositoryDatabase(TableauProductVersion version, string versionNamespace, string name = null)
     {
+        _name = name ?? "pt_repo_test_" + Guid.NewGuid().ToString("N");
         _ns = "Seldavex.PowerTools.Repository." + versionNamespace;
         Execute("postgres", $"CREATE DATABASE {_name}");
         Execute(_name, @"
@@ -124,21 +129,13 @@ INSERT INTO projects_contents VALUES (1, 'datasource', 1), (1, 'workbook', 2);")
     {
         Manager.Dispose();
         NpgsqlConnection.ClearAllPools();
-        Execute("postgres", $"DROP DATABASE IF EXISTS {_name} WITH (FORCE)");
+        Drop(_name);
     }
+
+    public static void Drop(string name) => Execute("postgres", $"DROP DATABASE IF EXISTS {name} WITH (FORCE)");
 
     public class NotUsed : DispatchProxy
     {
         protected override object Invoke(MethodInfo targetMethod, object[] args) => throw new NotSupportedException();
     }
-}
-
-public sealed class Repository2023p1 : RepositoryDatabase
-{
-    public Repository2023p1() : base(TableauProductVersion.v2023p1, "Tableau_2023_1") { }
-}
-
-public sealed class Repository2021p4 : RepositoryDatabase
-{
-    public Repository2021p4() : base(TableauProductVersion.v2021p4, "Tableau_2021_4") { }
 }

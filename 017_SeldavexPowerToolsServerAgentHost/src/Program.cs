@@ -1,5 +1,7 @@
 using System.Threading.Tasks;
+using Microsoft.Extensions.DependencyInjection;
 using Seldavex.PowerTools.Configuration;
+using Seldavex.PowerTools.Configuration.ChangeDetection;
 using Seldavex.PowerTools.Server.Agent.Configuration;
 using Seldavex.PowerTools.Server.Common.Host;
 
@@ -25,7 +27,7 @@ namespace Seldavex.PowerTools.Server.Agent.Host
                     // The host log level is a member of the concrete settings only.
                     s => ((SetupSettings)s).HostLogLevel,
                     HostApplication<SetupSettings>.LOG_SUBDIR,
-                    bootstrapLog));
+                    bootstrapLog).AddSingleton<IConfigChangeEventNotifier, SettingsFileChangeNotifier>());
         }
     }
 }

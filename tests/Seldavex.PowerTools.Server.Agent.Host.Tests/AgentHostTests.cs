@@ -54,9 +54,17 @@ public class AgentHostTests : IDisposable
 
     private Process StartHost(bool runBackground, params string[] args) => StartHost(AppContext.BaseDirectory, runBackground, args);
 
+    /// <summary>Sets <c>server:background:run</c> as the programs save their settings: written beside the file and moved over it.</summary>
+    private void WriteConfig(bool runBackground)
+    {
+        var config = Path.Combine(_root, "config", "config.json");
+        File.WriteAllText(config + ".tmp", $"{{\"server\":{{\"background\":{{\"run\":{runBackground.ToString().ToLowerInvariant()}}}}}}}");
+        File.Move(config + ".tmp", config, true);
+    }
+
     private Process StartHost(string dir, bool runBackground, params string[] args)
     {
-        File.WriteAllText(Path.Combine(_root, "config", "config.json"), $"{{\"server\":{{\"background\":{{\"run\":{runBackground.ToString().ToLowerInvariant()}}}}}}}");
+        WriteConfig(runBackground);
         var info = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
         info.ArgumentList.Add(Path.Combine(dir, HOST_DLL));
         foreach (var arg in args)
@@ -141,6 +149,26 @@ public class AgentHostTests : IDisposable
         Assert.True(killed.Elapsed >= TimeSpan.FromSeconds(1.5));
         Assert.NotEqual(first.Pid, second.Pid);
         Assert.Equal(host.Id, second.ParentPid);
+    }
+
+    [Fact]
+    public void TheChildIsStoppedAndNotStartedAgainWhileTheSettingIsCleared()
+    {
+        StartHost(TinyChildInstall.Value, true);
+        var first = WaitForChild(1);
+
+        WriteConfig(false);
+        var sw = Stopwatch.StartNew();
+        while (IsRunning(first.Pid) && sw.Elapsed < TimeSpan.FromSeconds(30))
+        {
+            Thread.Sleep(100);
+        }
+        Thread.Sleep(3000);
+
+        Assert.False(IsRunning(first.Pid));
+        Assert.Single(File.ReadAllLines(_pids));
+        WriteConfig(true);
+        WaitForChild(2);
     }
 
     [Fact]

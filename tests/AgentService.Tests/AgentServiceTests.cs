@@ -49,14 +49,34 @@ public sealed class AgentServiceTests : AgentServiceTestBase
     }
 
     [Fact]
-    public async Task PerformanceSamplesAndSystemSpecsArrive()
+    public async Task PerformanceSamplesWithDiskUsageAndSystemSpecsArrive()
     {
         await StartAgentAsync();
 
-        var samples = await WaitForRecordAsync(x => (string)x["type"] == "PerformanceLogMessageBatch");
+        var samples = await WaitForRecordAsync(x => (string)x["type"] == "PerformanceLogMessageBatch" && x.ToJsonString().Contains("DiskUsage/"));
         await WaitForRecordAsync(x => (string)x["type"] == "SystemSpecsMessage");
 
-        Assert.NotEmpty(samples["message"]["messages"].AsArray());
+        // The install disk's used KB and used share, as df gives them.
+        Assert.Contains(samples["message"]["messages"].AsArray(), x => System.Text.RegularExpressions.Regex.IsMatch((string)x["message"], @"^DiskUsage/[^:]+:[1-9]\d*:\d+\.\d+$"));
+    }
+
+    [Fact]
+    public async Task ALineOfEachWatchedKindArrivesParsed()
+    {
+        await StartAgentAsync();
+
+        // The stand-in's own lines; the application server's kind is the first test's.
+        foreach (var (type, field) in new[]
+                 {
+                     ("HttpdLogEntryBatch", "\"url\":\"/views/Superstore/Overview\""),
+                     ("BaseVizQLEntryBatch", "\"workbookContentUrl\":\"Superstore\""),
+                     ("BaseVizQLEntryBatch", "\"protocolClass\":\"postgres\""),
+                     ("HyperLogEntryBatch", "\"process\":\"vizqlserver\""),
+                     ("BackgroundJobLogMessageBatch", "\"entityName\":\"Superstore\""),
+                 })
+        {
+            await WaitForRecordAsync(x => (string)x["type"] == type && x.ToJsonString().Contains(field));
+        }
     }
 
     [Fact]

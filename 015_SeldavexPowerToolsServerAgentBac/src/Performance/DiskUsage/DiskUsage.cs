@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Runtime.Versioning;
 using Microsoft.Extensions.Logging;
@@ -46,7 +47,8 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Performance.DiskUsage
         protected override DiskUsageSnapshot ParseLinuxResult(string result)
         {
             var fields = result.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            return new DiskUsageSnapshot(fields[0], long.Parse(fields[2], CultureInfo.InvariantCulture), long.Parse(fields[3], CultureInfo.InvariantCulture));
+            // df names the device by its path (/dev/vda); the processor matches the device name lsblk gives (vda).
+            return new DiskUsageSnapshot(Path.GetFileName(fields[0]), long.Parse(fields[2], CultureInfo.InvariantCulture), long.Parse(fields[3], CultureInfo.InvariantCulture));
         }
     }
 

@@ -62,6 +62,11 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.VizQL
                 "begin-query", "begin-protocol.query",
                 "construct-protocol", "ds-connect", "end-query",
                 "end-protocol.query", "msg"} },
+            // The data server's parser (DataServerVizQLLogParserFactory) runs the same queries and protocols.
+            { TableauProcessType.DataServer, new [] {
+                "begin-query", "begin-protocol.query",
+                "construct-protocol", "ds-connect", "end-query",
+                "end-protocol.query", "msg"} },
             { TableauProcessType.VizPortalProcess, new [] {
                 "begin-query", "begin-protocol.query", "begin-update-sheet",
                 "command-pre", "construct-protocol", "ds-connect", "end-query",

@@ -108,6 +108,13 @@ namespace Seldavex.PowerTools
 
             foreach (var enumValue in Enum.GetValues(enumType))
             {
+                // A member with no file value (such as an Unknown default) cannot match, so it is
+                // passed over rather than asked for a value it does not have.
+                if (!enumType.GetField(enumValue.ToString()!)!.IsDefined(typeof(SeldavexValueAttribute), false))
+                {
+                    continue;
+                }
+
                 var seldavexValue = GetSeldavexValue((Enum)enumValue);
                 if (string.Equals(seldavexValue, value, StringComparison.OrdinalIgnoreCase))
                 {

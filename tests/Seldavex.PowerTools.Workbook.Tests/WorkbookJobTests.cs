@@ -1,6 +1,7 @@
 using System.IO.Compression;
 using System.Linq;
 using System.Xml.Linq;
+using Seldavex.PowerTools.Workbook.Cards;
 using Seldavex.PowerTools.Workbook.Formatting;
 using Seldavex.PowerTools.Workbook.Merge;
 using Seldavex.PowerTools.Workbook.Validation;
@@ -176,6 +177,22 @@ public class WorkbookJobTests : IDisposable
         Assert.Equal(WorkbookTheme.Classic, reread.StyleTheme);
         Assert.Equal(12, reread.Worksheets["Sales by Region"].Formatting.Sheet.Worksheet.Font.FontSize);
         Assert.Equal(10, reread.Formatting.WorksheetFont.FontSize);
+    }
+
+    [Fact]
+    public void ParameterCardTitleHidesThroughSave()
+    {
+        var xml = File.ReadAllText(Data("Sales.twb")).Replace("<card type='marks' />", "<card type='marks' /><card param='[Parameters].[Parameter 1]' type='parameter' />");
+        using (var wb = TableauFile.Parse(xml, Options))
+        {
+            var card = wb.Worksheets["Sales by Region"].Cards.EnumerateAll().OfType<ParameterCard>().Single();
+            Assert.True(card.ShowTitle);
+            card.ShowTitle = false;
+            wb.Save(Temp("hidden-title.twb"), new TableauFileSaveOptions { SkipValidation = true });
+        }
+
+        using var reread = TableauFile.Load(Temp("hidden-title.twb"), Options);
+        Assert.False(reread.Worksheets["Sales by Region"].Cards.EnumerateAll().OfType<ParameterCard>().Single().ShowTitle);
     }
 
     [Fact]

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Seldavex.PowerTools.Workbook.Connections;
 using Seldavex.PowerTools.Workbook.V2;
 
 namespace Seldavex.PowerTools.Workbook.V2.Tests
@@ -25,6 +26,17 @@ namespace Seldavex.PowerTools.Workbook.V2.Tests
             Assert.Contains(zones, z => z is IDashboardWorksheet w && w.WorksheetName == "Sales by Region");
             Assert.Contains(zones, z => z.ZoneType == DashboardZoneType.Text);
             Assert.Equal(new[] { "Region", "Sales", "Profit" }, workbook.DataSources.ByName("federated.orders").Fields.Select(f => f.Caption));
+        }
+
+        [Fact]
+        public void FieldRolesAndExtractFormatAreRead()
+        {
+            using var workbook = LoadSample(Data("sample.twb"));
+
+            var orders = workbook.DataSources.ByName("federated.orders");
+            Assert.Equal(FieldRoleType.Dimension, orders.Fields.ByName("[Region]").Role);
+            Assert.Equal(FieldRoleType.Measure, orders.Fields.ByName("[Sales]").Role);
+            Assert.Equal(DataExtractFormat.Hyper, orders.GetExtract().Format);
         }
 
         [Fact]

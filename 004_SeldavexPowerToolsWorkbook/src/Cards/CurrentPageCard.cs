@@ -19,7 +19,9 @@ namespace Seldavex.PowerTools.Workbook.Cards
             _title = new StyleFormattedTextOption(StyleRuleElement.PageCardTitle, StyleRuleFormatAttr.Title, new WorksheetCurrentPageTitleStyleResolver(worksheet), worksheet);
         }
 
-        public FormattedTextBlock Title { get { return _title.Value!; } }
+        // The title is a style option that the worksheet's formatting loads (and saves), so reading
+        // it makes sure that formatting has been read.
+        public FormattedTextBlock Title { get { _ = Worksheet.Formatting; return _title.Value!; } }
 
         /// <summary>
         /// A title that has a value but is empty means hidden; no value at all means the default

@@ -25,7 +25,9 @@ namespace Seldavex.PowerTools.Workbook.Cards
             this.Parameter = worksheet.Workbook.Parameters.FindByName(this.ParameterId.ColumnName);
         }
 
-        public FormattedTextBlock Title { get { return _title.Value!; } }
+        // The title is a style option that the worksheet's formatting loads (and saves), so reading
+        // it makes sure that formatting has been read.
+        public FormattedTextBlock Title { get { _ = Worksheet.Formatting; return _title.Value!; } }
 
         public ColumnReferenceString ParameterId { get; private set; }
 

@@ -141,21 +141,8 @@ namespace MonitoredServer
             _host.Map("PUT", Site + "/projects/{projectId}/permissions", async r => { Authorize(r); var p = Find(Data.Projects, r.Id("projectId"), x => x.Id); AddGrants(p.Permissions, await r.BodyXmlAsync()); await r.XmlAsync(200, PermissionsXml("project", p.Id, p.Permissions)); });
             _host.Map("GET", Site + "/projects/{projectId}/default-permissions/{kind}", r => { Authorize(r); var (p, grants) = DefaultGrants(r); return r.XmlAsync(200, PermissionsXml("project", p.Id, grants)); });
             _host.Map("PUT", Site + "/projects/{projectId}/default-permissions/{kind}", async r => { Authorize(r); var (p, grants) = DefaultGrants(r); AddGrants(grants, await r.BodyXmlAsync()); await r.XmlAsync(200, PermissionsXml("project", p.Id, grants)); });
-            _host.Map("DELETE", Site + "/projects/{projectId}/default-permissions/{kind}/{granteeKind}/{granteeId}/{capability}/{mode}", r =>
-            {
-                Authorize(r);
-                var (_, grants) = DefaultGrants(r);
-                var granteeId = r.Id("granteeId");
-                lock (grants)
-                {
-                    var grant = grants.FirstOrDefault(x => x.GranteeId == granteeId);
-                    var removed = grant?.Capabilities.RemoveAll(c => string.Equals(c.Name, r["capability"], StringComparison.OrdinalIgnoreCase) && string.Equals(c.Mode, r["mode"], StringComparison.OrdinalIgnoreCase)) ?? 0;
-                    if (removed == 0) throw new ResponseException(404, "404000", $"The grantee {granteeId} has no {r["capability"]} {r["mode"]} capability");
-                    if (grant.Capabilities.Count == 0) grants.Remove(grant);
-                }
-
-                return r.EmptyAsync();
-            });
+            _host.Map("DELETE", Site + "/projects/{projectId}/permissions/{granteeKind}/{granteeId}/{capability}/{mode}", r => { Authorize(r); return RevokeAsync(r, Find(Data.Projects, r.Id("projectId"), x => x.Id).Permissions); });
+            _host.Map("DELETE", Site + "/projects/{projectId}/default-permissions/{kind}/{granteeKind}/{granteeId}/{capability}/{mode}", r => { Authorize(r); return RevokeAsync(r, DefaultGrants(r).Grants); });
 
             // Workbooks and views.
             _host.Map("GET", Site + "/workbooks", r => { var s = Authorize(r); return PagedAsync(r, "workbooks", Data.Workbooks.Where(x => x.SiteId == s.SiteId).Select(WorkbookXml)); });
@@ -179,6 +166,7 @@ namespace MonitoredServer
             _host.Map("DELETE", Site + "/workbooks/{workbookId}", r => { Authorize(r); Remove(Data.Workbooks, r.Id("workbookId"), x => x.Id); return r.EmptyAsync(); });
             _host.Map("GET", Site + "/workbooks/{workbookId}/views", r => { Authorize(r); var w = FindWorkbook(r); return r.XmlAsync(200, new XElement("views", w.Views.Select(v => ViewXml(w, v)))); });
             _host.Map("GET", Site + "/workbooks/{workbookId}/connections", r => { Authorize(r); return r.XmlAsync(200, new XElement("connections", FindWorkbook(r).Connections.Select(ConnectionXml))); });
+            _host.Map("PUT", Site + "/workbooks/{workbookId}/connections/{connectionId}", r => { Authorize(r); return UpdateConnectionAsync(r, FindWorkbook(r).Connections); });
             _host.Map("GET", Site + "/workbooks/{workbookId}/permissions", r => { Authorize(r); var w = FindWorkbook(r); return r.XmlAsync(200, PermissionsXml("workbook", w.Id, w.Permissions)); });
             _host.Map("PUT", Site + "/workbooks/{workbookId}/permissions", async r => { Authorize(r); var w = FindWorkbook(r); AddGrants(w.Permissions, await r.BodyXmlAsync()); await r.XmlAsync(200, PermissionsXml("workbook", w.Id, w.Permissions)); });
             _host.Map("PUT", Site + "/workbooks/{workbookId}/tags", async r => { Authorize(r); await AddTagsAsync(r, FindWorkbook(r).Tags); });
@@ -197,6 +185,7 @@ namespace MonitoredServer
             // Data sources.
             _host.Map("GET", Site + "/datasources", r => { var s = Authorize(r); return PagedAsync(r, "datasources", Data.DataSources.Where(x => x.SiteId == s.SiteId).Select(DataSourceXml)); });
             _host.Map("GET", Site + "/datasources/{dataSourceId}", r => { Authorize(r); return r.XmlAsync(200, DataSourceXml(FindDataSource(r))); });
+            _host.Map("DELETE", Site + "/datasources/{dataSourceId}", r => { Authorize(r); Remove(Data.DataSources, r.Id("dataSourceId"), x => x.Id); return r.EmptyAsync(); });
             _host.Map("PUT", Site + "/datasources/{dataSourceId}", async r =>
             {
                 Authorize(r);
@@ -211,16 +200,7 @@ namespace MonitoredServer
             });
             _host.Map("GET", Site + "/datasources/{dataSourceId}/content", r => { Authorize(r); return r.BytesAsync(FindDataSource(r).Content, "application/octet-stream"); });
             _host.Map("GET", Site + "/datasources/{dataSourceId}/connections", r => { Authorize(r); return r.XmlAsync(200, new XElement("connections", FindDataSource(r).Connections.Select(ConnectionXml))); });
-            _host.Map("PUT", Site + "/datasources/{dataSourceId}/connections/{connectionId}", async r =>
-            {
-                Authorize(r);
-                var connection = Find(FindDataSource(r).Connections, r.Id("connectionId"), x => x.Id);
-                var body = (await r.BodyXmlAsync()).Element("connection");
-                connection.ServerAddress = (string)body.Attribute("serverAddress") ?? connection.ServerAddress;
-                connection.ServerPort = (string)body.Attribute("serverPort") ?? connection.ServerPort;
-                connection.UserName = (string)body.Attribute("userName") ?? connection.UserName;
-                await r.XmlAsync(200, ConnectionXml(connection));
-            });
+            _host.Map("PUT", Site + "/datasources/{dataSourceId}/connections/{connectionId}", r => { Authorize(r); return UpdateConnectionAsync(r, FindDataSource(r).Connections); });
             _host.Map("GET", Site + "/datasources/{dataSourceId}/permissions", r => { Authorize(r); var d = FindDataSource(r); return r.XmlAsync(200, PermissionsXml("datasource", d.Id, d.Permissions)); });
             _host.Map("PUT", Site + "/datasources/{dataSourceId}/permissions", async r => { Authorize(r); var d = FindDataSource(r); AddGrants(d.Permissions, await r.BodyXmlAsync()); await r.XmlAsync(200, PermissionsXml("datasource", d.Id, d.Permissions)); });
             _host.Map("PUT", Site + "/datasources/{dataSourceId}/tags", async r => { Authorize(r); await AddTagsAsync(r, FindDataSource(r).Tags); });
@@ -237,14 +217,12 @@ namespace MonitoredServer
             _host.Map("POST", Site + "/fileUploads", r =>
             {
                 Authorize(r);
-                var id = Guid.NewGuid().ToString("N");
-                Data.Uploads[id] = new List<byte>();
-                return r.XmlAsync(201, new XElement("fileUpload", new XAttribute("uploadSessionId", id), new XAttribute("fileSize", 0)));
+                return r.XmlAsync(201, new XElement("fileUpload", new XAttribute("uploadSessionId", Data.NewUpload()), new XAttribute("fileSize", 0)));
             });
             _host.Map("PUT", Site + "/fileUploads/{uploadId}", async r =>
             {
                 Authorize(r);
-                if (!Data.Uploads.TryGetValue(r["uploadId"], out var upload)) throw new ResponseException(404, "404003", "Unknown upload session");
+                var upload = Data.Upload(r["uploadId"]);
                 await foreach (var (name, bytes) in ReadPartsAsync(r))
                 {
                     if (name == "seldavex_file") lock (upload) upload.AddRange(bytes);
@@ -260,26 +238,7 @@ namespace MonitoredServer
                 var name = (string)element.Attribute("name");
                 var projectId = Guid.Parse((string)element.Element("project").Attribute("id"));
                 Find(Data.Projects, projectId, x => x.Id);
-                Workbook workbook;
-                lock (Data.Lock)
-                {
-                    var existing = Data.Workbooks.FirstOrDefault(x => x.ProjectId == projectId && string.Equals(x.Name, name, StringComparison.OrdinalIgnoreCase));
-                    if (existing != null && !string.Equals(r.Query("overwrite"), "true", StringComparison.OrdinalIgnoreCase))
-                    {
-                        throw new ResponseException(409, "409004", "A workbook with this name already exists in the project");
-                    }
-
-                    if (existing != null) Data.Workbooks.Remove(existing);
-                    workbook = new Workbook
-                    {
-                        SiteId = session.SiteId, Name = name, ContentUrl = name.Replace(" ", ""), ProjectId = projectId, OwnerId = session.UserId,
-                        ShowTabs = string.Equals((string)element.Attribute("showTabs"), "true", StringComparison.OrdinalIgnoreCase),
-                        CreatedAt = DateTime.UtcNow, UpdatedAt = DateTime.UtcNow, WgId = Data.NextWgId(), Content = content,
-                    };
-                    workbook.Views.Add(new View { Name = "Sheet 1", ContentUrl = workbook.ContentUrl + "/sheets/Sheet1", WgId = Data.NextWgId() });
-                    Data.Workbooks.Add(workbook);
-                }
-
+                var workbook = Data.AddWorkbook(session, name, projectId, string.Equals((string)element.Attribute("showTabs"), "true", StringComparison.OrdinalIgnoreCase), content, Overwrite(r));
                 Data.Uploads.TryRemove(uploadId, out _);
                 await r.XmlAsync(201, WorkbookXml(workbook));
             });
@@ -291,24 +250,7 @@ namespace MonitoredServer
                 var name = (string)element.Attribute("name");
                 var projectId = Guid.Parse((string)element.Element("project").Attribute("id"));
                 Find(Data.Projects, projectId, x => x.Id);
-                var dataSource = new DataSource
-                {
-                    SiteId = session.SiteId, Name = name, ContentUrl = name.Replace(" ", ""), Type = "excel-direct",
-                    ProjectId = projectId, OwnerId = session.UserId,
-                    CreatedAt = DateTime.UtcNow, UpdatedAt = DateTime.UtcNow, WgId = Data.NextWgId(), Content = content,
-                };
-                lock (Data.Lock)
-                {
-                    var existing = Data.DataSources.FirstOrDefault(x => x.ProjectId == projectId && string.Equals(x.Name, name, StringComparison.OrdinalIgnoreCase));
-                    if (existing != null && !string.Equals(r.Query("overwrite"), "true", StringComparison.OrdinalIgnoreCase))
-                    {
-                        throw new ResponseException(409, "409004", "A data source with this name already exists in the project");
-                    }
-
-                    if (existing != null) Data.DataSources.Remove(existing);
-                    Data.DataSources.Add(dataSource);
-                }
-
+                var dataSource = Data.AddDataSource(session, name, projectId, content, Overwrite(r));
                 Data.Uploads.TryRemove(uploadId, out _);
                 await r.XmlAsync(201, DataSourceXml(dataSource));
             });
@@ -471,6 +413,33 @@ namespace MonitoredServer
         }
 
         /// <summary>
+        /// Removes the path's capability (granteeId, capability, mode) from the grantee's grant.
+        /// </summary>
+        private static Task RevokeAsync(RequestContext r, List<Grant> grants)
+        {
+            var granteeId = r.Id("granteeId");
+            lock (grants)
+            {
+                var grant = grants.FirstOrDefault(x => x.GranteeId == granteeId);
+                var removed = grant?.Capabilities.RemoveAll(c => string.Equals(c.Name, r["capability"], StringComparison.OrdinalIgnoreCase) && string.Equals(c.Mode, r["mode"], StringComparison.OrdinalIgnoreCase)) ?? 0;
+                if (removed == 0) throw new ResponseException(404, "404000", $"The grantee {granteeId} has no {r["capability"]} {r["mode"]} capability");
+                if (grant.Capabilities.Count == 0) grants.Remove(grant);
+            }
+
+            return r.EmptyAsync();
+        }
+
+        private static async Task UpdateConnectionAsync(RequestContext r, List<Connection> connections)
+        {
+            var connection = Find(connections, r.Id("connectionId"), x => x.Id);
+            var body = (await r.BodyXmlAsync()).Element("connection");
+            connection.ServerAddress = (string)body.Attribute("serverAddress") ?? connection.ServerAddress;
+            connection.ServerPort = (string)body.Attribute("serverPort") ?? connection.ServerPort;
+            connection.UserName = (string)body.Attribute("userName") ?? connection.UserName;
+            await r.XmlAsync(200, ConnectionXml(connection));
+        }
+
+        /// <summary>
         /// Adds the request's tag labels (sent in quotes) that the content lacks and answers with all its tags.
         /// </summary>
         private static async Task AddTagsAsync(RequestContext r, List<string> tags)
@@ -504,10 +473,7 @@ namespace MonitoredServer
         private async Task<(XElement Payload, byte[] Content, string UploadId)> CommitAsync(RequestContext r)
         {
             var uploadId = r.Query("uploadSessionId");
-            if (uploadId == null || !Data.Uploads.TryGetValue(uploadId, out var upload))
-            {
-                throw new ResponseException(404, "404003", "Unknown upload session");
-            }
+            var upload = Data.Upload(uploadId);
 
             XElement payload = null;
             await foreach (var (name, bytes) in ReadPartsAsync(r))
@@ -517,6 +483,8 @@ namespace MonitoredServer
 
             return (payload ?? throw new ResponseException(400, "400000", "The request_payload part is missing"), upload.ToArray(), uploadId);
         }
+
+        private static bool Overwrite(RequestContext r) => string.Equals(r.Query("overwrite"), "true", StringComparison.OrdinalIgnoreCase);
 
         private static async IAsyncEnumerable<(string Name, byte[] Bytes)> ReadPartsAsync(RequestContext r)
         {

@@ -70,6 +70,61 @@ namespace MonitoredServer
 
         public int NextWgId() => _nextWgId++;
 
+        public string NewUpload()
+        {
+            var id = Guid.NewGuid().ToString("N");
+            Uploads[id] = new List<byte>();
+            return id;
+        }
+
+        public List<byte> Upload(string id, bool legacy = false) =>
+            id != null && Uploads.TryGetValue(id, out var upload) ? upload : throw new ResponseException(404, "404003", "Unknown upload session", legacy);
+
+        /// <summary>
+        /// Adds a published workbook with one view.
+        /// </summary>
+        public Workbook AddWorkbook(Session session, string name, Guid projectId, bool showTabs, byte[] content, bool overwrite, bool legacy = false)
+        {
+            var workbook = new Workbook
+            {
+                SiteId = session.SiteId, Name = name, ContentUrl = name.Replace(" ", ""), ProjectId = projectId, OwnerId = session.UserId, ShowTabs = showTabs,
+                CreatedAt = DateTime.UtcNow, UpdatedAt = DateTime.UtcNow, WgId = NextWgId(), Content = content,
+            };
+            workbook.Views.Add(new View { Name = "Sheet 1", ContentUrl = workbook.ContentUrl + "/sheets/Sheet1", WgId = NextWgId() });
+            Add(Workbooks, workbook, x => x.ProjectId == projectId && string.Equals(x.Name, name, StringComparison.OrdinalIgnoreCase), overwrite, legacy, "workbook");
+            return workbook;
+        }
+
+        public DataSource AddDataSource(Session session, string name, Guid projectId, byte[] content, bool overwrite, bool legacy = false)
+        {
+            var dataSource = new DataSource
+            {
+                SiteId = session.SiteId, Name = name, ContentUrl = name.Replace(" ", ""), Type = "excel-direct", ProjectId = projectId, OwnerId = session.UserId,
+                CreatedAt = DateTime.UtcNow, UpdatedAt = DateTime.UtcNow, WgId = NextWgId(), Content = content,
+            };
+            Add(DataSources, dataSource, x => x.ProjectId == projectId && string.Equals(x.Name, name, StringComparison.OrdinalIgnoreCase), overwrite, legacy, "data source");
+            return dataSource;
+        }
+
+        /// <summary>
+        /// Published content takes the place of the project's content of the same name when overwrite
+        /// is set; otherwise that name refuses it.
+        /// </summary>
+        private void Add<T>(List<T> items, T item, Func<T, bool> sameName, bool overwrite, bool legacy, string kind)
+        {
+            lock (Lock)
+            {
+                var existing = items.FirstOrDefault(sameName);
+                if (existing != null && !overwrite)
+                {
+                    throw new ResponseException(409, "409004", $"A {kind} with this name already exists in the project", legacy);
+                }
+
+                if (existing != null) items.Remove(existing);
+                items.Add(item);
+            }
+        }
+
         public Site DefaultSite => Sites[0];
     }
 
@@ -166,6 +221,11 @@ namespace MonitoredServer
         public List<View> Views { get; } = new();
         public List<Connection> Connections { get; } = new();
         public List<Grant> Permissions { get; } = new();
+
+        /// <summary>
+        /// The user or group ("user" or "group") the workbook was published to impersonate.
+        /// </summary>
+        public (string Kind, string Name) ThumbnailUser { get; set; }
     }
 
     public sealed class DataSource

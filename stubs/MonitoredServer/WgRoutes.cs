@@ -1,15 +1,18 @@
 // Stand-in for the monitored server: the older WgServer API (auth info, RSA login on a session
 // cookie, site list, system info document, workbooks, data sources, views, projects, tags, JSON
-// web API methods) answered from ServerData.
+// web API methods, users and groups, publishing through uploads, jobs) answered from ServerData.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
 using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Xml.Linq;
+using Microsoft.AspNetCore.Http;
 
 namespace MonitoredServer
 {
@@ -18,12 +21,19 @@ namespace MonitoredServer
         private const string SessionCookie = "workgroup_session_id";
         private const string LoginPath = "/auth/login.xml";
         private const string LogoutPath = "/auth/logout.xml";
+        private const string ClientXml = "/vizportal/api/clientxml";
         private readonly MonitoredServerHost _host;
         private readonly RSA _rsa = RSA.Create(2048);
         private readonly string _authenticityToken = Guid.NewGuid().ToString("N");
+        private readonly string _keyId = Guid.NewGuid().ToString("N");
 
         /// <summary>
-        /// The data source capabilities: their name in the REST API, and their name and id here.
+        /// The job status of each publish job, by the job's luid.
+        /// </summary>
+        private readonly ConcurrentDictionary<string, XElement> _jobs = new();
+
+        /// <summary>
+        /// The capabilities of workbooks and data sources: their name in the REST API, and their name and id here.
         /// </summary>
         private static readonly (string RestName, string Name, int Id)[] Capabilities =
         {
@@ -65,7 +75,30 @@ namespace MonitoredServer
                         new XElement("backgrounder", new XAttribute("worker", "localhost:8250"), new XAttribute("status", "Busy")),
                         new XElement("gateway", new XAttribute("worker", "localhost:80"), new XAttribute("status", "Active"))))));
             });
-            _host.Map("GET", "/vizportal/api/clientxml/workbooks", WorkbooksAsync);
+            _host.Map("GET", "/vizportal/api/clientxml/workbooks", r =>
+            {
+                var session = Authorize(r);
+                return PagedAsync(r, "workbooks", Data.Workbooks.Where(x => x.SiteId == session.SiteId).OrderBy(x => x.WgId).Select(WorkbookXml));
+            });
+            _host.Map("GET", ClientXml + "/workbooks/{contentUrl}", r => r.RawXmlAsync(200, WorkbookXml(FindWorkbook(r))));
+            _host.Map("GET", ClientXml + "/workbook/permissions/{contentUrl}", r =>
+            {
+                var workbook = FindWorkbook(r);
+                var (kind, name) = workbook.ThumbnailUser;
+                return r.RawXmlAsync(200, new XElement("workbook-permissions", name == null ? null : new XElement("thumbnail_user", new XElement(kind, new XElement("name", name))),
+                    LexiconXml(workbook.SiteId),
+                    new XElement("permissions", new XElement("views", workbook.Views.Select(v => new XElement("view", new XElement("name", v.Name), new XElement("repository-url", v.ContentUrl),
+                        new XElement("grantees", GranteesXml(workbook.Permissions))))))));
+            });
+            _host.Map("POST", ClientXml + "/workbooks/refresh", async r =>
+            {
+                var (session, form) = await FormAsync(r);
+                var project = NamedProject(session, form);
+                var workbook = Data.Workbooks.FirstOrDefault(x => x.SiteId == session.SiteId
+                    && (form.ContainsKey("url") ? string.Equals(x.ContentUrl, form["url"], StringComparison.OrdinalIgnoreCase) : x.ProjectId == project?.Id && string.Equals(x.Name, form["name"], StringComparison.OrdinalIgnoreCase)))
+                    ?? throw new ResponseException(404, "404", $"Workbook {form["url"]}{form["name"]} not found", legacy: true);
+                await r.RawXmlAsync(200, RefreshJobXml(form, workbook.Name));
+            });
             _host.Map("GET", "/vizportal/api/clientxml/datasources", r =>
             {
                 var session = Authorize(r);
@@ -74,6 +107,51 @@ namespace MonitoredServer
             _host.Map("GET", @"/vizportal/api/clientxml/datasource/{contentUrl}\.xml", r => r.RawXmlAsync(200, DataSourceXml(FindDataSource(r))));
             _host.Map("GET", "/vizportal/api/clientxml/datasource/permissions/{contentUrl}", DataSourcePermissionsAsync);
             _host.Map("POST", "/vizportal/api/clientxml/datasources/refresh", RefreshDataSourceAsync);
+            _host.Map("GET", ClientXml + "/datasource/exists", r =>
+            {
+                var session = Authorize(r);
+                return r.RawXmlAsync(200, DataSourceXml(Data.DataSources.FirstOrDefault(x => x.SiteId == session.SiteId && string.Equals(x.Name, r.Query("name"), StringComparison.OrdinalIgnoreCase)
+                    && Data.Projects.First(p => p.Id == x.ProjectId).WgId.ToString() == r.Query("project_id")) ?? throw new ResponseException(404, "404", $"Data source {r.Query("name")} not found", legacy: true)));
+            });
+
+            // Publishing: an upload session takes the file in chunks, then a commit adds the content.
+            _host.Map("POST", ClientXml + "/fileupload", r => { Authorize(r); return r.RawXmlAsync(200, new XElement("result", new XAttribute("guid", Data.NewUpload()), new XAttribute("data", 0), new XAttribute("total", 0))); });
+            _host.Map("POST", ClientXml + "/fileupload/{uploadId}", async r =>
+            {
+                Authorize(r);
+                var upload = Data.Upload(r["uploadId"], legacy: true);
+                var bytes = await r.BodyBytesAsync();
+                lock (upload) upload.AddRange(bytes);
+                await r.RawXmlAsync(200, new XElement("result", new XAttribute("guid", r["uploadId"]), new XAttribute("data", bytes.Length), new XAttribute("total", upload.Count)));
+            });
+            _host.Map("GET", ClientXml + "/publickey", r =>
+            {
+                var parameters = _rsa.ExportParameters(false);
+                return r.RawXmlAsync(200, new XElement("keyinfo", new XElement("keyname", "publish"), new XElement("modulus", Convert.ToHexString(parameters.Modulus)),
+                    new XElement("exponent", Convert.ToHexString(parameters.Exponent)), new XElement("key_id", _keyId)));
+            });
+            foreach (var path in new[] { "", "/contentmigration" })
+            {
+                _host.Map("POST", ClientXml + path + "/workbooks", r => CommitAsync(r, (session, form, projectId, content) =>
+                {
+                    var workbook = Data.AddWorkbook(session, form["name"], projectId, form["tabs_allowed"] == "true", content, form["no-overwrite"] != "true", legacy: true);
+                    workbook.ThumbnailUser = form.ContainsKey("impersonate_groupname") ? ("group", form["impersonate_groupname"]) : ("user", form["impersonate_username"].FirstOrDefault());
+                    return WorkbookXml(workbook);
+                }));
+                _host.Map("POST", ClientXml + path + "/datasources", r => CommitAsync(r, (session, form, projectId, content) =>
+                {
+                    var dataSource = Data.AddDataSource(session, form["name"], projectId, content, form["no-overwrite"] != "true", legacy: true);
+                    var luid = Guid.NewGuid().ToString("D");
+                    _jobs[luid] = JobXml("publish_datasource", "Publish of " + dataSource.Name, 100);
+                    return new XElement("created_job", new XElement("job_luid", luid), new XElement("polling_interval_in_millis", 100));
+                }));
+            }
+
+            _host.Map("GET", ClientXml + "/jobs/status", r =>
+            {
+                Authorize(r);
+                return r.RawXmlAsync(200, _jobs.TryGetValue(r.Query("job_luid") ?? "", out var job) ? job : throw new ResponseException(404, "404", $"Job {r.Query("job_luid")} not found", legacy: true));
+            });
             _host.Map("GET", "/vizportal/api/clientxml/views", r =>
             {
                 var session = Authorize(r);
@@ -99,6 +177,16 @@ namespace MonitoredServer
                 return r.RawXmlAsync(200, new XElement("tags", tags.Distinct(StringComparer.OrdinalIgnoreCase).OrderBy(x => x, StringComparer.OrdinalIgnoreCase).Select(x => new XElement("tag", x))));
             });
             _host.Map("POST", "/vizportal/api/web/v1/{method}", WebApiAsync);
+            _host.Map("GET", ClientXml + "/lexicon", r => r.RawXmlAsync(200, LexiconXml(Authorize(r).SiteId)));
+            _host.Map("GET", ClientXml + "/identities", r =>
+            {
+                var session = Authorize(r);
+                var pattern = new Regex("^" + Regex.Escape(r.Query("iterator") ?? "*").Replace(@"\*", ".*") + "$", RegexOptions.IgnoreCase);
+                XElement Matching(string kind, IEnumerable<(int Id, string Name)> items) => new XElement(kind + "s", new XAttribute("more", "false"),
+                    items.Where(x => pattern.IsMatch(x.Name)).Select(x => new XElement(kind, new XElement("id", x.Id), new XElement("name", x.Name))));
+                return r.RawXmlAsync(200, new XElement("identities", Matching("group", Data.Groups.Where(x => x.SiteId == session.SiteId).Select(x => (x.WgId, x.Name))),
+                    Matching("user", Data.Users.Where(x => x.SiteId == session.SiteId).Select(x => (x.WgId, x.Name)))));
+            });
         }
 
         private string SessionId(RequestContext r) => r.Http.Request.Cookies[SessionCookie];
@@ -132,7 +220,12 @@ namespace MonitoredServer
                     Api("ListSitesUrl", "/vizportal/api/clientxml/list/sites"), Api("SystemInfoUrl", "/admin/systeminfo.xml"),
                     Api("WorkbooksUrl", "/vizportal/api/clientxml/workbooks"), Api("DSUrl", "/vizportal/api/clientxml/datasource"),
                     Api("PublishedDSUrl", "/vizportal/api/clientxml/datasources"), Api("RefreshDatasourceUrl", "/vizportal/api/clientxml/datasources/refresh"),
-                    Api("ViewsUrl", "/vizportal/api/clientxml/views"), Api("ProjectsUrl", "/vizportal/api/clientxml/projects"), Api("TagsUrl", "/vizportal/api/clientxml/tags")),
+                    Api("ViewsUrl", "/vizportal/api/clientxml/views"), Api("ProjectsUrl", "/vizportal/api/clientxml/projects"), Api("TagsUrl", "/vizportal/api/clientxml/tags"),
+                    Api("SearchIdentitiesUrlT", ClientXml + "/identities?s=%s"), Api("LexiconUrl", ClientXml + "/lexicon"), Api("RefreshWorkbookUrl", ClientXml + "/workbooks/refresh"),
+                    Api("FileUploadCreateUrl", ClientXml + "/fileupload"), Api("FileUploadAppendUrl", ClientXml + "/fileupload/%s"), Api("GetPublicKeyWithIdUrl", ClientXml + "/publickey"),
+                    Api("CreateWorkbooksUrl", ClientXml + "/workbooks"), Api("ContentMigrationCreateWorkbooksUrl", ClientXml + "/contentmigration/workbooks"),
+                    Api("CreateDatasourceJobUrl", ClientXml + "/datasources"), Api("ContentMigrationCreateDatasourceJobUrl", ClientXml + "/contentmigration/datasources"),
+                    Api("GetJobStatusUrl", ClientXml + "/jobs/status"), Api("DSExistsUrl", ClientXml + "/datasource/exists")),
                 new XElement("exponent", Convert.ToHexString(parameters.Exponent)),
                 new XElement("modulus", Convert.ToHexString(parameters.Modulus)),
                 new XElement("authenticity_token", _authenticityToken),
@@ -187,30 +280,19 @@ namespace MonitoredServer
             await r.RawXmlAsync(200, new XElement("successful_login", UserXml(session)));
         }
 
-        /// <summary>
-        /// The site's workbooks a page at a time (query page and page_size).
-        /// </summary>
-        private Task WorkbooksAsync(RequestContext r)
+        private XElement WorkbookXml(Workbook w)
         {
-            var session = Authorize(r);
-            var page = int.TryParse(r.Query("page"), out var number) ? number : 1;
-            var pageSize = int.TryParse(r.Query("page_size"), out var size) ? size : 100;
-            var workbooks = Data.Workbooks.Where(x => x.SiteId == session.SiteId).OrderBy(x => x.WgId).ToList();
-            return r.RawXmlAsync(200, new XElement("workbooks", new XAttribute("total_count", workbooks.Count), new XAttribute("page_size", pageSize), new XAttribute("page", page),
-                workbooks.Skip((page - 1) * pageSize).Take(pageSize).Select(w =>
-                {
-                    var project = Data.Projects.First(x => x.Id == w.ProjectId);
-                    return new XElement("workbook", new XElement("id", w.WgId), new XElement("workbook-luid", w.Id), new XElement("name", w.Name),
-                        new XElement("project", new XElement("id", project.WgId), new XElement("name", project.Name)),
-                        new XElement("repository-url", w.ContentUrl),
-                        new XElement("views", w.Views.Select(v => new XElement("view", new XElement("id", v.WgId), new XElement("name", v.Name),
-                            new XElement("repository-url", v.ContentUrl), new XElement("workbook-url", w.ContentUrl)))));
-                })));
+            var project = Data.Projects.First(x => x.Id == w.ProjectId);
+            return new XElement("workbook", new XElement("id", w.WgId), new XElement("workbook-luid", w.Id), new XElement("name", w.Name),
+                new XElement("project", new XElement("id", project.WgId), new XElement("name", project.Name)),
+                new XElement("repository-url", w.ContentUrl),
+                new XElement("views", w.Views.Select(v => new XElement("view", new XElement("id", v.WgId), new XElement("name", v.Name),
+                    new XElement("repository-url", v.ContentUrl), new XElement("workbook-url", w.ContentUrl)))));
         }
 
         private async Task WebApiAsync(RequestContext r)
         {
-            Authorize(r);
+            var session = Authorize(r);
             if (string.IsNullOrEmpty(r.Http.Request.Headers["X-XSRF-TOKEN"]))
             {
                 await r.WriteAsync(403, "application/json", "{\"errors\":[{\"code\":403}]}");
@@ -248,6 +330,16 @@ namespace MonitoredServer
                     items.ForEach(x => x.OwnerId = owner.Id);
                     result = new JsonObject { ["items"] = new JsonArray(items.Select(x => (JsonNode)x.WgId.ToString()).ToArray()) };
                     break;
+                case "getSiteUsers":
+                    var window = body?["params"]?["incrementalReadOptions"];
+                    var (start, count) = ((int?)window?["startIndex"] ?? 0, (int?)window?["maxItems"] ?? 0);
+                    var users = Data.Users.Where(x => x.SiteId == session.SiteId).OrderBy(x => x.WgId).ToList();
+                    result = new JsonObject
+                    {
+                        ["totalCount"] = users.Count, ["moreItems"] = start + count < users.Count,
+                        ["users"] = new JsonArray(users.Skip(start).Take(count).Select(x => (JsonNode)new JsonObject { ["domainName"] = "local", ["luid"] = x.Id.ToString() }).ToArray()),
+                    };
+                    break;
                 default:
                     await r.WriteAsync(200, "application/json", "{\"errors\":[{\"code\":404}]}");
                     return;
@@ -270,6 +362,13 @@ namespace MonitoredServer
 
         private Project FindProject(Func<Project, bool> match) =>
             Data.Projects.Where(match).OrderBy(x => x.ParentId != null).FirstOrDefault() ?? throw new ResponseException(404, "404", "Project not found", legacy: true);
+
+        private Workbook FindWorkbook(RequestContext r)
+        {
+            var session = Authorize(r);
+            return Data.Workbooks.FirstOrDefault(x => x.SiteId == session.SiteId && string.Equals(x.ContentUrl, r["contentUrl"], StringComparison.OrdinalIgnoreCase))
+                ?? throw new ResponseException(404, "404", $"Workbook {r["contentUrl"]} not found", legacy: true);
+        }
 
         private DataSource FindDataSource(RequestContext r)
         {
@@ -310,18 +409,17 @@ namespace MonitoredServer
         }
 
         /// <summary>
-        /// The data source's grants (as set through the REST API) with the names and ids of this API.
+        /// The grants (as set through the REST API) with the names and ids of this API.
         /// </summary>
-        private Task DataSourcePermissionsAsync(RequestContext r)
+        private IEnumerable<XElement> GranteesXml(List<Grant> permissions)
         {
-            var dataSource = FindDataSource(r);
             List<Grant> grants;
-            lock (dataSource.Permissions)
+            lock (permissions)
             {
-                grants = dataSource.Permissions.ToList();
+                grants = permissions.ToList();
             }
 
-            var grantees = grants.Select(grant =>
+            return grants.Select(grant =>
             {
                 var group = Data.Groups.FirstOrDefault(x => x.Id == grant.GranteeId);
                 var user = Data.Users.FirstOrDefault(x => x.Id == grant.GranteeId);
@@ -329,19 +427,32 @@ namespace MonitoredServer
                     new XElement("friendly_name", group?.Name ?? user.FullName ?? user.Name), new XElement("is_group", group != null ? "true" : "false"),
                     new XElement("capabilities", grant.Capabilities.Join(Capabilities, x => x.Name, x => x.RestName, (granted, capability) => new XElement("capability",
                         new XElement("name", capability.Name), new XElement("id", capability.Id), new XElement("is_allowed", granted.Mode == "Allow" ? "true" : "false")))));
-            });
+            }).ToList();
+        }
+
+        /// <summary>
+        /// The site's users and groups.
+        /// </summary>
+        private XElement LexiconXml(Guid siteId) =>
+            new XElement("lexicon", new XElement("default_domain", "local"),
+                new XElement("users", Data.Users.Where(x => x.SiteId == siteId).Select(u => new XElement("user", new XElement("id", u.WgId), new XElement("name", u.Name),
+                    new XElement("friendly_name", u.FullName ?? u.Name), new XElement("luid", u.Id), new XElement("email", u.Email)))),
+                new XElement("groups", Data.Groups.Where(x => x.SiteId == siteId).Select(g => new XElement("group", new XElement("id", g.WgId), new XElement("name", g.Name), new XElement("friendly_name", g.Name)))));
+
+        private Task DataSourcePermissionsAsync(RequestContext r)
+        {
+            var dataSource = FindDataSource(r);
             return r.RawXmlAsync(200, new XElement("datasource-permissions", new XElement("id", dataSource.WgId), new XElement("name", dataSource.Name),
                 new XElement("repository-url", dataSource.ContentUrl),
                 new XElement("permissions", new XElement("project-controller-permissions", "false"),
                     new XElement("datasources", new XElement("datasource", new XElement("name", dataSource.Name), new XElement("repository-url", dataSource.ContentUrl),
-                        new XElement("grantees", grantees))))));
+                        new XElement("grantees", GranteesXml(dataSource.Permissions)))))));
         }
 
         /// <summary>
-        /// Queues an extract refresh of the data source named in the form, found by its name, its
-        /// project's name and the project's parent path.
+        /// A form post of the signed-in session, with its authenticity token checked.
         /// </summary>
-        private async Task RefreshDataSourceAsync(RequestContext r)
+        private async Task<(Session Session, IFormCollection Form)> FormAsync(RequestContext r)
         {
             var session = Authorize(r);
             var form = await r.Http.Request.ReadFormAsync();
@@ -350,14 +461,53 @@ namespace MonitoredServer
                 throw new ResponseException(403, "2", "Invalid authenticity token", legacy: true);
             }
 
-            var project = Data.Projects.FirstOrDefault(x => x.SiteId == session.SiteId && string.Equals(x.Name, form["project"].ToString(), StringComparison.OrdinalIgnoreCase)
+            return (session, form);
+        }
+
+        /// <summary>
+        /// The project a refresh form names by its name and its parent path.
+        /// </summary>
+        private Project NamedProject(Session session, IFormCollection form) =>
+            Data.Projects.FirstOrDefault(x => x.SiteId == session.SiteId && string.Equals(x.Name, form["project"].ToString(), StringComparison.OrdinalIgnoreCase)
                 && ParentPath(x) == form["parent_project_path"].ToString());
+
+        /// <summary>
+        /// Queues an extract refresh of the data source named in the form, found by its name, its
+        /// project's name and the project's parent path.
+        /// </summary>
+        private async Task RefreshDataSourceAsync(RequestContext r)
+        {
+            var (session, form) = await FormAsync(r);
+            var project = NamedProject(session, form);
             var dataSource = Data.DataSources.FirstOrDefault(x => x.ProjectId == project?.Id && string.Equals(x.Name, form["name"].ToString(), StringComparison.OrdinalIgnoreCase))
                 ?? throw new ResponseException(404, "404", $"Data source {form["name"]} not found in project {form["project"]}", legacy: true);
             dataSource.RefreshCount++;
+            await r.RawXmlAsync(200, RefreshJobXml(form, dataSource.Name));
+        }
+
+        private XElement RefreshJobXml(IFormCollection form, string name)
+        {
             var incremental = form["incremental"] == "true";
-            await r.RawXmlAsync(200, new XElement("job_status", new XElement("job_id", Data.NextWgId()), new XElement("job_type", incremental ? "increment_extracts" : "refresh_extracts"),
-                new XElement("title", (incremental ? "Incremental refresh of " : "Refresh of ") + dataSource.Name), new XElement("percent_complete", 0), new XElement("success", "true")));
+            return JobXml(incremental ? "increment_extracts" : "refresh_extracts", (incremental ? "Incremental refresh of " : "Refresh of ") + name, 0);
+        }
+
+        private XElement JobXml(string type, string title, int percentComplete) =>
+            new XElement("job_status", new XElement("job_id", Data.NextWgId()), new XElement("job_type", type), new XElement("title", title),
+                new XElement("percent_complete", percentComplete), new XElement("success", "true"));
+
+        /// <summary>
+        /// The commit of a publish: the upload session's bytes go to the project the form names by its
+        /// id; the session stays until the content is added, so a refused commit can be sent again.
+        /// </summary>
+        private async Task CommitAsync(RequestContext r, Func<Session, IFormCollection, Guid, byte[], XElement> add)
+        {
+            var (session, form) = await FormAsync(r);
+            var uploadId = r.Query("uploadSessionId");
+            var content = Data.Upload(uploadId, legacy: true).ToArray();
+            var project = FindProject(x => x.SiteId == session.SiteId && x.WgId.ToString() == form["project"]);
+            var answer = add(session, form, project.Id, content);
+            Data.Uploads.TryRemove(uploadId, out _);
+            await r.RawXmlAsync(200, answer);
         }
     }
 }

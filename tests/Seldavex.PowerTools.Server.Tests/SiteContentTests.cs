@@ -69,6 +69,32 @@ public class SiteContentTests(ServerFixture server)
     }
 
     [Fact]
+    public async Task A_project_permission_is_deleted_a_workbook_connection_updated_and_a_data_source_deleted()
+    {
+        using var site = await server.SignInAsync();
+        var project = (await site.Projects.CreateAsync(null, "Revoked", null, null, None)).Data;
+        var group = (await site.Groups.ListAllPagesAsync(None)).Data.Single();
+        var grant = new Rest.Serialization.Permissions.GranteeType
+        {
+            Group = new Rest.Serialization.Permissions.GranteeType.GroupType { Id = group.Id },
+            Capabilities = new[] { new Rest.Serialization.Permissions.GranteeType.CapabilityType { Name = "Read", Mode = ModeType.Allow } },
+        };
+        await site.Projects.AddPermissionsAsync(project.Id, new IGrantee[] { grant }, None);
+        var workbook = server.Host.Data.Workbooks.First(x => x.Name == "Forecast");
+        var dataSource = (await site.DataSources.PublishAsync(new MemoryStream(new byte[] { 7 }), new DataSourcePublishOptions { Name = "Scratch", ProjectId = project.Id }, None)).Data;
+
+        var revoked = await site.Projects.DeletePermissionsAsync(project.Id, new IGrantee[] { grant }, None);
+        var updated = await site.Workbooks.UpdateConnectionAsync(workbook.Id, workbook.Connections.Single().Id, new ConnectionOptions { ServerAddress = "warehouse.local" }, None);
+        var deleted = await site.DataSources.DeleteAsync(dataSource.Id, None);
+
+        Assert.True(revoked.Success, revoked.Exception?.ToString());
+        Assert.Empty((await site.Projects.GetPermissionsAsync(project.Id, None)).Data.Grantees);
+        Assert.Equal("warehouse.local", updated.Data.ServerAddress);
+        Assert.True(deleted.Success, deleted.Exception?.ToString());
+        Assert.DoesNotContain((await site.DataSources.ListAllPagesAsync(None)).Data, x => x.Id == dataSource.Id);
+    }
+
+    [Fact]
     public async Task Projects_are_created_listed_permitted_and_deleted()
     {
         using var site = await server.SignInAsync();

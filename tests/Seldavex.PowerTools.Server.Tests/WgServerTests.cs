@@ -83,6 +83,86 @@ public class WgServerTests(ServerFixture server)
     }
 
     [Fact]
+    public async Task WgServer_users_are_listed_and_searched_and_the_lexicon_read()
+    {
+        var connection = await server.ConnectAsync();
+        using var site = (await connection.WgServerApi.SignInAsync("", ServerData.AdminName, ServerData.AdminPassword, None)).AssertSiteConnection();
+
+        var users = await site.Users.GetUsersAsync(None, pageSize: 1);
+        var found = await site.Users.SearchUsersAndGroupsAsync("view", None);
+        var lexicon = await site.Users.Lexicon(None);
+
+        Assert.True(users.Success, users.Exception?.ToString());
+        Assert.Equal(server.Host.Data.Users.Select(x => x.Id).Order(), users.Data.Select(x => x.luid).Order());
+        Assert.Equal("viewer", Assert.Single(found.Data.Users).Name);
+        Assert.Empty(found.Data.Groups);
+        Assert.Equal(server.Host.Data.Users.Select(x => x.Name).Order(), lexicon.Data.Users.Select(x => x.Name).Order());
+        Assert.Equal("All Users", Assert.Single(lexicon.Data.Groups).Name);
+    }
+
+    [Fact]
+    public async Task WgServer_workbook_is_read_permitted_and_refreshed()
+    {
+        using var rest = await server.SignInAsync();
+        var workbook = server.Host.Data.Workbooks.First(x => x.Name == "Regional");
+        var group = (await rest.Groups.ListAllPagesAsync(None)).Data.Single();
+        var grant = new Rest.Serialization.Permissions.GranteeType
+        {
+            Group = new Rest.Serialization.Permissions.GranteeType.GroupType { Id = group.Id },
+            Capabilities = new[] { new Rest.Serialization.Permissions.GranteeType.CapabilityType { Name = "Read", Mode = Interfaces.ModeType.Allow } },
+        };
+        await rest.Workbooks.AddPermissionsAsync(workbook.Id, new Rest.Interfaces.IGrantee[] { grant }, None);
+        var connection = await server.ConnectAsync();
+        using var site = (await connection.WgServerApi.SignInAsync("", ServerData.AdminName, ServerData.AdminPassword, None)).AssertSiteConnection();
+
+        var read = await site.Workbooks.GetAsync("Regional", None);
+        var permissions = await site.Workbooks.Permissions("Regional", None);
+        var byUrl = await site.Workbooks.RefreshExtractsByUrlAsync("Regional", ExtractRefreshType.FullRefresh, None);
+        var byName = await site.Workbooks.RefreshExtractsByNameAsync("Default", "Regional", ExtractRefreshType.IncrementalRefresh, None);
+
+        Assert.Equal(workbook.Id, read.Data.Luid);
+        var grantee = Assert.Single(permissions.Data.Permissions.Views.First().Grantees);
+        Assert.Equal(group.Name, grantee.Name);
+        Assert.Equal(Interfaces.Capability.Read, Assert.Single(grantee.Capabilities).Type);
+        Assert.Equal("Refresh of Regional", byUrl.Data.JobStatus.Title);
+        Assert.Equal("Incremental refresh of Regional", byName.Data.JobStatus.Title);
+    }
+
+    [Fact]
+    public async Task WgServer_published_workbook_and_data_source_are_listed()
+    {
+        using var rest = await server.SignInAsync();
+        var connection = await server.ConnectAsync();
+        using var site = (await connection.WgServerApi.SignInAsync("", ServerData.AdminName, ServerData.AdminPassword, None)).AssertSiteConnection();
+        var project = (await site.Projects.GetAsync("Default", None)).Data;
+        var content = new byte[600_000];
+        new Random(2).NextBytes(content);
+        var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".twbx");
+
+        var workbook = await site.Workbooks.PublishAsync(new MemoryStream(content), new WorkbookPublishOptions { Name = "Budget", Project = project, Impersonation = new Impersonation(ImpersonationType.User, "viewer") }, None);
+        var thumbnailUser = await site.Workbooks.GetThumbnailUserAsync("Budget", None);
+        var dataSource = await site.DataSources.PublishAsync(new MemoryStream(new byte[] { 8, 9 }), new DataSourcePublishOptions { Name = "Budget lines", Project = project }, None);
+        var refused = await site.DataSources.PublishAsync(new MemoryStream(new byte[] { 1 }), new DataSourcePublishOptions { Name = "Budget lines", Project = project }, None);
+
+        Assert.True(workbook.Success, workbook.Exception?.ToString());
+        Assert.Contains((await site.Workbooks.ListAllPagesAsync(None)).Data, x => x.Name == "Budget");
+        try
+        {
+            Assert.True((await rest.Workbooks.DownloadAsync(workbook.Data.Luid!.Value, true, path, null, None)).Success);
+            Assert.Equal(content, File.ReadAllBytes(path));
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+
+        Assert.Equal(@"local\viewer", thumbnailUser.Data.Name);
+        Assert.True(dataSource.Success, dataSource.Exception?.ToString());
+        Assert.Contains((await site.DataSources.ListAllPagesAsync(None)).Data, x => x.Name == "Budget lines");
+        Assert.Equal(System.Net.HttpStatusCode.Conflict, refused.StatusCode);
+    }
+
+    [Fact]
     public async Task WgServer_sign_in_with_a_wrong_password_fails_with_the_server_code()
     {
         var connection = await server.ConnectAsync();

@@ -72,6 +72,7 @@ public sealed class AgentServiceTests : AgentServiceTestBase
                      ("BaseVizQLEntryBatch", "\"workbookContentUrl\":\"Superstore\""),
                      ("BaseVizQLEntryBatch", "\"protocolClass\":\"postgres\""),
                      ("HyperLogEntryBatch", "\"process\":\"vizqlserver\""),
+                     ("HyperLogEntryBatch", "\"timestampUtc\":\"2026-12-13T10:00:02Z\""),
                      ("BackgroundJobLogMessageBatch", "\"entityName\":\"Superstore\""),
                  })
         {
@@ -166,11 +167,17 @@ public sealed class AgentServiceTests : AgentServiceTestBase
         _central.Kill();
         await _central.WaitForExitAsync();
         StartCentral("--background-status=Enabled");
+        // Gateway lines before and after the export's 10:00 line.
+        var gatewayLog = Path.Combine(_dir, "install", "export", "gateway_0.20231.0", "logs", "access.2026_12_13_00_00_00.log");
+        var line = File.ReadAllText(gatewayLog);
+        File.WriteAllText(gatewayLog, line.Replace("T10:", "T09:") + line + line.Replace("T10:", "T12:"));
 
-        Assert.Equal(0, (await RunAgentCommandAsync("simulation", "--version=2023.1", $"--seldavex-logs-dir={Path.Combine(_dir, "install", "export")}", "--non-interactive")).ExitCode);
+        Assert.Equal(0, (await RunAgentCommandAsync("simulation", "--version=2023.1", $"--seldavex-logs-dir={Path.Combine(_dir, "install", "export")}", "--non-interactive",
+            "--start=2026-12-13T09:30:00Z", "--end=2026-12-13T11:00:00Z", "--offset=3600000")).ExitCode);
 
         await WaitForRecordAsync(x => (string)x["type"] == "UserRequestEntryBatch" && x.ToJsonString().Contains("\"Zabc123\""));
-        await WaitForRecordAsync(x => (string)x["type"] == "HttpdLogEntryBatch");
+        var gateway = await WaitForRecordAsync(x => (string)x["type"] == "HttpdLogEntryBatch");
+        Assert.Equal(new[] { "2026-12-13T11:00:00Z" }, gateway["message"]["messages"].AsArray().Select(x => (string)x["timestampUtc"]));
     }
 }
 

@@ -28,8 +28,9 @@ namespace Seldavex.PowerTools.Server.Agent.LogMonitoring
                 // Null messages are never discarded; they are forwarded with the in-range ones.
                 var discards = messages.Where(m => m != null && !this.IncludedDateRange.Contains(m.TimestampUtc));
 
-                // Except also yields each remaining message only once.
-                messages = messages.Except(discards);
+                // Except also yields each remaining message only once. The kept messages are listed
+                // now, as a router further on may shift their times.
+                messages = messages.Except(discards).ToList();
                 // The inner router is not called when every message fell outside the range, but
                 // still is for an empty input.
                 if (discards.Any() && !messages.Any())

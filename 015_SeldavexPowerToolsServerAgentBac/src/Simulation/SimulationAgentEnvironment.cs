@@ -292,7 +292,11 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation
                 {
                     router = new TrimmedLogRouter<TLogMessage>(router) { OutputRootDirectoryPath = _fileOutputDirectory, SourceDirectoryPath = TableauLogDir };
                 }
-                var poller = new LogPoller<TLogMessage>(logEnv.CreateParser(), new SimulationLogRouter<TLogMessage>(_coordinator, router, _speedController, _progress),
+                // Messages outside --start/--end are dropped first, then the rest are shifted by --offset,
+                // so the simulation router paces and reports only the kept messages at their new times.
+                router = new TimestampFilteringLogRouter<TLogMessage>(new TimestampAdjustingLogRouter<TLogMessage>(new SimulationLogRouter<TLogMessage>(_coordinator, router, _speedController, _progress))
+                    { TimestampOffset = StartupOptions.LogTimeOffset }) { IncludedDateRange = StartupOptions.FilterLogTimeRange };
+                var poller = new LogPoller<TLogMessage>(logEnv.CreateParser(), router,
                     StartupOptions.LogReader, _logger, StartupOptions.MetricsLogger, StartupOptions.AgentSettings);
 
                 var fileLevelTasks = new List<Task<PollFileResult>>();

@@ -76,7 +76,8 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.Hyper
 
                         // The log time is local to the server, so it is converted to UTC using the
                         // server's configured time zone.
-                        entry.EndTimestampUtc = TimeZoneInfo.ConvertTimeToUtc(localTime.Value, _serverInfo.TimeZone);
+                        entry.TimestampUtc = TimeZoneInfo.ConvertTimeToUtc(localTime.Value, _serverInfo.TimeZone);
+                        entry.EndTimestampUtc = entry.TimestampUtc;
                     }
                     else if (j.IsPropertyName("v"))
                     {

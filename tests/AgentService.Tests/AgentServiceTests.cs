@@ -179,6 +179,18 @@ public sealed class AgentServiceTests : AgentServiceTestBase
         var gateway = await WaitForRecordAsync(x => (string)x["type"] == "HttpdLogEntryBatch");
         Assert.Equal(new[] { "2026-12-13T11:00:00Z" }, gateway["message"]["messages"].AsArray().Select(x => (string)x["timestampUtc"]));
     }
+
+    [Fact]
+    public async Task SimulationWithoutPublishingImportsWithNoMessageQueueSettings()
+    {
+        var config = Path.Combine(_dir, "config", "config.json");
+        File.WriteAllText(config, new JsonObject { ["agent"] = JsonNode.Parse(File.ReadAllText(config))["agent"].DeepClone() }.ToJsonString());
+
+        Assert.Equal(0, (await RunAgentCommandAsync("simulation", "--version=2023.1", $"--seldavex-logs-dir={Path.Combine(_dir, "install", "export")}", "--non-interactive", "--no-publish")).ExitCode);
+
+        var log = string.Concat(Directory.GetFiles(Path.Combine(_dir, "logs"), "*.log", SearchOption.AllDirectories).Select(File.ReadAllText));
+        Assert.Contains("Done importing all logs", log);
+    }
 }
 
 /// <summary>

@@ -520,8 +520,9 @@ internal class AgentSimulationCommand : BaseCommand
         if (options.ListSourcesAndExit) return;
 
         // The topology has to be accepted before any log message is imported. If every retry
-        // fails, the import is skipped and the method returns normally.
-        if (!await PublishSimulationTopologyAsync(options, messageQueue, simEnvs, cancel)) return;
+        // fails, the import is skipped and the method returns normally. Nothing is sent when
+        // publishing is off.
+        if (!options.DisablePublishing && !await PublishSimulationTopologyAsync(options, messageQueue, simEnvs, cancel)) return;
 
         Logger.LogInformation("Importing log sources");
 
@@ -681,8 +682,8 @@ internal class AgentSimulationCommand : BaseCommand
 
             // Polls every 5 seconds and never gives up. Only cancellation ends the wait. A null
             // reply means the director is not ready, and so does any state other than running in
-            // Master mode.
-            while (true)
+            // Master mode. With nothing published there is nobody to ask, so the wait is skipped.
+            while (publishingEnabled)
             {
                 var directorStatus = await messageQueue
                     .GetResponseAsync<PowerToolsServerStatusRequest, PowerToolsServerStatusInfo>(new PowerToolsServerStatusRequest(), SYSTEM_STATUS_RESPONSE_TIMEOUT, cancel)
@@ -702,8 +703,8 @@ internal class AgentSimulationCommand : BaseCommand
             Logger.LogInformation("Verifying RMT Server background status");
 
             // Also waits without limit. A missing reply is treated as NotInstalled, and only
-            // Enabled ends the loop.
-            while (true)
+            // Enabled ends the loop. Skipped, like the director wait, when nothing is published.
+            while (publishingEnabled)
             {
                 // This initial value is always overwritten below.
                 var masterBackgroundStatus = MasterBackgroundStatus.NotInstalled;

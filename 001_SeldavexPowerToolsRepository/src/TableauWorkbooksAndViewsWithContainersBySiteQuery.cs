@@ -107,6 +107,11 @@ ORDER BY workbooks.id, views.id;
             }
 
             // add view if there is one
+            if (reader.IsDBNull(reader.GetOrdinal("view_id")))
+            {
+                continue;
+            }
+
             var view = new TableauView()
             {
                 TableauViewId = reader.GetInt32("view_id"),

@@ -1,5 +1,6 @@
 using System.Collections.Immutable;
 using Microsoft.Extensions.Logging.Abstractions;
+using Npgsql;
 using Seldavex.PowerTools.Server.Data.Models;
 using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
 using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
@@ -167,6 +168,31 @@ public class RepositoryVersionTests : IClassFixture<Repository2021p4>
         Assert.IsType<Tableau_2021_4.DatasourceRepository>(repo);
         // Before 2023.1 the data source's own project column places it.
         Assert.Equal("Finance", dataSource.Container.Name);
+    }
+}
+
+/// <summary>A workbook whose views are all gone, on a repository of its own.</summary>
+public class WorkbookWithoutViewsTests : IClassFixture<Repository2023p1>
+{
+    private readonly Repository2023p1 _db;
+
+    public WorkbookWithoutViewsTests(Repository2023p1 db) => _db = db;
+
+    [Fact]
+    public async Task ListsAWorkbookThatHasNoViews()
+    {
+        using (var conn = new NpgsqlConnection($"Host={RepositoryDatabase.Server};Username=postgres;Password={RepositoryDatabase.Password};Database={_db.Environment.RepoDatabase}"))
+        {
+            conn.Open();
+            using var cmd = new NpgsqlCommand("DELETE FROM views", conn);
+            cmd.ExecuteNonQuery();
+        }
+
+        var workbooks = await _db.Get<IWorkbookRepository>().GetTableauWorkbooksAndViewsWithContainersBySiteAsync("", await _db.ContainerCacheAsync(), default);
+
+        var workbook = Assert.Single(workbooks);
+        Assert.Equal("Revenue", workbook.Name);
+        Assert.Empty(workbook.Views);
     }
 }
 

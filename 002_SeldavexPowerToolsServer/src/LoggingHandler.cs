@@ -267,7 +267,7 @@ namespace Seldavex.PowerTools.Server
             {
                 if (regex.IsMatch(input))
                 {
-                    return regex.Replace(input, (m) =>
+                    input = regex.Replace(input, (m) =>
                     {
                         if (m.Groups["SENSITIVE_VALUE"].Success)
                         {

@@ -71,7 +71,7 @@ namespace Seldavex.PowerTools.Server
                                          : redirectUrl;
 
                 _logger.LogInformation($"Sending redirected request to {request.RequestUri}");
-                response = await SendAsync(request, cancellationToken).ConfigureAwait(false);
+                response = await base.SendAsync(request, cancellationToken).ConfigureAwait(false);
 
                 _logger.LogDebug($"RedirectHandler logged response: Status = {response.StatusCode}, Body = {response.Content}");
             }

@@ -106,6 +106,20 @@ public class WorkbookTests(ServerFixture server)
     }
 
     [Fact]
+    public async Task A_workbook_read_in_pieces_is_published_whole()
+    {
+        using var site = await server.SignInAsync();
+        var project = (await site.Projects.ListAllPagesAsync(None)).Data.First(x => x.Name == "Default");
+        var content = new byte[700_000];
+        new Random(3).NextBytes(content);
+
+        var published = await site.Workbooks.PublishAsync(new PieceByPieceStream(content), new WorkbookPublishOptions { Name = "Monthly", ProjectId = project.Id }, None);
+
+        Assert.True(published.Success, published.Exception?.ToString());
+        Assert.Equal(content, server.Host.Data.Workbooks.Single(x => x.Id == published.Data.Id).Content);
+    }
+
+    [Fact]
     public async Task A_refused_publish_reports_the_server_s_refusal()
     {
         using var site = await server.SignInAsync();
@@ -131,4 +145,17 @@ public class WorkbookTests(ServerFixture server)
         Assert.True(image.Success, image.Exception?.ToString());
         Assert.EndsWith(view.Name, System.Text.Encoding.UTF8.GetString(image.Data));
     }
+}
+
+/// <summary>
+/// A stream that hands out at most 100,000 bytes a read, as network streams do.
+/// </summary>
+internal sealed class PieceByPieceStream(byte[] content) : MemoryStream(content)
+{
+    private const int Piece = 100_000;
+
+    public override int Read(byte[] buffer, int offset, int count) => base.Read(buffer, offset, Math.Min(count, Piece));
+
+    public override Task<int> ReadAsync(byte[] buffer, int offset, int count, CancellationToken cancellationToken) =>
+        base.ReadAsync(buffer, offset, Math.Min(count, Piece), cancellationToken);
 }

@@ -97,8 +97,13 @@ namespace Seldavex.PowerTools.Server.Rest
                 var chunkSize = Math.Min(UPLOAD_CHUNK_SIZE, Math.Min(fileSize, fileSize - bytesRead));
                 var buffer = new byte[chunkSize];
                 // The count returned by ReadAsync advances the loop, so a short read ends up in a
-                // later iteration. The whole buffer is still sent.
-                bytesRead += await stream.ReadAsync(buffer, 0, (int)chunkSize).ConfigureAwait(false);
+                // later iteration. Only the bytes actually read are sent.
+                var read = await stream.ReadAsync(buffer, 0, (int)chunkSize).ConfigureAwait(false);
+                if (read <= 0)
+                {
+                    break;
+                }
+                bytesRead += read;
                 var multipartContent = new MultipartContent("mixed", boundary);
                 // The request_payload part is sent empty for chunk uploads; only the commit
                 // request carries XML in it.
@@ -106,7 +111,7 @@ namespace Seldavex.PowerTools.Server.Rest
                 stringContent.Headers.TryAddWithoutValidation("Content-Disposition", "name=\"request_payload\"");
                 stringContent.Headers.ContentType = new MediaTypeHeaderValue("text/xml");
 
-                var byteArrayContent = new ByteArrayContent(buffer);
+                var byteArrayContent = new ByteArrayContent(buffer, 0, read);
                 byteArrayContent.Headers.TryAddWithoutValidation("Content-Disposition", "name=\"seldavex_file\"; filename=\"FILE-NAME\"");
                 byteArrayContent.Headers.ContentType = new MediaTypeHeaderValue("application/octet-stream");
 

@@ -28,6 +28,18 @@ public class SiteTests(ServerFixture server)
     }
 
     [Fact]
+    public async Task A_site_is_created_with_the_admin_mode_asked_for()
+    {
+        using var site = await server.SignInAsync();
+
+        var created = await site.CreateSiteAsync("Records", "records", SiteAdminMode.ContentOnly, None);
+
+        Assert.True(created.Success, created.Exception?.ToString());
+        Assert.Equal(SiteAdminMode.ContentOnly, created.Data.AdminMode);
+        Assert.Equal("ContentOnly", server.Host.Data.Sites.Single(x => x.ContentUrl == "records").AdminMode);
+    }
+
+    [Fact]
     public async Task Creating_a_site_twice_reports_the_conflict()
     {
         using var site = await server.SignInAsync();

@@ -28,11 +28,15 @@ namespace Seldavex.PowerTools.Server.Rest.Serialization
                 public string ContentUrl { get; set; }
 
                 /// <summary>
-                /// Get-only, so XmlSerializer writes it on output but never reads it back; when
+                /// Writes AdminMode on output and parses it back on input; when
                 /// AdminMode is null the attribute is omitted entirely.
                 /// </summary>
                 [XmlAttribute("adminMode")]
-                public string AdminModeValue => AdminMode?.ToString();
+                public string AdminModeValue
+                {
+                    get => AdminMode?.ToString();
+                    set => AdminMode = value == null ? (SiteAdminMode?)null : (SiteAdminMode)Enum.Parse(typeof(SiteAdminMode), value, true);
+                }
 
                 [XmlIgnore]
                 public SiteAdminMode? AdminMode { get; set; }

@@ -110,12 +110,15 @@ public class Workbooks
                 public string? Password { get; set; }
 
                 /// <summary>
-                /// A get-only property, so it is written on serialize but never read back. Null
-                /// leaves the attribute out; true writes "True" via bool.ToString, and false or
-                /// null writes nothing.
+                /// Written on serialize and parsed back on input. Null leaves the attribute out;
+                /// true writes "True" via bool.ToString, and false or null writes nothing.
                 /// </summary>
                 [XmlAttribute("embed")]
-                public string? EmbedValue => Embed == true ? Embed.ToString() : null; // only include attribute if true.
+                public string? EmbedValue // only include attribute if true.
+                {
+                    get => Embed == true ? Embed.ToString() : null;
+                    set => Embed = value == null ? null : bool.Parse(value);
+                }
 
                 [XmlIgnore]
                 public bool? Embed { get; set; }
@@ -124,7 +127,11 @@ public class Workbooks
                 /// Same rule as "embed": the "oAuth" attribute appears only when OAuth is true.
                 /// </summary>
                 [XmlAttribute("oAuth")]
-                public string? OAuthValue => OAuth == true ? OAuth.ToString() : null; // only include attribute if true.
+                public string? OAuthValue // only include attribute if true.
+                {
+                    get => OAuth == true ? OAuth.ToString() : null;
+                    set => OAuth = value == null ? null : bool.Parse(value);
+                }
 
                 [XmlIgnore]
                 public bool? OAuth { get; set; }

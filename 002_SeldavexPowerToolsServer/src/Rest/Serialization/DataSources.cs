@@ -57,7 +57,7 @@ namespace Seldavex.PowerTools.Server.Rest.Serialization
 
                 public class DataSourceType
                 {
-                    [XmlAttribute("Id")]
+                    [XmlAttribute("id")]
                     public Guid Id { get; set; }
                 }
 

@@ -68,7 +68,7 @@ public class Workbooks
 
             public class WorkbookType
             {
-                [XmlAttribute("Id")]
+                [XmlAttribute("id")]
                 public Guid Id { get; set; }
             }
         }

@@ -143,7 +143,7 @@ namespace Seldavex.PowerTools.Server
             await _lock.WaitAsync(cancel);
             try
             {
-                foreach (var key in _cache.Keys)
+                foreach (var key in new List<ConnectionCacheKey>(_cache.Keys))
                 {
                     // Only keys built with UsePersonalAccessToken keep a secret; the other
                     // branches always set it to null.

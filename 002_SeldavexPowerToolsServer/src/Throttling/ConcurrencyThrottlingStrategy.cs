@@ -1,5 +1,6 @@
 using System;
 using System.Net.Http;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -8,6 +9,7 @@ namespace Seldavex.PowerTools.Server.Throttling
     internal class ConcurrencyThrottlingStrategy : IThrottlingStrategy
     {
         private readonly SemaphoreSlim _throttler;
+        private readonly ConditionalWeakTable<HttpRequestMessage, object> _acquired = new ConditionalWeakTable<HttpRequestMessage, object>();
 
         /// <summary>
         /// maxConcurrentRequest is the number of requests allowed past WaitAsync at once.
@@ -24,14 +26,20 @@ namespace Seldavex.PowerTools.Server.Throttling
 
         public async Task WaitAsync(HttpRequestMessage request, TimeSpan timeout, CancellationToken cancellationToken)
         {
-            // The bool this returns is discarded, so after the timeout the request proceeds
-            // without a slot and RequestEnd still releases one.
-            await _throttler.WaitAsync(timeout, cancellationToken);
+            // After the timeout the request proceeds without a slot, and RequestEnd
+            // releases one only for requests that acquired it.
+            if (await _throttler.WaitAsync(timeout, cancellationToken))
+            {
+                _acquired.Add(request, new object());
+            }
         }
 
         public void RequestEnd(HttpRequestMessage request)
         {
-            _throttler.Release(1);
+            if (_acquired.Remove(request))
+            {
+                _throttler.Release(1);
+            }
         }
     }
 }

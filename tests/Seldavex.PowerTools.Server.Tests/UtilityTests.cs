@@ -56,6 +56,23 @@ public class UtilityTests(ServerFixture server)
     }
 
     [Fact]
+    public async Task Loading_views_of_a_workbook_that_has_them_reports_it_populated()
+    {
+        var connection = await server.ConnectAsync();
+        using var rest = (await connection.RestApi.SignInAsync("", ServerData.AdminName, ServerData.AdminPassword, None)).AssertSiteConnection();
+        using var wg = (await connection.WgServerApi.SignInAsync("", ServerData.AdminName, ServerData.AdminPassword, None)).AssertSiteConnection();
+        var workbook = (await rest.Workbooks.ListAllPagesForSiteAsync(None)).Data.First(x => x.Name == "Sales");
+        var loader = new OnDemandWorkbookViewLoader(rest, wg);
+        await loader.LoadViewsAsync(workbook, None);
+
+        var again = await loader.LoadViewsAsync(workbook, None);
+
+        Assert.True(again.Success, again.Exception?.ToString());
+        Assert.Same(workbook, Assert.Single(again.Data.PopulatedWorkbooks));
+        Assert.Empty(again.Data.FailedWorkbooks);
+    }
+
+    [Fact]
     public async Task Throttling_holds_requests_to_the_configured_rate()
     {
         var options = new TableauServerConnectionOptions

@@ -246,9 +246,9 @@ namespace Seldavex.PowerTools.Server.Utility
                 }
                 
                 // No request went out (empty input, or every workbook already had views); this
-                // returns success with null lists, not with the lists gathered above.
+                // returns success with the lists gathered above.
                 if (results.Count == 0) return Result<IWorkbookViewLoaderResult<TWorkbookInterface>>.FromSuccessData(
-                    new WorkbookViewLoaderResult<TWorkbookInterface>(null, null));
+                    new WorkbookViewLoaderResult<TWorkbookInterface>(populatedWorkbooks, failedWorkbooks));
 
                 // A single request keeps its own result; two or more are combined into an
                 // AggregateResult.

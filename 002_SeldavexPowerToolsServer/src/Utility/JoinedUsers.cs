@@ -17,7 +17,7 @@ namespace Seldavex.PowerTools.Server.Utility
                 // Neither side names a domain, so there is nothing to copy across.
                 if (!wgItem.Username.HasDomain)
                 {
-                    throw new ArgumentNullOrEmptyException("Domain");
+                    return;
                 }
 
                 // This changes the passed-in REST record itself, not a copy held here.

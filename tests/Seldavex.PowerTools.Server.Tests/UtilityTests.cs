@@ -42,6 +42,23 @@ public class UtilityTests(ServerFixture server)
     }
 
     [Fact]
+    public async Task The_project_tree_gives_each_project_only_its_direct_children()
+    {
+        using var site = await server.SignInAsync();
+        var world = (await site.Projects.CreateAsync(null, "World", null, null, None)).Data;
+        var europe = (await site.Projects.CreateAsync(world.Id, "Europe", null, null, None)).Data;
+        await site.Projects.CreateAsync(europe.Id, "France", null, null, None);
+
+        var tree = await new ProjectHierarchyLoader(site).BuildProjectTreeAsync(None);
+
+        var top = tree.Data.Single(x => x.ServerProject.Name == "World");
+        var middle = Assert.Single(top.ChildProjects);
+        Assert.Equal("Europe", middle.ServerProject.Name);
+        Assert.Equal("France", Assert.Single(middle.ChildProjects).ServerProject.Name);
+        Assert.Single(tree.Data, x => x.ServerProject.Name == "France");
+    }
+
+    [Fact]
     public async Task The_connection_cache_returns_the_same_connection()
     {
         var options = new StaticTableauServerConnectionOptionsCache();

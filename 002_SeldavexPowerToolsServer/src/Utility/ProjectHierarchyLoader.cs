@@ -69,14 +69,14 @@ namespace Seldavex.PowerTools.Server.Utility
             foreach (var current in projects.Where(x => x.ParentProjectId == parent?.ServerProject.Id).OrderBy(x => x.Name))
             {
                 var projectItem = new ProjectHierarchyItem(current, parent);
-                // The recursive call is lazy; nothing runs until AddRange enumerates it.
-                var children = BuildServerProjectTree(projects, projectItem);
+                // The recursive call runs once here and its full flat result is kept.
+                var children = BuildServerProjectTree(projects, projectItem).ToList();
 
                 // yield the children first so recursion is depth-first
-                projectItem.WritableChildProjects.AddRange(children);
+                projectItem.WritableChildProjects.AddRange(children.Where(c => c.Parent == projectItem));
                 // Children are yielded here as well as added to the node, so every project appears
                 // exactly once in the flat result.
-                foreach (var child in projectItem.ChildProjects)
+                foreach (var child in children)
                 {
                     yield return child;
                 }

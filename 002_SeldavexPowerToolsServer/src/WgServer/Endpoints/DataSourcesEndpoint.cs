@@ -203,13 +203,13 @@ namespace Seldavex.PowerTools.Server.WgServer.Endpoints
                 {
                     // A job error without a status code is reported as BadRequest, and that same
                     // code becomes both the error code string and the result status.
-                    var errorCode = jobStatus.Error.StatusCode ?? HttpStatusCode.BadRequest;
+                    var errorCode = jobStatus.Error?.StatusCode ?? HttpStatusCode.BadRequest;
                     var exception = new SeldavexServerException(
                         new Error
                         {
                             Code = ((int) errorCode).ToString(),
                             Message = DS_JOB_FAILED_MSG,
-                            Detail = jobStatus.Error.Message + ": " + jobStatus.Error.Details
+                            Detail = jobStatus.Error?.Message + ": " + jobStatus.Error?.Details
                         }
                     );
 

@@ -1,6 +1,7 @@
 using MonitoredServer;
 using Seldavex.PowerTools.Server.Utility;
 using Seldavex.PowerTools.Server.WgServer.Interfaces;
+using Seldavex.PowerTools.Server.WgServer.Interfaces.Keychains;
 
 namespace Seldavex.PowerTools.Server.Tests;
 
@@ -171,5 +172,17 @@ public class WgServerTests(ServerFixture server)
 
         Assert.False(result.Success);
         Assert.Equal("1", Assert.IsType<Interfaces.SeldavexServerException>(result.Exception).Code);
+    }
+
+    [Fact]
+    public void WgServer_keychain_display_form_masks_federated_passwords()
+    {
+        var connection = KeychainConnection.TableauServerConnection("https", dbName: "sales");
+        connection.AddFederatedConnection(new FederatedKeychainConnection { Class = "postgres", Server = "db.local", Username = "reader", Password = "s3cret" });
+        var keychain = new Keychain(connection);
+
+        Assert.DoesNotContain("s3cret", keychain.ToString());
+        Assert.DoesNotContain("s3cret", connection.ToString());
+        Assert.Contains("s3cret", keychain.BuildKeychainXml(maskSensitiveData: false));
     }
 }

@@ -255,7 +255,7 @@ namespace Seldavex.PowerTools.Server.WgServer.Interfaces.Keychains
         /// Emits connection-level attributes on the outer element and Value attributes on a nested
         /// value element; null values are omitted.
         /// </summary>
-        public void WriteConnectionElement(XmlWriter writer, bool maskSensitiveData)
+        public virtual void WriteConnectionElement(XmlWriter writer, bool maskSensitiveData)
         {
             if (writer == null)
             {

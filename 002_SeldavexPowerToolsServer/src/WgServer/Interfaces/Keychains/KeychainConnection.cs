@@ -21,6 +21,7 @@ namespace Seldavex.PowerTools.Server.WgServer.Interfaces.Keychains
         public const string EMBEDDED_USER_KEYCHAIN = "embedded-user-keychain";
 
         private HashSet<IFederatedKeychainConnection>? _federatedConnections;
+        private bool _maskFederatedPasswords;
 
         /// <summary>
         /// Registering federated-keychain here is what makes the GetAttribute hook run for it,
@@ -117,6 +118,19 @@ namespace Seldavex.PowerTools.Server.WgServer.Interfaces.Keychains
             ClearAttributeValue(FEDERATED_KEYCHAIN_KEY);
         }
 
+        public override void WriteConnectionElement(XmlWriter writer, bool maskSensitiveData)
+        {
+            _maskFederatedPasswords = maskSensitiveData;
+            try
+            {
+                base.WriteConnectionElement(writer, maskSensitiveData);
+            }
+            finally
+            {
+                _maskFederatedPasswords = false;
+            }
+        }
+
         /// <summary>
         /// existingAttr is non-null for these two names only because the constructors register
         /// them; a connection built without them would fail here.
@@ -165,10 +179,10 @@ namespace Seldavex.PowerTools.Server.WgServer.Interfaces.Keychains
 
                 foreach (var connection in _federatedConnections)
                 {
-                    // Written unmasked because this string becomes an attribute value; output
-                    // masking checks only the password name, so nested passwords stay in clear
-                    // even in display output.
-                    connection.WriteConnectionElement(writer, maskSensitiveData: false);
+                    // This string becomes an attribute value, and output masking checks only the
+                    // password name, so nested passwords are masked here while this connection is
+                    // written masked (the display form) and left in clear otherwise.
+                    connection.WriteConnectionElement(writer, maskSensitiveData: _maskFederatedPasswords);
                 }
 
                 writer.WriteEndElement();

@@ -164,6 +164,21 @@ public class WgServerTests(ServerFixture server)
     }
 
     [Fact]
+    public async Task WgServer_workbook_read_in_pieces_is_published_whole()
+    {
+        var connection = await server.ConnectAsync();
+        using var site = (await connection.WgServerApi.SignInAsync("", ServerData.AdminName, ServerData.AdminPassword, None)).AssertSiteConnection();
+        var project = (await site.Projects.GetAsync("Default", None)).Data;
+        var content = new byte[600_000];
+        new Random(4).NextBytes(content);
+
+        var workbook = await site.Workbooks.PublishAsync(new PieceByPieceStream(content), new WorkbookPublishOptions { Name = "Outlook", Project = project }, None);
+
+        Assert.True(workbook.Success, workbook.Exception?.ToString());
+        Assert.Equal(content, server.Host.Data.Workbooks.Single(x => x.Id == workbook.Data.Luid).Content);
+    }
+
+    [Fact]
     public async Task WgServer_sign_in_with_a_wrong_password_fails_with_the_server_code()
     {
         var connection = await server.ConnectAsync();

@@ -323,7 +323,21 @@ namespace Seldavex.PowerTools.Server.WgServer
                 var chunkSize = Math.Min(UPLOAD_CHUNK_SIZE, Math.Min(fileSize, fileSize - bytesRead));
                 var chunk = new byte[chunkSize];
                 var oldBytesRead = bytesRead;
-                bytesRead = oldBytesRead + await stream.ReadAsync(chunk, 0, (int)chunkSize).ConfigureAwait(false);
+                var chunkRead = 0;
+                while (chunkRead < chunkSize)
+                {
+                    var read = await stream.ReadAsync(chunk, chunkRead, (int)chunkSize - chunkRead).ConfigureAwait(false);
+                    if (read == 0)
+                    {
+                        break;
+                    }
+                    chunkRead += read;
+                }
+                if (chunkRead == 0)
+                {
+                    break;
+                }
+                bytesRead = oldBytesRead + chunkRead;
 
                 byte[] hash = null;
                 // Compute MD5 hash.

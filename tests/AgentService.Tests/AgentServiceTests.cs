@@ -31,6 +31,26 @@ public sealed class AgentServiceTests : AgentServiceTestBase
     }
 
     [Fact]
+    public async Task AnEntryWhoseLinesSpanTwoReadChunksArrivesWhole()
+    {
+        var config = Path.Combine(_dir, "config", "config.json");
+        var settings = JsonNode.Parse(File.ReadAllText(config));
+        settings["agent"]["background"]["logParsing"]["numberOfLinesPerChunk"] = 2;
+        File.WriteAllText(config, settings.ToJsonString());
+        await StartAgentAsync();
+        await WaitForRecordAsync(x => (string)x["type"] == "BackgroundJobLogMessageBatch" && x.ToJsonString().Contains("\"entityName\":\"Superstore\""));
+
+        // Read two lines at a time, the error's last line comes in the next chunk.
+        File.AppendAllText(Path.Combine(_dir, "install", "data", "tabsvc", "logs", "backgrounder", "backgrounder_node1-0.log"),
+            "2026-12-13 10:00:09.000 +0000 (Default,,,,1,:refresh_extracts,0a1b2c3d-0000-4000-8000-000000000002) pool-1-thread-1 backgrounder: ERROR com.example.BackgroundJobRunner - activity=backgrounder-job-error job_id=1 job_type=RefreshExtracts request_id=Zjob1 args=null has_error_info=true\n" +
+            "com.example.ExtractException: Zfirst-cause\n" +
+            "\tat com.example.Zsecond-frame\n");
+
+        var error = await WaitForRecordAsync(x => (string)x["type"] == "BackgroundJobLogMessageBatch" && x.ToJsonString().Contains("Zfirst-cause"));
+        Assert.Contains("Zsecond-frame", error.ToJsonString());
+    }
+
+    [Fact]
     public async Task TheHeartbeatArrives()
     {
         await StartAgentAsync();

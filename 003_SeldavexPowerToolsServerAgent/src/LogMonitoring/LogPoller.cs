@@ -246,8 +246,12 @@ namespace Seldavex.PowerTools.Server.Agent.LogMonitoring
             }
           }
 
-          // parse the last chunk
-          results.AddRange(ParseMessages(source, lineBuffer));
+          // parse the last chunk once the end of the file is reached; otherwise the buffered
+          // lines may continue in the next chunk.
+          if (eofReached)
+          {
+            results.AddRange(ParseMessages(source, lineBuffer));
+          }
 
           // Awaiting here waits only for the previous route, not for this batch.
           await FlushBufferedMessagesAsync(results, routingTime, cancel).ConfigureAwait(false);

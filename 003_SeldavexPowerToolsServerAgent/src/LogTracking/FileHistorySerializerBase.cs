@@ -45,20 +45,28 @@ namespace Seldavex.PowerTools.Server.Agent.LogTracking
 			cancellationToken.ThrowIfCancellationRequested();
 
 			// The lock is held on return and must be released by SaveAndReleaseAsync; if loading
-			// throws, the lock stays taken.
+			// throws, the lock is released before the exception propagates.
 			await DataLock.WaitAsync(cancellationToken);
 
-			// Disk is read only on the first call; later calls reuse the cached data.
-			if (Data is null)
+			try
 			{
-				Data = await LoadFromDiskAsync(cancellationToken);
+				// Disk is read only on the first call; later calls reuse the cached data.
 				if (Data is null)
 				{
-					throw new InvalidOperationException($"{nameof(LoadFromDiskAsync)} returned null data.");
+					Data = await LoadFromDiskAsync(cancellationToken);
+					if (Data is null)
+					{
+						throw new InvalidOperationException($"{nameof(LoadFromDiskAsync)} returned null data.");
+					}
 				}
-			}
 
-			return Data;
+				return Data;
+			}
+			catch
+			{
+				DataLock.Release();
+				throw;
+			}
 		}
 
 		/// <inheritdoc />

@@ -42,4 +42,34 @@ public class BackgrounderLogParserTests
         Assert.Equal(TableauBackgroundJobType.None, message.ContextJobType);
         Assert.Equal("mystery_job", message.ContextJobTypeString);
     }
+
+    private const string Start =
+        "2026-12-13 10:00:03.000 +0000 (Default,,,,,:refresh_extracts,0a1b2c3d-0000-4000-8000-000000000002) pool-1-thread-1 backgrounder: INFO  com.example.BackgroundJobRunner - " +
+        "activity=backgrounder-job-start job_id={0} job_type=RefreshExtracts request_id=Zjob1 args=null timeout=9000";
+
+    [Fact]
+    public void A_start_entry_whose_job_id_is_null_is_kept_with_id_minus_one()
+    {
+        var parser = new BackgrounderLogParser(Guid.NewGuid(), NullLogger.Instance, TableauProductVersion.v2021_3);
+
+        var messages = parser.ParseMessage(new[] { string.Format(Start, "null") }, new LogSource(LogGenerator.Backgrounder, "backgrounder_node1-0.log"));
+
+        var start = Assert.IsAssignableFrom<BackgroundJobStartLogMessage>(Assert.Single(messages));
+        Assert.Equal(-1, start.ContextJobId);
+    }
+
+    [Fact]
+    public void A_finish_after_an_error_of_the_same_job_adds_no_second_record()
+    {
+        var parser = new BackgrounderLogParser(Guid.NewGuid(), NullLogger.Instance, TableauProductVersion.v2021_3);
+        var source = new LogSource(LogGenerator.Backgrounder, "backgrounder_node1-0.log");
+        const string prefix = "2026-12-13 10:00:09.000 +0000 (Default,,,,,:refresh_extracts,0a1b2c3d-0000-4000-8000-000000000002) pool-1-thread-1 backgrounder: ";
+
+        parser.ParseMessage(new[] { string.Format(Start, "7") }, source);
+        var error = Assert.Single(parser.ParseMessage(new[] { prefix + "ERROR com.example.BackgroundJobRunner - activity=backgrounder-job-error job_id=7 job_type=RefreshExtracts request_id=Zjob1 args=null has_error_info=true", "com.example.ExtractException: failed" }, source));
+        var finish = parser.ParseMessage(new[] { prefix + "INFO  com.example.BackgroundJobRunner - Job finished: SUCCESS; name: Refresh Extracts; type :refresh_extracts; id: 7; total time: 6 sec; run time: 5 sec" }, source);
+
+        Assert.Equal(7, error.ContextJobId);
+        Assert.Empty(finish);
+    }
 }

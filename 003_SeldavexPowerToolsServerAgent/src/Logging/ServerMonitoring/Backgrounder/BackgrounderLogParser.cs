@@ -346,9 +346,9 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.Backgrounder
                         common);
             message.ContextJobTypeString = jobType;
             // The id from the context info wins. The ID group from the message is the fallback,
-            // and the literal "null" makes int.Parse throw, so that entry fails to parse.
+            // and the literal "null" gives -1.
             message.ContextJobId = common.ContextJobId ??
-                                   GetGroupValueOrDefault(match, "ID", x => int.Parse(x, PTCulture.Default), -1);
+                                   GetGroupValueOrDefault(match, "ID", x => int.TryParse(x, NumberStyles.Integer, PTCulture.Default, out var startId) ? startId : -1, -1);
             message.Priority = GetGroupValueOrDefault(match, "PRIORITY", x => int.Parse(x, PTCulture.Default), -1);
             message.Arguments = GetGroupValueOrDefault(match, "ARGS");
             if (message is ExtractRefreshJobStartLogMessage extractMessage)
@@ -373,7 +373,7 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.Backgrounder
                 // if the parent jobtype is appended to the end, we search the info for a string that has
                 // a ':' which would only exist in the new jobParentType values, in the older format
                 // of tableau server logs, we just return the standard job type from the info string
-                var tableauInfoParent = tableauInfo.Split(',').SingleOrDefault(x => x.Contains(':'));
+                var tableauInfoParent = tableauInfo.Split(',').LastOrDefault(x => x.Contains(':'));
                 var tableauJobType = tableauInfoParent ?? common.ContextJobType ?? GetGroupValueOrDefault(match, "TYPE");
 
                 // Surrounding ':' and the ')' left by the INFO group's closing parenthesis are
@@ -490,7 +490,8 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.Backgrounder
             var message = SetCommonValues(new BackgroundJobFinishLogMessage(_agentKey, logSource, common.ContextJobLuid), common);
             // LLD messages in 2020.1 (and probably later) have the id at the end of the FINISH message,
             // and not within the context, so we set the ContextJobId to the JobID
-            message.ContextJobId = common.ContextJobId ?? _lastStartMessage?.ContextJobId;
+            message.ContextJobId = common.ContextJobId ?? _lastStartMessage?.ContextJobId
+                ?? (int.TryParse(GetGroupValueOrDefault(match, "ID"), NumberStyles.Integer, PTCulture.Default, out var finishId) ? finishId : (int?)null);
             message.ContextJobTypeString = ParseContextJobTypeFromMessageInfo(match, common);
             message.JobName = GetGroupValueOrDefault(match, "NAME");
             message.JobStatus = GetGroupValueOrDefault(match, "STATUS");

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Logging.Abstractions;
+using Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.VizQL;
 using Seldavex.PowerTools.Server.Agent.LogTracking;
 using Seldavex.PowerTools.Server.Common.Diagnostics;
 
@@ -60,5 +61,13 @@ public class AgentLibraryTests
 
         Assert.True(parser.ShouldIgnoreUrl("/vizql/v_2023/javascripts/main.js?x=1"));
         Assert.False(parser.ShouldIgnoreUrl("/views/Superstore/Overview"));
+    }
+
+    [Fact]
+    public void A_key_after_a_quoted_nested_value_is_read_without_a_leading_space()
+    {
+        var arguments = PseudoJsonParser.Parse("selection=\"{\\\"ids\\\":[1,2]}\" worksheet=\"Sales Map\"");
+
+        Assert.Equal("Sales Map", (string)arguments["worksheet"]);
     }
 }

@@ -86,6 +86,7 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.VizQL
                                 if (nestedLevel == 0)
                                 {
                                     argsIdx++;
+                                    if (n == '"' && nextNonNull(argsIdx) == ' ') argsIdx++;
                                     // The closing bracket that balances the depth completes the
                                     // value; escaped quotes are turned back into plain quotes
                                     // before JSON parsing.

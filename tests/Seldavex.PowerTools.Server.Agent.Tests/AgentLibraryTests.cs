@@ -1,12 +1,15 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Logging.Abstractions;
 using Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.VizQL;
 using Seldavex.PowerTools.Server.Agent.LogTracking;
 using Seldavex.PowerTools.Server.Common.Diagnostics;
+using Seldavex.PowerTools.Server.Common.LogMonitoring;
+using Seldavex.PowerTools.Server.Common.LogMonitoring.VizQL;
 
 namespace Seldavex.PowerTools.Server.Agent.Tests;
 
@@ -64,10 +67,28 @@ public class AgentLibraryTests
     }
 
     [Fact]
+    public void A_query_end_without_elapsed_in_its_attributes_takes_the_elapsed_of_its_value()
+    {
+        var parser = new VizQLLogParser(DispatchProxy.Create<ITableauAgentServerInfo, UtcServerInfo>(), Guid.NewGuid(), TableauProcessType.DataServer, NullLogger.Instance, NoopMetricsLogger.Instance);
+        var line = "{\"ts\":\"2026-12-13T10:00:01.000\",\"pid\":3,\"tid\":\"2b\",\"sev\":\"info\",\"req\":\"Zabc123\",\"sess\":\"3F2A9C1B7D4E4A5B8C6D0E1F2A3B4C5D-0:0\",\"site\":\"Default\"," +
+                   "\"k\":\"end-query\",\"a\":{\"depth\":1},\"v\":{\"protocol-id\":\"7\",\"cols\":3,\"rows\":10,\"query-hash\":1234567890,\"protocol-class\":\"postgres\",\"elapsed\":0.25}}";
+
+        var entry = Assert.IsType<QueryCompletedEntry>(Assert.Single(parser.ParseMessage(new[] { line }, new LogSource(LogGenerator.DataServer, "nativeapi_dataserver_1-0.txt"))));
+
+        Assert.Equal(TimeSpan.FromSeconds(0.25), entry.Duration);
+    }
+
+    [Fact]
     public void A_key_after_a_quoted_nested_value_is_read_without_a_leading_space()
     {
         var arguments = PseudoJsonParser.Parse("selection=\"{\\\"ids\\\":[1,2]}\" worksheet=\"Sales Map\"");
 
         Assert.Equal("Sales Map", (string)arguments["worksheet"]);
+    }
+
+    /// <summary>A monitored server in UTC; the parser reads nothing else of it for these lines.</summary>
+    public class UtcServerInfo : DispatchProxy
+    {
+        protected override object Invoke(MethodInfo targetMethod, object[] args) => targetMethod.Name == "get_TimeZone" ? TimeZoneInfo.Utc : null;
     }
 }

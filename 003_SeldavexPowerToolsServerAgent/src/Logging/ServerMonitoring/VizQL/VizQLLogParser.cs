@@ -645,9 +645,9 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.VizQL
             entry.ProtocolClass = common.Value.Value<string>("protocol-class");
 
             // "elapsed" in the attributes is preferred over the one in "v", and the duration is 0
-            // when neither has it. The attributes lookup is a non-nullable double, so when
-            // Attributes exists but has no "elapsed", the fallback is not reached and this throws.
-            var elapsed = common.Attributes?.Value<double>("elapsed") ?? common.Value.Value<double?>("elapsed") ?? 0.0;
+            // when neither has it. Both lookups are nullable, so attributes without "elapsed" fall
+            // back to the value in "v".
+            var elapsed = common.Attributes?.Value<double?>("elapsed") ?? common.Value.Value<double?>("elapsed") ?? 0.0;
             entry.Duration = ParseDurationFromSeconds(elapsed);
 
             return entry;

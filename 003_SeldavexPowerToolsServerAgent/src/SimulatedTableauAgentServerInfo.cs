@@ -145,6 +145,7 @@ namespace Seldavex.PowerTools.Server.Agent
             // in its "config" subfolder.
             var configDirectory = WorkgroupYamlConfigReader.FindYamlConfigDir(this.DataDirectory);
             this.SystemConfigDirectory = Path.Combine(configDirectory, "config");
+            this.YamlConfigDirectory = WorkgroupYamlConfigReader.FindYamlConfigDir(this.SystemConfigDirectory);
 
             // The config reader receives this partly built object. Directory and version fields
             // are set first so it can read them.

@@ -189,7 +189,8 @@ namespace Seldavex.PowerTools.Workbook
         {
             var workbook = WorkbookXml;
 
-            // Only the generic Action list is initialised here; the edit-group list is not.
+            // Makes sure at least one actions block exists, each holding non-null action and
+            // edit-group lists.
             if (workbook.Actions.IsNullOrEmpty())
                 workbook.Actions = new[] {new ActionsLocalType()};
 
@@ -197,6 +198,8 @@ namespace Seldavex.PowerTools.Workbook
             {
                 if (actions.Action.IsNullOrEmpty())
                     actions.Action = new List<ActionLocalType>();
+                if (actions.EditGroupAction.IsNullOrEmpty())
+                    actions.EditGroupAction = new List<EditGroupActionLocalType>();
             }
         }
 
@@ -227,7 +230,8 @@ namespace Seldavex.PowerTools.Workbook
         {
             var workbook = WorkbookXml;
 
-            // Only the generic Action list is initialised here; the navigation list is not.
+            // Makes sure at least one actions block exists, each holding non-null action and
+            // navigation lists.
             if (workbook.Actions.IsNullOrEmpty())
                 workbook.Actions = new[] {new ActionsLocalType()};
 
@@ -235,6 +239,8 @@ namespace Seldavex.PowerTools.Workbook
             {
                 if (actions.Action.IsNullOrEmpty())
                     actions.Action = new List<ActionLocalType>();
+                if (actions.NavAction.IsNullOrEmpty())
+                    actions.NavAction = new List<NavActionLocalType>();
             }
         }
 

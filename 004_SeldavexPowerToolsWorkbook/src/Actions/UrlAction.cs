@@ -21,6 +21,10 @@ namespace Seldavex.PowerTools.Workbook.Actions
             {
                 foreach (var actionFfsXmlSet in FfsXmlSet)
                 {
+                    if (actionFfsXmlSet.Link == null)
+                    {
+                        continue;
+                    }
                     foreach (var actionFfsXmlSetLink in actionFfsXmlSet.Link)
                     {
                         foreach(var s in actionFfsXmlSetLink.Expression.NonEmptyAttributeValues())

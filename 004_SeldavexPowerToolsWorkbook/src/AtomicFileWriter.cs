@@ -12,6 +12,7 @@ namespace Seldavex.PowerTools.Workbook
         private readonly string _filePath;
         private readonly string _tmpFilePath;
         public readonly FileStream File;
+        private bool _completed;
 
         public AtomicFileWriter(string filePath, string tempFilePath = null)
         {
@@ -26,6 +27,8 @@ namespace Seldavex.PowerTools.Workbook
 
         public void Commit()
         {
+            if (_completed) return;
+            _completed = true;
             try
             {
                 File.Close();
@@ -54,8 +57,21 @@ namespace Seldavex.PowerTools.Workbook
         }
 
         /// <summary>
-        /// Disposing always commits; there is no path that throws the write away.
+        /// Disposing without a prior Commit throws the write away and leaves the target untouched.
         /// </summary>
-        public void Dispose() => Commit();
+        public void Dispose()
+        {
+            if (_completed) return;
+            _completed = true;
+            File.Dispose();
+            try
+            {
+                System.IO.File.Delete(_tmpFilePath);
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex, $"Error deleting temp file created during {nameof(AtomicFileWriter)}.{nameof(Dispose)}() operation. File: {{0}}", _tmpFilePath);
+            }
+        }
     }
 }

@@ -135,6 +135,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             using (var atomicWrite = new AtomicFileWriter(fileName, null))
             {
                 Save(() => atomicWrite.File, options, false);
+                atomicWrite.Commit();
             }
         }
 

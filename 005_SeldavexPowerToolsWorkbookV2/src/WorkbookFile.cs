@@ -166,6 +166,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             using (var atomicWrite = new AtomicFileWriter(fileName))
             {
                 Save(() => atomicWrite.File, options, closeStream: false);
+                atomicWrite.Commit();
             }
         }
 

@@ -240,4 +240,22 @@ public class WorkbookJobTests : IDisposable
         using var reread = TableauFile.Load(Temp("sanitized.twb"), Options);
         Assert.DoesNotContain("repository-location", reread.XFile.Workbook.ToString());
     }
+
+    [Fact]
+    public void FailedSaveLeavesTheExistingFileUntouched()
+    {
+        using (var wb = Sales())
+        {
+            wb.Save(Temp("kept.twb"));
+        }
+        var before = File.ReadAllText(Temp("kept.twb"));
+
+        var xml = File.ReadAllText(Data("Sales.twb")).Replace("<datasource caption='Orders' name='textscan.orders' />", "<datasource name='textscan.gone' />");
+        using (var broken = TableauFile.Parse(xml, Options))
+        {
+            Assert.Throws<TableauValidationException>(() => broken.Save(Temp("kept.twb")));
+        }
+
+        Assert.Equal(before, File.ReadAllText(Temp("kept.twb")));
+    }
 }

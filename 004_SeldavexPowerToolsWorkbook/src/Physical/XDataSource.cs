@@ -155,6 +155,7 @@ public sealed class XDataSource : IDisposable
     // its file.
     using var atomicWrite = new AtomicFileWriter(fileName, null);
     Save(() => atomicWrite.File, options);
+    atomicWrite.Commit();
   }
 
   /// <summary>

@@ -242,6 +242,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 				// The atomic writer's using block owns the target file, so the stream is left open
 				// here.
 				Save(() => atomicWrite.File, options, false);
+				atomicWrite.Commit();
 			}
 		}
 

@@ -72,7 +72,7 @@ namespace Seldavex.PowerTools.Workbook
 				if (_calcXmls.IsNullOrEmpty())
 				{
 					EnsureCalculationFormula(FfsXmlSet);
-					OnColumnXmlReplaced();
+					_calcXmls = FfsXmlSet.SelectMany(xCol => xCol.Calculation);
 				}
 
 				// Comparison runs after the ensure step, so assigning the current value, including

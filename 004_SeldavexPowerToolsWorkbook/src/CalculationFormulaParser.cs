@@ -143,11 +143,13 @@ namespace Seldavex.PowerTools.Workbook
 
 						var delimiter = t.Value[0];
 						var len = t.Value.Length - 2;
-						// A two-character literal such as "" ends reading altogether, so tokens
-						// after it are never reported.
+						// A two-character literal such as "" is reported with an empty value.
 						if (len < 1)
+						{
 							// Empty string escape, ""
-							return false;
+							Value = string.Empty;
+							return true;
+						}
 
 						// Doubled delimiters are unescaped; the literal 'it''s' gives it's.
 						Value = t.Value.Substring(1, len)
@@ -356,7 +358,7 @@ namespace Seldavex.PowerTools.Workbook
 							else
 							{
 								// Different datasource
-								parser.ReplaceField(field.DataSourceCaption, field.FieldName);
+								parser.ReplaceField(field.DataSourceName, field.FieldName);
 							}
 						}
 						else

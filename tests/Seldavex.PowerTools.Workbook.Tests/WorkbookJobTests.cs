@@ -258,4 +258,22 @@ public class WorkbookJobTests : IDisposable
 
         Assert.Equal(before, File.ReadAllText(Temp("kept.twb")));
     }
+
+    [Fact]
+    public void DisplayFormulaNamesOtherDataSourceByName()
+    {
+        using var wb = Sales();
+        var calc = (CalculatedField)wb.DataSources.FindByName("textscan.orders").KnownColumns["Profit Ratio"];
+        calc.SetFromDisplayCalculationFormula("[Sales] / [textscan.targets].[Target]");
+        Assert.Equal("[Sales] / [textscan.targets].[Target]", calc.CalculationFormula);
+    }
+
+    [Fact]
+    public void DisplayFormulaGoesOnAfterEmptyString()
+    {
+        using var wb = Sales();
+        var calc = (CalculatedField)wb.DataSources.FindByName("textscan.orders").KnownColumns["Profit Ratio"];
+        calc.CalculationFormula = "IF [Region] = \"\" THEN [Parameters].[Parameter 1] END";
+        Assert.Equal("IF [Region] = \"\" THEN [Parameters].[Top N] END", calc.GetDisplayCalculationFormula());
+    }
 }

@@ -682,7 +682,7 @@ namespace Seldavex.PowerTools.Workbook
             }
 
             // Track columns walked to avoid infinite recursion.
-            if (!options.IncludeDuplicates && seen == null)
+            if (seen == null)
             {
                 seen = new List<ColumnBase>();
             }
@@ -696,13 +696,10 @@ namespace Seldavex.PowerTools.Workbook
                         (object s, DependencySearch.ColumnFoundEventArgs e) =>
                         {
                             // The column itself is never reported, even when it refers to itself.
-                            if (e.Column != null && e.Column != this && !seen.Contains(e.Column))
+                            if (e.Column != null && e.Column != this && (options.IncludeDuplicates || !seen.Contains(e.Column)))
                             {
                                 action(e.Column);
-                                if (!options.IncludeDuplicates)
-                                {
-                                    seen.Add(e.Column);
-                                }
+                                seen.Add(e.Column);
                             }
                         };
 
@@ -739,7 +736,7 @@ namespace Seldavex.PowerTools.Workbook
             }
 
             // Track parameters walked to avoid infinite recursion.
-            if (!options.IncludeDuplicates && seen == null)
+            if (seen == null)
             {
                 seen = new List<Parameter>();
             }

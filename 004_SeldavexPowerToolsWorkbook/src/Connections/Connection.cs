@@ -84,6 +84,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
 
             Raw = new RawDataSourceConnection(new[] { defaultConnection }, null);
             Type = connectionType;
+            DataPreparation = new DataPreparationOptions(Raw);
         }
 
         public IDataPreparationOptions DataPreparation { get; }

@@ -340,6 +340,7 @@ namespace Seldavex.PowerTools.Workbook.Connections
             FriendlyName = friendlyName;
             IsOlapCube = isOlapCube;
             SupportedRelationParts = supportedRelationParts;
+            FullToken = tableauTypeToken;
         }
 
         /// <summary>

@@ -53,11 +53,11 @@ internal sealed class CustomSqlConnectionHelper : ICustomSqlConnection
     /// </summary>
     private IEnumerable<IEnumerable<DataConnectionRelation>> GetCustomSqlRelationGroups()
     {
-        IEnumerable<IGrouping<IEnumerable<XFeatureFlagTypedAttribute<string>>, DataConnectionRelation>> relationsGroups =
+        IEnumerable<IGrouping<string, DataConnectionRelation>> relationsGroups =
             _connection.Connections
                        .SelectMany(conn => conn.GetAllRelations()
                                                .Where(x => x.Type.ContainsValue("text", SeldavexConstants.CaseSensitiveStringComparer)))
-                       .GroupBy(x => x.Name.DefaultIfEmpty());
+                       .GroupBy(x => x.Name.DefaultNonEmptyValue(), StringComparer.Ordinal);
 
         // When named connections exist, a group is kept only if at least one of its relations
         // points at the selected named connection. Without named connections every text relation

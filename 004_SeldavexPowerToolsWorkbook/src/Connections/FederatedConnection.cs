@@ -24,7 +24,8 @@ public sealed class FederatedConnection : Connection, IFederatedConnection
     /// </summary>
     IEnumerable<IEnumerable<DataConnection.NamedConnectionsLocalType.NamedConnectionLocalType>> IFederatedConnection.
         GetNamedConnections() =>
-        Raw?.Connections?.SelectMany(c => c?.NamedConnections) // /namedConnections
+        Raw?.Connections?.Where(c => c?.NamedConnections != null)
+                           .SelectMany(c => c.NamedConnections) // /namedConnections
                            ?.SelectMany(ncs => ncs.NamedConnection) // /namedConnection
                            ?.ExceptNulls()
                            ?.GroupBy(nc => nc.Name.DefaultNonEmptyValue())

@@ -380,11 +380,11 @@ namespace Seldavex.PowerTools.Workbook
                     return true;
                 }
 
-                // Calls IsPreset for each sized preset. It recurses only one level, because those
-                // calls never take the None branch.
+                // Calls IsPreset for every other preset, Automatic included. It recurses only one
+                // level, because those calls never take the None branch.
                 foreach (var presetOther in Enum.GetValues(typeof(DashboardSizePreset)).Cast<DashboardSizePreset>())
                 {
-                    if (presetOther != DashboardSizePreset.Automatic && presetOther != DashboardSizePreset.None && IsPreset(presetOther))
+                    if (presetOther != DashboardSizePreset.None && IsPreset(presetOther))
                     {
                         return false;
                     }

@@ -17,9 +17,9 @@ namespace Seldavex.PowerTools.Workbook.Dashboards
         }
 
         /// <summary>
-        /// Unlike the other items, this property has no initializer.
+        /// Like the other items, this property is set by its initializer.
         /// </summary>
-        internal override ZoneItemType ZoneType { get; }
+        internal override ZoneItemType ZoneType { get; } = ZoneItemType.Color;
 
         internal override IEnumerable<StyleFormatProvider> GetStyleFormatProviders()
         {

@@ -27,8 +27,8 @@ namespace Seldavex.PowerTools.Workbook.Dashboards
       }
       public Border Border { get; }
 
-      public FlipboardItem Flipboard { get => _flipboard.Value; }
-      public StoryPoint StoryPoint { get => _storyPoint.Value; }
+      public FlipboardItem Flipboard { get => _flipboard?.Value; }
+      public StoryPoint StoryPoint { get => _storyPoint?.Value; }
 
       private readonly StyleFormatColorOption _background;
       private readonly Lazy<FlipboardItem> _flipboard;
@@ -43,8 +43,8 @@ namespace Seldavex.PowerTools.Workbook.Dashboards
          _background = new StyleFormatColorOption(StyleRuleElement.StoryDescription, FormattingId, StyleRuleFormatAttr.BackgroundColor);
          Border = new Border(StyleRuleElement.StoryDescription, FormattingId);
 
-         // The lazy stays null when no zone names a flipboard, so reading Flipboard then throws
-         // instead of returning null.
+         // The lazy stays null when no zone names a flipboard, so reading Flipboard then returns
+         // null.
          if (ffsXmlSet.Any(x => x.FlipboardZoneId.NonEmptyAttributeValues().Any()))
          {
             _flipboard = new Lazy<FlipboardItem>(() =>

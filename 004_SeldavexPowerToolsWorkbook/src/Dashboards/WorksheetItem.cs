@@ -123,6 +123,8 @@ namespace Seldavex.PowerTools.Workbook.Dashboards
             {
                foreach (var viewpoint in viewpoints)
                {
+                  if (viewpoint.FloatingToolbarVisibility.IsNullOrEmpty())
+                     continue;
                   var values = viewpoint.FloatingToolbarVisibility.SelectMany(x => x.Value.NonEmptyAttributeValues());
                   if (values.Any())
                   {

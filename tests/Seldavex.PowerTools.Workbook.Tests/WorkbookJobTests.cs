@@ -276,4 +276,12 @@ public class WorkbookJobTests : IDisposable
         calc.CalculationFormula = "IF [Region] = \"\" THEN [Parameters].[Parameter 1] END";
         Assert.Equal("IF [Region] = \"\" THEN [Parameters].[Top N] END", calc.GetDisplayCalculationFormula());
     }
+
+    [Fact]
+    public void NestedDashboardZoneHasItsContainerAsParent()
+    {
+        using var wb = Sales();
+        var container = wb.Dashboards.Single(d => d.Name == "Overview").Items.Single();
+        Assert.Same(container, container.Items.Single().Parent);
+    }
 }

@@ -55,9 +55,9 @@ namespace Seldavex.PowerTools.Workbook.Dashboards
                 Id = namingContainer.GetNextAvailableId();
             }
 
-            // Children get the same parent as this item, not this item itself, so Parent on a
-            // nested item points to the item passed in here.
-            Items = new ZoneItemCollection(namingContainer, parent);
+            // Children get this item as their parent, so Parent on a nested item points to the
+            // item that contains it.
+            Items = new ZoneItemCollection(namingContainer, this);
 
             // Child zones from every wrapped element are merged, so a child that appears in
             // several layouts is grouped by id into one item.

@@ -438,10 +438,10 @@ namespace Seldavex.PowerTools.Workbook
                                 }
                             }
                         }
-                        // Column XML is added only when the block already holds a column of that
-                        // name, e.g. from a parameter's saved columns; clones are added so the
+                        // Column XML is added only when the block does not yet hold a column of
+                        // that name, so repeated references add it once; clones are added so the
                         // block does not share nodes with the source column.
-                        if (col != null && !ds.FindColumnsByName(col.Name).IsNullOrEmpty())
+                        if (col != null && ds.FindColumnsByName(col.Name).IsNullOrEmpty())
                         {
                             var colWrapper = col as IFfsXmlWrapper<Physical.Column>;
                             if (colWrapper != null)

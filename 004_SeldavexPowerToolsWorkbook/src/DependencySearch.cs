@@ -169,9 +169,12 @@ namespace Seldavex.PowerTools.Workbook
                 // of the Actions scope above.
                 foreach (var tabFile in Scope.SearchActionDataSources)
                 {
-                    foreach (var action in tabFile.XFile.Workbook.Actions)
+                    using (_context.PushWorkbook(tabFile))
                     {
-                        _commonUtil.SearchActionDataSources(action);
+                        foreach (var action in tabFile.XFile.Workbook.Actions)
+                        {
+                            _commonUtil.SearchActionDataSources(action);
+                        }
                     }
                 }
             }

@@ -77,8 +77,8 @@ namespace Seldavex.PowerTools.Workbook
                 if (value == FieldSortType.DataSourceOrder)
                 {
                     // Order is reset first because setting it creates the elements that are then
-                    // removed; this runs the support check and throws on versions below 9.2.
-                    Order = FieldSortOrder.Ascending;
+                    // removed; this is skipped on versions below 9.2.
+                    if (IsSupported) Order = FieldSortOrder.Ascending;
 
                     foreach (var ds in _ffsXmlSet)
                     {

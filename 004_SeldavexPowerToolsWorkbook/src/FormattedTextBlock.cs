@@ -97,6 +97,7 @@ namespace Seldavex.PowerTools.Workbook
         {
             var s = new FormattedTextSegment(this, null, _liveStyleResolver);
             s.Content = content;
+            s.PropertyChanged += OnSegmentPropertyChanged;
             this.Add(s);
             return s;
         }
@@ -581,7 +582,9 @@ namespace Seldavex.PowerTools.Workbook
             Clear();
             foreach (var otherSegment in other)
             {
-                Add(new FormattedTextSegment(this, otherSegment.Save(), _liveStyleResolver));
+                var copy = new FormattedTextSegment(this, otherSegment.Save(), _liveStyleResolver);
+                copy.PropertyChanged += OnSegmentPropertyChanged;
+                Add(copy);
             }
         }
 

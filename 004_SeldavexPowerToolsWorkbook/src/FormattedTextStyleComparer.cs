@@ -20,7 +20,7 @@ namespace Seldavex.PowerTools.Workbook {
 			// contribute zero.
 			return GetHashCodeOrDefault(obj.Alignment, 0) ^ 
 						 GetHashCodeOrDefault(obj.Bold, 0) ^ 
-						 GetHashCodeOrDefault(obj.FontColor, 0) ^ 
+						 GetHashCodeOrDefault(obj.FontColor?.ToArgb(), 0) ^ 
 						 GetHashCodeOrDefault(obj.FontName, 0) ^ 
 						 GetHashCodeOrDefault(obj.FontSize, 0) ^ 
 						 GetHashCodeOrDefault(obj.Italic, 0) ^ 

@@ -164,6 +164,11 @@ namespace Seldavex.PowerTools.Workbook.Formatting
 
                     foreach (var rule in style.GetAllStyleRules().ToList())
                     {
+                        if (rule.Format is null)
+                        {
+                            continue;
+                        }
+
                         foreach (var format in rule.Format.ToList())
                         {
                             // A format is removed only when none of the written descriptors

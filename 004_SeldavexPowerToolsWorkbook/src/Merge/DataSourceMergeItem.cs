@@ -84,7 +84,7 @@ namespace Seldavex.PowerTools.Workbook.Merge
                 // Find adhoc calcs based on any worksheets that are a part of the merge.
                 scope.AddSheet(ws);
 
-                var dependencies = ws.FfsXmlSet.SelectMany(xws => xws.FindDataSourceDependencies(newDs.Name));
+                var dependencies = ws.FfsXmlSet.SelectMany(xws => xws.FindDataSourceDependencies(oldId));
 
                 if (dependencies != null)
                 {

@@ -75,13 +75,13 @@ namespace Seldavex.PowerTools.Workbook
             }
 
             // If no other pane's tooltip equals the aggregate's, the aggregate takes a tooltip
-            // copied from the pane that comes first in the collection.
+            // copied from the first pane in the collection other than the aggregate.
             if (_aggregatePane != null && !_collection.Any(x =>
                 !ReferenceEquals(x, _aggregatePane)
                 && MarkTooltipComparer.Instance.Equals(x.Mark.Tooltip, _aggregatePane.Mark.Tooltip)))
             {
                 _aggregatePane.Mark.Tooltip.CopyFrom(
-                    _collection.Select(x => x.Mark.Tooltip).FirstOrDefault());
+                    _collection.Where(x => !ReferenceEquals(x, _aggregatePane)).Select(x => x.Mark.Tooltip).FirstOrDefault());
             }
         }
 

@@ -22,7 +22,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
 
             // Only the first range element is read; any others are dropped, and the next save
             // writes at most one.
-            var rangeValue = column.Range.FirstOrDefault();
+            var rangeValue = column.Range?.FirstOrDefault();
             if (rangeValue != null)
             {
                 Range.Load(rangeValue);

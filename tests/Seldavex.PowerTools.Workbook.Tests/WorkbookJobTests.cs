@@ -284,4 +284,29 @@ public class WorkbookJobTests : IDisposable
         var container = wb.Dashboards.Single(d => d.Name == "Overview").Items.Single();
         Assert.Same(container, container.Items.Single().Parent);
     }
+
+    [Fact]
+    public void NegativeIntegerParameterSavesInvariantOnAnyCulture()
+    {
+        var culture = System.Globalization.CultureInfo.CurrentCulture;
+        try
+        {
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("sv-SE");
+            using (var wb = Sales())
+            {
+                var topN = (Parameters.IntegerParameter)wb.Parameters.FindByName("Parameter 1");
+                var minusFive = new Parameters.IntegerParameterValue(-5);
+                topN.Values.Add(minusFive);
+                topN.CurrentValue = minusFive;
+                wb.Save(Temp("negative.twb"), new TableauFileSaveOptions { SkipValidation = true });
+            }
+        }
+        finally
+        {
+            System.Globalization.CultureInfo.CurrentCulture = culture;
+        }
+
+        using var reread = TableauFile.Load(Temp("negative.twb"), Options);
+        Assert.Equal(-5, ((Parameters.IntegerParameter)reread.Parameters.FindByName("Parameter 1")).CurrentValue.Value);
+    }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Seldavex.PowerTools.Workbook.Physical;
 
@@ -64,9 +65,9 @@ namespace Seldavex.PowerTools.Workbook.Parameters
         public IntegerParameterValue(long value, string alias = null) : base(value, alias) { }
 
         /// <summary>
-        /// Formatted with the current culture; plain integers carry no decimal separator.
+        /// Formatted with the invariant culture; plain integers carry no decimal separator.
         /// </summary>
-        internal override string GetValueString() => Value.ToString();
+        internal override string GetValueString() => Value.ToString(CultureInfo.InvariantCulture);
     }
 
     public sealed class IntegerParameterValueCollection : ParameterValueCollection<IntegerParameterValue, long>

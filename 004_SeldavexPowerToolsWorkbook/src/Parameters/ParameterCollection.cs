@@ -210,9 +210,9 @@ public sealed class ParameterCollection : ICollection<Parameter>, IBufferChanges
 		{
 			//if there are parameter copies update all of them to the current Parameter definition...
 			var parameterCopiesNames = parameterFfsXmlSet.SelectMany(c => c.Name.NonEmptyAttributeValues()).Distinct();
-			// Copies are deduplicated by their string form, so a copy found under two names is
+			// Copies are deduplicated by reference, so a copy found under two names is
 			// replaced once.
-			matchingReferencedParameters = new HashSet<Physical.Column>(ToStringComparer<Physical.Column>.Instance);
+			matchingReferencedParameters = new HashSet<Physical.Column>(ReferenceEqualityComparer.Instance);
 			foreach(string paramName in parameterCopiesNames)
 			{
 				IEnumerable<Physical.Column> copiedParameters = _parentWorkbook.XFile.Workbook.FindColumnCopies(SeldavexConstants.ParametersDataSourceName, paramName);
@@ -319,7 +319,7 @@ public sealed class ParameterCollection : ICollection<Parameter>, IBufferChanges
 
 		// Save yields the column instances this parameter holds; they are removed by reference
 		// from the parameters sources. Clones added by a flush are different objects, so they are
-		// matched only if they are the same instance.
+		// matched by their bracketed name instead.
 		IEnumerable<Physical.Column>? parameterColumns = item.Save();
 		if (parameterColumns != null)
 		{
@@ -354,6 +354,15 @@ public sealed class ParameterCollection : ICollection<Parameter>, IBufferChanges
 							// Each column instance is removed from at most one collection.
 							break;
 						}
+					}
+				}
+
+				var paramName = item.Name.WrapWithSquareBrackets();
+				foreach (IList<Physical.Column> paramColl in paramCollections)
+				{
+					foreach (Physical.Column clone in paramColl!.Where(c => c.Name.ContainsValue(paramName)).ToList())
+					{
+						paramColl.Remove(clone);
 					}
 				}
 			}

@@ -309,4 +309,14 @@ public class WorkbookJobTests : IDisposable
         using var reread = TableauFile.Load(Temp("negative.twb"), Options);
         Assert.Equal(-5, ((Parameters.IntegerParameter)reread.Parameters.FindByName("Parameter 1")).CurrentValue.Value);
     }
+
+    [Fact]
+    public void StringParameterEndingInBackslashKeepsIt()
+    {
+        var xml = File.ReadAllText(Data("Sales.twb")).Replace("<aliases enabled='yes' />",
+            "<aliases enabled='yes' /><column caption='Folder' datatype='string' name='[Parameter 2]' param-domain-type='any' role='measure' type='nominal' value='\"C:\\\\Data\\\\\"'><calculation class='tableau' formula='\"C:\\\\Data\\\\\"' /></column>");
+        using var wb = TableauFile.Parse(xml, Options);
+        var folder = (Parameters.StringParameter)wb.Parameters.FindByName("Parameter 2");
+        Assert.Equal(@"C:\Data\", folder.CurrentValue.Value);
+    }
 }

@@ -70,6 +70,7 @@ namespace Seldavex.PowerTools.Workbook.Parameters
                 // A backslash followed by an escapable character is dropped and the next character
                 // kept, so \\ yields one backslash.
                 if (c == escapeChar && i + 1 < value.Length && charsToEscape.Contains(value[i + 1], StringComparison.Ordinal)) {
+                    result.Append(value[++i]);
                     continue;
                 }
                 result.Append(c);

@@ -515,7 +515,7 @@ namespace Seldavex.PowerTools.Workbook.Parsers
         private bool IsAllowedKeywordChar(char ch)
         {
             ch = Char.ToUpperInvariant(ch);
-            return ch == '_' || (ch >= 'A' && ch <= 'Z');
+            return ch == '_' || (ch >= 'A' && ch <= 'Z') || (ch >= '0' && ch <= '9');
         }
 
         /// <summary>

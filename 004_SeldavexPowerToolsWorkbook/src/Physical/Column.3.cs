@@ -250,7 +250,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             {
                 // The key is the child element name as it appears in the file, with an empty
                 // namespace; each name may be registered only once.
-                localElementDictionary.Add(XName.Get("table-calc", ""), typeof(IList<>));
+                localElementDictionary.Add(XName.Get("table-calc", ""), typeof(TableCalc));
                 localElementDictionary.Add(XName.Get("bin", ""), typeof(CalculationLocalType.BinLocalType));
             }
             

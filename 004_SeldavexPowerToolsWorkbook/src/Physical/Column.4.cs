@@ -376,7 +376,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             private static void BuildElementDictionary() {
-                localElementDictionary.Add(System.Xml.Linq.XName.Get("utility-member", ""), typeof(System.Collections.Generic.IList<>));
+                localElementDictionary.Add(System.Xml.Linq.XName.Get("utility-member", ""), typeof(Column.UtilityMembersLocalType.UtilityMemberLocalType));
             }
             
             global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
@@ -599,8 +599,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             private static void BuildElementDictionary() {
-                localElementDictionary.Add(System.Xml.Linq.XName.Get("model-specification", ""), typeof(System.Collections.Generic.IList<>));
-                localElementDictionary.Add(System.Xml.Linq.XName.Get("model-summary", ""), typeof(System.Collections.Generic.IList<>));
+                localElementDictionary.Add(System.Xml.Linq.XName.Get("model-specification", ""), typeof(Column.StatisticalModelLocalType.ModelSpecificationLocalType));
+                localElementDictionary.Add(System.Xml.Linq.XName.Get("model-summary", ""), typeof(Column.StatisticalModelLocalType.ModelSummaryLocalType));
             }
             
             global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {

@@ -30,7 +30,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 }
                 
                 private static void BuildElementDictionary() {
-                    localElementDictionary.Add(System.Xml.Linq.XName.Get("analysis-fields", ""), typeof(System.Collections.Generic.IList<>));
+                    localElementDictionary.Add(System.Xml.Linq.XName.Get("analysis-fields", ""), typeof(Physical.Column.StatisticalModelLocalType.ModelSpecificationLocalType.AnalysisFieldsLocalType));
                 }
 
                 global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {

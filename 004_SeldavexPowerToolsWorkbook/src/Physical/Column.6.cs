@@ -161,12 +161,12 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 }
                 
                 /// <summary>
-                /// "clusters" and "anova" are both registered here as list-valued child entries of
-                /// the model summary.
+                /// "clusters" and "anova" are both registered here with their typed classes as child
+                /// entries of the model summary.
                 /// </summary>
                 private static void BuildElementDictionary() {
-                    localElementDictionary.Add(System.Xml.Linq.XName.Get("clusters", ""), typeof(System.Collections.Generic.IList<>));
-                    localElementDictionary.Add(System.Xml.Linq.XName.Get("anova", ""), typeof(System.Collections.Generic.IList<>));
+                    localElementDictionary.Add(System.Xml.Linq.XName.Get("clusters", ""), typeof(Column.StatisticalModelLocalType.ModelSummaryLocalType.ClustersLocalType));
+                    localElementDictionary.Add(System.Xml.Linq.XName.Get("anova", ""), typeof(Column.StatisticalModelLocalType.ModelSummaryLocalType.AnovaLocalType));
                 }
                 
                 global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {

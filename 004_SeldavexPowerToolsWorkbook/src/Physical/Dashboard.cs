@@ -546,7 +546,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 				
 				private static void BuildElementDictionary()
 				{
-					localElementDictionary.Add(System.Xml.Linq.XName.Get("tuple", ""), typeof(System.Collections.Generic.IList<>));
+					localElementDictionary.Add(System.Xml.Linq.XName.Get("tuple", ""), typeof(Tuple));
 				}
 				
 				public static explicit operator PerspectiveDimensionLocalType(System.Xml.Linq.XElement xe)

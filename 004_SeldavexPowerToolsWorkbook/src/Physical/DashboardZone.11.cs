@@ -111,8 +111,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             private static void BuildElementDictionary() {
-                // Here grid-child maps to the element type itself, while StackChildLocalType maps
-                // its children to IList types. Keep each entry as it is, because the content model
+                // Here grid-child maps to the element type itself, as StackChildLocalType does for
+                // its children. Keep each entry as it is, because the content model
                 // and the order registration use the same names.
                 localElementDictionary.Add(System.Xml.Linq.XName.Get("grid-child", ""), typeof(GridChildLocalType));
             }
@@ -128,9 +128,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         public partial class StackLayoutLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData {
             
             private static void BuildElementDictionary() {
-                // The stack-layout children are direction and stack-child. Direction is mapped as
-                // a list type and stack-child as a single element type.
-                localElementDictionary.Add(System.Xml.Linq.XName.Get("direction", ""), typeof(System.Collections.Generic.IList<DirectionLocalType>));
+                // The stack-layout children are direction and stack-child. Each is mapped to its
+                // element type.
+                localElementDictionary.Add(System.Xml.Linq.XName.Get("direction", ""), typeof(DirectionLocalType));
                 localElementDictionary.Add(System.Xml.Linq.XName.Get("stack-child", ""), typeof(StackChildLocalType));
             }
             
@@ -417,13 +417,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 }
                 
                 private static void BuildElementDictionary() {
-                    // Each entry maps a child name to an IList type, matching the list-valued
+                    // Each entry maps a child name to the element type held by the list-valued
                     // properties above. The names must stay the same as the ones registered in the
                     // constructor and the content model.
-                    localElementDictionary.Add(System.Xml.Linq.XName.Get("automatic", ""), typeof(System.Collections.Generic.IList<AutomaticLocalType>));
-                    localElementDictionary.Add(System.Xml.Linq.XName.Get("fixed-size", ""), typeof(System.Collections.Generic.IList<FixedSizeLocalType>));
-                    localElementDictionary.Add(System.Xml.Linq.XName.Get("proportional-ratio", ""), typeof(System.Collections.Generic.IList<ProportionalRatioLocalType>));
-                    localElementDictionary.Add(System.Xml.Linq.XName.Get("zone", ""), typeof(System.Collections.Generic.IList<DashboardZone>));
+                    localElementDictionary.Add(System.Xml.Linq.XName.Get("automatic", ""), typeof(AutomaticLocalType));
+                    localElementDictionary.Add(System.Xml.Linq.XName.Get("fixed-size", ""), typeof(FixedSizeLocalType));
+                    localElementDictionary.Add(System.Xml.Linq.XName.Get("proportional-ratio", ""), typeof(ProportionalRatioLocalType));
+                    localElementDictionary.Add(System.Xml.Linq.XName.Get("zone", ""), typeof(DashboardZone));
                 }
                 
                 global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {

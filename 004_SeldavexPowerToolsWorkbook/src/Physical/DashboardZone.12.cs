@@ -210,13 +210,13 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 
                 /// <summary>
                 /// This is called only from the static constructor, and only once, because
-                /// Dictionary.Add throws on a duplicate key. Each entry tells the library that the
-                /// named child is exposed as a list property rather than as a single element.
+                /// Dictionary.Add throws on a duplicate key. Each entry maps the named child to the
+                /// typed class that wraps it.
                 /// </summary>
                 private static void BuildElementDictionary()
                 {
-                    localElementDictionary.Add(global::System.Xml.Linq.XName.Get("proportions", ""), typeof(global::System.Collections.Generic.IList<>));
-                    localElementDictionary.Add(global::System.Xml.Linq.XName.Get("zone", ""), typeof(global::System.Collections.Generic.IList<>));
+                    localElementDictionary.Add(global::System.Xml.Linq.XName.Get("proportions", ""), typeof(DashboardZone.GridLayoutLocalType.GridChildLocalType.ProportionsLocalType));
+                    localElementDictionary.Add(global::System.Xml.Linq.XName.Get("zone", ""), typeof(DashboardZone));
                 }
 
                 global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()

@@ -375,11 +375,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
             
             /// <summary>
-            /// Maps the story-points name to the list type exposed by StoryPoints. It is called
+            /// Maps the story-points name to the element type held by StoryPoints. It is called
             /// only from the static constructor, after the dictionary is created.
             /// </summary>
             private static void BuildElementDictionary() {
-                localElementDictionary.Add(global::System.Xml.Linq.XName.Get("story-points", ""), typeof(global::System.Collections.Generic.IList<StoryPointsLocalType>));
+                localElementDictionary.Add(global::System.Xml.Linq.XName.Get("story-points", ""), typeof(StoryPointsLocalType));
             }
             
             global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
@@ -488,8 +488,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 }
                 
                 /// <summary>
-                /// Maps story-point to the element type itself, not to a list type as the flipboard
-                /// dictionary does for story-points.
+                /// Maps story-point to the element type itself, as the flipboard dictionary does
+                /// for story-points.
                 /// </summary>
                 private static void BuildElementDictionary() {
                     localElementDictionary.Add(global::System.Xml.Linq.XName.Get("story-point", ""), typeof(StoryPointLocalType));

@@ -523,7 +523,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             
             private static void BuildElementDictionary()
             {
-                localElementDictionary.Add(XName.Get("semistruct-schema", ""), typeof(IList<>));
+                localElementDictionary.Add(XName.Get("semistruct-schema", ""), typeof(SemiStructSchemaLocalType));
             }
             
             ContentModelEntity IXMetaData.GetContentModel()

@@ -61,7 +61,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 // Assigning null clears the list, which removes every "calculation" child from the
                 // XML, then forgets the cached view.
                 if ((value == null)) {
-                    if ((_calculationElements != null)) {
+                    if ((this.Calculation != null)) {
                         _calculationElements.Clear();
                         _calculationElements = null;
                     }

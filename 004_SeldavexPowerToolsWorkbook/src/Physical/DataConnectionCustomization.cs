@@ -280,9 +280,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// builds the dictionary of element name/types for this complexType
         /// </summary>
         private static void BuildElementDictionary() {
-            localElementDictionary.Add(XName.Get("customizations", ""), typeof(IList<>));
-            localElementDictionary.Add(XName.Get("driver", ""), typeof(IList<>));
-            localElementDictionary.Add(XName.Get("vendor", ""), typeof(IList<>));
+            localElementDictionary.Add(XName.Get("customizations", ""), typeof(CustomizationsLocalType));
+            localElementDictionary.Add(XName.Get("driver", ""), typeof(DriverLocalType));
+            localElementDictionary.Add(XName.Get("vendor", ""), typeof(VendorLocalType));
         }
 
         ContentModelEntity IXMetaData.GetContentModel() {

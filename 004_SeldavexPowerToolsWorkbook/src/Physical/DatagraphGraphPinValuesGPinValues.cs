@@ -565,13 +565,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 // Each value kind is keyed by its element name with an empty namespace. Adding the
                 // same name twice would throw from Dictionary.Add while the type is first being
                 // set up. That would leave the type unusable for the rest of the process.
-                localElementDictionary.Add(System.Xml.Linq.XName.Get("datagraph-int", ""), typeof(System.Collections.Generic.IList<>));
-                localElementDictionary.Add(System.Xml.Linq.XName.Get("datagraph-float", ""), typeof(System.Collections.Generic.IList<>));
-                localElementDictionary.Add(System.Xml.Linq.XName.Get("datagraph-bool", ""), typeof(System.Collections.Generic.IList<>));
-                localElementDictionary.Add(System.Xml.Linq.XName.Get("datagraph-string", ""), typeof(System.Collections.Generic.IList<>));
-                localElementDictionary.Add(System.Xml.Linq.XName.Get("datagraph-zone", ""), typeof(System.Collections.Generic.IList<>));
-                localElementDictionary.Add(System.Xml.Linq.XName.Get("datagraph-field", ""), typeof(System.Collections.Generic.IList<>));
-                localElementDictionary.Add(System.Xml.Linq.XName.Get("datagraph-datetime", ""), typeof(System.Collections.Generic.IList<>));
+                localElementDictionary.Add(System.Xml.Linq.XName.Get("datagraph-int", ""), typeof(DatagraphIntLocalType));
+                localElementDictionary.Add(System.Xml.Linq.XName.Get("datagraph-float", ""), typeof(DatagraphFloatLocalType));
+                localElementDictionary.Add(System.Xml.Linq.XName.Get("datagraph-bool", ""), typeof(DatagraphBoolLocalType));
+                localElementDictionary.Add(System.Xml.Linq.XName.Get("datagraph-string", ""), typeof(DatagraphStringLocalType));
+                localElementDictionary.Add(System.Xml.Linq.XName.Get("datagraph-zone", ""), typeof(DatagraphZoneLocalType));
+                localElementDictionary.Add(System.Xml.Linq.XName.Get("datagraph-field", ""), typeof(DatagraphFieldLocalType));
+                localElementDictionary.Add(System.Xml.Linq.XName.Get("datagraph-datetime", ""), typeof(DatagraphDatetimeLocalType));
             }
             
             global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {

@@ -146,10 +146,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
         }
         
         private static void BuildElementDictionary() {
-            // Both names map to the open generic IList<> because each rule can occur more than
-            // once.
-            localElementDictionary.Add(XName.Get("first-rule", ""), typeof(IList<>));
-            localElementDictionary.Add(XName.Get("second-rule", ""), typeof(IList<>));
+            // Both names map to the rule type, and each rule can occur more than once.
+            localElementDictionary.Add(XName.Get("first-rule", ""), typeof(FlexibleLayoutRootAnchoringRuleCT));
+            localElementDictionary.Add(XName.Get("second-rule", ""), typeof(FlexibleLayoutRootAnchoringRuleCT));
         }
         
         ContentModelEntity IXMetaData.GetContentModel() {

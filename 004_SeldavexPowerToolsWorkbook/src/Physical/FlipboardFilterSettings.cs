@@ -279,13 +279,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         }
         
         /// <summary>
-        /// Each child name maps to the open generic IList&lt;&gt; rather than to its element type,
-        /// unlike the "column" entry in the columns wrapper.
+        /// Each child name maps to its element type, like the "column" entry in the columns
+        /// wrapper.
         /// </summary>
         private static void BuildElementDictionary() {
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("groupfilter", ""), typeof(global::System.Collections.Generic.IList<>));
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("max", ""), typeof(global::System.Collections.Generic.IList<>));
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("min", ""), typeof(global::System.Collections.Generic.IList<>));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("groupfilter", ""), typeof(global::Seldavex.PowerTools.Workbook.Physical.SetFunctionGroupFilter));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("max", ""), typeof(global::Seldavex.PowerTools.Workbook.Physical.FlipboardFilterSettings.MaxLocalType));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("min", ""), typeof(global::Seldavex.PowerTools.Workbook.Physical.FlipboardFilterSettings.MinLocalType));
         }
         
         global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {

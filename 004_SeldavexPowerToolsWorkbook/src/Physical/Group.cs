@@ -181,12 +181,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             // The walk uses the underlying XElement tree rather than typed parents, so it reaches
             // every ancestor up to the document root; it ends with null once the root's parent is
             // passed.
+            var dataSourceName = ((IXMetaData)new WorkbookDataSources.DataSourceLocalType()).SchemaName;
             for (var element = this.Untyped.Parent; element != null; element = element.Parent)
             {
-                // Each ancestor is converted to the typed data source element in turn, walking
-                // outward from the immediate parent, so the nearest enclosing data source wins
-                // when data sources are nested.
-                var ds = (WorkbookDataSources.DataSourceLocalType)element;
+                // Each ancestor named as a data source is converted to the typed data source
+                // element in turn, walking outward from the immediate parent, so the nearest
+                // enclosing data source wins when data sources are nested.
+                var ds = element.Name.MatchFeatureFlagName(dataSourceName) ? (WorkbookDataSources.DataSourceLocalType)element : null;
                 if (ds != null)
                 {
                     return ds;

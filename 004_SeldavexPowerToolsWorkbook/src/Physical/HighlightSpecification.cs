@@ -726,12 +726,10 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
         private static void BuildElementDictionary()
         {
-            // The map sends both names to the open generic IList<> rather than to
-            // ColorOneWayLocalType or BucketSelectionLocalType, so anything that looks up a
-            // child's CLR type here gets that open generic and not the element class that the
-            // ColorOneWay and BucketSelection lists create.
-            localElementDictionary.Add(XName.Get("color-one-way", ""), typeof(IList<>));
-            localElementDictionary.Add(XName.Get("bucket-selection", ""), typeof(IList<>));
+            // The map sends each name to the element class that the ColorOneWay and
+            // BucketSelection lists create.
+            localElementDictionary.Add(XName.Get("color-one-way", ""), typeof(HighlightSpecification.ColorOneWayLocalType));
+            localElementDictionary.Add(XName.Get("bucket-selection", ""), typeof(HighlightSpecification.BucketSelectionLocalType));
         }
 
         ContentModelEntity IXMetaData.GetContentModel()

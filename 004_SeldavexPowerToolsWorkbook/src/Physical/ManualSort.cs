@@ -167,9 +167,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
 		private static void BuildElementDictionary()
 		{
-			// The dictionary name is mapped to the open generic IList<>, not to BucketList, so
-			// lookups through this table get that type.
-			localElementDictionary.Add(XName.Get("dictionary", ""), typeof(IList<>));
+			// The dictionary name is mapped to BucketList, so lookups through this table get
+			// that type.
+			localElementDictionary.Add(XName.Get("dictionary", ""), typeof(BucketList));
 		}
 
 		ContentModelEntity IXMetaData.GetContentModel()

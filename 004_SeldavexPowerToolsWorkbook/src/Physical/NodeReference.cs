@@ -210,9 +210,9 @@ namespace Seldavex.PowerTools.Workbook.Physical
         /// otherwise children are not mapped to these types.
         /// </summary>
         static void BuildElementDictionary() {
-            localElementDictionary.Add(XName.Get("fields", ""), typeof(IList<FieldsLocalType>));
-            localElementDictionary.Add(XName.Get("multibucket", ""), typeof(IList<BucketList>));
-            localElementDictionary.Add(XName.Get("axis", ""), typeof(IList<AxisLocalType>));
+            localElementDictionary.Add(XName.Get("fields", ""), typeof(FieldsLocalType));
+            localElementDictionary.Add(XName.Get("multibucket", ""), typeof(BucketList));
+            localElementDictionary.Add(XName.Get("axis", ""), typeof(AxisLocalType));
         }
 
         global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {
@@ -309,8 +309,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             }
 
             static void BuildElementDictionary() {
-                // The value type here is the single item type, not a list type as in the outer
-                // dictionaries.
+                // The value type here is the single item type, as in the outer dictionaries.
                 localElementDictionary.Add(XName.Get("field", ""), typeof(FieldLocalType));
             }
 

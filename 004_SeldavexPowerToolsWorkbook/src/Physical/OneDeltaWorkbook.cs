@@ -350,7 +350,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 // Keep this entry keyed on the same "formatted-text" name used by the content
                 // model, the child order and the FormattedText property, or the lookups by name
                 // will not line up.
-                localElementDictionary.Add(XName.Get("formatted-text", ""), typeof(IList<>));
+                localElementDictionary.Add(XName.Get("formatted-text", ""), typeof(FormattedText));
             }
 
             ContentModelEntity IXMetaData.GetContentModel()

@@ -467,12 +467,9 @@ internal class WindowNameComparer : EqualityComparer<Workbook.WindowsLocalType.W
             return 0;
         }
 
-        // The hash joins the non-empty name values, sorted first, so the order in which names are
-        // listed does not change it. For example, "B A" and "A B" both hash "AB". If Name holds no
-        // non-empty value, Aggregate has no seed and throws InvalidOperationException.
-        string theHashComponents = obj.Name.NonEmptyAttributeValues().OrderBy(s => s).Aggregate((a, b) => a + b);
-
-        return SeldavexConstants.CaseSensitiveStringComparer.GetHashCode(theHashComponents);
+        // Equals matches on any single shared name, so windows with different name sets can be
+        // equal. Only a hash that does not depend on the names is consistent with that.
+        return 0;
     }
 }
 
@@ -512,9 +509,9 @@ public class XElementComparer : EqualityComparer<XElement>
 
     public override int GetHashCode(XElement obj)
     {
-        // The hash comes from XNode.EqualityComparer, which hashes the node's full content, text
-        // included. It does not sort children or attributes by name the way Unordered does.
-        return XNode.EqualityComparer.GetHashCode(obj);
+        // The hash uses only the element name, which Equals always requires to match, so it is
+        // unaffected by leaf text and by the order of children or attributes.
+        return obj == null ? 0 : obj.Name.GetHashCode();
     }
 
     private bool ChildElementsMatch(XElement x, XElement y)

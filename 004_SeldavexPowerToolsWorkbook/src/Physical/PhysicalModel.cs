@@ -473,13 +473,13 @@ return XTypedServices.CloneXTypedElement<WindowsLocalType.WindowLocalType>(this)
 /// </summary>
 private static void BuildElementDictionary()
 {
-localElementDictionary.Add(XName.Get("cards", ""), typeof(IList<>));
-localElementDictionary.Add(XName.Get("viewpoint", ""), typeof(IList<>));
-localElementDictionary.Add(XName.Get("viewpoints", ""), typeof(IList<>));
-localElementDictionary.Add(XName.Get("active", ""), typeof(IList<>));
-localElementDictionary.Add(XName.Get("device-preview", ""), typeof(IList<>));
-localElementDictionary.Add(XName.Get("grid", ""), typeof(IList<>));
-localElementDictionary.Add(XName.Get("simple-id", ""), typeof(IList<>));
+localElementDictionary.Add(XName.Get("cards", ""), typeof(WindowsLocalType.WindowLocalType.CardsLocalType));
+localElementDictionary.Add(XName.Get("viewpoint", ""), typeof(VisualDocViewpoint));
+localElementDictionary.Add(XName.Get("viewpoints", ""), typeof(WindowsLocalType.WindowLocalType.ViewpointsLocalType));
+localElementDictionary.Add(XName.Get("active", ""), typeof(WindowsLocalType.WindowLocalType.ActiveLocalType));
+localElementDictionary.Add(XName.Get("device-preview", ""), typeof(WindowsLocalType.WindowLocalType.DevicePreviewLocalType));
+localElementDictionary.Add(XName.Get("grid", ""), typeof(WindowsLocalType.WindowLocalType.GridLocalType));
+localElementDictionary.Add(XName.Get("simple-id", ""), typeof(SimpleIdentifierGSimpleId));
 }
 ContentModelEntity IXMetaData.GetContentModel()
 {

@@ -189,10 +189,10 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         
         #region Private Initialization Methods
         private static void BuildElementDictionary() {
-            // Both children map to the open generic IList<> because each can occur more than once.
-            // This matches the list-typed Fields and Multibucket properties.
-            localElementDictionary.Add(XName.Get("fields", ""), typeof(System.Collections.Generic.IList<>));
-            localElementDictionary.Add(XName.Get("multibucket", ""), typeof(System.Collections.Generic.IList<>));
+            // Each child maps to its element wrapper type, which the list-typed Fields and
+            // Multibucket properties hold.
+            localElementDictionary.Add(XName.Get("fields", ""), typeof(FieldsLocalType));
+            localElementDictionary.Add(XName.Get("multibucket", ""), typeof(BucketList));
         }
         #endregion
         ContentModelEntity IXMetaData.GetContentModel() {

@@ -712,12 +712,12 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             private static void BuildElementDictionary() {
-                localElementDictionary.Add(XName.Get("body", ""), typeof(System.Collections.Generic.IList<>));
-                localElementDictionary.Add(XName.Get("bottom-right", ""), typeof(System.Collections.Generic.IList<>));
-                localElementDictionary.Add(XName.Get("formatted-text", ""), typeof(System.Collections.Generic.IList<>));
-                localElementDictionary.Add(XName.Get("point", ""), typeof(System.Collections.Generic.IList<>));
-                localElementDictionary.Add(XName.Get("text", ""), typeof(System.Collections.Generic.IList<>));
-                localElementDictionary.Add(XName.Get("top-left", ""), typeof(System.Collections.Generic.IList<>));
+                localElementDictionary.Add(XName.Get("body", ""), typeof(BodyLocalType));
+                localElementDictionary.Add(XName.Get("bottom-right", ""), typeof(AnnotationVisualCoordinate));
+                localElementDictionary.Add(XName.Get("formatted-text", ""), typeof(FormattedText));
+                localElementDictionary.Add(XName.Get("point", ""), typeof(AnnotationVisualCoordinate));
+                localElementDictionary.Add(XName.Get("text", ""), typeof(TextLocalType));
+                localElementDictionary.Add(XName.Get("top-left", ""), typeof(AnnotationVisualCoordinate));
             }
             
             ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {

@@ -652,8 +652,8 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 /// The dictionary keys must be unique. It runs once, from the static constructor.
                 /// </summary>
                 private static void BuildElementDictionary() {
-                    localElementDictionary.Add(XName.Get("node-reference", ""), typeof(IList<>));
-                    localElementDictionary.Add(XName.Get("page-reference", ""), typeof(IList<>));
+                    localElementDictionary.Add(XName.Get("node-reference", ""), typeof(NodeReference));
+                    localElementDictionary.Add(XName.Get("page-reference", ""), typeof(PageReference));
                 }
 
                 ContentModelEntity IXMetaData.GetContentModel() {

@@ -171,7 +171,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         /// children are read.
         /// </summary>
         private static void BuildElementDictionary() {
-            SetFunctionBoundsTuple.localElementDictionary.Add(System.Xml.Linq.XName.Get("tuple", ""), typeof(System.Collections.Generic.IList<>));
+            SetFunctionBoundsTuple.localElementDictionary.Add(System.Xml.Linq.XName.Get("tuple", ""), typeof(Tuple));
         }
 
         global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {

@@ -332,7 +332,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Schema.Linq", "4.0.1.55323")]
         private static void BuildElementDictionary() {
             // sort-filter-info is recorded in the per-type dictionary of local child elements.
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("sort-filter-info", ""), typeof(global::System.Collections.Generic.IList<>));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("sort-filter-info", ""), typeof(ShelfSortInfoShelfSortCT.SortFilterInfoLocalType));
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

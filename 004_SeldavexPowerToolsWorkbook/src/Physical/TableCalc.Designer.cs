@@ -608,8 +608,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
         private static void BuildElementDictionary() {
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("order", ""), typeof(TableCalc.OrderLocalType));
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("sort", ""), typeof(global::System.Collections.Generic.IList<>));
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("address", ""), typeof(global::System.Collections.Generic.IList<>));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("sort", ""), typeof(TableCalc.SortLocalType));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("address", ""), typeof(TableCalc.AddressLocalType));
         }
         
         /// <summary>

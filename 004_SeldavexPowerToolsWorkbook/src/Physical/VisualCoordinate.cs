@@ -173,9 +173,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
         }
 
         static void BuildElementDictionary() {
-            // The value type is the list interface, matching the list-valued NodeReference
-            // property.
-            localElementDictionary.Add(XName.Get("node-reference", ""), typeof(IList<NodeReference>));
+            // The value type is the element class each "node-reference" child is converted to.
+            localElementDictionary.Add(XName.Get("node-reference", ""), typeof(NodeReference));
         }
 
         global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {

@@ -43,4 +43,18 @@ public class WorkbookRuleTests
         Assert.Equal("[a]]b].[Profit]", reference.ReplaceColumnName("Sales", "Profit").ToString());
         Assert.False(new ColumnReferenceString("[Sales").IsValid);
     }
+
+    [Fact]
+    public void GroupFiltersOfComputedSortAreFoundBesideOtherSorts()
+    {
+        var xml = SalesXml().Replace("<aggregation value='true' />",
+            "<aggregation value='true' />" +
+            "<natural-sort column='[textscan.orders].[none:Region:nk]' direction='ASC' />" +
+            "<computed-sort column='[textscan.orders].[none:Region:nk]' direction='DESC' using='[textscan.orders].[sum:Sales:qk]'>" +
+            "<groupfilter function='level-members' level='[none:Region:nk]' /></computed-sort>");
+        using var wb = TableauFile.Parse(xml, Options);
+        var worksheet = wb.XFile.Workbook.Worksheets.Single().Worksheet.Single();
+        var filters = worksheet.GetAllGroupFilters().ToList();
+        Assert.Equal("level-members", Assert.Single(filters).Untyped.Attribute("function")?.Value);
+    }
 }

@@ -166,13 +166,12 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     // Sort elements are read inside the same view loop as filters,
                                     // so for each view its filter group filters are yielded before
                                     // its sort group filters. Only items that are ComputedSort are
-                                    // cast here, so the foreach cast assumes every element
-                                    // returned by Sort() is a ComputedSort; any other type would
-                                    // throw InvalidCastException during enumeration.
+                                    // read here; sort elements of any other type returned by
+                                    // Sort() are skipped.
                                     var sortElements = view.Sort();
                                     if (sortElements!=null)
                                     {
-                                        foreach (ComputedSort computedSort in sortElements)
+                                        foreach (var computedSort in sortElements.OfType<ComputedSort>())
                                         {
                                             if (computedSort.GroupFilter != null)
                                             {

@@ -378,7 +378,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                             localElementDictionary = new Dictionary<XName, System.Type>();
                             BuildElementDictionary();
                             contentModel = new UnorderedSequenceContentModelEntity(new UnorderedSequenceItemContentModelEntity[] {
-                                        new UnorderedSequenceItemContentModelEntity(XName.Get("partitionable-measures", ""), false)});
+                                        new UnorderedSequenceItemContentModelEntity(XName.Get("partitionable-measures", ""), true)});
                         }
                         
                         public TableCalculationsLocalType() {
@@ -443,7 +443,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         }
                         
                         private static void BuildElementDictionary() {
-                            localElementDictionary.Add(XName.Get("partitionable-measures", ""), typeof(IList<>));
+                            localElementDictionary.Add(XName.Get("partitionable-measures", ""), typeof(PartitionableMeasuresLocalType));
                         }
                         
                         ContentModelEntity IXMetaData.GetContentModel() {

@@ -885,7 +885,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             private static void BuildElementDictionary()
             {
                 localElementDictionary.Add(XName.Get("action", ""), typeof(ActionLocalType));
-                localElementDictionary.Add(XName.Get("datasources", ""), typeof(IList<>));
+                localElementDictionary.Add(XName.Get("datasources", ""), typeof(DataSources));
                 localElementDictionary.Add(XName.Get("datasource-dependencies", ""), typeof(DataSourceDependencies));
                 localElementDictionary.Add(XName.Get("nav-action", ""), typeof(NavActionLocalType));
                 localElementDictionary.Add(XName.Get("edit-group-action", ""), typeof(EditGroupActionLocalType));

@@ -57,4 +57,14 @@ public class WorkbookRuleTests
         var filters = worksheet.GetAllGroupFilters().ToList();
         Assert.Equal("level-members", Assert.Single(filters).Untyped.Attribute("function")?.Value);
     }
+
+    [Fact]
+    public void PageTrailEnabledSetToNullIsRemovedFromTheElement()
+    {
+        var xml = SalesXml().Replace("<style />\n        <panes>", "<style />\n        <page-trail-options enabled='true' />\n        <panes>");
+        using var wb = TableauFile.Parse(xml, Options);
+        var options = wb.XFile.Workbook.Worksheets.Single().Worksheet.Single().Table.Single().PageTrailOptions.Single();
+        options.Enabled = null;
+        Assert.Null(options.Untyped.Attribute("enabled"));
+    }
 }

@@ -206,13 +206,11 @@ public partial class Workbook : global::Xml.Schema.Linq.XTypedElement, global::X
                             // Setting null clears every variant of the attribute from the XML and
                             // drops the list; a later read starts over with a new empty list.
                             if ((value == null)) {
-                                if ((_enabledAttributes != null)) {
-                                    // Clear runs before the field is nulled so the attributes are
-                                    // also removed from the element, not just forgotten by this
-                                    // wrapper.
-                                    _enabledAttributes.Clear();
-                                    _enabledAttributes = null;
-                                }
+                                // Clear runs before the field is nulled so the attributes are
+                                // also removed from the element, not just forgotten by this
+                                // wrapper.
+                                Enabled.Clear();
+                                _enabledAttributes = null;
                             }
                             else {
                                 if ((_enabledAttributes == null)) {

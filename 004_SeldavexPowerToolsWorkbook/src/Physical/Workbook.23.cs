@@ -350,7 +350,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
                             private static void BuildElementDictionary()
                             {
-								localElementDictionary.Add(XName.Get("tuple-reference", ""), typeof(IList<>));
+								localElementDictionary.Add(XName.Get("tuple-reference", ""), typeof(TupleReference));
 							}
 							
 							ContentModelEntity IXMetaData.GetContentModel()

@@ -429,7 +429,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             /// </summary>
             private static void BuildElementDictionary()
             {
-                localElementDictionary.Add(System.Xml.Linq.XName.Get("graph", ""), typeof(System.Collections.Generic.IList<>));
+                localElementDictionary.Add(System.Xml.Linq.XName.Get("graph", ""), typeof(DatagraphGraphGGraph));
             }
             global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
             {
@@ -907,7 +907,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
             /// </summary>
             private static void BuildElementDictionary()
             {
-                localElementDictionary.Add(System.Xml.Linq.XName.Get("shapes", ""), typeof(System.Collections.Generic.IList<>));
+                localElementDictionary.Add(System.Xml.Linq.XName.Get("shapes", ""), typeof(ExternalLocalType.ShapesLocalType));
             }
             global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()
             {

@@ -599,8 +599,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
                 private static void BuildElementDictionary()
                 {
-                    localElementDictionary.Add(System.Xml.Linq.XName.Get("manifest"), typeof(global::System.Collections.Generic.IList<>));
-                    localElementDictionary.Add(System.Xml.Linq.XName.Get("referenced-views"), typeof(global::System.Collections.Generic.IList<>));
+                    localElementDictionary.Add(System.Xml.Linq.XName.Get("manifest"), typeof(ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType));
+                    localElementDictionary.Add(System.Xml.Linq.XName.Get("referenced-views"), typeof(ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ReferencedViewsLocalType));
                 }
 
                 global::Xml.Schema.Linq.ContentModelEntity IXMetaData.GetContentModel()

@@ -285,12 +285,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                     /// </summary>
                     private static void BuildElementDictionary()
                     {
-                        // Both url-action-type and url-action-target are registered as open
-                        // generic IList<> and not as their nested element types, so the type
-                        // manager is told only that these names are lists, not which typed class
+                        // Both url-action-type and url-action-target are registered as their
+                        // nested element types, so the type manager knows which typed class
                         // each child maps to.
-                        localElementDictionary.Add(XName.Get("url-action-type", ""), typeof(System.Collections.Generic.IList<>));
-                        localElementDictionary.Add(XName.Get("url-action-target", ""), typeof(System.Collections.Generic.IList<>));
+                        localElementDictionary.Add(XName.Get("url-action-type", ""), typeof(Workbook.ActionsLocalType.ActionLocalType.LinkLocalType.UrlActionTypeLocalType));
+                        localElementDictionary.Add(XName.Get("url-action-target", ""), typeof(Workbook.ActionsLocalType.ActionLocalType.LinkLocalType.UrlActionTargetLocalType));
                     }
 
                     /// <summary>

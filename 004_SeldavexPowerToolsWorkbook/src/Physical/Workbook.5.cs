@@ -744,11 +744,11 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 /// </summary>
                 private static void BuildElementDictionary()
                 {
-                    localElementDictionary.Add(XName.Get("activation", ""), typeof(IList<>));
-                    localElementDictionary.Add(XName.Get("source", ""), typeof(IList<>));
-                    localElementDictionary.Add(XName.Get("agg-type", ""), typeof(IList<>));
-                    localElementDictionary.Add(XName.Get("clear-option", ""), typeof(IList<>));
-                    localElementDictionary.Add(XName.Get("params", ""), typeof(IList<>));
+                    localElementDictionary.Add(XName.Get("activation", ""), typeof(ActionListActionActivationGActivation));
+                    localElementDictionary.Add(XName.Get("source", ""), typeof(ActionListActionSourceGSource));
+                    localElementDictionary.Add(XName.Get("agg-type", ""), typeof(Workbook.ActionsLocalType.EditParameterActionLocalType.AggTypeLocalType));
+                    localElementDictionary.Add(XName.Get("clear-option", ""), typeof(Workbook.ActionsLocalType.EditParameterActionLocalType.ClearOptionLocalType));
+                    localElementDictionary.Add(XName.Get("params", ""), typeof(Workbook.ActionsLocalType.EditParameterActionLocalType.ParamsLocalType));
                 }
                 
                 ContentModelEntity IXMetaData.GetContentModel()

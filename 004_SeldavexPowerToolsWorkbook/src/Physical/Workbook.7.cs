@@ -43,7 +43,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
 				{
 					// Registers column-mapping as a known local child name so it can be resolved
 					// when the element is read.
-					localElementDictionary.Add(XName.Get("column-mapping", ""), typeof(IList<>));
+					localElementDictionary.Add(XName.Get("column-mapping", ""), typeof(ColumnMappingLocalType));
 				}
 				
 				#endregion

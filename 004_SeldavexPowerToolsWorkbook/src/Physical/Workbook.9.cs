@@ -767,12 +767,12 @@ namespace Seldavex.PowerTools.Workbook.Physical
                 #region BuildDictionary
                 private static void BuildElementDictionary()
                 {
-                    // Each child is registered as the open IList<> type instead of a concrete
-                    // element type, because these children are exposed as repeated lists.
-                    localElementDictionary.Add(XName.Get("layout-options", ""), typeof(IList<>));
-                    localElementDictionary.Add(XName.Get("repository-location", ""), typeof(IList<>));
-                    localElementDictionary.Add(XName.Get("table", ""), typeof(IList<>));
-                    localElementDictionary.Add(XName.Get("simple-id", ""), typeof(IList<>));
+                    // Each child is registered as its concrete element type, even though these
+                    // children are exposed as repeated lists.
+                    localElementDictionary.Add(XName.Get("layout-options", ""), typeof(VizLayoutOptions));
+                    localElementDictionary.Add(XName.Get("repository-location", ""), typeof(global::Seldavex.PowerTools.Workbook.Physical.RepositoryLocation));
+                    localElementDictionary.Add(XName.Get("table", ""), typeof(Workbook.WorksheetsLocalType.WorksheetLocalType.TableLocalType));
+                    localElementDictionary.Add(XName.Get("simple-id", ""), typeof(SimpleIdentifierGSimpleId));
                 }
                 #endregion
 

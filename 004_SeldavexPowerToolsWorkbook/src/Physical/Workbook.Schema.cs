@@ -333,14 +333,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                         }
                         
                         private static void BuildElementDictionary() {
-                            // The open generic IList<> is stored for each child name rather than
-                            // the element type. The sibling dictionary in this file stores
-                            // concrete types. Code that reads this dictionary therefore gets a
-                            // list marker, not a VizLayoutOptions, DashboardSize or Zones type,
+                            // Each child name maps to its concrete element type, as in the
+                            // sibling dictionary in this file. Code that reads this dictionary
+                            // therefore gets the VizLayoutOptions, DashboardSize or Zones type
                             // for these names.
-                            localElementDictionary.Add(XName.Get("layout-options", ""), typeof(System.Collections.Generic.IList<>));
-                            localElementDictionary.Add(XName.Get("size", ""), typeof(System.Collections.Generic.IList<>));
-                            localElementDictionary.Add(XName.Get("zones", ""), typeof(System.Collections.Generic.IList<>));
+                            localElementDictionary.Add(XName.Get("layout-options", ""), typeof(VizLayoutOptions));
+                            localElementDictionary.Add(XName.Get("size", ""), typeof(DashboardSize));
+                            localElementDictionary.Add(XName.Get("zones", ""), typeof(Zones));
                         }
                         
                         global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {

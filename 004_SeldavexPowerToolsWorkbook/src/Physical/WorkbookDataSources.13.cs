@@ -261,15 +261,15 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
                 #region Private Methods
                 /// <summary>
-                /// Maps each child name to the open generic IList&lt;&gt;, since all three are
+                /// Maps each child name to the element type of its items, although all three are
                 /// exposed as lists. The names must match those registered in the constructor and
                 /// content model.
                 /// </summary>
                 private static void BuildElementDictionary()
                 {
-                    localElementDictionary.Add(XName.Get("expression", ""), typeof(IList<>));
-                    localElementDictionary.Add(XName.Get("first-end-point", ""), typeof(IList<>));
-                    localElementDictionary.Add(XName.Get("second-end-point", ""), typeof(IList<>));
+                    localElementDictionary.Add(XName.Get("expression", ""), typeof(SQLExpressionGExpression));
+                    localElementDictionary.Add(XName.Get("first-end-point", ""), typeof(FirstEndPointLocalType));
+                    localElementDictionary.Add(XName.Get("second-end-point", ""), typeof(SecondEndPointLocalType));
                 }
                 #endregion
 

@@ -778,10 +778,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
                 private static void BuildElementDictionary()
                 {
-                    // Unlike the other two entries, "connection" maps to the open generic IList<>
-                    // rather than to DataConnection, so a lookup by this name yields no concrete
-                    // element type.
-                    localElementDictionary.Add(XName.Get("connection", ""), typeof(IList<>));
+                    // Each child element name maps to the typed class used for that child.
+                    localElementDictionary.Add(XName.Get("connection", ""), typeof(DataConnection));
                     localElementDictionary.Add(XName.Get("filter", ""), typeof(Filter));
                     localElementDictionary.Add(XName.Get("aggregation", ""), typeof(AggregationLocalType));
                 }

@@ -67,4 +67,13 @@ public class WorkbookRuleTests
         options.Enabled = null;
         Assert.Null(options.Untyped.Attribute("enabled"));
     }
+
+    [Fact]
+    public void PaneDecimalPlacesAreReadFromTheirAttribute()
+    {
+        var xml = SalesXml().Replace("<pane>", "<pane decimal-places='2'>");
+        using var wb = TableauFile.Parse(xml, Options);
+        var pane = wb.XFile.Workbook.Worksheets.Single().Worksheet.Single().Table.Single().Panes.Single().Pane.Single();
+        Assert.Equal(2, pane.DecimalPlaces.Single().Value);
+    }
 }

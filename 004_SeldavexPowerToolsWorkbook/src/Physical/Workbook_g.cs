@@ -19,7 +19,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         public partial class PaneLocalType : global::Xml.Schema.Linq.XTypedElement, global::Xml.Schema.Linq.IXMetaData
                             , IStyleLocalTypeContainer<StylesheetStyle>
                         {
-#region decimalplaces
+#region decimal-places
 
                             [global::System.Xml.Serialization.XmlAttributeAttribute("decimal-places")]
                             public Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<int>> DecimalPlaces
@@ -29,7 +29,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     // empty list bound to this pane, so callers can add values
                                     // without setting the property first.
                                     if ((this._decimalPlacesAttributes == null)) {
-                                        this._decimalPlacesAttributes = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<int>>(this, global::System.Xml.Linq.XName.Get("decimalplaces", ""), global::System.Xml.Schema.XmlTypeCode.Int);
+                                        this._decimalPlacesAttributes = new Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<int>>(this, global::System.Xml.Linq.XName.Get("decimal-places", ""), global::System.Xml.Schema.XmlTypeCode.Int);
                                     }
                                     return this._decimalPlacesAttributes;
                                 }
@@ -50,7 +50,7 @@ namespace Seldavex.PowerTools.Workbook.Physical
                                     // If no list has been built yet, Initialize builds one from
                                     // the given values and the replace step below is skipped.
                                     if ((this._decimalPlacesAttributes == null)) {
-                                        this._decimalPlacesAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<int>>.Initialize(this, value, global::System.Xml.Linq.XName.Get("decimalplaces", ""), global::System.Xml.Schema.XmlTypeCode.Int);
+                                        this._decimalPlacesAttributes = Seldavex.PowerTools.Workbook.Physical.FeatureFlag.XFeatureFlagTypedAttributeList<System.Nullable<int>>.Initialize(this, value, global::System.Xml.Linq.XName.Get("decimal-places", ""), global::System.Xml.Schema.XmlTypeCode.Int);
                                         return;
                                     }
                                     // When a list already exists it is kept and its contents are

@@ -215,10 +215,10 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
         private static void BuildElementDictionary() {
             localElementDictionary.Add(global::System.Xml.Linq.XName.Get("zone", ""), typeof(DashboardZone));
-            // Here anchored-zones maps to the list type, while zone maps to the single element
+            // Here anchored-zones maps to its element wrapper type, as zone maps to the single element
             // type. Lookups through LocalElementsDictionary return whichever type is stored, so
             // changing either entry changes how that child is typed.
-            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("anchored-zones", ""), typeof(global::System.Collections.Generic.IList<AnchoredZonesLocalType>));
+            localElementDictionary.Add(global::System.Xml.Linq.XName.Get("anchored-zones", ""), typeof(AnchoredZonesLocalType));
         }
         
         global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {

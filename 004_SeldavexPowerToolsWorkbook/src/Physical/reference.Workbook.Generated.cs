@@ -662,9 +662,9 @@ namespace Seldavex.PowerTools.Workbook.Physical {
                 /// model exactly, and Dictionary.Add throws if a name is added twice.
                 /// </summary>
                 private static void BuildElementDictionary() {
-                    localElementDictionary.Add(XName.Get("simple-id", ""), typeof(IList<SimpleIdentifierGSimpleId>));
-                    localElementDictionary.Add(XName.Get("desc", ""), typeof(IList<global::Seldavex.PowerTools.Workbook.Physical.Workbook.DataOrientationLocalType.DataOrientationItemLocalType.DescLocalType>));
-                    localElementDictionary.Add(XName.Get("video-link", ""), typeof(IList<DataOrientationLinkCT>));
+                    localElementDictionary.Add(XName.Get("simple-id", ""), typeof(SimpleIdentifierGSimpleId));
+                    localElementDictionary.Add(XName.Get("desc", ""), typeof(global::Seldavex.PowerTools.Workbook.Physical.Workbook.DataOrientationLocalType.DataOrientationItemLocalType.DescLocalType));
+                    localElementDictionary.Add(XName.Get("video-link", ""), typeof(DataOrientationLinkCT));
                     localElementDictionary.Add(XName.Get("additional-resource", ""), typeof(DataOrientationLinkCT));
                 }
                 

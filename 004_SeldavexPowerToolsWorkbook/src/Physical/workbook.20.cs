@@ -501,8 +501,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
               private static void BuildElementDictionary()
               {
-                MarkLabelLocalType.localElementDictionary.Add(XName.Get("tuple-reference", ""), typeof(global::System.Collections.Generic.IList<>));
-                MarkLabelLocalType.localElementDictionary.Add(XName.Get("label-position", ""), typeof(global::System.Collections.Generic.IList<>));
+                MarkLabelLocalType.localElementDictionary.Add(XName.Get("tuple-reference", ""), typeof(TupleReference));
+                MarkLabelLocalType.localElementDictionary.Add(XName.Get("label-position", ""), typeof(BoxCoordinate));
               }
 
               global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel()

@@ -136,7 +136,7 @@ namespace Seldavex.PowerTools.Workbook
             Guard.AgainstNull(destination, nameof(destination));
 
             return new Shape(
-                _ffsXmlSet.Select(s => (ShapeLocalType)s.Clone()),
+                _ffsXmlSet.Select(s => (ShapeLocalType)s.Clone()).ToArray(),
                 destination);
         }
 

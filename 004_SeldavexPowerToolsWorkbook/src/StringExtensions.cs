@@ -228,7 +228,7 @@ namespace Seldavex.PowerTools.Workbook
             var prevIndex = 0;
             // Searching from index 1 means a separator in the first position does not produce an
             // empty first part.
-            var index = input.IndexOfAny(separator, prevIndex + 1);
+            var index = input.Length > 0 ? input.IndexOfAny(separator, prevIndex + 1) : -1;
 
             while (index != -1)
             {

@@ -58,6 +58,7 @@ namespace Seldavex.PowerTools.Workbook
             {
                 // Entry content is read from the open archive, so the stream must stay open while
                 // packaged files are in use.
+                Archive ??= ZipFile.Read(_file, ZipFileHelper.ReadOptions);
                 return Archive.GetPackagedFiles(PackagedFileMode, entry => new ZipStreamEntryContentSource(entry));
             }
             else

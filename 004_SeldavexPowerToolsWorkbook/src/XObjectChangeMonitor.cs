@@ -10,6 +10,7 @@ namespace Seldavex.PowerTools.Workbook
     internal sealed class XObjectChangeMonitor : ChangeMonitor
     {
         private readonly string _uniqueId;
+        private readonly XObject _obj;
 
         public XObjectChangeMonitor(XObject obj)
         {
@@ -20,6 +21,7 @@ namespace Seldavex.PowerTools.Workbook
 
             // A fresh GUID per monitor keeps each UniqueId distinct.
             _uniqueId = Guid.NewGuid().ToString();
+            _obj = obj;
             obj.Changed += OnXObjectChanged;
             InitializationComplete();
         }
@@ -35,10 +37,14 @@ namespace Seldavex.PowerTools.Workbook
         }
 
         /// <summary>
-        /// The Changed handler is not detached here.
+        /// The Changed handler is detached here.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && _obj != null)
+            {
+                _obj.Changed -= OnXObjectChanged;
+            }
         }
     }
 }

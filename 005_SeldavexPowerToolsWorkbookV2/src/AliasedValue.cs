@@ -46,7 +46,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             object? obj) => obj as AliasedValue == this;
 
         public override int GetHashCode() =>
-            Value?.GetHashCode() ?? 0;
+            Key?.GetHashCode() ?? 0;
 
         public override string ToString() => Value ?? string.Empty;
 

@@ -28,7 +28,7 @@ namespace Seldavex.PowerTools.Workbook.V2
       IEnumerable<DataConnection.MetadataRecordsLocalType.MetadataRecordLocalType> record =
         GetMetadataRecords().Where(x => string.Equals(ConnectionFieldMetadata.DefaultLocalName(x), name));
 
-      if (record == null)
+      if (!record.Any())
       {
         return null;
       }
@@ -44,7 +44,7 @@ namespace Seldavex.PowerTools.Workbook.V2
       IEnumerable<DataConnection.MetadataRecordsLocalType.MetadataRecordLocalType> record =
         GetMetadataRecords().Where(x => string.Equals(ConnectionFieldMetadata.DefaultLocalName(x), caption));
 
-      if (record == null)
+      if (!record.Any())
       {
         return null;
       }

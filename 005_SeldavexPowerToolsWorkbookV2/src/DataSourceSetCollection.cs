@@ -25,14 +25,14 @@ namespace Seldavex.PowerTools.Workbook.V2
             // A name matches when any value in the group's name compares equal under the
             // case-sensitive comparer, and all matching groups feed one set.
             var ffsXmlSet = GetGroups().Where(xg => xg.Name.ContainsValue(name, SeldavexConstants.CaseSensitiveStringComparer));
-            if (ffsXmlSet == null) return null;
+            if (!ffsXmlSet.Any()) return null;
             return CreateInstance(ffsXmlSet);
         }
 
         public IDataSourceSet ByCaption(string caption)
         {
             var ffsXmlSet = GetGroups().Where(xg => xg.GetDisplayCaption() == caption);
-            if (ffsXmlSet == null) return null;
+            if (!ffsXmlSet.Any()) return null;
             return CreateInstance(ffsXmlSet);
         }
 

@@ -62,6 +62,18 @@ namespace Seldavex.PowerTools.Workbook.V2.Tests
         }
 
         [Fact]
+        public void SheetDependenciesListOnlyTheFieldsTheSheetUses()
+        {
+            using var workbook = LoadSample(Data("sample.twb"));
+
+            var dependencies = SheetDataSourceDependencyMap.Generate(workbook)[workbook.Sheets.Worksheets["Sales by Region"]];
+
+            Assert.Equal(new[] { "federated.orders" }, dependencies.DataSources.Select(d => d.Name));
+            Assert.Equal(new[] { "[Region]" }, dependencies.Fields.Select(f => f.Name));
+            Assert.Empty(dependencies.Sets);
+        }
+
+        [Fact]
         public void LoadDataSourceFile()
         {
             using var file = DataSourceFile.Load(Data("sample.tds"), new DataSourceFileLoadOptions { AllowUnknownProductVersions = true });

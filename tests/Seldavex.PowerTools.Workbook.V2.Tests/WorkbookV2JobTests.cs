@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using Seldavex.PowerTools.Workbook.Connections;
 using Seldavex.PowerTools.Workbook.V2;
+using Seldavex.PowerTools.Workbook.V2.Connections;
 
 namespace Seldavex.PowerTools.Workbook.V2.Tests
 {
@@ -12,6 +14,19 @@ namespace Seldavex.PowerTools.Workbook.V2.Tests
 
         private static IWorkbookFile LoadSample(string path) =>
             WorkbookFile.Load(path, new WorkbookFileLoadOptions { AllowUnknownProductVersions = true });
+
+        private static IWorkbookFile LoadSampleWith(params (string Old, string New)[] edits)
+        {
+            var text = File.ReadAllText(Data("sample.twb"));
+            foreach (var edit in edits)
+            {
+                Assert.Contains(edit.Old, text);
+                text = text.Replace(edit.Old, edit.New);
+            }
+
+            var stream = new MemoryStream(Encoding.UTF8.GetBytes(text));
+            return WorkbookFile.Load(stream, new WorkbookFileLoadOptions { AllowUnknownProductVersions = true, FileFormat = WorkbookFileFormat.Twb });
+        }
 
         private static IEnumerable<IDashboardZone> AllZones(IEnumerable<IDashboardZone> zones) =>
             zones.SelectMany(z => new[] { z }.Concat(AllZones(z.Zones ?? Enumerable.Empty<IDashboardZone>())));
@@ -71,6 +86,25 @@ namespace Seldavex.PowerTools.Workbook.V2.Tests
             Assert.Equal(new[] { "federated.orders" }, dependencies.DataSources.Select(d => d.Name));
             Assert.Equal(new[] { "[Region]" }, dependencies.Fields.Select(f => f.Name));
             Assert.Empty(dependencies.Sets);
+        }
+
+        [Fact]
+        public void SiteOfPublishedDataSourceConnectionIsSaved()
+        {
+            var saved = new MemoryStream();
+            using (var workbook = LoadSampleWith((
+                "<connection class='textscan' directory='data' filename='orders.csv' password='' server=''>",
+                "<connection channel='https' class='sqlproxy' dbname='Orders' port='443' server='tableau.example.com'>")))
+            {
+                workbook.DataSources.ByName("federated.orders").GetConnections<TableauServerConnection>().Single().SiteId = "sales";
+                workbook.Save(saved, new WorkbookFileSaveOptions { SkipValidation = true });
+            }
+
+            saved.Position = 0;
+            using var reread = WorkbookFile.Load(saved, new WorkbookFileLoadOptions { AllowUnknownProductVersions = true, FileFormat = WorkbookFileFormat.Twb });
+            var connection = reread.DataSources.ByName("federated.orders").GetConnections<TableauServerConnection>().Single();
+            Assert.Equal("sales", connection.SiteId);
+            Assert.Equal("https://tableau.example.com:443/t/sales", connection.BuildSiteUrl());
         }
 
         [Fact]

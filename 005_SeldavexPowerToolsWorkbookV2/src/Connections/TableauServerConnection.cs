@@ -158,7 +158,7 @@ public sealed class TableauServerConnection : DataSourceConnection, IServerConne
             location.Revision.SetSingleValue("1.0");
 
             SetRepositoryLocation(location);
-            list = new RepositoryLocation[] { location };
+            list = GetRepositoryLocationFfsXmlSet().ToList();
         }
 
         foreach (RepositoryLocation location in list)

@@ -111,8 +111,8 @@ namespace Seldavex.PowerTools.Workbook.V2
             // remove existing format elements
             if (ft is null)
             {
-                // A null value removes every rule for this element, including formats that belong
-                // to other zones sharing the worksheet.
+                // A null value removes this zone's formats for this element, leaving formats that
+                // belong to other zones sharing the worksheet.
                 this.RemoveStyleRules();
                 return;
             }
@@ -171,7 +171,15 @@ namespace Seldavex.PowerTools.Workbook.V2
                 // sequence would alter it mid-loop.
                 foreach (var styleRule in style.FindRulesByElement(_styleElementName).ToArray())
                 {
-                    style.RemoveStyleRule(styleRule);
+                    foreach (var format in styleRule.Format.Where(f => f.Field.ContainsValue(this.RawParam)).ToArray())
+                    {
+                        styleRule.Format.Remove(format);
+                    }
+
+                    if (styleRule.Format.IsNullOrEmpty())
+                    {
+                        style.RemoveStyleRule(styleRule);
+                    }
                 }
             }
         }

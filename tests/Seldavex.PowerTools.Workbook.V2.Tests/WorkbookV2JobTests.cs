@@ -108,6 +108,26 @@ namespace Seldavex.PowerTools.Workbook.V2.Tests
         }
 
         [Fact]
+        public void ResettingOneFilterTitleKeepsTheOtherFiltersTitles()
+        {
+            using var workbook = LoadSampleWith(
+                ("<style />", "<style><style-rule element='zone'>" +
+                    "<format attr='zone-title' field='[federated.orders].[none:Region:nk]' value='Pick a region'><formatted-text><run>Pick a region</run></formatted-text></format>" +
+                    "<format attr='zone-title' field='[federated.orders].[sum:Sales:qk]' value='Sales range'><formatted-text><run>Sales range</run></formatted-text></format>" +
+                    "</style-rule></style>"),
+                ("<zone h='8000' id='3'",
+                    "<zone h='4000' id='4' name='Sales by Region' param='[federated.orders].[none:Region:nk]' type='filter' w='20000' x='1000' y='1000' />" +
+                    "<zone h='4000' id='5' name='Sales by Region' param='[federated.orders].[sum:Sales:qk]' type='filter' w='20000' x='1000' y='5000' />" +
+                    "<zone h='8000' id='3'"));
+            var filters = AllZones(workbook.Sheets.Dashboards["Overview"].Zones).OfType<IDashboardFilter>().ToList();
+
+            filters.Single(f => f.FieldName == "[none:Region:nk]").Title.ResetToDefault();
+
+            Assert.Equal("Region", filters.Single(f => f.FieldName == "[none:Region:nk]").Title.Content);
+            Assert.Equal("Sales range", filters.Single(f => f.FieldName == "[sum:Sales:qk]").Title.Content);
+        }
+
+        [Fact]
         public void LoadDataSourceFile()
         {
             using var file = DataSourceFile.Load(Data("sample.tds"), new DataSourceFileLoadOptions { AllowUnknownProductVersions = true });

@@ -114,7 +114,7 @@ namespace Seldavex.PowerTools.Workbook.V2
                 foreach (var ffsGroup in Raw.GroupsFfs!.Where(
                     xg => xg.GetIsUserFilter() && xg.InGroupFilter!=null ))
                 {
-                    var ffsName = System.Security.SecurityElement.Escape(ffsGroup.Name!.Value);
+                    var ffsName = ffsGroup.Name!.Value;
 
                     if (processed.Contains(ffsName)) continue;
 

@@ -255,7 +255,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             {
                 // A missing directory counts as empty, so only the file name is returned.
                 var dir = c.Directory.DefaultNonEmptyValue() ?? string.Empty;
-                var file = c.FileName.DefaultNonEmptyValue();
+                var file = c.FileName.DefaultNonEmptyValue() ?? string.Empty;
 
                 if (!string.IsNullOrEmpty(dir) || !string.IsNullOrEmpty(file))
                 {

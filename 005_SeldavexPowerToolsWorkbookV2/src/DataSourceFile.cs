@@ -21,6 +21,7 @@ namespace Seldavex.PowerTools.Workbook.V2
 
         private readonly DataSourceFileLoadOptions _loadOptions;
         private readonly IFileResolver _fileResolver;
+        private readonly HashSet<PackagedFile> _borrowedPackagedFiles = new HashSet<PackagedFile>();
         private bool _disposed;
 
         #endregion
@@ -66,6 +67,8 @@ namespace Seldavex.PowerTools.Workbook.V2
             // ToList copies the list, so changes here don't affect v1. Null becomes empty so the
             // PackagedFiles.Count check in GetPreferredFormat always has a list.
             PackagedFiles = v1.PackagedFiles?.ToList() ?? new List<PackagedFile>();
+            // The original object still owns these entries' temp files.
+            _borrowedPackagedFiles = new HashSet<PackagedFile>(PackagedFiles);
 
             var typedRoot = ((IFfsXmlWrapper<DataSourceLocalType>)v1.DataSource).FfsXmlSet.First();
 
@@ -114,7 +117,7 @@ namespace Seldavex.PowerTools.Workbook.V2
 
         /// <summary>
         /// This list is mutable, and adding an entry switches the preferred save format to Tdsx.
-        /// Entries backed by temp files are deleted on dispose.
+        /// Entries backed by temp files are deleted on dispose, except those copied from an old-version object.
         /// </summary>
         public List<PackagedFile> PackagedFiles { get; }
 
@@ -337,7 +340,7 @@ namespace Seldavex.PowerTools.Workbook.V2
                 {
                     foreach (var packagedFile in PackagedFiles)
                     {
-                        if (packagedFile.Content is TempFileContentSource)
+                        if (packagedFile.Content is TempFileContentSource && !_borrowedPackagedFiles.Contains(packagedFile))
                         {
                             var tempFile = ((TempFileContentSource)packagedFile.Content).TempFile;
                             try

@@ -25,6 +25,10 @@ namespace Seldavex.PowerTools.Workbook.V2
             }
 
             var dashIndex = this.FileName.LastIndexOf('-');
+            if (dashIndex < this.FileName.LastIndexOfAny(new[] { Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar }))
+            {
+                dashIndex = -1;
+            }
             return dashIndex < 0
                 ? Path.Combine(Path.GetDirectoryName(this.FileName)!, Path.GetFileNameWithoutExtension(this.FileName))
                 : this.FileName[0..dashIndex];

@@ -128,6 +128,24 @@ namespace Seldavex.PowerTools.Workbook.V2.Tests
         }
 
         [Fact]
+        public void BaseFileNameOfWorkbookInFolderWithDash()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "wb-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                File.Copy(Data("sample.twb"), Path.Combine(dir, "sample.twb"));
+                using var workbook = LoadSample(Path.Combine(dir, "sample.twb"));
+
+                Assert.Equal(Path.Combine(dir, "sample"), SeldavexVersionWorkbookFileName.RawFromWorkbook(workbook).ParseBaseFileName());
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void LoadDataSourceFile()
         {
             using var file = DataSourceFile.Load(Data("sample.tds"), new DataSourceFileLoadOptions { AllowUnknownProductVersions = true });

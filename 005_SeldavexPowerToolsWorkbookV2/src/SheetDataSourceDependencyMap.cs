@@ -78,9 +78,9 @@ namespace Seldavex.PowerTools.Workbook.V2
                         return;
                     }
                     var xwb = e.Context.Workbook;
-                    // Single throws if no workbook, or more than one, wraps this raw workbook, and
-                    // it would also throw on a null entry in the array.
-                    var ffs = System.Linq.Enumerable.Single(workbooks, (x) => object.ReferenceEquals(x.Raw, xwb));
+                    // Single throws if no workbook, or more than one, wraps this raw workbook; null
+                    // entries in the array are passed over.
+                    var ffs = System.Linq.Enumerable.Single(workbooks, (x) => x != null && object.ReferenceEquals(x.Raw, xwb));
                     var ds = ffs.DataSources.ByName(e.DataSourceName);
                     if (ds is not null)
                     {
@@ -123,7 +123,7 @@ namespace Seldavex.PowerTools.Workbook.V2
                             return;
                         }
                         var xwb = e.Context.Workbook;
-                        var ffs = System.Linq.Enumerable.Single(workbooks, (x) => object.ReferenceEquals(x.Raw, xwb));
+                        var ffs = System.Linq.Enumerable.Single(workbooks, (x) => x != null && object.ReferenceEquals(x.Raw, xwb));
                         var ds = ffs.DataSources.ByName(e.DataSourceName);
                         if (ds is not null)
                         {

@@ -139,7 +139,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             }
             // Name-only instances have empty Raw, so the fixed column name is what tells them
             // apart.
-            return a.Raw.SequenceEqual(b.Raw) && a._fixedColumnName == b._fixedColumnName && a.DataSource == b.DataSource;
+            return a.Raw.SequenceEqual(b.Raw) && a._fixedColumnName == b._fixedColumnName && object.Equals(a.DataSource, b.DataSource);
         }
         public static bool operator !=(WorksheetFieldInstance a, WorksheetFieldInstance b)
         {

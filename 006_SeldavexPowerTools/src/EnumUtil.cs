@@ -37,9 +37,9 @@ public static class EnumUtil
             if (condition == null || condition(value))
             {
                 var displayName = value.DisplayName();
-                // Members sharing one value appear more than once in GetValues, and Add then
-                // throws on the duplicate key.
-                dict.Add((TId)(object)value, displayName);
+                // Members sharing one value appear more than once in GetValues; only the first
+                // entry for that key is kept.
+                dict.TryAdd((TId)(object)value, displayName);
             }
         }
 
@@ -81,9 +81,9 @@ public static class EnumUtil
                     displayName = StringExtensions.Wordify(names[i]);
                 }
 
-                // The key is the value's name. Names that alias one value produce the same key,
-                // and Add throws.
-                dictionary.Add(value.ToString(), displayName);
+                // The key is the member's name, so names that alias one value each get their own
+                // entry.
+                dictionary.Add(names[i], displayName);
             }
         }
 

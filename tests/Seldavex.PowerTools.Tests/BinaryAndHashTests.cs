@@ -27,4 +27,13 @@ public class BinaryAndHashTests
         Assert.True(hash == new SHAHash<SHA256>(hash.ToString(), BinaryStringFormat.Hex));
         Assert.True(SHAHash<SHA1>.GetHash("").IsEmpty);
     }
+
+    [Fact]
+    public void SHAHash_EqualDigestsAreFoundInAHashSet()
+    {
+        var seen = new HashSet<SHAHash<SHA256>> { SHAHash<SHA256>.GetHash("abc") };
+
+        Assert.Contains(SHAHash<SHA256>.GetHash("abc"), seen);
+        Assert.False(seen.Add(SHAHash<SHA256>.GetHash("abc")));
+    }
 }

@@ -109,14 +109,19 @@ namespace Seldavex.PowerTools.Security.Cryptography
             SHAHash<TAlgorithm> shaHash = obj as SHAHash<TAlgorithm>;
             if (shaHash == null)
             {
-                throw new ArgumentException("Cannot compare " + this.GetType().Name + " to type " + obj?.GetType().Name);
+                return false;
             }
             return this == shaHash;
         }
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            int hash = 17;
+            foreach (byte b in this.Data)
+            {
+                hash = unchecked(hash * 31 + b);
+            }
+            return hash;
         }
 
         public override string ToString()
@@ -149,11 +154,15 @@ namespace Seldavex.PowerTools.Security.Cryptography
         }
 
         /// <summary>
-        /// Steps the digest in place and returns the same instance, so every holder of it sees the
+        /// Steps the digest in place and returns the same instance (a copy when given Empty), so every holder of it sees the
         /// change. Bytes are big-endian: ...01 FF FF becomes ...02 00 00.
         /// </summary>
         public static SHAHash<TAlgorithm> operator ++(SHAHash<TAlgorithm> a)
         {
+            if ((object)a == (object)Empty)
+            {
+                a = new SHAHash<TAlgorithm>((byte[])a.Data.Clone());
+            }
             // increment the last byte
             for (int i = a.Data.Length - 1; i >= 0; i--)
             {

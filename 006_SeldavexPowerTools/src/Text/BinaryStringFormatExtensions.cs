@@ -48,10 +48,10 @@ namespace Seldavex.PowerTools.Text
                     // straight to Convert.FromBase64String.
                     return Convert.FromBase64String(binaryDataString);
                 case BinaryStringFormat.Hex:
-                    // HexByteString drops non-hex characters and a trailing odd digit when it is
-                    // built, then ToByteArray finds nothing left to reject. Malformed hex is
-                    // therefore partly converted instead of raising an error.
-                    return new HexByteString(binaryDataString).ToByteArray();
+                    // HexByteString is told not to drop non-hex characters or a trailing odd
+                    // digit, so malformed hex raises a FormatException instead of being partly
+                    // converted.
+                    return new HexByteString(binaryDataString, removeInvalidChars: false).ToByteArray();
                 default:
                     throw new ArgumentException("Invalid binary string format");
             }

@@ -32,6 +32,19 @@ public class FormatterTests
     }
 
     [Fact]
+    public void SpellOut_HundredthsAndThousandthsTakeTheOrdinalDenominator()
+    {
+        Assert.Equal("Three One Hundredths", string.Format(SpellOutNumberFormatter.GetFormatter(), "{0:spn}", 0.03m));
+        Assert.Equal("One One Thousandth", string.Format(SpellOutNumberFormatter.GetFormatter(), "{0:spn}", 0.001m));
+    }
+
+    [Fact]
+    public void SpellOut_NegativeValueAboveMinusOne_HasNoAnd()
+    {
+        Assert.Equal("Negative One Half", string.Format(SpellOutNumberFormatter.GetFormatter(), "{0:spn}", -0.5m));
+    }
+
+    [Fact]
     public void Fraction_ParsesMixedNumberAndReduces()
     {
         var fraction = Fraction.Parse("-1 50/100");

@@ -390,32 +390,33 @@ namespace Seldavex.PowerTools.Text
             }
 
             var sbBuilder = new StringBuilder();
+            var digitsOrdinal = ordinal && string.IsNullOrWhiteSpace(suffix);
 
             if (hundredsDigit > 0)
             {
-                sbBuilder.AppendFormat("{0} Hundred ", SpellOutDigit(hundredsDigit));
+                sbBuilder.AppendFormat(digitsOrdinal && tensDigit == 0 && onesDigit == 0 ? "{0} Hundredth " : "{0} Hundred ", SpellOutDigit(hundredsDigit));
             }
 
             // Values from 20 to 99 are built from a tens word plus a ones word. An ordinal ending
             // in zero takes the ordinal tens word, for example "Twentieth".
             if (tensDigit > 1)
             {
-                AppendPiece(sbBuilder, SpellOutTensDigit(tensDigit, (ordinal && onesDigit == 0)));
+                AppendPiece(sbBuilder, SpellOutTensDigit(tensDigit, (digitsOrdinal && onesDigit == 0)));
 
                 if (onesDigit > 0)
                 {
-                    AppendPiece(sbBuilder, SpellOutDigit(onesDigit, ordinal));
+                    AppendPiece(sbBuilder, SpellOutDigit(onesDigit, digitsOrdinal));
                 }
             }
             else
             {
                 //we need to concat the digits
-                AppendPiece(sbBuilder, SpellOutDigit(tensDigit * 10 + onesDigit, ordinal, denominator));
+                AppendPiece(sbBuilder, SpellOutDigit(tensDigit * 10 + onesDigit, digitsOrdinal, denominator));
             }
 
             if (!string.IsNullOrWhiteSpace(suffix))
             {
-                AppendPiece(sbBuilder, suffix);
+                AppendPiece(sbBuilder, ordinal ? suffix + "th" : suffix);
             }
 
             return sbBuilder.ToString().Trim();
@@ -441,11 +442,11 @@ namespace Seldavex.PowerTools.Text
             var sbBuilder = new StringBuilder();
 
             // Works from the highest block down so the words read in normal order. Only the lowest
-            // block takes the ordinal form.
+            // non-empty block takes the ordinal form.
             for (var i = SUPPORTED_INTEGER_GROUPS.Length - 1; i >= 0; i--)
             {
                 var group = SUPPORTED_INTEGER_GROUPS[i];
-                if (group.DigitShift < 1 && ordinal)
+                if (ordinal && GetIntegerPart(number) % (decimal) Math.Pow(10, group.DigitShift) == 0)
                 {
                     AppendPiece(sbBuilder, SpellOutIntegerGroup(number, group.DigitShift, group.Suffix, true, denominator));
                 }
@@ -546,13 +547,14 @@ namespace Seldavex.PowerTools.Text
                 AppendPiece(sbBuilder, "Negative");
             }
 
-            sbBuilder.Append(SpellOutIntegerPart(number));
+            var integerString = SpellOutIntegerPart(number);
+            sbBuilder.Append(integerString);
 
             var decimalString = SpellOutDecimalPart(number, options);
 
             if (!string.IsNullOrWhiteSpace(decimalString))
             {
-                if (sbBuilder.Length > 0)
+                if (integerString.Length > 0)
                 {
                     // "and" joins the integer part and the decimal part. For example, 2.5 gives
                     // "Two and One Half".

@@ -146,8 +146,11 @@ namespace Seldavex.PowerTools.Timers
         /// </summary>
         public void Dispose()
         {
-            // A second Dispose call throws ObjectDisposedException instead of doing nothing.
-            this.CheckDisposed();
+            // A second Dispose call does nothing.
+            if (this.IsDisposed)
+            {
+                return;
+            }
 
             if (this._timer.Enabled)
             {

@@ -44,6 +44,20 @@ namespace Seldavex.PowerTools.Configuration.Tests
 		}
 
 		[Fact]
+		public void RemovingAnOverrideKeepsTheOverrideOfALongerKey()
+		{
+			using var file = new SettingsFile("{ \"server\": { \"url\": \"http://base\", \"urlFallback\": \"http://base-fallback\" }, \"environments\": { \"prod\": { \"server\": { \"url\": \"http://prod\", \"urlFallback\": \"http://prod-fallback\" } } } }");
+			var fallback = new StringSetting("server:urlFallback");
+			using var settings = file.Open();
+
+			settings.OverrideValues(new Level("prod"));
+			settings.RemoveOverride(new Level("prod"), "server:url");
+			settings.OverrideValues(new Level("prod"));
+
+			Assert.Equal("http://prod-fallback", settings.GetValue(fallback));
+		}
+
+		[Fact]
 		public void ValueSetWhileLevelIsActiveIsStoredForThatLevel()
 		{
 			using var file = new SettingsFile("{ \"server\": { \"url\": \"http://base\" } }");

@@ -64,7 +64,8 @@ namespace Seldavex.PowerTools.Configuration
 
 			foreach (var pair in ValueStore.LoadValues())
 			{
-				if (pair.Key.StartsWith(keyPrefix, StringComparison.OrdinalIgnoreCase))
+				if (pair.Key.Equals(keyPrefix, StringComparison.OrdinalIgnoreCase)
+					|| pair.Key.StartsWith(keyPrefix + ":", StringComparison.OrdinalIgnoreCase))
 				{
 					RemoveValue(pair.Key);
 				}

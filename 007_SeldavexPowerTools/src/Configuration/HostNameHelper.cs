@@ -168,7 +168,11 @@ public static class HostNameHelper
                 process.BeginOutputReadLine();
 
                 // Give copper a timeout and don't have the possibility of the host name retrieval hanging the application on startup
-                process.WaitForExit(5000);
+                if (!process.WaitForExit(5000))
+                {
+                    process.Kill();
+                    return null;
+                }
 
                 // Wait for async output to be flushed.
                 // https://msdn.microsoft.com/en-us/library/system.diagnostics.process.waitforexit(v=vs.110).aspx

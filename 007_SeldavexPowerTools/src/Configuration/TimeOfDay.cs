@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Configuration
     public readonly struct TimeOfDay : IEquatable<TimeOfDay>, IComparable<TimeOfDay>
     {
         /// <summary>
-        /// default(TimeOfDay) skips the constructors and holds a zero offset, a value they reject.
+        /// default(TimeOfDay) skips the constructors and holds a zero offset, which is midnight.
         /// </summary>
         public TimeSpan OffsetFromMidnight { get; }
 
@@ -36,16 +36,16 @@ namespace Seldavex.PowerTools.Configuration
 
         public TimeOfDay(TimeSpan offsetFromMidnight)
         {
-            // Both ends of the range are exclusive, so 24:00 throws here.
+            // The upper end of the range is exclusive, so 24:00 throws here.
             if (offsetFromMidnight.TotalHours >= 24)
             {
                 throw new ArgumentOutOfRangeException(nameof(offsetFromMidnight), offsetFromMidnight, "Must be less than 24 hours.");
             }
 
-            // Zero is rejected, so midnight itself throws, as do negatives.
-            if (offsetFromMidnight <= TimeSpan.Zero)
+            // Zero is accepted as midnight itself; negatives throw.
+            if (offsetFromMidnight < TimeSpan.Zero)
             {
-                throw new ArgumentOutOfRangeException(nameof(offsetFromMidnight), offsetFromMidnight, "Must be greater than zero.");
+                throw new ArgumentOutOfRangeException(nameof(offsetFromMidnight), offsetFromMidnight, "Must not be negative.");
             }
 
             this.OffsetFromMidnight = offsetFromMidnight;

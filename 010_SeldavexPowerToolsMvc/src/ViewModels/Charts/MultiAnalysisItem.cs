@@ -46,10 +46,13 @@ namespace Seldavex.PowerTools.Mvc.ViewModels.Charts
 			};
 
 			JArray analysisItems = new JArray();
-			// Unlike ToHtml, this loop has no null checks on Items or on its entries.
+			// Unlike ToHtml, this loop has no null check on Items; null entries are skipped.
 			foreach (var item in Items)
 			{
-				analysisItems.Add(item.ToJson());
+				if (item != null)
+				{
+					analysisItems.Add(item.ToJson());
+				}
 			}
 
 			obj.Add("analysisItems", analysisItems);

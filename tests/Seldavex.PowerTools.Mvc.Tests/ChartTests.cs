@@ -42,6 +42,14 @@ public class ChartTests
     }
 
     [Fact]
+    public void TimeSeriesChart_RangeShorterThanTheTickCount_GetsOneTickPerSecond()
+    {
+        var chart = new TimeSeriesChartData(Start, Start.AddSeconds(30)).GenerateXValues(Start, TimeSpan.FromSeconds(30), 600);
+
+        Assert.Equal(Enumerable.Range(0, 30).Select(i => Start.AddSeconds(i)), chart.XValues);
+    }
+
+    [Fact]
     public void ChartOptions_RangeSelectionFollowsChartType()
     {
         var options = JObject.Parse(new ChartViewModel("/charts/cpu") { ChartType = ChartType.TimeSeries }.ToScriptOptions());

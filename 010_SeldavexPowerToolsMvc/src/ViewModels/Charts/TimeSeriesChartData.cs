@@ -101,7 +101,7 @@ namespace Seldavex.PowerTools.Mvc.ViewModels.Charts
             var desiredTicks = expectedChartWidth / 10; //10 px per tick
             // Flooring the spacing to whole seconds can leave room for more ticks than desired.
             // The count below is recomputed from the floored spacing for that reason.
-            var secondsBetweenTicks = Math.Floor((endTime.Subtract(startTime).TotalSeconds) / desiredTicks);
+            var secondsBetweenTicks = Math.Max(1d, Math.Floor((endTime.Subtract(startTime).TotalSeconds) / desiredTicks));
             var ticks = Convert.ToInt32(Math.Floor((endTime.Subtract(startTime).TotalSeconds) / secondsBetweenTicks), PTCulture.Default);
             for (var i = 0; i < ticks; i++)
             {

@@ -115,7 +115,7 @@ namespace Seldavex.PowerTools.Mvc.ViewModels.Charts
 
         public void AddAreaSeries(string title, string color, IEnumerable<TimeSeriesTick> ticks, bool enabled = true)
         {
-            AddSeries(title, color, ticks, enabled);
+            AddSeries(title, color, ticks, enabled).UseAreaStyle = true;
         }
         public void AddBarSeries(string title, string color, IEnumerable<TimeSeriesTick> ticks, bool enabled = true)
         {

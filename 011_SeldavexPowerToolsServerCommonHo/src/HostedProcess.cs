@@ -66,8 +66,13 @@ namespace Seldavex.PowerTools.Server.Common.Host
         private void ProcessEnded(object sender, EventArgs e)
         {
             var backOff = false;
-            if (_proc != null)
+            _semaphore.Wait();
+            try
             {
+                if (_stopped || _proc == null || !ReferenceEquals(sender, _proc))
+                {
+                    return;
+                }
                 // Unsubscribe first so a disposed process cannot raise this handler again.
                 _proc.Exited -= ProcessEnded;
                 _proc.Refresh();
@@ -76,10 +81,11 @@ namespace Seldavex.PowerTools.Server.Common.Host
                 _proc.Dispose();
                 _proc = null;
             }
-            if (!_stopped)
+            finally
             {
-                Start(backOff);
+                _semaphore.Release();
             }
+            Start(backOff);
         }
 
         public bool IsRunning
@@ -138,6 +144,11 @@ namespace Seldavex.PowerTools.Server.Common.Host
             _semaphore.Wait();
             try
             {
+                // Automatic restarts are skipped once ExitAsync has set the stopped flag.
+                if (_stopped)
+                {
+                    return;
+                }
                 KillAndDisposeChildProcessUnsafe();
                 if (backOff)
                 {
@@ -160,10 +171,6 @@ namespace Seldavex.PowerTools.Server.Common.Host
                     _startProcessBackoffSeconds = 1;
                 }
                 
-                // Start clears the stopped flag, so calling Start after ExitAsync resumes
-                // automatic restarts.
-                _stopped = false;
-
                 var args = _argsFactory();
 
                 _logger.LogInformation("Starting hosted process {exeName} with arguments: {args} in directory: {exeDir} with environment: {@env}...", 
@@ -212,6 +219,11 @@ namespace Seldavex.PowerTools.Server.Common.Host
 
         public void Start()
         {
+            // Start clears the stopped flag, so calling Start after ExitAsync resumes
+            // automatic restarts.
+            _semaphore.Wait();
+            _stopped = false;
+            _semaphore.Release();
             Start(false);
         }
 

@@ -48,7 +48,7 @@ namespace Seldavex.PowerTools.Server.Common.Host
             // A zero timeout makes this a non-blocking probe: true means this process now owns the
             // mutex, false means another process holds it. The caller must keep the returned
             // object alive for as long as the single-instance claim should hold.
-            canStart = impl.Mutex.WaitOne(0, false);
+            canStart = impl.Owned = impl.Mutex.WaitOne(0, false);
 
             // The handle is returned even when canStart is false, so the caller always owns and
             // must dispose it.
@@ -62,6 +62,8 @@ namespace Seldavex.PowerTools.Server.Common.Host
 
             public Mutex Mutex { get; }
 
+            public bool Owned { get; set; }
+
             public SingleInstanceAppGuardImpl(string appKey)
             {
                 // The "Global\" prefix puts the name in the machine-wide namespace, so instances
@@ -72,8 +74,13 @@ namespace Seldavex.PowerTools.Server.Common.Host
 
             public void Dispose()
             {
-                // Closing the handle drops this process's reference; once no process holds one,
-                // the named mutex is released for a later instance.
+                // Ownership taken in TryBegin is released first, so a later instance can acquire
+                // the named mutex; closing the handle then drops this process's reference.
+                if (Owned)
+                {
+                    Owned = false;
+                    Mutex.ReleaseMutex();
+                }
                 Mutex.Dispose();
             }
         }

@@ -273,7 +273,7 @@ namespace Seldavex.PowerTools.Server.Data
             // application.
             modelBuilder.Entity<TableauDataQuery>()
                 .Property(x => x.ConnectionTypeName)
-                .HasComputedColumnSql("COALESCE([DataSourceAttributes]::json->>'class', [ProtocolAttributes]::json->>'class')");
+                .HasComputedColumnSql("COALESCE(\"DataSourceAttributes\"::json->>'class', \"ProtocolAttributes\"::json->>'class')");
 
             // One-to-one relationship in which the summary's primary key Id is also the foreign
             // key to its query, so a summary cannot exist without a query with the same Id.

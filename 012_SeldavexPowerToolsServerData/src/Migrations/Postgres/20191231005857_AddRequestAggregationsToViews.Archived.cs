@@ -69,11 +69,11 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
             // The same rule holds for the duration total. Only rows inserted after this step
             // without a value get the 0. The column stays nullable, so an insert that passes NULL
             // explicitly still stores NULL.
-            migrationBuilder.AlterColumn<long>(
+            migrationBuilder.AlterColumn<double>(
                 name: "TotalRequestDuration",
                 table: "tableauview",
                 nullable: true,
-                defaultValue: 0);
+                defaultValue: 0.0);
         }
 
         /// <summary>
@@ -84,6 +84,16 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
         /// </summary>
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.AlterColumn<long>(
+                name: "TotalRequests",
+                table: "tableauview",
+                nullable: true);
+
+            migrationBuilder.AlterColumn<double>(
+                name: "TotalRequestDuration",
+                table: "tableauview",
+                nullable: true);
+
             migrationBuilder.DropColumn(
                 name: "TotalRequestDuration",
                 table: "tableauview");
@@ -98,16 +108,6 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 name: "ViewId",
                 table: "gatewayrequestjournalentry",
                 newName: "WorkbookId");
-
-            migrationBuilder.AlterColumn<long>(
-                name: "TotalRequests",
-                table: "tableauview",
-                nullable: true);
-
-            migrationBuilder.AlterColumn<long>(
-                name: "TotalRequestDuration",
-                table: "tableauview",
-                nullable: true);
         }
 
         /// <summary>

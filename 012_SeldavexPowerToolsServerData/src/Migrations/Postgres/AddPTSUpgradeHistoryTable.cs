@@ -198,7 +198,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
 
                 b.HasKey("Id");
 
-                b.ToTable("ptsupgradehistory");
+                b.ToTable("__ptsupgradehistory");
             });
 
             modelBuilder.Entity("Tableau.PowerTools.Server.Data.Models.Role", b =>

@@ -1306,7 +1306,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                     b.Property<string>("ConnectionTypeName")
                         .ValueGeneratedOnAddOrUpdate()
                         .HasColumnType("text")
-                        .HasComputedColumnSql("COALESCE([DataSourceAttributes]::json->>'class', [ProtocolAttributes]::json->>'class')");
+                        .HasComputedColumnSql("COALESCE(\"DataSourceAttributes\"::json->>'class', \"ProtocolAttributes\"::json->>'class')");
 
                     b.Property<string>("DataSourceAttributes")
                         .HasColumnType("text");

@@ -52,13 +52,13 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
 				nullable: true,
 				defaultValue: 0);
 
-			// This AlterColumn is declared with the long type and targets the column added above
+			// This AlterColumn is declared with the double type and targets the column added above
 			// as a double.
-			migrationBuilder.AlterColumn<long>(
+			migrationBuilder.AlterColumn<double>(
 				name: "TotalQueryTime",
 				table: "tableauview",
 				nullable: true,
-				defaultValue: 0);
+				defaultValue: 0.0);
 		}
 
 		/// <summary>
@@ -68,6 +68,18 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
 		/// </summary>
 		protected override void Down(MigrationBuilder migrationBuilder)
 		{
+			// These AlterColumn calls name the two columns that are dropped next in this same
+			// Down method.
+			migrationBuilder.AlterColumn<long>(
+				name: "TotalQueries",
+				table: "tableauview",
+				nullable: true);
+
+			migrationBuilder.AlterColumn<double>(
+				name: "TotalQueryTime",
+				table: "tableauview",
+				nullable: true);
+
 			migrationBuilder.DropColumn(
 				name: "TotalQueries",
 				table: "tableauview");
@@ -81,18 +93,6 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
 			migrationBuilder.RenameColumn("ViewId",
 				table: "tableaudataqueryexecutionjournalentry",
 				newName: "WorkbookId");
-
-			// These AlterColumn calls name the two columns dropped earlier in this same Down
-			// method.
-			migrationBuilder.AlterColumn<long>(
-				name: "TotalQueries",
-				table: "tableauview",
-				nullable: true);
-
-			migrationBuilder.AlterColumn<long>(
-				name: "TotalQueryTime",
-				table: "tableauview",
-				nullable: true);
 		}
 
 		/// <summary>

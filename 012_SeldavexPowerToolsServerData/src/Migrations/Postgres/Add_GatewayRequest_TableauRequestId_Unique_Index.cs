@@ -22,6 +22,7 @@ WITH grps AS (
 		MIN(""Id"") AS fixid,
 		COUNT(1) AS cnt
 	FROM gatewayrequest
+	WHERE ""TableauRequestId"" IS NOT NULL
 	GROUP BY ""ServerId"", ""TableauRequestId"", ""StartTimestampUtc""
 ),
 deleteids AS (

@@ -35,7 +35,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                         .Annotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn),
                     ServerId = table.Column<int>(nullable: false),
                     ProcessId = table.Column<long>(nullable: true),
-                    ProtocolId = table.Column<string>(maxLength: 50, nullable: true),
+                    ProtocolId = table.Column<string>(maxLength: 512, nullable: true),
                     QueryHash = table.Column<long>(nullable: false),
                     QueryText = table.Column<string>(nullable: false),
                     CreatedTimestampUtc = table.Column<DateTime>(nullable: false),
@@ -46,15 +46,14 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                     // The key is the serial Id alone. Nothing in this table prevents two rows with
                     // the same server, process, protocol and hash.
                     table.PrimaryKey("PK_tempbeginquery", x => x.Id);
-                    // With NoAction the database checks references at the end of the statement.
-                    // Deleting a server row that still has tempbeginquery rows fails unless those
-                    // rows are removed first in the same statement or earlier.
+                    // With Cascade, deleting a server row also deletes its tempbeginquery rows in
+                    // the database.
                     table.ForeignKey(
                         name: "FK_tempbeginquery_server_ServerId",
                         column: x => x.ServerId,
                         principalTable: "server",
                         principalColumn: "Id",
-                        onDelete: ReferentialAction.NoAction);
+                        onDelete: ReferentialAction.Cascade);
                 });
 
             // Every index here is single-column and non-unique. Each one adds write cost to every
@@ -77,7 +76,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 table: "tempbeginquery",
                 column: "ProcessId");
 
-            // The ProtocolId index is a B-tree on a varchar(50). Equality and prefix lookups can
+            // The ProtocolId index is a B-tree on a varchar(512). Equality and prefix lookups can
             // use it; matches on an inner substring cannot.
             migrationBuilder.CreateIndex(
                 name: "IX_tempbeginquery_ProtocolId",

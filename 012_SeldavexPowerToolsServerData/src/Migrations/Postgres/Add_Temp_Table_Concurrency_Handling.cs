@@ -622,6 +622,8 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                     // This property matches the column that Up adds to this table.
                     b.Property<DateTime>("CreatedTimestampUtc");
 
+                    b.Property<bool>("IsUsed");
+
                     b.Property<int>("ServerId");
 
                     b.Property<string>("TableauRequestId")
@@ -647,6 +649,8 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
 
                     // This property matches the column that Up adds to this table.
                     b.Property<DateTime>("CreatedTimestampUtc");
+
+                    b.Property<bool>("IsUsed");
 
                     b.Property<int>("ServerEnvironmentId");
 

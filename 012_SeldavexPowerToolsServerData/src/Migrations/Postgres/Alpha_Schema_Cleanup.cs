@@ -233,7 +233,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
             migrationBuilder.RenameColumn(
                 name: "TimestampUtc",
                 table: "tempviewrequestsession",
-                newName: "");
+                newName: "Timestamp");
 
             migrationBuilder.RenameColumn(
                 name: "TimestampUtc",

@@ -55,8 +55,10 @@ INSERT INTO ""colorswatch"" VALUES (13, 10066227, 2, 5);
 INSERT INTO ""colorswatch"" VALUES (14, 14535799, 2, 6);
 
 UPDATE ""server"" SET ""ColorPaletteIndex"" = newIndex
-FROM(SELECT ""Id"", (""Id"" - 1 % 9) as newIndex FROM ""server"") as nids
+FROM(SELECT ""Id"", ((""Id"" - 1) % 9) as newIndex FROM ""server"") as nids
 WHERE ""server"".""Id"" = nids.""Id"";
+
+UPDATE ""user"" SET ""ColorPaletteId"" = 1 WHERE ""ColorPaletteId"" IS NULL;
                 ",
 suppressTransaction:false);
 

@@ -254,6 +254,9 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 principalColumn: "Id",
                 onDelete: ReferentialAction.Restrict);
 
+            // Rows holding the placeholder 0 have no matching tableauuser and would block the key.
+            migrationBuilder.Sql("DELETE FROM tableauusernametableaurequestid WHERE \"TableauUserId\" = 0;");
+
             // This is the only restored link that cascades. Deleting a tableauuser also deletes
             // its rows in tableauusernametableaurequestid.
             migrationBuilder.AddForeignKey(

@@ -85,7 +85,7 @@ BEGIN
             IF(old.""VizQLSessionId"" is not null)
                     THEN
                         insert into gatewayrequestsessionleveljournal(""VizQLSessionId"", ""GatewayRequestId"", ""RequestDuration"",
-                                                                      ""RequestStartTimestampUtc"", ""Action"")
+                                                                      ""StartTimestampUtc"", ""Action"")
                         values(old.""VizQLSessionId"",
                                 old.""Id"",
                                 old.""Duration"" * '1 millisecond'::interval,

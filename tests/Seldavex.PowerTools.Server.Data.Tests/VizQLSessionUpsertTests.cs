@@ -1,5 +1,7 @@
+using Microsoft.EntityFrameworkCore;
 using Seldavex.PowerTools.Server.Common.Diagnostics;
 using Seldavex.PowerTools.Server.Common.Models;
+using Seldavex.PowerTools.Server.Data.Models;
 using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
 using Stub = Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring.VizQLSessionRepository.VizqlSessionUpsertStub;
 
@@ -30,5 +32,18 @@ public class VizQLSessionUpsertTests
         var again = Assert.Single(await repo.UpsertAndGetStubIdAsync(new[] { new Stub(envId, "parent-1", null) }, default));
         Assert.Equal(parent.Id, again.Id);
         Assert.Equal(VizQLSessionType.ViewServer, again.Type);
+    }
+
+    [Fact]
+    public async Task Upserting_a_stub_without_a_type_keeps_the_stored_type()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var repo = new VizQLSessionRepository(s.Args, s.Helper, s.Factory, NoopMetricsLogger.Instance, Clock.Default);
+        var stored = Assert.Single(await repo.UpsertAndGetStubIdAsync(new[] { new Stub(envId, "VIEW-1", VizQLSessionType.ViewServer) }, default));
+
+        await repo.UpsertAndGetStubIdAsync(new[] { new Stub(envId, "VIEW-1", null) }, default);
+
+        Assert.Equal(VizQLSessionType.ViewServer, await s.Session.Context.Set<VizQLSession>().AsNoTracking().Where(x => x.Id == stored.Id).Select(x => x.Type).SingleAsync());
     }
 }

@@ -238,13 +238,13 @@ ON CONFLICT(""EnvironmentId"", UPPER(""VizQLSessionId""))
 DO UPDATE
 SET ""TableauProcessId"" = COALESCE(EXCLUDED.""TableauProcessId"", vizqlsession.""TableauProcessId""),
 ""InitialTableauViewId"" = COALESCE(EXCLUDED.""InitialTableauViewId"", vizqlsession.""InitialTableauViewId""),
-""Type"" = COALESCE(EXCLUDED.""Type"", vizqlsession.""Type"", 0 /* unknown */),
+""Type"" = COALESCE(NULLIF(EXCLUDED.""Type"", 0), vizqlsession.""Type"", 0 /* unknown */),
 ""ParentVizQLSessionId"" = COALESCE(EXCLUDED.""ParentVizQLSessionId"", vizqlsession.""ParentVizQLSessionId""),
 ""ArchiveInvalidatedTimestampUtc"" = now()
 WHERE (vizqlsession.""TableauProcessId"", vizqlsession.""InitialTableauViewId"", vizqlsession.""Type"", vizqlsession.""TableauProcessId"", vizqlsession.""ParentVizQLSessionId"") IS DISTINCT FROM
     (COALESCE(EXCLUDED.""TableauProcessId"", vizqlsession.""TableauProcessId""),
     COALESCE(EXCLUDED.""InitialTableauViewId"", vizqlsession.""InitialTableauViewId""),
-    COALESCE(EXCLUDED.""Type"", vizqlsession.""Type"", 0 /* unknown */),
+    COALESCE(NULLIF(EXCLUDED.""Type"", 0), vizqlsession.""Type"", 0 /* unknown */),
     COALESCE(EXCLUDED.""TableauProcessId"", vizqlsession.""TableauProcessId""),
     COALESCE(EXCLUDED.""ParentVizQLSessionId"", vizqlsession.""ParentVizQLSessionId""));
 

@@ -40,6 +40,7 @@ select ""Id""
 	from vizqlsession , unnest(stubs) st
 where
 	Upper(""VizQLSessionId"") = st.id
+	or Upper(""VizQLSessionId"") = st.parent_vizql_session_id
 order by ""Id"" 
 for no key update;
 	

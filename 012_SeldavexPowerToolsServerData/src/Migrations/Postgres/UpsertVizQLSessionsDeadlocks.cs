@@ -36,6 +36,7 @@ select ""Id""
 	from vizqlsession , unnest(stubs) st
 where
 	Upper(""VizQLSessionId"") = st.id
+	or Upper(""VizQLSessionId"") = st.parent_vizql_session_id
 order by ""Hash""
 for no key update;
 

@@ -38,4 +38,31 @@ public class JournalAggregationTests
         Assert.Equal("alice", summary.TableauUsername);
         Assert.False(await s.Session.Context.Set<GatewayRequestSessionLevelJournal>().AnyAsync(j => j.VizQLSessionId == sessionId));
     }
+
+    [Fact]
+    public async Task A_later_batch_with_an_earlier_request_keeps_the_latest_request_start()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var sessionId = await s.NewSessionAsync(envId, "S-2");
+        var requests = new GatewayRequestRepository(s.Args, s.Helper, s.Factory, null, null);
+        var journal = new GatewayRequestSessionLevelJournalRepository(s.Args, s.Helper, NoopMetricsLogger.Instance);
+        var t0 = new DateTime(2024, 1, 2, 3, 4, 5, DateTimeKind.Utc);
+        await requests.UpsertDetachedAsync(new[]
+        {
+            new GatewayRequestUpsertStub(envId, "r1") { StartTimestampUtc = t0, EndTimestampUtc = t0.AddSeconds(2), VizQLSessionId = sessionId },
+            new GatewayRequestUpsertStub(envId, "r2") { StartTimestampUtc = t0.AddSeconds(10), EndTimestampUtc = t0.AddSeconds(11), VizQLSessionId = sessionId },
+        }, default);
+        await journal.AggregateAndDeleteProcessedEntriesAsync(TimeSpan.FromMinutes(1), default);
+
+        await requests.UpsertDetachedAsync(new[]
+        {
+            new GatewayRequestUpsertStub(envId, "r3") { StartTimestampUtc = t0.AddSeconds(5), EndTimestampUtc = t0.AddSeconds(6), VizQLSessionId = sessionId },
+        }, default);
+        await journal.AggregateAndDeleteProcessedEntriesAsync(TimeSpan.FromMinutes(1), default);
+
+        var summary = await s.Session.Context.Set<VizQLSessionSummary>().AsNoTracking().SingleAsync(x => x.Id == sessionId);
+        Assert.Equal(3, summary.RequestCount);
+        Assert.Equal(t0.AddSeconds(10), summary.LatestRequestStartTimestampUtc);
+    }
 }

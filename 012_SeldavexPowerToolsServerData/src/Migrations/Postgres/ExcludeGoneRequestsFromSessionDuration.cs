@@ -231,7 +231,7 @@ BEGIN
         DO UPDATE
         SET ""RequestDurationSum""             = vs.""RequestDurationSum"" + COALESCE(excluded.""RequestDurationSum"", 0),
             ""RequestCount""                   = vs.""RequestCount"" + COALESCE(excluded.""RequestCount"", 0),
-            ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""StartTimestampUtc"", excluded.""StartTimestampUtc""),
+            ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""LatestRequestStartTimestampUtc"", excluded.""LatestRequestStartTimestampUtc""),
             ""LongestRequestDuration""         = GREATEST(vs.""LongestRequestDuration"",
                                                         excluded.""LongestRequestDuration""),
             ""TableauUsername""                = GREATEST(vs.""TableauUsername"", excluded.""TableauUsername""),
@@ -278,7 +278,7 @@ BEGIN
         DO UPDATE
         SET ""RequestDurationSum""             = excluded.""RequestDurationSum"",
             ""RequestCount""                   = excluded.""RequestCount"",
-            ""LatestRequestStartTimestampUtc"" = excluded.""StartTimestampUtc"",
+            ""LatestRequestStartTimestampUtc"" = excluded.""LatestRequestStartTimestampUtc"",
             ""LongestRequestDuration""         = excluded.""LongestRequestDuration"",
             ""TableauUsername""                = excluded.""TableauUsername"",
             ""TableauUserDomain""              = excluded.""TableauUserDomain"",
@@ -493,7 +493,7 @@ BEGIN
         DO UPDATE
         SET ""RequestDurationSum""             = vs.""RequestDurationSum"" + COALESCE(excluded.""RequestDurationSum"", 0),
             ""RequestCount""                   = vs.""RequestCount"" + COALESCE(excluded.""RequestCount"", 0),
-            ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""StartTimestampUtc"", excluded.""StartTimestampUtc""),
+            ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""LatestRequestStartTimestampUtc"", excluded.""LatestRequestStartTimestampUtc""),
             ""LongestRequestDuration""         = GREATEST(vs.""LongestRequestDuration"",
                                                         excluded.""LongestRequestDuration""),
             ""TableauUsername""                = GREATEST(vs.""TableauUsername"", excluded.""TableauUsername""),
@@ -540,7 +540,7 @@ BEGIN
         DO UPDATE
         SET ""RequestDurationSum""             = excluded.""RequestDurationSum"",
             ""RequestCount""                   = excluded.""RequestCount"",
-            ""LatestRequestStartTimestampUtc"" = excluded.""StartTimestampUtc"",
+            ""LatestRequestStartTimestampUtc"" = excluded.""LatestRequestStartTimestampUtc"",
             ""LongestRequestDuration""         = excluded.""LongestRequestDuration"",
             ""TableauUsername""                = excluded.""TableauUsername"",
             ""TableauUserDomain""              = excluded.""TableauUserDomain"",

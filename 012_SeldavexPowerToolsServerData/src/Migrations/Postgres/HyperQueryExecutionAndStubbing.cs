@@ -344,7 +344,7 @@ BEGIN
                                                           ""TableauUsername"", ""TableauUserDomain"")
             values(new.""VizQLSessionId"",
                     null,
-                    0,
+                    0 * '1 millisecond'::interval,
                     null,
                     1,
                     null,

@@ -107,6 +107,11 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                         onDelete: ReferentialAction.Cascade);
                 });
 
+            // Existing queries have no Hash or environment, and existing slow-query contexts have no
+            // execution to point at, so both are removed before the required columns below are added.
+            migrationBuilder.Sql("DELETE FROM slowqueryincidentcontext;");
+            migrationBuilder.Sql("DELETE FROM tableaudataquery;");
+
             // Queries are now scoped to an environment rather than a server. Rows already in the
             // table receive 0.
             migrationBuilder.AddColumn<int>(
@@ -228,9 +233,9 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
 
             migrationBuilder.DropForeignKey("FK_tableaudataquery_serverenvironment_EnvironmentId", "tableaudataquery");
 
-            migrationBuilder.DropColumn("EnvironmentId", "tableaudataquery");
+            migrationBuilder.DropIndex("IX_tableaudataquery_Hash_EnvironmentId", "tableaudataquery");
 
-            migrationBuilder.DropIndex("IX_tableaudataquery_Hash", "tableaudataquery");
+            migrationBuilder.DropColumn("EnvironmentId", "tableaudataquery");
 
             migrationBuilder.DropColumn("Hash", "tableaudataquery");
 
@@ -240,6 +245,11 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
             // recorded since Up.
             migrationBuilder.DropTable(
                 name: "tableaudataqueryexecution");
+
+            // Stored queries and slow-query contexts cannot be linked back to a server or query once
+            // the executions are gone, so they are removed before the required columns return.
+            migrationBuilder.Sql("DELETE FROM slowqueryincidentcontext;");
+            migrationBuilder.Sql("DELETE FROM tableaudataquery;");
 
             // The columns come back with the same types, nullability and length limits that Up
             // removed them with.
@@ -278,8 +288,8 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 maxLength: 100,
                 nullable: true);
 
-            // Every existing slow-query context gets 0 here, since the execution it pointed at was
-            // dropped above.
+            // No slow-query context remains to receive 0 here, since the contexts were deleted above
+            // along with the executions they pointed at.
             migrationBuilder.AddColumn<long>(
                 name: "TableauDataQueryId",
                 table: "slowqueryincidentcontext",

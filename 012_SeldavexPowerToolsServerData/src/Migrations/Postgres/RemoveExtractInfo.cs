@@ -40,7 +40,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 Id = table.Column<long>(nullable: false)
                     .Annotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn),
                 DatasourceId = table.Column<long>(nullable: true),
-                FileLocation = table.Column<DateTime>(nullable: false),
+                FileLocation = table.Column<string>(nullable: true),
                 FileType = table.Column<string>(nullable: true),
                 SizeInKb = table.Column<long>(nullable: false),
                 WorkbookId = table.Column<long>(nullable: true)

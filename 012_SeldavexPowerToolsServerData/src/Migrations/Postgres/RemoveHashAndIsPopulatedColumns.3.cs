@@ -51,7 +51,8 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 name: "IsPopulated",
                 table: "tableauview",
                 type: "boolean",
-                nullable: false);
+                nullable: false,
+                defaultValue: false);
 
             migrationBuilder.DropColumn(
                 name: "IsPopulated",
@@ -61,7 +62,8 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 name: "IsPopulated",
                 table: "tableauworkbook",
                 type: "boolean",
-                nullable: false);
+                nullable: false,
+                defaultValue: false);
 
             migrationBuilder.AddColumn<string>(
                 name: "Hash",
@@ -189,7 +191,7 @@ $BODY$;");
 ALTER TABLE public.tableaudatasource DROP COLUMN ""IsPopulated"";
 
 ALTER TABLE public.tableaudatasource
-    ADD COLUMN ""IsPopulated"" boolean NOT NULL;");
+    ADD COLUMN ""IsPopulated"" boolean NOT NULL DEFAULT false;");
 
             migrationBuilder.Sql(
                 "DROP INDEX public.\"IX_tableaudatasource_TableauSiteId_ContentUrl\";");
@@ -230,7 +232,7 @@ CREATE UNIQUE INDEX ""IX_tableauproject_Hash""
 ALTER TABLE public.tableauproject DROP COLUMN ""IsPopulated"";");
             migrationBuilder.Sql(@"
 ALTER TABLE public.tableauproject
-    ADD COLUMN ""IsPopulated"" boolean NOT NULL;");
+    ADD COLUMN ""IsPopulated"" boolean NOT NULL DEFAULT false;");
 
             migrationBuilder.Sql(
                 "DROP INDEX public.\"IX_tableauproject_SiteId_TableauProjectLuid\";");
@@ -245,7 +247,8 @@ ALTER TABLE public.tableauproject
                 name: "IsPopulated",
                 table: "tableausite",
                 type: "boolean",
-                nullable: false);
+                nullable: false,
+                defaultValue: false);
 
             migrationBuilder.AddColumn<string>(
                 name: "Hash",
@@ -285,7 +288,8 @@ ALTER TABLE public.tableauproject
                 name: "IsPopulated",
                 table: "vizqlsession",
                 type: "boolean",
-                nullable: false);
+                nullable: false,
+                defaultValue: false);
 
             // FILLFACTOR 80 leaves a fifth of each index page free for hash inserts that land in
             // the middle of the key range.

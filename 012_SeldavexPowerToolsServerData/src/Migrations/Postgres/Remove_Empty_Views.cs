@@ -69,6 +69,12 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                            ON VizQLSession.""Id"" = GatewayRequest.""VizQLSessionId""
                     WHERE  TableauView.""ContentUrl"" is null and TableauView.""Name"" is null);
 
+                    UPDATE VizQLSession SET ""ParentVizQLSessionId"" = null WHERE VizQLSession.""ParentVizQLSessionId"" in(
+                    SELECT VizQLSession.""Id"" FROM TableauView
+                          INNER JOIN VizQLSession
+                           ON TableauView.""Id"" = VizQLSession.""InitialTableauViewId""
+                    WHERE  TableauView.""ContentUrl"" is null and TableauView.""Name"" is null);
+
                     DELETE FROM VizQLSession WHERE VizQLSession.""Id"" in(
                     SELECT VizQLSession.""Id"" FROM TableauView
                           INNER JOIN VizQLSession

@@ -32,6 +32,10 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 nullable: false,
                 defaultValue: new Guid("00000000-0000-0000-0000-000000000000"));
 
+            // Gives existing rows distinct values derived from their Id so the unique index below
+            // can be created.
+            migrationBuilder.Sql(@"UPDATE tableautask SET ""TableauTaskLuid"" = md5(""Id""::text)::uuid;", suppressTransaction: false);
+
             // Gives ON CONFLICT(EnvironmentId, TableauTaskLuid) in the upsert a unique index to
             // match. Without it, replacing the function fails when the SQL is checked.
             migrationBuilder.CreateIndex(
@@ -89,7 +93,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                     ""TableauTaskId"",
                     ""TableauTaskLuid""
                 )
-                SELECT
+                SELECT DISTINCT ON (s.""EnvironmentId"", s.""TableauTaskLuid"")
                     s.""EnvironmentId"",
                     s.""SiteId"",
                     s.""TableauTaskId"",
@@ -100,6 +104,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                     s.""TableauTaskId"" is not null AND s.""TableauTaskLuid"" is not null
                     -- also, only insert if this stub doesn't have a TaskId - if there is a TaskId then the tableaubackgroundjob upsert will prefer it over the TableauTask* values anyway
                     AND s.""TaskId"" is null
+                ORDER BY s.""EnvironmentId"", s.""TableauTaskLuid""
                 ON CONFLICT(""EnvironmentId"", ""TableauTaskLuid"")
             	    DO UPDATE
             	    SET

@@ -316,7 +316,7 @@ BEGIN
         DO UPDATE
         SET ""RequestDurationSum""             = vs.""RequestDurationSum"" + COALESCE(excluded.""RequestDurationSum"", 0),
             ""RequestCount""                   = vs.""RequestCount"" + COALESCE(excluded.""RequestCount"", 0),
-            ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""StartTimestampUtc"", excluded.""StartTimestampUtc""),
+            ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""LatestRequestStartTimestampUtc"", excluded.""LatestRequestStartTimestampUtc""),
             ""LongestRequestDuration""         = GREATEST(vs.""LongestRequestDuration"",
                                                         excluded.""LongestRequestDuration""),
             ""SeldavexUsername""                = GREATEST(vs.""SeldavexUsername"", excluded.""SeldavexUsername""),
@@ -363,7 +363,7 @@ BEGIN
         DO UPDATE
         SET ""RequestDurationSum""             = excluded.""RequestDurationSum"",
             ""RequestCount""                   = excluded.""RequestCount"",
-            ""LatestRequestStartTimestampUtc"" = excluded.""StartTimestampUtc"",
+            ""LatestRequestStartTimestampUtc"" = excluded.""LatestRequestStartTimestampUtc"",
             ""LongestRequestDuration""         = excluded.""LongestRequestDuration"",
             ""SeldavexUsername""                = excluded.""SeldavexUsername"",
             ""SeldavexUserDomain""              = excluded.""SeldavexUserDomain"",

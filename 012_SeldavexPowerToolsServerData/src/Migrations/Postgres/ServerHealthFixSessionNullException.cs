@@ -120,7 +120,7 @@ BEGIN
         DO UPDATE
         SET ""RequestDurationSum""             = vs.""RequestDurationSum"" + COALESCE(excluded.""RequestDurationSum"", 0),
             ""RequestCount""                   = vs.""RequestCount"" + COALESCE(excluded.""RequestCount"", 0),
-            ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""StartTimestampUtc"", excluded.""StartTimestampUtc""),
+            ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""LatestRequestStartTimestampUtc"", excluded.""LatestRequestStartTimestampUtc""),
             ""LongestRequestDuration""         = GREATEST(vs.""LongestRequestDuration"",
                                                         excluded.""LongestRequestDuration""),
             ""TableauUsername""                = GREATEST(vs.""TableauUsername"", excluded.""TableauUsername""),
@@ -167,7 +167,7 @@ BEGIN
         DO UPDATE
         SET ""RequestDurationSum""             = excluded.""RequestDurationSum"",
             ""RequestCount""                   = excluded.""RequestCount"",
-            ""LatestRequestStartTimestampUtc"" = excluded.""StartTimestampUtc"",
+            ""LatestRequestStartTimestampUtc"" = excluded.""LatestRequestStartTimestampUtc"",
             ""LongestRequestDuration""         = excluded.""LongestRequestDuration"",
             ""TableauUsername""                = excluded.""TableauUsername"",
             ""TableauUserDomain""              = excluded.""TableauUserDomain"",
@@ -329,7 +329,7 @@ BEGIN
         DO UPDATE
         SET ""RequestDurationSum"" = vs.""RequestDurationSum"" + excluded.""RequestDurationSum"",
             ""RequestCount"" = vs.""RequestCount"" + excluded.""RequestCount"",
-            ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""StartTimestampUtc"", excluded.""StartTimestampUtc""),
+            ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""LatestRequestStartTimestampUtc"", excluded.""LatestRequestStartTimestampUtc""),
             ""LongestRequestDuration"" = GREATEST(vs.""LongestRequestDuration"", excluded.""LongestRequestDuration""),
             ""TableauUsername"" = GREATEST(vs.""TableauUsername"", excluded.""TableauUsername""),
             ""TableauUserDomain"" = GREATEST(vs.""TableauUserDomain"", excluded.""TableauUserDomain""),
@@ -368,7 +368,7 @@ BEGIN
         DO UPDATE
         SET ""RequestDurationSum"" = excluded.""RequestDurationSum"",
             ""RequestCount"" = excluded.""RequestCount"",
-            ""LatestRequestStartTimestampUtc"" = excluded.""StartTimestampUtc"",
+            ""LatestRequestStartTimestampUtc"" = excluded.""LatestRequestStartTimestampUtc"",
             ""LongestRequestDuration"" = excluded.""LongestRequestDuration"",
             ""TableauUsername"" = excluded.""TableauUsername"",
             ""TableauUserDomain"" = excluded.""TableauUserDomain"",

@@ -64,6 +64,32 @@ insert into vizqlsession (""Id"", ""EnvironmentId"", ""VizQLSessionId"", ""Type"
         Assert.Equal(new[] { "C|" }, rows);
     }
 
+    [Fact]
+    public void Processes_sharing_server_type_and_index_are_renumbered_when_the_unique_index_is_built()
+    {
+        var rows = AcrossMigration("20210205184153_Add_TableauProcess_Index", @"
+insert into serverenvironment (""Name"", ""GatewayUrl"", ""CurrentTableauVersion"") values ('e', 'http://localhost', 0);
+insert into server (""ServerEnvironmentId"", ""HostName"", ""Name"", ""ColorPaletteIndex"", ""CurrentTableauPlatform"", ""IsPrimary"")
+select ""Id"", 'h', 'h', 0, 0, true from serverenvironment;
+insert into tableauprocess (""ServerId"", ""Type"") select s.""Id"", 1 from server s cross join generate_series(1, 2);",
+            "20210205184154_TableauProcessUniqueIndex",
+            @"select ""Index""::text as ""Value"" from tableauprocess order by ""Index""");
+
+        Assert.Equal(new[] { "0", "1" }, rows);
+    }
+
+    [Fact]
+    public void Existing_tasks_get_distinct_luids_when_the_task_luid_column_is_added()
+    {
+        var rows = AcrossMigration("20220517145342_TableauTaskHistory_TaskRequired", @"
+insert into serverenvironment (""Name"", ""GatewayUrl"", ""CurrentTableauVersion"") values ('e', 'http://localhost', 0);
+insert into tableautask (""EnvironmentId"", ""TableauTaskId"") select ""Id"", n from serverenvironment cross join generate_series(1, 2) n;",
+            "20220517145343_RenameTableauRequestIdToTableauJobLuid",
+            @"select count(distinct ""TableauTaskLuid"")::text as ""Value"" from tableautask");
+
+        Assert.Equal(new[] { "2" }, rows);
+    }
+
     /// <summary>Migrates a new database to <paramref name="before"/>, runs <paramref name="seed"/>, migrates on to <paramref name="target"/> and returns the "Value" column of <paramref name="query"/>.</summary>
     private List<string> AcrossMigration(string before, string seed, string target, string query)
     {

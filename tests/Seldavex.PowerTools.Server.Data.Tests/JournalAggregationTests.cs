@@ -65,4 +65,29 @@ public class JournalAggregationTests
         Assert.Equal(3, summary.RequestCount);
         Assert.Equal(t0.AddSeconds(10), summary.LatestRequestStartTimestampUtc);
     }
+
+    [Fact]
+    public async Task Deleting_the_longest_request_of_a_view_recomputes_its_summary_once_to_the_millisecond()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var view = new TableauView { Name = "v", ContentUrlViewSegment = "v", Workbook = new TableauWorkbook { Name = "w", ContentUrl = "w", Site = new TableauSite { EnvironmentId = envId, Name = "s", ContentUrl = "s" } } };
+        s.Session.Context.Add(view);
+        await s.Session.SaveChangesAsync(default);
+        var journal = new GatewayRequestViewLevelJournalRepository(s.Args, s.Helper, NoopMetricsLogger.Instance);
+        var t0 = new DateTime(2024, 1, 2, 3, 4, 5, DateTimeKind.Utc);
+        var stored = await new GatewayRequestRepository(s.Args, s.Helper, s.Factory, null, null).UpsertDetachedAsync(new[]
+        {
+            new GatewayRequestUpsertStub(envId, "long") { StartTimestampUtc = t0, EndTimestampUtc = t0.AddMilliseconds(2500), TableauViewId = view.Id },
+            new GatewayRequestUpsertStub(envId, "short") { StartTimestampUtc = t0, EndTimestampUtc = t0.AddMilliseconds(1500), TableauViewId = view.Id },
+        }, default);
+        await journal.AggregateAndDeleteProcessedEntriesAsync(TimeSpan.FromMinutes(1), default);
+
+        await s.Session.Context.Database.ExecuteSqlRawAsync(@"delete from gatewayrequest where ""Id"" = {0}", stored.Single(r => r.TableauRequestId == "long").Id);
+        await journal.AggregateAndDeleteProcessedEntriesAsync(TimeSpan.FromMinutes(1), default);
+        await journal.AggregateAndDeleteProcessedEntriesAsync(TimeSpan.FromMinutes(1), default);
+
+        var summary = await s.Session.Context.Set<TableauViewSummary>().AsNoTracking().SingleAsync(x => x.Id == view.Id);
+        Assert.Equal((1L, 1500m, TimeSpan.FromMilliseconds(1500)), (summary.RequestCount, summary.RequestDurationSum, summary.LongestRequestDuration));
+    }
 }

@@ -92,8 +92,9 @@ BEGIN
                                                                        LAST_VALUE(""Duration"") OVER wnd AS max_duration
                                   FROM gatewayrequest g
                                       WINDOW wnd AS (
-                                          PARTITION BY ""TableauViewId"" ORDER BY ""Duration"" DESC
-                                          )),
+                                          PARTITION BY ""TableauViewId"" ORDER BY ""Duration"" DESC NULLS LAST
+                                          )
+                                  ORDER BY ""TableauViewId"", ""Duration"" DESC NULLS LAST),
          max_query_per_view AS (SELECT DISTINCT ON (""TableauViewId"") ex.""Id""                 AS max_duration_query_id,
                                                                      g2.""TableauViewId""                          AS view_id,
                                                                      LAST_VALUE(ex.""Duration"") OVER wnd AS max_query_duration
@@ -101,8 +102,9 @@ BEGIN
                                          LEFT JOIN gatewayrequest g2 ON ex.""GatewayRequestId"" = g2.""Id""
                                 WHERE ex.""GatewayRequestId"" IS NOT NULL
                                     WINDOW wnd AS (
-                                        PARTITION BY g2.""TableauViewId"" ORDER BY ex.""Duration"" DESC
-                                        )),
+                                        PARTITION BY g2.""TableauViewId"" ORDER BY ex.""Duration"" DESC NULLS LAST
+                                        )
+                                ORDER BY ""TableauViewId"", ex.""Duration"" DESC NULLS LAST),
          deletePendingQueryExecJournalRows AS (
              DELETE FROM tableaudataqueryexecutionviewleveljournal j
                  USING tableaudataqueryexecution e, gatewayrequest r
@@ -216,6 +218,9 @@ BEGIN
                                                    WHERE va.""Action"" = 2
                                                      AND va.""ExecutionId"" = sm.""QueryDurationMaxId"");
 
+    DELETE FROM tableaudataqueryexecutionviewleveljournal j
+        WHERE j.""Id"" IN (SELECT ""Id"" FROM valuestoagg WHERE ""ViewId"" IN (SELECT * FROM summaries_to_recalculate));
+
     DELETE FROM valuestoagg vs WHERE vs.""ViewId"" IN (SELECT * FROM summaries_to_recalculate);
 
     WITH deleted AS (
@@ -280,7 +285,7 @@ BEGIN
 
     WITH query_executions_by_viewid AS (SELECT g2.""TableauViewId""                                 AS viewid,
                                                COALESCE(SUM(ex.""Duration""), 0)                    AS duration,
-                                               MAKE_INTERVAL(secs := (MAX(ex.""Duration"") / 1000)) AS max_duration_interval,
+                                               (MAX(ex.""Duration"") * interval '1 millisecond')     AS max_duration_interval,
                                                MAX(ex.""Duration"")                                 AS max_duration_int,
                                                COALESCE(COUNT(ex.""Id""), 0)                        AS count
                                         FROM tableaudataqueryexecution ex
@@ -364,6 +369,9 @@ BEGIN
                                                    WHERE va.""Action"" = 2
                                                      AND va.""Duration"" = sm.""LongestRequestDuration"");
 
+    DELETE FROM gatewayrequestviewleveljournal j
+        WHERE j.""Id"" IN (SELECT ""Id"" FROM valuestoagg WHERE ""ViewId"" IN (SELECT * FROM summaries_to_recalculate));
+
     DELETE FROM valuestoagg vs WHERE vs.""ViewId"" IN (SELECT * FROM summaries_to_recalculate);
 
     WITH deleted AS (
@@ -442,7 +450,7 @@ BEGIN
 
     WITH request_by_viewid AS (SELECT g2.""TableauViewId""                                 AS viewid,
                                       COALESCE(SUM(g2.""Duration""), 0)                    AS duration,
-                                      MAKE_INTERVAL(secs := (MAX(g2.""Duration"") / 1000)) AS max_duration_interval,
+                                      (MAX(g2.""Duration"") * interval '1 millisecond')     AS max_duration_interval,
                                       MAX(g2.""Duration"")                                 AS max_duration_int,
                                       COALESCE(COUNT(g2.""Id""), 0)                        AS count
                                FROM gatewayrequest g2

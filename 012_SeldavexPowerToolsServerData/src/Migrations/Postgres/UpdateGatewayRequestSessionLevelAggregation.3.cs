@@ -10,9 +10,11 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            migrationBuilder.DropForeignKey(
-                name: "FK_biview_RequestRequestSessionIdid_request_session",
-                table: "biview_request_session");
+            // The key may exist under either name, depending on how the schema was built.
+            migrationBuilder.Sql(
+                "ALTER TABLE \"biview_request_session\" DROP CONSTRAINT IF EXISTS \"FK_biview_RequestRequestSessionIdid_request_session\";");
+            migrationBuilder.Sql(
+                "ALTER TABLE \"biview_request_session\" DROP CONSTRAINT IF EXISTS \"FK_biview_request_session_biview_request_RequestRequestSession~\";");
 
             migrationBuilder.DropIndex(
                 name: "IX_biview_request_session_RequestRequestSessionIdid",

@@ -185,7 +185,7 @@ BEGIN
                                                           ""TableauUsername"", ""TableauUserDomain"", ""Type"")
             values (new.""VizQLSessionId"",
                     null,
-                    0,
+                    INTERVAL '0 SEC',
                     null,
                     1,
                     null,
@@ -311,7 +311,7 @@ BEGIN
         DO UPDATE
         SET ""RequestDurationSum""             = vs.""RequestDurationSum"" + excluded.""RequestDurationSum"",
             ""RequestCount""                   = vs.""RequestCount"" + excluded.""RequestCount"",
-            ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""StartTimestampUtc"", excluded.""StartTimestampUtc""),
+            ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""LatestRequestStartTimestampUtc"", excluded.""LatestRequestStartTimestampUtc""),
             ""LongestRequestDuration""         = GREATEST(vs.""LongestRequestDuration"", excluded.""LongestRequestDuration""),
             ""TableauUsername""                = GREATEST(vs.""TableauUsername"", excluded.""TableauUsername""),
             ""TableauUserDomain""              = GREATEST(vs.""TableauUserDomain"", excluded.""TableauUserDomain""),
@@ -356,7 +356,7 @@ BEGIN
         DO UPDATE
         SET ""RequestDurationSum""             = excluded.""RequestDurationSum"",
             ""RequestCount""                   = excluded.""RequestCount"",
-            ""LatestRequestStartTimestampUtc"" = excluded.""StartTimestampUtc"",
+            ""LatestRequestStartTimestampUtc"" = excluded.""LatestRequestStartTimestampUtc"",
             ""LongestRequestDuration""         = excluded.""LongestRequestDuration"",
             ""TableauUsername""                = excluded.""TableauUsername"",
             ""TableauUserDomain""              = excluded.""TableauUserDomain"",
@@ -392,7 +392,8 @@ begin
                    Max(g.""EndTimestampUtc"") as maxendtime,
                    Min(g.""StartTimestampUtc"") as minstarttime,
                    Max(g.""StartTimestampUtc"") as maxstarttime,
-                   MAX(g.""Duration"") as maxduration
+                   MAX(g.""Duration"") as maxduration,
+                   MAX(g.""RequestType"") as reqtype
             from gatewayrequest g
             where g.""VizQLSessionId"" is not null
             group by g.""VizQLSessionId""
@@ -409,7 +410,8 @@ begin
                                             ""TableauUsername"",
                                             ""TableauUserDomain"",
                                             ""StartTimestampUtc"",
-                                            ""EndTimestampUtc"")
+                                            ""EndTimestampUtc"",
+                                            ""Type"")
     SELECT ""VizQLSessionId"",
            duration,
            CAST((EXTRACT('epoch' FROM maxendtime) - EXTRACT('epoch' FROM minstarttime)) *
@@ -421,7 +423,12 @@ begin
            tableauusername,
            tableauuserdomain,
            minstarttime,
-           maxendtime
+           maxendtime,
+           (CASE
+                WHEN reqtype = 2 THEN 1
+                WHEN reqtype = 1 THEN 2
+                ELSE 0
+               END) AS type
     from tmp_vizqlsessionsummary;
 
             drop table tmp_vizqlsessionsummary;

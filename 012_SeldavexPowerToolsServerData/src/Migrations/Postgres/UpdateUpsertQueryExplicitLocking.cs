@@ -122,6 +122,7 @@ $BODY$;");
             // positionally. Lengths and integer widths must be no larger than the matching
             // vizqlsession columns, or values would be cut or rejected on insert.
             migrationBuilder.Sql(@"
+DO $$ BEGIN
 CREATE TYPE public.vizqlsessionupsertstub AS
 (
 	env_id smallint,
@@ -132,7 +133,9 @@ CREATE TYPE public.vizqlsessionupsertstub AS
 	hash character varying(512),
 	is_populated boolean,
 	parent_vizql_session_id character varying(512)
-);");
+);
+EXCEPTION WHEN duplicate_object THEN NULL;
+END $$;");
 
             // The rollback body has no explicit locking step. Its parent link compares
             // "VizQLSessionId" exactly, with no Upper(), so a stored 'abc4' is only found by stub

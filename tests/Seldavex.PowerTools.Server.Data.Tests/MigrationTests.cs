@@ -90,6 +90,20 @@ insert into tableautask (""EnvironmentId"", ""TableauTaskId"") select ""Id"", n 
         Assert.Equal(new[] { "2" }, rows);
     }
 
+    [Fact]
+    public void Rolling_back_the_request_type_renumbering_gives_each_row_its_old_code()
+    {
+        var rows = AcrossMigration("20170523154313_Update_VizQLRequestTypes", @"
+insert into serverenvironment (""Id"", ""Identifier"", ""Name"", ""GatewayUrl"", ""CurrentTableauVersion"") values (1, 'e1', 'e1', 'http://localhost', 0);
+insert into server (""Id"", ""ServerEnvironmentId"", ""Name"", ""HostName"", ""ColorPaletteIndex"", ""CurrentTableauPlatform"", ""IsPrimary"", ""ArchiveInvalidatedTimestampUtc"") values (1, 1, 's1', 's1', 0, 0, true, now());
+insert into gatewayrequest (""Id"", ""ServerId"", ""TableauRequestId"", ""Url"", ""HttpMethod"", ""StartTimestampUtc"", ""EndTimestampUtc"", ""Port"", ""RequestContentLength"", ""RequestType"", ""ResponseCode"", ""ResponseContentLength"", ""ViewRequestType"", ""VizQLRequestType"", ""ArchiveInvalidatedTimestampUtc"") values
+    (1, 1, 'r1', '/', 'GET', now(), now(), 80, 0, 0, 200, 0, 0, 1, now()), (2, 1, 'r2', '/', 'GET', now(), now(), 80, 0, 0, 200, 0, 0, 2, now());",
+            "20170515180518_AddArchiveIndices",
+            @"select ""VizQLRequestType""::text as ""Value"" from gatewayrequest order by ""Id""");
+
+        Assert.Equal(new[] { "2", "3" }, rows);
+    }
+
     /// <summary>Migrates a new database to <paramref name="before"/>, runs <paramref name="seed"/>, migrates on to <paramref name="target"/> and returns the "Value" column of <paramref name="query"/>.</summary>
     private List<string> AcrossMigration(string before, string seed, string target, string query)
     {

@@ -85,8 +85,8 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
         }
 
         /// <summary>
-        /// Writes each new code back to its old key, iterating the map in the same ascending order
-        /// as Up. Rows that Up set to 0 because their code was unknown are not restored. Their
+        /// Writes each new code back to its old key, iterating the map in descending old-key order,
+        /// the reverse of Up. Rows that Up set to 0 because their code was unknown are not restored. Their
         /// original values are not kept anywhere, so they stay 0 after Down.
         /// </summary>
         protected override void Down(MigrationBuilder migrationBuilder)
@@ -94,9 +94,9 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
             // As in Up, every statement goes into one script and runs in the order appended.
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
-            // Iteration order is the dictionary's insertion order, ascending by old key, the same
-            // as in Up.
-            foreach (var kvp in OLD_TO_NEW_MAP)
+            // Iteration order is descending by old key, the reverse of Up, so a value just written
+            // back is never matched by a later statement.
+            foreach (var kvp in OLD_TO_NEW_MAP.OrderByDescending(kvp => kvp.Key))
             {
                 // Sets the column back to the old key wherever it holds the mapped new code, for
                 // example 1 back to 2.

@@ -41,7 +41,7 @@ AS $BODY$
 
 select from vizqlsession
 where ""Hash"" in (
-	select ""Hash"" from unnest(stubs)
+	select x.hash from unnest(stubs) as x
 )
 order by ""Id""
 for update;

@@ -90,4 +90,30 @@ public class JournalAggregationTests
         var summary = await s.Session.Context.Set<TableauViewSummary>().AsNoTracking().SingleAsync(x => x.Id == view.Id);
         Assert.Equal((1L, 1500m, TimeSpan.FromMilliseconds(1500)), (summary.RequestCount, summary.RequestDurationSum, summary.LongestRequestDuration));
     }
+
+    [Fact]
+    public async Task A_user_name_that_arrives_after_its_request_reaches_the_session_summary()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var sessionId = await s.NewSessionAsync(envId, "S-3");
+        var requests = new GatewayRequestRepository(s.Args, s.Helper, s.Factory, null, null);
+        var journal = new GatewayRequestSessionLevelJournalRepository(s.Args, s.Helper, NoopMetricsLogger.Instance);
+        var t0 = new DateTime(2024, 1, 2, 3, 4, 5, DateTimeKind.Utc);
+        await requests.UpsertDetachedAsync(new[]
+        {
+            new GatewayRequestUpsertStub(envId, "r1") { StartTimestampUtc = t0, EndTimestampUtc = t0.AddSeconds(2), VizQLSessionId = sessionId },
+        }, default);
+        await journal.AggregateAndDeleteProcessedEntriesAsync(TimeSpan.FromMinutes(1), default);
+
+        await requests.UpsertDetachedAsync(new[]
+        {
+            new GatewayRequestUpsertStub(envId, "r1") { StartTimestampUtc = t0, TableauUsername = "alice" },
+        }, default);
+        await journal.AggregateAndDeleteProcessedEntriesAsync(TimeSpan.FromMinutes(1), default);
+
+        var summary = await s.Session.Context.Set<VizQLSessionSummary>().AsNoTracking().SingleAsync(x => x.Id == sessionId);
+        Assert.Equal(1, summary.RequestCount);
+        Assert.Equal("alice", summary.TableauUsername);
+    }
 }

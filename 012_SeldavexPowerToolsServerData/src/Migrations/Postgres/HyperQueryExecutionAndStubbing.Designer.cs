@@ -329,7 +329,7 @@ BEGIN
         values(old.""VizQLSessionId"",
                 3);
             --Insert a journal entry record if the UserName or the Domain was updated. This will let the aggregation procedure pick it up.
-       ELSEIF((new.""TableauUsername"" <> old.""TableauUsername"") or(new.""TableauUserDomain"" <> old.""TableauUserDomain""))
+       ELSEIF(new.""VizQLSessionId"" is not null and ((new.""TableauUsername"" IS DISTINCT FROM old.""TableauUsername"") or(new.""TableauUserDomain"" IS DISTINCT FROM old.""TableauUserDomain"")))
         THEN
             insert into gatewayrequestsessionleveljournal(""VizQLSessionId"", ""GatewayRequestId"", ""RequestDuration"",
                                                           ""StartTimestampUtc"", ""Action"", ""EndTimestampUtc"",
@@ -337,9 +337,9 @@ BEGIN
             values(new.""VizQLSessionId"",
                     null,
                     '0 millisecond'::interval,
-                    null,
+                    new.""StartTimestampUtc"",
                     1,
-                    null,
+                    new.""EndTimestampUtc"",
                     new.""TableauUsername"",
                     new.""TableauUserDomain"");
             END IF;

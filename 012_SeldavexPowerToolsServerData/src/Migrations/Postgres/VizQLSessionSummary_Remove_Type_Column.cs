@@ -142,7 +142,7 @@ BEGIN
         DO UPDATE
         SET ""RequestDurationSum"" = vs.""RequestDurationSum"" + excluded.""RequestDurationSum"",
             ""RequestCount"" = vs.""RequestCount"" + excluded.""RequestCount"",
-            ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""StartTimestampUtc"", excluded.""StartTimestampUtc""),
+            ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""LatestRequestStartTimestampUtc"", excluded.""LatestRequestStartTimestampUtc""),
             ""LongestRequestDuration"" = GREATEST(vs.""LongestRequestDuration"", excluded.""LongestRequestDuration""),
             ""SeldavexUsername"" = GREATEST(vs.""SeldavexUsername"", excluded.""SeldavexUsername""),
             ""SeldavexUserDomain"" = GREATEST(vs.""SeldavexUserDomain"", excluded.""SeldavexUserDomain""),
@@ -181,7 +181,7 @@ BEGIN
         DO UPDATE
         SET ""RequestDurationSum"" = excluded.""RequestDurationSum"",
             ""RequestCount"" = excluded.""RequestCount"",
-            ""LatestRequestStartTimestampUtc"" = excluded.""StartTimestampUtc"",
+            ""LatestRequestStartTimestampUtc"" = excluded.""LatestRequestStartTimestampUtc"",
             ""LongestRequestDuration"" = excluded.""LongestRequestDuration"",
             ""SeldavexUsername"" = excluded.""SeldavexUsername"",
             ""SeldavexUserDomain"" = excluded.""SeldavexUserDomain"",
@@ -243,17 +243,17 @@ BEGIN
         values(old.""VizQLSessionId"",
                 3);
             --Insert a journal entry record if the UserName or the Domain was updated. This will let the aggregation procedure pick it up.
-       ELSEIF((new.""SeldavexUsername"" <> old.""SeldavexUsername"") or(new.""SeldavexUserDomain"" <> old.""SeldavexUserDomain""))
+       ELSEIF(new.""VizQLSessionId"" is not null and ((new.""SeldavexUsername"" IS DISTINCT FROM old.""SeldavexUsername"") or(new.""SeldavexUserDomain"" IS DISTINCT FROM old.""SeldavexUserDomain"")))
         THEN
             insert into gatewayrequestsessionleveljournal(""VizQLSessionId"", ""GatewayRequestId"", ""RequestDuration"",
                                                           ""StartTimestampUtc"", ""Action"", ""EndTimestampUtc"",
                                                           ""SeldavexUsername"", ""SeldavexUserDomain"")
             values(new.""VizQLSessionId"",
                     null,
-                    0,
-                    null,
+                    INTERVAL '0 SEC',
+                    new.""StartTimestampUtc"",
                     1,
-                    null,
+                    new.""EndTimestampUtc"",
                     new.""SeldavexUsername"",
                     new.""SeldavexUserDomain"");
             END IF;
@@ -452,7 +452,7 @@ BEGIN
         DO UPDATE
         SET ""RequestDurationSum"" = vs.""RequestDurationSum"" + excluded.""RequestDurationSum"",
             ""RequestCount"" = vs.""RequestCount"" + excluded.""RequestCount"",
-            ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""StartTimestampUtc"", excluded.""StartTimestampUtc""),
+            ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""LatestRequestStartTimestampUtc"", excluded.""LatestRequestStartTimestampUtc""),
             ""LongestRequestDuration"" = GREATEST(vs.""LongestRequestDuration"", excluded.""LongestRequestDuration""),
             ""SeldavexUsername"" = GREATEST(vs.""SeldavexUsername"", excluded.""SeldavexUsername""),
             ""SeldavexUserDomain"" = GREATEST(vs.""SeldavexUserDomain"", excluded.""SeldavexUserDomain""),
@@ -497,7 +497,7 @@ BEGIN
         DO UPDATE
         SET ""RequestDurationSum"" = excluded.""RequestDurationSum"",
             ""RequestCount"" = excluded.""RequestCount"",
-            ""LatestRequestStartTimestampUtc"" = excluded.""StartTimestampUtc"",
+            ""LatestRequestStartTimestampUtc"" = excluded.""LatestRequestStartTimestampUtc"",
             ""LongestRequestDuration"" = excluded.""LongestRequestDuration"",
             ""SeldavexUsername"" = excluded.""SeldavexUsername"",
             ""SeldavexUserDomain"" = excluded.""SeldavexUserDomain"",
@@ -573,7 +573,7 @@ BEGIN
                                                           ""SeldavexUsername"", ""SeldavexUserDomain"", ""Type"")
             values(new.""VizQLSessionId"",
                     null,
-                    0,
+                    INTERVAL '0 SEC',
                     null,
                     1,
                     null,

@@ -41,4 +41,23 @@ public class BackgroundJobUpsertTests
         Assert.Equal(TableauBackgroundJobStatus.Finished, second.Status);
         Assert.Equal(start.AddMinutes(1), second.EndTimestampUtc);
     }
+
+    [Fact]
+    public async Task Two_jobs_of_one_new_task_in_a_batch_share_the_task_row()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var repo = new TableauBackgroundJobRepository(NullLogger.Instance, NoopMetricsLogger.Instance, s.Args, s.Helper, s.Factory);
+        var taskLuid = Guid.NewGuid();
+
+        var jobs = await repo.UpsertDetachedAsync(new[]
+        {
+            new TableauBackgroundJobUpsertStub(envId, Guid.NewGuid()) { TableauTaskId = 7, TableauTaskLuid = taskLuid },
+            new TableauBackgroundJobUpsertStub(envId, Guid.NewGuid()) { TableauTaskId = 7, TableauTaskLuid = taskLuid },
+        }, default);
+
+        Assert.Equal(2, jobs.Length);
+        Assert.NotNull(jobs[0].TaskId);
+        Assert.All(jobs, j => Assert.Equal(jobs[0].TaskId, j.TaskId));
+    }
 }

@@ -274,7 +274,7 @@ create trigger ""trg_insert_default_extract_health_threshold_for_env""
                     ""TableauTaskId"",
                     ""TableauTaskLuid""
                 )
-                SELECT
+                SELECT DISTINCT ON (s.""EnvironmentId"", s.""TableauTaskLuid"")
                     s.""EnvironmentId"",
                     s.""SiteId"",
                     s.""TableauTaskId"",
@@ -285,6 +285,7 @@ create trigger ""trg_insert_default_extract_health_threshold_for_env""
                     s.""TableauTaskId"" is not null AND s.""TableauTaskLuid"" is not null
                     -- also, only insert if this stub doesn't have a TaskId - if there is a TaskId then the tableaubackgroundjob upsert will prefer it over the TableauTask* values anyway
                     AND s.""TaskId"" is null
+                ORDER BY s.""EnvironmentId"", s.""TableauTaskLuid""
                 ON CONFLICT(""EnvironmentId"", ""TableauTaskLuid"")
             	    DO UPDATE
             	    SET

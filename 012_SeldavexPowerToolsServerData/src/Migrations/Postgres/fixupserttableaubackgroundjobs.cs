@@ -45,7 +45,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                     ""TableauTaskId"",
                     ""TableauTaskLuid""
                 )
-                SELECT
+                SELECT DISTINCT ON (s.""EnvironmentId"", s.""TableauTaskLuid"")
                     s.""EnvironmentId"",
                     s.""SiteId"",
                     s.""TableauTaskId"",
@@ -56,6 +56,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                     s.""TableauTaskId"" is not null AND s.""TableauTaskLuid"" is not null
                     -- also, only insert if this stub doesn't have a TaskId - if there is a TaskId then the tableaubackgroundjob upsert will prefer it over the TableauTask* values anyway
                     AND s.""TaskId"" is null
+                ORDER BY s.""EnvironmentId"", s.""TableauTaskLuid""
                 ON CONFLICT(""EnvironmentId"", ""TableauTaskLuid"")
             	    DO UPDATE
             	    SET

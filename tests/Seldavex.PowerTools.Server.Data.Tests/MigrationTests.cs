@@ -49,6 +49,18 @@ public class MigrationTests
     }
 
     [Fact]
+    public void Splitting_a_user_at_domain_name_keeps_the_user_as_name_and_the_rest_as_domain()
+    {
+        var rows = AcrossMigration("20170404141603_FixTableauProcessHistoryData", @"
+insert into serverenvironment (""Id"", ""Identifier"", ""Name"", ""GatewayUrl"", ""CurrentTableauVersion"") values (1, 'e1', 'e1', 'http://localhost', 0);
+insert into vizqlsession (""EnvironmentId"", ""VizQLSessionId"", ""TableauUsername"", ""Type"", ""IsPopulated"") values (1, 'S', 'bob@example.com', 1, true);",
+            "20170412201706_separateTableauUsername",
+            @"select ""TableauUsername"" || '|' || ""TableauUserDomain"" as ""Value"" from vizqlsession");
+
+        Assert.Equal(new[] { "bob|example.com" }, rows);
+    }
+
+    [Fact]
     public void Removing_empty_views_also_removes_a_session_that_is_the_parent_of_a_kept_one()
     {
         var rows = AcrossMigration("20170811181606_Add_TempRequestVizQLSession_ParentVizQLSessionId", @"

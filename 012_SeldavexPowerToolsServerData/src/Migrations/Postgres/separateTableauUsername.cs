@@ -52,8 +52,8 @@ UPDATE tableauworkbook
             // name containing it. A NULL name fails the LIKE and is left alone.
             migrationBuilder.Sql(@"
 UPDATE tableauworkbook
-   SET ""OwnerUsername"" = Right( ""OwnerUsername"", length( ""OwnerUsername"") - strpos(""OwnerUsername"",'@'))
-      ,""OwnerUserDomain"" = Left( ""OwnerUsername"", length( ""OwnerUsername"") - strpos(REVERSE(""OwnerUsername""),'@'))
+   SET ""OwnerUsername"" = Left( ""OwnerUsername"", length( ""OwnerUsername"") - strpos(REVERSE(""OwnerUsername""),'@'))
+      ,""OwnerUserDomain"" = Right( ""OwnerUsername"", length( ""OwnerUsername"") - strpos(""OwnerUsername"",'@'))
  WHERE ""OwnerUsername"" like '%@%';");
 
             // Same add-then-split sequence as for tableauworkbook, applied to the data source
@@ -76,8 +76,8 @@ UPDATE tableaudatasource
             // the workbook case.
             migrationBuilder.Sql(@"
 UPDATE tableaudatasource
-   SET ""OwnerUsername"" = Right( ""OwnerUsername"", length( ""OwnerUsername"") - strpos(""OwnerUsername"",'@'))
-      ,""OwnerUserDomain"" = Left( ""OwnerUsername"", length( ""OwnerUsername"") - strpos(REVERSE(""OwnerUsername""),'@'))
+   SET ""OwnerUsername"" = Left( ""OwnerUsername"", length( ""OwnerUsername"") - strpos(REVERSE(""OwnerUsername""),'@'))
+      ,""OwnerUserDomain"" = Right( ""OwnerUsername"", length( ""OwnerUsername"") - strpos(""OwnerUsername"",'@'))
  WHERE ""OwnerUsername"" like '%@%';");
 
             // These tables store the name in TableauUsername, so the new column is
@@ -100,8 +100,8 @@ UPDATE vizqlsession
             // second time here.
             migrationBuilder.Sql(@"
 UPDATE vizqlsession
-   SET ""TableauUsername"" = Right( ""TableauUsername"", length( ""TableauUsername"") - strpos(""TableauUsername"",'@'))
-      ,""TableauUserDomain"" = Left( ""TableauUsername"", length( ""TableauUsername"") - strpos(REVERSE(""TableauUsername""),'@'))
+   SET ""TableauUsername"" = Left( ""TableauUsername"", length( ""TableauUsername"") - strpos(REVERSE(""TableauUsername""),'@'))
+      ,""TableauUserDomain"" = Right( ""TableauUsername"", length( ""TableauUsername"") - strpos(""TableauUsername"",'@'))
  WHERE ""TableauUsername"" like '%@%';");
 
             // Same column and split steps as vizqlsession, applied to
@@ -124,8 +124,8 @@ UPDATE temptableauusernametableaurequestid
             // order as the other tables.
             migrationBuilder.Sql(@"
 UPDATE temptableauusernametableaurequestid
-   SET ""TableauUsername"" = Right( ""TableauUsername"", length( ""TableauUsername"") - strpos(""TableauUsername"",'@'))
-      ,""TableauUserDomain"" = Left( ""TableauUsername"", length( ""TableauUsername"") - strpos(REVERSE(""TableauUsername""),'@'))
+   SET ""TableauUsername"" = Left( ""TableauUsername"", length( ""TableauUsername"") - strpos(REVERSE(""TableauUsername""),'@'))
+      ,""TableauUserDomain"" = Right( ""TableauUsername"", length( ""TableauUsername"") - strpos(""TableauUsername"",'@'))
  WHERE ""TableauUsername"" like '%@%';");
 
             // Same column and split steps, applied to gatewayrequest.
@@ -146,8 +146,8 @@ UPDATE gatewayrequest
             // '@' split for gatewayrequest. It runs on the output of the backslash step.
             migrationBuilder.Sql(@"
 UPDATE gatewayrequest
-   SET ""TableauUsername"" = Right( ""TableauUsername"", length( ""TableauUsername"") - strpos(""TableauUsername"",'@'))
-      ,""TableauUserDomain"" = Left( ""TableauUsername"", length( ""TableauUsername"") - strpos(REVERSE(""TableauUsername""),'@'))
+   SET ""TableauUsername"" = Left( ""TableauUsername"", length( ""TableauUsername"") - strpos(REVERSE(""TableauUsername""),'@'))
+      ,""TableauUserDomain"" = Right( ""TableauUsername"", length( ""TableauUsername"") - strpos(""TableauUsername"",'@'))
  WHERE ""TableauUsername"" like '%@%';");
 
 

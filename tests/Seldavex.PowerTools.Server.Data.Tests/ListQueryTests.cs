@@ -40,6 +40,25 @@ public class ListQueryTests
     }
 
     [Fact]
+    public async Task A_view_whose_url_changes_under_manual_change_tracking_stores_its_new_url_segment()
+    {
+        using var s = _db.NewSession();
+        var env = await Seed.EnvironmentAsync(s);
+        var view = new TableauView { Name = "v", ContentUrl = "wb0/sheets/old", Workbook = new TableauWorkbook { Site = Site(s, env.Id, "s", "s", 0), Name = "wb0", ContentUrl = "wb0" } };
+        s.Context.Add(view);
+        await s.SaveChangesAsync(CancellationToken.None);
+
+        using (s.BeginManualChangeTracking())
+        {
+            view.UpdateWithManualChangeTracking(new DbEntityManualChangeTracker(s.Context), Microsoft.Extensions.Logging.Abstractions.NullLogger.Instance, new TableauView { Name = "v", ContentUrl = "new" }, view.Workbook);
+            await s.SaveChangesAsync(CancellationToken.None);
+        }
+
+        using var read = _db.NewSession();
+        Assert.Equal("new", read.Context.Set<TableauView>().Where(x => x.Id == view.Id).Select(x => x.ContentUrlViewSegment).Single());
+    }
+
+    [Fact]
     public async Task Sites_without_a_name_are_shown_and_found_by_content_url_or_as_the_default_site()
     {
         using var s = _db.NewSession();

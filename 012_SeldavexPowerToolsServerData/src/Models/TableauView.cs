@@ -156,6 +156,7 @@ namespace Seldavex.PowerTools.Server.Data.Models
             {
                 this.ContentUrl = fullContentUrl;
                 changeTracker.MarkPropertyModified(this, p => p.ContentUrl);
+                changeTracker.MarkPropertyModified(this, p => p.ContentUrlViewSegment);
             }
 
             if (scraped.TableauViewId != null && this.TableauViewId != scraped.TableauViewId)

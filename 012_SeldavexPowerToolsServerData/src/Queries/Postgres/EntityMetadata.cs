@@ -185,7 +185,7 @@ namespace Seldavex.PowerTools.Server.Data.Queries.Postgres
             var converter = GetValueConverter(property);
             var modelValue = converter is null
                 ? dbValue
-                : converter.ConvertFromProvider(dbValue);
+                : converter.ConvertFromProvider(ReferenceEquals(dbValue, DBNull.Value) ? null : dbValue);
 
             // Database nulls may arrive as DBNull, either from the reader or out of a converter,
             // and are returned as null.

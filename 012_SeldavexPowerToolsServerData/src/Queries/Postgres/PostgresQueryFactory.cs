@@ -171,9 +171,10 @@ public class VizQLSessionUpdateAggregationQuery : IDbCmdSetup
         if (_ids != null)
         {
             // Ids are long values joined into the SQL text, so only digits, minus signs and commas
-            // reach it. An empty sequence produces "in ()", which PostgreSQL rejects as a syntax
-            // error.
-            filterParam = "and r.\"VizQLSessionId\" in (" + String.Join(",", _ids) + ")";
+            // reach it. An empty sequence matches no request, so no session is updated.
+            filterParam = _ids.Any()
+                ? "and r.\"VizQLSessionId\" in (" + String.Join(",", _ids) + ")"
+                : "and false";
         }
 
         // COALESCE keeps the stored values when a session has no initial-view request in this

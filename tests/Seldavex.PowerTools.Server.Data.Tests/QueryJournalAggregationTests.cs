@@ -53,4 +53,20 @@ public class QueryJournalAggregationTests
         Assert.Equal((1L, 3000m), (v.QueryExecutionCount, v.QueryExecutionDurationSum));
         Assert.False(await ctx.Set<TableauDataQueryExecutionQueryLevelJournal>().AnyAsync(j => j.QueryId == query.Id));
     }
+
+    [Fact]
+    public async Task View_stats_keep_the_fraction_of_a_second_of_the_longest_request()
+    {
+        using var s = new SqlSession(_db);
+        var env = await Seed.EnvironmentAsync(s.Session);
+        var view = new TableauView { Name = "v", ContentUrlViewSegment = "v", Workbook = new TableauWorkbook { Name = "w", ContentUrl = "w", Site = new TableauSite { EnvironmentId = env.Id, Name = "s", ContentUrl = "s" } } };
+        s.Session.Context.Add(view);
+        await s.Session.SaveChangesAsync(default);
+        var t0 = new DateTime(2024, 1, 2, 3, 4, 5, DateTimeKind.Utc);
+        await new GatewayRequestRepository(s.Args, s.Helper, s.Factory, null, null).UpsertDetachedAsync(new[] { new GatewayRequestUpsertStub(env.Id, "slow") { StartTimestampUtc = t0, EndTimestampUtc = t0.AddMilliseconds(2500), TableauViewId = view.Id } }, default);
+
+        var stats = await s.Factory.VizQLSessionStatsByViewId(view.Id).RunAsync(default);
+
+        Assert.Equal(TimeSpan.FromMilliseconds(2500), stats.MaxRequestDuration);
+    }
 }

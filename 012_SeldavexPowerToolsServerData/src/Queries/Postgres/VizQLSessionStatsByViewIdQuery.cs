@@ -124,9 +124,9 @@ maxquery as
 select
    coalesce(s.totalsessions, 0) as ""TotalSessions"",
    maxreq.maxrequestid as ""MaxRequestDurationId"",
-   MAKE_INTERVAL(secs := maxreq.""maxrequestduration"" / 1000) as ""MaxRequestDuration"",
+   MAKE_INTERVAL(secs := maxreq.""maxrequestduration"" / 1000.0) as ""MaxRequestDuration"",
    maxquery.""Id"" as ""MaxQueryDurationId"",
-   MAKE_INTERVAL(secs := maxquery.""Duration"" / 1000) as ""MaxQueryDuration"",
+   MAKE_INTERVAL(secs := maxquery.""Duration"" / 1000.0) as ""MaxQueryDuration"",
    coalesce(vsum.""QueryExecutionCount"", 0) as ""TotalQueries"",
    coalesce(vsum.""QueryExecutionDurationSum"", 0) as ""TotalQueryTime"",
    coalesce(vsum.""RequestCount"", 0) as ""TotalRequests"",

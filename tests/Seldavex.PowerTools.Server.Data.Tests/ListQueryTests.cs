@@ -1,7 +1,12 @@
 using System.ComponentModel;
+using Microsoft.Extensions.Logging.Abstractions;
 using Seldavex.PowerTools.Data;
+using Seldavex.PowerTools.Server.Common.Diagnostics;
+using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Data.Models;
+using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
 using Seldavex.PowerTools.Server.Data.Repositories;
+using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
 
 namespace Seldavex.PowerTools.Server.Data.Tests;
 
@@ -73,5 +78,24 @@ public class ListQueryTests
 
         Assert.Equal(new[] { "Default", "Sales" }, all.List.Select(x => x.SiteName));
         Assert.Equal("Sales", Assert.Single(found.List).SiteName);
+    }
+
+    [Fact]
+    public async Task Background_jobs_can_be_sorted_by_creation_time()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var repo = new TableauBackgroundJobRepository(NullLogger.Instance, NoopMetricsLogger.Instance, s.Args, s.Helper, s.Factory);
+        var t0 = new DateTime(2024, 1, 2, 3, 0, 0, DateTimeKind.Utc);
+        await repo.UpsertDetachedAsync(new[] { ("early", 0, 2), ("late", 1, 1) }.Select(x => new TableauBackgroundJobUpsertStub(envId, Guid.NewGuid())
+        {
+            Name = x.Item1, Type = (int)TableauBackgroundJobType.ExtractRefresh, Status = (int)TableauBackgroundJobStatus.Finished,
+            CreatedAt = t0.AddMinutes(x.Item2), StartTimestampUtc = t0.AddMinutes(10 - x.Item3),
+        }).ToList(), default);
+
+        var page = await repo.GetByTimeRangeAsync(new BackgroundJobListQuery.SearchOptions { EnvironmentId = envId, TimeWindow = new DateRange(t0, t0.AddHours(1)) },
+            1, 10, new SortByFieldRequest("CreatedAt", ListSortDirection.Ascending), default);
+
+        Assert.Equal(new[] { "early", "late" }, page.List.Select(x => x.Name));
     }
 }

@@ -94,7 +94,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
             }
 
             /// <summary>
-            /// CreatedAtUtc is not listed here, unlike the other fields.
+            /// All sortable fields are listed here.
             /// </summary>
             protected override IEnumerable<ISortableField> GetAllFields()
             {
@@ -102,6 +102,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
                 yield return Status;
                 yield return Type;
                 yield return StartTimestampUtc;
+                yield return CreatedAtUtc;
                 yield return TableauJobId;
                 yield return Duration;
                 yield return Site;

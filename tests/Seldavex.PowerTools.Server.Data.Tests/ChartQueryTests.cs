@@ -1,4 +1,5 @@
 using Microsoft.Extensions.Logging.Abstractions;
+using Seldavex.PowerTools.Server.Common.Diagnostics;
 using Seldavex.PowerTools.Server.Common;
 using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Data.Models;
@@ -79,4 +80,25 @@ public class ChartQueryTests
 
         Assert.Equal(new[] { (fast, 2L), (slow, 1L) }, chart.TotalRequestsOverHistogramRange.Select(x => (x.DurationRange, x.TotalRequests)));
     }
+
+    [Fact]
+    public async Task Background_job_chart_counts_running_jobs_per_tick()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var repo = new TableauBackgroundJobRepository(NullLogger.Instance, NoopMetricsLogger.Instance, s.Args, s.Helper, s.Factory);
+        await repo.UpsertDetachedAsync(new[]
+        {
+            new TableauBackgroundJobUpsertStub(envId, Guid.NewGuid())
+            {
+                Name = "Refresh", Type = (int)TableauBackgroundJobType.ExtractRefresh, Status = (int)TableauBackgroundJobStatus.Finished,
+                StartTimestampUtc = T0.AddSeconds(10), EndTimestampUtc = T0.AddSeconds(150),
+            },
+        }, default);
+
+        var chart = await repo.GetConcurrentJobChartDataAsync(envId, Hour, Array.Empty<TimeSpanRange>(), default);
+
+        Assert.Equal(new decimal?[] { 1, 1, 0, 0 }, chart.RunningJobsTicks.Take(4).Select(x => x.Value));
+    }
+
 }

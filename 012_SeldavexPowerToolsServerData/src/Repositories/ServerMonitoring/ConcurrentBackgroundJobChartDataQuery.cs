@@ -164,6 +164,11 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
                         result.AddTotalJobsTick(startTimestamp, endTimestamp, finishedJobs + runningJobs);
                     }
 
+                    if (runningJobs > 0)
+                    {
+                        result.AddRunningJobsTick(startTimestamp, endTimestamp, runningJobs);
+                    }
+
                     foreach (var jobType in JOB_TYPES)
                     {
                         var totalForType = reader.GetInt64(CountByJobTypeColumn(jobType));

@@ -127,11 +127,16 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
                 AverageDuration = TimeSpan.FromMilliseconds(totalDuration.TotalMilliseconds / finishedJobs);
             }
 
-            // Only total-job spans are turned into ticks here; running-job spans are collected but
-            // RunningJobsTicks is never assigned.
+            // Total-job and running-job spans are turned into ticks here.
             TotalJobsTicks = TimeSeriesTickCollection.FromTickSpans(
                 timeRange,
                 _totalJobsTicks,
+                values => values.Sum(),
+                defaultValue: 0);
+
+            RunningJobsTicks = TimeSeriesTickCollection.FromTickSpans(
+                timeRange,
+                _runningJobsTicks,
                 values => values.Sum(),
                 defaultValue: 0);
 

@@ -1,3 +1,4 @@
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging.Abstractions;
 using Seldavex.PowerTools.Server.Common.Diagnostics;
 using Seldavex.PowerTools.Server.Common;
@@ -101,4 +102,21 @@ public class ChartQueryTests
         Assert.Equal(new decimal?[] { 1, 1, 0, 0 }, chart.RunningJobsTicks.Take(4).Select(x => x.Value));
     }
 
+    [Fact]
+    public async Task Extract_health_by_site_counts_content_that_starts_within_the_last_rewritten_hour()
+    {
+        using var s = _db.NewSession();
+        var env = await Seed.EnvironmentAsync(s);
+        var workbook = new TableauWorkbook { Name = "w", ContentUrl = "w", Site = new TableauSite { EnvironmentId = env.Id, Name = "s", ContentUrl = "s" } };
+        var threshold = new ExtractHealthThreshold { EnvironmentId = env.Id };
+        s.Context.AddRange(workbook, threshold);
+        s.Context.Add(new ExtractHealthByContent { Workbook = workbook, Threshold = threshold, State = ExtractHealthThresholdState.Red, StartedAt = T0.AddMinutes(150) });
+        await s.SaveChangesAsync(CancellationToken.None);
+
+        await new ExtractHealthBySiteRepository(Seed.Args(s), PostgresQueryHelper.Instance)
+            .RewriteRowsAsync(new HashSet<long> { workbook.SiteId }, T0.AddMinutes(30), T0.AddMinutes(130), TimeSpan.FromMinutes(1), CancellationToken.None);
+
+        var rows = await s.Context.Set<ExtractHealthBySite>().AsNoTracking().Where(x => x.SiteId == workbook.SiteId).OrderBy(x => x.StartedAt).ToListAsync();
+        Assert.Equal(new[] { (T0, 0), (T0.AddHours(1), 0), (T0.AddHours(2), 1) }, rows.Select(x => (x.StartedAt, x.TotalRed)));
+    }
 }

@@ -70,7 +70,7 @@ by_content as (
     left join {QueryHelper.QuoteTable(nameof(TableauDataSource))} on {QueryHelper.QuoteColumnWithPrefix(nameof(TableauDataSource), nameof(TableauDataSource.Id))} = {QueryHelper.QuoteColumnWithPrefix(nameof(ExtractHealthByContent), nameof(ExtractHealthByContent.DataSourceId))}
     where
       -- 'by content' record's time range has any overlap with the time range we are rewriting at the 'by site' level
-      tstzrange({QueryHelper.QuoteColumnWithPrefix(nameof(ExtractHealthByContent), nameof(ExtractHealthByContent.StartedAt))}, {QueryHelper.QuoteColumnWithPrefix(nameof(ExtractHealthByContent), nameof(ExtractHealthByContent.EndedAt))}) && tstzrange(date_trunc('hour', @startHour), date_trunc('hour', @endHour), '[]')
+      tstzrange({QueryHelper.QuoteColumnWithPrefix(nameof(ExtractHealthByContent), nameof(ExtractHealthByContent.StartedAt))}, {QueryHelper.QuoteColumnWithPrefix(nameof(ExtractHealthByContent), nameof(ExtractHealthByContent.EndedAt))}) && tstzrange(date_trunc('hour', @startHour), date_trunc('hour', @endHour) + interval '1 hour')
       and coalesce({QueryHelper.QuoteColumnWithPrefix(nameof(TableauWorkbook), nameof(TableauWorkbook.SiteId))},
                    {QueryHelper.QuoteColumnWithPrefix(nameof(TableauDataSource), nameof(TableauDataSource.TableauSiteId))}) = any(@siteIds)
 ),

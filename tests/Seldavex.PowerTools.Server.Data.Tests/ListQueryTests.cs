@@ -98,4 +98,29 @@ public class ListQueryTests
 
         Assert.Equal(new[] { "early", "late" }, page.List.Select(x => x.Name));
     }
+
+    [Fact]
+    public async Task The_requests_of_a_session_are_paged()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var sessionId = await s.NewSessionAsync(envId, "paged");
+        var requests = new GatewayRequestRepository(s.Args, s.Helper, s.Factory, new UrlAsRequestType(), null);
+        var t0 = new DateTime(2024, 1, 2, 3, 4, 5, DateTimeKind.Utc);
+        await requests.UpsertDetachedAsync(Enumerable.Range(0, 3).Select(i => new GatewayRequestUpsertStub(envId, "r" + i) { StartTimestampUtc = t0.AddSeconds(i), VizQLSessionId = sessionId, Url = "/r" + i }).ToArray(), default);
+
+        var page = (await requests.GetRequestInfoByVizQLSessionAsync(sessionId, null, 2, 2, default)).Results;
+
+        Assert.Equal("/r2", Assert.Single(page.List).Url);
+        Assert.True(page.IsLastPage);
+    }
+
+    private sealed class UrlAsRequestType : IVizQLRequestTypeParser
+    {
+        public string ParseRequestType(string url, out VizQLRequestType requestType)
+        {
+            requestType = default;
+            return url;
+        }
+    }
 }

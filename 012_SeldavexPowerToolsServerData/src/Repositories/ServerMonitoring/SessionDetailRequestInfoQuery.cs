@@ -147,6 +147,13 @@ GROUP BY {_helper.QuotedColumnListWithPrefix("R", "Id", "StartTimestampUtc", "En
 
             var count = 0;
             var results = new List<ISessionDetailRequestInfo>();
+            // Rows of earlier pages are read past, so the items built belong to the requested page.
+            var rowsToSkip = (_pageNumber - 1) * (long)_pageSize;
+            while (rowsToSkip > 0 && reader.Read())
+            {
+                rowsToSkip--;
+            }
+
             while (reader.Read())
             {
                 // Counted before the check, so count reaches _pageSize + 1 exactly when an extra

@@ -1,6 +1,7 @@
 using Microsoft.Extensions.Logging.Abstractions;
 using Seldavex.PowerTools.Server.Common.Diagnostics;
 using Seldavex.PowerTools.Server.Common.Models;
+using Seldavex.PowerTools.Server.Data.Models;
 using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
 using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
 
@@ -59,5 +60,33 @@ public class BackgroundJobUpsertTests
         Assert.Equal(2, jobs.Length);
         Assert.NotNull(jobs[0].TaskId);
         Assert.All(jobs, j => Assert.Equal(jobs[0].TaskId, j.TaskId));
+    }
+
+    [Fact]
+    public async Task The_slowest_refresh_of_each_entity_names_its_own_job()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var otherEnvId = s.NewEnvironment();
+        var repo = new TableauBackgroundJobRepository(NullLogger.Instance, NoopMetricsLogger.Instance, s.Args, s.Helper, s.Factory);
+        var start = new DateTime(2024, 1, 2, 3, 4, 5, DateTimeKind.Utc);
+
+        async Task<long> RefreshAsync(int env, int entityId, string name)
+        {
+            var job = Assert.Single(await repo.UpsertDetachedAsync(new[] { new TableauBackgroundJobUpsertStub(env, Guid.NewGuid()) { StartTimestampUtc = start, EndTimestampUtc = start.AddMinutes(1) } }, default));
+            var workbook = new TableauWorkbook { Name = name, ContentUrl = name, Site = new TableauSite { EnvironmentId = env, Name = name, ContentUrl = name } };
+            s.Session.Context.Add(new ExtractRefresh { JobId = job.Id, Workbook = workbook, TableauEntityType = ExtractRefreshEntityType.Workbook, TableauEntityId = entityId, TableauEntityName = name });
+            await s.Session.SaveChangesAsync(default);
+            return job.Id;
+        }
+
+        // Equally long refreshes: one of the same entity in another environment, then one per entity.
+        await RefreshAsync(otherEnvId, 1, "A");
+        var a = await RefreshAsync(envId, 1, "A");
+        var b = await RefreshAsync(envId, 2, "B");
+
+        var slowest = await new ExtractRefreshRepository(s.Args, s.Helper).GetSlowestAsync(envId, null, 10, default);
+
+        Assert.Equal(new[] { ("A", a), ("B", b) }, slowest.Select(x => (x.TableauEntityName, x.MaximumMillisecondsId)).OrderBy(x => x.TableauEntityName));
     }
 }

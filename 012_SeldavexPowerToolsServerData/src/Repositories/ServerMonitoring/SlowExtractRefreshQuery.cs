@@ -99,7 +99,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
 
             // Joins background jobs to their refresh rows once, so both queries below read from
             // the same set. A null siteId matches every site. The environment filter is applied
-            // later, in the inner query only.
+            // later, in both the inner and the outer query.
             var cteSql = $@"
 {_helper.CteWithRecursiveKeyword()} {cteTable.Table} AS (
     SELECT
@@ -137,6 +137,10 @@ JOIN
              {cteTable.TableauEntityType})
         {maxmilliTable.Alias}
 ON {cteTable.Duration} = {maxmilliTable.NoPrefix.MaxMilliseconds}
+    AND {cteTable.TableauEntityId} = {maxmilliTable.TableauEntityId}
+    AND {cteTable.TableauEntityName} = {maxmilliTable.TableauEntityName}
+    AND {cteTable.TableauEntityType} = {maxmilliTable.TableauEntityType}
+WHERE {cteTable.EnvironmentId} = @envId
 GROUP BY {maxmilliTable.TableauEntityId},
         {maxmilliTable.TableauEntityName},
         {maxmilliTable.TableauEntityType}, {maxmilliTable.NoPrefix.MaxMilliseconds}

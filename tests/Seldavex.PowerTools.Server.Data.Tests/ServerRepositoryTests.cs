@@ -1,7 +1,9 @@
 using Microsoft.Extensions.Logging.Abstractions;
 using Seldavex.PowerTools.Data.EntityFramework;
 using Seldavex.PowerTools.Server.Data.Models;
+using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
 using Seldavex.PowerTools.Server.Data.Repositories;
+using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
 
 namespace Seldavex.PowerTools.Server.Data.Tests;
 
@@ -76,5 +78,23 @@ public class ServerRepositoryTests
         first.PendingDeletion = true;
         await s.SaveChangesAsync(CancellationToken.None);
         Assert.True(servers.IsUniqueName(second.Id, "a", env.Id));
+    }
+
+    [Fact]
+    public async Task Specs_over_a_range_begin_with_each_servers_snapshot_in_force_at_its_start()
+    {
+        using var s = _db.NewSession();
+        var env = await Seed.EnvironmentAsync(s);
+        var a = await Seed.ServerAsync(s, env.Id, "a");
+        var b = await Seed.ServerAsync(s, env.Id, "b");
+        var start = new DateTime(2024, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+        s.Context.AddRange(
+            new ServerSystemSpecs { ServerId = a.Id, StartTimestampUtc = start, Ram = 1 },
+            new ServerSystemSpecs { ServerId = b.Id, StartTimestampUtc = start.AddDays(-1), Ram = 2 });
+        await s.SaveChangesAsync(CancellationToken.None);
+
+        var specs = new SystemSpecRepository(Seed.Args(s)).GetByEnvironmentIdAndDateRange(env.Id, new DateRange(start, start.AddDays(1)));
+
+        Assert.Equal(new[] { (b.Id, 2L), (a.Id, 1L) }, specs.Select(x => (x.ServerId, x.Ram)));
     }
 }

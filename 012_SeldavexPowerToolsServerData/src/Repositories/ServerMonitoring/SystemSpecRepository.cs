@@ -44,19 +44,11 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
                             .OrderBy(s => s.StartTimestampUtc)
                             .ToList();
 
-            var first = inRange.FirstOrDefault()?.StartTimestampUtc;
-
-            // When a snapshot starts exactly on the range start, it already describes the state at
-            // that moment, so nothing earlier is needed.
-            if (first == dateRange.StartDate)
-            {
-                return inRange;
-            }
-
-            // Otherwise the snapshot in force at the range start is prepended, one per server, so
-            // callers see the state at the beginning of the range as well as every change inside
-            // it.
-            var notInRange = GetByFilterAndDate(filter, dateRange.StartDate, eagerLoading);
+            // The snapshot in force at the range start is prepended, one per server, so callers
+            // see the state at the beginning of the range as well as every change inside it. A
+            // snapshot starting exactly on the range start is already in the in-range list.
+            var notInRange = GetByFilterAndDate(filter, dateRange.StartDate, eagerLoading)
+                             .Where(s => s.StartTimestampUtc != dateRange.StartDate);
 
             inRange.InsertRange(0, notInRange);
 

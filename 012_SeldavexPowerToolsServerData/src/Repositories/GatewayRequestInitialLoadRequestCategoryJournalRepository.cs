@@ -43,7 +43,7 @@ public class GatewayRequestInitialLoadRequestCategoryJournalRepository : ManualQ
 
             // Read after execution, since only then does the parameter hold the procedure's
             // output.
-            var newLatencies = (TimeSpan[])latencyMetricsParam.NpgsqlValue;
+            var newLatencies = latencyMetricsParam.NpgsqlValue as TimeSpan[];
 
             if (newLatencies != null)
             {

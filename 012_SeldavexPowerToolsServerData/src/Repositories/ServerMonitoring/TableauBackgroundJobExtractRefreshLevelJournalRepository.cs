@@ -47,7 +47,7 @@ public class TableauBackgroundJobExtractRefreshLevelJournalRepository : ManualQu
         await Session.ExecuteNonQueryAsync(cmd, cancel);
 
         // The procedure may return null, in which case no metrics are recorded.
-        var latency = (TimeSpan[]?)latencyParam.NpgsqlValue;
+        var latency = latencyParam.NpgsqlValue as TimeSpan[];
         if (latency == null)
         {
             return;

@@ -136,10 +136,9 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
             return ExecuteQueryAsync(query, cancel);
         }
 
-        public Task UpdateUnconfirmedJobTaskAndScheduleHistoryAsync(int environmentId, CancellationToken cancel)
+        public async Task UpdateUnconfirmedJobTaskAndScheduleHistoryAsync(int environmentId, CancellationToken cancel)
         {
-            // The command is disposed when this method returns, which can be before the returned
-            // task completes.
+            // The command is disposed once the update has completed.
             using var cmd = Session.CreateCommand();
 
             cmd.Parameters.Add(new NpgsqlParameter("envId", NpgsqlTypes.NpgsqlDbType.Integer)
@@ -184,7 +183,7 @@ set
 from __t
 where __t.job_id = {QueryHelper.QuoteColumn("Id")};
 ";
-            return ExecuteNonQueryAsync(cmd, cancel);
+            await ExecuteNonQueryAsync(cmd, cancel);
         }
 
         public async Task<long[]> UpdateReadyForAnalysisJobs(ImmutableArray<long> jobIds, CancellationToken cancel)

@@ -49,6 +49,30 @@ public class GatewayRequestUpsertTests
 
         Assert.Equal(new int?[] { 500, 404 }, rows.OrderBy(r => r.StartTimestampUtc).Select(r => r.ResponseCode));
     }
+
+    [Fact]
+    public async Task Staging_rows_that_find_no_view_or_no_request_are_left_and_the_passes_end()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var view = new Models.TableauView { Name = "Sales", ContentUrlViewSegment = "Sales", Workbook = new Models.TableauWorkbook { Name = "wb", ContentUrl = "wb", Site = new Models.TableauSite { EnvironmentId = envId, Name = "site", ContentUrl = "site" } } };
+        s.Session.Context.Add(view);
+        await s.Session.SaveChangesAsync(default);
+        var request = Assert.Single(await new GatewayRequestRepository(s.Args, s.Helper, s.Factory, null, null).UpsertDetachedAsync(new[] { new GatewayRequestUpsertStub(envId, "linked") { StartTimestampUtc = DateTime.UtcNow } }, default));
+        var staging = new TempRequestViewRepository(s.Args, s.Helper, s.Factory);
+        // Inserted one by one, so the rows left behind hold the lowest ids.
+        foreach (var (requestId, viewName) in new[] { ("no-view", "Other"), ("no-request", "Sales"), ("linked", "Sales") })
+        {
+            await staging.UpsertAsync(new[] { new TempRequestViewUpsert(envId, requestId, DateTime.UtcNow, "site", "site", "wb", null!, viewName, null) }, default);
+        }
+
+        using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(30));
+        await staging.UpdateTableauViewIdsAsync(cts.Token);
+        await staging.UpdateAllGatewayRequestsAsync(cts.Token);
+
+        Assert.Equal(view.Id, (await s.Session.Context.Set<Models.ServerMonitoring.GatewayRequest>().AsNoTracking().SingleAsync(r => r.Id == request.Id)).TableauViewId);
+        Assert.Equal(new[] { "no-request", "no-view" }, await s.Session.Context.Set<Models.ServerMonitoring.TempRequestView>().Where(t => t.ServerEnvironmentId == envId).Select(t => t.TableauRequestId).OrderBy(x => x).ToListAsync());
+    }
 }
 
 /// <summary>A session on the test database with what the raw-SQL repositories are built from.</summary>

@@ -60,9 +60,9 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
                 {
                     var q = QueryHelper;
                     // Walks ids downward: the first batch is capped at maxTempRecordId and each
-                    // later batch at the previous batch's smallest id. The cap is inclusive (<=),
-                    // so a row that is still unmatched at the boundary is picked up again.
-                    var query = new TempRequestViewUpdateTableauViewIdsQuery(q, previousBatch?.MinBatchItemId ?? maxTempRecordId,
+                    // later batch just below the previous batch's smallest id, so a row that is
+                    // still unmatched at the boundary is not picked up again.
+                    var query = new TempRequestViewUpdateTableauViewIdsQuery(q, (previousBatch?.MinBatchItemId - 1) ?? maxTempRecordId,
                         batchSize: 500);
                     var result = await ExecuteQueryAsync(query, cancel);
                     // Stops once a batch selects no rows or five minutes (300000 ms) have passed;
@@ -98,7 +98,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
                 while (!noMoreFound)
                 {
                     var q = QueryHelper;
-                    var query = new TempRequestViewUpdateGatewayRequestQuery(q, previousBatch?.MinBatchItemId ?? maxTempRecordId,
+                    var query = new TempRequestViewUpdateGatewayRequestQuery(q, (previousBatch?.MinBatchItemId - 1) ?? maxTempRecordId,
                         maxGatewayRequestId,
                         batchSize: 500);
                     var result = await ExecuteQueryAsync(query, cancel);
@@ -234,7 +234,7 @@ WHERE {q.QuoteColumn("IsUsed")} = {q.True()}
             cmd.AddParameter("maxTempRecordId", _maxTempRecordId, DbType.Int64);
             cmd.AddParameter("maxGatewayRequestId", _maxGatewayRequestId, DbType.Int64);
             // Staging rows whose requests match no gateway request stay behind, and the next batch
-            // starts at or below this batch's smallest id. Matched rows are deleted, so they are
+            // starts below this batch's smallest id. Matched rows are deleted, so they are
             // not selected again.
             cmd.CommandText = $@"
 {_createBatchTableClause};

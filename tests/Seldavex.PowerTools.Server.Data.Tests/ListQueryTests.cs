@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using Microsoft.Extensions.Logging.Abstractions;
 using Seldavex.PowerTools.Data;
+using Seldavex.PowerTools.Server.Common;
 using Seldavex.PowerTools.Server.Common.Diagnostics;
 using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Data.Models;
@@ -113,6 +114,33 @@ public class ListQueryTests
 
         Assert.Equal("/r2", Assert.Single(page.List).Url);
         Assert.True(page.IsLastPage);
+    }
+
+    [Fact]
+    public async Task The_sessions_of_a_view_show_the_type_of_its_workbooks_container()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var site = new TableauSite { EnvironmentId = envId, Name = "site", ContentUrl = "site" };
+        // Added first, so the project's id is not its type's number.
+        s.Session.Context.Add(new TableauContainer { Site = site, Type = TableauContainerType.PersonalSpace, Name = "me" });
+        var view = new TableauView { Name = "v", ContentUrlViewSegment = "v", Workbook = new TableauWorkbook { Name = "w", ContentUrl = "w", Site = site, Container = new TableauContainer { Site = site, Type = TableauContainerType.Project, Name = "p" } } };
+        s.Session.Context.Add(view);
+        await s.Session.SaveChangesAsync(default);
+        var vizql = new VizQLSessionRepository(s.Args, s.Helper, s.Factory, NoopMetricsLogger.Instance, Clock.Default);
+        var session = Assert.Single(await vizql.UpsertAndGetStubIdAsync(new[] { new VizQLSessionRepository.VizqlSessionUpsertStub(envId, "S-VIEW", VizQLSessionType.ViewServer, view.Id) }, default));
+        var t0 = new DateTime(2024, 1, 2, 3, 4, 5, DateTimeKind.Utc);
+        await new GatewayRequestRepository(s.Args, s.Helper, s.Factory, null, null).UpsertDetachedAsync(new[]
+        {
+            new GatewayRequestUpsertStub(envId, "v-req") { StartTimestampUtc = t0, EndTimestampUtc = t0.AddSeconds(1), VizQLSessionId = session.Id, TableauViewId = view.Id },
+        }, default);
+        await new GatewayRequestSessionLevelJournalRepository(s.Args, s.Helper, NoopMetricsLogger.Instance).AggregateAndDeleteProcessedEntriesAsync(TimeSpan.FromMinutes(1), default);
+
+        var sessions = await vizql.GetForViewListAsync(1, 10,
+            new VizQLSessionListForViewQuery.SearchOptions { EnvironmentId = envId, ViewId = view.Id, DurationRange = new TimeSpanRange(TimeSpan.MinValue, TimeSpan.MaxValue), TimeWindow = new DateRange(t0.AddDays(-1), t0.AddDays(1)) }, default, default);
+
+        var container = ((ListQueryTableauWorkbook)Assert.Single(sessions.List).TableauView.Workbook).Container;
+        Assert.Equal((view.Workbook.ContainerId, TableauContainerType.Project), (container.Id, container.Type));
     }
 
     private sealed class UrlAsRequestType : IVizQLRequestTypeParser

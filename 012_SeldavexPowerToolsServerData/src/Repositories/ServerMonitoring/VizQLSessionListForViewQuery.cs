@@ -160,7 +160,7 @@ SELECT DISTINCT (v.""Id"")                                AS {COL_VIZQLSESSION_I
                 ""st"".""Name""                           AS ""{COL_SITE_NAME}"",
                 ""st"".""ContentUrl""                     AS ""{COL_SITE_URL}"",
                 ""st"".""IsPopulated""                    AS ""{COL_SITE_POPULATED}"",
-                ""cn"".""Id""                           AS ""{COL_CONTAINER_TYPE}"",
+                ""cn"".""Type""                         AS ""{COL_CONTAINER_TYPE}"",
                 ""cn"".""Name""                           AS ""{COL_CONTAINER_NAME}"",
                 ""cn"".""IsPopulated""                    AS ""{COL_CONTAINER_POPULATED}"",
                 ""sm"".""{COL_TABLEAU_USERNAME}""                AS ""{COL_TABLEAU_USERNAME}"",

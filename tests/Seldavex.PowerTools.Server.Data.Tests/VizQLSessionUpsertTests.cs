@@ -1,4 +1,6 @@
+using System.Reflection;
 using Microsoft.EntityFrameworkCore;
+using Npgsql;
 using Seldavex.PowerTools.Server.Common.Diagnostics;
 using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Data.Models;
@@ -45,5 +47,19 @@ public class VizQLSessionUpsertTests
         await repo.UpsertAndGetStubIdAsync(new[] { new Stub(envId, "VIEW-1", null) }, default);
 
         Assert.Equal(VizQLSessionType.ViewServer, await s.Session.Context.Set<VizQLSession>().AsNoTracking().Where(x => x.Id == stored.Id).Select(x => x.Type).SingleAsync());
+    }
+
+    [Fact]
+    public async Task A_failing_upsert_with_metrics_on_throws_its_own_error()
+    {
+        using var s = new SqlSession(_db);
+        var repo = new VizQLSessionRepository(s.Args, s.Helper, s.Factory, DispatchProxy.Create<IMetricsLogger, MetricsOn>(), Clock.Default);
+
+        await Assert.ThrowsAsync<PostgresException>(() => repo.UpsertAndGetStubIdAsync(new[] { new Stub(-1, "NO-ENVIRONMENT", VizQLSessionType.ViewServer) }, default));
+    }
+
+    public class MetricsOn : DispatchProxy
+    {
+        protected override object? Invoke(MethodInfo? method, object?[]? args) => method?.Name == nameof(IMetricsLogger.IsEnabled) ? true : null;
     }
 }

@@ -239,20 +239,19 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
             // task is returned as is.
             if (_metrics.IsEnabled())
             {
-                // OnlyOnRanToCompletion means a faulted or cancelled upsert yields a cancelled
-                // continuation task, so callers see cancellation rather than the original
-                // exception.
+                // The continuation runs on every outcome; a faulted upsert rethrows its original
+                // exception from inside it, so callers still observe that exception.
                 upsertTask = upsertTask.ContinueWith(upsertTask =>
                 {
                     // Inserts are counted per session type; for example 3 new rows of one type and
                     // 2 of another give two increments of 3 and 2.
-                    foreach (var g in upsertTask.Result.Where(x => x.InsertedAtTimeStampUtc >= now).GroupBy(x => x.Type))
+                    foreach (var g in upsertTask.GetAwaiter().GetResult().Where(x => x.InsertedAtTimeStampUtc >= now).GroupBy(x => x.Type))
                     {
                         _metrics.IncrementTotalVizQLSessionRowsInserted(g.Key, g.Count());
                     }
 
                     return upsertTask.Result;
-                }, TaskContinuationOptions.OnlyOnRanToCompletion);
+                });
             }
 
             return upsertTask;
@@ -341,9 +340,8 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
 
             public override int GetHashCode()
             {
-                // Hashes the id with case intact while Equals ignores case, so ids differing only
-                // in case may still hash differently.
-                return HashCode.Combine(EnvId, Id);
+                // Hashes the id ignoring case, matching Equals.
+                return HashCode.Combine(EnvId, Id == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Id));
             }
 
             public static bool operator ==(VizqlSessionUpsertStub left, VizqlSessionUpsertStub right)

@@ -117,7 +117,7 @@ WHERE {queryHelper.QuoteColumn("WorkbookId")} IN (
         {
             // The whole batch runs under the execution strategy, so a transient failure retries
             // the command from the start.
-            await this.Context.Database.CreateExecutionStrategy().Execute(async () =>
+            await this.Context.Database.CreateExecutionStrategy().ExecuteAsync(async () =>
             {
                 using (var cmd = this.Session.CreateCommand())
                 {

@@ -38,7 +38,7 @@ namespace Seldavex.PowerTools.SimpleSchemaV2
                 if (subReader.LocalName == ENUM_EL)
                 {
                     var enumValue = new SSEnumValue();
-                    enumValue.Deserialize(reader);
+                    enumValue.Deserialize(subReader);
                     EnumValues.Add(enumValue);
                 }
                 else throw subReader.UnsupportedElementException();

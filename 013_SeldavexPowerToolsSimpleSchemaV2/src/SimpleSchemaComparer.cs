@@ -27,7 +27,7 @@ namespace Seldavex.PowerTools.SimpleSchemaV2
         public int GetHashCode(ISimpleSchema obj)
         {
             return (obj.Root is not null ? SSElementComparer.Default.GetHashCode(obj.Root) : 0)
-                ^ (obj.Fragments is not null ? obj.Fragments.GetHashCode() : 0);
+                ^ (obj.Fragments is not null ? 1 : 0);
         }
 
         private bool FragmentsEqual(ICollection<SSFragment> x, ICollection<SSFragment> y)

@@ -58,6 +58,16 @@ namespace Seldavex.PowerTools.SimpleSchemaV2.Tests
         }
 
         [Fact]
+        public void EqualSchemasHaveEqualHashCodes()
+        {
+            var a = SimpleSchemaJobTests.Infer("<r n='1'><c>x</c></r>");
+            var b = SimpleSchemaJobTests.Infer("<r n='1'><c>x</c></r>");
+
+            Assert.True(SimpleSchemaComparer.Default.Equals(a, b));
+            Assert.Equal(SimpleSchemaComparer.Default.GetHashCode(a), SimpleSchemaComparer.Default.GetHashCode(b));
+        }
+
+        [Fact]
         public void MergingDifferentRootsFails()
         {
             var a = new SimpleSchema(new SSElement("a", null));

@@ -67,6 +67,8 @@ namespace Seldavex.PowerTools.SimpleSchemaV2
             var elementChildren = new Stack<HashSet<SSElement>>();
             var parents = new Dictionary<ISimpleSchemaNode, SSElement>();
             var encounters = new Dictionary<ISimpleSchemaNode, int>();
+            // How many times each element was seen, the number its children are counted against.
+            var occurrences = new Dictionary<ISimpleSchemaNode, int>();
 
 
             while (reader.Read())
@@ -99,11 +101,12 @@ namespace Seldavex.PowerTools.SimpleSchemaV2
                             foreach (var childElement in parentElement.Elements)
                             {
                                 // Repeated sibling elements with the same name reuse one schema
-                                // node, and the counter tracks how many times the node was seen.
+                                // node, and the counter tracks how many parent occurrences contained it.
                                 if (childElement.MatchesName(currentName, reader.NamespaceURI))
                                 {
                                     currentElement = childElement;
-                                    encounters[currentElement]++;
+                                    if (!childElements.Contains(currentElement))
+                                        encounters[currentElement]++;
                                     break;
                                 }
                             }
@@ -130,6 +133,8 @@ namespace Seldavex.PowerTools.SimpleSchemaV2
                             }
                         }
 
+                        occurrences.TryGetValue(currentElement, out var seen);
+                        occurrences[currentElement] = seen + 1;
                         stack.Push(currentElement);
                         // Sets use name comparison, so one schema node counts once for each parent
                         // instance.
@@ -235,7 +240,7 @@ namespace Seldavex.PowerTools.SimpleSchemaV2
             foreach (var node in rootElement.DescendantNodes())
             {
                 var parentElement = parents[node];
-                var expectedEncounters = encounters[parentElement];
+                var expectedEncounters = occurrences[parentElement];
                 if (encounters[node] < expectedEncounters)
                     node.IsOptional = true;
             }

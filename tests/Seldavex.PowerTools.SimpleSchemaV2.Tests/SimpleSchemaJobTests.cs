@@ -45,6 +45,16 @@ namespace Seldavex.PowerTools.SimpleSchemaV2.Tests
         }
 
         [Fact]
+        public void NodeMissingFromOneOfRepeatedParentsIsOptional()
+        {
+            var p = Infer("<r><p a='1'><c/><c/></p><p/></r>").Root.Element("p");
+
+            Assert.True(p.Element("c").IsOptional);
+            Assert.True(p.Attribute("a").IsOptional);
+            Assert.False(p.IsOptional);
+        }
+
+        [Fact]
         public void ConvertSmallXsd()
         {
             const string xsd = @"<xs:schema xmlns:xs='http://www.w3.org/2001/XMLSchema'>

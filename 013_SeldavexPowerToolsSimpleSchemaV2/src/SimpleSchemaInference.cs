@@ -216,6 +216,7 @@ namespace Seldavex.PowerTools.SimpleSchemaV2
                         currentElement = stack.TryPeek();
                         break;
                     case XmlNodeType.Text:
+                    case XmlNodeType.CDATA:
                         inTextNode = true;
                         var nodeValue = reader.Value;
                         // Whitespace-only text counts as empty and therefore infers None.

@@ -56,7 +56,7 @@ namespace Seldavex.PowerTools.SimpleSchemaV2
                 switch (dif)
                 {
                     case DepthDifference.Deeper:
-                        if (reader.NodeType == XmlNodeType.Element || reader.NodeType == XmlNodeType.Text)
+                        if (reader.NodeType == XmlNodeType.Element || reader.NodeType == XmlNodeType.Text || reader.NodeType == XmlNodeType.CDATA)
                         {
                             // Content under an unmatched element (newElement is null) is skipped
                             // without descending into it, so nothing below it is reported.
@@ -74,6 +74,8 @@ namespace Seldavex.PowerTools.SimpleSchemaV2
                         switch (reader.NodeType)
                         {
                             case XmlNodeType.Element:
+                                elementEmpty = false;
+                                bool isEmptyElement = reader.IsEmptyElement;
                                 var thisElement = FindElementMatch(parentElement, reader.LocalName, reader.NamespaceURI);
                                 // An item is recorded even when there is no schema match.
                                 // Duplicate checks still see it, and missing checks treat the name
@@ -115,8 +117,15 @@ namespace Seldavex.PowerTools.SimpleSchemaV2
                                         TestElementAttributes(newElement, reader);
                                     }
                                 }
+                                if (newElement != null && isEmptyElement)
+                                {
+                                    TestElementValue(newElement, null);
+                                    TestMissingElements(newElement, new List<SimpleElement>());
+                                    newElement = null;
+                                }
                                 break;
                             case XmlNodeType.Text:
+                            case XmlNodeType.CDATA:
                                 // Line breaks are removed and each text node is trimmed before
                                 // being joined. For example, "a\n b" becomes "a b", while separate
                                 // nodes "a " and " b" become "ab".

@@ -122,5 +122,19 @@ namespace Seldavex.PowerTools.SimpleSchemaV2.Tests
             Assert.Contains(events, e => e.Severity == ValidationSeverity.Error && e.Message.Contains("Expected value of data type Int"));
             Assert.Contains(events, e => e.Severity == ValidationSeverity.Warning && e.Message.Contains("'extra'"));
         }
+
+        [Fact]
+        public void ValidateCdataEmptyAndSiblingValues()
+        {
+            var schema = Infer("<cfg><a>5</a><b>6</b><c>7</c></cfg>");
+
+            Assert.Empty(Validate(schema, "<cfg><a><![CDATA[5]]></a><b>6</b><c>7</c></cfg>"));
+            Assert.Contains(Validate(schema, "<cfg><a><![CDATA[x]]></a><b>6</b><c>7</c></cfg>"), e => e.Message.Contains("Expected value of data type Int"));
+            var events = Validate(schema, "<cfg><a>5</a><b></b><c/></cfg>");
+            Assert.Equal(2, events.Count(e => e.Severity == ValidationSeverity.Error && e.Message.Contains("missing required value")));
+
+            const string cdataDoc = "<cfg><a><![CDATA[x]]></a></cfg>";
+            Assert.Empty(Validate(Infer(cdataDoc), cdataDoc));
+        }
     }
 }

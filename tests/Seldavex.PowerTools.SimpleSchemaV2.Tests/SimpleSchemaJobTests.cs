@@ -87,6 +87,23 @@ namespace Seldavex.PowerTools.SimpleSchemaV2.Tests
         }
 
         [Fact]
+        public void XsdChoiceAlternativesAreOptional()
+        {
+            const string xsd = @"<xs:schema xmlns:xs='http://www.w3.org/2001/XMLSchema'>
+  <xs:element name='pay'><xs:complexType><xs:choice>
+    <xs:element name='card' type='xs:string'/><xs:element name='cash' type='xs:int'/></xs:choice></xs:complexType></xs:element>
+</xs:schema>";
+            var set = new XmlSchemaSet();
+            set.Add(null, XmlReader.Create(new StringReader(xsd)));
+            set.Compile();
+
+            var schema = new XsdToSimpleSchemaConverter().Convert(set);
+
+            Assert.Empty(Validate(schema, "<pay><cash>5</cash></pay>"));
+            Assert.Empty(Validate(schema, "<pay><card>visa</card></pay>"));
+        }
+
+        [Fact]
         public void MergeTwoSchemasAndSave()
         {
             var first = new SimpleSchemaBuilder()

@@ -72,7 +72,7 @@ namespace Seldavex.PowerTools.SimpleSchemaV2.Xsd
                 {
                     // Only the direct compositor's occurrence is applied here; deeper ones were
                     // applied during recursion, so a flag set anywhere in the chain sticks.
-                    ssElement.IsOptional |= particle.MinOccurs == 0;
+                    ssElement.IsOptional |= particle.MinOccurs == 0 || particle is XmlSchemaChoice;
                     ssElement.IsMultiple |= particle.MaxOccurs > 1;
                     ssElements.Add(ssElement);
                 }

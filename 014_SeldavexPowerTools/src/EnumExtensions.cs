@@ -31,9 +31,9 @@ namespace Seldavex.PowerTools
             foreach (var enumValue in Enum.GetValues(typeof(T)))
             {
                 var seldavexValue = GetSeldavexValue((Enum)enumValue);
-                // This overload compares case-sensitively, unlike the two overloads below, so
-                // "Scatterplot" falls back to defaultValue here.
-                if (string.Equals(seldavexValue, value, StringComparison.Ordinal))
+                // This overload compares case-insensitively, like the two overloads below, so
+                // "Scatterplot" resolves to the same member as "scatterplot".
+                if (string.Equals(seldavexValue, value, StringComparison.OrdinalIgnoreCase))
                 {
                     return (T)enumValue;
                 }

@@ -24,9 +24,9 @@ public class SeldavexValueTests
     }
 
     [Fact]
-    public void ParseWithDefaultIsCaseSensitiveWhileTheOthersIgnoreCase()
+    public void ParsesIgnoreCase()
     {
-        Assert.Equal(Mark.Scatterplot, "BAR".ParseSeldavexValue(Mark.Scatterplot));
+        Assert.Equal(Mark.Bar, "BAR".ParseSeldavexValue(Mark.Scatterplot));
         Assert.Equal(Mark.Bar, "BAR".ParseSeldavexValue<Mark>());
         Assert.Equal(Mark.Bar, "BAR".TryParseSeldavexValue<Mark>());
         Assert.Null("pie".TryParseSeldavexValue<Mark>());

@@ -123,7 +123,7 @@ internal sealed class AgentTaskSpawner
 
         var processCollectionTask = Task.WhenAny(new List<Task> {
             autoCollector.CollectSeldavexProcessesAsync(childToken.Token)
-        });
+        }).Unwrap();
         // Runs only when the collection task faults, cancelling the child token; a normal finish
         // or cancellation leaves it untouched.
         processCollectionTask.ContinueWith(_ => childToken.Cancel(), TaskContinuationOptions.OnlyOnFaulted);

@@ -631,7 +631,7 @@ internal class AgentSimulationCommand : BaseCommand
         // A queue is needed if either log messages or graph guesses are published. The no-op
         // client is used only when both are disabled.
         var publishingEnabled = !startupOptions.DisablePublishing || !startupOptions.DisableGraphGuesses;
-        var messageQueue = Services.GetRequiredService<IMessageQueueClient>();
+        var messageQueue = Services.GetService<IMessageQueueClient>();
 
         if (publishingEnabled && messageQueue is null)
         {

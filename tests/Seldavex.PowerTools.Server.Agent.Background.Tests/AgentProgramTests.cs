@@ -150,6 +150,18 @@ public sealed class AgentProgramTests : IDisposable
     }
 
     [Fact]
+    public async Task Trim_seldavex_logs_writes_the_given_folders_logs()
+    {
+        var output = Path.Combine(_root, "trimmed");
+
+        await RunAsync("trim-seldavex-logs", "--version=2023.1", "--seldavex-logs-dir=" + Path.Combine(_serverInstall, "export"),
+            "--output=" + output, "--non-interactive");
+
+        var access = Directory.GetFiles(output, "access.2026_12_13_00_00_00.log", SearchOption.AllDirectories).Single();
+        Assert.Contains("GET /views/Superstore/Overview", File.ReadAllText(access));
+    }
+
+    [Fact]
     public async Task Cleanup_deletes_log_files_older_than_the_retention_period()
     {
         Directory.CreateDirectory(LogDirectory);

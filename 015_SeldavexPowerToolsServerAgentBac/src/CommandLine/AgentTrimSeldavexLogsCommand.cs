@@ -203,10 +203,17 @@ namespace Seldavex.PowerTools.Server.Agent.Background.CommandLine
                 }
             }
 
-            // Only the mapping keys become log dirs, so the mapping is filled only when node
-            // sub-directories are detected and accepted; otherwise both the log dir list and the
-            // mapping stay empty and the given --seldavex-logs-dir paths are not carried into the
-            // options.
+            if (sourceAndOutputDirMapping.Count == 0)
+            {
+                foreach (var dir in inputLogDirs)
+                {
+                    sourceAndOutputDirMapping.Add(dir, Path.Join(_versionSpecificOutputDir,
+                        Path.GetFileName(dir.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar))));
+                }
+            }
+
+            // Only the mapping keys become log dirs; when no node sub-directories are used, each
+            // given --seldavex-logs-dir path is mapped to a folder of the same name in the output.
             startupOptions.SeldavexLogDirs.AddRange(sourceAndOutputDirMapping.Keys.ToList());
             startupOptions.SourceAndOutputDirMapping = sourceAndOutputDirMapping;
 

@@ -3,6 +3,9 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Threading.Tasks;
+using Microsoft.Extensions.Logging.Abstractions;
+using Seldavex.PowerTools.Server.Agent.Background.Logging.ServerMonitoring.Performance;
+using Seldavex.PowerTools.Server.Common.LogMonitoring;
 
 namespace Seldavex.PowerTools.Server.Agent.Background.Tests;
 
@@ -186,6 +189,19 @@ public sealed class AgentProgramTests : IDisposable
         Assert.Contains("vizportal_node1-0.log", output);
         Assert.Contains("backgrounder_node1-0.log", output);
         Assert.Contains("nativeapi_vizqlserver_1-0_2026_12_13_00_00_00.txt", output);
+    }
+
+    [Fact]
+    public void Performance_log_timestamps_are_read_as_utc_and_short_lines_have_none()
+    {
+        var parser = new PerformanceMonitorLogParser(Guid.NewGuid(), NullLogger.Instance);
+        var source = new LogSource(LogGenerator.Unknown, "20261213.log");
+
+        var timestamp = parser.TryParseTimestampUtc("2026-12-13T10:00:00.0000000Z CPU/0:12.5", source);
+
+        Assert.Equal(new DateTime(2026, 12, 13, 10, 0, 0, DateTimeKind.Utc), timestamp);
+        Assert.Equal(DateTimeKind.Utc, timestamp!.Value.Kind);
+        Assert.Null(parser.TryParseTimestampUtc("CPU/0:12.5", source));
     }
 
     [Fact]

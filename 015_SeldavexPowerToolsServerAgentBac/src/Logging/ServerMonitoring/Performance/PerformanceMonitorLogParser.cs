@@ -50,6 +50,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Logging.ServerMonitoring.P
         {
             // Parses the line as a one-line message, so a line that does not start with a
             // timestamp yields null.
+            if (line.Length < TIMESTAMP_LENGTH) return null;
             return ParseMessage(new[] { line }, logSource).FirstOrDefault()?.TimestampUtc;
         }
 
@@ -61,7 +62,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Logging.ServerMonitoring.P
             var logMessage = new PerformanceLogMessage(_agentKey, logSource) { Severity = "Informational" };
             // Assumes lines[0] is at least TIMESTAMP_LENGTH long, as IsStartOfMessage checks. A
             // shorter first line makes Substring throw.
-            if (!DateTime.TryParseExact(lines[0].Substring(0, TIMESTAMP_LENGTH), "O", PTCulture.Default, System.Globalization.DateTimeStyles.AssumeUniversal, out var timestampUtc))
+            if (!DateTime.TryParseExact(lines[0].Substring(0, TIMESTAMP_LENGTH), "O", PTCulture.Default, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal, out var timestampUtc))
             {
                 // this message could not be parsed?
                 return ImmutableArray<PerformanceLogMessage>.Empty;

@@ -101,7 +101,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Performance
                 // carry over to the next poll.
                 _missedPollTimestamps.Clear();
             }
-            catch (Exception ex) when (LogExceptionAndReturnFalse(ex, "Error during " + GetType().Name + " polling"))
+            catch (Exception ex) when (!LogExceptionAndReturnFalse(ex, "Error during " + GetType().Name + " polling"))
             {
             }
             finally

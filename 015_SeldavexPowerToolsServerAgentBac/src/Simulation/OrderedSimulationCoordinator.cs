@@ -142,12 +142,13 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation
 
             public Task WhenReady(DateTime messageTimestamp, CancellationToken cancel)
             {
-                var source = new TaskCompletionSource<bool>();
+                var source = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
 
                 // An already-canceled token runs this at once. The canceled handle stays queued
                 // and still counts as pending. When it is flushed later, TrySetResult has no
                 // effect.
-                cancel.Register(() => source.TrySetCanceled(cancel));
+                var registration = cancel.Register(() => source.TrySetCanceled(cancel));
+                source.Task.ContinueWith(_ => registration.Dispose(), TaskScheduler.Default);
                     
                 var obj = new MessageHandle(messageTimestamp, source);
 

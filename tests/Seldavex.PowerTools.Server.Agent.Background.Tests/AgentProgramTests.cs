@@ -216,6 +216,21 @@ public sealed class AgentProgramTests : IDisposable
     }
 
     [Fact]
+    public async Task Simulation_imports_the_performance_logs_beside_the_servers()
+    {
+        var perfDir = Directory.CreateDirectory(Path.Combine(_root, "perf")).FullName;
+        var perfLog = Path.Combine(perfDir, "20261213.log");
+        File.WriteAllText(perfLog, "2026-12-13T10:00:00.0000000Z CPU/0:12.5\n");
+
+        var run = RunAsync("simulation", "--version=2023.1", "--seldavex-logs-dir=" + Path.Combine(_serverInstall, "export"),
+            "--perf-logs-dir=" + perfDir, "--non-interactive", "--no-publish");
+
+        Assert.Same(run, await Task.WhenAny(run, Task.Delay(TimeSpan.FromMinutes(1))));
+        Assert.Equal(0, (await run).ExitCode);
+        Assert.Contains("of 3 complete] " + perfLog, File.ReadAllText(Directory.GetFiles(LogDirectory, "background-*.log").Single()));
+    }
+
+    [Fact]
     public async Task Register_refuses_a_bootstrap_file_that_is_not_there()
     {
         var (output, exitCode) = await RunAsync("register", "--bootstrap-file=" + Path.Combine(_root, "missing.json"), "--username=admin", "--password=pw");

@@ -256,8 +256,8 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation
                 throw new Exception("Sources must be registered first");
             }
 
-            // The performance environment is not polled here, so any perf sources it registered
-            // are never unregistered or completed by this method.
+            // The performance environment is polled only when it exists, that is when a perf log
+            // directory was given.
             var tasks = new List<Task<List<PollFileResult>>>
             {
                 Poll(_httpdLogEnv),
@@ -268,6 +268,10 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation
                 Poll(_dataServerVizQLLogEnv),
                 Poll(_backgrounderVizQLLogEnv),
             };
+            if (_perfLogEnv != null)
+            {
+                tasks.Add(Poll(_perfLogEnv));
+            }
 
             await Task.WhenAll(tasks);
             return tasks.SelectMany(x => x.Result).ToList();

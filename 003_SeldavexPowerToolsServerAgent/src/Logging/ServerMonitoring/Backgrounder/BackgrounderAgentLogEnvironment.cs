@@ -62,10 +62,7 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.Backgrounder
         #region IAgentLogEnvironment
 
         public List<ILogFileFinder> LogFileFinders { get; }
-        /// <summary>
-        /// Never assigned here, so it stays null.
-        /// </summary>
-        public LogGenerator LogGenerator { get; }
+        public LogGenerator LogGenerator { get; } = LogGenerator.Backgrounder;
 
         public ILogParser<BackgroundJobLogMessage> CreateParser()
         {

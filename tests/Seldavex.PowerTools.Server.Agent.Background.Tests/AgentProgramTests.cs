@@ -5,7 +5,10 @@ using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Logging.Abstractions;
 using Seldavex.PowerTools.Server.Agent.Background.Logging.ServerMonitoring.Performance;
+using Seldavex.PowerTools.Server.Agent.Background.Simulation.VizQL;
 using Seldavex.PowerTools.Server.Common.LogMonitoring;
+using Seldavex.PowerTools.Server.Common.LogMonitoring.VizQL;
+using Seldavex.PowerTools.Server.Common.Messaging.Agent.Simulation;
 
 namespace Seldavex.PowerTools.Server.Agent.Background.Tests;
 
@@ -127,6 +130,17 @@ public sealed class AgentProgramTests : IDisposable
         Assert.Equal(0, (await RunAsync("set-config", "--key=logging:retentionDays", "--value=12")).ExitCode);
 
         Assert.Contains("logging:retentionDays = 12", (await RunAsync("get-config")).Output);
+    }
+
+    [Fact]
+    public async Task Graph_guess_puts_a_view_load_without_lock_session_under_the_unknown_site()
+    {
+        var graph = new TableauGraphInfo();
+        var entry = new BeginUpdateSheetEntry(Guid.NewGuid(), new LogSource(LogGenerator.VizqlServer, "nativeapi_vizqlserver_1-0.txt")) { ViewName = "Overview" };
+
+        await new VizQLServerLogGraphRouter(NullLogger.Instance, graph).RouteAsync(new[] { entry }, default);
+
+        Assert.Equal("Overview", graph.Sites[TableauGraphInfo.UNKNOWN_KEY].Workbooks[TableauGraphInfo.UNKNOWN_KEY].Views.Single().Name);
     }
 
     [Fact]

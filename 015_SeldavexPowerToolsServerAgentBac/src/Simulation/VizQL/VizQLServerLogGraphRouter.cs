@@ -71,6 +71,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation.VizQL
                 {
                     // Without a lock session for the request, the workbook is found from the view
                     // name, falling back to an unknown workbook.
+                    site = graph.EnsureSiteOrUnknown(site);
                     workbookInfo ??= site.SearchWorkbookByViewNameOrUnknown(viewLoadMessage.ViewName);
                 }
                 workbookInfo.EnsureViewWithName(viewLoadMessage.ViewName);

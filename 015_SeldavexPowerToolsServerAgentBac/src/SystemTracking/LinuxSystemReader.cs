@@ -51,8 +51,8 @@ namespace Seldavex.PowerTools.Server.Agent.Background.SystemTracking
             try
             {
                 // Each pattern matches one "Label: value" line of lscpu output; MatchAndSplit
-                // keeps the last whitespace-separated token, so only the final word of a model
-                // name survives.
+                // keeps the last whitespace-separated token, so the model name is instead taken
+                // whole from the text after its label.
                 const string cpuModelQuery = "Model name:.*";
                 const string cpuNumQuery = "CPU\\(s\\):.*";
                 const string coresPerSocketQuery = "Core\\(s\\) per socket:.*";
@@ -62,7 +62,8 @@ namespace Seldavex.PowerTools.Server.Agent.Background.SystemTracking
 
                 var searcher = new LinuxPerformanceQuery<Cpu>(_systemCpuInfoQuery, value =>
                 {
-                    var modelName = MatchAndSplit(value, cpuModelQuery);
+                    var modelMatch = Regex.Match(value, cpuModelQuery);
+                    var modelName = modelMatch.Success ? modelMatch.Value.Substring("Model name:".Length).Trim() : MatchAndSplit(value, cpuModelQuery);
                     var cpus = uint.Parse(MatchAndSplit(value, cpuNumQuery));
                     // Physical cores are cores per socket times sockets, for example 8 per socket
                     // × 2 sockets = 16, while CPU(s) gives logical cores.

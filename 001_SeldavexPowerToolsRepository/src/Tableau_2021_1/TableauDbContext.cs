@@ -44,21 +44,21 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
                 .HasPostgresExtension("uuid-ossp");
 
 
-            OnModelCreating_Seldavex2(modelBuilder);
-            OnModelCreating_Seldavex3(modelBuilder);
-            OnModelCreating_Seldavex(modelBuilder);
-            OnModelCreating_10(modelBuilder);
-            OnModelCreating_11(modelBuilder);
-            OnModelCreating_2(modelBuilder);
-            OnModelCreating_3(modelBuilder);
-            OnModelCreatingPartial_4(modelBuilder);
-            OnModelCreating_5(modelBuilder);
-            OnModelCreating_6(modelBuilder);
-            OnModelCreating_7(modelBuilder);
-            OnModelCreating_8(modelBuilder);
-            OnModelCreating_9(modelBuilder);
-            modelBuilder.Entity<Domain>(OnModelCreating_Domains);
-            modelBuilder.Entity<Extract>(OnModelCreating_Extracts);
+            ConfigureSystemUser(modelBuilder);
+            ConfigureTask(modelBuilder);
+            ConfigureContainerAndContainerContent(modelBuilder);
+            ConfigureView(modelBuilder);
+            ConfigureWorkbook(modelBuilder);
+            ConfigureBackgroundJob(modelBuilder);
+            ConfigureDatasource(modelBuilder);
+            ConfigureHistScheduleAndHistTask(modelBuilder);
+            ConfigureHistoricalEvent(modelBuilder);
+            ConfigureProject(modelBuilder);
+            ConfigureSchedule(modelBuilder);
+            ConfigureSite(modelBuilder);
+            ConfigureUser(modelBuilder);
+            modelBuilder.Entity<Domain>(ConfigureDomain);
+            modelBuilder.Entity<Extract>(ConfigureExtract);
 
             // Sequences without a schema argument land in the model's default schema; these ones
             // are pinned to "recommendations" and must keep that schema to line up with the

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 {
     partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_9(ModelBuilder modelBuilder)
+        private void ConfigureUser(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<User>(entity =>
             {

@@ -13,7 +13,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1 {
 		/// Configures the model to match the existing repository schema: table and column names,
 		/// types, defaults, indexes and foreign keys.
 		/// </summary>
-		private void OnModelCreating_10(ModelBuilder builder) {
+		private void ConfigureView(ModelBuilder builder) {
 
 			// Maps the views table of the repository, where each row is one sheet, dashboard or
 			// story in a workbook.

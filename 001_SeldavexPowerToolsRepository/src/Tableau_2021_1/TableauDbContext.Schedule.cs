@@ -4,7 +4,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1;
 
 internal partial class TableauDbContext : DbContext
 {
-    private void OnModelCreating_7(ModelBuilder modelBuilder)
+    private void ConfigureSchedule(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<Schedule>(entity =>
         {

@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 {
     internal partial class TableauDbContext : DbContext
     {
-        static void OnModelCreating_Domains(EntityTypeBuilder<Domain> entity)
+        static void ConfigureDomain(EntityTypeBuilder<Domain> entity)
         {
             entity.ToTable("domains");
             entity.HasComment("Records represent either an Active Directory domain or an authenticate system.");
@@ -31,7 +31,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
         /// <summary>
         /// Maps the extracts table and its links to datasources, sites and workbooks.
         /// </summary>
-        static void OnModelCreating_Extracts(EntityTypeBuilder<Extract> entity)
+        static void ConfigureExtract(EntityTypeBuilder<Extract> entity)
         {
             entity.ToTable("extracts");
             entity.HasComment("Each record corresponds to a directory that contains one or more extract files associated with either a workbook or datasource.");

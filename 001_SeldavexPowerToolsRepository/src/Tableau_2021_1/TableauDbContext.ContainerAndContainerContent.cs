@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_Seldavex(ModelBuilder modelBuilder)
+        private void ConfigureContainerAndContainerContent(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Container> (entity =>
             {

@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_2(ModelBuilder modelBuilder)
+        private void ConfigureBackgroundJob(ModelBuilder modelBuilder)
         {
             // Maps background_jobs for reading job history. The comments, indexes and defaults
             // describe the existing schema and only affect SQL that EF generates from the model,

@@ -15,7 +15,7 @@ internal partial class TableauDbContext : DbContext
     /// Configures the datasources table mapping; OnModelCreatingPartial runs last, so a partial
     /// implementation can override anything set here.
     /// </summary>
-    private void OnModelCreating_3(ModelBuilder modelBuilder)
+    private void ConfigureDatasource(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<Datasource>(entity =>
         {

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_8(ModelBuilder modelBuilder)
+        private void ConfigureSite(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Site>(entity =>
             {

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
         /// Adds mappings for the history tables onto the generated model; keep every column name
         /// matching the database exactly or queries will fail.
         /// </summary>
-        private void OnModelCreatingPartial_4(ModelBuilder modelBuilder)
+        private void ConfigureHistScheduleAndHistTask(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<HistSchedule>(entity =>
             {

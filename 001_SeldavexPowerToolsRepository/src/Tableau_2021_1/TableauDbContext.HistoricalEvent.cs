@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
     internal partial class TableauDbContext : DbContext
     {
 
-        private void OnModelCreating_5(ModelBuilder modelBuilder)
+        private void ConfigureHistoricalEvent(ModelBuilder modelBuilder)
         {
             // Each Entity call maps one CLR type to one table; the lambda runs once while the
             // model is built, and every setting in it applies only to HistoricalEvent.

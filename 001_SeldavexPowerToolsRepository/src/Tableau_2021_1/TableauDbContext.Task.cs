@@ -4,7 +4,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_1
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_Seldavex3(ModelBuilder modelBuilder)
+        private void ConfigureTask(ModelBuilder modelBuilder)
         {
             // Maps the tasks table. Column names, types and comments must match the existing
             // schema, because this model reads records that the server writes.

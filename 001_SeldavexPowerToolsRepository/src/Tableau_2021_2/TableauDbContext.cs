@@ -42,21 +42,21 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
 
             // Every relationship below uses Restrict, so EF Core never cascades a delete; removing
             // a principal that still has dependents fails instead of removing them.
-            OnModelCreating_Seldavex2(modelBuilder);
-            OnModelCreating_Seldavex3(modelBuilder);
-            OnModelCreating_Seldavex4(modelBuilder);
-            OnModelCreating_Seldavex5(modelBuilder);
+            ConfigureContainer(modelBuilder);
+            ConfigureDatasource(modelBuilder);
+            ConfigureHistoricalEvent(modelBuilder);
+            ConfigureSchedule(modelBuilder);
             ConfigureTasks(modelBuilder);
-            OnModelCreating_Seldavex7(modelBuilder);
-            OnModelCreating_Seldavex(modelBuilder);
-            OnModelCreating_2(modelBuilder);
-            OnModelCreating_3(modelBuilder);
-            OnModelCreating_4(modelBuilder);
+            ConfigureView(modelBuilder);
+            ConfigureBackgroundJob(modelBuilder);
+            ConfigureContainerContent(modelBuilder);
+            ConfigureDomainAndExtract(modelBuilder);
+            ConfigureHistScheduleAndHistTask(modelBuilder);
             modelBuilder.Entity<SystemUser>(ConfigureSystemUser);
-            OnModelCreating_6(modelBuilder);
-            OnModelCreating_7(modelBuilder);
-            OnModelCreating_2021_2_Generated(modelBuilder);
-            OnModelCreating_EF_Generated(modelBuilder);
+            ConfigureUser(modelBuilder);
+            ConfigureWorkbook(modelBuilder);
+            ConfigureProject(modelBuilder);
+            ConfigureSite(modelBuilder);
 
             // Container has two links to User, so each needs its own inverse collection to keep EF
             // Core from pairing them wrongly.

@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_2(ModelBuilder modelBuilder)
+        private void ConfigureContainerContent(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<ContainerContent>(entity =>
             {

@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
     internal partial class TableauDbContext : DbContext
     {
         #region onModelCreating
-        private void OnModelCreating_Seldavex7(ModelBuilder modelBuilder)
+        private void ConfigureView(ModelBuilder modelBuilder)
         {            
             modelBuilder.Entity<View>(entity =>
             {

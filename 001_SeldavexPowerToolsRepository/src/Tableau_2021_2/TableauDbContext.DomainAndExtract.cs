@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_3(ModelBuilder modelBuilder)
+        private void ConfigureDomainAndExtract(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Domain>(entity =>
             {

@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
         /// match the repository schema exactly, because the model is used to query an existing
         /// database rather than to define it.
         /// </summary>
-        private void OnModelCreating_Seldavex4(ModelBuilder modelBuilder)
+        private void ConfigureHistoricalEvent(ModelBuilder modelBuilder)
         {
             // Only a subset of the hist_* reference columns get an index; columns such as
             // hist_actor_user_id, hist_project_id and hist_view_id are mapped without one, so

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
 {
 internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_Seldavex(ModelBuilder modelBuilder)
+        private void ConfigureBackgroundJob(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<BackgroundJob>(entity =>
             {

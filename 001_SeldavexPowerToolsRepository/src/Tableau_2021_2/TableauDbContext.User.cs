@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
     /// </remarks>
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_6(ModelBuilder modelBuilder)
+        private void ConfigureUser(ModelBuilder modelBuilder)
         {
 			// Maps User to the users table, fixing column names, comments and named indexes so the
 			// model matches the existing database schema.

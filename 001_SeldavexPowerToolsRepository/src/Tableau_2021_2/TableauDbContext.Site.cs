@@ -12,7 +12,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2 {
 		/// Entity Framework builds this model once per context type and caches it, so changes here
 		/// take effect only in a new process.
 		/// </summary>
-		private void OnModelCreating_EF_Generated(ModelBuilder modelBuilder)
+		private void ConfigureSite(ModelBuilder modelBuilder)
 		{
 			modelBuilder.Entity<Site>(entity =>
 			{

@@ -4,7 +4,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
 {
     internal partial class TableauDbContext : DbContext
     {
-		private void OnModelCreating_Seldavex3(ModelBuilder modelBuilder)
+		private void ConfigureDatasource(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Datasource>(entity =>
             {

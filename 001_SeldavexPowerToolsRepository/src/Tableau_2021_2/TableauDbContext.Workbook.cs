@@ -16,7 +16,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
         /// Only the workbook mapping is configured here. Every index, default and relationship
         /// below describes the server's schema and is not a choice EF is free to make.
         /// </summary>
-        private void OnModelCreating_7(ModelBuilder modelBuilder)
+        private void ConfigureWorkbook(ModelBuilder modelBuilder)
         {
             // Entity, column, index and constraint names all match the server's snake_case names.
             // Renaming any of them here makes EF emit SQL that refers to objects that do not

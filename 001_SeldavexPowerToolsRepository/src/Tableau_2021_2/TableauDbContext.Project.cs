@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
 {
 	internal partial class TableauDbContext : DbContext
 	{
-		private void OnModelCreating_2021_2_Generated(ModelBuilder modelBuilder)
+		private void ConfigureProject(ModelBuilder modelBuilder)
 		{
             // Runs before the model is built so the Npgsql setup is in place first.
             TableauModelCreation.NpgsqlSetup();

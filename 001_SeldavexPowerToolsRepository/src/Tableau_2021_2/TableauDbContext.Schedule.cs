@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_Seldavex5(ModelBuilder modelBuilder)
+        private void ConfigureSchedule(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Schedule>(entity =>
             {

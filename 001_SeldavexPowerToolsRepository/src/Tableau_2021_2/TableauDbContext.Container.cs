@@ -15,7 +15,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
     {
         /// <summary>Override of 'OnModelCreating'.</summary>
         /// <param name="modelBuilder">The modelBuilder<see cref="ModelBuilder"/>.</param>
-        private void OnModelCreating_Seldavex2(ModelBuilder modelBuilder)
+        private void ConfigureContainer(ModelBuilder modelBuilder)
         {
 
             modelBuilder.Entity<Container>(entity =>

@@ -22,23 +22,23 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_3
 
         protected override void OnModelCreating(ModelBuilder modelBuilder)
         {
-            OnModelCreating_Seldavex2(modelBuilder);
-            OnModelCreating_Seldavex3(modelBuilder);
-            CustomizeModel_Seldavex4(modelBuilder);
+            ConfigureHistoricalEvent(modelBuilder);
+            ConfigureSchedule(modelBuilder);
+            ConfigureSystemUser(modelBuilder);
             modelBuilder.Entity<User>(ConfigureUser);
             modelBuilder.Entity<BackgroundJob>(ConfigureBackgroundJob);
-            OnModelCreating_2(modelBuilder);
-            OnModelCreating_3(modelBuilder);
-            OnModelCreatingPartial(modelBuilder);
-            OnModelCreating_5(modelBuilder);
-            OnModelCreating_6(modelBuilder);
-            OnModelCreating_7(modelBuilder);
+            ConfigureDatasource(modelBuilder);
+            ConfigureHistScheduleAndHistTask(modelBuilder);
+            ConfigureProject(modelBuilder);
+            ConfigureSite(modelBuilder);
+            ConfigureTask(modelBuilder);
+            ConfigureView(modelBuilder);
             modelBuilder.Entity<Workbook>(ConfigureWorkbook);
-            OnModelCreating_Generated(modelBuilder);
-            OnModelCreating_Main(modelBuilder);
+            ConfigureDomainAndExtract(modelBuilder);
+            ConfigureContainerAndContainerContent(modelBuilder);
         }
 
-        private void OnModelCreating_Main(ModelBuilder modelBuilder)
+        private void ConfigureContainerAndContainerContent(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Container>(entity =>
             {

@@ -14,7 +14,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_3
         /// constraint names must match the database exactly, because EF Core builds its SQL from
         /// them.
         /// </summary>
-        private void OnModelCreating_3(ModelBuilder modelBuilder)
+        private void ConfigureHistScheduleAndHistTask(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<HistSchedule>(entity =>
             {

@@ -14,7 +14,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_3 {
         /// All configuration lives in this method. Entity Framework Core runs it once to build the
         /// model that the context then caches.
         /// </summary>
-        private void OnModelCreating_2(ModelBuilder modelBuilder) {
+        private void ConfigureDatasource(ModelBuilder modelBuilder) {
 
             // Maps the datasources table. The Fluent API calls below take precedence over any
             // attributes on the Datasource class.

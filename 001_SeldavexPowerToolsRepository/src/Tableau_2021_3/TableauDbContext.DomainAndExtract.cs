@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_3
     /// </summary>
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_Generated(ModelBuilder modelBuilder)
+        private void ConfigureDomainAndExtract(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Domain>(entity =>
             {

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_3
         /// Partial method hook: it runs only if the generated context calls it, and it maps the
         /// system_users table with its indexes, column comments and defaults.
         /// </summary>
-        private void CustomizeModel_Seldavex4(ModelBuilder modelBuilder)
+        private void ConfigureSystemUser(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<SystemUser>(entity =>
             {

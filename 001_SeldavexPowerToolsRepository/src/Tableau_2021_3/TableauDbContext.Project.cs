@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_3
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreatingPartial(ModelBuilder modelBuilder)
+        private void ConfigureProject(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Project>(entity =>
             {

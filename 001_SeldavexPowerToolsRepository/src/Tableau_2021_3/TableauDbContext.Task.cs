@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_3
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_6(ModelBuilder modelBuilder)
+        private void ConfigureTask(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Task>(entity =>
              {

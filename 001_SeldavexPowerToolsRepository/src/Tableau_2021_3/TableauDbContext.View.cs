@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_3;
 /// </summary>
 internal partial class TableauDbContext : DbContext
 {
-     private void OnModelCreating_7(ModelBuilder modelBuilder)
+     private void ConfigureView(ModelBuilder modelBuilder)
      {
          // This model maps an existing server schema. Index and column names must match the live
          // table.

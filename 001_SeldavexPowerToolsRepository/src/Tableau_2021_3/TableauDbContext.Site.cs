@@ -14,7 +14,7 @@ internal partial class TableauDbContext : DbContext
     /// Runs once, when the model is first built. Column names are given explicitly because the
     /// properties are PascalCase and the columns are snake_case.
     /// </summary>
-    private void OnModelCreating_5(ModelBuilder modelBuilder)
+    private void ConfigureSite(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<Site>(entity =>
         {

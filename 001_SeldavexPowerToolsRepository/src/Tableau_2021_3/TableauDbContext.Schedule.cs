@@ -8,7 +8,7 @@ internal partial class TableauDbContext
     /// Maps the schedules table as it exists in the repository; the names, comments and defaults
     /// here mirror the database and are not applied to existing rows by this context.
     /// </summary>
-    private void OnModelCreating_Seldavex3(ModelBuilder modelBuilder)
+    private void ConfigureSchedule(ModelBuilder modelBuilder)
     {
         // Every column name is given explicitly because the database uses snake_case while the
         // entity uses PascalCase properties.

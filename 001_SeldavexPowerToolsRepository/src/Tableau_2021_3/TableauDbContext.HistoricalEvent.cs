@@ -14,7 +14,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_3
         /// HasComment and the index names only reach the database if this model is used to create
         /// or migrate the schema. For reads they only affect the model metadata.
         /// </summary>
-        private void OnModelCreating_Seldavex2(ModelBuilder modelBuilder)
+        private void ConfigureHistoricalEvent(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<HistoricalEvent>(entity =>
             {

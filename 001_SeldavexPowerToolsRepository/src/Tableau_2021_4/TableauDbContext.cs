@@ -43,22 +43,22 @@ internal partial class TableauDbContext : DbContext
             .HasPostgresEnum("exportable_tables_columns_transformation_type", new[] { "ReEncrypt" })
             .HasPostgresExtension("uuid-ossp");
 
-        OnModelCreatingPartialTables_Site(modelBuilder);
+        ConfigureSite(modelBuilder);
         new EntityConfigurations().ConfigureContainer(modelBuilder.Entity<Container>());
         new EntityConfigurations().ConfigureContainerContent(modelBuilder.Entity<ContainerContent>());
-        OnModelCreatingPartial_10(modelBuilder);
+        ConfigureTask(modelBuilder);
         new UserConfiguration().Configure(modelBuilder.Entity<User>());
         new ViewEntityConfiguration().Configure(modelBuilder.Entity<View>());
         modelBuilder.Entity<Workbook>(ConfigureWorkbook);
-        OnModelCreating_2(modelBuilder);
-        OnModelCreating_3(modelBuilder);
-        OnModelCreatingPartial00001_4(modelBuilder);
-        OnModelCreatingPartial00002_4(modelBuilder);
-        OnModelCreating_5(modelBuilder);
-        OnModelCreating_6(modelBuilder);
-        OnModelCreating_7(modelBuilder);
-        OnModelCreating_8(modelBuilder);
-        OnModelCreating_9(modelBuilder);
+        ConfigureBackgroundJob(modelBuilder);
+        ConfigureDatasource(modelBuilder);
+        ConfigureDomain(modelBuilder);
+        ConfigureExtract(modelBuilder);
+        ConfigureHistScheduleAndHistTask(modelBuilder);
+        ConfigureHistoricalEvent(modelBuilder);
+        ConfigureProject(modelBuilder);
+        ConfigureSchedule(modelBuilder);
+        ConfigureSystemUser(modelBuilder);
 
         // This Task is the entity type in this namespace, not the threading type, so code that
         // imports both must qualify the name.

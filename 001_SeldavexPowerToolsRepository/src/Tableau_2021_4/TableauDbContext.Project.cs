@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
 {
     internal partial class TableauDbContext : DbContext
     {
-		private void OnModelCreating_7(ModelBuilder modelBuilder)
+		private void ConfigureProject(ModelBuilder modelBuilder)
 		{
 			modelBuilder.Entity<Project>(entity =>
 			{

@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreatingPartial_10(ModelBuilder modelBuilder)
+        private void ConfigureTask(ModelBuilder modelBuilder)
         {
             {
                 // Maps the tasks table so tools read and edit scheduled background tasks; each

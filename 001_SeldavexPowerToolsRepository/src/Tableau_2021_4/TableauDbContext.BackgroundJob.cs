@@ -14,7 +14,7 @@ using Seldavex.PowerTools.Data.EntityFramework;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2021_4 {
     internal partial class TableauDbContext : DbContext {
-        private void OnModelCreating_2( ModelBuilder modelBuilder ) {
+        private void ConfigureBackgroundJob( ModelBuilder modelBuilder ) {
             modelBuilder.Entity<BackgroundJob>( entity => {
                 // The pair (luid, site_id) is unique. Under PostgreSQL's default unique rules,
                 // rows whose site_id is null are never treated as equal, so the same luid can

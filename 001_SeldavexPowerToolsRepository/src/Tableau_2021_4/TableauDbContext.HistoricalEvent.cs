@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_6(ModelBuilder modelBuilder)
+        private void ConfigureHistoricalEvent(ModelBuilder modelBuilder)
         {
             // All names given here (table, columns, indexes) must match the existing repository
             // schema exactly, since this model reads a database it does not own; a renamed string

@@ -20,7 +20,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
         /// types, database defaults, indexes and documentation comments, so queries read existing
         /// accounts without reshaping them.
         /// </summary>
-        private void OnModelCreating_9(ModelBuilder modelBuilder)
+        private void ConfigureSystemUser(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<SystemUser>(entity =>
             {

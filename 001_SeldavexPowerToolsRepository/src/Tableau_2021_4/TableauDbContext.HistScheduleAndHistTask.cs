@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
     /// </summary>
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_5(ModelBuilder modelBuilder)
+        private void ConfigureHistScheduleAndHistTask(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<HistSchedule>(entity =>
             {

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
     /// </summary>
     partial class TableauDbContext : DbContext
     {
-            private void OnModelCreating_8(ModelBuilder modelBuilder)
+            private void ConfigureSchedule(ModelBuilder modelBuilder)
             {
             modelBuilder.Entity<Schedule>(entity =>
             {

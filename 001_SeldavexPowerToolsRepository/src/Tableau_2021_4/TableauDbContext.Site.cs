@@ -17,7 +17,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
         /// must match the existing repository schema, because EF Core builds its SQL from these
         /// names and not from the C# property names.
         /// </summary>
-        void OnModelCreatingPartialTables_Site(ModelBuilder modelBuilder)
+        void ConfigureSite(ModelBuilder modelBuilder)
         {
             // Unless this method calls them, keys, relationships and any settings not listed fall
             // back to EF Core conventions for the Site type.

@@ -15,7 +15,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
         /// Maps Domain onto the domains table. Index and constraint names are given explicitly so
         /// they match the names already in the database.
         /// </summary>
-        private void OnModelCreatingPartial00001_4(ModelBuilder modelBuilder)
+        private void ConfigureDomain(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Domain>(entity =>
             {
@@ -58,7 +58,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
         /// Maps Extract onto the extracts table, including the links to datasources, sites and
         /// workbooks.
         /// </summary>
-        private void OnModelCreatingPartial00002_4(ModelBuilder modelBuilder)
+        private void ConfigureExtract(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Extract>(entity =>
             {

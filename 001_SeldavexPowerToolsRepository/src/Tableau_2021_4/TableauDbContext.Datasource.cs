@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_4
     /// </summary>
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_3(ModelBuilder modelBuilder)
+        private void ConfigureDatasource(ModelBuilder modelBuilder)
         {
             // Column names, lengths and defaults mirror the server's existing schema. This mapping
             // describes that schema and is not meant to create or alter it.

@@ -48,22 +48,22 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
                 .HasPostgresExtension("unaccent")
                 .HasPostgresExtension("uuid-ossp");
 
-            OnModelCreatingPartial_Seldavex2_2(modelBuilder);
-            OnModelDefaultCreating_Seldavex2(modelBuilder);
-            OnModelCreating_Seldavex3(modelBuilder);
-            OnModelCreating_Seldavex4(modelBuilder);
-            OnModelCreatingTaskPartial_SeldavexTask(modelBuilder);
+            ConfigureSystemUser(modelBuilder);
+            ConfigureDatasource(modelBuilder);
+            ConfigureProject(modelBuilder);
+            InvokeOnModelCreatingPartial(modelBuilder);
+            ConfigureTask(modelBuilder);
             new ModelConfiguration().ConfigureBackgroundJob(modelBuilder.Entity<BackgroundJob>());
-            modelBuilder.Entity<Container>(Configurecontainers);
-            modelBuilder.Entity<ContainerContent>(Configurecontainer_contents);
-            OnModelCreatingPartial_2022_1(modelBuilder);
-            OnModelCreatingExtra_3(modelBuilder);
-            OnModelCreating_4(modelBuilder);
-            OnModelCreating_5(modelBuilder);
-            OnModelCreating_6(modelBuilder);
-            OnModelCreating_7(modelBuilder);
-            OnModelCreating_8(modelBuilder);
-            OnModelCreatingPartial_9(modelBuilder);
+            modelBuilder.Entity<Container>(ConfigureContainer);
+            modelBuilder.Entity<ContainerContent>(ConfigureContainerContent);
+            ConfigureDomainAndExtract(modelBuilder);
+            ConfigureHistScheduleAndHistTask(modelBuilder);
+            ConfigureHistoricalEvent(modelBuilder);
+            ConfigureSchedule(modelBuilder);
+            ConfigureSite(modelBuilder);
+            ConfigureUser(modelBuilder);
+            ConfigureView(modelBuilder);
+            ConfigureWorkbook(modelBuilder);
 
             // The sequences below live in the "recommendations" schema. Only the two sequences
             // without a schema argument fall back to the default schema.

@@ -17,7 +17,7 @@ partial class TableauDbContext : DbContext {
   /// Maps the existing repository schema; the names, column types and defaults here must match the
   /// server's tables, because nothing in this model creates them.
   /// </summary>
-  private void OnModelCreating_8(ModelBuilder modelBuilder) {
+  private void ConfigureView(ModelBuilder modelBuilder) {
     // Every index, column and comment name below is quoted literally, so a rename in the database
     // needs the matching string here changed too.
     modelBuilder.Entity<View>(entity => {

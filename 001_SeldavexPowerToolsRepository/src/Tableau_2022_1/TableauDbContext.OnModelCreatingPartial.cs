@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
         /// Model setup is delegated entirely to the partial method, so every mapping for this
         /// context lives in the other half of the class.
         /// </summary>
-        private void OnModelCreating_Seldavex4(ModelBuilder modelBuilder)
+        private void InvokeOnModelCreatingPartial(ModelBuilder modelBuilder)
         {
             OnModelCreatingPartial(modelBuilder);
         }

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
         /// Configures only the historical_events mapping. Other entities may be configured in other
         /// parts of this partial class, so a change here should not assume it sees the whole model.
         /// </summary>
-        private void OnModelCreating_4(Microsoft.EntityFrameworkCore.ModelBuilder modelBuilder)
+        private void ConfigureHistoricalEvent(Microsoft.EntityFrameworkCore.ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<HistoricalEvent>(entity =>
             {

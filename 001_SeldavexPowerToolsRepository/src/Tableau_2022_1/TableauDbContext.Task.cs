@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
         /// This is the part of model creation that covers the Task entity only; other entities are
         /// configured in their own partial methods.
         /// </summary>
-        private void OnModelCreatingTaskPartial_SeldavexTask(ModelBuilder modelBuilder)
+        private void ConfigureTask(ModelBuilder modelBuilder)
         {
             // This maps the tasks table: what a task runs on, which schedule and site it belongs
             // to, and its run statistics.

@@ -21,7 +21,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
     /// server's metadata schema exactly, because EF Core builds its SQL from these names and a
     /// mismatch only shows up as a runtime query error.
     /// </summary>
-    private void OnModelCreating_6(ModelBuilder modelBuilder) => modelBuilder.Entity<Site>(entity =>
+    private void ConfigureSite(ModelBuilder modelBuilder) => modelBuilder.Entity<Site>(entity =>
     {
       entity.ToTable("sites");
 

@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1;
 
 internal partial class TableauDbContext : DbContext
 {
-    private void OnModelCreating_7(ModelBuilder modelBuilder)
+    private void ConfigureUser(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<User>(entity =>
         {

@@ -4,7 +4,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_5(ModelBuilder modelBuilder)
+        private void ConfigureSchedule(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Schedule>(entity =>
             {

@@ -12,7 +12,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
         /// Called from the generated OnModelCreating; it supplies the column, index and key
         /// mappings for domains and extracts in this server release.
         /// </summary>
-        private void OnModelCreatingPartial_2022_1(ModelBuilder modelBuilder)
+        private void ConfigureDomainAndExtract(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Domain>(entity =>
             {

@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
         /// names, types and comments here must match the server's existing schema, since this model
         /// describes that table rather than defining it.
         /// </summary>
-        private void OnModelCreatingPartial_9(ModelBuilder modelBuilder)
+        private void ConfigureWorkbook(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Workbook>(entity =>
             {

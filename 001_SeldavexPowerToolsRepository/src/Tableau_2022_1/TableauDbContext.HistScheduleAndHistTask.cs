@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
         /// Partial hook on the context: maps the two history tables, which keep snapshots of
         /// schedules and tasks as they were when an event was recorded.
         /// </summary>
-        private void OnModelCreatingExtra_3(ModelBuilder modelBuilder)
+        private void ConfigureHistScheduleAndHistTask(ModelBuilder modelBuilder)
         {
 			modelBuilder.Entity<HistSchedule> (entity =>
 			{

@@ -4,7 +4,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
 {
 partial class TableauDbContext
 {
-    private void OnModelCreatingPartial_Seldavex2_2(ModelBuilder modelBuilder)
+    private void ConfigureSystemUser(ModelBuilder modelBuilder)
     {
         // Maps SystemUser onto the existing system_users table; names, types and defaults here
         // must match the database, since queries are built from them rather than from the C#

@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
     {
         /// <summary>Configures the 'containers' entity (container_service.containers table).</summary>
         /// <param name="entity">Database entity 'containers'.</param>
-        private static void Configurecontainers(Microsoft.EntityFrameworkCore.Metadata.Builders.EntityTypeBuilder<Container> entity)
+        private static void ConfigureContainer(Microsoft.EntityFrameworkCore.Metadata.Builders.EntityTypeBuilder<Container> entity)
         {
             entity.ToTable("containers", "container_service");
             entity.HasComment("Table which stores the containers for container service");
@@ -41,7 +41,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
 
         /// <summary>Configures the 'container_contents' entity (container_service.container_contents table).</summary>
         /// <param name="entity">Database entity 'container_contents'.</param>
-        private static void Configurecontainer_contents(Microsoft.EntityFrameworkCore.Metadata.Builders.EntityTypeBuilder<ContainerContent> entity)
+        private static void ConfigureContainerContent(Microsoft.EntityFrameworkCore.Metadata.Builders.EntityTypeBuilder<ContainerContent> entity)
         {
             entity.ToTable("container_contents", "container_service");
             entity.HasComment("Table which stores the container contents for container service");

@@ -16,7 +16,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_1
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelDefaultCreating_Seldavex2(ModelBuilder modelBuilder)
+        private void ConfigureDatasource(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Datasource>(entity =>
             {

@@ -41,19 +41,19 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_2
                 .HasPostgresExtension("uuid-ossp");
 
             modelBuilder.Entity<SystemUser>(ConfigureSystemUser);
-            OnModelCreatingImplementation_Seldavex3(modelBuilder);
-            BeforeOnModelCreating_Seldavex(modelBuilder);
-            OnModelCreatingPartial_Seldavexg(modelBuilder);
-            OnModelCreating_10(modelBuilder);
-            OnModelCreating22(modelBuilder);
-            OnModelCreating_2(modelBuilder);
-            OnModelCreating_3(modelBuilder);
-            OnModelCreatingPartial_4(modelBuilder);
-            OnModelCreatingTableauSchemaDbSets_5(modelBuilder);
-            OnModelCreating_6(modelBuilder);
-            OnModelCreating_7(modelBuilder);
-            OnModelCreatingPartial_8(modelBuilder);
-            OnModelCreating_9(modelBuilder);
+            ConfigureView(modelBuilder);
+            ConfigureSchedule(modelBuilder);
+            ConfigureContainerAndContainerContent(modelBuilder);
+            ConfigureUser(modelBuilder);
+            ConfigureWorkbook(modelBuilder);
+            ConfigureBackgroundJob(modelBuilder);
+            ConfigureDatasource(modelBuilder);
+            ConfigureDomainAndExtract(modelBuilder);
+            ConfigureHistScheduleAndHistTask(modelBuilder);
+            ConfigureHistoricalEvent(modelBuilder);
+            ConfigureProject(modelBuilder);
+            ConfigureSite(modelBuilder);
+            ConfigureTask(modelBuilder);
 
             // Sequences other than nlp_lenses_name_unique_sequence live in the recommendations
             // schema; omitting the schema argument would target the default schema instead.

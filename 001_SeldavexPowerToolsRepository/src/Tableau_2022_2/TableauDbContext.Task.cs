@@ -14,7 +14,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_2
     {
         public virtual DbSet<Task> Tasks { get; set; }
 
-        private void OnModelCreating_9(ModelBuilder modelBuilder)
+        private void ConfigureTask(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Task>(entity =>
             {

@@ -10,7 +10,7 @@ internal partial class TableauDbContext : DbContext
     /// Maps the Schedule entity onto the existing "schedules" table. Column names, types and
     /// defaults mirror that table, so a change here has to match the database rather than alter it.
     /// </summary>
-    private void BeforeOnModelCreating_Seldavex(ModelBuilder modelBuilder)
+    private void ConfigureSchedule(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<Schedule>(entity =>
         {

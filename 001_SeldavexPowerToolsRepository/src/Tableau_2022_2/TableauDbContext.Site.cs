@@ -11,7 +11,7 @@ internal partial class TableauDbContext : DbContext
     /// cached for the context. Changing a column name, index or default changes what generated
     /// migrations and SQL expect from the existing "sites" table.
     /// </summary>
-    private void OnModelCreatingPartial_8(ModelBuilder modelBuilder)
+    private void ConfigureSite(ModelBuilder modelBuilder)
     {
         // Each property is mapped to its snake_case column explicitly. Renaming a C# property is
         // then harmless, but changing a HasColumnName string breaks reads and writes against the

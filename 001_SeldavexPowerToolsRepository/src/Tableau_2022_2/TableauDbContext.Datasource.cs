@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_2
         /// Builds the model only for datasources; the user, project and site entities appear here
         /// through their navigation collections.
         /// </summary>
-        private void OnModelCreating_3(ModelBuilder modelBuilder)
+        private void ConfigureDatasource(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Datasource>(entity =>
             {

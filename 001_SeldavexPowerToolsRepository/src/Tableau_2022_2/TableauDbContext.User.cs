@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_2
     /// </summary>
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_10(ModelBuilder modelBuilder)
+        private void ConfigureUser(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<User>(entity =>
             {

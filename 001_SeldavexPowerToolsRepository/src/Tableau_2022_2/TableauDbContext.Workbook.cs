@@ -12,7 +12,7 @@ internal partial class TableauDbContext : DbContext
     /// the existing database objects, so renaming any of them breaks the mapping to the live
     /// schema.
     /// </summary>
-    private void OnModelCreating22(ModelBuilder modelBuilder)
+    private void ConfigureWorkbook(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<Workbook>(entity =>
         {

@@ -10,7 +10,7 @@ internal partial class TableauDbContext : DbContext
   /// Table, column and constraint names here must match the repository schema exactly, because the
   /// model maps onto existing tables.
   /// </summary>
-  private void OnModelCreatingTableauSchemaDbSets_5(ModelBuilder modelBuilder)
+  private void ConfigureHistScheduleAndHistTask(ModelBuilder modelBuilder)
   {
     //hist_schedules
     modelBuilder.Entity<HistSchedule>(entity =>

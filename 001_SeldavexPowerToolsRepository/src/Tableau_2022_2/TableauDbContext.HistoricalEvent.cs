@@ -13,7 +13,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_2
     /// </summary>
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_6(ModelBuilder modelBuilder)
+        private void ConfigureHistoricalEvent(ModelBuilder modelBuilder)
         {
             // Only the historical_events table is mapped here. Its reference columns are mapped as
             // plain values with no navigation relationships, so no foreign key constraints are

@@ -12,7 +12,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_2
     internal partial class TableauDbContext : Microsoft.EntityFrameworkCore.DbContext
     {
         
-        private void OnModelCreatingPartial_Seldavexg(Microsoft.EntityFrameworkCore.ModelBuilder modelBuilder)
+        private void ConfigureContainerAndContainerContent(Microsoft.EntityFrameworkCore.ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Seldavex.PowerTools.Repository.Tableau_2022_2.Container>(entity =>
             {

@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_2
         /// Runs as part of OnModelCreating from the other partial file; the table and constraint
         /// names below must match the database exactly.
         /// </summary>
-        private void OnModelCreatingPartial_4(ModelBuilder modelBuilder)
+        private void ConfigureDomainAndExtract(ModelBuilder modelBuilder)
         {
             
 

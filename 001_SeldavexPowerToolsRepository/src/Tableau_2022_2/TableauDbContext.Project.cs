@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_2
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_7(ModelBuilder modelBuilder)
+        private void ConfigureProject(ModelBuilder modelBuilder)
         {
 
             // Maps Project onto the repository's projects table, keeping its column, index and

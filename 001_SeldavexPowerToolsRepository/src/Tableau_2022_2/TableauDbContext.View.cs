@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_2
 {
     internal partial class TableauDbContext : DbContext 
     {
-        private void OnModelCreatingImplementation_Seldavex3(ModelBuilder modelBuilder)
+        private void ConfigureView(ModelBuilder modelBuilder)
         {
             // Maps View onto the existing "views" table; every column, index and constraint name
             // here must match the database exactly, because EF Core generates SQL from these names

@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3 {
         /// Maps the View entity to the views table, setting its indexes, column names, types,
         /// defaults, length limits, comments and foreign keys.
         /// </summary>
-        private void OnModelCustomizing_View(ModelBuilder builder) {
+        private void ConfigureView(ModelBuilder builder) {
             builder.Entity<View>(entity => {
                 entity.ToTable("views");
 

@@ -21,21 +21,21 @@ internal partial class TableauDbContext : DbContext
 
     protected override void OnModelCreating(ModelBuilder modelBuilder)
     {
-        OnModelCreating_Seldavex(modelBuilder);
-        OnModelCreatingPartial_2(modelBuilder);
-        OnModelCreating_3(modelBuilder);
-        OnModelCreating_4(modelBuilder);
-        OnModelCreating_5(modelBuilder);
-        OnModelCreating_6(modelBuilder);
-        OnModelCreating_7(modelBuilder);
-        OnModelCreating_8(modelBuilder);
-        OnModelCreating_9(modelBuilder);
-        modelBuilder.Entity<Site>(add_site_v2022_2_1_virtual_connection_default_custom_Generated);
+        ConfigureBackgroundJob(modelBuilder);
+        ConfigureDomainAndExtract(modelBuilder);
+        ConfigureHistScheduleAndHistTask(modelBuilder);
+        ConfigureHistoricalEvent(modelBuilder);
+        ConfigureProject(modelBuilder);
+        ConfigureSystemUser(modelBuilder);
+        ConfigureTask(modelBuilder);
+        ConfigureUser(modelBuilder);
+        ConfigureWorkbook(modelBuilder);
+        modelBuilder.Entity<Site>(ConfigureSite);
         modelBuilder.Entity<Container>(ConfigureContainer);
         modelBuilder.Entity<ContainerContent>(ConfigureContainerContent);
-        OnModelCustomizing_View(modelBuilder);
-        OnModelCreating_Main(modelBuilder);
-        OnModelCreatingPartial_g(modelBuilder);
+        ConfigureView(modelBuilder);
+        ConfigureDatasource(modelBuilder);
+        ConfigureSchedule(modelBuilder);
     }
 
     /// <summary>
@@ -44,7 +44,7 @@ internal partial class TableauDbContext : DbContext
     /// it does not design it, so names and filters must match the database exactly for queries to
     /// line up.
     /// </summary>
-    private void OnModelCreating_Main(ModelBuilder modelBuilder)
+    private void ConfigureDatasource(ModelBuilder modelBuilder)
     {
         // Every column is mapped by explicit snake_case name because the C# property names are
         // PascalCase and the default convention would not match the repository's column names.

@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3;
 
 internal partial class TableauDbContext : DbContext
 {
-    private void OnModelCreating_7(ModelBuilder modelBuilder)
+    private void ConfigureTask(ModelBuilder modelBuilder)
     {
         // Maps the Task entity to the tasks table, which joins a schedule or site to the
         // background work it runs.

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3
         /// Every entity, index, column name, default and foreign key must match the repository
         /// schema exactly, because queries are built from this model.
         /// </summary>
-        private void OnModelCreating_9(Microsoft.EntityFrameworkCore.ModelBuilder modelBuilder)
+        private void ConfigureWorkbook(Microsoft.EntityFrameworkCore.ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Workbook>(entity =>
             {

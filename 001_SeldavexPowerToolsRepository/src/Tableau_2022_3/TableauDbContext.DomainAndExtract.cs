@@ -14,7 +14,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3
         /// Table, column, index and constraint names here must match the existing server catalogue
         /// exactly, or queries will fail at runtime.
         /// </summary>
-        private void OnModelCreatingPartial_2(ModelBuilder modelBuilder) {
+        private void ConfigureDomainAndExtract(ModelBuilder modelBuilder) {
             modelBuilder.Entity<Domain>(entity => {
                 entity.ToTable("domains");
 

@@ -6,7 +6,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_4(ModelBuilder modelBuilder)
+        private void ConfigureHistoricalEvent(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<HistoricalEvent>(entity =>
             {

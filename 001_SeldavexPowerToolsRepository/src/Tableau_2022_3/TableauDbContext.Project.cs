@@ -13,7 +13,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3
         /// Maps the projects table with its comments, indexes, defaults and links to owner, site,
         /// parent and controlling project.
         /// </summary>
-        private void OnModelCreating_5(ModelBuilder modelBuilder)
+        private void ConfigureProject(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Project>(entity =>
             {

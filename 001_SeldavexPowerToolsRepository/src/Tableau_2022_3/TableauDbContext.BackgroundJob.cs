@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3
     /// </summary>
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_Seldavex(ModelBuilder modelBuilder)
+        private void ConfigureBackgroundJob(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<BackgroundJob>(entity =>
             {

@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3;
 /// settings are declared, with no data logic.
 /// </summary>
 internal partial class TableauDbContext : DbContext {
-  private void OnModelCreating_3(ModelBuilder modelBuilder) {
+  private void ConfigureHistScheduleAndHistTask(ModelBuilder modelBuilder) {
     modelBuilder.Entity<HistSchedule>(entity => {
       entity.ToTable("hist_schedules");
 

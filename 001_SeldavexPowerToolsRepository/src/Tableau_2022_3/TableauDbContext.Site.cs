@@ -4,7 +4,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void add_site_v2022_2_1_virtual_connection_default_custom_Generated(Microsoft.EntityFrameworkCore.Metadata.Builders.EntityTypeBuilder<Site> entity)
+        private void ConfigureSite(Microsoft.EntityFrameworkCore.Metadata.Builders.EntityTypeBuilder<Site> entity)
         {
             // Maps the Site entity onto the server's "sites" table. The HasComment, HasMaxLength
             // and HasDefaultValueSql calls below feed the EF Core model and any schema it creates.

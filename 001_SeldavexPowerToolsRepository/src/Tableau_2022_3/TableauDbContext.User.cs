@@ -4,7 +4,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3
 {
     internal partial class TableauDbContext : DbContext
     { 
-        private void OnModelCreating_8(ModelBuilder modelBuilder)
+        private void ConfigureUser(ModelBuilder modelBuilder)
 
         {
             modelBuilder.Entity<User>(entity =>

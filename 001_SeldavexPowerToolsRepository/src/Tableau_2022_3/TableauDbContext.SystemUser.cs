@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_3
 	/// </summary>
 	internal partial class TableauDbContext : DbContext
 	{
-		private void OnModelCreating_6(ModelBuilder modelBuilder)
+		private void ConfigureSystemUser(ModelBuilder modelBuilder)
 		{
 			modelBuilder.Entity<SystemUser>(entity =>
 			{

@@ -1,7 +1,7 @@
 using Microsoft.EntityFrameworkCore;
 namespace Seldavex.PowerTools.Repository.Tableau_2022_3 {
     internal partial class TableauDbContext {
-        private void OnModelCreatingPartial_g(Microsoft.EntityFrameworkCore.ModelBuilder modelBuilder)
+        private void ConfigureSchedule(Microsoft.EntityFrameworkCore.ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Schedule>(entity =>
             {

@@ -44,20 +44,20 @@ internal partial class TableauDbContext : DbContext
             .HasPostgresExtension("unaccent")
             .HasPostgresExtension("uuid-ossp");
 
-        OnModelCreating_Seldavex2(modelBuilder);
-        OnModelCreating_Seldavex3(modelBuilder);
-        modelBuilder.Entity<View>(ViewConfigure);
-        OnModelCreating_Seldavex(modelBuilder);
-        OnModelCreating_10(modelBuilder);
+        ConfigureSchedule(modelBuilder);
+        ConfigureUser(modelBuilder);
+        modelBuilder.Entity<View>(ConfigureView);
+        ConfigureContainerAndContainerContent(modelBuilder);
+        ConfigureWorkbook(modelBuilder);
         modelBuilder.Entity<BackgroundJob>(ConfigureBackgroundJob);
-        OnModelCreating_3(modelBuilder);
-        OnModelCreating_4(modelBuilder);
-        OnModelCreating_5(modelBuilder);
-        OnProjectModelCreating_6(modelBuilder);
-        OnModelCreating_7(modelBuilder);
-        OnModelCreating_8(modelBuilder);
-        OnModelCreating_9(modelBuilder);
-        OnModelCreatingPartial_2022_4_2(modelBuilder);
+        ConfigureDatasource(modelBuilder);
+        ConfigureDomainAndExtract(modelBuilder);
+        ConfigureHistoricalEvent(modelBuilder);
+        ConfigureProject(modelBuilder);
+        ConfigureSite(modelBuilder);
+        ConfigureSystemUser(modelBuilder);
+        ConfigureTask(modelBuilder);
+        ConfigureHistScheduleAndHistTask(modelBuilder);
 
         
 

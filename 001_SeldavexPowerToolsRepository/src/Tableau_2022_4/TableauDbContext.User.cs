@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_4
     /// </summary>
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_Seldavex3(ModelBuilder modelBuilder)
+        private void ConfigureUser(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<User>(entity =>
             {

@@ -15,7 +15,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_4
     internal partial class TableauDbContext : DbContext
     {
         /// <inheritdoc />
-        private void OnModelCreating_9(ModelBuilder modelBuilder)
+        private void ConfigureTask(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Task>(entity =>
             {

@@ -6,7 +6,7 @@ using Seldavex.PowerTools.Server.Data;
 
 namespace Seldavex.PowerTools.Repository.Tableau_2022_4 {
 	internal partial class TableauDbContext : DbContext {
-		private void OnProjectModelCreating_6(ModelBuilder b) {
+		private void ConfigureProject(ModelBuilder b) {
 			b.Entity<Project>(entity => {
 				entity.ToTable("projects");
 				entity.HasComment("Each row of the table corresponds to a project on Tableau Server.");

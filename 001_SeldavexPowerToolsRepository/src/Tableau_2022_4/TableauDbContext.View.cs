@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_4
         /// Maps the View entity onto the existing "views" table, including its indexes, defaults,
         /// column comments and its links to owner, site and workbook.
         /// </summary>
-        private void ViewConfigure(Microsoft.EntityFrameworkCore.Metadata.Builders.EntityTypeBuilder<View> entity)
+        private void ConfigureView(Microsoft.EntityFrameworkCore.Metadata.Builders.EntityTypeBuilder<View> entity)
         {
             entity.ToTable("views");
             entity.HasComment("Each records represents a view in a workbook.");

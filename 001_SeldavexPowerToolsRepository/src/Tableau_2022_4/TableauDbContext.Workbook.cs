@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_4;
 
 internal partial class TableauDbContext : DbContext
 {
-    private void OnModelCreating_10(ModelBuilder modelBuilder)
+    private void ConfigureWorkbook(ModelBuilder modelBuilder)
         {
             // The table, column, index and constraint names here must match the server's schema
             // exactly, because the toolkit reads that database directly.

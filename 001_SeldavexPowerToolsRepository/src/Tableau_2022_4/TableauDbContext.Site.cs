@@ -19,7 +19,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_4
         /// here describe the existing schema and are what EF Core uses when building INSERT
         /// statements.
         /// </summary>
-        private void OnModelCreating_7(ModelBuilder modelBuilder)
+        private void ConfigureSite(ModelBuilder modelBuilder)
         {
             // One row per site. Required properties map to NOT NULL columns, and properties
             // without IsRequired may be read back as null.

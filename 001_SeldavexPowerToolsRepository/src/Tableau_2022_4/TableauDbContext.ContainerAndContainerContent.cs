@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_4;
 internal partial class TableauDbContext : DbContext
 {
     ///<inheritdoc/>
-    private void OnModelCreating_Seldavex(ModelBuilder modelBuilder)
+    private void ConfigureContainerAndContainerContent(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<Container>(entity =>
         {

@@ -18,7 +18,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_4
         /// column, index and constraint name here is sent to the live database as written; a
         /// renamed column fails at query time, not at startup.
         /// </summary>
-        private void OnModelCreating_3(ModelBuilder modelBuilder)
+        private void ConfigureDatasource(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Datasource>(entity =>
             {

@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_4;
 
 internal partial class TableauDbContext : DbContext
 {
-    private void OnModelCreating_8(ModelBuilder modelBuilder)
+    private void ConfigureSystemUser(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<SystemUser>(entity =>
         {

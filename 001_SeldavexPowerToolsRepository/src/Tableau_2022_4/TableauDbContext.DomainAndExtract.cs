@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_4
         /// Develop Model
         /// </summary>
         /// <param name="modelBuilder">Model Builder</param>
-        private void OnModelCreating_4(ModelBuilder modelBuilder)
+        private void ConfigureDomainAndExtract(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Domain>(entity =>
             {

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_4
         /// <summary>
         /// Partial hook for the 2022.4 schema, run as part of model building for this context.
         /// </summary>
-        private void OnModelCreatingPartial_2022_4_2(Microsoft.EntityFrameworkCore.ModelBuilder modelBuilder)
+        private void ConfigureHistScheduleAndHistTask(Microsoft.EntityFrameworkCore.ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<HistSchedule>(entity =>
             {

@@ -14,7 +14,7 @@ internal partial class TableauDbContext : DbContext
     /// Every name passed below must match the live PostgreSQL catalog exactly, because queries are
     /// built from these strings. A mismatch shows up as an error at query time, not at startup.
     /// </summary>
-    private void OnModelCreating_5(Microsoft.EntityFrameworkCore.ModelBuilder modelBuilder)
+    private void ConfigureHistoricalEvent(Microsoft.EntityFrameworkCore.ModelBuilder modelBuilder)
     {
         // The HasComment texts mirror the table and column descriptions. They have no effect on
         // queries and only matter if a schema is generated from this model.

@@ -44,22 +44,22 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
                 .HasPostgresExtension("unaccent")
                 .HasPostgresExtension("uuid-ossp");
 
-            OnModelCreating_Seldavex2(modelBuilder);
-            OnModelCreating_Seldavex3(modelBuilder);
-            OnModelCreating_Seldavex4(modelBuilder);
+            ConfigureDatasource(modelBuilder);
+            ConfigureProject(modelBuilder);
+            ConfigureTask(modelBuilder);
             modelBuilder.Entity<Container>(ConfigureContainer);
-            OnModelCreating_Seldavexg(modelBuilder);
-            OnModelCreating_10(modelBuilder);
-            OnModelCreating_11(modelBuilder);
-            OnModelCreating_2(modelBuilder);
-            modelBuilder.Entity<ContainerContent>(AddEntityConfiguration);
-            OnModelCreating_4(modelBuilder);
-            modelBuilder.Entity<HistSchedule>(Create_5);
-            modelBuilder.Entity<HistTask>(Create_5);
-            modelBuilder.Entity<HistoricalEvent>(SetupHistoricalEvents_Ef);
-            OnModelCreating_7(modelBuilder);
-            OnModelCreating_8(modelBuilder);
-            OnModelCreatingPartial_9(modelBuilder);
+            ConfigureSite(modelBuilder);
+            ConfigureView(modelBuilder);
+            ConfigureWorkbook(modelBuilder);
+            ConfigureBackgroundJob(modelBuilder);
+            modelBuilder.Entity<ContainerContent>(ConfigureContainerContent);
+            ConfigureDomainAndExtract(modelBuilder);
+            modelBuilder.Entity<HistSchedule>(ConfigureHistSchedule);
+            modelBuilder.Entity<HistTask>(ConfigureHistTask);
+            modelBuilder.Entity<HistoricalEvent>(ConfigureHistoricalEvent);
+            ConfigureSchedule(modelBuilder);
+            ConfigureSystemUser(modelBuilder);
+            ConfigureUser(modelBuilder);
 
             // These sequences are declared for the model only, and no entity in this context draws
             // ids from them here.

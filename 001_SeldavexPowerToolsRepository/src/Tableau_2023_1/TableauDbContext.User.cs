@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
 	/// </summary>
 	internal partial class TableauDbContext : DbContext
 	{
-		private void OnModelCreatingPartial_9(ModelBuilder modelBuilder)
+		private void ConfigureUser(ModelBuilder modelBuilder)
 		{
 			_ = modelBuilder.Entity<User>(delegate(EntityTypeBuilder<User> entity)
 			{

@@ -12,7 +12,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
     /// </summary>
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_11(ModelBuilder modelBuilder)
+        private void ConfigureWorkbook(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Workbook>(entity =>
             {

@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
     /// </summary>
     internal partial class TableauDbContext : DbContext
     {
-        private void AddEntityConfiguration(Microsoft.EntityFrameworkCore.Metadata.Builders.EntityTypeBuilder<Tableau_2023_1.ContainerContent> entity)
+        private void ConfigureContainerContent(Microsoft.EntityFrameworkCore.Metadata.Builders.EntityTypeBuilder<Tableau_2023_1.ContainerContent> entity)
         {
             entity.ToTable("container_contents", "container_service");
 

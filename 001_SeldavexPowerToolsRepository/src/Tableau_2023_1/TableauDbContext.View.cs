@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1;
 
 internal partial class TableauDbContext : DbContext
 {
-    private void OnModelCreating_10(ModelBuilder modelBuilder)
+    private void ConfigureView(ModelBuilder modelBuilder)
     {
         // Maps the views table, which has one row per sheet, dashboard or story in a published
         // workbook.

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
         /// Table, column, index and constraint names map onto an existing schema and must match it
         /// exactly.
         /// </summary>
-        private void Create_5(EntityTypeBuilder<HistSchedule> entity)
+        private void ConfigureHistSchedule(EntityTypeBuilder<HistSchedule> entity)
         {
             entity.ToTable("hist_schedules");
 
@@ -92,7 +92,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
         /// Unlike hist_schedules, no relationship to a task entity is configured, so task_id is
         /// only an indexed column and EF Core will not clear it or track a navigation on delete.
         /// </summary>
-        private void Create_5(EntityTypeBuilder<HistTask> entity)
+        private void ConfigureHistTask(EntityTypeBuilder<HistTask> entity)
         {
             entity.ToTable("hist_tasks");
 

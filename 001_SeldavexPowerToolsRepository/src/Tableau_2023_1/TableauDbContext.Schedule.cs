@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
     /// </summary>
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_7(ModelBuilder modelBuilder)
+        private void ConfigureSchedule(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Schedule>(entity =>
             {

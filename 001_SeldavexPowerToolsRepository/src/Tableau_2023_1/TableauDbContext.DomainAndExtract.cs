@@ -14,7 +14,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1 {
         /// </summary>
         public virtual DbSet<Extract> Extracts { get; set; } = null!;
 
-        private void OnModelCreating_4(ModelBuilder modelBuilder)
+        private void ConfigureDomainAndExtract(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Domain>(entity =>
             {

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
     /// </summary>
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_Seldavex3(ModelBuilder modelBuilder)
+        private void ConfigureProject(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Project>(entity =>
             {

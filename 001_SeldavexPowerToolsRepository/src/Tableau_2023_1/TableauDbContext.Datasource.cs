@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
         /// to every instance. They must match the existing database, because queries are generated
         /// from these names and nothing here checks them against the live schema.
         /// </summary>
-        private void OnModelCreating_Seldavex2(ModelBuilder modelBuilder)
+        private void ConfigureDatasource(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Datasource>(entity =>
             {

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
         /// live schema exactly, because EF Core only uses them to build SQL and never checks them
         /// against the database when reading.
         /// </summary>
-        private void SetupHistoricalEvents_Ef(Microsoft.EntityFrameworkCore.Metadata.Builders.EntityTypeBuilder<HistoricalEvent> entity)
+        private void ConfigureHistoricalEvent(Microsoft.EntityFrameworkCore.Metadata.Builders.EntityTypeBuilder<HistoricalEvent> entity)
         {
             entity.ToTable("historical_events");
 

@@ -21,7 +21,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
     /// </summary>
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_Seldavex4(ModelBuilder modelBuilder)
+        private void ConfigureTask(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Task>(entity =>
             {

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_1
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_Seldavexg(ModelBuilder modelBuilder)
+        private void ConfigureSite(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Site>(entity =>
             {

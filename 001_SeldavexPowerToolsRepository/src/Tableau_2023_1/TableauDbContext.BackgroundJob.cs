@@ -10,7 +10,7 @@ internal partial class TableauDbContext : DbContext
     /// Mirrors the existing repository schema; names, filters and comments here must match the
     /// server's objects exactly, or migrations and query plans diverge.
     /// </summary>
-    private void OnModelCreating_2(ModelBuilder modelBuilder)
+    private void ConfigureBackgroundJob(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<BackgroundJob>(entity =>
         {

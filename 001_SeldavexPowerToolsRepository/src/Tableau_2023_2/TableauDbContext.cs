@@ -54,21 +54,21 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
             // Each HasIndex call names the index explicitly. The names must equal the index names
             // in the live database, or a generated migration would drop and recreate the index
             // under a new name. The names do not change how LINQ queries are translated.
-            OnModelCreatingPartial_Seldavex2(modelBuilder);
-            OnModelCreating_Seldavex3(modelBuilder);
-            OnModelCreating_Seldavex4(modelBuilder);
+            ConfigureHistScheduleAndHistTask(modelBuilder);
+            ConfigureHistoricalEvent(modelBuilder);
+            ConfigureSchedule(modelBuilder);
             ConfigureContainerContent(modelBuilder);
-            OnModelCreating_2023_3(modelBuilder);
-            OnModelCreating_10(modelBuilder);
-            OnModelCreating_2(modelBuilder);
-            OnModelCreating_3(modelBuilder);
-            OnModelCreating_4(modelBuilder);
-            OnModelCreating_5(modelBuilder);
-            OnModelCreating_6(modelBuilder);
-            OnModelCreating_7(modelBuilder);
-            OnModelCreating_8(modelBuilder);
-            OnModelCreating_9(modelBuilder);
-            OnModelCreating_Main(modelBuilder);
+            ConfigureWorkbook(modelBuilder);
+            ConfigureView(modelBuilder);
+            ConfigureBackgroundJob(modelBuilder);
+            ConfigureContainer(modelBuilder);
+            ConfigureDatasource(modelBuilder);
+            ConfigureDomainAndExtract(modelBuilder);
+            ConfigureProject(modelBuilder);
+            ConfigureSite(modelBuilder);
+            ConfigureSystemUser(modelBuilder);
+            ConfigureTask(modelBuilder);
+            ConfigureUser(modelBuilder);
 
             // Extracts are indexed by both ScheduleId and TaskId, so an extract can be reached
             // from either its schedule or its refresh task.

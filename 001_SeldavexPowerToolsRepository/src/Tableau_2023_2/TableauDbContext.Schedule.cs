@@ -4,7 +4,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_Seldavex4(ModelBuilder modelBuilder)
+        private void ConfigureSchedule(ModelBuilder modelBuilder)
         {
             #region Schedule
 

@@ -16,7 +16,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
         /// Filtered indexes here depend on the progress convention and on overflow; changing either
         /// column's meaning means changing the filters too.
         /// </summary>
-        private void OnModelCreating_2(ModelBuilder builder)
+        private void ConfigureBackgroundJob(ModelBuilder builder)
         {
             #region Entities
 

@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2;
 /// </summary>
 internal partial class TableauDbContext : DbContext
 {
-private void OnModelCreating_10(ModelBuilder modelBuilder)
+private void ConfigureView(ModelBuilder modelBuilder)
 {
     // Columns with HasDefaultValueSql count as store-generated. On insert, a property still at its
     // CLR default (0, false or null) is left out of the INSERT and the database default fills it,

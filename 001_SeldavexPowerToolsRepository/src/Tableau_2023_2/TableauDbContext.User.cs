@@ -13,7 +13,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
         /// Maps the repository schema as it exists; the names, types and defaults here must match
         /// the live database, since this context reads and does not create it.
         /// </summary>
-        private void OnModelCreating_Main(ModelBuilder modelBuilder)
+        private void ConfigureUser(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<User>(entity =>
             {

@@ -12,7 +12,7 @@ internal partial class TableauDbContext : DbContext
     /// Builds the model for the historical event audit table only; the indexes and comments
     /// describe the existing schema for reading rather than defining new structure.
     /// </summary>
-    private void OnModelCreating_Seldavex3(ModelBuilder modelBuilder)
+    private void ConfigureHistoricalEvent(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<HistoricalEvent>(entity =>
         {

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
     /// </summary>
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_8(ModelBuilder modelBuilder)
+        private void ConfigureSystemUser(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<SystemUser>(entity =>
             {

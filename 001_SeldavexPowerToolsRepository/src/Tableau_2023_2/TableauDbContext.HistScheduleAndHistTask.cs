@@ -10,7 +10,7 @@ internal partial class TableauDbContext : DbContext
     /// This hook adds to the main model configuration. The HasComment texts become table and column
     /// comments in the database schema.
     /// </summary>
-    private void OnModelCreatingPartial_Seldavex2(ModelBuilder modelBuilder)
+    private void ConfigureHistScheduleAndHistTask(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<HistSchedule>(entity =>
         {

@@ -15,7 +15,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
     /// Only configures mapping and metadata. HasComment, HasMaxLength and the defaults shape the
     /// model and generated DDL, but they do not validate values when entities are saved.
     /// </summary>
-    private void OnModelCreating_7(ModelBuilder modelBuilder)
+    private void ConfigureSite(ModelBuilder modelBuilder)
     {
       // Every property mapping below sets its snake_case column name explicitly, so renaming a C#
       // property does not change the column it reads.

@@ -36,7 +36,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
             }
         }
 
-        private void OnModelCreating_9(ModelBuilder modelBuilder)
+        private void ConfigureTask(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Task>(entity =>
             {

@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
     {
         #region <<Methods>> OnModelCreating()
 
-        private void OnModelCreating_5(ModelBuilder modelBuilder)
+        private void ConfigureDomainAndExtract(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Domain>(entity =>
             {

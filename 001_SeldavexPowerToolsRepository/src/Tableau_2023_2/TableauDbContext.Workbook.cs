@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2;
 
 internal partial class TableauDbContext : DbContext
 {
-    private void OnModelCreating_2023_3(ModelBuilder modelBuilder)
+    private void ConfigureWorkbook(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<Workbook>(entity =>
         {

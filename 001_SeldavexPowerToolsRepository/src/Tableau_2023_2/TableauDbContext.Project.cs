@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_2
     /// </summary>
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_6(ModelBuilder modelBuilder)
+        private void ConfigureProject(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Project>(entity =>
             {

@@ -49,20 +49,20 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_3
                 .HasPostgresExtension("unaccent")
                 .HasPostgresExtension("uuid-ossp");
 
-            OnModelCreating_Seldavex2(modelBuilder);
-            OnModelCreatingPartial_Seldavex3(modelBuilder);
-            OnModelCreating_Seldavex4(modelBuilder);
-            OnModelCreating_Seldavex5(modelBuilder);
-            OnModelCreating_Seldavex(modelBuilder);
-            OnModelCreatingPartial_10(modelBuilder);
-            OnModelCreating_2(modelBuilder);
-            OnModelCreating_3(modelBuilder);
-            OnModelCreating_4(modelBuilder);
-            OnModelCreatingPartial_5(modelBuilder);
-            _ImplementOnModelCreatingPartial(modelBuilder);
-            OnModelCreating_7(modelBuilder);
-            OnModelCreating_8(modelBuilder);
-            OnModelCreating_9(modelBuilder);
+            ConfigureHistoricalEvent(modelBuilder);
+            ConfigureSystemUser(modelBuilder);
+            ConfigureTask(modelBuilder);
+            ConfigureWorkbook(modelBuilder);
+            ConfigureContainerContent(modelBuilder);
+            ConfigureView(modelBuilder);
+            ConfigureBackgroundJob(modelBuilder);
+            ConfigureContainer(modelBuilder);
+            ConfigureDatasource(modelBuilder);
+            ConfigureDomainAndExtract(modelBuilder);
+            ConfigureProject(modelBuilder);
+            ConfigureSchedule(modelBuilder);
+            ConfigureSite(modelBuilder);
+            ConfigureUser(modelBuilder);
             new HistEntityConfigurations().ConfigureHistSchedule(modelBuilder.Entity<HistSchedule>());
             new HistEntityConfigurations().ConfigureHistTask(modelBuilder.Entity<HistTask>());
 

@@ -20,7 +20,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_3 {
         /// </summary>
         partial void OnModelBuildingPartial( ModelBuilder modelBuilder );
 
-        private void OnModelCreating_9( ModelBuilder modelBuilder ) {
+        private void ConfigureUser( ModelBuilder modelBuilder ) {
 
             // entity
             modelBuilder.Entity<User>( entity => {        

@@ -13,7 +13,7 @@ internal partial class TableauDbContext : DbContext
     /// This maps only the schedules table. Column names, defaults and comments must match the
     /// repository schema, or queries will fail at run time.
     /// </summary>
-    private void OnModelCreating_7(ModelBuilder modelBuilder)
+    private void ConfigureSchedule(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<Schedule>(entity =>
         {

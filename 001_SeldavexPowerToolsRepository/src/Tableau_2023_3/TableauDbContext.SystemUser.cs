@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_3
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreatingPartial_Seldavex3(ModelBuilder modelBuilder)
+        private void ConfigureSystemUser(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<SystemUser>(entity =>
             {

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_3
         /// Partial hook on the context; this model must keep matching the existing server schema,
         /// since names, lengths and constraint names here map onto tables that already exist.
         /// </summary>
-        private void OnModelCreatingPartial_5(ModelBuilder modelBuilder)
+        private void ConfigureDomainAndExtract(ModelBuilder modelBuilder)
         {
               modelBuilder.Entity<Domain>(entity =>
               {

@@ -8,7 +8,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_3
         /// Fills in the model for the projects table; it sets names, indexes and constraints only,
         /// and reads and writes no data.
         /// </summary>
-        void _ImplementOnModelCreatingPartial(ModelBuilder modelBuilder)
+        void ConfigureProject(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Project>(entity =>
             {

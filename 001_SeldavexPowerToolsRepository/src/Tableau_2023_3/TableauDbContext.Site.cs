@@ -21,7 +21,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_3
         /// this model. When rows are read, only the table name, column names and column types
         /// decide what SQL is emitted and how values are mapped.
         /// </summary>
-        private void OnModelCreating_8(ModelBuilder modelBuilder)
+        private void ConfigureSite(ModelBuilder modelBuilder)
         {
             // Whatever Site declares maps through this block. A Site property with no Property
             // call here still maps by convention, to a column named after the property, and that

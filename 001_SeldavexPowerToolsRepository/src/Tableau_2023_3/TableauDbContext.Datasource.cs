@@ -15,7 +15,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_3
     /// </summary>
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_4(ModelBuilder modelBuilder)
+        private void ConfigureDatasource(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Datasource>(entity =>
             {

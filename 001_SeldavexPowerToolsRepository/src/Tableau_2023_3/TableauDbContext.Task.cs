@@ -11,7 +11,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_3
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_Seldavex4(ModelBuilder modelBuilder)
+        private void ConfigureTask(ModelBuilder modelBuilder)
         {
                         // The tasks table links background task types to schedules and,
                         // optionally, to a site and a single workbook or datasource.

@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_3;
 
 internal partial class TableauDbContext : DbContext
 {
-    private void OnModelCreating_Seldavex5(ModelBuilder modelBuilder)
+    private void ConfigureWorkbook(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<Workbook>(entity =>
         {

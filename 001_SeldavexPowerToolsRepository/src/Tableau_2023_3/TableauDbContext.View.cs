@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_3
         /// Runs as part of the context's model building, so every mapping here must match the
         /// existing views table exactly; no migration is expected to reconcile differences.
         /// </summary>
-        private void OnModelCreatingPartial_10(ModelBuilder modelBuilder)
+        private void ConfigureView(ModelBuilder modelBuilder)
         {
             // All names given to tables, indexes and constraints below must match the ones already
             // in the database, or raw SQL and diagnostics that refer to them will not line up with

@@ -14,7 +14,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_3
 	/// </summary>
 	internal partial class TableauDbContext : DbContext
 	{ 
-		private void OnModelCreating_2(ModelBuilder modelBuilder)
+		private void ConfigureBackgroundJob(ModelBuilder modelBuilder)
 		{
 			modelBuilder.Entity<BackgroundJob>(entity =>
 			{

@@ -7,7 +7,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_3
     /// </summary>
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_3(ModelBuilder modelBuilder)
+        private void ConfigureContainer(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Container>(entity =>
             {

@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_3
     internal partial class TableauDbContext : DbContext
     {
 
-        private void OnModelCreating_Seldavex2(ModelBuilder modelBuilder)
+        private void ConfigureHistoricalEvent(ModelBuilder modelBuilder)
         {
         
             // Only this entity is mapped, and no relationships to the hist_* tables are

@@ -5,7 +5,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2023_3
 {
     internal partial class TableauDbContext : DbContext
     {
-        private void OnModelCreating_Seldavex(ModelBuilder modelBuilder)
+        private void ConfigureContainerContent(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<ContainerContent>(entity =>
             {

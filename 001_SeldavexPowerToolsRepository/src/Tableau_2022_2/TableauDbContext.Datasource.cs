@@ -26,20 +26,20 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_2
 
                 // Casting the key to object lets the single-column index lambda compile for any
                 // property type; the cast adds no column and changes nothing in the index.
-                entity.HasIndex(e => (object)e.ModifiedByUserId, "index_datasources_on_modified_by_user_id");
+                entity.HasIndex(e => e.ModifiedByUserId, "index_datasources_on_modified_by_user_id");
 
-                entity.HasIndex(e => (object)e.OwnerId, "index_datasources_on_owner_id");
+                entity.HasIndex(e => e.OwnerId, "index_datasources_on_owner_id");
 
-                entity.HasIndex(e => (object)e.ParentWorkbookId, "index_datasources_on_parent_workbook_id");
+                entity.HasIndex(e => e.ParentWorkbookId, "index_datasources_on_parent_workbook_id");
 
-                entity.HasIndex(e => (object)e.ProjectId, "index_datasources_on_project_id");
+                entity.HasIndex(e => e.ProjectId, "index_datasources_on_project_id");
 
                 // Unique on the pair, so the same repository_url may repeat across sites but never
                 // twice within one site; a new datasource needs a URL not yet used on its site.
                 entity.HasIndex(e => new { e.RepositoryUrl, e.SiteId }, "index_datasources_on_repository_url")
                     .IsUnique();
 
-                entity.HasIndex(e => (object)e.SiteId, "index_datasources_on_site_id");
+                entity.HasIndex(e => e.SiteId, "index_datasources_on_site_id");
 
                 // Partial index: it covers only rows where parent_workbook_id is null, so lookups
                 // by URL and site for datasources outside a workbook use a smaller index than the
@@ -339,7 +339,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_2
                 // removing the datasource, so readers must allow a missing ModifiedByUser.
                 entity.HasOne(d => d.ModifiedByUser)
                     .WithMany(p => p.DatasourceModifiedByUsers)
-                    .HasForeignKey(d => (object)d.ModifiedByUserId)
+                    .HasForeignKey(d => d.ModifiedByUserId)
                     .OnDelete(DeleteBehavior.SetNull)
                     .HasConstraintName("datasources_modified_by_user_id_fkey");
 
@@ -347,14 +347,14 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_2
                 // relationship from whether the foreign key is required.
                 entity.HasOne(d => d.Owner)
                     .WithMany(p => p.DatasourceOwners)
-                    .HasForeignKey(d => (object)d.OwnerId)
+                    .HasForeignKey(d => d.OwnerId)
                     .HasConstraintName("datasources_owner_id_fkey");
 
                 // Cascade: deleting a project also deletes all of its datasources, so any bulk
                 // project removal through this context takes them with it.
                 entity.HasOne(d => d.Project)
                     .WithMany(p => p.Datasources)
-                    .HasForeignKey(d => (object)d.ProjectId)
+                    .HasForeignKey(d => d.ProjectId)
                     .OnDelete(DeleteBehavior.Cascade)
                     .HasConstraintName("datasources_project_id_fkey");
 
@@ -362,7 +362,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2022_2
                 // site must keep luid and repository_url free on the target site.
                 entity.HasOne(d => d.Site)
                     .WithMany(p => p.Datasources)
-                    .HasForeignKey(d => (object)d.SiteId)
+                    .HasForeignKey(d => d.SiteId)
                     .HasConstraintName("datasources_site_id_fkey");
             });
         }

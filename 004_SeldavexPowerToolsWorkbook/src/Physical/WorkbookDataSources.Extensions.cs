@@ -1,6 +1,0 @@
-namespace Seldavex.PowerTools.Workbook.Physical
-{
-    public partial class WorkbookDataSources
-    {
-    }
-}

@@ -140,7 +140,7 @@ namespace Seldavex.PowerTools.Workbook
 			}
 			
 			// Elements are cloned so edits to the copy never touch the source workbook.
-			return new MapSource(_ffsXmlSet.Select(x => (MapSourceLocalType)(object)x.Clone()), destination);
+			return new MapSource(_ffsXmlSet.Select(x => (MapSourceLocalType)x.Clone()), destination);
 		}
 
 		IEnumerable<MapSourceLocalType> IFfsXmlWrapper<MapSourceLocalType>.FfsXmlSet

@@ -238,7 +238,7 @@ namespace Seldavex.PowerTools.Workbook
         private void Validate(Physical.Workbook workbook, List<PackagedFile> packagedFiles, TableauFileFormat saveFormat)
         {
             // Versions below the minimum skip validation entirely and never throw.
-            if ((int)ProductVersion < (int)SeldavexProductVersionHelper.Minimum)
+            if (ProductVersion < SeldavexProductVersionHelper.Minimum)
             {
                 // The API only supports validating our corpus of versions and later
                 return;

@@ -15,8 +15,7 @@ namespace Seldavex.PowerTools.Workbook
         {
             LambdaExpression expression = property;
             var memberExpression = expression.Body is UnaryExpression ? (MemberExpression)((UnaryExpression)expression.Body).Operand : (MemberExpression)expression.Body;
-            string propertyName = memberExpression.Member.Name;
-            return propertyName;
+            return memberExpression.Member.Name;
         }
     }
 }

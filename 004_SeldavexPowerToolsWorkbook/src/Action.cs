@@ -202,8 +202,8 @@ namespace Seldavex.PowerTools.Workbook
 
                                 if (Workbook.Dashboards.Contains(rawTarget))
                                 {
-                                    var target2 = Workbook.Dashboards[rawTarget];
-                                    return new Sheet[] {target2}.Concat(target2.GetWorksheets());
+                                    var dashboard = Workbook.Dashboards[rawTarget];
+                                    return new Sheet[] {dashboard}.Concat(dashboard.GetWorksheets());
                                 }
                             }
                 }

@@ -43,12 +43,12 @@ namespace Seldavex.PowerTools.Workbook
                 // Creates the sort element where missing, so the loops below never see a null
                 // collection.
                 EnsureElement();
-                var value0 = value.GetSeldavexValue();
+                var tableauValue = value.GetSeldavexValue();
                 foreach (var ds in _ffsXmlSet)
                 {
                     foreach (var field in ds.FieldSortInfo)
                     {
-                        field.FieldSortOrder.SetAllOrCreateSingle(value0);
+                        field.FieldSortOrder.SetAllOrCreateSingle(tableauValue);
                     }
                 }
             }
@@ -89,12 +89,12 @@ namespace Seldavex.PowerTools.Workbook
                 
                 EnsureSupport();
                 EnsureElement();
-                var value0 = value.GetSeldavexValue();
+                var tableauValue = value.GetSeldavexValue();
                 foreach (var ds in _ffsXmlSet)
                 {
                     foreach (var field in ds.FieldSortInfo)
                     {
-                        field.FieldSortOrderType.SetAllOrCreateSingle(value0);
+                        field.FieldSortOrderType.SetAllOrCreateSingle(tableauValue);
                     }
                 }
             }

@@ -200,7 +200,7 @@ namespace Seldavex.PowerTools.Workbook
                         string twbName = string.IsNullOrWhiteSpace(options.FileName) ? "Workbook" : Path.GetFileNameWithoutExtension(options.FileName);
                         // The entry is written lazily when the zip is saved, straight into the
                         // zip's entry stream.
-                        zip.AddEntry(twbName + ".twb", (_, stream3) => Write(stream3, clone));
+                        zip.AddEntry(twbName + ".twb", (_, entryStream) => Write(entryStream, clone));
                         zip.AddPackagedFiles(packagedFiles);
                         zip.Save(stream());
                     }

@@ -171,9 +171,9 @@ public sealed class ParameterCollection : ICollection<Parameter>, IBufferChanges
 						IEnumerable<Physical.WorkbookDataSources.DataSourceLocalType> parametersDataSources = ds.FindAllByName(SeldavexConstants.ParametersDataSourceName);
 						if (parametersDataSources != null)
 						{
-							foreach (Physical.WorkbookDataSources.DataSourceLocalType ds2 in parametersDataSources)
+							foreach (Physical.WorkbookDataSources.DataSourceLocalType parametersDataSource in parametersDataSources)
 							{
-								ds.DataSource.Remove(ds2);
+								ds.DataSource.Remove(parametersDataSource);
 							}
 						}
 					}

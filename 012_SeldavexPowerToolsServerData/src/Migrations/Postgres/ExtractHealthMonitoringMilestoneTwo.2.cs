@@ -1,9 +1,0 @@
-using Microsoft.EntityFrameworkCore.Migrations;
-using Seldavex.PowerTools.Server.Data.Postgres;
-
-namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
-{
-    public partial class ExtractHealthMonitoringMilestoneTwo : Migration
-    {
-    }
-}

@@ -61,8 +61,7 @@ public class ExtractHealthThresholdRepository : ManualQueryDbContextRepository<E
       idColumn: "Id", tableAlias: "t");
     // Must match the @retentionThreshold name used inside the WHERE text.
     cmd.AddParameter("retentionThreshold", olderThan);
-    var result = await ExecuteResultCountCommandUntilZeroResultsAsync(cmd, progress, cancel);
-    return result;
+    return await ExecuteResultCountCommandUntilZeroResultsAsync(cmd, progress, cancel);
   }
 
   /// <summary>

@@ -46,8 +46,7 @@ public class ExtractRefreshRepository : ManualQueryDbContextRepository<ExtractRe
     // The job id list becomes an SQL IN list; an empty list returns no rows.
     var q = BuildQuery(eagerLoading)
       .Where(e => jobIds.Contains(e.JobId));
-    var results = await GetResults(q).ToListAsync(cancel);
-    return results;
+    return await GetResults(q).ToListAsync(cancel);
   }
 
   public async Task<List<ExtractRefreshSuccessHistoryItem>> GetHistoryOfSuccessfulJobCreationWithPriorJobAsync(

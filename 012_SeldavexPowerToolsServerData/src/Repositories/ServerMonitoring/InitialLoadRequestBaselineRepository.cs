@@ -116,8 +116,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
 
                 // Reruns the same batch command until a run deletes zero rows and returns the
                 // total removed, reporting progress after each batch.
-                var count = await ExecuteResultCountCommandUntilZeroResultsAsync(cmd, progress, cancel);
-                return count;
+                return await ExecuteResultCountCommandUntilZeroResultsAsync(cmd, progress, cancel);
             }
         }
     }

@@ -45,9 +45,7 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
                 return null;
             }
 
-            var foundSession = BuildQuery().FirstOrDefault(x => x.EnvironmentId == environmentId && x.VizQLSessionId == sessionId);
-
-            return foundSession;
+            return BuildQuery().FirstOrDefault(x => x.EnvironmentId == environmentId && x.VizQLSessionId == sessionId);
         }
 
         public Task<List<VizQLSession>> GetByBaseSessionIdAsync(int environmentId, string sessionIdContains,
@@ -357,20 +355,17 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
 
         public async Task<VizQLSessionStatsBySessionIdResult> GetStatsBySessionIdAsync(long vizqlSessionId, CancellationToken cancel)
         {
-            var result = await _queryFactory.VizQLSessionStatsBySessionId(vizqlSessionId).RunAsync(cancel);
-            return result;
+            return await _queryFactory.VizQLSessionStatsBySessionId(vizqlSessionId).RunAsync(cancel);
         }
 
         public async Task<VizQLSessionStatsResult> GetStatsByWorkbookIdAsync(long tableauWorkbookId, CancellationToken cancel)
         {
-            var result = await _queryFactory.VizQLSessionStatsByWorkbookId(tableauWorkbookId).RunAsync(cancel);
-            return result;
+            return await _queryFactory.VizQLSessionStatsByWorkbookId(tableauWorkbookId).RunAsync(cancel);
         }
 
         public async Task<VizQLSessionStatsResult> GetStatsByViewIdAsync(long tableauViewId, CancellationToken cancel)
         {
-            var result = await _queryFactory.VizQLSessionStatsByViewId(tableauViewId).RunAsync(cancel);
-            return result;
+            return await _queryFactory.VizQLSessionStatsByViewId(tableauViewId).RunAsync(cancel);
         }
 
         public async Task<VizQLSessionRequestStatsByTableauViewQueryResult> GetRequestStatsGroupedByTableauViewAsync(long vizqlSessionId, int pageNumber, int pageSize,
@@ -378,17 +373,13 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
             CancellationToken cancel)
         {
             var query = new VizQLSessionRequestStatsByTableauViewQuery(QueryHelper, vizqlSessionId, pageNumber, pageSize, sortRequest);
-            var result = await ExecuteQueryAsync(query, cancel);
-
-            return result;
+            return await ExecuteQueryAsync(query, cancel);
         }
 
         public async Task<int> GetMaxTableauRequestIdCountAsync(long vizqlSessionId, CancellationToken cancel)
         {
             var query = new TableauRequestIdCountBySessionDataQuery(QueryHelper, vizqlSessionId);
-            var result = await ExecuteQueryAsync(query, cancel);
-
-            return result;
+            return await ExecuteQueryAsync(query, cancel);
         }
     }
 }

@@ -20,8 +20,7 @@ public static class RetryHelper
             result = await action().ConfigureAwait(false);
             // A deserialization error ends retrying because repeating the request would fail the
             // same way.
-            var success = result.Success || (stop?.Invoke(result) ?? false) || HasDeserializationError(result);
-            return success;
+            return result.Success || (stop?.Invoke(result) ?? false) || HasDeserializationError(result);
 
         }, maxTries, waitTime, cancel).ConfigureAwait(false);
         return result;

@@ -79,8 +79,7 @@ namespace Seldavex.PowerTools.Server.Rest
 
             // A result is returned on failure too, with a null connection. The URI is read after
             // the info call so it reflects any redirect.
-            var conn = new ConnectResult<IRestApiConnection>(httpClient.BaseUri.ToString(), result, connection);
-            return conn;
+            return new ConnectResult<IRestApiConnection>(httpClient.BaseUri.ToString(), result, connection);
         }
 
         /// <summary>

@@ -21,8 +21,7 @@ namespace Seldavex.PowerTools.Server.Utility
             {
                 return wg.RepositoryUrl == rest.ContentUrl;
             });
-            var fullJoin = new JoinedWorkbookViews(joinViews);
-            return fullJoin;
+            return new JoinedWorkbookViews(joinViews);
         }
     }
 }

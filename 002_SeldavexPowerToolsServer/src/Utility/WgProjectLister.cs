@@ -104,8 +104,7 @@ namespace Seldavex.PowerTools.Server.Utility
 				// as is; none returns every collected project in no fixed order.
 				if (allResults.Count > 1)
 				{
-					var failedResult = new AggregateResult<WgApi.Interfaces.IProject[]>(allResults);
-					return failedResult;
+					return new AggregateResult<WgApi.Interfaces.IProject[]>(allResults);
 				}
 
 				return allResults.Count == 1

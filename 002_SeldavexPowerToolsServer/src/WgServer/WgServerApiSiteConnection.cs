@@ -287,8 +287,7 @@ namespace Seldavex.PowerTools.Server.WgServer
                 var httpClient = ((WgServerApiSiteConnection)siteConnection)._httpClient;
                 var authInfoResult = await WgServerApiConnection.GetAuthInfoAsync(httpClient, _logger, cancel).ConfigureAwait(false);
                 var authInfo = authInfoResult.Data;
-                var publishResult = await this.PublishAsync<T>(stream, commitEndpoint, buildCommitContent, buildCommitQuery, progress, siteConnection, httpClient, authInfo, cancel).ConfigureAwait(false);
-                return publishResult;
+                return await this.PublishAsync<T>(stream, commitEndpoint, buildCommitContent, buildCommitQuery, progress, siteConnection, httpClient, authInfo, cancel).ConfigureAwait(false);
             }
         }
 

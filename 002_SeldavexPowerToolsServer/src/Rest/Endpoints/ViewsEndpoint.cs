@@ -44,8 +44,7 @@ internal class ViewsEndpoint : RestApiSiteEndpoint, IViewsEndpoint
                         .ConfigureAwait(false);
         return result.Transform(x =>
         {
-            var views = x.Views.Views;
-            return views;
+            return x.Views.Views;
         });
     }
 

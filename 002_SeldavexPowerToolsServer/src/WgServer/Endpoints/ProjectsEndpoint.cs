@@ -54,8 +54,7 @@ namespace Seldavex.PowerTools.Server.WgServer.Endpoints
             // setProjectsOwner takes a list of project ids as strings. Only this one project is
             // sent.
             var builder = WebApiMethodRequestBuilder.FromParams(HttpClient, @"setProjectsOwner", new { items = new[] {projectId.ToString()}, newOwnerId = ownerId });
-            var response = await HttpClient.ExecuteRequestAsync<WebApiResultWrapper<object>>(builder, cancel).ConfigureAwait(false);
-            return response;
+            return await HttpClient.ExecuteRequestAsync<WebApiResultWrapper<object>>(builder, cancel).ConfigureAwait(false);
         }
 
         private Task<IPagedResult<IProject>> ListPageAsync(CancellationToken cancel, IPagingOptions paging = null)

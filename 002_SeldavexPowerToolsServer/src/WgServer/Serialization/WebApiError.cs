@@ -11,9 +11,7 @@ internal sealed class WebApiError
 
     public Seldavex.PowerTools.Server.Interfaces.ServerSdkException ToException()
     {
-        var ex = new Seldavex.PowerTools.Server.Interfaces.ServerSdkException($"Seldavex Server Vizportal Web API responded with an error (Code {this.Code})");
-
-        return ex;
+        return new Seldavex.PowerTools.Server.Interfaces.ServerSdkException($"Seldavex Server Vizportal Web API responded with an error (Code {this.Code})");
     }
 }
 

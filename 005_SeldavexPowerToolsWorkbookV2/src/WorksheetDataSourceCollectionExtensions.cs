@@ -18,8 +18,7 @@ namespace Seldavex.PowerTools.Workbook.V2
 
             // Field instance names are stored bracketed, so the bare column name is wrapped before
             // lookup.
-            var field = ds.FieldInstances.ByName(colref.ColumnName.WrapWithSquareBrackets());
-            return field;
+            return ds.FieldInstances.ByName(colref.ColumnName.WrapWithSquareBrackets());
         }
     }
 }

@@ -73,8 +73,7 @@ namespace Seldavex.PowerTools.SimpleSchemaV2
                 return false;
             }
 
-            bool valueCompare = SSValueComparer.Default.Equals(x.Value, y.Value);
-            return valueCompare;
+            return SSValueComparer.Default.Equals(x.Value, y.Value);
         }
 
         public int GetHashCode(SSAttribute obj)

@@ -207,8 +207,7 @@ namespace Seldavex.PowerTools.Server.Interfaces
         {
             if (obj is SeldavexServerVersion)
             {
-                SeldavexServerVersion foo = (SeldavexServerVersion)obj;
-                return Equals(foo);
+                return Equals((SeldavexServerVersion)obj);
             }
 
             return false;

@@ -39,8 +39,8 @@ namespace Seldavex.PowerTools.Server.Extensions
                 throw new ArgumentNullException("content");
             }
 
-            T content1;
-            content1 = default(T);
+            T result;
+            result = default(T);
             string str = null;
             if (content != null)
             {
@@ -49,19 +49,19 @@ namespace Seldavex.PowerTools.Server.Extensions
             }
             if (str.Length == 0)
             {
-                return content1;
+                return result;
             }
             string mediaType = content.Headers.ContentType?.MediaType ?? "application/xml";
             if (mediaType == "application/xml")
             {
-                content1 = str.FromXml<T>();
+                result = str.FromXml<T>();
             }
             else
             {
                 throw new NotSupportedException($"Content Type {mediaType} not supported");
             }
             
-            return content1;
+            return result;
         }
 
         public static TContent AddContent<TContent>(this TContent content, string key, object value, bool? predicate = null)

@@ -67,7 +67,7 @@ namespace Seldavex.PowerTools.Workbook.V2
                         // assuming that the worksheet data source names are sorted in order of importance
                         var raw = worksheet.RawWorksheets.First();
                         var primaryDataSourceName = raw.GetDataSources()
-                            .Select(x => (string)x.Name.DefaultNonEmptyValue())
+                            .Select(x => x.Name.DefaultNonEmptyValue())
                             .ExceptNulls()
                             .FirstOrDefault();
 
@@ -78,7 +78,7 @@ namespace Seldavex.PowerTools.Workbook.V2
                         {
                             foreach (var xdss in storedDataSources)
                             {
-                                var caption = (string)xdss.Caption.DefaultNonEmptyValue();
+                                var caption = xdss.Caption.DefaultNonEmptyValue();
                                 if (caption != null)
                                 {
                                     return caption;

@@ -23,7 +23,7 @@ namespace Seldavex.PowerTools
 
         public override string ToString()
         {
-            return string.Format("{0} ({1})", (object) this.VersionName, (object) this.ExePath);
+            return string.Format("{0} ({1})", this.VersionName, this.ExePath);
         }
 
         public ScoredSeldavexInstall Score(params TableauProductVersion[] preferredProductVersions)

@@ -11,6 +11,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Seldavex.PowerTools.Server.Extensions;
 using Seldavex.PowerTools.Server.Interfaces;
+using Seldavex.PowerTools.Server.Logging;
 
 namespace Seldavex.PowerTools.Server
 {
@@ -75,7 +76,7 @@ namespace Seldavex.PowerTools.Server
                     {
                         traceTimer.Stop();
                         logArgs[elapsedMsIdx] = traceTimer.Elapsed.TotalMilliseconds.ToString(MS_FORMAT);
-                        _logger.Log(LogLevel.Trace, new EventId(1000), logBuffer.ToString(), logArgs.ToArray());
+                        _logger.Log(LogLevel.Trace, new EventId(LoggingEvents.HttpRequest), logBuffer.ToString(), logArgs.ToArray());
                     }
                 }
 
@@ -141,7 +142,7 @@ namespace Seldavex.PowerTools.Server
                 {
                     timer.Stop();
                     logArgs[elapsedMsIdx] = timer.Elapsed.TotalMilliseconds.ToString(MS_FORMAT);
-                    _logger.LogInformation(new EventId(1000), logBuffer.ToString(), logArgs.ToArray());
+                    _logger.LogInformation(new EventId(LoggingEvents.HttpRequest), logBuffer.ToString(), logArgs.ToArray());
                 }
             }
         }

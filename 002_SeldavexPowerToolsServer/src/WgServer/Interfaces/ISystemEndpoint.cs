@@ -1,6 +1,7 @@
 using System.Threading;
 using System.Threading.Tasks;
 using Seldavex.PowerTools.Server.Interfaces;
+using Seldavex.PowerTools.Server.WgServer.Endpoints;
 
 namespace Seldavex.PowerTools.Server.WgServer.Interfaces
 {
@@ -9,6 +10,6 @@ namespace Seldavex.PowerTools.Server.WgServer.Interfaces
     /// </summary>
     public interface ISystemEndpoint
     {
-        Task<IResult<ISystemInfo>> GetSystemStatusAsync(CancellationToken cancel, int maxAttempts = 3, int retryWaitSeconds = 5);
+        Task<IResult<ISystemInfo>> GetSystemStatusAsync(CancellationToken cancel, int maxAttempts = SystemEndpoint.SYSTEM_INFO_MAX_ATTEMPTS, int retryWaitSeconds = SystemEndpoint.SYSTEM_INFO_WAIT_SECONDS);
     }
 }

@@ -49,7 +49,7 @@ public abstract class BasePagingOptions: IPagingOptions
     /// <exception cref="System.ArgumentOutOfRangeException"><paramref name="value"/> is zero or less.</exception>
     public int PageSize
     {
-        get => _pageSize ?? 1000;
+        get => _pageSize ?? TableauServerConnectionOptions.DefaultPageSize;
         set
         {
             if (value < 1)

@@ -258,7 +258,7 @@ namespace Seldavex.PowerTools.Server.Rest
         /// <summary>
         /// Fetches every page into one array. Each page of 1000 is one request.
         /// </summary>
-        public Task<IResult<ISite[]>> ListAllSitePagesAsync(CancellationToken cancel, int pageSize = 1000)
+        public Task<IResult<ISite[]>> ListAllSitePagesAsync(CancellationToken cancel, int pageSize = TableauServerConnectionOptions.DefaultPageSize)
         {
             return Pager.GetAllAsync(pageSize, ListSitePageAsync, cancel);
         }

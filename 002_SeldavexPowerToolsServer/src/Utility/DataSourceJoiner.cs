@@ -50,7 +50,7 @@ namespace Seldavex.PowerTools.Server.Utility
             var joined = new List<IJoinedDataSource>();
 
             // REST pages are requested 1000 items at a time.
-            var restResult = await this.RestConnection.DataSources.ListAllPagesAsync(cancel, null, null, 1000).ConfigureAwait(false);
+            var restResult = await this.RestConnection.DataSources.ListAllPagesAsync(cancel, null, null, TableauServerConnectionOptions.DefaultPageSize).ConfigureAwait(false);
             if (!restResult.Success) return new Result<IList<IJoinedDataSource>>(restResult);
 
             var wgResult = await this.WgConnection.DataSources.ListAllPagesAsync(cancel).ConfigureAwait(false);

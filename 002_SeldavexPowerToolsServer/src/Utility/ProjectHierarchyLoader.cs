@@ -47,7 +47,7 @@ namespace Seldavex.PowerTools.Server.Utility
         {
             // Fetches every page, up to 1000 projects per request, so the tree can be built from
             // the full set.
-            var result = await _restApi.Projects.ListAllPagesAsync(cancel: cancel, pageSize: 1000);
+            var result = await _restApi.Projects.ListAllPagesAsync(cancel: cancel, pageSize: TableauServerConnectionOptions.DefaultPageSize);
             if (!result.Success)
             {
                 // On failure the error is passed on and no tree is built.

@@ -71,7 +71,7 @@ namespace Seldavex.PowerTools.Server.Utility
             {
                 // Both listings are started before either is awaited, so the two servers are
                 // queried at the same time.
-                var restProjectsTask = RestConnection.Projects.ListAllPagesAsync(cancel, pageSize: 1000)
+                var restProjectsTask = RestConnection.Projects.ListAllPagesAsync(cancel, pageSize: TableauServerConnectionOptions.DefaultPageSize)
                     .ConfigureAwait(false);
                 var wgProjectsTask = _wgProjectLister.ListAllAsync(cancel).ConfigureAwait(false);
 

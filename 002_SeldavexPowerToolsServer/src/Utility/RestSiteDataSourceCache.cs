@@ -27,7 +27,7 @@ namespace Seldavex.PowerTools.Server.Utility
         {
             // Fetches every page of the site's data sources, 1000 per request, and the cache holds
             // the combined array.
-            return _restConnection.DataSources.ListAllPagesAsync(cancel, _stableSort, pageSize: 1000);
+            return _restConnection.DataSources.ListAllPagesAsync(cancel, _stableSort, pageSize: TableauServerConnectionOptions.DefaultPageSize);
         }
     }
 }

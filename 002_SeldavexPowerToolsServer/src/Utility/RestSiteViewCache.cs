@@ -36,7 +36,7 @@ namespace Seldavex.PowerTools.Server.Utility
                 return Task.FromResult(Result<Rest.Interfaces.IView[]>.FromException(exception));
             }
 
-            return _restConnection.Views.ListAllPagesForSiteAsync(cancel, _stableSort, pageSize: 1000);
+            return _restConnection.Views.ListAllPagesForSiteAsync(cancel, _stableSort, pageSize: TableauServerConnectionOptions.DefaultPageSize);
         }
     }
 }

@@ -31,10 +31,10 @@ namespace Seldavex.PowerTools.Server.Utility
             // default order.
             if (_restConnection.Features.Workbooks.HasFeature(WorkbookFeatures.QueryWorkbooksForSite))
             {
-                return _restConnection.Workbooks.ListAllPagesForSiteAsync(cancel, _stableSort, pageSize: 1000);
+                return _restConnection.Workbooks.ListAllPagesForSiteAsync(cancel, _stableSort, pageSize: TableauServerConnectionOptions.DefaultPageSize);
             }
 
-            return _restConnection.Workbooks.ListAllPagesForUserAsync(cancel, pageSize: 1000);
+            return _restConnection.Workbooks.ListAllPagesForUserAsync(cancel, pageSize: TableauServerConnectionOptions.DefaultPageSize);
         }
     }
 }

@@ -49,7 +49,7 @@ namespace Seldavex.PowerTools.Server.Utility
 			}
 
 			// REST sites are requested in pages of 1000 until all are listed.
-			var restSitesResult = await RestConnection.ListAllSitePagesAsync(cancel, 1000).ConfigureAwait(false);
+			var restSitesResult = await RestConnection.ListAllSitePagesAsync(cancel, TableauServerConnectionOptions.DefaultPageSize).ConfigureAwait(false);
 			if (!restSitesResult.Success)
 			{
 				return new Result<IList<IJoinedSite>>(restSitesResult);

@@ -164,7 +164,7 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
             CancellationToken cancel,
             DataSourcesSorter sortBy = null,
             DataSourcesFilter filter = null,
-            int pageSize = 1000)
+            int pageSize = TableauServerConnectionOptions.DefaultPageSize)
         {
             if (!VerifyFeature<DataSourceFeatures, IDataSource[]>(f => f.DataSources, DataSourceFeatures.QueryDataSources, out var failure))
                 return Task.FromResult<IResult<IDataSource[]>>(failure);

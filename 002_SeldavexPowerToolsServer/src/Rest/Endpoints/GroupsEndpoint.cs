@@ -70,7 +70,7 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
         /// <param name="cancel">Token to cancel the request.</param>
         /// <param name="sortBy">Visitor pattern extension type for sorting the result.</param>
         /// <param name="pageSize">Maximum number of results to return per page.</param>
-        public Task<IResult<IGroupListItem[]>> ListAllPagesAsync(CancellationToken cancel, GroupsSorter? sortBy = null, int pageSize = 1000)
+        public Task<IResult<IGroupListItem[]>> ListAllPagesAsync(CancellationToken cancel, GroupsSorter? sortBy = null, int pageSize = TableauServerConnectionOptions.DefaultPageSize)
         {
             // This check runs once before paging starts. If the feature is missing, the caller
             // gets a single failure rather than one failure per page.

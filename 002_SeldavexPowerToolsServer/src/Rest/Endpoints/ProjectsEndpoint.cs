@@ -101,7 +101,7 @@ internal class ProjectsEndpoint : RestApiSiteEndpoint, IProjectsEndpoint
 		return (await HttpClient.ExecuteSiteRequestAsync<ProjectResponse>(request, cancel).ConfigureAwait(false)).Transform(x => x.Project);
 	}
 
-	public Task<IResult<IProject[]>> ListAllPagesAsync(CancellationToken cancel, ProjectsSorter? sortBy = null, ProjectsFilter? filter = null, int pageSize = 1000)
+	public Task<IResult<IProject[]>> ListAllPagesAsync(CancellationToken cancel, ProjectsSorter? sortBy = null, ProjectsFilter? filter = null, int pageSize = TableauServerConnectionOptions.DefaultPageSize)
 	{
 		// Checked here before paging starts, so an unsupported server fails once instead of on the
 		// first page. ListPageAsync checks again for each page.

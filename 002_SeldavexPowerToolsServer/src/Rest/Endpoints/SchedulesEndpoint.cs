@@ -153,7 +153,7 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
         /// Fetches every page through Pager, pageSize items per page, and returns them as one
         /// array. The default of 1000 applies when the caller gives no size.
         /// </summary>
-        public async Task<IResult<IScheduleListItem[]>> ListAllPagesAsync(CancellationToken cancel, int pageSize = 1000)
+        public async Task<IResult<IScheduleListItem[]>> ListAllPagesAsync(CancellationToken cancel, int pageSize = TableauServerConnectionOptions.DefaultPageSize)
         {
             return await Pager.GetAllAsync(pageSize, (pageCancel, paging) => ListPageAsync(pageCancel, paging), cancel);
         }
@@ -170,7 +170,7 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
             return await HttpClient.ExecuteRequestAsync<SchedulesResponse, IScheduleListItem>(request, paging, x => x.Schedules.Schedule, cancel);
         }
 
-        public async Task<IResult<IExtractRefreshListItem[]>> ListAllExtractRefreshPagesAsync(Guid scheduleId, CancellationToken cancel, int pageSize = 1000)
+        public async Task<IResult<IExtractRefreshListItem[]>> ListAllExtractRefreshPagesAsync(Guid scheduleId, CancellationToken cancel, int pageSize = TableauServerConnectionOptions.DefaultPageSize)
         {
             return await Pager.GetAllAsync(pageSize, (pageCancel, paging) => ListExtractRefreshPageAsync(scheduleId, pageCancel, paging), cancel);
         }

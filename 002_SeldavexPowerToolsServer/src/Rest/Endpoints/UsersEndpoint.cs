@@ -149,7 +149,7 @@ internal class UsersEndpoint : RestApiSiteEndpoint, IUsersEndpoint
     public async Task<IResult<IUserListItem[]>> ListAllPagesAsync(CancellationToken cancel,
                                                                 UsersSorter sortBy = null,
                                                                 UsersFilter filter = null,
-                                                                int pageSize = 1000,
+                                                                int pageSize = TableauServerConnectionOptions.DefaultPageSize,
                                                                 bool fixupUsers = true)
     {
         if (!VerifyFeature(s => s.UsersAndGroups, UserAndGroupFeatures.GetUsersOnSite, out IResult<IUserListItem[]>? error))

@@ -59,7 +59,7 @@ internal class ViewsEndpoint : RestApiSiteEndpoint, IViewsEndpoint
     public Task<IResult<IView[]?>> ListAllPagesForSiteAsync(
                                                         CancellationToken cancel,
                                                         ViewsSorter sortBy = null,
-                                                        int pageSize = 1000)
+                                                        int pageSize = TableauServerConnectionOptions.DefaultPageSize)
     {
         return Pager.GetAllAsync<IView>(
                             pageSize,

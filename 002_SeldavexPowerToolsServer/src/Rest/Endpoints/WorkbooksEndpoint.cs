@@ -274,7 +274,7 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
         /// <remarks>If the current user is not an administrator, the API will only return the workbooks that they own.</remarks>
         /// <param name="pageSize">Max number of items to return per-page.</param>
         /// <param name="cancel">A cancellation token that can cancel the request.</param>
-        public Task<IResult<IWorkbook[]>> ListAllPagesForUserAsync(CancellationToken cancel, int pageSize = 1000)
+        public Task<IResult<IWorkbook[]>> ListAllPagesForUserAsync(CancellationToken cancel, int pageSize = TableauServerConnectionOptions.DefaultPageSize)
         {
             if (!VerifyFeature<WorkbookFeatures, IWorkbook[]>(
                 x => x.Workbooks, WorkbookFeatures.QueryWorkbooksForUser,
@@ -354,7 +354,7 @@ namespace Seldavex.PowerTools.Server.Rest.Endpoints
         /// <param name="pageSize">The max number of items to return per-page.</param>
         public Task<IResult<IWorkbook[]>> ListAllPagesForSiteAsync(
             CancellationToken cancel,
-            WorkbooksSorter sortBy = null, WorkbooksFilter filter = null, int pageSize = 1000)
+            WorkbooksSorter sortBy = null, WorkbooksFilter filter = null, int pageSize = TableauServerConnectionOptions.DefaultPageSize)
         {
             // No feature check is made at this level. ListPageForSiteAsync checks
             // QueryWorkbooksForSite on every page it fetches.

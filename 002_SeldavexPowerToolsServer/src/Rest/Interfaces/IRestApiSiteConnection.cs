@@ -50,7 +50,7 @@ namespace Seldavex.PowerTools.Server.Rest.Interfaces
         /// <summary>
         /// Fetches every page, 1000 sites per page unless a size is given, and returns one array.
         /// </summary>
-        Task<IResult<ISite[]>> ListAllSitePagesAsync(CancellationToken cancel, int pageSize = 1000);
+        Task<IResult<ISite[]>> ListAllSitePagesAsync(CancellationToken cancel, int pageSize = TableauServerConnectionOptions.DefaultPageSize);
 
         /// <summary>
         /// Null paging options fall back to the default paging.

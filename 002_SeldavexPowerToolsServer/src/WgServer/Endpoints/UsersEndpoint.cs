@@ -31,7 +31,7 @@ namespace Seldavex.PowerTools.Server.WgServer.Endpoints
             });
         }
 
-        public async Task<IResult<IWebUser[]>> GetUsersAsync(CancellationToken cancel, int pageSize = 1000)
+        public async Task<IResult<IWebUser[]>> GetUsersAsync(CancellationToken cancel, int pageSize = TableauServerConnectionOptions.DefaultPageSize)
         {
             var countResult = await HttpClient.ExecuteWebApiRequestAsync<WebApiResultWrapper<WebUserPageResult>>(MakeBuildRequest(0, 0), cancel).ConfigureAwait(false);
 

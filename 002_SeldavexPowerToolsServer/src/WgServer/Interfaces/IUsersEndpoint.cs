@@ -10,7 +10,7 @@ namespace Seldavex.PowerTools.Server.WgServer.Interfaces
     /// </summary>
     public interface IUsersEndpoint
     {
-        Task<IResult<IWebUser[]>> GetUsersAsync(CancellationToken cancel, int pageSize = 1000);
+        Task<IResult<IWebUser[]>> GetUsersAsync(CancellationToken cancel, int pageSize = TableauServerConnectionOptions.DefaultPageSize);
 
         Task<IResult<IUsersAndGroupsSearchResult>> SearchUsersAndGroupsAsync(string userOrGroupName, CancellationToken cancel);
 

@@ -41,7 +41,7 @@ namespace Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints
         /// <summary>
         /// Fetches all pages, 1000 items each unless given, into one array.
         /// </summary>
-        Task<IResult<IDataSource[]>> ListAllPagesAsync(CancellationToken cancel, DataSourcesSorter sortBy = null, DataSourcesFilter filter = null, int pageSize = 1000);
+        Task<IResult<IDataSource[]>> ListAllPagesAsync(CancellationToken cancel, DataSourcesSorter sortBy = null, DataSourcesFilter filter = null, int pageSize = TableauServerConnectionOptions.DefaultPageSize);
 
         Task<IResult<IPermissions>> GetPermissionsAsync(Guid dataSourceId, CancellationToken cancel);
 

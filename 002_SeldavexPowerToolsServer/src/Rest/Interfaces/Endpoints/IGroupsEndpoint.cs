@@ -15,6 +15,6 @@ namespace Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints
         /// <summary>
         /// Fetches all pages, 1000 groups each unless given.
         /// </summary>
-        Task<IResult<IGroupListItem[]>> ListAllPagesAsync(CancellationToken cancel, GroupsSorter sortBy = null, int pageSize = 1000);
+        Task<IResult<IGroupListItem[]>> ListAllPagesAsync(CancellationToken cancel, GroupsSorter sortBy = null, int pageSize = TableauServerConnectionOptions.DefaultPageSize);
     }
 }

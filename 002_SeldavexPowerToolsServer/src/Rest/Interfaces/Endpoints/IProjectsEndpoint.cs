@@ -54,7 +54,7 @@ namespace Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints
             CancellationToken cancel,
             ProjectsSorter? sortBy = null, 
             ProjectsFilter? filter = null,
-            int pageSize = 1000);
+            int pageSize = TableauServerConnectionOptions.DefaultPageSize);
 
 
         // Permissions

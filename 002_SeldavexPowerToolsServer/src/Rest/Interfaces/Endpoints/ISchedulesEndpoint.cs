@@ -30,7 +30,7 @@ namespace Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints
         /// </summary>
         Task<IResult<IScheduleListItem[]>> ListAllPagesAsync(
             CancellationToken cancel,
-            int pageSize = 1000);
+            int pageSize = TableauServerConnectionOptions.DefaultPageSize);
 
         Task<IPagedResult<IScheduleListItem>> ListPageAsync(
             CancellationToken cancel,
@@ -45,7 +45,7 @@ namespace Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints
         Task<IResult<IExtractRefreshListItem[]>> ListAllExtractRefreshPagesAsync(
             Guid scheduleId, 
             CancellationToken cancel, 
-            int pageSize = 1000);
+            int pageSize = TableauServerConnectionOptions.DefaultPageSize);
 
         Task<IPagedResult<IExtractRefreshListItem>> ListExtractRefreshPageAsync(
             Guid scheduleId,

@@ -40,7 +40,7 @@ namespace Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints
             CancellationToken cancel,
             UsersSorter? sortBy = null, 
             UsersFilter? filter = null,
-            int pageSize = 1000, 
+            int pageSize = TableauServerConnectionOptions.DefaultPageSize, 
             bool fixupUsers = true);
 
         /// <summary>

@@ -21,6 +21,6 @@ namespace Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints
         Task<IResult<IView[]>> ListAllPagesForSiteAsync(
             CancellationToken cancel,
             ViewsSorter? sortBy = null,
-            int pageSize = 1000);
+            int pageSize = TableauServerConnectionOptions.DefaultPageSize);
     }
 }

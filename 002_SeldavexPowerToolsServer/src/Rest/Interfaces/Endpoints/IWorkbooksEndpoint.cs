@@ -61,7 +61,7 @@ namespace Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints
         /// </summary>
         Task<IResult<IWorkbook[]>> ListAllPagesForUserAsync(
             CancellationToken cancel,
-            int pageSize = 1000);
+            int pageSize = TableauServerConnectionOptions.DefaultPageSize);
 
         /// <summary>
         /// List workbooks for the site on Seldavex Server.
@@ -80,7 +80,7 @@ namespace Seldavex.PowerTools.Server.Rest.Interfaces.Endpoints
             CancellationToken cancel,
             WorkbooksSorter? sortBy = null,
             WorkbooksFilter? filter = null,
-            int pageSize = 1000);
+            int pageSize = TableauServerConnectionOptions.DefaultPageSize);
 
         Task<IResult<IPermissions>> GetPermissionsAsync(
             Guid workbookId, CancellationToken cancel);

@@ -66,7 +66,7 @@ namespace Seldavex.PowerTools.Server.Encryption
                 {
                     rng.GetBytes(keyBytes);
                 }
-                key = (string)new HexByteString(keyBytes);
+                key = new HexByteString(keyBytes);
             }
             else
             {

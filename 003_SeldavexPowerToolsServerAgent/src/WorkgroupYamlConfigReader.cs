@@ -408,7 +408,7 @@ namespace Seldavex.PowerTools.Server.Agent
             // Zookeeper (all versions
             ReadProcsConfigProcess(untypedYaml, TableauProcessType.Zookeeper, "zookeeper", procs);
 
-            // FlowMinerva #86 service discovery
+            // FlowMinerva service discovery
             if (version <= TableauProductVersion.v20201)
             {
                 ReadEnabledConfigProcess(untypedYaml, TableauProcessType.FlowQueryService, "flowqueryservice", procs);
@@ -418,7 +418,7 @@ namespace Seldavex.PowerTools.Server.Agent
                 ReadEnabledConfigProcess(untypedYaml, TableauProcessType.Minerva, "flowminerva", procs);
             }
 
-            // Licensing service #105 service discovery
+            // Licensing service discovery
             // Was local.licenseservice.instances before 2020.2
             if (version <= TableauProductVersion.v20201)
             {
@@ -429,7 +429,7 @@ namespace Seldavex.PowerTools.Server.Agent
                 ReadEnabledConfigProcess(untypedYaml, TableauProcessType.Licensing, "licenseservice", procs);
             }
 
-            // Postgres #90 service discovery
+            // Postgres service discovery
             ReadDiscoveryProcess(untypedYaml, TableauProcessType.PostgreSql, "pgsql", procs);
 
             // Filestore

@@ -263,7 +263,7 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.Backgrounder
                     // function in a finally {} so both an error and a finish are issued -
                     // we are ignoring the finish in favor of the error
                     // If we don't do this, we end up writing two records for the same job, as well as
-                    // the last job never completing. See GitHub issue #23.
+                    // the last job never completing.
                     if (_lastErrorMessage == null || _lastErrorMessage.ContextJobId != jobFinishMessage.ContextJobId)
                     {
                         messages.Add(jobFinishMessage);

@@ -277,9 +277,9 @@ namespace Seldavex.PowerTools.Server.Agent
             string processTypeKey,
             IList<SeldavexProcessDefinition> procs)
         {
-            var xyzs = $"discovery.local.{processTypeKey}";
-            var xyzInstances = GetStringList(untypedYaml, $"{xyzs}.instances");
-            foreach (var instance in xyzInstances)
+            var discoveryKey = $"discovery.local.{processTypeKey}";
+            var instances = GetStringList(untypedYaml, $"{discoveryKey}.instances");
+            foreach (var instance in instances)
             {
                 uint instanceNumber;
                 try

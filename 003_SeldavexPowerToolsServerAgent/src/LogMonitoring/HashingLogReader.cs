@@ -87,10 +87,10 @@ namespace Seldavex.PowerTools.Server.Agent.LogMonitoring
       [Trace]
       private IFileChunk ReadLinesFromStream(Stream file, long startPosition)
       {
-         var list = new System.Collections.Generic.List<string>();
+         var lines = new System.Collections.Generic.List<string>();
 
          using (file)
-         using (var line = new HashingLineReader(
+         using (var reader = new HashingLineReader(
             file,
             FileHashAlgorithmFactory.Create,
             new HashingLineReaderSettings
@@ -103,20 +103,20 @@ namespace Seldavex.PowerTools.Server.Agent.LogMonitoring
             // Must run before the first ReadLine, which records the stream position as
             // StartPosition.
             file.Seek(startPosition, SeekOrigin.Begin);
-            string? text;
+            string? line;
             // Stops after NumberOfLinesPerChunk lines or at the first missing line; incomplete
             // final lines are never returned.
-            for (int num = 0; num < this._agentSettings.Background.LogParsing.NumberOfLinesPerChunk && (text = line.ReadLine()) != null; num++)
+            for (int lineCount = 0; lineCount < this._agentSettings.Background.LogParsing.NumberOfLinesPerChunk && (line = reader.ReadLine()) != null; lineCount++)
             {
-               list.Add(text); 
+               lines.Add(line); 
             }
 
-            line.ComputeHash();
+            reader.ComputeHash();
             return new FileChunk()
             {
-               Chunk = list,
-               EndOfFileReached = line.EndOfStream,
-               Info = new FileChunkInfo(true, line.StartPosition, line.EndPosition, line.Hash, false)
+               Chunk = lines,
+               EndOfFileReached = reader.EndOfStream,
+               Info = new FileChunkInfo(true, reader.StartPosition, reader.EndPosition, reader.Hash, false)
             };
          }
       }

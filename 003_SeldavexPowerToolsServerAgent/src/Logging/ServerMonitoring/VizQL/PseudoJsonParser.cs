@@ -32,13 +32,13 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.VizQL
                 isInKey = true;
             };
             // Returns the character after the index, or null at the end of the input.
-            Func<int, char?> nextNonNull = (i) => i < arguments.Length - 1 ? arguments[i + 1] : (char?)null;
+            Func<int, char?> nextChar = (i) => i < arguments.Length - 1 ? arguments[i + 1] : (char?)null;
 
             for (var argsIdx = 0; argsIdx < arguments.Length; argsIdx++)
             {
                 var c = arguments[argsIdx];
                 var p = argsIdx == 0 ? null : (char?)arguments[argsIdx - 1];
-                var n = nextNonNull(argsIdx);
+                var n = nextChar(argsIdx);
                 if (isInKey)
                 {
                     if (c == '=')
@@ -47,7 +47,7 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.VizQL
                         isInValue = true;
                         // The opening quote of a quoted value is skipped, so the nested check
                         // looks at the first real character.
-                        if (n == '"') { argsIdx++; n = nextNonNull(argsIdx); }
+                        if (n == '"') { argsIdx++; n = nextChar(argsIdx); }
                         // For example, a={"x":1} makes the value nested, and it ends only when its
                         // brackets balance.
                         isNestedInValue = n == '{' || n == '[';
@@ -86,7 +86,7 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.VizQL
                                 if (nestedLevel == 0)
                                 {
                                     argsIdx++;
-                                    if (n == '"' && nextNonNull(argsIdx) == ' ') argsIdx++;
+                                    if (n == '"' && nextChar(argsIdx) == ' ') argsIdx++;
                                     // The closing bracket that balances the depth completes the
                                     // value; escaped quotes are turned back into plain quotes
                                     // before JSON parsing.

@@ -107,7 +107,7 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.VizQL
             // Runs as an exception filter, so it executes before the stack unwinds. Returning true
             // swallows the exception, and any entries it added to entriesToSend are still
             // returned.
-            bool HandleInvalidMessage(Exception p)
+            bool HandleInvalidMessage(Exception ex)
             {
                 /*
                     Some logs contain multiple start tokens `{"ts":` - It seems to be an issue only on java code and always occurs on the first log after the orchestrator json log.
@@ -117,7 +117,7 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.VizQL
                 bool retValue = false;
                 try
                 {
-                    if (!(p is JsonReaderException))
+                    if (!(ex is JsonReaderException))
                     {
                         return false;
                     }
@@ -223,12 +223,12 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.VizQL
                             case TableauProcessType.VizPortalProcess:
                                 if (logMessage.StartsWith(DataServerSessionCreated, StringComparison.Ordinal))
                                 {
-                                    var editEntry = SetCommonValues(new DataServerSessionCreatedEntry(_agentKey, logSource), common);
+                                    var sessionCreatedEntry = SetCommonValues(new DataServerSessionCreatedEntry(_agentKey, logSource), common);
                                     // For example, "ACTION: Created new dataserver session: abc "
                                     // becomes "abc": leading colons are trimmed first, then
                                     // whitespace.
-                                    editEntry.CreatedDataSessionId = logMessage.Substring(DataServerSessionCreated.Length).Trim(':').Trim();
-                                    entry = editEntry;
+                                    sessionCreatedEntry.CreatedDataSessionId = logMessage.Substring(DataServerSessionCreated.Length).Trim(':').Trim();
+                                    entry = sessionCreatedEntry;
                                 }
                                 break;
                             default:

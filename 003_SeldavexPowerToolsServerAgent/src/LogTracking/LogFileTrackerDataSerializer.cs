@@ -144,18 +144,18 @@ namespace Seldavex.PowerTools.Server.Agent.LogTracking
 					var lastWriteTimeUtc = obj.Property("LastWriteTimeUtc", StringComparison.Ordinal)?.Value?.ToObject<DateTime>();
 					if (lastWriteTimeUtc == null) return null;
 
-					var chunksRead = obj.Property("ChunksRead", StringComparison.Ordinal)?.Value?.Children<JObject>().Select(obj2 =>
+					var chunksRead = obj.Property("ChunksRead", StringComparison.Ordinal)?.Value?.Children<JObject>().Select(chunkObj =>
 					{
-						var exists = obj2.Property("Exists", StringComparison.Ordinal)?.Value?.ToObject<bool>();
+						var exists = chunkObj.Property("Exists", StringComparison.Ordinal)?.Value?.ToObject<bool>();
 						if (exists == null) return null;
 
-						var startPosition = obj2.Property("StartPosition", StringComparison.Ordinal)?.Value?.ToObject<long>();
+						var startPosition = chunkObj.Property("StartPosition", StringComparison.Ordinal)?.Value?.ToObject<long>();
 						if (startPosition == null) return null;
 
-						var endPosition = obj2.Property("EndPosition", StringComparison.Ordinal)?.Value?.ToObject<long>();
+						var endPosition = chunkObj.Property("EndPosition", StringComparison.Ordinal)?.Value?.ToObject<long>();
 						if (endPosition == null) return null;
 
-						var hash = obj2.Property("Hash", StringComparison.Ordinal)?.Value?.ToObject<string>();
+						var hash = chunkObj.Property("Hash", StringComparison.Ordinal)?.Value?.ToObject<string>();
 						// A chunk missing any field or with an empty hash is skipped; the other
 						// chunks of the file are kept.
 						if (string.IsNullOrEmpty(hash)) return null;

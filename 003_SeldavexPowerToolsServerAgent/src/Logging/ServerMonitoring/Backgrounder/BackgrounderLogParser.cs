@@ -355,9 +355,9 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.Backgrounder
             {
                 // The site id is searched anywhere in the raw text, because its position differs
                 // between formats. If it is absent the value is 0.
-                var raw_siteId = SiteIdRegex.Match(raw);
-                var site_id = GetGroupValueOrDefault(raw_siteId, "SITE_ID", x => int.Parse(x, PTCulture.Default), 0);
-                extractMessage.ExtractRefreshArguments = ArgumentsParser.Parse(extractMessage.Arguments, site_id);
+                var siteIdMatch = SiteIdRegex.Match(raw);
+                var siteId = GetGroupValueOrDefault(siteIdMatch, "SITE_ID", x => int.Parse(x, PTCulture.Default), 0);
+                extractMessage.ExtractRefreshArguments = ArgumentsParser.Parse(extractMessage.Arguments, siteId);
             }
 
             return message;

@@ -115,18 +115,18 @@ internal sealed class AgentTaskSpawner
 
     private async Task RunProcessMonitoringAsync(CancellationToken cancel)
     {
-        var autoCollector = _services.GetRequiredService<ISeldavexProcessesCollector>();
+        var processesCollector = _services.GetRequiredService<ISeldavexProcessesCollector>();
 
         // The linked source lets a fault in the collector cancel its own token without cancelling
         // the caller's token.
-        var childToken = CancellationTokenSource.CreateLinkedTokenSource(cancel);
+        var childCancelSource = CancellationTokenSource.CreateLinkedTokenSource(cancel);
 
         var processCollectionTask = Task.WhenAny(new List<Task> {
-            autoCollector.CollectSeldavexProcessesAsync(childToken.Token)
+            processesCollector.CollectSeldavexProcessesAsync(childCancelSource.Token)
         }).Unwrap();
         // Runs only when the collection task faults, cancelling the child token; a normal finish
         // or cancellation leaves it untouched.
-        processCollectionTask.ContinueWith(_ => childToken.Cancel(), TaskContinuationOptions.OnlyOnFaulted);
+        processCollectionTask.ContinueWith(_ => childCancelSource.Cancel(), TaskContinuationOptions.OnlyOnFaulted);
         await processCollectionTask;
     }
 
@@ -174,7 +174,7 @@ internal sealed class AgentTaskSpawner
         var loggerFactory = _services.GetRequiredService<ILoggerFactory>();
         // The null-forgiving operator allows a null server; a later dereference without ?. would
         // then throw.
-        var serverCopy = _environment.TableauServer!;
+        var server = _environment.TableauServer!;
         var messageQueue = _services.GetRequiredService<IMessageQueueClient>();
         var metricsLogger = _services.GetRequiredService<IMetricsLogger>();
         var statusCache = _services.GetRequiredService<IPowerToolsAgentStatusCache>();
@@ -182,7 +182,7 @@ internal sealed class AgentTaskSpawner
 
         var logWatchers = new List<ILogWatcher>();
 
-        var fileWatchers = new MessageQueueLogWatcherFactory(
+        var watcherFactory = new MessageQueueLogWatcherFactory(
             _settings,
             messageQueue,
             _services.GetRequiredService<ILogReader>(),
@@ -193,27 +193,27 @@ internal sealed class AgentTaskSpawner
 
         if (this.CanStartHttpLogMonitoringTask)
         {
-            if (serverCopy?.HttpdLogs is not null)
+            if (server?.HttpdLogs is not null)
             {
-                logWatchers.AddRange(fileWatchers.Create<HttpdLogEntry, HttpdLogEntryBatch>(serverCopy.HttpdLogs));
+                logWatchers.AddRange(watcherFactory.Create<HttpdLogEntry, HttpdLogEntryBatch>(server.HttpdLogs));
             }
         }
 
         if (this.CanStartHyperLogMonitoringTask)
         {
-            if (serverCopy?.HyperLogs is not null)
+            if (server?.HyperLogs is not null)
             {
-                logWatchers.AddRange(fileWatchers.Create<HyperLogEntry, HyperLogEntryBatch>(serverCopy.HyperLogs));
+                logWatchers.AddRange(watcherFactory.Create<HyperLogEntry, HyperLogEntryBatch>(server.HyperLogs));
             }
         }
 
         if (this.CanStartApplicationServerLogMonitoringTask)
         {
-            if (serverCopy?.ApplicationServerLogs is not null)
+            if (server?.ApplicationServerLogs is not null)
             {
                 logWatchers.AddRange(
-                    fileWatchers.Create<Common.LogMonitoring.ApplicationServer.UserRequestEntry,
-                        Common.LogMonitoring.ApplicationServer.UserRequestEntryBatch>(serverCopy.ApplicationServerLogs));
+                    watcherFactory.Create<Common.LogMonitoring.ApplicationServer.UserRequestEntry,
+                        Common.LogMonitoring.ApplicationServer.UserRequestEntryBatch>(server.ApplicationServerLogs));
             }
         }
 
@@ -221,19 +221,19 @@ internal sealed class AgentTaskSpawner
         // are watched even on a node without a server.
         if (this.CanStartPerformanceMonitoringTask)
         {
-            var perfCopyContext = _services.GetRequiredService<IPerformanceAgentLogEnvironment>();
+            var performanceLogs = _services.GetRequiredService<IPerformanceAgentLogEnvironment>();
             logWatchers.AddRange(
-                fileWatchers.Create<PerformanceLogMessage, PerformanceLogMessageBatch>(perfCopyContext));
+                watcherFactory.Create<PerformanceLogMessage, PerformanceLogMessageBatch>(performanceLogs));
         }
 
 
         if (this.CanStartBackgrounderLogMonitoringTask)
         {
-            if (serverCopy?.BackgrounderLogs is not null)
+            if (server?.BackgrounderLogs is not null)
             {
                 logWatchers.AddRange(
-                    fileWatchers.Create<BackgroundJobLogMessage, BackgroundJobLogMessageBatch>(
-                        serverCopy.BackgrounderLogs));
+                    watcherFactory.Create<BackgroundJobLogMessage, BackgroundJobLogMessageBatch>(
+                        server.BackgrounderLogs));
             }
         }
 
@@ -241,20 +241,20 @@ internal sealed class AgentTaskSpawner
         {
             // Both VizQL paths use the same entry type, so one loop serves both; null entries in
             // the array are skipped.
-            var unitPaths = new IAgentLogEnvironment<BaseVizQLEntry, BaseVizQLEntryBatch>[] { serverCopy.VizQLServerLogs, serverCopy.DataServerVizQLLogs };
-            foreach (var path in unitPaths)
+            var vizQLLogEnvironments = new IAgentLogEnvironment<BaseVizQLEntry, BaseVizQLEntryBatch>[] { server.VizQLServerLogs, server.DataServerVizQLLogs };
+            foreach (var logEnvironment in vizQLLogEnvironments)
             {
-                if (path is not null)
+                if (logEnvironment is not null)
                 {
                     logWatchers.AddRange(
-                        fileWatchers.Create<BaseVizQLEntry, BaseVizQLEntryBatch>(path));
+                        watcherFactory.Create<BaseVizQLEntry, BaseVizQLEntryBatch>(logEnvironment));
                 }
             }
 
-            if (serverCopy?.BackgrounderVizQLLogs is not null)
+            if (server?.BackgrounderVizQLLogs is not null)
             {
                 logWatchers.AddRange(
-                    fileWatchers.Create<BaseVizQLEntry, BaseVizQLEntryBatch>(serverCopy.BackgrounderVizQLLogs));
+                    watcherFactory.Create<BaseVizQLEntry, BaseVizQLEntryBatch>(server.BackgrounderVizQLLogs));
             }
         }
 

@@ -175,17 +175,17 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Performance
                     // Row 0 after the first line is the column header.
                     if (i != 0)
                     {
-                        var radexRegex = new Regex(@"\s");
-                        var entryValues = radexRegex.Split(linuxPerformanceMetrics[i]).Where(x => !string.IsNullOrEmpty(x)).ToArray();
+                        var whitespaceRegex = new Regex(@"\s");
+                        var entryValues = whitespaceRegex.Split(linuxPerformanceMetrics[i]).Where(x => !string.IsNullOrEmpty(x)).ToArray();
                         //Format of metric = cpu number + utilization
                         //Different versions of mpstat printout different headers...
                         //We want to get "%idle" which is at entryValues[12] on some platforms OR entryValues[11] on others
                         // (where CPU# is [2] or [1] respectively)
-                        var iDleEntryIndex = entryValues.Length > 12
+                        var idleEntryIndex = entryValues.Length > 12
                             ? 12
                             : 11;
                         // Produces "CPU idle", e.g. "3 96.33".
-                        var metricStreamToRead = entryValues[iDleEntryIndex - 10] + " " + entryValues[iDleEntryIndex];
+                        var metricStreamToRead = entryValues[idleEntryIndex - 10] + " " + entryValues[idleEntryIndex];
                         parsedEntries.Add(metricStreamToRead);
                     }
                 }

@@ -119,7 +119,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.CommandLine
             }
             else
             {
-                var sb = "Error de-registering on the RMT Server.\r\n" +
+                var message = "Error de-registering on the RMT Server.\r\n" +
                     "An administrator may need to manually de-register the agent on the RMT Server.\r\n\r\n" +
                     "If you continue, the agent will be disconnected and will no longer send data to the RMT Server.\r\n" +
                     "The RMT Server may still expect the agent to exist and show connection issues.";
@@ -128,21 +128,21 @@ namespace Seldavex.PowerTools.Server.Agent.Background.CommandLine
                 // lines is prefixed with "  > " to set it apart from the fixed text.
                 if (!string.IsNullOrEmpty(response?.ErrorMessage))
                 {
-                    sb = sb + Environment.NewLine + Environment.NewLine + response?.ErrorMessage.PrefixEachLine("  > ");
+                    message = message + Environment.NewLine + Environment.NewLine + response?.ErrorMessage.PrefixEachLine("  > ");
                 }
 
                 // With --ignore-master-errors the failure is only a warning and no prompt is
                 // shown, so the command can run without input.
                 if (_ignoreRmtServerErrors)
                 {
-                    Output.WriteWarningLine(sb, responseException);
+                    Output.WriteWarningLine(message, responseException);
                     deregistrationSucceeded = true;
                 }
                 else
                 {
                     // Without the flag the failure is an error and the user decides. The prompt
                     // defaults to no, so accepting the default aborts before disconnecting.
-                    Output.WriteErrorLine(sb, responseException);
+                    Output.WriteErrorLine(message, responseException);
 
                     // Ask the user if they want to continue, even though the De-registration attempt failed.
                     deregistrationSucceeded = PromptYesNo("\r\nDo you want to continue disconnecting the agent?", defaultValue: false);

@@ -284,17 +284,17 @@ internal class AgentSimulationCommand : BaseCommand
 
         if (!string.IsNullOrEmpty(_rawOffsetInput))
         {
-            // The value is read as milliseconds, not ticks, despite the variable name. For
-            // example, "-3600000" shifts every timestamp back one hour.
-            var ticksOffset = UserInputAsDouble(_rawOffsetInput);
+            // The value is read as milliseconds. For example, "-3600000" shifts every
+            // timestamp back one hour.
+            var offsetMilliseconds = UserInputAsDouble(_rawOffsetInput);
 
-            if (ticksOffset is null)
+            if (offsetMilliseconds is null)
             {
                 Output.WriteErrorLine($"--{OFFSET_ARG_NAME} value is not a valid number. Value: " + _rawOffsetInput);
                 return false;
             }
 
-            timeOffset = TimeSpan.FromMilliseconds(ticksOffset.Value);
+            timeOffset = TimeSpan.FromMilliseconds(offsetMilliseconds.Value);
         }
 
         startupOptions.LogTimeOffset = timeOffset;

@@ -113,18 +113,18 @@ namespace Seldavex.PowerTools.Server.Agent.Background.CommandLine
                 }
                 else
                 {
-                    var contents = agentEnvironment.TableauServer;
-                    Output.WriteLine($"Found Tableau Server {contents.Version.DisplayName()}.");
-                    Output.WriteLine($"              Time Zone: {contents.TimeZone.DisplayName}");
-                    Output.WriteLine($"      Install Directory: {contents.InstallDirectory}");
-                    Output.WriteLine($"  Application Directory: {contents.ApplicationDirectory}");
-                    Output.WriteLine($"         Data Directory: {contents.DataDirectory}");
-                    Output.WriteLine($"       Config Directory: {contents.SystemConfigDirectory}");
-                    Output.WriteLine($"         Logs Directory: {contents.LogsDirectory}");
-                    Output.WriteLine($"      Extract Directory: {contents.ExtractDirectory}");
+                    var tableauServer = agentEnvironment.TableauServer;
+                    Output.WriteLine($"Found Tableau Server {tableauServer.Version.DisplayName()}.");
+                    Output.WriteLine($"              Time Zone: {tableauServer.TimeZone.DisplayName}");
+                    Output.WriteLine($"      Install Directory: {tableauServer.InstallDirectory}");
+                    Output.WriteLine($"  Application Directory: {tableauServer.ApplicationDirectory}");
+                    Output.WriteLine($"         Data Directory: {tableauServer.DataDirectory}");
+                    Output.WriteLine($"       Config Directory: {tableauServer.SystemConfigDirectory}");
+                    Output.WriteLine($"         Logs Directory: {tableauServer.LogsDirectory}");
+                    Output.WriteLine($"      Extract Directory: {tableauServer.ExtractDirectory}");
                     Output.WriteLine();
 
-                    WriteTableauProcesses(contents.DefinedProcesses);
+                    WriteTableauProcesses(tableauServer.DefinedProcesses);
                 }
             }, cancel);
         }

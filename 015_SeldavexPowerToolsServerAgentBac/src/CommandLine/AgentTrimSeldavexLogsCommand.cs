@@ -115,10 +115,10 @@ namespace Seldavex.PowerTools.Server.Agent.Background.CommandLine
             var loggerFactory = Services.GetRequiredService<ILoggerFactory>();
 
             // Without --tracking, file history lives only in memory and is not kept between runs.
-            var fileHistorySerializer = _enableLogFileTracking ? Services.GetRequiredService<IFileHistorySerializerFactory>() : MemoryFileHistorySerializerFactory.Instance;
+            var fileHistorySerializerFactory = _enableLogFileTracking ? Services.GetRequiredService<IFileHistorySerializerFactory>() : MemoryFileHistorySerializerFactory.Instance;
 
             var logReader = new NonHashingLogReader(Logger, NoopMetricsLogger.Instance, agentSettings, fileIgnoreTracker);
-            var envFactory = new TableauServerLogEnvironmentFactory(agentSettings, Logger, fileHistorySerializer, serverUrlParser, fileSystem, MetricsLogger);
+            var envFactory = new TableauServerLogEnvironmentFactory(agentSettings, Logger, fileHistorySerializerFactory, serverUrlParser, fileSystem, MetricsLogger);
             startupOptions = new SimulationStartupOptions(appEnvironment, agentSettings, seldavexConfigReader, loggerFactory, MetricsLogger, logReader,
                 serverUrlParser, envFactory, transientErrorDetector, taskDelayer, fileSystem);
 
@@ -404,9 +404,9 @@ namespace Seldavex.PowerTools.Server.Agent.Background.CommandLine
                     "vizqlserver"
                 };
 
-                foreach (var out_dir in outputDirs)
+                foreach (var outputDir in outputDirs)
                 {
-                    var currentDir = new DirectoryInfo(out_dir);
+                    var currentDir = new DirectoryInfo(outputDir);
                     // Only letters are kept, so "vizqlserver_1" becomes "vizqlserver"; the name
                     // must equal an expected entry after digits and symbols are dropped, or
                     // nothing is removed.

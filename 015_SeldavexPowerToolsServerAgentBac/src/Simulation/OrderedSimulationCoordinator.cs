@@ -150,14 +150,14 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation
                 var registration = cancel.Register(() => source.TrySetCanceled(cancel));
                 source.Task.ContinueWith(_ => registration.Dispose(), TaskScheduler.Default);
                     
-                var obj = new MessageHandle(messageTimestamp, source);
+                var handle = new MessageHandle(messageTimestamp, source);
 
-                _pendingMessages.Add(obj);
+                _pendingMessages.Add(handle);
                 
                 // Strict less-than, so with equal timestamps the earlier arrival stays the
                 // earliest.
                 if (_earliestMessage == null || messageTimestamp < _earliestMessage.Timestamp)
-                    _earliestMessage = obj;
+                    _earliestMessage = handle;
 
                 return source.Task;
             }

@@ -76,24 +76,24 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Simulation
             _speedController = speedController;
 
             var metricsLogger = startupOptions.MetricsLogger;
-            var fsSerFactory = startupOptions.FileHistorySerializerFactory;
+            var fileHistorySerializerFactory = startupOptions.FileHistorySerializerFactory;
             // The Tableau server is required, since every log environment below is built from it.
             var tableauServer = Guard.AgainstNull(agentEnv.TableauServer, nameof(agentEnv.TableauServer));
             _logger = startupOptions.LoggerFactory.CreateLogger<SimulationAgentEnvironment>();
 
-            _httpdLogEnv = new HttpdAgentLogEnvironment(tableauServer, StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, fsSerFactory, startupOptions.SeldavexServerUrlParser);
-            _hyperLogEnv = new HyperAgentLogEnvironment(tableauServer, StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, fsSerFactory);
-            _appServerLogEnv = new TableauApplicationServerAgentLogEnvironment(tableauServer, StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, fsSerFactory);
-            _backgrounderLogEnv = new BackgrounderAgentLogEnvironment(tableauServer, StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, fsSerFactory);
-            _vizQLServerLogEnv = new VizQLServerAgentLogEnvironment(tableauServer, StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, metricsLogger, fsSerFactory);
-            _dataServerVizQLLogEnv = new DataServerVizQLAgentLogEnvironment(tableauServer, StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, metricsLogger, fsSerFactory);
-            _backgrounderVizQLLogEnv = new BackgrounderVizQLAgentLogEnvironment(tableauServer, StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, metricsLogger, fsSerFactory);
+            _httpdLogEnv = new HttpdAgentLogEnvironment(tableauServer, StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, fileHistorySerializerFactory, startupOptions.SeldavexServerUrlParser);
+            _hyperLogEnv = new HyperAgentLogEnvironment(tableauServer, StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, fileHistorySerializerFactory);
+            _appServerLogEnv = new TableauApplicationServerAgentLogEnvironment(tableauServer, StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, fileHistorySerializerFactory);
+            _backgrounderLogEnv = new BackgrounderAgentLogEnvironment(tableauServer, StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, fileHistorySerializerFactory);
+            _vizQLServerLogEnv = new VizQLServerAgentLogEnvironment(tableauServer, StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, metricsLogger, fileHistorySerializerFactory);
+            _dataServerVizQLLogEnv = new DataServerVizQLAgentLogEnvironment(tableauServer, StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, metricsLogger, fileHistorySerializerFactory);
+            _backgrounderVizQLLogEnv = new BackgrounderVizQLAgentLogEnvironment(tableauServer, StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, metricsLogger, fileHistorySerializerFactory);
 
             if (!string.IsNullOrEmpty(perfLogDir))
             {
                 // The performance environment has no Tableau server argument and is given a sink
                 // that writes nothing.
-                _perfLogEnv = new PerformanceAgentLogEnvironment(StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, fsSerFactory, new NoopSink(perfLogDir));
+                _perfLogEnv = new PerformanceAgentLogEnvironment(StartupOptions.AgentSettings, startupOptions.FileSystem, _logger, fileHistorySerializerFactory, new NoopSink(perfLogDir));
             }
 
             if (!string.IsNullOrEmpty(fileOutputDirectory))

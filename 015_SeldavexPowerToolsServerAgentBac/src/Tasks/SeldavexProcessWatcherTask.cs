@@ -63,22 +63,22 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Tasks
 
                 // Set difference in both directions: IDs only in the cache have ended, IDs only in
                 // the fresh list have started. A PID present in both is treated as unchanged.
-                var endedProcessed = cachedTsmProcessIds.Except(activeTsmProcessIds).ToImmutableArray();
-                var startedProcessed = activeTsmProcessIds.Except(cachedTsmProcessIds).ToImmutableArray();
+                var endedProcessIds = cachedTsmProcessIds.Except(activeTsmProcessIds).ToImmutableArray();
+                var startedProcessIds = activeTsmProcessIds.Except(cachedTsmProcessIds).ToImmutableArray();
 
-                if (!endedProcessed.Any() && !startedProcessed.Any())
+                if (!endedProcessIds.Any() && !startedProcessIds.Any())
                 {
                     _log.LogDebug("No process changes since last poll.");
                     return;
                 }
 
-                var processStartOrEndTask = new List<Task>(startedProcessed.Length + endedProcessed.Length);
+                var processStartOrEndTask = new List<Task>(startedProcessIds.Length + endedProcessIds.Length);
 
-                if (startedProcessed.Any())
+                if (startedProcessIds.Any())
                 {
-                    foreach (var pid in startedProcessed)
+                    foreach (var pid in startedProcessIds)
                     {
-                        // Single is safe here because startedProcessed came from the same
+                        // Single is safe here because startedProcessIds came from the same
                         // activeProcesses list; it throws if two entries share a PID.
                         var process = activeProcesses.Single(p => p.ProcessId == pid);
                         var tsmProcessDefinition = LookupProcessDefinition(process);
@@ -107,7 +107,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Tasks
                 // compare lists of processed last time to new list
                 // if not in new list, process has terminated
                 // lookup termination time and alert
-                foreach (var pid in endedProcessed)
+                foreach (var pid in endedProcessIds)
                     processStartOrEndTask.Add(HandleProcessEnded(pid, cancel));
 
                 // Start and end messages are published concurrently; any failure surfaces here and

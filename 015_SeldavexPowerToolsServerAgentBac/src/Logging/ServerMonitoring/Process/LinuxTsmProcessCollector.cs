@@ -134,25 +134,25 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Logging.ServerMonitoring.P
             Guard.AgainstNull(result, nameof(result));
             // An empty separator array splits on whitespace. The limit of 4 keeps the whole
             // command line, with its spaces, as the last field: pid, ppid, elapsed seconds, cmd.
-            var names = result.Split(new char[] { }, 4, StringSplitOptions.RemoveEmptyEntries);
+            var fields = result.Split(new char[] { }, 4, StringSplitOptions.RemoveEmptyEntries);
             // Fewer than four fields throws rather than being skipped. This also covers the ps
             // header line if it has fewer fields.
-            if (names == null || names.Length < 4)
+            if (fields == null || fields.Length < 4)
                 throw new InvalidOperationException($"Unexpected format found in the PS output enumerating Tableau Processes: {result}");
 
-            var matchedCmd = _commandNameRegex.Match(names[3]);
+            var matchedCmd = _commandNameRegex.Match(fields[3]);
             if (matchedCmd.Success)
             {
                 var indexMatch = _processIndexRegex.Match(matchedCmd.Value);
                 if (indexMatch.Success && uint.TryParse(indexMatch.Value, out var index)
-                     && uint.TryParse(names[0], out var pid) && uint.TryParse(names[1], out var parentPid))
+                     && uint.TryParse(fields[0], out var pid) && uint.TryParse(fields[1], out var parentPid))
                 {
                     var cmdName = System.IO.Path.GetFileName(matchedCmd.Value);
                     // Creation time is estimated from elapsed seconds counted back from local now.
                     // For example, etimes 3600 gives an hour before the scan.
-                    var creationTime = DateTime.Now.AddSeconds(-1.0 * double.Parse(names[2]));
+                    var creationTime = DateTime.Now.AddSeconds(-1.0 * double.Parse(fields[2]));
 
-                    IProcess actualProcess = new Process(pid, parentPid, cmdName, creationTime, null, names[3]);
+                    IProcess actualProcess = new Process(pid, parentPid, cmdName, creationTime, null, fields[3]);
 
                     return new TsmProcess(actualProcess, index);
                 }                

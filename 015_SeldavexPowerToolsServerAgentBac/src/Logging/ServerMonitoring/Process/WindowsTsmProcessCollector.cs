@@ -93,26 +93,26 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Logging.ServerMonitoring.P
 
             // Trailing separators are trimmed and exactly one backslash is added, so "D:\data\"
             // and "D:\data" both yield "D:\data\".
-            var directoryInfo = _seldavexAgentEnvironment.TableauServer.DataDirectory.TrimEnd('/').TrimEnd('\\') + @"\";
-            var escapedDirectoryInfo = ToSeparatorAgnostic(Regex.Escape(directoryInfo));
+            var dataDirectory = _seldavexAgentEnvironment.TableauServer.DataDirectory.TrimEnd('/').TrimEnd('\\') + @"\";
+            var escapedDataDirectory = ToSeparatorAgnostic(Regex.Escape(dataDirectory));
             // This path is not trimmed, so a data directory ending in a separator yields a doubled
             // separator here.
-            var servicesInfo = _seldavexAgentEnvironment.TableauServer.DataDirectory + @"\services\";
-            var escapedServicesInfo = ToSeparatorAgnostic(Regex.Escape(servicesInfo));
+            var servicesDirectory = _seldavexAgentEnvironment.TableauServer.DataDirectory + @"\services\";
+            var escapedServicesDirectory = ToSeparatorAgnostic(Regex.Escape(servicesDirectory));
 
             // The lookbehind stops a match from starting in the middle of a longer path. The match
             // runs until whitespace, a pipe or a quote, which ends a quoted path.
-            _packageCommandNameRegex = new Regex(@"(?<!\w)" + escapedServicesInfo + @"[^\s|""]+", RegexOptions.Compiled);
+            _packageCommandNameRegex = new Regex(@"(?<!\w)" + escapedServicesDirectory + @"[^\s|""]+", RegexOptions.Compiled);
             // Takes the digits right after "<services dir>\<name>_", e.g.
             // "...\services\vizqlserver_2\..." gives 2.
-            _packageProcessIndexRegex = new Regex(@"(?<=" + escapedServicesInfo + @"\w+_)\d+", RegexOptions.Compiled);
-            _cmdCommandNameRegex = new Regex(@"(?<!\w)" + escapedDirectoryInfo + @"[^\s|""]+", RegexOptions.Compiled);
+            _packageProcessIndexRegex = new Regex(@"(?<=" + escapedServicesDirectory + @"\w+_)\d+", RegexOptions.Compiled);
+            _cmdCommandNameRegex = new Regex(@"(?<!\w)" + escapedDataDirectory + @"[^\s|""]+", RegexOptions.Compiled);
             // The lookbehind may skip any mix of word characters, '+', '_', '|' and separators
             // before the digits, so the index is the first digit run after the data directory.
-            _cmdProcessIndexRegex = new Regex(@"(?<=" + escapedDirectoryInfo + @"[\w+_|\\]*)\d+", RegexOptions.Compiled);
+            _cmdProcessIndexRegex = new Regex(@"(?<=" + escapedDataDirectory + @"[\w+_|\\]*)\d+", RegexOptions.Compiled);
             // Starts after the run-cacheserver_ folder, so the index is taken from the path
             // segments that follow it, as in the cacheserver example in ParseToTsmProcess.
-            _cacheServerProcessIndexRegex = new Regex(@"(?<=" + escapedDirectoryInfo + @"cacheserver[/|\\]run-cacheserver_[\w+_|\\]*)\d+", RegexOptions.Compiled);
+            _cacheServerProcessIndexRegex = new Regex(@"(?<=" + escapedDataDirectory + @"cacheserver[/|\\]run-cacheserver_[\w+_|\\]*)\d+", RegexOptions.Compiled);
         }
 
         [Trace]

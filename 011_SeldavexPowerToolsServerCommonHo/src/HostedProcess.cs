@@ -351,9 +351,9 @@ namespace Seldavex.PowerTools.Server.Common.Host
         private static HostedProcess Start(string exeName, Func<string> argsFactory, 
             Func<CancellationToken, Task<bool>> publishShutdownMessage, ILogger logger, string exeDir = null, Dictionary<string, string> environmentVariables = null)
         {
-            var spawner = new HostedProcess(exeDir, exeName, argsFactory, publishShutdownMessage, environmentVariables, logger);
-            spawner.Start();
-            return spawner;
+            var hostedProcess = new HostedProcess(exeDir, exeName, argsFactory, publishShutdownMessage, environmentVariables, logger);
+            hostedProcess.Start();
+            return hostedProcess;
         }
 
         /// <summary>

@@ -268,7 +268,7 @@ namespace Seldavex.PowerTools.Server.Common.Background
         /// <returns>The admin commander, if the application registered one.</returns>
         private async Task<IAdminCommander> StartAsync()
         {
-            var errors = new TransientErrorDetector();
+            var errorDetector = new TransientErrorDetector();
             while (true)
             {
                 try
@@ -276,7 +276,7 @@ namespace Seldavex.PowerTools.Server.Common.Background
                     EnsureServicesInitialized();
                     return Services.GetService<IAdminCommander>();
                 }
-                catch (Exception ex) when (StartupRetryOnUnavailableDatabase && errors.IsTransient(ex))
+                catch (Exception ex) when (StartupRetryOnUnavailableDatabase && errorDetector.IsTransient(ex))
                 {
                     BootstrapLog.LogWarning(ex, "{title} could not start; trying again in {delay}.", Title, STARTUP_RETRY_DELAY);
                 }

@@ -267,25 +267,25 @@ namespace Seldavex.PowerTools.Server.Common.Host.Service
             {
                 var serviceController = svc.ServiceManager;
 
-                var sc = (serviceController ?? ServiceProvider.GetRequiredService<IServiceController>());
-                var sd = sc.Test(svc.Name, appCancel);
+                var controller = (serviceController ?? ServiceProvider.GetRequiredService<IServiceController>());
+                var testResult = controller.Test(svc.Name, appCancel);
                 // A service that is not installed counts as already stopped, so stopping a partly
                 // installed set still succeeds.
-                if (!sd.Exists)
+                if (!testResult.Exists)
                 {
                     return true;
                 }
-                return sc.Stop(svc.Name, appCancel, _output);
+                return controller.Stop(svc.Name, appCancel, _output);
             }
 
             bool UninstallDependency(IWindowsServiceDescription svc)
             {
                 var serviceController = svc.ServiceManager;
-                var sc = (serviceController ?? ServiceProvider.GetRequiredService<IServiceController>());
-                var sd = sc.Test(svc.Name, appCancel);
+                var controller = (serviceController ?? ServiceProvider.GetRequiredService<IServiceController>());
+                var testResult = controller.Test(svc.Name, appCancel);
                 // A missing service counts as already uninstalled. A service that exists but has
                 // no ServiceManager also returns true without being removed.
-                if (!sd.Exists)
+                if (!testResult.Exists)
                 {
                     return true;
                 }

@@ -10,6 +10,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 using Seldavex.PowerTools.Configuration;
+using Seldavex.PowerTools.Server.Common.CommandLine;
 using Seldavex.PowerTools.Server.Common.Diagnostics;
 using Seldavex.PowerTools.Server.Common.Diagnostics.Logging;
 using Seldavex.PowerTools.Server.Common.Host.Commands;
@@ -103,7 +104,7 @@ namespace Seldavex.PowerTools.Server.Common.Host
                 // Cancellation ends the process normally; any other failure logs and exits with
                 // code 2.
                 GetStartupSafeLogger()?.LogError(ex, "An unhandled exception occurred.");
-                Environment.Exit(2); // Do not EVER change this value.
+                Environment.Exit(ExitCodes.ERROR); // Do not EVER change this value.
             }
         }
 
@@ -114,7 +115,7 @@ namespace Seldavex.PowerTools.Server.Common.Host
         {
             // Only runs when the configuration came from a version below 5; deletion failures are
             // logged and never stop startup.
-            if (configUpgradeResult.OldVersion < 5)
+            if (configUpgradeResult.OldVersion < JsonConfigurationUpgrader.MINIMUM_CURRENT_VERSION)
             {
                 var logExtensions = new HashSet<string>(new[] { ".log", ".json" }, StringComparer.OrdinalIgnoreCase);
                 // Every file under logDir is scanned, including subdirectories; only .log or .json

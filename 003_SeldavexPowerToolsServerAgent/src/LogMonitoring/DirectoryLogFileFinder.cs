@@ -80,13 +80,11 @@ namespace Seldavex.PowerTools.Server.Agent.LogMonitoring
 
             try
             {
-                var files = _fileSystem.Directory.EnumerateFiles(Directory, _searchPattern)
+                return _fileSystem.Directory.EnumerateFiles(Directory, _searchPattern)
                     .Where(fileNameFilter)
                     .OrderBy(x => x, _fileNameSorter)
                     .Select(x => (ILogSource)new LogSource(Generator, x, _proc?.Index))
                     .ToList();
-
-                return files;
             }
             catch (DirectoryNotFoundException)
             {

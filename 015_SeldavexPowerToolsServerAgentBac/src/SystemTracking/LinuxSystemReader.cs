@@ -70,15 +70,13 @@ namespace Seldavex.PowerTools.Server.Agent.Background.SystemTracking
                     var cores = uint.Parse(MatchAndSplit(value, coresPerSocketQuery)) * uint.Parse(MatchAndSplit(value, cpuSocketQuery));
                     var clock = Convert.ToDouble(MatchAndSplit(value, cpuClockQuery));
 
-                    var cpu = new Cpu
+                    return new Cpu
                     {
                         Name = modelName,
                         Cores = (int)cores,
                         LogicalCores = (int)cpus,
                         Clock = (int)clock
                     };
-
-                    return cpu;
                 }, _linuxSearcherFactory, _logger);
 
                 return searcher.Execute();

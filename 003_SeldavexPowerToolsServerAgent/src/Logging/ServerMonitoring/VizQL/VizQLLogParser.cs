@@ -698,13 +698,11 @@ namespace Seldavex.PowerTools.Server.Agent.Logging.ServerMonitoring.VizQL
             ValidateToken(common.Value);
             // Some versions misspell the repository-url property as respository-url
             var revision = common.Value.Value<string>("revision");
-            var entry = SetCommonValues(new BeginVqlServerHelpersEntry(_agentKey, logSource)
+            return SetCommonValues(new BeginVqlServerHelpersEntry(_agentKey, logSource)
             {
                 RevisionNumber = revision,
                 RepositoryUrl = common.Value.Value<string>("repository-url") ?? common.Value.Value<string>("respository-url")
             }, common);
-
-            return entry;
         }
 
         /// <summary>

@@ -42,8 +42,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Logging.ServerMonitoring.P
             // Simple heuristic:
             // first bit should be a pattern: 2016-10-28T21:43:56.0002584Z where
             // the end is padded by 6 random characters, no reason to try to parse
-            var hasTimestamp = line.Length >= TIMESTAMP_LENGTH;
-            return hasTimestamp;
+            return line.Length >= TIMESTAMP_LENGTH;
         }
 
         public DateTime? TryParseTimestampUtc(string line, ILogSource logSource)

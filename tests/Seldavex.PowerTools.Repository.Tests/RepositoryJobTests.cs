@@ -11,7 +11,7 @@ using static Seldavex.PowerTools.Stubs.Repository.RepositoryDatabase;
 
 namespace Seldavex.PowerTools.Repository.Tests;
 
-/// <summary>The jobs of issue 12, through the manager, against a 2023.1 repository.</summary>
+/// <summary>The repository reads (sites, projects, content, users, jobs, tasks, schedules) and the connection test, through the manager, against a 2023.1 repository.</summary>
 public class RepositoryJobTests : IClassFixture<Repository2023p1>
 {
     private readonly Repository2023p1 _db;

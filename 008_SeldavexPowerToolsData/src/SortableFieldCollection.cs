@@ -53,9 +53,7 @@ namespace Seldavex.PowerTools.Data
         /// <returns> The active sortable field or null.</returns>
         protected ISortableField? GetActiveField()
         {
-            var activeField = GetAllFields().FirstOrDefault(x => x.IsActive);
-
-            return activeField;
+            return GetAllFields().FirstOrDefault(x => x.IsActive);
         }
 
         /// <summary>
@@ -65,9 +63,7 @@ namespace Seldavex.PowerTools.Data
         /// <returns> The filtered sortable field or null.</returns>
         protected ISortableField<TEntity>? GetActiveField<TEntity>()
         {
-            var activeField = GetAllFields<TEntity>().FirstOrDefault(x => x.IsActive);
-
-            return activeField;
+            return GetAllFields<TEntity>().FirstOrDefault(x => x.IsActive);
         }
 
         /// <summary>

@@ -106,9 +106,9 @@ namespace Seldavex.PowerTools.Mvc.ViewModels
             }
 
             var timeFrameDefault = defaultDateRange ?? GetDefaultDateRange();
-            var startDate = ((string)start).TryParseFromIso8601(assumeUniversal: true)
+            var startDate = start.TryParseFromIso8601(assumeUniversal: true)
                 ?? timeFrameDefault.StartDate;
-            var endDate = ((string)end).TryParseFromIso8601(assumeUniversal: true)
+            var endDate = end.TryParseFromIso8601(assumeUniversal: true)
                 ?? timeFrameDefault.EndDate;
 
             if (startDate > endDate)
@@ -138,8 +138,8 @@ namespace Seldavex.PowerTools.Mvc.ViewModels
                 return null;
             }
 
-            var startDate = ((string)start).TryParseFromIso8601(assumeUniversal: true);
-            var endDate = ((string)end).TryParseFromIso8601(assumeUniversal: true);
+            var startDate = start.TryParseFromIso8601(assumeUniversal: true);
+            var endDate = end.TryParseFromIso8601(assumeUniversal: true);
 
             if (!startDate.HasValue || !endDate.HasValue)
             {

@@ -54,9 +54,7 @@ namespace Seldavex.PowerTools.Mvc.ViewModels.Charts
                 result = Formatter.FormatText(this);
             }
 
-            result = result ?? defaultText;
-
-            return result;
+            return result ?? defaultText;
         }
     }
 }

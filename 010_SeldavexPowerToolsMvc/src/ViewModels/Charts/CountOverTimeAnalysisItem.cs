@@ -27,13 +27,11 @@ namespace Seldavex.PowerTools.Mvc.ViewModels.Charts
 
 		public override JObject ToJson()
 		{
-			JObject obj = new JObject
+			return new JObject
 			{
 				{"header", this.Header},
 				{"item", this.GetFormattedText(this.GetDefaultText())}
 			};
-
-			return obj;
 		}
 
 		private string GetDefaultText()

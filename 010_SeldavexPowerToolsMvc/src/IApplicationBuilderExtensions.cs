@@ -19,7 +19,7 @@ namespace Seldavex.PowerTools.Mvc
 {
     public static class IApplicationBuilderExtensions
     {
-        private static readonly Lazy<JsonSerializerSettings> AJAX_ERROR_SERIALIZIZATION = new(() => new JsonSerializerSettings
+        private static readonly Lazy<JsonSerializerSettings> AJAX_ERROR_SERIALIZATION = new(() => new JsonSerializerSettings
         {
             ContractResolver = new CamelCasePropertyNamesContractResolver(),
         });
@@ -40,7 +40,7 @@ namespace Seldavex.PowerTools.Mvc
             // "Whoops. Response Code: 500".
             var errMsg = ctx.HttpContext.Response.StatusCode == 404 ? "Are you still there? That location doesn't exist." : $"Whoops. Response Code: {ctx.HttpContext.Response.StatusCode}";
             var response = new AjaxErrorResponse(errMsg);
-            await ctx.HttpContext.Response.WriteAsync(JsonConvert.SerializeObject(response, AJAX_ERROR_SERIALIZIZATION.Value));
+            await ctx.HttpContext.Response.WriteAsync(JsonConvert.SerializeObject(response, AJAX_ERROR_SERIALIZATION.Value));
         }
 
         public static IApplicationBuilder ConfigureErrorHandling(this IApplicationBuilder app,

@@ -100,9 +100,7 @@ namespace Seldavex.PowerTools.Mvc.TagHelpers
                 return VariableName;
             }
 
-            var rndVarName = JavaScriptHelper.GetRandomVariableName();
-
-            VariableName = rndVarName;
+            VariableName = JavaScriptHelper.GetRandomVariableName();
 
             return VariableName;
         }

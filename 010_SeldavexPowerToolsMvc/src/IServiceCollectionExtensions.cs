@@ -135,7 +135,7 @@ namespace Seldavex.PowerTools.Mvc
                     {
                         options.AddServerHeader = false;
                         // ListenAnyIP binds every interface, not only the host named in ServerUrl.
-                        options.ListenAnyIP((int)httpsPort.Value, listenOptions =>
+                        options.ListenAnyIP(httpsPort.Value, listenOptions =>
                         {
                             SetListenProtocol(listenOptions, (IWebSettings)settings);
                             listenOptions.UseHttps(certificate);
@@ -153,7 +153,7 @@ namespace Seldavex.PowerTools.Mvc
                 services.Configure<KestrelServerOptions>(options =>
                 {
                     options.AddServerHeader = false;
-                    options.ListenAnyIP((int)httpPort.Value, listenOptions =>
+                    options.ListenAnyIP(httpPort.Value, listenOptions =>
                     {
                         SetListenProtocol(listenOptions, (IWebSettings)settings);
                     });

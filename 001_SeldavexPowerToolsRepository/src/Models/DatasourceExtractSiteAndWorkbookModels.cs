@@ -3,7 +3,7 @@ using Seldavex.PowerTools.Data.EntityFramework;
 namespace Seldavex.PowerTools.Repository.Models
 {
     /// <summary>
-    /// Empty model types; they carry no columns here and serve only as named types.
+    /// The extract rows that the extract repository returns, with their data source, workbook and site.
     /// </summary>
     public class DatasourceModel
     {

@@ -13,10 +13,10 @@ public class GuardAndReaderTests
     }
 
     [Fact]
-    public void StreamReader4000_CountsBytesOfEachLineAndHoldsBackPartialLine()
+    public void ByteCountingStreamReader_CountsBytesOfEachLineAndHoldsBackPartialLine()
     {
         var bytes = Encoding.UTF8.GetPreamble().Concat(Encoding.UTF8.GetBytes("é\r\nab\npart")).ToArray();
-        using var reader = new StreamReader4000(new MemoryStream(bytes), Encoding.UTF8);
+        using var reader = new ByteCountingStreamReader(new MemoryStream(bytes), Encoding.UTF8);
 
         Assert.Equal("é", reader.ReadLine(out var first, out var firstBytes));
         Assert.Equal(("é\r\n", 7L), (first, firstBytes));

@@ -17,7 +17,7 @@ namespace Seldavex.PowerTools.Server.Agent.LogMonitoring
 
       private const int UNINITIALIZED_POSITION = -1;
 
-      private readonly StreamReader4000 _reader;
+      private readonly ByteCountingStreamReader _reader;
 
       private readonly Encoder _encoder;
       private bool _preambleCounted;
@@ -44,7 +44,7 @@ namespace Seldavex.PowerTools.Server.Agent.LogMonitoring
          if (hashAlgorithmFactory == null) { throw new ArgumentNullException(nameof(hashAlgorithmFactory)); }
          if (settings.Encoding == null) { throw new ArgumentNullException($"{nameof(settings)}.{nameof(settings.Encoding)}"); }
 
-         _reader = new StreamReader4000(
+         _reader = new ByteCountingStreamReader(
             stream,
             settings.Encoding,
             settings.DetectEncodingFromByteOrderMarks,

@@ -164,7 +164,7 @@ namespace Seldavex.PowerTools.Server.Agent.LogMonitoring
       {
         file.Seek(startPosition, SeekOrigin.Begin);
 
-        using (var reader = new StreamReader4000(file, Encoding.UTF8))
+        using (var reader = new ByteCountingStreamReader(file, Encoding.UTF8))
         {
           // Keep track of the size of each line.
           string line = null;

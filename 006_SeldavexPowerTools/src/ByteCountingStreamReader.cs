@@ -9,7 +9,7 @@ namespace Seldavex.PowerTools;
 /// character, so a reader of log files can tell the exact byte offset where it stopped. It also tells
 /// whether the stream began with a preamble (byte order mark) and which bytes that was.
 /// </summary>
-public sealed class StreamReader4000 : IDisposable
+public sealed class ByteCountingStreamReader : IDisposable
 {
     private const int DefaultBufferSize = 1024;
 
@@ -31,12 +31,12 @@ public sealed class StreamReader4000 : IDisposable
     private bool _endOfBytes;
     private bool _disposed;
 
-    public StreamReader4000(Stream stream, Encoding encoding)
+    public ByteCountingStreamReader(Stream stream, Encoding encoding)
         : this(stream, encoding, true, DefaultBufferSize, false)
     {
     }
 
-    public StreamReader4000(Stream stream, Encoding encoding, bool detectEncodingFromByteOrderMarks, int bufferSize, bool leaveOpen)
+    public ByteCountingStreamReader(Stream stream, Encoding encoding, bool detectEncodingFromByteOrderMarks, int bufferSize, bool leaveOpen)
     {
         BaseStream = Guard.AgainstNull(stream, nameof(stream));
         _encoding = Guard.AgainstNull(encoding, nameof(encoding));
@@ -172,7 +172,7 @@ public sealed class StreamReader4000 : IDisposable
     {
         if (_disposed)
         {
-            throw new ObjectDisposedException(nameof(StreamReader4000));
+            throw new ObjectDisposedException(nameof(ByteCountingStreamReader));
         }
 
         while (_charPosition >= _charLength)

@@ -55,11 +55,10 @@ namespace Seldavex.PowerTools.Repository
         public int OwnerId { get; set; }
         /// <summary>
         /// The user who last modified and published this workbook or saved it during web edit. For
-        /// rows last published before the column existed it equals OwnerId. It is a non-nullable
-        /// int even though the mapped relationship is configured with SetNull on delete, so its
-        /// value is always a user id and never null in this model.
+        /// rows last published before the column existed it equals OwnerId. Nullable, so the
+        /// relationship's SetNull on delete can clear it when that user is deleted.
         /// </summary>
-        public int ModifiedByUserId { get; set; }
+        public int? ModifiedByUserId { get; set; }
 
         /// <summary>
         /// The site to which the workbook was published.

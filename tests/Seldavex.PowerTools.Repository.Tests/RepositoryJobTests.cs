@@ -1,4 +1,5 @@
 using System.Collections.Immutable;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging.Abstractions;
 using Npgsql;
 using Seldavex.PowerTools.Server.Data.Models;
@@ -196,6 +197,36 @@ public class WorkbookWithoutViewsTests : IClassFixture<Repository2023p1>
     }
 }
 
+/// <summary>The 2021.2 model written through, as a context that tracks what it loads.</summary>
+public class WorkbookModifierTests : IClassFixture<Repository2021p2>
+{
+    private readonly Repository2021p2 _db;
+
+    public WorkbookModifierTests(Repository2021p2 db) => _db = db;
+
+    [Fact]
+    public void DeletingAUserClearsTheModifierOfTheTrackedWorkbooksTheyLastModified()
+    {
+        var options = new DbContextOptionsBuilder().UseNpgsql($"Host={RepositoryDatabase.Server};Username=postgres;Password={RepositoryDatabase.Password};Database={_db.Environment.RepoDatabase}").Options;
+        using (var context = new Tableau_2021_2.TableauDbContext(options))
+        {
+            var editor = new Tableau_2021_2.User { Id = 2, SiteId = 1, SystemUserId = 1, Luid = Guid.NewGuid(), Nonce = "" };
+            context.Add(editor);
+            context.Set<Tableau_2021_2.Workbook>().Single().ModifiedByUser = editor;
+            context.SaveChanges();
+
+            context.Remove(editor);
+            context.SaveChanges();
+        }
+
+        using (var context = new Tableau_2021_2.TableauDbContext(options))
+        {
+            var workbook = Assert.Single(context.Set<Tableau_2021_2.Workbook>());
+            Assert.Equal(("Revenue", (int?)null), (workbook.Name, (int?)workbook.ModifiedByUserId));
+        }
+    }
+}
+
 public sealed class Repository2023p1 : RepositoryDatabase
 {
     public Repository2023p1() : base(TableauProductVersion.v2023p1, "Tableau_2023_1") { }
@@ -204,4 +235,9 @@ public sealed class Repository2023p1 : RepositoryDatabase
 public sealed class Repository2021p4 : RepositoryDatabase
 {
     public Repository2021p4() : base(TableauProductVersion.v2021p4, "Tableau_2021_4") { }
+}
+
+public sealed class Repository2021p2 : RepositoryDatabase
+{
+    public Repository2021p2() : base(TableauProductVersion.v2021p2, "Tableau_2021_2") { }
 }

@@ -169,9 +169,8 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
                     .HasDefaultValueSql("generate_uuid_safer()")
                     .HasComment("An immutable identifier for the record.");
 
-                // Declared as required int while the relationship below uses SetNull. The column
-                // itself can never hold null through this model.
-                entity.Property<int>(e => e.ModifiedByUserId)
+                // Nullable, so the SetNull delete rule below can clear it.
+                entity.Property<int?>(e => e.ModifiedByUserId)
                     .HasColumnName("modified_by_user_id")
                     .HasComment("The user who last modified and published this workbook to server or saved the workbook during web edit. For workbooks that were last published before this column existed, the value will be same as owner_id.");
 
@@ -282,9 +281,8 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
                     .HasColumnName("view_count")
                     .HasComment("Keeps count of the number of views that are associated with this workbook.");
 
-                // Deleting a user sets this key to null in the model. Since ModifiedByUserId is
-                // non-nullable, that behaviour cannot actually apply to tracked entities as
-                // mapped.
+                // Deleting a user sets ModifiedByUserId to null on tracked workbooks instead of
+                // deleting them.
                 entity.HasOne(d => d.ModifiedByUser)
                     .WithMany(p => p.WorkbookModifiedByUsers)
                     .HasForeignKey(d => d.ModifiedByUserId)

@@ -521,7 +521,7 @@ namespace Seldavex.PowerTools.Repository.Tableau_2021_2
         public DateTime? LastPublishedAt { get; set; }
         public int? LockVersion { get; set; }
         public Guid Luid { get; set; }
-        public int ModifiedByUserId { get; set; }
+        public int? ModifiedByUserId { get; set; }
         public string Name { get; set; }
         public int OwnerId { get; set; }
         public int? ParentWorkbookId { get; set; }

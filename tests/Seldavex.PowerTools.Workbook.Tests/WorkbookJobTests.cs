@@ -319,4 +319,19 @@ public class WorkbookJobTests : IDisposable
         var folder = (Parameters.StringParameter)wb.Parameters.FindByName("Parameter 2");
         Assert.Equal(@"C:\Data\", folder.CurrentValue.Value);
     }
+
+    [Fact]
+    public void DatabaseNameSetOnFirebirdFileConnectionReadsBack()
+    {
+        var xml = File.ReadAllText(Data("Sales.twb")).Replace("<connection class='textscan' directory='data' filename='targets.csv' server=''>",
+            "<connection class='firebird' dbname='C:/data/targets.fdb' server=''>");
+        using var wb = TableauFile.Parse(xml, Options);
+        var firebird = (Connections.FirebirdConnection)wb.DataSources.FindByName("textscan.targets").Connection;
+        Assert.Equal("C:/data/targets.fdb", firebird.FileName);
+
+        firebird.DatabaseName = "targets";
+
+        Assert.Equal("targets", firebird.DatabaseName);
+        Assert.Null(firebird.FileName);
+    }
 }

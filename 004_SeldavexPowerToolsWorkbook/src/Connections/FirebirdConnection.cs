@@ -59,12 +59,11 @@ public sealed class FirebirdConnection : Connection,
         }
         set
         {
-            // Setting a database name while in file mode clears the server to an empty string.
-            // That keeps IsUsingAFile true, so the value is still read back as FileName rather
-            // than DatabaseName.
+            // Setting a database name while in file mode switches to server mode on the local
+            // server, since an empty server would keep the value read back as FileName.
             if (IsUsingAFile())
             {
-                RawServer = string.Empty;
+                RawServer = "localhost";
             }
 
             RawDatabaseName = value;

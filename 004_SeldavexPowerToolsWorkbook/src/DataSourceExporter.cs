@@ -117,7 +117,7 @@ namespace Seldavex.PowerTools.Workbook
         }
 
         /// <summary>
-        /// Rebuilds each local XML element of the data source as a standalone document, adding
+        /// Rebuilds the first local XML element of the data source as a standalone document, adding
         /// caption, version, platform and server base attributes that sit elsewhere in a workbook.
         /// </summary>
         private void WriteTds(Stream stream, DataSource ds)
@@ -126,8 +126,8 @@ namespace Seldavex.PowerTools.Workbook
             if (stream == null) throw new ArgumentNullException(nameof(stream));
             if (!stream.CanWrite) throw new ArgumentException("stream must be writable", nameof(stream));
 
-            // One DataSource can wrap several XML elements sharing a name; each becomes its own
-            // root element in the output.
+            // One DataSource can wrap several XML elements sharing a name; they are copies of one
+            // data source, and a document has one root, so only the first is written.
             var datasourceLocals = ((IFfsXmlWrapper<DataSourceLocalType>)ds).FfsXmlSet;
 
             using (var xmlWriter = SeldavexFileHelpers.OpenXmlWriter(stream, closeOutput: false))
@@ -143,7 +143,7 @@ namespace Seldavex.PowerTools.Workbook
                     xmlWriter.WriteComment($" build {version.BuildVersion} ");
                 }
 
-                foreach (var datasource in datasourceLocals)
+                foreach (var datasource in datasourceLocals.Take(1))
                 {
                     xmlWriter.WriteStartElement(datasource.Untyped.Name.LocalName);
                     xmlWriter.WriteAttributeString("formatted-name", ds.Caption);

@@ -334,4 +334,23 @@ public class WorkbookJobTests : IDisposable
         Assert.Equal("targets", firebird.DatabaseName);
         Assert.Null(firebird.FileName);
     }
+
+    [Fact]
+    public void DataSourceHeldInTwoDataSourcesSectionsExportsAsOneTds()
+    {
+        var targets = "<datasource caption='Targets' inline='true' name='textscan.targets' version='18.1'>\n" +
+            "      <connection class='textscan' directory='data' filename='targets.csv' server=''>\n" +
+            "        <relation name='targets.csv' table='[targets#csv]' type='table' />\n" +
+            "      </connection>\n" +
+            "      <column datatype='real' name='[Target]' role='measure' type='quantitative' />\n" +
+            "    </datasource>";
+        var xml = File.ReadAllText(Data("Sales.twb")).Replace("</datasources>\n  <worksheets>", "</datasources>\n  <datasources>" + targets + "</datasources>\n  <worksheets>");
+        using (var wb = TableauFile.Parse(xml, Options))
+        {
+            wb.DataSources.FindByName("textscan.targets").Export(Temp("targets.tds"));
+        }
+
+        using var other = TableauFile.Create();
+        Assert.Equal("Targets", other.DataSources.Import(Temp("targets.tds")).Caption);
+    }
 }

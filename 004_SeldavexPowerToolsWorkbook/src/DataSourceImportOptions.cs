@@ -18,9 +18,9 @@ namespace Seldavex.PowerTools.Workbook
         public PackagedFileLoadMode PackagedFileMode { get; set; }
 
         /// <summary>
-        /// When <see cref="PackagedFileMode"/> <seealso cref="PackagedFileLoadMode.ExtractAndLoad"/>, specifies where the resources 
+        /// When <see cref="PackagedFileMode"/> <seealso cref="PackagedFileLoadMode.PersistTempFiles"/>, specifies where the resources 
         /// should be extracted before loading.
-        /// If not set, it is the same directory where the data source is located.
+        /// If not set, they are extracted to the system temporary directory.
         /// </summary>
         public string PackagedFileLoadDirectory { get; set; }
 

@@ -91,7 +91,7 @@ namespace Seldavex.PowerTools.Workbook
                                         break;
 
                                     case PackagedFileLoadMode.PersistTempFiles:
-                                        contentSource = new TempFileContentSource(entry, null);
+                                        contentSource = new TempFileContentSource(entry, options.PackagedFileLoadDirectory);
                                         break;
 
                                     default:

@@ -353,4 +353,22 @@ public class WorkbookJobTests : IDisposable
         using var other = TableauFile.Create();
         Assert.Equal("Targets", other.DataSources.Import(Temp("targets.tds")).Caption);
     }
+
+    [Fact]
+    public void ImportedPackagedFilesAreExtractedToTheGivenDirectory()
+    {
+        var tdsx = Temp("Regions.tdsx");
+        using (var zip = ZipFile.Open(tdsx, ZipArchiveMode.Create))
+        {
+            zip.CreateEntryFromFile(Data("Regions.tds"), "Regions.tds");
+            using var writer = new StreamWriter(zip.CreateEntry("Data/regions.csv").Open());
+            writer.Write("Region\nEast\n");
+        }
+        var extracted = Directory.CreateDirectory(Temp("extracted")).FullName;
+
+        using var wb = TableauFile.Create();
+        wb.DataSources.Import(tdsx, new DataSourceImportOptions { PackagedFileMode = PackagedFileLoadMode.PersistTempFiles, PackagedFileLoadDirectory = extracted });
+
+        Assert.Equal("Region\nEast\n", File.ReadAllText(Assert.Single(Directory.GetFiles(extracted))));
+    }
 }

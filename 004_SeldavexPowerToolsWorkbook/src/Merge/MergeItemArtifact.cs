@@ -149,12 +149,12 @@ namespace Seldavex.PowerTools.Workbook.Merge
                 return;
             }
 
-            ConflictResolution = resolution;
-
             if (resolution == ConflictResolution.Rename)
             {
                 DestinationName = newDestinationName ?? GenerateUniqueDestinationName();
             }
+
+            ConflictResolution = resolution;
 
             // if the name was previously changed due to a rename, but now it's not a rename, then we need to reset the name
             if (resolution != ConflictResolution.Rename && string.Equals(DestinationName, _group.Key.Name, StringComparison.Ordinal) == false)

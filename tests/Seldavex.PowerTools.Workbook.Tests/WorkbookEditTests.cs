@@ -1,0 +1,39 @@
+using System.Linq;
+using System.Xml.Linq;
+using Seldavex.PowerTools.Workbook.Merge;
+using Seldavex.PowerTools.Workbook.Physical;
+using Seldavex.PowerTools.Workbook.Physical.Search;
+using Xml.Schema.Linq;
+
+namespace Seldavex.PowerTools.Workbook.Tests;
+
+public class WorkbookEditTests : IDisposable
+{
+    private static readonly TableauFileLoadOptions Options = new TableauFileLoadOptions { AllowUnknownProductVersions = true };
+    private readonly string _dir = Directory.CreateTempSubdirectory("wb-edit-tests").FullName;
+
+    private static string Data(string name) => Path.Combine(AppContext.BaseDirectory, "TestData", name);
+
+    private static TableauFile Sales() => TableauFile.Load(Data("Sales.twb"), Options);
+
+    private string Temp(string name) => Path.Combine(_dir, name);
+
+    public void Dispose() => Directory.Delete(_dir, true);
+
+    [Fact]
+    public void RenameToTakenNameLeavesConflictUnresolved()
+    {
+        using var source = Sales();
+        using var destination = Sales();
+        var merge = new MergeCoordinator(source, destination);
+        merge.MergeWorksheet(source, "Sales by Region");
+        Assert.True(merge.DetectConflicts());
+
+        var artifact = merge.Items.Single(x => x.Key.Name == "Sales by Region").Sources.Single();
+        Assert.ThrowsAny<Exception>(() => artifact.ResolveConflict(ConflictResolution.Rename, "Overview"));
+
+        Assert.Equal(ConflictResolution.None, artifact.ConflictResolution);
+        Assert.Equal("Sales by Region", artifact.DestinationName);
+        Assert.True(artifact.IsUnresolved);
+    }
+}

@@ -36,4 +36,11 @@ public class WorkbookEditTests : IDisposable
         Assert.Equal("Sales by Region", artifact.DestinationName);
         Assert.True(artifact.IsUnresolved);
     }
+
+    [Fact]
+    public void ColumnDescriptionLooksUpFormattedTextAsItsElementClass()
+    {
+        IXMetaData desc = new Physical.Column.DescLocalType();
+        Assert.Equal(typeof(FormattedText), desc.LocalElementsDictionary[XName.Get("formatted-text", "")]);
+    }
 }

@@ -30,11 +30,11 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             /// <summary>
-            /// Maps the "formatted-text" element name to the open generic IList type in the local
-            /// element table.
+            /// Maps the "formatted-text" element name to its element class, FormattedText, in the
+            /// local element table.
             /// </summary>
             private static void BuildElementDictionary() {
-                localElementDictionary.Add(sxl::XName.Get("formatted-text", ""), typeof(scg::IList<>));
+                localElementDictionary.Add(sxl::XName.Get("formatted-text", ""), typeof(FormattedText));
             }
             
             global::Xml.Schema.Linq.ContentModelEntity global::Xml.Schema.Linq.IXMetaData.GetContentModel() {

@@ -255,11 +255,11 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             /// <summary>
-            /// Registers formatted-text as a list-valued child. Registering the same name a second
+            /// Registers formatted-text under its element class. Registering the same name a second
             /// time would throw during static initialisation.
             /// </summary>
             private static void BuildElementDictionary() {
-                VizLayoutOptions.TitleLocalType.localElementDictionary.Add(System.Xml.Linq.XName.Get("formatted-text", ""), typeof(System.Collections.Generic.IList<>));
+                VizLayoutOptions.TitleLocalType.localElementDictionary.Add(System.Xml.Linq.XName.Get("formatted-text", ""), typeof(FormattedText));
             }
         }
         
@@ -375,7 +375,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             private static void BuildElementDictionary() {
-                VizLayoutOptions.CaptionLocalType.localElementDictionary.Add(System.Xml.Linq.XName.Get("formatted-text", ""), typeof(System.Collections.Generic.IList<>));
+                VizLayoutOptions.CaptionLocalType.localElementDictionary.Add(System.Xml.Linq.XName.Get("formatted-text", ""), typeof(FormattedText));
             }
         }
         
@@ -490,7 +490,7 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             }
             
             private static void BuildElementDictionary() {
-                VizLayoutOptions.AltTextLocalType.localElementDictionary.Add(System.Xml.Linq.XName.Get("formatted-text", ""), typeof(System.Collections.Generic.IList<>));
+                VizLayoutOptions.AltTextLocalType.localElementDictionary.Add(System.Xml.Linq.XName.Get("formatted-text", ""), typeof(FormattedText));
             }
         }
         

@@ -532,9 +532,8 @@ namespace Seldavex.PowerTools.Workbook.Physical
                         /// </summary>
                         private static void BuildElementDictionary()
                         {
-                            // A 'formatted-text' child maps to the open generic IList<>, not to a
-                            // concrete element type.
-                            localElementDictionary.Add(XName.Get("formatted-text", ""), typeof(System.Collections.Generic.IList<>));
+                            // A 'formatted-text' child maps to its element class, FormattedText.
+                            localElementDictionary.Add(XName.Get("formatted-text", ""), typeof(FormattedText));
                         }
 
                         /// <summary>

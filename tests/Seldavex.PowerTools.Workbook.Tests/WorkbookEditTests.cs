@@ -43,4 +43,12 @@ public class WorkbookEditTests : IDisposable
         IXMetaData desc = new Physical.Column.DescLocalType();
         Assert.Equal(typeof(FormattedText), desc.LocalElementsDictionary[XName.Get("formatted-text", "")]);
     }
+
+    [Fact]
+    public void ExtensionManifestLooksUpItsChildrenAsTheirElementClasses()
+    {
+        IXMetaData manifest = new Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType();
+        Assert.Equal(typeof(Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType), manifest.LocalElementsDictionary[XName.Get("dashboard-extension", "")]);
+        Assert.Equal(typeof(Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.ResourcesLocalType), manifest.LocalElementsDictionary[XName.Get("resources", "")]);
+    }
 }

@@ -33,11 +33,10 @@ namespace Seldavex.PowerTools.Workbook.Physical
 
                     private static void BuildElementDictionary()
                     {
-                        // Both child names map to the open generic IList<> rather than to a
-                        // concrete element type. Code that reads LocalElementsDictionary for this
-                        // type gets that open type back.
-                        localElementDictionary.Add(XName.Get("dashboard-extension", ""), typeof(IList<>));
-                        localElementDictionary.Add(XName.Get("resources", ""), typeof(IList<>));
+                        // Both child names map to their element classes, so code that reads
+                        // LocalElementsDictionary for this type gets the typed child classes.
+                        localElementDictionary.Add(XName.Get("dashboard-extension", ""), typeof(DashboardExtensionLocalType));
+                        localElementDictionary.Add(XName.Get("resources", ""), typeof(ResourcesLocalType));
                     }
 
                     /// <summary>

@@ -45,6 +45,34 @@ public class WorkbookEditTests : IDisposable
     }
 
     [Fact]
+    public void RenamedRelationshipTargetKeepsItsSource()
+    {
+        var xml = File.ReadAllText(Data("Sales.twb")).Replace("</datasources>",
+            "</datasources><datasource-relationships>" +
+            "<datasource-dependencies datasource='textscan.orders'><column datatype='string' name='[Region]' role='dimension' type='nominal' /></datasource-dependencies>" +
+            "<datasource-dependencies datasource='textscan.targets'><column datatype='real' name='[Target]' role='measure' type='quantitative' /></datasource-dependencies>" +
+            "<datasource-relationship source='textscan.orders' target='textscan.targets'><column-mapping><map key='[textscan.orders].[Region]' value='[textscan.targets].[Target]' /></column-mapping></datasource-relationship>" +
+            "</datasource-relationships>");
+        using var wb = TableauFile.Parse(xml, Options);
+        var search = new DependencySearch();
+        search.Scope.AddWorkbook(wb);
+        search.DataSourceFound += (s, e) =>
+        {
+            if (e.DataSourceName == "textscan.targets")
+            {
+                e.ReplacementDataSourceName = "textscan.goals";
+            }
+        };
+        search.Execute();
+
+        var relationships = wb.XFile.Workbook.Untyped.Element("datasource-relationships")!;
+        var relation = relationships.Element("datasource-relationship")!;
+        Assert.Equal("textscan.orders", (string)relation.Attribute("source"));
+        Assert.Equal("textscan.goals", (string)relation.Attribute("target"));
+        Assert.Equal(new[] { "textscan.orders", "textscan.goals" }, relationships.Elements("datasource-dependencies").Select(d => (string)d.Attribute("datasource")));
+    }
+
+    [Fact]
     public void ExtensionManifestLooksUpItsChildrenAsTheirElementClasses()
     {
         IXMetaData manifest = new Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType();

@@ -2104,15 +2104,15 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
                                 if (relation.Target.ContainsValue(xdsName, SeldavexConstants.CaseSensitiveStringComparer))
                                 {
                                     // When this data source is a relationship's target, a rename
-                                    // is applied through ChangeDataSourceRelationshipSource, and
+                                    // is applied through ChangeDataSourceRelationshipTarget, and
                                     // when it is the source, through
-                                    // ChangeDataSourceRelationshipTarget. The callbacks run only
+                                    // ChangeDataSourceRelationshipSource. The callbacks run only
                                     // if the search supplies a replacement.
-                                    _search.DetectDataSource(DataSourceReferenceString.DataSource(xdsName), replacement => ChangeDataSourceRelationshipSource(relations, relation, replacement.DataSourceName), DataSourceColumnFoundMode.DataSourceAndColumn);
+                                    _search.DetectDataSource(DataSourceReferenceString.DataSource(xdsName), replacement => ChangeDataSourceRelationshipTarget(relations, relation, replacement.DataSourceName), DataSourceColumnFoundMode.DataSourceAndColumn);
                                 }
                                 else if (relation.Source.ContainsValue(xdsName, SeldavexConstants.CaseSensitiveStringComparer))
                                 {
-                                    _search.DetectDataSource(DataSourceReferenceString.DataSource(xdsName), replacement => ChangeDataSourceRelationshipTarget(relations, relation, replacement.DataSourceName), DataSourceColumnFoundMode.DataSourceAndColumn);
+                                    _search.DetectDataSource(DataSourceReferenceString.DataSource(xdsName), replacement => ChangeDataSourceRelationshipSource(relations, relation, replacement.DataSourceName), DataSourceColumnFoundMode.DataSourceAndColumn);
                                 }
                                 
                                 // Column mappings of every involved relationship are searched
@@ -2165,7 +2165,7 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
 
         /// <summary>
         /// Renames the source side of a relationship and moves the dependency entries listed under
-        /// each target to the new name. If an old source name still appears in another
+        /// each old source name to the new name. If an old source name still appears in another
         /// relationship, each dependency entry is cloned under the new name and the original is
         /// kept for that other relationship. Otherwise the entry is renamed in place.
         /// </summary>
@@ -2174,10 +2174,10 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
             // This is worked out before the relation is changed, so it tests the old source names,
             // and it ignores the relation being renamed.
             var isOtherSourceInRelationship = relation.Source.NonEmptyAttributeValues().Any(s => IsDataSourceInARelationship(s, collection, relation));
-            var targetDatasources = relation.Target.NonEmptyAttributeValues();
-            foreach (var target in targetDatasources)
+            var sourceDatasources = relation.Source.NonEmptyAttributeValues();
+            foreach (var source in sourceDatasources)
             {
-                var dependencies = collection.DataSourceDependencies.FindByDataSourceName(target);
+                var dependencies = collection.DataSourceDependencies.FindByDataSourceName(source);
                 if (dependencies != null)
                 {
                     foreach (var d in dependencies)
@@ -2197,24 +2197,23 @@ namespace Seldavex.PowerTools.Workbook.Physical.Search
                     }
                 }
             }
-            // The relation's own source is updated last. The dependency lookups above depend on
-            // the target side, and the relationship test above depends on the old source, so
-            // neither is affected by this write.
+            // The relation's own source is updated last, because the dependency lookups and the
+            // relationship test above both read the old source names.
             relation.Source.SetAllOrCreateSingle(newSourceDataSourceName);
         }
 
         /// <summary>
         /// Mirror image of ChangeDataSourceRelationshipSource, with source and target swapped. The
-        /// dependencies listed under each source follow the new target name, and are cloned when an
-        /// old target name is still used by another relationship.
+        /// dependencies listed under each old target name follow the new target name, and are
+        /// cloned when an old target name is still used by another relationship.
         /// </summary>
         private void ChangeDataSourceRelationshipTarget(Workbook.DataSourceRelationshipsLocalType collection, Workbook.DataSourceRelationshipsLocalType.DataSourceRelationshipLocalType relation, string newTargetDataSourceName)
         {
             var isOtherTargetInRelationship = relation.Target.NonEmptyAttributeValues().Any(t => IsDataSourceInARelationship(t, collection, relation));
-            var sourceDatasources = relation.Source.NonEmptyAttributeValues();
-            foreach (var source in sourceDatasources)
+            var targetDatasources = relation.Target.NonEmptyAttributeValues();
+            foreach (var target in targetDatasources)
             {
-                var dependencies = collection.DataSourceDependencies.FindByDataSourceName(source);
+                var dependencies = collection.DataSourceDependencies.FindByDataSourceName(target);
                 if (dependencies != null)
                 {
                     foreach (var d in dependencies)

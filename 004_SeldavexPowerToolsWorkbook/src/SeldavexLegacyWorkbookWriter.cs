@@ -11,6 +11,6 @@ namespace Seldavex.PowerTools.Workbook
         {
         }
 
-        protected override TableauProductVersion ProductVersion { get; }
+        protected override TableauProductVersion ProductVersion => SeldavexProductVersionHelper.Minimum;
     }
 }

@@ -79,4 +79,18 @@ public class WorkbookEditTests : IDisposable
         Assert.Equal(typeof(Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.DashboardExtensionLocalType), manifest.LocalElementsDictionary[XName.Get("dashboard-extension", "")]);
         Assert.Equal(typeof(Physical.Workbook.ReferencedExtensionsLocalType.ReferencedExtensionLocalType.ManifestLocalType.ResourcesLocalType), manifest.LocalElementsDictionary[XName.Get("resources", "")]);
     }
+
+    [Fact]
+    public void WorkbookOfUnknownVersionSavesAtTheMinimumVersion()
+    {
+        var xml = File.ReadAllText(Data("Sales.twb"))
+            .Replace("<!-- build 20233.0.0.0 -->", "<!-- build 7000.0.0.0 -->")
+            .Replace("source-build='2023.3.0 (20233.0.0.0)'", "source-build='7.0.0 (7000.0.0.0)'");
+        using (var wb = TableauFile.Parse(xml, Options))
+        {
+            wb.Save(Temp("old.twb"));
+        }
+
+        Assert.Equal("8.3", (string)XDocument.Load(Temp("old.twb")).Root!.Attribute("version"));
+    }
 }

@@ -1,4 +1,6 @@
+using Seldavex.PowerTools.Server.Common.Diagnostics;
 using Seldavex.PowerTools.Server.Data.Archive;
+using Seldavex.PowerTools.Server.Data.Repositories;
 using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
 
 namespace Seldavex.PowerTools.Server.Data.Tests;
@@ -50,6 +52,31 @@ public class ArchiveTests
 
         var again = await selector.SelectDataAsync(Cutoff, default);
         Assert.Equal("Renamed", Assert.Single(again.Rows.Cast<GatewayRequestArchiveRow>(), r => r.PtsEnvironmentId == envId).EnvironmentName);
+    }
+
+    [Fact]
+    public async Task A_request_of_a_summarised_session_is_archived_with_the_session_times_and_durations()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var sessionId = await s.NewSessionAsync(envId, "S-archive");
+        var t0 = Cutoff.AddDays(-2);
+        await new GatewayRequestRepository(s.Args, s.Helper, s.Factory, null, null).UpsertDetachedAsync(new[]
+        {
+            new GatewayRequestUpsertStub(envId, "first") { StartTimestampUtc = t0, EndTimestampUtc = t0.AddSeconds(2), VizQLSessionId = sessionId },
+            new GatewayRequestUpsertStub(envId, "second") { StartTimestampUtc = t0.AddSeconds(5), EndTimestampUtc = t0.AddSeconds(9), VizQLSessionId = sessionId },
+        }, default);
+        await new GatewayRequestSessionLevelJournalRepository(s.Args, s.Helper, NoopMetricsLogger.Instance)
+            .AggregateAndDeleteProcessedEntriesAsync(TimeSpan.FromMinutes(1), default);
+        var session = await s.Session.Context.Set<Models.VizQLSession>().FindAsync(sessionId);
+        session!.InitialLoadEndTimestampUtc = t0.AddSeconds(2);
+        await s.Session.Context.SaveChangesAsync();
+
+        var result = await new GatewayRequestArchiveSelector(s.Session, Clock.Default, s.Helper).SelectDataAsync(Cutoff, default);
+
+        var row = Assert.Single(result.Rows.Cast<GatewayRequestArchiveRow>(), r => r.PtsEnvironmentId == envId && r.TableauRequestId == "first");
+        Assert.Equal((t0, t0.AddSeconds(9), TimeSpan.FromSeconds(9), TimeSpan.FromSeconds(2)),
+            (row.VizQLSessionStartTimestampUtc, row.VizQLSessionEndTimestampUtc, row.VizQLSessionDuration, row.VizQLSessionInitialLoadDuration));
     }
 
     [Fact]

@@ -71,6 +71,7 @@ namespace Seldavex.PowerTools.Server.Data.Archive
           .ThenInclude(v => v.Workbook)
             .ThenInclude(w => w.Container)
         .Include(x => x.VizQLSession)
+          .ThenInclude(v => v.Summary)
         .Include(x => x.Environment)
         .Include(x => x.TableauProcess)
           .ThenInclude(p => p.Server)
@@ -130,7 +131,11 @@ namespace Seldavex.PowerTools.Server.Data.Archive
         PtsVizQLSessionId = x.VizQLSessionId,
         VizQLSessionType = x.VizQLSession?.Type,
         TableauVizQLSessionId = x.VizQLSession?.VizQLSessionId,
+        VizQLSessionStartTimestampUtc = x.VizQLSession?.Summary?.StartTimestampUtc,
+        VizQLSessionEndTimestampUtc = x.VizQLSession?.Summary?.EndTimestampUtc,
+        VizQLSessionDuration = x.VizQLSession?.Summary?.GetDuration(),
         VizQLSessionInitialLoadEndTimestampUtc = x.VizQLSession?.InitialLoadEndTimestampUtc,
+        VizQLSessionInitialLoadDuration = x.VizQLSession?.InitialLoadEndTimestampUtc - x.VizQLSession?.Summary?.StartTimestampUtc,
 
         PtsSiteId = x.TableauSiteId,
         SiteContentUrl = x.TableauSite?.ContentUrl,
@@ -205,6 +210,10 @@ namespace Seldavex.PowerTools.Server.Data.Archive
       yield return (typeof(VizQLSession), nameof(VizQLSession.Type));
       yield return (typeof(VizQLSession), nameof(VizQLSession.VizQLSessionId));
       yield return (typeof(VizQLSession), nameof(VizQLSession.InitialLoadEndTimestampUtc));
+      yield return (typeof(VizQLSession), nameof(VizQLSession.Summary));
+
+      yield return (typeof(VizQLSessionSummary), nameof(VizQLSessionSummary.StartTimestampUtc));
+      yield return (typeof(VizQLSessionSummary), nameof(VizQLSessionSummary.EndTimestampUtc));
 
       yield return (typeof(TableauSite), nameof(TableauSite.ContentUrl));
       yield return (typeof(TableauSite), nameof(TableauSite.Name));

@@ -2,6 +2,7 @@ using Microsoft.EntityFrameworkCore;
 using Seldavex.PowerTools.Server.Common.Diagnostics;
 using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Data.Models;
+using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
 using Seldavex.PowerTools.Server.Data.Repositories;
 using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
 
@@ -89,6 +90,30 @@ public class JournalAggregationTests
 
         var summary = await s.Session.Context.Set<TableauViewSummary>().AsNoTracking().SingleAsync(x => x.Id == view.Id);
         Assert.Equal((1L, 1500m, TimeSpan.FromMilliseconds(1500)), (summary.RequestCount, summary.RequestDurationSum, summary.LongestRequestDuration));
+    }
+
+    [Fact]
+    public async Task Extract_refresh_journal_entries_are_aggregated_again_on_the_same_connection()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var workbook = new TableauWorkbook { Name = "w", ContentUrl = "w", Site = new TableauSite { EnvironmentId = envId, Name = "s", ContentUrl = "s" } };
+        s.Session.Context.Add(workbook);
+        await s.Session.SaveChangesAsync(default);
+        var journal = new TableauBackgroundJobExtractRefreshLevelJournalRepository(s.Args, s.Helper, NoopMetricsLogger.Instance);
+
+        await s.Session.UseOpenConnectionAsync(async _ =>
+        {
+            foreach (var seconds in new[] { 3, 5 })
+            {
+                s.Session.Context.Add(new TableauBackgroundJobExtractRefreshLevelJournal { WorkbookId = workbook.Id, Duration = TimeSpan.FromSeconds(seconds), Action = AggregationAction.Increment });
+                await s.Session.SaveChangesAsync(default);
+                await journal.AggregateAndDeleteProcessedEntries(TimeSpan.FromMinutes(1), default);
+            }
+        }, default);
+
+        var summary = await s.Session.Context.Set<ExtractRefreshSummary>().AsNoTracking().SingleAsync(x => x.WorkbookId == workbook.Id);
+        Assert.Equal((2L, 8000m), (summary.DurationCount, summary.DurationSum));
     }
 
     [Fact]

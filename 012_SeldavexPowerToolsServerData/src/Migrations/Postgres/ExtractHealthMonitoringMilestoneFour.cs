@@ -242,6 +242,7 @@ AS $BODY$
 BEGIN
 
 -- snapshot of values.
+DROP TABLE IF EXISTS valuestoagg;
 CREATE TEMP TABLE valuestoagg as   
       SELECT ""Id"",
              ""WorkbookId"",

@@ -37,6 +37,7 @@ AS $BODY$
 BEGIN
 
 -- snapshot of values.
+DROP TABLE IF EXISTS valuestoagg;
 CREATE TEMP TABLE valuestoagg as   
       SELECT ""Id"",
              ""WorkbookId"",
@@ -118,6 +119,7 @@ AS $BODY$
 BEGIN
 
 -- snapshot of values.
+DROP TABLE IF EXISTS valuestoagg;
 CREATE TEMP TABLE valuestoagg as   
       SELECT ""Id"",
              ""WorkbookId"",

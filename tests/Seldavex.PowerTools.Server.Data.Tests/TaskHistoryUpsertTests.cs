@@ -54,6 +54,21 @@ public class TaskHistoryUpsertTests
     }
 
     [Fact]
+    public async Task A_record_naming_its_schedule_only_by_id_gets_a_history_row_for_that_schedule()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var tasks = new TableauTaskHistoryRepository(s.Args, s.Helper, s.Factory);
+        var schedule = await UpsertScheduleAsync(s, envId);
+        var record = TaskAt(envId, T0.AddDays(1), TableauTaskState.Active);
+        (record.TableauScheduleLuid, record.TableauScheduleId) = (null, 5);
+
+        var stored = Assert.Single(await tasks.UpsertAsync(new[] { record }, default));
+
+        Assert.Equal((schedule.ScheduleId, T0.AddDays(1)), (stored.ScheduleId, stored.CreatedAt));
+    }
+
+    [Fact]
     public async Task A_job_is_linked_to_the_task_and_schedule_history_in_force_when_it_was_created()
     {
         using var s = new SqlSession(_db);

@@ -228,7 +228,7 @@ $BODY$;");
 AS $BODY$
 
 with schedule_id_map as (
-    select r.""TableauScheduleId"", fallback.""Id"" as ""ScheduleId"", r.""EnvironmentId""
+    select r.""TableauScheduleId"", fallback.""Id"" as ""ScheduleId"", r.""EnvironmentId"", r.""HistoryCreatedAt""
     from (select distinct ""TableauScheduleId"", ""EnvironmentId"", ""HistoryCreatedAt"" from unnest(records) where ""TableauScheduleId"" is not null and ""TableauScheduleLuid"" is null) r
     join lateral
     (
@@ -296,7 +296,7 @@ ordered_records as (
     -- Schedule will not be stubbed if it doesn't exist.
     -- Caller is expected to have already handled ensuring the schedule exists.
     -- Fallback JOIN supports matching on the Seldavex Schedule integer ID when the LUID was not specified by the caller.
-    left join schedule_id_map schedule_fallback on r.""TableauScheduleLuid"" is null and r.""TableauScheduleId"" = schedule_fallback.""TableauScheduleId"" and r.""EnvironmentId"" = schedule_fallback.""EnvironmentId""
+    left join schedule_id_map schedule_fallback on r.""TableauScheduleLuid"" is null and r.""TableauScheduleId"" = schedule_fallback.""TableauScheduleId"" and r.""EnvironmentId"" = schedule_fallback.""EnvironmentId"" and r.""HistoryCreatedAt"" = schedule_fallback.""HistoryCreatedAt""
 
     -- Schedule JOIN based on the LUID will be preferred when the LUID is available.
     left join tableauschedule s on s.""TableauScheduleLuid"" = r.""TableauScheduleLuid"" and s.""EnvironmentId"" = r.""EnvironmentId""
@@ -387,10 +387,10 @@ upsert_history as (
         t.""Id"",
         r.""HistoryCreatedAt"",
         r.""State"",
-        s.""Id""
+        r.""ScheduleId""
     from ordered_records r
     join relevant_tasks t on t.""EnvironmentId"" = r.""EnvironmentId"" and t.""TableauTaskLuid"" = r.""TableauTaskLuid""
-    join tableauschedule s on s.""EnvironmentId"" = r.""EnvironmentId"" and s.""TableauScheduleLuid"" = r.""TableauScheduleLuid""
+    where r.""ScheduleId"" is not null
     on conflict (""TaskId"", ""CreatedAt"")
     do update set
         ""State"" = COALESCE(EXCLUDED.""State"", tableautaskhistory.""State""),

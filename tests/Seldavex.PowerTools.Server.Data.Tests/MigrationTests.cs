@@ -116,6 +116,20 @@ insert into gatewayrequest (""Id"", ""ServerId"", ""TableauRequestId"", ""Url"",
         Assert.Equal(new[] { "2", "3" }, rows);
     }
 
+    [Fact]
+    public void Trigger_states_whose_server_and_process_ids_run_together_alike_get_distinct_hashes()
+    {
+        var rows = AcrossMigration("20180814184959_RemoveServerNameUniqueIndex", @"
+insert into serverenvironment (""Id"", ""Name"", ""GatewayUrl"", ""CurrentTableauVersion"") values (1, 'e', 'http://localhost', 0);
+insert into server (""Id"", ""ServerEnvironmentId"", ""Name"", ""HostName"", ""ColorPaletteIndex"", ""CurrentTableauPlatform"", ""IsPrimary"") values (1, 1, 's1', 's1', 0, 0, true), (12, 1, 's12', 's12', 0, 0, false);
+insert into tableauprocess (""Id"", ""ServerId"", ""Port"", ""Status"", ""Type"") values (3, 12, 80, 0, 1), (23, 1, 80, 0, 1);
+insert into temphardwaretriggerstate (""Id"") values ('T:1:23'), ('T:12:3');",
+            "20180926015208_AddHashToTempHardwareTriggerState",
+            @"select count(distinct ""Hash"")::text as ""Value"" from temphardwaretriggerstate");
+
+        Assert.Equal(new[] { "2" }, rows);
+    }
+
     /// <summary>Migrates a new database to <paramref name="before"/>, runs <paramref name="seed"/>, migrates on to <paramref name="target"/> and returns the "Value" column of <paramref name="query"/>.</summary>
     private List<string> AcrossMigration(string before, string seed, string target, string query)
     {

@@ -9,10 +9,10 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
             // Each old packed Id splits on ':' into trigger, server and process, so "abc:5:" gives
             // ServerId 5 and a NULL process. NULLIF turns empty segments into NULL first, because
             // ''::int raises an error. Rows naming a missing server or process are deleted before
-            // the foreign keys are added; otherwise adding the constraints fails. CONCAT skips
-            // NULLs, so the hash for that row is MD5("abc5") in upper case: 32 characters, filling
-            // the column. Any two rows that give the same hash make that update fail against the
-            // unique index.
+            // the foreign keys are added; otherwise adding the constraints fails. The parts are
+            // joined with ':' and CONCAT turns NULLs into empty strings, so the hash for that row
+            // is MD5("abc:5:") in upper case: 32 characters, filling the column. Any two rows that
+            // give the same hash make that update fail against the unique index.
             migrationBuilder.Sql(@"
                 -- Add new columns
                 ALTER TABLE temphardwaretriggerstate
@@ -50,7 +50,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
 
                 -- Create initial hashes 
                 UPDATE temphardwaretriggerstate
-                SET ""Hash"" = UPPER(MD5(CONCAT(""TriggerHash"", ""ServerId"", ""TableauProcessId"")));
+                SET ""Hash"" = UPPER(MD5(CONCAT(""TriggerHash"", ':', ""ServerId"", ':', ""TableauProcessId"")));
 
                 --Drop existing Id column
                 ALTER TABLE temphardwaretriggerstate

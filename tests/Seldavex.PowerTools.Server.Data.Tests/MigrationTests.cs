@@ -130,6 +130,17 @@ insert into temphardwaretriggerstate (""Id"") values ('T:1:23'), ('T:12:3');",
         Assert.Equal(new[] { "2" }, rows);
     }
 
+    [Fact]
+    public void Rolling_back_the_slow_view_incident_context_keeps_existing_incidents()
+    {
+        var rows = AcrossMigration("20160819160454_Add_SlowViewIncidentContext", @"
+insert into incident (""Severity"", ""StartDateUtc"") values (1, now());",
+            "20160819160453_Add_ExtractRefresh",
+            @"select count(*)::text as ""Value"" from incident");
+
+        Assert.Equal(new[] { "1" }, rows);
+    }
+
     /// <summary>Migrates a new database to <paramref name="before"/>, runs <paramref name="seed"/>, migrates on to <paramref name="target"/> and returns the "Value" column of <paramref name="query"/>.</summary>
     private List<string> AcrossMigration(string before, string seed, string target, string query)
     {

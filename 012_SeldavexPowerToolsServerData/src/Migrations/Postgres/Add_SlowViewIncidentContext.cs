@@ -326,6 +326,13 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 table: "incidenttype",
                 column: "GroupKey");
 
+            // Existing incident rows got the empty type key and trigger id 0 above, which the
+            // recreated tables do not hold yet, so a placeholder type and trigger are added for them.
+            migrationBuilder.Sql(@"
+INSERT INTO incidenttypegroup (""Key"", ""Name"") SELECT '', '' WHERE EXISTS (SELECT 1 FROM incident);
+INSERT INTO incidenttype (""Key"", ""GroupKey"", ""Name"") SELECT '', '', '' WHERE EXISTS (SELECT 1 FROM incident);
+INSERT INTO incidenttrigger (""Id"", ""IncidentTypeKey"") SELECT 0, '' WHERE EXISTS (SELECT 1 FROM incident);");
+
             // The incident foreign keys are added last, after both principal tables and the
             // incident columns exist. Adding one checks every existing incident row against
             // incidenttype.

@@ -141,6 +141,18 @@ insert into incident (""Severity"", ""StartDateUtc"") values (1, now());",
         Assert.Equal(new[] { "1" }, rows);
     }
 
+    [Fact]
+    public void Existing_tasks_without_content_ids_do_not_stop_the_task_content_constraint()
+    {
+        var rows = AcrossMigration("20220517145343_RenameTableauRequestIdToTableauJobLuid", @"
+insert into serverenvironment (""Name"", ""GatewayUrl"", ""CurrentTableauVersion"") values ('e', 'http://localhost', 0);
+insert into tableautask (""EnvironmentId"", ""TableauTaskId"") select ""Id"", 1 from serverenvironment;",
+            "20220602171450_ExtractHealthMonitoringMilestoneTwo",
+            @"select count(*)::text as ""Value"" from tableautask");
+
+        Assert.Equal(new[] { "1" }, rows);
+    }
+
     /// <summary>Migrates a new database to <paramref name="before"/>, runs <paramref name="seed"/>, migrates on to <paramref name="target"/> and returns the "Value" column of <paramref name="query"/>.</summary>
     private List<string> AcrossMigration(string before, string seed, string target, string query)
     {

@@ -216,8 +216,7 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 principalColumn: "Id");
 
             // These keys also carry no delete action. A workbook or data source that a task still
-            // points to cannot be removed, because the check constraint below forbids clearing the
-            // task's only content id.
+            // points to cannot be removed until the task's content id is cleared.
             migrationBuilder.AddForeignKey(
                 name: "FK_tableautask_tableaudatasource_DataSourceId",
                 table: "tableautask",
@@ -242,13 +241,12 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 principalColumn: "Id",
                 onDelete: ReferentialAction.Cascade);
 
-            // Exactly one of WorkbookId and DataSourceId must be set. Both columns are nullable,
-            // so this check is the only thing forbidding a task that has neither or both. Adding
-            // the constraint fails if any existing tableautask row breaks that rule.
+            // At most one of WorkbookId and DataSourceId may be set. Both columns were just added as
+            // null for every existing tableautask row, so a task may have neither, but never both.
             migrationBuilder.AddCheckConstraint(
                 name: "CHK_tableautask_content_fk_not_null",
                 table: "tableautask",
-                sql: "num_nonnulls(\"WorkbookId\", \"DataSourceId\") = 1",
+                sql: "num_nulls(\"WorkbookId\", \"DataSourceId\") > 0",
                 schema: "public");
         }
     }

@@ -25,11 +25,11 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
         {
             migrationBuilder.DropCheckConstraint(name: "CHK_tableautask_content_fk_not_null", table: "tableautask", schema: "public");
 
-            // Exactly one id must be set; existing rows with both ids null make this step fail.
+            // Restores the rule ExtractHealthMonitoringMilestoneTwo adds: at most one id is set.
             migrationBuilder.AddCheckConstraint(
                 name: "CHK_tableautask_content_fk_not_null",
                 table: "tableautask", schema: "public",
-                sql: @"num_nonnulls(""WorkbookId"", ""DataSourceId"") = 1");
+                sql: @"num_nulls(""WorkbookId"", ""DataSourceId"") > 0");
         }
     }
 }

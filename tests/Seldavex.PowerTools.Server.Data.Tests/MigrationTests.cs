@@ -153,6 +153,14 @@ insert into tableautask (""EnvironmentId"", ""TableauTaskId"") select ""Id"", 1 
         Assert.Equal(new[] { "1" }, rows);
     }
 
+    [Fact]
+    public void Query_table_keeps_the_environment_index_the_model_declares()
+    {
+        var indexes = _db.Names("select indexname from pg_indexes where schemaname = 'public' and tablename = 'tableaudataquery'");
+
+        Assert.Contains("IX_tableaudataquery_EnvironmentId", indexes);
+    }
+
     /// <summary>Migrates a new database to <paramref name="before"/>, runs <paramref name="seed"/>, migrates on to <paramref name="target"/> and returns the "Value" column of <paramref name="query"/>.</summary>
     private List<string> AcrossMigration(string before, string seed, string target, string query)
     {

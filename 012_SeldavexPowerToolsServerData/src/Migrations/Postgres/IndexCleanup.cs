@@ -107,14 +107,11 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
 
             // The remaining drops target single foreign-key or timestamp columns. The foreign keys
             // on SiteId, EnvironmentId and ConnectionId are still declared in the relationships
-            // below.
+            // below. IX_tableaudataquery_EnvironmentId stays: the target model keeps it and no
+            // other index leads with that column.
             migrationBuilder.DropIndex(
                 name: "IX_extractrefresh_SiteId",
                 table: "extractrefresh");
-
-            migrationBuilder.DropIndex(
-                name: "IX_tableaudataquery_EnvironmentId",
-                table: "tableaudataquery");
 
             migrationBuilder.DropIndex(
                 name: "IX_tableaudataquery_ConnectionId",
@@ -244,11 +241,6 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 name: "IX_extractrefresh_SiteId",
                 table: "extractrefresh",
                 column: "SiteId");
-
-            migrationBuilder.CreateIndex(
-                name: "IX_tableaudataquery_EnvironmentId",
-                table: "tableaudataquery",
-                column: "EnvironmentId");
 
             migrationBuilder.CreateIndex(
                 name: "IX_tableaudataquery_ConnectionId",

@@ -95,9 +95,7 @@ namespace Seldavex.PowerTools.Workbook.V2
             var windowClass = ParseWindowClass(windowFfsXmlSet);
             switch (windowClass)
             {
-                // Stories are looked up among worksheets here, not among dashboards.
                 case WindowClass.Worksheet:
-                case WindowClass.Story:
                     // Lazy query; it is enumerated by the emptiness check and again by the sheet
                     // that receives it.
                     var xws = workbook.Raw.Worksheets
@@ -118,7 +116,9 @@ namespace Seldavex.PowerTools.Workbook.V2
                         dataSourceFieldFactory,
                         renderer);
 
+                // Stories are looked up among dashboards, where storyboards are kept.
                 case WindowClass.Dashboard:
+                case WindowClass.Story:
                     var xds = workbook.Raw.Dashboards
                         .SelectMany(dss =>
                         {

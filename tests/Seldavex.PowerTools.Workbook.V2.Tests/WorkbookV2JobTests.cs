@@ -89,6 +89,17 @@ namespace Seldavex.PowerTools.Workbook.V2.Tests
         }
 
         [Fact]
+        public void StoryWindowListsTheStoryboard()
+        {
+            using var workbook = LoadSampleWith(
+                ("  </dashboards>", "    <dashboard name='Story 1' type='storyboard'>\n      <zones />\n    </dashboard>\n  </dashboards>"),
+                ("  </windows>", "    <window class='story' name='Story 1' />\n  </windows>"));
+
+            Assert.Equal(new[] { "Sales by Region", "Overview", "Story 1" }, workbook.Sheets.Select(s => s.Name));
+            Assert.Equal(SheetType.Storyboard, workbook.Sheets.Storyboards["Story 1"].SheetType);
+        }
+
+        [Fact]
         public void SiteOfPublishedDataSourceConnectionIsSaved()
         {
             var saved = new MemoryStream();

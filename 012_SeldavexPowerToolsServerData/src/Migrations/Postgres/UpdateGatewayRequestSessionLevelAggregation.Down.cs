@@ -139,7 +139,7 @@ ALTER TABLE public.vizqlsessionroot
             // assigned later is journalled by the update trigger. Duration is stored in
             // milliseconds and converted to an interval here, for example 1500 becomes 00:00:01.5.
             migrationBuilder.Sql(@"
-CREATE FUNCTION public.gatewayrequest_journal_increment()
+CREATE OR REPLACE FUNCTION public.gatewayrequest_journal_increment()
     RETURNS trigger
     LANGUAGE 'plpgsql'
     COST 1

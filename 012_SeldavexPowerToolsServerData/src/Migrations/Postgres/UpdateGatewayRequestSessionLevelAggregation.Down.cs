@@ -192,10 +192,7 @@ BEGIN
            ""RequestDuration"",
            ""GatewayRequestId"",
            ""InsertedAtUtc"",
-           ""TableauUsername"",
-           ""TableauUserDomain"",
-           ""StartTimestampUtc"",
-           ""EndTimestampUtc""
+           ""RequestStartTimestampUtc""
     FROM gatewayrequestsessionleveljournal vlj
     where ""VizQLSessionId"" IS NOT NULL
     AND vlj.""Action"" = 1;
@@ -206,10 +203,6 @@ BEGIN
         SELECT ""VizQLSessionId""         as ""VizQLSessionId"",
                SUM(""Duration"")          AS duration,
                count(*)                 as count,
-               Max(""TableauUsername"")   as tableauusername,
-               Max(""TableauUserDomain"") as tableauuserdomain,
-               Max(""EndTimestampUtc"")   as maxendtime,
-               Min(""StartTimestampUtc"") as minstarttime,
                Max(""StartTimestampUtc"") as maxstarttime,
                MAX(""Duration"")          as maxduration
         FROM gatewayrequestsessionleveljournal vlj
@@ -226,11 +219,7 @@ BEGIN
          SELECT v.""VizQLSessionId""                                      as ""VizQLSessionId"",
                 (extract(epoch from (sum(v.""RequestDuration""))) * 1000) AS duration,
                 count(*)                                                as count,
-                Max(""TableauUsername"")                                  as tableauusername,
-                Max(""TableauUserDomain"")                                as tableauuserdomain,
-                Max(""EndTimestampUtc"")                                  as maxendtime,
-                Min(""StartTimestampUtc"")                                as minstarttime,
-                Max(""StartTimestampUtc"")                                as maxstarttime,
+                Max(""RequestStartTimestampUtc"")                         as maxstarttime,
                 (extract(epoch from (Max(v.""RequestDuration""))) * 1000) as maxduration
          FROM valuestoagg v
          WHERE v.""Action"" = 1
@@ -242,31 +231,19 @@ BEGIN
                                     ""RequestDurationSum"",
                                     ""RequestCount"",
                                     ""LatestRequestStartTimestampUtc"",
-                                    ""LongestRequestDuration"",
-                                    ""TableauUsername"",
-                                    ""TableauUserDomain"",
-                                    ""StartTimestampUtc"",
-                                    ""EndTimestampUtc"")
+                                    ""LongestRequestDuration"")
     SELECT ""VizQLSessionId"",
            duration,
            count,
            maxstarttime,
-           maxduration,
-           tableauusername,
-           tableauuserdomain,
-           minstarttime,
-           maxendtime
+           maxduration
     FROM totalsincrement
     ON CONFLICT (""Id"")
         DO UPDATE
         SET ""RequestDurationSum""             = SUM(vs.""RequestDurationSum"" + excluded.""RequestDurationSum"", 0),
             ""RequestCount""                   = SUM(vs.""RequestCount"" + excluded.""RequestCount"", 0),
             ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""StartTimestampUtc"", excluded.""StartTimestampUtc""),
-            ""LongestRequestDuration""         = GREATEST(vs.""LongestRequestDuration"", excluded.""LongestRequestDuration""),
-            ""TableauUsername""                = GREATEST(vs.""TableauUsername"", excluded.""TableauUsername""),
-            ""TableauUserDomain""              = GREATEST(vs.""TableauUserDomain"", excluded.""TableauUserDomain""),
-            ""StartTimestampUtc"" 			 = LEAST(vs.""StartTimestampUtc"", excluded.""StartTimestampUtc""),
-            ""EndTimestampUtc"" 				 = GREATEST(vs.""EndTimestampUtc"", excluded.""EndTimestampUtc"");
+            ""LongestRequestDuration""         = GREATEST(vs.""LongestRequestDuration"", excluded.""LongestRequestDuration"");
 
     -- Totally recalculate sessions that have had decrements
     INSERT
@@ -274,31 +251,19 @@ BEGIN
                                     ""RequestDurationSum"",
                                     ""RequestCount"",
                                     ""LatestRequestStartTimestampUtc"",
-                                    ""LongestRequestDuration"",
-                                    ""TableauUsername"",
-                                    ""TableauUserDomain"",
-                                    ""StartTimestampUtc"",
-                                    ""EndTimestampUtc"")
+                                    ""LongestRequestDuration"")
     SELECT ""VizQLSessionId"",
            duration,
            count,
            maxstarttime,
-           maxduration,
-           tableauusername,
-           tableauuserdomain,
-           minstarttime,
-           maxendtime
+           maxduration
     FROM sessionstorecalc
     ON CONFLICT (""Id"")
         DO UPDATE
         SET ""RequestDurationSum""             = excluded.""RequestDurationSum"",
             ""RequestCount""                   = excluded.""RequestCount"",
             ""LatestRequestStartTimestampUtc"" = excluded.""StartTimestampUtc"",
-            ""LongestRequestDuration""         = excluded.""LongestRequestDuration"",
-            ""TableauUsername""                = excluded.""TableauUsername"",
-            ""TableauUserDomain""              = excluded.""TableauUserDomain"",
-            ""StartTimestampUtc""              = excluded.""StartTimestampUtc"",
-            ""EndTimestampUtc""                = excluded.""EndTimestampUtc"";
+            ""LongestRequestDuration""         = excluded.""LongestRequestDuration"";
 
     latency = ARRAY(select Now() - ""InsertedAtUtc"" from valuestoagg)::interval[];
 

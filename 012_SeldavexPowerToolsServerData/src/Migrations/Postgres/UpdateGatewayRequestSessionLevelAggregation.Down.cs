@@ -240,8 +240,8 @@ BEGIN
     FROM totalsincrement
     ON CONFLICT (""Id"")
         DO UPDATE
-        SET ""RequestDurationSum""             = SUM(vs.""RequestDurationSum"" + excluded.""RequestDurationSum"", 0),
-            ""RequestCount""                   = SUM(vs.""RequestCount"" + excluded.""RequestCount"", 0),
+        SET ""RequestDurationSum""             = GREATEST(vs.""RequestDurationSum"" + excluded.""RequestDurationSum"", 0),
+            ""RequestCount""                   = GREATEST(vs.""RequestCount"" + excluded.""RequestCount"", 0),
             ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""StartTimestampUtc"", excluded.""StartTimestampUtc""),
             ""LongestRequestDuration""         = GREATEST(vs.""LongestRequestDuration"", excluded.""LongestRequestDuration"");
 

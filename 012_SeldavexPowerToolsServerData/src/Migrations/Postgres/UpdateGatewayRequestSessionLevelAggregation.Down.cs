@@ -167,12 +167,12 @@ BEGIN
 $BODY$;");
 
 
-            // Restores the incremental aggregation. Action 1 journal rows are snapshotted into
+            // Restores the incremental aggregation. Action 1 and 2 journal rows are snapshotted into
             // valuestoagg first, so rows inserted while the procedure runs are neither summed nor
-            // deleted. Those snapshot rows are then deleted and folded into vizqlsessionsummary.
-            // Sessions that have Action 3 rows are recomputed in full from gatewayrequest. The
-            // INOUT latency array gets one entry per consumed journal row, equal to now minus its
-            // insert time.
+            // deleted. Those snapshot rows are then deleted and Action 1 rows are folded into
+            // vizqlsessionsummary. Sessions that have Action 2 rows are recomputed in full from
+            // gatewayrequest. The INOUT latency array gets one entry per consumed journal row,
+            // equal to now minus its insert time.
             migrationBuilder.Sql(@"
 -- PROCEDURE: public.aggregate_gatewayrequestjournalentries_vizqlsessionsummary(interval[])
 
@@ -195,7 +195,7 @@ BEGIN
            ""RequestStartTimestampUtc""
     FROM gatewayrequestsessionleveljournal vlj
     where ""VizQLSessionId"" IS NOT NULL
-    AND vlj.""Action"" = 1;
+    AND vlj.""Action"" IN (1, 2);
 
     DROP TABLE IF EXISTS sessionstorecalc;
     CREATE TEMP TABLE sessionstorecalc
@@ -207,7 +207,7 @@ BEGIN
                MAX(""Duration"")          as maxduration
         FROM gatewayrequestsessionleveljournal vlj
                  JOIN gatewayrequest g on vlj.""VizQLSessionId"" = g.""VizQLSessionId""
-        WHERE vlj.""Action"" = 3
+        WHERE vlj.""Action"" = 2
         GROUP BY ""VizQLSessionId""
     );
 

@@ -200,15 +200,14 @@ BEGIN
     DROP TABLE IF EXISTS sessionstorecalc;
     CREATE TEMP TABLE sessionstorecalc
     as (
-        SELECT ""VizQLSessionId""         as ""VizQLSessionId"",
+        SELECT g.""VizQLSessionId""       as ""VizQLSessionId"",
                SUM(""Duration"")          AS duration,
                count(*)                 as count,
                Max(""StartTimestampUtc"") as maxstarttime,
                MAX(""Duration"")          as maxduration
-        FROM gatewayrequestsessionleveljournal vlj
-                 JOIN gatewayrequest g on vlj.""VizQLSessionId"" = g.""VizQLSessionId""
-        WHERE vlj.""Action"" = 2
-        GROUP BY ""VizQLSessionId""
+        FROM gatewayrequest g
+        WHERE g.""VizQLSessionId"" IN (SELECT ""VizQLSessionId"" FROM valuestoagg WHERE ""Action"" = 2)
+        GROUP BY g.""VizQLSessionId""
     );
 
     with deleted AS (

@@ -1,4 +1,9 @@
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.Extensions.Logging.Abstractions;
+using Npgsql;
+using Seldavex.PowerTools.Server.Data.Postgres;
 using Seldavex.PowerTools.Server.Common.Diagnostics;
 using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Data.Models;
@@ -140,5 +145,39 @@ public class JournalAggregationTests
         var summary = await s.Session.Context.Set<VizQLSessionSummary>().AsNoTracking().SingleAsync(x => x.Id == sessionId);
         Assert.Equal(1, summary.RequestCount);
         Assert.Equal("alice", summary.TableauUsername);
+    }
+
+    [Fact]
+    public void After_rolling_back_the_session_level_aggregation_its_restored_procedure_adds_and_recomputes_session_totals()
+    {
+        var cs = new NpgsqlConnectionStringBuilder(_db.Info.BuildConnectionString()) { Database = "pt_server_data_test_" + Guid.NewGuid().ToString("N") }.ConnectionString;
+        using var context = new PostgresMasterServiceDbContext(new DbContextOptionsBuilder<PostgresMasterServiceDbContext>().UseNpgsql(cs).Options, NullLogger.Instance);
+        var migrator = context.GetService<IMigrator>();
+        try
+        {
+            migrator.Migrate("20210303211608_UpdateGatewayRequestSessionLevelAggregation");
+            migrator.Migrate("20210211205840_Add_GatewayRequest_TableauRequestId_Unique_Index");
+            const string request = @"insert into gatewayrequest (""ServerId"", ""TableauRequestId"", ""Url"", ""HttpMethod"", ""StartTimestampUtc"", ""EndTimestampUtc"", ""Port"", ""RequestContentLength"", ""RequestType"", ""ResponseCode"", ""ResponseContentLength"", ""ViewRequestType"", ""VizQLRequestType"", ""VizQLSessionId"") values ";
+            const string aggregate = @"call aggregate_gatewayrequestjournalentries_vizqlsessionsummary(null);";
+            context.Database.ExecuteSqlRaw(@"
+insert into serverenvironment (""Id"", ""Name"", ""GatewayUrl"", ""CurrentTableauVersion"") values (1, 'e', 'http://localhost', 0);
+insert into server (""Id"", ""ServerEnvironmentId"", ""Name"", ""HostName"", ""ColorPaletteIndex"", ""CurrentTableauPlatform"", ""IsPrimary"") values (1, 1, 's', 's', 0, 0, true);
+insert into vizqlsession (""Id"", ""EnvironmentId"", ""VizQLSessionId"", ""Type"") values (1, 1, 'A', 1), (2, 1, 'B', 1);
+" + request + @"(1, 'r1', '/', 'GET', '2024-01-02 03:04:00', '2024-01-02 03:04:01', 80, 0, 0, 200, 0, 0, 0, 1), (1, 'r2', '/', 'GET', '2024-01-02 03:04:10', '2024-01-02 03:04:12', 80, 0, 0, 200, 0, 0, 0, 1),
+    (1, 'r5', '/', 'GET', '2024-01-02 03:04:01', '2024-01-02 03:04:02', 80, 0, 0, 200, 0, 0, 0, 2);
+" + aggregate + request + @"(1, 'r3', '/', 'GET', '2024-01-02 03:04:20', '2024-01-02 03:04:23', 80, 0, 0, 200, 0, 0, 0, 1), (1, 'r4', '/', 'GET', '2024-01-02 03:04:05', '2024-01-02 03:04:09', 80, 0, 0, 200, 0, 0, 0, 1);
+" + aggregate + @"
+update gatewayrequest set ""VizQLSessionId"" = 2 where ""TableauRequestId"" in ('r3', 'r4');
+" + aggregate);
+
+            var rows = context.Database.SqlQueryRaw<string>(@"select concat_ws('|', ""Id"", ""RequestCount"", ""RequestDurationSum""::bigint, ""LatestRequestStartTimestampUtc"") as ""Value"" from vizqlsessionsummary
+union all select 'journal|' || count(*) from gatewayrequestsessionleveljournal order by 1").ToList();
+            Assert.Equal(new[] { "1|2|3000|2024-01-02 03:04:10+00", "2|3|8000|2024-01-02 03:04:20+00", "journal|0" }, rows);
+        }
+        finally
+        {
+            NpgsqlConnection.ClearAllPools();
+            context.Database.EnsureDeleted();
+        }
     }
 }

@@ -241,7 +241,7 @@ BEGIN
         DO UPDATE
         SET ""RequestDurationSum""             = GREATEST(vs.""RequestDurationSum"" + excluded.""RequestDurationSum"", 0),
             ""RequestCount""                   = GREATEST(vs.""RequestCount"" + excluded.""RequestCount"", 0),
-            ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""StartTimestampUtc"", excluded.""StartTimestampUtc""),
+            ""LatestRequestStartTimestampUtc"" = GREATEST(vs.""LatestRequestStartTimestampUtc"", excluded.""LatestRequestStartTimestampUtc""),
             ""LongestRequestDuration""         = GREATEST(vs.""LongestRequestDuration"", excluded.""LongestRequestDuration"");
 
     -- Totally recalculate sessions that have had decrements
@@ -261,7 +261,7 @@ BEGIN
         DO UPDATE
         SET ""RequestDurationSum""             = excluded.""RequestDurationSum"",
             ""RequestCount""                   = excluded.""RequestCount"",
-            ""LatestRequestStartTimestampUtc"" = excluded.""StartTimestampUtc"",
+            ""LatestRequestStartTimestampUtc"" = excluded.""LatestRequestStartTimestampUtc"",
             ""LongestRequestDuration""         = excluded.""LongestRequestDuration"";
 
     latency = ARRAY(select Now() - ""InsertedAtUtc"" from valuestoagg)::interval[];

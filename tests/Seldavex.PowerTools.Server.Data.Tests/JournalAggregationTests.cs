@@ -148,6 +148,30 @@ public class JournalAggregationTests
     }
 
     [Fact]
+    public async Task Moving_a_request_to_another_session_recomputes_the_latest_request_start_of_the_old_one()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var oldSession = await s.NewSessionAsync(envId, "S-4");
+        var newSession = await s.NewSessionAsync(envId, "S-5");
+        var requests = new GatewayRequestRepository(s.Args, s.Helper, s.Factory, null, null);
+        var journal = new GatewayRequestSessionLevelJournalRepository(s.Args, s.Helper, NoopMetricsLogger.Instance);
+        var t0 = new DateTime(2024, 1, 2, 3, 4, 5, DateTimeKind.Utc);
+        await requests.UpsertDetachedAsync(new[] { 0, 10, 20 }.Select(sec =>
+            new GatewayRequestUpsertStub(envId, "r" + sec) { StartTimestampUtc = t0.AddSeconds(sec), EndTimestampUtc = t0.AddSeconds(sec + 1), VizQLSessionId = oldSession }).ToArray(), default);
+        await journal.AggregateAndDeleteProcessedEntriesAsync(TimeSpan.FromMinutes(1), default);
+
+        await requests.UpsertDetachedAsync(new[]
+        {
+            new GatewayRequestUpsertStub(envId, "r20") { StartTimestampUtc = t0.AddSeconds(20), OverwriteVizQLSessionId = newSession },
+        }, default);
+        await journal.AggregateAndDeleteProcessedEntriesAsync(TimeSpan.FromMinutes(1), default);
+
+        var summary = await s.Session.Context.Set<VizQLSessionSummary>().AsNoTracking().SingleAsync(x => x.Id == oldSession);
+        Assert.Equal((2L, t0.AddSeconds(10)), (summary.RequestCount, summary.LatestRequestStartTimestampUtc));
+    }
+
+    [Fact]
     public void After_rolling_back_the_session_level_aggregation_its_restored_procedure_adds_and_recomputes_session_totals()
     {
         var cs = new NpgsqlConnectionStringBuilder(_db.Info.BuildConnectionString()) { Database = "pt_server_data_test_" + Guid.NewGuid().ToString("N") }.ConnectionString;

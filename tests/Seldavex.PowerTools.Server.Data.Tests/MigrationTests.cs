@@ -161,6 +161,19 @@ insert into tableautask (""EnvironmentId"", ""TableauTaskId"") select ""Id"", 1 
         Assert.Contains("IX_tableaudataquery_EnvironmentId", indexes);
     }
 
+    [Fact]
+    public void Existing_task_history_rows_do_not_stop_the_schedule_link()
+    {
+        var rows = AcrossMigration("20220517145343_RenameTableauRequestIdToTableauJobLuid", @"
+insert into serverenvironment (""Name"", ""GatewayUrl"", ""CurrentTableauVersion"") values ('e', 'http://localhost', 0);
+insert into tableautask (""EnvironmentId"", ""TableauTaskId"") select ""Id"", 1 from serverenvironment;
+insert into tableautaskhistory (""TaskId"") select ""Id"" from tableautask;",
+            "20220602171450_ExtractHealthMonitoringMilestoneTwo",
+            @"select count(*)::text as ""Value"" from tableautask");
+
+        Assert.Equal(new[] { "1" }, rows);
+    }
+
     /// <summary>Migrates a new database to <paramref name="before"/>, runs <paramref name="seed"/>, migrates on to <paramref name="target"/> and returns the "Value" column of <paramref name="query"/>.</summary>
     private List<string> AcrossMigration(string before, string seed, string target, string query)
     {

@@ -14,6 +14,10 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            // Task history rows now need a creation time and a schedule, which existing rows cannot
+            // have: the schedule table is created empty below. They are removed first.
+            migrationBuilder.Sql(@"DELETE FROM tableautaskhistory;");
+
             migrationBuilder.AddColumn<DateTime>(
                 name: "CreatedAt",
                 table: "tableautaskhistory",
@@ -26,7 +30,6 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 type: "uuid",
                 nullable: false);
 
-            // Existing history rows get State 0.
             migrationBuilder.AddColumn<int>(
                 name: "State",
                 table: "tableautaskhistory",

@@ -1,8 +1,10 @@
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging.Abstractions;
 using Seldavex.PowerTools.Server.Common.Diagnostics;
 using Seldavex.PowerTools.Server.Common.Models;
 using Seldavex.PowerTools.Server.Data.Models;
 using Seldavex.PowerTools.Server.Data.Models.ServerMonitoring;
+using Seldavex.PowerTools.Server.Data.Repositories;
 using Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring;
 
 namespace Seldavex.PowerTools.Server.Data.Tests;
@@ -88,5 +90,29 @@ public class BackgroundJobUpsertTests
         var slowest = await new ExtractRefreshRepository(s.Args, s.Helper).GetSlowestAsync(envId, null, 10, default);
 
         Assert.Equal(new[] { ("A", a), ("B", b) }, slowest.Select(x => (x.TableauEntityName, x.MaximumMillisecondsId)).OrderBy(x => x.TableauEntityName));
+    }
+
+    [Fact]
+    public async Task A_refresh_running_during_the_summary_rebuild_is_counted_once_when_it_finishes()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var repo = new TableauBackgroundJobRepository(NullLogger.Instance, NoopMetricsLogger.Instance, s.Args, s.Helper, s.Factory);
+        var start = new DateTime(2024, 1, 2, 3, 4, 5, DateTimeKind.Utc);
+        var workbook = new TableauWorkbook { Name = "w", ContentUrl = "w", Site = new TableauSite { EnvironmentId = envId, Name = "s", ContentUrl = "s" } };
+        var running = Guid.NewGuid();
+        foreach (var (luid, end) in new[] { (Guid.NewGuid(), (DateTime?)start.AddMinutes(1)), (running, null) })
+        {
+            var job = Assert.Single(await repo.UpsertDetachedAsync(new[] { new TableauBackgroundJobUpsertStub(envId, luid) { StartTimestampUtc = start, EndTimestampUtc = end } }, default));
+            s.Session.Context.Add(new ExtractRefresh { JobId = job.Id, Workbook = workbook, TableauEntityType = ExtractRefreshEntityType.Workbook, TableauEntityId = 1, TableauEntityName = "w" });
+            await s.Session.SaveChangesAsync(default);
+        }
+
+        await new ExtractRefreshSummaryRepository(s.Args, s.Helper).RebuildSummaryTable(60);
+        await repo.UpsertDetachedAsync(new[] { new TableauBackgroundJobUpsertStub(envId, running) { EndTimestampUtc = start.AddMinutes(2) } }, default);
+        await new TableauBackgroundJobExtractRefreshLevelJournalRepository(s.Args, s.Helper, NoopMetricsLogger.Instance).AggregateAndDeleteProcessedEntries(TimeSpan.FromMinutes(1), default);
+
+        var summary = await s.Session.Context.Set<ExtractRefreshSummary>().AsNoTracking().SingleAsync(x => x.WorkbookId == workbook.Id);
+        Assert.Equal(2L, summary.DurationCount);
     }
 }

@@ -182,7 +182,8 @@ $BODY$;
             migrationBuilder.Sql(@"CREATE TRIGGER trg_tableaubackgroundjob_extractjournalaftertrigger AFTER UPDATE ON public.tableaubackgroundjob
     FOR EACH ROW EXECUTE FUNCTION tableaubackgroundjobextractrefreshleveljournal_updatejournal();");
 
-            // Recomputes every summary row from scratch from extractrefresh joined to its job. In
+            // Recomputes every summary row from scratch from extractrefresh joined to its finished
+            // job, as the triggers count only jobs with start and end timestamps. In
             // the same statement it empties the journal, because the fresh totals already include
             // those entries and applying them afterwards would count them twice. The job Duration
             // is summed as stored, which is milliseconds given the '1 millisecond' scaling in the
@@ -203,6 +204,8 @@ BEGIN
                COUNT(1)              AS DurationCount
         FROM ExtractRefresh er
         INNER JOIN TableauBackgroundJob tbj on tbj.""Id"" = er.""JobId""
+        WHERE tbj.""StartTimestampUtc"" IS NOT NULL
+          AND tbj.""EndTimestampUtc"" IS NOT NULL
         GROUP BY er.""WorkbookId"", er.""DataSourceId""
     ),
      clear_journal_table AS (

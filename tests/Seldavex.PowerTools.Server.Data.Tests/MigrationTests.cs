@@ -162,6 +162,18 @@ insert into tableautask (""EnvironmentId"", ""TableauTaskId"") select ""Id"", 1 
     }
 
     [Fact]
+    public void Rolling_back_the_query_data_source_removal_keeps_queries_left_without_a_hash()
+    {
+        var rows = AcrossMigration("20180807181923_RemoveQueryDataSourceNameAndCaption", @"
+insert into serverenvironment (""Id"", ""Identifier"", ""Name"", ""GatewayUrl"", ""CurrentTableauVersion"") values (1, 'e1', 'e1', 'http://localhost', 0);
+insert into tableaudataquery (""EnvironmentId"", ""QueryText"", ""ArchiveInvalidatedTimestampUtc"") values (1, 'q1', now()), (1, 'q2', now());",
+            "20180712202357_ModifyIndexOnHashColumnToExcludeEnvironmentId",
+            @"select count(distinct ""Hash"")::text as ""Value"" from tableaudataquery");
+
+        Assert.Equal(new[] { "2" }, rows);
+    }
+
+    [Fact]
     public void Existing_task_history_rows_do_not_stop_the_schedule_link()
     {
         var rows = AcrossMigration("20220517145343_RenameTableauRequestIdToTableauJobLuid", @"

@@ -108,7 +108,10 @@ namespace Seldavex.PowerTools.Server.Data.Migrations.Postgres
                 nullable: true);
 
             // This restores NOT NULL, so every tableaudataquery row must have a hash first. Up
-            // leaves all rows NULL until hashes are written again.
+            // leaves all rows NULL until hashes are written again, so each row still without one
+            // gets the MD5 of its Id, which is unique like the Id.
+            migrationBuilder.Sql(@"UPDATE ""tableaudataquery"" SET ""Hash"" = MD5(""Id""::text) WHERE ""Hash"" IS NULL;");
+
             migrationBuilder.AlterColumn<string>(
                 name: "Hash",
                 table: "tableaudataquery",

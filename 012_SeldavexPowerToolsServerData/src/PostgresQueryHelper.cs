@@ -214,13 +214,13 @@ OFFSET {(pageNumber - 1) * pageSize}
                 case TimeSpanRangeType.Exclusive:
                     return $"({sqlColumnName} > {lowerBoundParameterName} AND {sqlColumnName} < {upperBoundParameterName})";
 
-                // In this mapping, InclusiveStart excludes the lower bound and includes the upper
-                // one, while InclusiveEnd does the reverse.
+                // InclusiveStart includes the lower bound and excludes the upper one, while
+                // InclusiveEnd does the reverse.
                 case TimeSpanRangeType.InclusiveStart:
-                    return $"({sqlColumnName} > {lowerBoundParameterName} AND {sqlColumnName} <= {upperBoundParameterName})";
+                    return $"({sqlColumnName} >= {lowerBoundParameterName} AND {sqlColumnName} < {upperBoundParameterName})";
 
                 case TimeSpanRangeType.InclusiveEnd:
-                    return $"({sqlColumnName} >= {lowerBoundParameterName} AND {sqlColumnName} < {upperBoundParameterName})";
+                    return $"({sqlColumnName} > {lowerBoundParameterName} AND {sqlColumnName} <= {upperBoundParameterName})";
 
                 default:
                     throw new NotSupportedException($"Unsupported range type. Type: {rangeType}");

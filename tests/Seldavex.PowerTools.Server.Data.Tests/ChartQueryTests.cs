@@ -83,6 +83,25 @@ public class ChartQueryTests
     }
 
     [Fact]
+    public async Task View_load_chart_counts_requests_on_the_included_bound_only()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var repo = new GatewayRequestRepository(s.Args, s.Helper, s.Factory, null!, null!);
+        await repo.UpsertDetachedAsync(new[] { 1, 1, 60 }.Select((seconds, i) => new GatewayRequestUpsertStub(envId, "bound-" + i)
+        {
+            StartTimestampUtc = T0, EndTimestampUtc = T0.AddSeconds(seconds),
+            RequestType = (byte)GatewayRequestType.ViewLoad, ViewRequestType = (byte)ViewRequestType.Load,
+        }).ToList(), CancellationToken.None);
+        var fast = new TimeSpanRange(TimeSpan.FromSeconds(1), TimeSpan.FromSeconds(5), TimeSpanRangeType.InclusiveStart);
+        var slow = new TimeSpanRange(TimeSpan.FromSeconds(5), TimeSpan.FromMinutes(1), TimeSpanRangeType.InclusiveEnd);
+
+        var chart = await repo.GetViewLoadChartDataByEnvironmentAsync(envId, Hour, new[] { fast, slow }, Array.Empty<TimeSpan>(), null, CancellationToken.None);
+
+        Assert.Equal(new[] { (fast, 2L), (slow, 1L) }, chart.TotalRequestsOverHistogramRange.Select(x => (x.DurationRange, x.TotalRequests)));
+    }
+
+    [Fact]
     public async Task Background_job_chart_counts_running_jobs_per_tick()
     {
         using var s = new SqlSession(_db);

@@ -37,6 +37,26 @@ public class VizQLSessionUpsertTests
     }
 
     [Fact]
+    public async Task Upserting_a_grandchild_before_its_parent_links_each_session_once()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var repo = new VizQLSessionRepository(s.Args, s.Helper, s.Factory, NoopMetricsLogger.Instance, Clock.Default);
+
+        var rows = await repo.UpsertAndGetStubIdAsync(new[]
+        {
+            new Stub(envId, "ROOT-1", VizQLSessionType.ViewServer),
+            new Stub(envId, "GRANDCHILD-1", null, parentVizqlSessionId: "CHILD-1"),
+            new Stub(envId, "CHILD-1", null, parentVizqlSessionId: "ROOT-1"),
+        }, default);
+
+        Assert.Equal(new[] { "CHILD-1", "GRANDCHILD-1", "ROOT-1" }, rows.Select(x => x.VizQLSessionId).OrderBy(x => x));
+        var child = rows.Single(x => x.VizQLSessionId == "CHILD-1");
+        Assert.Equal(rows.Single(x => x.VizQLSessionId == "ROOT-1").Id, child.ParentVizQLSessionId);
+        Assert.Equal(child.Id, rows.Single(x => x.VizQLSessionId == "GRANDCHILD-1").ParentVizQLSessionId);
+    }
+
+    [Fact]
     public async Task Upserting_a_stub_without_a_type_keeps_the_stored_type()
     {
         using var s = new SqlSession(_db);

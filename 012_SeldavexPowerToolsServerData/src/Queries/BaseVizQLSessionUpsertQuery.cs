@@ -30,9 +30,9 @@ namespace Seldavex.PowerTools.Server.Data.Queries
                     continue;
                 }
 
-                // When a referenced parent is absent, a placeholder VizQL stub is inserted,
-                // matched case-insensitively, so the child has a parent row to reference.
-                if(!stub.ParentVizqlSessionId.IsNullOrTableauEmpty() && Stubs.All(s => !String.Equals(s.Id, stub.ParentVizqlSessionId, StringComparison.OrdinalIgnoreCase))) {
+                // When a referenced parent is absent from the batch, a placeholder VizQL stub is
+                // inserted, matched case-insensitively, so the child has a parent row to reference.
+                if(!stub.ParentVizqlSessionId.IsNullOrTableauEmpty() && Stubs.Concat(stubs).All(s => !String.Equals(s.Id, stub.ParentVizqlSessionId, StringComparison.OrdinalIgnoreCase))) {
                     Stubs.Insert(0, new VizqlSessionUpsertStub(
                         stub.EnvId,
                         stub.ParentVizqlSessionId,

@@ -143,6 +143,28 @@ public class ListQueryTests
         Assert.Equal((view.Workbook.ContainerId, TableauContainerType.Project), (container.Id, container.Type));
     }
 
+    [Fact]
+    public async Task The_views_of_a_session_are_sorted_before_they_are_paged()
+    {
+        using var s = new SqlSession(_db);
+        var envId = s.NewEnvironment();
+        var workbook = new TableauWorkbook { Name = "w", ContentUrl = "w", Site = new TableauSite { EnvironmentId = envId, Name = "site", ContentUrl = "site" } };
+        var views = new[] { "a", "b", "c" }.Select(name => new TableauView { Name = name, ContentUrlViewSegment = name, Workbook = workbook }).ToArray();
+        s.Session.Context.AddRange(views);
+        await s.Session.SaveChangesAsync(default);
+        var sessionId = await s.NewSessionAsync(envId, "by-view");
+        var t0 = new DateTime(2024, 1, 2, 3, 4, 5, DateTimeKind.Utc);
+        await new GatewayRequestRepository(s.Args, s.Helper, s.Factory, null, null).UpsertDetachedAsync(new[] { 0, 1, 1, 1, 2, 2 }.Select((v, i) =>
+            new GatewayRequestUpsertStub(envId, "req" + i) { StartTimestampUtc = t0, EndTimestampUtc = t0.AddSeconds(1), VizQLSessionId = sessionId, TableauViewId = views[v].Id }).ToArray(), default);
+        var vizql = new VizQLSessionRepository(s.Args, s.Helper, s.Factory, NoopMetricsLogger.Instance, Clock.Default);
+
+        var names = new List<string>();
+        for (var page = 1; page <= 3; page++)
+            names.Add(Assert.Single((await vizql.GetRequestStatsGroupedByTableauViewAsync(sessionId, page, 1, new SortByFieldRequest("requestCount", ListSortDirection.Descending), default)).Results.List).TableauView.Name);
+
+        Assert.Equal(new[] { "b", "c", "a" }, names);
+    }
+
     private sealed class UrlAsRequestType : IVizQLRequestTypeParser
     {
         public string ParseRequestType(string url, out VizQLRequestType requestType)

@@ -127,9 +127,9 @@ namespace Seldavex.PowerTools.Server.Data.Repositories.ServerMonitoring
                 .ToArray();
             var queryResultColumns = new[] { COL_AVG_QUERY_DURATION, COL_MAX_QUERY_DURATION, COL_MAX_QUERY_DURATION_ID };
 
-            // Only the grouped request rows are paged; the per-view query statistics are then left
-            // joined, so a view with requests but no data queries still appears with null query
-            // figures.
+            // The per-view query statistics are left joined to the grouped request rows, so a view
+            // with requests but no data queries still appears with null query figures; the joined
+            // rows are then sorted and paged.
             cmd.CommandText = $@"
 ;with {QueryHelper.QuoteTable("requests")} (
     {QueryHelper.QuotedColumnList(requestColumns)}
@@ -202,7 +202,6 @@ from (
         ) as {QueryHelper.QuoteColumn(COL_MAX_REQUEST_DURATION_ID)}
     from {QueryHelper.QuoteTable("requests")}
     group by {QueryHelper.QuotedColumnList(GroupColumns)}
-    {QueryHelper.LimitOffsetByPage(_pageSize + 1, _pageSize, _pageNumber)}
 ) r
 left join (
     select
@@ -227,6 +226,7 @@ left join (
     or ({QueryHelper.QuoteColumnWithPrefix("r", COL_TABLEAU_VIEW_ID)} is null and {QueryHelper.QuoteColumnWithPrefix("q", COL_TABLEAU_VIEW_ID)} is null)
     )
 {orderBy}
+{QueryHelper.LimitOffsetByPage(_pageSize + 1, _pageSize, _pageNumber)}
 ";
         }
 

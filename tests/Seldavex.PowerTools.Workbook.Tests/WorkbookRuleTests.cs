@@ -76,4 +76,13 @@ public class WorkbookRuleTests
         var pane = wb.XFile.Workbook.Worksheets.Single().Worksheet.Single().Table.Single().Panes.Single().Pane.Single();
         Assert.Equal(2, pane.DecimalPlaces.Single().Value);
     }
+
+    [Fact]
+    public void BoundsContentModelAddsASecondTupleBesideTheFirst()
+    {
+        var bounds = new SetFunctionBoundsTuple();
+        bounds.Tuple.Add(new Physical.Tuple());
+        ((global::Xml.Schema.Linq.IXMetaData)bounds).GetContentModel().AddElementToParent(XName.Get("tuple"), new Physical.Tuple(), bounds.Untyped, true, null);
+        Assert.Equal(2, bounds.Tuple.Count);
+    }
 }

@@ -33,13 +33,13 @@ namespace Seldavex.PowerTools.Workbook.Physical {
             localElementDictionary =
                 new System.Collections.Generic.Dictionary<System.Xml.Linq.XName, System.Type>();
             SetFunctionBoundsTuple.BuildElementDictionary();
-            // Unordered sequence holding only "tuple", with the flag set to false, unlike the
+            // Unordered sequence holding only "tuple", with the flag set to true, like the
             // repeating "hierarchy" item in Dimensionality.
             contentModel =
                 new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceContentModelEntity(
                     new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity[] {
                             new global::Seldavex.PowerTools.Workbook.Physical.UnorderedSequenceItemContentModelEntity(
-                                System.Xml.Linq.XName.Get("tuple", ""), false)});
+                                System.Xml.Linq.XName.Get("tuple", ""), true)});
         }
 
         public SetFunctionBoundsTuple(): 

@@ -164,9 +164,9 @@ namespace Seldavex.PowerTools.SimpleSchemaV2
 
             // Throw error for any discovered errors.
             if (errors.Count == 1)
-                throw new SimpleSchemaException(errors.First());
+                throw new SimpleSchemaValidationException(errors.First());
             else if (errors.Count > 1)
-                throw new SimpleSchemaException("Multiple schema validation errors found. See inner exception for details.",
+                throw new SimpleSchemaValidationException("Multiple schema validation errors found. See inner exception for details.",
                     new AggregateException(errors.Select(msg => new SimpleSchemaException(msg))));
         }
 

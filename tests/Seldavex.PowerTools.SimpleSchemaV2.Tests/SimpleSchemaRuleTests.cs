@@ -35,7 +35,7 @@ namespace Seldavex.PowerTools.SimpleSchemaV2.Tests
         public void MissingFragmentIsASchemaError()
         {
             var builder = new SimpleSchemaBuilder().Root("r", r => r.Element("c", fragmentName: "Nowhere"));
-            Assert.Throws<SimpleSchemaException>(() => builder.ToSimpleSchema());
+            Assert.Throws<SimpleSchemaValidationException>(() => builder.ToSimpleSchema());
         }
 
         [Fact]

@@ -45,6 +45,12 @@ public class FormatterTests
     }
 
     [Fact]
+    public void SpellOut_ZeroIsAWord()
+    {
+        Assert.Equal("Zero", string.Format(SpellOutNumberFormatter.GetFormatter(), "{0:spn}", 0));
+    }
+
+    [Fact]
     public void Fraction_ParsesMixedNumberAndReduces()
     {
         var fraction = Fraction.Parse("-1 50/100");

@@ -563,6 +563,10 @@ namespace Seldavex.PowerTools.Text
 
                 sbBuilder.Append(decimalString);
             }
+            else if (integerString.Length == 0)
+            {
+                sbBuilder.Append("Zero");
+            }
 
             return sbBuilder.ToString().Trim();
         }

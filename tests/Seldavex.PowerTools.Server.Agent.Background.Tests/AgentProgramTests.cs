@@ -2,10 +2,16 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
+using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
 using Seldavex.PowerTools.Server.Agent.Background.Logging.ServerMonitoring.Performance;
+using Seldavex.PowerTools.Server.Agent.Background.Logging.ServerMonitoring.Process;
+using Seldavex.PowerTools.Server.Agent.Background.Performance;
 using Seldavex.PowerTools.Server.Agent.Background.Simulation.VizQL;
+using Seldavex.PowerTools.Server.Agent.TableauServer;
+using Seldavex.PowerTools.Server.Common.CommandLine;
 using Seldavex.PowerTools.Server.Common.LogMonitoring;
 using Seldavex.PowerTools.Server.Common.LogMonitoring.VizQL;
 using Seldavex.PowerTools.Server.Common.Messaging.Agent.Simulation;
@@ -251,5 +257,39 @@ public sealed class AgentProgramTests : IDisposable
 
         Assert.Contains("Bootstrap file not found", output);
         Assert.NotEqual(0, exitCode);
+    }
+
+    [Fact]
+    public async Task Process_collector_finds_the_services_under_a_data_directory_given_with_a_trailing_separator()
+    {
+        var dataDirectory = Path.Combine(_serverInstall, "data", "tabsvc");
+        var server = DispatchProxy.Create<ITableauAgentServerInfo, DataDirectoryOnly>();
+        ((DataDirectoryOnly)(object)server).DataDirectory = dataDirectory + "/";
+        var collector = new LinuxTsmProcessCollector(new ProcessTree($"200 100 5 bash {dataDirectory}/services/gateway_0.20231.0/service"),
+            NullLogger.Instance, new TableauAgentEnvironment(_root, server), DispatchProxy.Create<ILinuxEnvironmentBashConfiguration, DataDirectoryOnly>());
+
+        var process = Assert.Single(await collector.GetProcessesAsync(default));
+
+        Assert.Equal(200u, process.ProcessId);
+    }
+
+    /// <summary>Answers the data directory; every other member is null.</summary>
+    public class DataDirectoryOnly : DispatchProxy
+    {
+        public string DataDirectory;
+
+        protected override object Invoke(MethodInfo targetMethod, object[] args) => targetMethod.Name == "get_DataDirectory" ? DataDirectory : null;
+    }
+
+    /// <summary>The ps output of a server's systemd (PID 100) with the one child given.</summary>
+    private sealed record ProcessTree(string Child) : ILinuxPerformanceRetrieverFactory
+    {
+        public ILinuxPerformanceRetriever Create(string query, IExternalCommandRunner commandRunner, ILogger logger) =>
+            new Output(query.Contains("pgrep") ? new() { "100" } : query.Contains("--ppid 100 ") ? new() { Child } : new());
+
+        private sealed record Output(List<string> Lines) : ILinuxPerformanceRetriever
+        {
+            public List<string> Get() => Lines;
+        }
     }
 }

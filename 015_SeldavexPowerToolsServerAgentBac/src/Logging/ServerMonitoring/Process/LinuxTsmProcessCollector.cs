@@ -53,7 +53,7 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Logging.ServerMonitoring.P
             _logger = Guard.AgainstNull(logger, nameof(logger));
             _tableauAgentEnvironment = Guard.AgainstNull(tableauAgentEnvironment, nameof(tableauAgentEnvironment));
             _linuxEnvironmentBashConfiguration = Guard.AgainstNull(linuxEnvironmentBashConfiguration, nameof(linuxEnvironmentBashConfiguration));
-            var servicesDataRoot = _tableauAgentEnvironment.TableauServer.DataDirectory + "/services/";
+            var servicesDataRoot = _tableauAgentEnvironment.TableauServer.DataDirectory.TrimEnd('/') + "/services/";
             // Matches the first whitespace-, pipe- or quote-delimited path under "<data
             // dir>/services/" that is not preceded by a word character.
             _commandNameRegex = new Regex("(?<!\\w)" + servicesDataRoot + "[^\\s|\"]+", RegexOptions.Compiled);

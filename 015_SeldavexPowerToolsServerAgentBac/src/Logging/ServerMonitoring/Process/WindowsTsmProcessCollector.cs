@@ -95,9 +95,9 @@ namespace Seldavex.PowerTools.Server.Agent.Background.Logging.ServerMonitoring.P
             // and "D:\data" both yield "D:\data\".
             var dataDirectory = _seldavexAgentEnvironment.TableauServer.DataDirectory.TrimEnd('/').TrimEnd('\\') + @"\";
             var escapedDataDirectory = ToSeparatorAgnostic(Regex.Escape(dataDirectory));
-            // This path is not trimmed, so a data directory ending in a separator yields a doubled
-            // separator here.
-            var servicesDirectory = _seldavexAgentEnvironment.TableauServer.DataDirectory + @"\services\";
+            // Built on the trimmed path above, so a data directory ending in a separator does not
+            // yield a doubled separator here.
+            var servicesDirectory = dataDirectory + @"services\";
             var escapedServicesDirectory = ToSeparatorAgnostic(Regex.Escape(servicesDirectory));
 
             // The lookbehind stops a match from starting in the middle of a longer path. The match

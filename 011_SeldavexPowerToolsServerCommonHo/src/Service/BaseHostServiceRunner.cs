@@ -504,7 +504,7 @@ namespace Seldavex.PowerTools.Server.Common.Host.Service
             await base.StopAsync(cancellationToken);
 
             // also stop any real service instances we're hosting (if managing locally)
-            _ownedService?.StopAsync(cancellationToken);
+            await (_ownedService?.StopAsync(cancellationToken) ?? Task.CompletedTask);
         }
 
         /// <summary>
